@@ -1,0 +1,27 @@
+using System;
+
+namespace DRAVEVIO.DTM500.Library
+   {
+   /// <summary>
+   /// Sent by CM.FncStartSequence. That method returns StartSequence whatever a handler assigns to
+   /// DoAction.
+   /// </summary>
+   public class CMStartSequenceEventArgs : EventArgs
+      {
+
+      private SequenceAction enumDoAction;
+
+      public CMStartSequenceEventArgs(SequenceAction doAction)
+         {
+         enumDoAction = doAction;
+         }
+
+      public SequenceAction DoAction
+         {
+         set
+            {
+            this.enumDoAction = value;
+            }
+         }
+      }
+   }

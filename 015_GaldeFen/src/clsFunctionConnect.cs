@@ -1,0 +1,257 @@
+using System;
+using DRAVEVIO.DTM500.Library;
+using System.Threading;
+
+namespace GaldeFen
+{
+    internal sealed class clsFunctionConnect : IView
+    {
+        private Debugging objDebugging = Debugging.GetInstance;
+        private RecordState enmRequestedState = RecordState.Offline;
+
+        private IAppletItemManager objAppletItemManager;
+        private clsTkDispatcher objClsTkDispatcher;
+
+        // Events
+        public event FunctionConnectEventHandler FunctionConnect_Done;
+
+        internal bool SpeclPrevilege
+        {
+            get { return blnSpeclPrevilege; }
+            set { blnSpeclPrevilege = value; }
+        }
+
+        internal string ConnectionError
+        {
+            get
+            {
+                return strConnectionError;
+            }
+        }
+
+        // Dispatcher for FdtStatus
+        internal bool blnEnableFdtEvents = false;
+
+        internal bool EnableFdtEvents
+        {
+            get {return blnEnableFdtEvents;}
+            set { blnEnableFdtEvents = value; }
+        }
+
+        private string strConnectionError = string.Empty;
+
+        internal clsTkDispatcher TkDispatcher
+        {
+            set { objClsTkDispatcher = value; }
+        }
+
+        // AppletItem handle
+        private int intConnectStatusHdl = -1;
+
+        private int intDisconnectProgress = 0;
+   
+        // mask for status and notification for connect
+        private AppletItemState enmStateMask = AppletItemState.ClientBusy
+                                               |
+                                               AppletItemState.DeviceBusy
+                                               |
+                                               AppletItemState.Notifying
+                                               |
+                                               AppletItemState.ShadowValid;
+
+        #region // FDT3.0 Interface //
+        ViewResult IView.SetAppletItemManagRef(int lViewHandle, IAppletItemManager clsAppletItemManager)
+        {
+            objAppletItemManager = clsAppletItemManager;
+
+            if (GeneralCodes.Okay != objAppletItemManager.fncRegisterViewAtAppletItem("&&private&&Connect", false, lViewHandle, ref intConnectStatusHdl, 0, 0) )
+               objDebugging.TraceMessage(TraceLvl.ERROR, "Registration for AppletItem >>&&private&&Connect<< failed!");
+
+            return ViewResult.OK;
+        }
+
+        ViewResult IView.NotifyChanged(int lAppletItemHandle, bool bShadowValue, int lStateInfo, int lUserlong)
+        {
+            RecordState enmState = ConnectState();
+            // Only settled notifications, with no busy, notifying or shadow-valid bits set, change
+            // the reported status or complete a request.
+            if ((((int)enmStateMask) & lStateInfo) == 0)
+            {
+              // Going offline while online was requested is reported to the caller as a missing
+              // device.
+              if (enmState == RecordState.Offline && enmRequestedState == RecordState.Online)
+              {
+                strConnectionError = "Device not found";
+              }
+              else
+                strConnectionError = "";
+
+              switch (enmState)
+                {
+                case RecordState.Online:
+                  objClsTkDispatcher.SetDtmStatus(blnEnableFdtEvents, DtmStatus.DtmIsOnline);
+                  break;
+                  case RecordState.GoingOnline:
+                  objClsTkDispatcher.SetDtmStatus(blnEnableFdtEvents, DtmStatus.DtmIsGoingOnline);
+                    break;
+                case RecordState.GoingOffline:
+                  objClsTkDispatcher.SetDtmStatus(blnEnableFdtEvents, DtmStatus.DtmIsGoingOffline);
+                  break;
+                case RecordState.Offline:
+                  objClsTkDispatcher.blnInitialSetCommunication = false;
+                  objClsTkDispatcher.SetDtmStatus(blnEnableFdtEvents, DtmStatus.DtmIsCommunicationSet);
+                  try{
+                    if (tmrTicker != null) tmrTicker.Dispose();
+                  }
+                  catch{}
+                  break;
+                }
+
+              // A request completes when the reported state matches the requested one; the request
+              // is then reset to Offline so later changes do not complete it again.
+              if ((enmState == RecordState.Online && enmRequestedState == RecordState.Online) || (enmState == RecordState.Offline && enmRequestedState == RecordState.Offline))
+              {
+                if (FunctionConnect_Done != null)
+                {
+                  // When communication is being released, progress is closed at 100 and the
+                  // disconnect ticker is stopped before Done is raised.
+                  if (objClsTkDispatcher.blnPrepareToReleaseCommunication)
+                  {
+                    objClsTkDispatcher.DtmEvent_OnProgress(100, "Disconnecting...");
+                    try
+                    {
+                      tmrTicker.Dispose();
+                    }
+                    catch (Exception e)
+                    {
+                      objDebugging.TraceMessage(TraceLvl.ERROR, "Disposing timer exception : " + e.Source + " - " + e.Message + " : " + e.StackTrace);
+                    }
+                    }
+                  FunctionConnect_Done(GeneralCodes.Okay);
+                }
+                enmRequestedState = RecordState.Offline;
+              }
+              else if (enmState == RecordState.Offline && enmRequestedState == RecordState.Online)
+              {
+                if (FunctionConnect_Done != null)
+                  FunctionConnect_Done(GeneralCodes.UserAbort);
+                enmRequestedState = RecordState.Offline;
+              }
+
+            }
+            return ViewResult.OK;
+        }
+
+        ViewResult IView.Show()
+        {
+            return ViewResult.OK;
+        }
+
+        ViewResult IView.Destroy()
+        {
+            ClearAll();
+            return ViewResult.OK;
+        }
+
+        ViewResult IView.Hide()
+        {
+            return ViewResult.OK;
+        }
+        #endregion
+
+        #region // Callable from ASP-Framework (private) // //
+
+        internal GeneralCodes Connect()
+        {
+            enmRequestedState = RecordState.Online;
+            return objAppletItemManager.prpApplet.Connect();
+        }
+
+        internal RecordState ConnectState()
+        {
+            int iValue = 0;
+            // A read failure is treated as offline.
+            if (objAppletItemManager.GetUIntValue(intConnectStatusHdl, ref iValue) != GeneralCodes.Okay)
+            {
+                objDebugging.TraceMessage(TraceLvl.ERROR, "Reading AppletItem >>&&private&&Connect<< failed!");
+                return RecordState.Offline;
+            }
+            else return (RecordState)iValue;
+        }
+
+        internal GeneralCodes Disconnect()
+        {
+          RecordState enmState = ConnectState();
+
+          enmRequestedState = RecordState.Offline;
+
+          switch (enmState)
+          {
+            case RecordState.GoingOnline:
+            case RecordState.Online:
+              if (objClsTkDispatcher.blnPrepareToReleaseCommunication)
+              {
+                intDisconnectProgress = 0;
+                tmrDelegate = new TimerCallback(SendProgressForDisconnect);
+                // First tick after 1 s, then every 5 s; each tick adds 10 and wraps from 90 to 10,
+                // so progress never reports 100 until the disconnect completes.
+                tmrTicker = new System.Threading.Timer(tmrDelegate, null, 1000, 5000);
+              }
+              return objAppletItemManager.prpApplet.Disconnect();
+            default:
+              // Offline needs no disconnect call; GoingOffline only starts the progress ticker
+              // while release is pending.
+              if (objClsTkDispatcher.blnPrepareToReleaseCommunication)
+                if (enmState != RecordState.Offline)
+                {
+                  intDisconnectProgress = 0;
+                  tmrDelegate = new TimerCallback(SendProgressForDisconnect);
+                  tmrTicker = new System.Threading.Timer(tmrDelegate, null, 1000, 5000);
+                }
+              return GeneralCodes.Okay;
+          }
+        }
+
+        System.Threading.Timer tmrTicker;
+        System.Threading.TimerCallback tmrDelegate;
+
+        internal void SendProgressForDisconnect(object stateinfo)
+        {
+            if (intDisconnectProgress == 90)
+                intDisconnectProgress = 10;
+            else
+                intDisconnectProgress += 10;
+
+            // A false result from the progress report means the user cancelled, so the ticker
+            // stops and the request ends as an abort.
+            if(!objClsTkDispatcher.DtmEvent_OnProgress(intDisconnectProgress, "Disconnecting..."))
+            {
+                try
+                {tmrTicker.Dispose();}
+                catch {}
+                if (FunctionConnect_Done != null)
+                    FunctionConnect_Done(GeneralCodes.UserAbort);
+            }
+        }
+
+        internal void Instance_Destroy()
+        {
+          if (objAppletItemManager != null)
+            objAppletItemManager.fncUnRegisterView(this);
+          ClearAll();
+        }
+
+        /// <summary>
+        /// Dropping both references makes later calls that use them fail, so Destroy must come
+        /// last.
+        /// </summary>
+        private void ClearAll()
+        {
+            objAppletItemManager = null;
+            objClsTkDispatcher = null;
+        }
+
+        #endregion // Functions called from Framework (public) //
+        bool blnSpeclPrevilege;
+    }
+}

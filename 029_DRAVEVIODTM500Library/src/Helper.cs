@@ -1,0 +1,13 @@
+using System.Windows.Forms;
+
+namespace DRAVEVIO.DTM500.Library
+{
+    internal static class Helper
+    {
+        /// <summary>
+        /// A single shared trace instance, fetched once when Helper is first used. Every control
+        /// logs its errors through it.
+        /// </summary>
+        internal static DTGDebuggerHelper objDebugger = DTGDebuggerHelper.GetInstance;
+    }
+}

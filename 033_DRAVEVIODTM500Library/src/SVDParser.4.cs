@@ -1,0 +1,379 @@
+using System;
+using System.IO;
+using System.Xml;
+using System.Collections;
+using System.Collections.Generic;
+using System.Text;
+
+using DRAVEVIO.DTM500.Helper;
+
+namespace DRAVEVIO.DTM500.Library
+{
+    /// <summary>
+    /// This class implements the IDDManager interface
+    /// </summary>
+    public sealed partial class SVDParser : IDDManager
+    {
+        #region Methods
+
+        #region Parsing
+
+        /// <summary>
+        /// Fills objEnumerationData with the values from the SVD EnumRef xml node 
+        /// </summary>
+        /// <param name="objXMLNode"> XML Data Stream</param>
+        private bool ParseEnumObjects(XmlNode objXMLNode)
+        {
+            EnumRefNode objEnumeration;
+            Dictionary<int, string> dictEnumeration;
+            string strEnumRefFQ;
+            try
+            {
+                objEnumeration = new EnumRefNode();
+                objEnumeration.strIdentifer = objXMLNode.Attributes["Identifier"].Value;
+                dictEnumeration = new Dictionary<int, string>();
+                foreach (XmlNode objEntryNodes in objXMLNode.ChildNodes)
+                {
+                    if (objEntryNodes.NodeType == XmlNodeType.Element)
+                    {
+                        try
+                        {
+                            // An entry missing Value or Name, or repeating a value already read,
+                            // is logged and skipped, so the rest of the list is still read. A
+                            // Value that is not a number throws FormatException, which is not
+                            // caught here.
+                            dictEnumeration.Add(Int32.Parse(objEntryNodes.Attributes["Value"].Value, objCulture), objEntryNodes.Attributes["Name"].Value);
+                        }
+                        catch (ArgumentNullException)
+                        { Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Debug, "Entry is not correct for " + objEnumeration.strIdentifer); }
+
+                        catch (ArgumentException)
+                        { Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Debug, "Entry is not correct for " + objEnumeration.strIdentifer); }
+                    }
+                }
+                objEnumeration.objDictEnumeration = dictEnumeration;
+                // The prefix keeps enumeration names apart from object names in the shared handle
+                // table.
+                strEnumRefFQ = "ENUMERATION_" + objEnumeration.strIdentifer;
+                try
+                {
+                    // The handle is added before the list item so a duplicate name throws before
+                    // anything is stored; the handle equals the new item's index plus 3000.
+                    objDictHandleNameColl.Add(strEnumRefFQ, objEnumerationData.Count + 3000);
+                    objEnumerationData.Add(objEnumeration);
+                }
+                catch (ArgumentNullException)
+                { Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Debug, strEnumRefFQ + " occurs more than once in SVD"); }
+
+                catch (ArgumentException)
+                { Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Debug, strEnumRefFQ + " occurs more than once in SVD"); }
+            }
+            catch (XmlException objXmlException)
+            {
+                // A malformed node fails only this list; the caller gets false.
+                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Error, objXmlException.Message + "\n" + objXmlException.Source);
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Fills the additional private objects in the SVD data
+        /// </summary>
+        private bool AddAdditionalPrivateObject()
+        {
+            // Empty list used as the "Void" enumeration, registered like a parsed one.
+            EnumRefNode objEnumeration = new EnumRefNode(0);
+            ObjectNode objVoid;
+            objEnumeration.strIdentifer = ("&&private&&Void");
+            objEnumerationData.Add(objEnumeration);
+            // Added after the list item, so the index is Count - 1; the handle matches the one
+            // used for entries parsed from the file.
+            objDictHandleNameColl.Add("ENUMERATION_" + objEnumeration.strIdentifer, objEnumerationData.Count - 1 + 3000);
+            try
+            {
+                for (int intObjectCounter = objSVDObjectsData.Count, intObjCounter = 0; intObjCounter < intObjectCounter; intObjCounter++)
+                {
+                    ObjectNode objObject = objSVDObjectsData[intObjCounter];
+                    // Only enumerated objects with a limit get a private, narrowed copy of their
+                    // list.
+                    if (objObject.enmFormatId == FormatId.Enumerated && objObject.enmLimit != Limit.None)
+                    {
+                        objEnumeration = new EnumRefNode(0);
+                        // The name joins the source list name and the object name, so two objects
+                        // sharing one list get separate copies.
+                        objEnumeration.strIdentifer = "&&Enum" + "&&" + objObject.strFormatData + "&&" + objObject.strIdentifier;
+                        if (objObject.enmLimit == Limit.RangeLimit)
+                        {
+                            // A zero increment would divide by zero below; it is forced to 1 and
+                            // written back to the object copy saved at the end of this branch.
+                            if (objObject.intLimitIncrement == 0)
+                            {
+                                objObject.intLimitIncrement = 1;
+                            }
+                            // Count of steps, not of values: min 0, max 10, increment 2 gives 5,
+                            // so keys 0,2,4,6,8 and the max itself is never added. Integer
+                            // division drops a remainder, and max below min gives a count of zero
+                            // or less, so no entries.
+                            int intLimitCount = (objObject.intMaxLimit - objObject.intMinLimit) / objObject.intLimitIncrement;
+                            for (int intLimitCounter = 0; intLimitCounter < intLimitCount; intLimitCounter++)
+                            {
+                                // Dictionary.Add throws ArgumentException on a repeated value;
+                                // that exception is not caught here, so it ends the whole method.
+                                objEnumeration.objDictEnumeration.Add(objObject.intMinLimit + (intLimitCounter * objObject.intLimitIncrement), string.Empty);
+                                int iHandle = 0;
+                                GetEntryHandleByName("ENUMERATION", objObject.strFormatData, out iHandle, true);
+                                // Enumeration handles are list index plus 3000, so subtracting
+                                // 3000 gives the index into objEnumerationData of the list named
+                                // by strFormatData.
+                                iHandle = iHandle - 3000;
+                                IDictionaryEnumerator dictEnum = (IDictionaryEnumerator)(objEnumerationData[iHandle].objDictEnumeration.GetEnumerator());
+                                while (dictEnum.MoveNext())
+                                {
+                                    // Only the entry whose key equals the value just added takes
+                                    // its name; values missing from the source list keep the empty
+                                    // name.
+                                    if ((int)dictEnum.Key == (objObject.intMinLimit + (intLimitCounter * objObject.intLimitIncrement)))
+                                    {
+                                        objEnumeration.objDictEnumeration[(int)dictEnum.Key] = objEnumerationData[iHandle].objDictEnumeration[(int)dictEnum.Key];
+                                    }
+                                }
+                            }
+                        }
+                        else if (objObject.enmLimit == Limit.ArrayLimit)
+                        {
+                            if (!objObject.blnOrder)
+                            {
+                                for (int intArrLimitCount = objObject.intArrLimitSet.Length, intArrLimitCounter = 0; intArrLimitCounter < intArrLimitCount; intArrLimitCounter++)
+                                {
+                                    objEnumeration.objDictEnumeration.Add(objObject.intArrLimitSet[intArrLimitCounter], string.Empty);
+                                    int iHandle = 0;
+                                    GetEntryHandleByName("ENUMERATION", objObject.strFormatData, out iHandle, true);
+                                    iHandle = iHandle - 3000;
+                                    IDictionaryEnumerator dictEnum = (IDictionaryEnumerator)(objEnumerationData[iHandle].objDictEnumeration.GetEnumerator());
+                                    while (dictEnum.MoveNext())
+                                    {
+                                        if (objObject.intArrLimitSet[intArrLimitCounter] == (int)dictEnum.Key)
+                                        {
+                                            objEnumeration.objDictEnumeration[(int)dictEnum.Key] = objEnumerationData[iHandle].objDictEnumeration[(int)dictEnum.Key];
+                                            break;
+                                        }
+                                    }
+                                }
+                            }
+                            else
+                            {
+                                for (int intArrOrderCount = objObject.intArrOrderSet.Length, intArrOrderCounter = 0; intArrOrderCounter < intArrOrderCount; intArrOrderCounter++)
+                                {
+                                    bool blnIsMatching = false;
+                                    // With blnOrder set, values are taken in intArrOrderSet order,
+                                    // and the first one missing from intArrLimitSet stops the
+                                    // loop, so later values are dropped even if they are allowed.
+                                    for (int intArrLimitCount = objObject.intArrLimitSet.Length, intArrLimitCounter = 0; intArrLimitCounter < intArrLimitCount; intArrLimitCounter++)
+                                    {
+                                        if (objObject.intArrLimitSet[intArrLimitCounter] == objObject.intArrOrderSet[intArrOrderCounter])
+                                        {
+                                            blnIsMatching = true;
+                                            break;
+                                        }
+                                    }
+                                    if (!blnIsMatching)
+                                    {
+                                        break;
+                                    }
+                                    objEnumeration.objDictEnumeration.Add(objObject.intArrOrderSet[intArrOrderCounter], string.Empty);
+                                    int iHandle = 0;
+                                    GetEntryHandleByName("ENUMERATION", objObject.strFormatData, out iHandle, true);
+                                    iHandle = iHandle - 3000;
+                                    IDictionaryEnumerator dictEnum = (IDictionaryEnumerator)(objEnumerationData[iHandle].objDictEnumeration.GetEnumerator());
+                                    while (dictEnum.MoveNext())
+                                    {
+                                        if (objObject.intArrOrderSet[intArrOrderCounter] == (int)dictEnum.Key)
+                                        {
+                                            objEnumeration.objDictEnumeration[(int)dictEnum.Key] = objEnumerationData[iHandle].objDictEnumeration[(int)dictEnum.Key];
+                                            break;
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                        objEnumerationData.Add(objEnumeration);
+                        objDictHandleNameColl.Add("ENUMERATION_" + objEnumeration.strIdentifer, objEnumerationData.Count - 1 + 3000);
+                        // The object now points at its own limited list, so later lookups by
+                        // strFormatData, including the ObjectLimit loop, see only the allowed
+                        // values.
+                        objObject.strFormatData = objEnumeration.strIdentifer;
+                        // Written back by index, so ObjectNode may be a value type and a change to
+                        // the local copy alone could be lost.
+                        objSVDObjectsData[intObjCounter] = objObject;
+                    }
+                }
+                objVoid = new ObjectNode();
+                objVoid.strIdentifier = "&&private&&Void";
+                objVoid.enmDataTypeId = DataTypeId.Enum;
+                objVoid.blnDefault = false;
+                objVoid.enmFormatId = FormatId.Integer;
+                objVoid.enmFlags = 0;
+                // Private objects are added after all file objects, so their handles follow the
+                // file objects' indexes.
+                objSVDObjectsData.Add(objVoid);
+                // This one handle gets 8000 added twice, unlike the other objects, which use index
+                // plus 8000.
+                objDictHandleNameColl.Add("OBJECT_" + objVoid.strIdentifier, objSVDObjectsData.Count - 1 + 8000 + 8000);
+                objVoid = new ObjectNode();
+                objVoid.strIdentifier = "&&private_PM&&FileName";
+                objVoid.enmDataTypeId = DataTypeId.Variant;
+                objVoid.intDataLength = 512;
+                objVoid.strDefault = string.Empty;
+                objVoid.enmFormatId = FormatId.Integer;
+                objVoid.enmFlags = Flags.Uploadable;
+                objSVDObjectsData.Add(objVoid);
+                objDictHandleNameColl.Add("OBJECT_" + objVoid.strIdentifier, objSVDObjectsData.Count - 1 + 8000);
+                for (int intMainMenuCount = objMainMenuData.Count, intMainMenuCounter = 0; intMainMenuCounter < intMainMenuCount; intMainMenuCounter++)
+                {
+                    objVoid = new ObjectNode();
+                    // One state object per main menu, named after the menu identifier.
+                    objVoid.strIdentifier = "&&Menu_State&&" + objMainMenuData[intMainMenuCounter].strIdentifer;
+                    objVoid.enmDataTypeId = DataTypeId.Integer;
+                    objVoid.intDataLength = 4;
+                    objVoid.intDefault = 0;
+                    objVoid.enmFormatId = FormatId.Unsigned;
+                    objVoid.enmFlags = Flags.Local | Flags.Uploadable;
+                    objSVDObjectsData.Add(objVoid);
+                    objDictHandleNameColl.Add("OBJECT_" + objVoid.strIdentifier, objSVDObjectsData.Count - 1 + 8000);
+                }
+                // Counts are taken before the loop, so the ObjectLimit objects added inside it are
+                // not scanned again.
+                int intLocalCounter = 0,
+                intLocalCounter2 = 0,
+                intObjectCount = objSVDObjectsData.Count,
+                intEnumCount = objEnumerationData.Count;
+                for (intLocalCounter = 0; intLocalCounter < intObjectCount; intLocalCounter++)
+                {
+                    if (objSVDObjectsData[intLocalCounter].enmFormatId == FormatId.Enumerated)
+                    {
+                        objVoid = new ObjectNode();
+                        objVoid.strIdentifier = "&&ObjectLimit&&" + objSVDObjectsData[intLocalCounter].strIdentifier;
+                        objVoid.enmDataTypeId = DataTypeId.Boolean;
+                        for (intLocalCounter2 = 0; intLocalCounter2 < intEnumCount; intLocalCounter2++)
+                        {
+                            // If no list matches, the counter ends at intEnumCount and the index
+                            // below is out of range, which the IndexOutOfRangeException handler
+                            // turns into a false return.
+                            if (objEnumerationData[intLocalCounter2].strIdentifer.Equals(objSVDObjectsData[intLocalCounter].strFormatData))
+                                break;
+                        }
+                        // The length is the number of entries in the list, one per allowed value.
+                        objVoid.intDataLength = objEnumerationData[intLocalCounter2].objDictEnumeration.Count;
+                        // The default holds the list index as ASCII text padded with spaces to 255
+                        // bytes, e.g. index 12 gives "12" and 253 spaces.
+                        byte[] bValue = new ASCIIEncoding().GetBytes(intLocalCounter2.ToString(objCulture).PadRight(255));
+                        objVoid.bytArrDefaultByteList = bValue;
+                        objVoid.enmFormatId = FormatId.BitEnumerated;
+                        objVoid.enmFlags = Flags.Local | Flags.Uploadable;
+                        // The Initialisable flag of the source object is carried over; every other
+                        // flag is fixed at Local and Uploadable.
+                        if ((objSVDObjectsData[intLocalCounter].enmFlags & Flags.Initialisable) > 0)
+                        {
+                            objVoid.enmFlags |= Flags.Initialisable;
+                        }
+                        objSVDObjectsData.Add(objVoid);
+                        objDictHandleNameColl.Add("OBJECT_" + objVoid.strIdentifier, objSVDObjectsData.Count - 1 + 8000);
+                    }
+                }
+                // Counted again so the ObjectLimit objects are scanned too; they never have a
+                // range limit set here, so they add nothing.
+                intObjectCount = objSVDObjectsData.Count;
+                for (intLocalCounter = 0; intLocalCounter < intObjectCount; intLocalCounter++)
+                {
+                    if (objSVDObjectsData[intLocalCounter].enmLimit == Limit.RangeLimit)
+                    {
+                        objVoid = new ObjectNode();
+                        objVoid.strIdentifier = "&&CurrentLimitMin" + "&&" + objSVDObjectsData[intLocalCounter].strIdentifier;
+                        objVoid.enmDataTypeId = objSVDObjectsData[intLocalCounter].enmDataTypeId;
+                        objVoid.intDataLength = objSVDObjectsData[intLocalCounter].intDataLength;
+                        // Only Unsigned and BitEnumerated formats are kept; any other format
+                        // becomes Decimal for the limit object.
+                        if (objSVDObjectsData[intLocalCounter].enmFormatId == FormatId.Unsigned ||
+                            objSVDObjectsData[intLocalCounter].enmFormatId == FormatId.BitEnumerated)
+                            objVoid.enmFormatId = objSVDObjectsData[intLocalCounter].enmFormatId;
+                        else
+                            objVoid.enmFormatId = FormatId.Decimal;
+
+                        // Floating and double types take the limit from the double field, all
+                        // others from the integer field.
+                        if (objSVDObjectsData[intLocalCounter].enmDataTypeId == DataTypeId.FloatingPoint ||
+                                objSVDObjectsData[intLocalCounter].enmDataTypeId == DataTypeId.Double)
+                            objVoid.dblDefault = objSVDObjectsData[intLocalCounter].dblMinLimit;
+                        else
+                            objVoid.intDefault = objSVDObjectsData[intLocalCounter].intMinLimit;
+
+                        objVoid.enmFlags = Flags.Local | Flags.Uploadable;
+                        if ((objSVDObjectsData[intLocalCounter].enmFlags & Flags.Initialisable) > 0)
+                            objVoid.enmFlags |= Flags.Initialisable;
+                        objSVDObjectsData.Add(objVoid);
+                        objDictHandleNameColl.Add("OBJECT_" + objVoid.strIdentifier, objSVDObjectsData.Count - 1 + 8000);
+                    }
+                }
+                // Counted again after the min objects are added; each range-limited object still
+                // gets exactly one max object, as the new min objects are created without a limit.
+                intObjectCount = objSVDObjectsData.Count;
+                for (intLocalCounter = 0; intLocalCounter < intObjectCount; intLocalCounter++)
+                {
+                    if (objSVDObjectsData[intLocalCounter].enmLimit == Limit.RangeLimit)
+                    {
+                        objVoid = new ObjectNode();
+                        objVoid.strIdentifier = "&&CurrentLimitMax" + "&&" + objSVDObjectsData[intLocalCounter].strIdentifier;
+                        objVoid.enmDataTypeId = objSVDObjectsData[intLocalCounter].enmDataTypeId;
+                        objVoid.intDataLength = objSVDObjectsData[intLocalCounter].intDataLength;
+                        if (objSVDObjectsData[intLocalCounter].enmFormatId == FormatId.Unsigned ||
+                            objSVDObjectsData[intLocalCounter].enmFormatId == FormatId.BitEnumerated)
+                            objVoid.enmFormatId = objSVDObjectsData[intLocalCounter].enmFormatId;
+                        else
+                            objVoid.enmFormatId = FormatId.Decimal;
+
+                        if (objSVDObjectsData[intLocalCounter].enmDataTypeId == DataTypeId.FloatingPoint ||
+                                objSVDObjectsData[intLocalCounter].enmDataTypeId == DataTypeId.Double)
+                            objVoid.dblDefault = objSVDObjectsData[intLocalCounter].dblMaxLimit;
+                        else
+                            objVoid.intDefault = objSVDObjectsData[intLocalCounter].intMaxLimit;
+
+                        objVoid.enmFlags = Flags.Local | Flags.Uploadable;
+                        if ((objSVDObjectsData[intLocalCounter].enmFlags & Flags.Initialisable) > 0)
+                            objVoid.enmFlags |= Flags.Initialisable;
+                        objSVDObjectsData.Add(objVoid);
+                        objDictHandleNameColl.Add("OBJECT_" + objVoid.strIdentifier, objSVDObjectsData.Count - 1 + 8000);
+                    }
+                }
+                // Added last, so its handle is the highest object index plus 8000.
+                objVoid = new ObjectNode();
+                objVoid.strIdentifier = "&&private_PM&&Address";
+                objVoid.enmDataTypeId = DataTypeId.Variant;
+                objVoid.intDataLength = 100;
+                objVoid.strDefault = string.Empty;
+                objVoid.enmFormatId = FormatId.Integer;
+                objVoid.enmFlags = Flags.Uploadable;
+                objSVDObjectsData.Add(objVoid);
+                objDictHandleNameColl.Add("OBJECT_" + objVoid.strIdentifier, objSVDObjectsData.Count - 1 + 8000);
+            }
+            catch (NullReferenceException objNullReferenceException)
+            {
+                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Error, objNullReferenceException.Message + "\n" + objNullReferenceException.Source);
+                return false;
+            }
+            catch (IndexOutOfRangeException objIndexOutOfRangeException)
+            {
+                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Error, objIndexOutOfRangeException.Message + "\n" + objIndexOutOfRangeException.Source);
+                return false;
+            }
+            catch (InvalidCastException objInvalidCastException)
+            {
+                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Error, objInvalidCastException.Message + "\n" + objInvalidCastException.Source);
+                return false;
+            }
+            return true;
+        }
+        #endregion Parsing
+        #endregion Methods
+    }
+}

@@ -1,0 +1,1480 @@
+using System;
+using System.Collections;
+using System.Text;
+using DRAVEVIO.DTM500.Entries;
+using DRAVEVIO.DTM500.ErrorCodes;
+using DTGInterfaces;
+using ClassIdLibrary;
+
+namespace DRAVEVIO.DTM500.Library
+{
+    public sealed partial class SVDParser:IDDManager
+    {
+        #region "Adding Private Object"
+        /// <summary>
+        /// Registers the built-in private enumerations and variables after a description is loaded,
+        /// each with a lookup handle in objDictHandleNameColl. Enumeration handles are their index
+        /// in objEnumerationData plus 3000, and object handles are their index in objSVDObjectsData
+        /// plus 8000. Returns true when every step ran, and false after logging a null reference,
+        /// index or cast error. Entries added before such an error stay registered.
+        /// </summary>
+        private bool AddPrivateObject()
+        {
+            // Reused for every enumeration built here. A fresh EnumRefNode is created before each
+            // new one, so earlier entries already added to objEnumerationData are never changed
+            // through this variable.
+            EnumRefNode objEnumerated= new EnumRefNode(0);
+            ObjectNode objObjectNode=new ObjectNode();
+            try
+            {
+                // The identifier of the object named "&&private&&Connect" points to this
+                // enumeration by name, so both strings must stay identical.
+                objEnumerated.strIdentifer="&&private&&ConnectState";
+                // Each connect state is keyed by its integer value and labelled with its enum
+                // name.
+                objEnumerated.objDictEnumeration.Add((int)ConnectStates.ERROR,ConnectStates.ERROR.ToString());
+                objEnumerated.objDictEnumeration.Add((int)ConnectStates.OK,ConnectStates.OK.ToString());
+                objEnumerated.objDictEnumeration.Add((int)ConnectStates.NOT_CONNECTED,ConnectStates.NOT_CONNECTED.ToString());
+                objEnumerated.objDictEnumeration.Add((int)ConnectStates.NOT_INITIALIZED,ConnectStates.NOT_INITIALIZED.ToString());
+                objEnumerationData.Add(objEnumerated);
+                // Count-1 after the Add is the index just taken, so the handle is that index plus
+                // 3000. For example, a list that already holds 7 entries gives the new one index 7
+                // and handle 3007.
+                objDictHandleNameColl.Add("ENUMERATION_" + objEnumerated.strIdentifer,objEnumerationData.Count-1+3000);
+                objEnumerated=new EnumRefNode(0);
+                // The "&&private&&OEMService" object refers to this identifier through its format
+                // data.
+                objEnumerated.strIdentifer="&&OEMServiceState&&";
+                objEnumerated.objDictEnumeration.Add((int)OEMService.OEM_COMMISSIONING_SUCESSFUL,OEMService.OEM_COMMISSIONING_SUCESSFUL.ToString());
+                objEnumerated.objDictEnumeration.Add((int)OEMService.OEM_COMMISSIONING_FAILURE,OEMService.OEM_COMMISSIONING_FAILURE.ToString());
+                objEnumerated.objDictEnumeration.Add((int)OEMService.OEM_REPAIR_SUCESSFUL,OEMService.OEM_REPAIR_SUCESSFUL.ToString());
+                objEnumerated.objDictEnumeration.Add((int)OEMService.OEM_REPAIR_FAILURE,OEMService.OEM_REPAIR_FAILURE.ToString());
+                objEnumerationData.Add(objEnumerated);
+                objDictHandleNameColl.Add("ENUMERATION_" + objEnumerated.strIdentifer,objEnumerationData.Count-1+3000);
+                // Captured once before the loop. This loop only adds to objEnumerationData, so the
+                // bound covers exactly the objects parsed from the description, before any private
+                // object is added.
+                int Count=objSVDObjectsData.Count;
+                for(int intCount=0;intCount<Count;intCount++)
+                {
+                    ObjectNode tempObjNode = (ObjectNode)objSVDObjectsData[intCount];
+                    // Only enumerated variables that carry a limit get their own reduced
+                    // enumeration. Unlimited ones keep their original one.
+                    if(tempObjNode.enmFormatId == DevVariables.FormatId.ENUMERATED && tempObjNode.enmLimit != DevVariables.Limit.NOLIMIT)
+                    {
+                        //Creating and Adding Private Enumeration Items...
+                        objEnumerated=new EnumRefNode(0);
+                        // The name combines the original enumeration and the variable, so two
+                        // variables limiting the same enumeration do not collide.
+                        objEnumerated.strIdentifer="&&Enum&&"+tempObjNode.strFormatData+"&&"+tempObjNode.strIdentifier;
+                        // Populating the enumeration Items for this Limit Reference..
+                        if(tempObjNode.enmLimit == DevVariables.Limit.MINMAXLIMIT)
+                        {// Handling Min. Max. Possible Reference value..
+                            // A zero increment would make the division below fail, so it is
+                            // treated as a step of 1.
+                            if(tempObjNode.intLimitIncrement == 0)
+                                tempObjNode.intLimitIncrement = 1;
+                            // Uses integer division, and the loop runs from 0 to limit-1. For
+                            // example, min 0, max 10 and increment 2 give limit 5 and the values
+                            // 0, 2, 4, 6 and 8.
+                            int limit = (tempObjNode.intMaxLimit - tempObjNode.intMinLimit) / tempObjNode.intLimitIncrement;
+                            for(int i=0;i<limit;i++)
+                            {
+                                // Each value starts with an empty label. It gets a label below
+                                // only if the base enumeration has the same key, so values missing
+                                // from the base keep an empty label.
+                                objEnumerated.objDictEnumeration.Add(tempObjNode.intMinLimit+ (i*tempObjNode.intLimitIncrement), string.Empty);
+                                int intEnumRef =  0 ;
+                                // Looks up the handle of the enumeration the variable originally
+                                // referenced, which is still held in strFormatData at this point.
+                                GetEntryHandleByName("ENUMERATION",tempObjNode.strFormatData,out intEnumRef,true);
+                                // Turns the handle back into a list index by removing the 3000
+                                // offset applied at registration.
+                                intEnumRef -= 3000;
+                                IDictionaryEnumerator dicEnum=(IDictionaryEnumerator)objEnumerationData[intEnumRef].objDictEnumeration.GetEnumerator();
+                                while(dicEnum.MoveNext())
+                                {
+                                    // The indexer overwrites the empty label already stored under
+                                    // this key rather than adding a second entry.
+                                    if((int)dicEnum.Key == tempObjNode.intMinLimit+ (i*tempObjNode.intLimitIncrement))
+                                        objEnumerated.objDictEnumeration[(int)dicEnum.Key]=(string)(objEnumerationData[intEnumRef].objDictEnumeration[(int)dicEnum.Key]);
+                                }
+                            }
+                        } 
+                        else if(tempObjNode.enmLimit == DRAVEVIO.DevVariables.Limit.VARIABLELIMITSET)
+                        {
+                            // Populating the enumeration Items from LimitSet for this Limit Reference..
+
+                            if(tempObjNode.blnOrder ==false)
+                            {
+                                // The values come straight from the variable's limit set, in
+                                // stored order.
+                                int limit = tempObjNode.intArrLimitSet.Length;
+                                // An empty limit set is filled by AddEnumValues first, and the
+                                // length is read again so the loop sees the new entries.
+                                if(limit == 0)
+                                {
+                                    AddEnumValues(ref tempObjNode);
+                                    limit = tempObjNode.intArrLimitSet.Length;
+                                }
+                                for(int i=0;i<limit;i++)
+                                {
+                                    // Adding a value that appears twice in the limit set makes the
+                                    // dictionary throw.
+                                    objEnumerated.objDictEnumeration.Add(tempObjNode.intArrLimitSet[i], string.Empty);
+                                    int intEnumRef =  0;
+                                    GetEntryHandleByName("ENUMERATION",tempObjNode.strFormatData,out intEnumRef,true);
+                                    intEnumRef -= 3000;
+                                    // Labels are copied from the base enumeration. The inner loop
+                                    // stops at the first matching key.
+                                    IDictionaryEnumerator dicEnum=(IDictionaryEnumerator)objEnumerationData[intEnumRef].objDictEnumeration.GetEnumerator();
+                                    while(dicEnum.MoveNext())
+                                    {
+                                        if(tempObjNode.intArrLimitSet[i] == (int)dicEnum.Key)
+                                        {
+                                            objEnumerated.objDictEnumeration[(int)dicEnum.Key]=(string)(objEnumerationData[intEnumRef].objDictEnumeration[(int)dicEnum.Key]);
+                                            break;
+                                        }
+                                    }
+                                }
+                            } // Normal Order setting...
+
+                            else
+                            {
+                                // Order is Important, so follow the order..
+                                for(int i=0;i<tempObjNode.intArrOrderSet.Length;i++)
+                                {
+                                    // Validating the Order set with the limit set..
+                                    bool isValidMember=false;
+                                    // Checks that the ordered value is also a member of the limit
+                                    // set.
+                                    for(int j=0;j<tempObjNode.intArrLimitSet.Length;j++)
+                                    {
+                                        if(tempObjNode.intArrLimitSet[j]==tempObjNode.intArrOrderSet[i])
+                                        {
+                                            isValidMember=true;
+                                            break;
+                                        }
+                                    }
+                                    // At the first ordered value that is not in the limit set, the
+                                    // rest of the order set is dropped. Values already added are
+                                    // kept.
+                                    if(isValidMember==false)
+                                        break;
+                                    // Entries are added in order-set order rather than limit-set
+                                    // order.
+                                    objEnumerated.objDictEnumeration.Add(tempObjNode.intArrOrderSet[i],string.Empty);
+                                    int intEnumRef =  0;
+                                    GetEntryHandleByName("ENUMERATION",tempObjNode.strFormatData,out intEnumRef,true);
+                                    intEnumRef -= 3000;
+                                    IDictionaryEnumerator dicEnum=(IDictionaryEnumerator)objEnumerationData[intEnumRef].objDictEnumeration.GetEnumerator();
+                                    while(dicEnum.MoveNext())
+                                    {
+                                        if(tempObjNode.intArrOrderSet[i] == (int)dicEnum.Key)
+                                        {
+                                            objEnumerated.objDictEnumeration[(int)dicEnum.Key]=(string)(objEnumerationData[intEnumRef].objDictEnumeration[(int)dicEnum.Key]);
+                                            break;
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                        // The reduced enumeration is registered even when no values were added to
+                        // it.
+                        objEnumerationData.Add(objEnumerated);
+                        objDictHandleNameColl.Add("ENUMERATION_" + objEnumerated.strIdentifer,objEnumerationData.Count-1+3000);
+                        // From here on, the variable refers to its reduced enumeration. The
+                        // ObjectLimit step later looks the enumeration up by this name, so it
+                        // sizes against the reduced set.
+                        tempObjNode.strFormatData=objEnumerated.strIdentifer;
+                        // Stores the updated node back at the same index, so the list holds the
+                        // new format data.
+                        objSVDObjectsData[intCount]=tempObjNode;
+                    }
+                }
+                // From here on, each private variable is appended to objSVDObjectsData, and its
+                // handle is its new index plus 8000.
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&Connect";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                objObjectNode.intDataLength = 16;
+                objObjectNode.intDefault = 0;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ENUMERATED;
+                // Must match the identifier given to the connect-state enumeration above.
+                objObjectNode.strFormatData = "&&private&&ConnectState";
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                // Count-1 after the Add is the new index. For example, the 40th object gets index
+                // 39 and handle 8039.
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&EastSetup_StartUpGUI";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                objObjectNode.intDataLength = 8;
+                objObjectNode.intDefault = 2;
+                objObjectNode.enmFormatId = DevVariables.FormatId.DECIMAL;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&CurrentSource";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                objObjectNode.intDataLength = 16;
+                // A limit set of {1, 2} with default 1. Because the format is DECIMAL rather than
+                // ENUMERATED, the enumeration loop above never turns this set into an enumeration.
+                objObjectNode.enmLimit = DevVariables.Limit.VARIABLELIMITSET;
+                objObjectNode.intArrLimitSet = new int[2];
+                objObjectNode.intArrLimitSet[0] = 1;
+                objObjectNode.intArrLimitSet[1] = 2;
+                objObjectNode.intDefault = 1;
+                objObjectNode.enmFormatId = DevVariables.FormatId.DECIMAL;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&Dirty";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.BOOLEAN;
+                objObjectNode.blnDefault = false;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&UserLevel";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                objObjectNode.intDataLength = 8;
+                // The range 0 to 5 makes this variable pick up a CurrentLimitMin/CurrentLimitMax
+                // pair in the range loop further down.
+                objObjectNode.enmLimit = DevVariables.Limit.MINMAXLIMIT;
+                objObjectNode.intMinLimit = 0; 
+                objObjectNode.intMaxLimit = 5;
+                objObjectNode.intDefault = 0;
+                objObjectNode.enmFormatId = DevVariables.FormatId.INTEGER;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&SERVICE_ACCESS";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.BOOLEAN;
+                objObjectNode.blnDefault = false;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&PRINT_FILE";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.intDataLength = 100;
+                objObjectNode.strDefault=String.Empty;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&OEM_ACCESS";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.BOOLEAN;
+                objObjectNode.blnDefault = false;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&ViewGotFocus";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.BOOLEAN;
+                objObjectNode.blnDefault = false;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private_PM&&Address";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.intDataLength = 100;
+                objObjectNode.strDefault=String.Empty;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private_PM&&TagName";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.intDataLength = 100;
+                objObjectNode.strDefault=String.Empty;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private_PM&&Descriptor";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.intDataLength = 200;
+                objObjectNode.strDefault=String.Empty;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private_PM&&FileName";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.intDataLength = 260;
+                objObjectNode.strDefault=String.Empty;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                // Read-only, unlike most of the string variables around it.
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                // Country Code
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&CountryCode";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                objObjectNode.intDataLength = 16;
+                objObjectNode.intDefault = 0;
+                objObjectNode.enmFormatId = DevVariables.FormatId.DECIMAL;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private_PM&&DeviceID";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.intDataLength = 10;
+                objObjectNode.strDefault=String.Empty;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private_PM&&VendorID";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.intDataLength = 10;
+                objObjectNode.strDefault=String.Empty;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private_PM&&SVDPath";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.intDataLength = 260;
+                objObjectNode.strDefault=String.Empty;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private_FDT&&ActiveForms";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                objObjectNode.intDataLength = 32;
+                objObjectNode.intDefault = 0;
+                objObjectNode.enmFormatId = DevVariables.FormatId.DECIMAL;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private_FDT&&EngineeringContext";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                objObjectNode.intDataLength = 32;
+                objObjectNode.intDefault = 268435455;//0xFFFFFFF;
+                objObjectNode.enmFormatId = DevVariables.FormatId.HEXADECIMAL;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&OEMService";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                objObjectNode.intDataLength = 16;
+                objObjectNode.intDefault = 0;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ENUMERATED;
+                // Must match the identifier of the OEM service enumeration registered above.
+                objObjectNode.strFormatData ="&&OEMServiceState&&";
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&Pwd";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.intDataLength = 255;
+                objObjectNode.strDefault=String.Empty;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                // Carries only PRIVTASYNC, without READ_ACCESS or WRITE_ACCESS.
+                objObjectNode.enmFlags = DevVariables.Flags.PRIVTASYNC;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&Message";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.intDataLength = 255;
+                objObjectNode.strDefault=String.Empty;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                
+                objObjectNode = new ObjectNode();
+                objObjectNode.strIdentifier="&&private_Fdt&&Locked";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.BOOLEAN;
+                objObjectNode.blnDefault = false;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private_Fdt&&ErrorMessage";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.intDataLength = 255;
+                objObjectNode.strDefault=String.Empty;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+                
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private_Fdt&&InstanceRelatedPath";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.intDataLength = 255;
+                objObjectNode.strDefault=String.Empty;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private_Fdt&&PrivateDialogEnabled";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.BOOLEAN;
+                objObjectNode.blnDefault = true;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private_Fdt&&UserMessage";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.intDataLength = 255;
+                objObjectNode.strDefault=String.Empty;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private_FDT&&XMLSchemaPath";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.intDataLength = 255;
+                objObjectNode.strDefault=String.Empty;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&SystemGUILabel";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.intDataLength = 255;
+                objObjectNode.strDefault=String.Empty;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private_FDT&&FDT_InvokeId";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.intDataLength = 255;
+                objObjectNode.strDefault=String.Empty;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private_FDT&&FDT_Operation";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.intDataLength = 255;
+                objObjectNode.strDefault=String.Empty;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private_FDT&&ActiveX_Viewname";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.intDataLength = 255;
+                objObjectNode.strDefault=String.Empty;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private_FDT&&modifiedInDevice";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.BOOLEAN;
+                objObjectNode.blnDefault = false;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&DiagnosisStatus";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                objObjectNode.intDataLength = 32;
+                objObjectNode.intDefault = 0;
+                objObjectNode.enmFormatId = DevVariables.FormatId.DECIMAL;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+                
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&DiagnosisDescription";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.intDataLength = 255;
+                objObjectNode.strDefault= String.Empty;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&DatasetStatus";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                objObjectNode.intDataLength = 16;
+                objObjectNode.intDefault = 0;
+                objObjectNode.enmFormatId = DevVariables.FormatId.DECIMAL;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+                
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&DataModified";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                objObjectNode.intDataLength = 16;
+                objObjectNode.intDefault = 0;
+                objObjectNode.enmFormatId = DevVariables.FormatId.DECIMAL;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&DataInvalid";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                objObjectNode.intDataLength = 16;
+                objObjectNode.intDefault = 0;
+                objObjectNode.enmFormatId = DevVariables.FormatId.DECIMAL;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&DataInsecure";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                objObjectNode.intDataLength = 16;
+                objObjectNode.intDefault = 0;
+                objObjectNode.enmFormatId = DevVariables.FormatId.DECIMAL;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+                
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&UploadDownloadStarted";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.BOOLEAN;
+                objObjectNode.blnDefault = false;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&DTMResourceNameSpace";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.intDataLength = 255;
+                objObjectNode.strDefault=String.Empty;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+                
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&BMCP_DATA";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.intDataLength = 255;
+                objObjectNode.strDefault=String.Empty;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&BMCP_CRC_DATA";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                objObjectNode.intDataLength = 32;
+                objObjectNode.intDefault = 0;
+                objObjectNode.enmFormatId = DevVariables.FormatId.DECIMAL;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&PBHWIProtocolVariant";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.intDataLength = 255;
+                objObjectNode.strDefault=String.Empty;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+                
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&PBHWIIdTypeID";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                objObjectNode.intDataLength = 32;
+                objObjectNode.intDefault = 0;
+                objObjectNode.enmFormatId = DevVariables.FormatId.DECIMAL;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+                
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&PBHWIManufacturerExtn";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.intDataLength = 255;
+                objObjectNode.strDefault=String.Empty;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&PBHWICommunicationError";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.intDataLength = 255;
+                objObjectNode.strDefault=String.Empty;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&PBHWISwRevisionPA";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.intDataLength = 255;
+                objObjectNode.strDefault=String.Empty;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&PBHWIHwRevisionPA";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.intDataLength = 255;
+                objObjectNode.strDefault=String.Empty;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+                
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&PBHWIProfileRev";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                objObjectNode.intDataLength = 32;
+                objObjectNode.intDefault = 0;
+                objObjectNode.enmFormatId = DevVariables.FormatId.DECIMAL;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+                
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&PBHWIDeviceManID";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                objObjectNode.intDataLength = 32;
+                objObjectNode.intDefault = 0;
+                objObjectNode.enmFormatId = DevVariables.FormatId.DECIMAL;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&PBHWIDeviceID";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.intDataLength = 255;
+                objObjectNode.strDefault=String.Empty;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&PBHWIProfileType";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                objObjectNode.intDataLength = 32;
+                objObjectNode.intDefault = 0;
+                objObjectNode.enmFormatId = DevVariables.FormatId.DECIMAL;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&PBHWIIdSerial";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.intDataLength = 255;
+                objObjectNode.strDefault=String.Empty;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&PBHWIIdTag";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.intDataLength = 255;
+                objObjectNode.strDefault=String.Empty;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&WriteProtectionStatus";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.intDataLength = 255;
+                objObjectNode.strDefault=String.Empty;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&NavigationNodeSelected";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.intDataLength = 255;
+                objObjectNode.strDefault=String.Empty;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&InvalidModifiedStateNode";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.intDataLength = 255;
+                objObjectNode.strDefault=String.Empty;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&&&private&&ValidModifiedStateNode";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.intDataLength = 255;
+                objObjectNode.strDefault=String.Empty;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&ValidNotmodifiedStateNode";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.intDataLength = 255;
+                objObjectNode.strDefault=String.Empty;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private_PB&&ChannelName";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.intDataLength = 255;
+                objObjectNode.strDefault=String.Empty;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private_PB&&StatusChannel";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.BOOLEAN;
+                objObjectNode.blnDefault = true;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private_PB&&ProtectedByChannelAssignment";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.BOOLEAN;
+                objObjectNode.blnDefault = false;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private_PB&&CHANNEL_RangeUpper";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.intDataLength = 255;
+                objObjectNode.strDefault=String.Empty;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private_PB&&CHANNEL_RangeLower";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.intDataLength = 255;
+                objObjectNode.strDefault=String.Empty;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private_PB&&CHANNEL_RangeUnit";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.intDataLength = 255;
+                objObjectNode.strDefault=String.Empty;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private_PB&&DPAddress_BitPosition";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                objObjectNode.intDataLength = 32;
+                objObjectNode.intDefault = 0;
+                objObjectNode.enmFormatId = DevVariables.FormatId.DECIMAL;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+   
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private_PB&&DPAddress_BitLength";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                objObjectNode.intDataLength = 32;
+                objObjectNode.intDefault = 0;
+                objObjectNode.enmFormatId = DevVariables.FormatId.DECIMAL;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&PreparetoReleaseComm";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.BOOLEAN;
+                objObjectNode.blnDefault = false;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&PreparetoRelease";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.BOOLEAN;
+                objObjectNode.blnDefault = false;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&TrendLogPath";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.intDataLength = 255;
+                objObjectNode.strDefault=String.Empty;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&TrendInstanceTime";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.intDataLength = 255;
+                objObjectNode.strDefault=String.Empty;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&TrendAutoLogEnabled";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.intDataLength = 255;
+                objObjectNode.strDefault=String.Empty;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&CommErrorCause";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.intDataLength = 255;
+                objObjectNode.strDefault=String.Empty;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&GSDFile";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.intDataLength = 255;
+                objObjectNode.strDefault=String.Empty;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&ImportActive";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.BOOLEAN;
+                objObjectNode.blnDefault = false;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&SaveToDatabaseActive";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.BOOLEAN;
+                objObjectNode.blnDefault = false;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&ParametersModified";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.BOOLEAN;
+                objObjectNode.blnDefault = false;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&UseDefaultSettings";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.BOOLEAN;
+                objObjectNode.blnDefault = true;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS
+                    |DevVariables.Flags.PRIVTASYNC;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&EasySetup_UploadInvokeID";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.intDataLength = 36;
+                objObjectNode.strDefault=String.Empty;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&EasySetup_DownloadInvokeID";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.intDataLength = 36;
+                objObjectNode.strDefault=String.Empty;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+                
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&EasySetup_SeqCompletedInvokeID";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.intDataLength = 36;
+                objObjectNode.strDefault=String.Empty;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&EasySetup_SeqCompletedResult";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.BOOLEAN;
+                objObjectNode.blnDefault = true;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+                
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&GUItoLoad";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.intDataLength = 39;
+                objObjectNode.strDefault=String.Empty;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&PROFIBUSStatusEncoding";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.BOOLEAN;
+                objObjectNode.blnDefault = false;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&PROFIBUSCondensedStatus";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.BOOLEAN;
+                objObjectNode.blnDefault = false;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&PROFIBUSExpandedStatus";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.BOOLEAN;
+                objObjectNode.blnDefault = false;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&CommunicationActive";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.BOOLEAN;
+                objObjectNode.blnDefault = false;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&PAModulesDefault";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.intDataLength = 255;
+                objObjectNode.strDefault=String.Empty;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&PAModulesSelected";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.intDataLength = 255;
+                objObjectNode.strDefault=String.Empty;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&PAModulesAreMutuallyExclusive";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.BOOLEAN;
+                objObjectNode.blnDefault = false;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&PAModulesAllMustbeSelected";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.BOOLEAN;
+                objObjectNode.blnDefault = false;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&NoofPAModulestobeSelected";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.SIGNED;
+                objObjectNode.intDataLength = 16;
+                // The default is -1, which is why the type is SIGNED.
+                objObjectNode.intDefault = -1;
+                objObjectNode.enmFormatId = DevVariables.FormatId.DECIMAL;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                
+                objObjectNode =  new ObjectNode();
+                objObjectNode.strIdentifier="&&private&&NoValidDataset";
+                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.BOOLEAN;
+                objObjectNode.blnDefault = true;
+                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objSVDObjectsData.Add(objObjectNode);
+                objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+
+                // User Menu and its corresponding Object Limits..
+
+                #region User Menu
+                int intCount1  =  0 ,intCount2 = objMenuItemsData.Count;
+
+                // Creating Menu visibility Variables..
+                // One for each Menu entry..
+
+                for(int i=0;i<intCount2;i++)
+                { 
+                    objObjectNode  = new  ObjectNode();
+                    // One visibility variable per menu entry, named after the menu's identifier.
+                    // Two menus with the same identifier make the dictionary Add throw.
+                    objObjectNode.strIdentifier = "&&Menu_State&&" + objMenuItemsData[i].strIdentifier;
+                    objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                    objObjectNode.intDataLength = 4;
+                    objObjectNode.intDefault = 0;
+                    objObjectNode.enmFormatId = DevVariables.FormatId.INTEGER;
+                    objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                    objSVDObjectsData.Add(objObjectNode);
+                    objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+                }
+                #endregion
+
+                // Read again after the menu variables, so the ObjectLimit loop covers parsed,
+                // private and menu variables. Objects this loop adds are beyond the bound, and
+                // they are HEXADECIMAL anyway.
+                intCount2  = objSVDObjectsData.Count;
+                int intCount3 = 0;
+                // Object Limit to be set by the Userlevel Variables..
+                for(int i=0;i<intCount2;i++)
+                {
+                    // Every enumerated variable gets a companion limit string. This includes the
+                    // private ones and those whose enumeration was reduced above.
+                    if(objSVDObjectsData[i].enmFormatId == DevVariables.FormatId.ENUMERATED)
+                    {
+                        objObjectNode  = new ObjectNode();
+                        objObjectNode.strIdentifier = "&&ObjectLimit&&" + objSVDObjectsData[i].strIdentifier;
+                        objObjectNode.enmDataTypeId = DevVariables.DataTypeId.CHARACTERSTRING;
+                        intCount3 = objEnumerationData.Count;
+                        for(intCount1=0;intCount1<intCount3;intCount1++)
+                        {
+                            // The enumeration is matched by name without regard to case. The first
+                            // match wins.
+                            if(objEnumerationData[intCount1].strIdentifer.Equals(objSVDObjectsData[i].strFormatData, StringComparison.CurrentCultureIgnoreCase))
+                                break;
+                        }
+                        // One byte per enumeration item. For example, a 4-item enumeration gives a
+                        // 4-byte value whose default is four 0xFF characters.
+                        objObjectNode.intDataLength = objEnumerationData[intCount1].objDictEnumeration.Count;
+                        StringBuilder strValue = new StringBuilder();
+                        for(int j=0;j<objObjectNode.intDataLength;j++)
+                        {
+                            strValue.Append(Char.ConvertFromUtf32(0xFF));
+                        }
+                        objObjectNode.bytArrDefaultByteList = new ASCIIEncoding().GetBytes(strValue.ToString());
+                        objObjectNode.enmFormatId = DevVariables.FormatId.HEXADECIMAL;
+                        objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                        // A variable marked PRIVTASYNC passes that flag on to its companion limit
+                        // variable.
+                        if(((int)objSVDObjectsData[i].enmFlags & (int)DevVariables.Flags.PRIVTASYNC) > 0)
+                            objObjectNode.enmFlags |= DevVariables.Flags.PRIVTASYNC;
+                        objSVDObjectsData.Add(objObjectNode);
+                        objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+                    }
+                }
+
+                // Read again here, so this bound also includes the ObjectLimit companions. Those
+                // have no MINMAXLIMIT, so they are skipped.
+                intCount2  = objSVDObjectsData.Count;
+                for(int i=0;i<intCount2;i++)
+                {
+                    // Each min/max-limited variable gets a current-min and a current-max variable
+                    // with the same data type and length. Their defaults are the variable's own
+                    // limits.
+                    if(objSVDObjectsData[i].enmLimit == DevVariables.Limit.MINMAXLIMIT)
+                    {
+                        objObjectNode  = new ObjectNode();
+                        objObjectNode.strIdentifier = "&&CurrentLimitMin&&" + objSVDObjectsData[i].strIdentifier;
+                        objObjectNode.enmDataTypeId = objSVDObjectsData[i].enmDataTypeId;
+                        objObjectNode.intDataLength = objSVDObjectsData[i].intDataLength;
+                        // INTEGER and HEXADECIMAL formats are kept. Every other format is shown as
+                        // DECIMAL.
+                        if(objSVDObjectsData[i].enmFormatId == DevVariables.FormatId.INTEGER || objSVDObjectsData[i].enmFormatId == DevVariables.FormatId.HEXADECIMAL)
+                            objObjectNode.enmFormatId = objSVDObjectsData[i].enmFormatId;
+                        else
+                            objObjectNode.enmFormatId = DevVariables.FormatId.DECIMAL;
+                        // Float and double limits are held in the double fields. Every other type
+                        // uses the integer fields.
+                        if(objSVDObjectsData[i].enmDataTypeId == DevVariables.DataTypeId.FLOAT || objSVDObjectsData[i].enmDataTypeId == DevVariables.DataTypeId.DOUBLE)
+                            objObjectNode.dblDefault = objSVDObjectsData[i].dblMinLimit;
+                        else
+                            objObjectNode.intDefault = objSVDObjectsData[i].intMinLimit;
+                        objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                        if(((int)objSVDObjectsData[i].enmFlags & (int)DevVariables.Flags.PRIVTASYNC) > 0)
+                            objObjectNode.enmFlags |= DevVariables.Flags.PRIVTASYNC;
+                        objSVDObjectsData.Add(objObjectNode);
+                        objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+                        
+                        objObjectNode  = new ObjectNode();
+                        objObjectNode.strIdentifier = "&&CurrentLimitMax&&" + objSVDObjectsData[i].strIdentifier;
+                        objObjectNode.enmDataTypeId = objSVDObjectsData[i].enmDataTypeId;
+                        objObjectNode.intDataLength = objSVDObjectsData[i].intDataLength;
+                        if(objSVDObjectsData[i].enmFormatId == DevVariables.FormatId.INTEGER || objSVDObjectsData[i].enmFormatId == DevVariables.FormatId.HEXADECIMAL)
+                            objObjectNode.enmFormatId = objSVDObjectsData[i].enmFormatId;
+                        else
+                            objObjectNode.enmFormatId = DevVariables.FormatId.DECIMAL;
+                        if(objSVDObjectsData[i].enmDataTypeId == DevVariables.DataTypeId.FLOAT || objSVDObjectsData[i].enmDataTypeId == DevVariables.DataTypeId.DOUBLE)
+                            objObjectNode.dblDefault = objSVDObjectsData[i].dblMaxLimit;
+                        else
+                            objObjectNode.intDefault = objSVDObjectsData[i].intMaxLimit;
+                        // The max variable follows the same flag rule as the min variable.
+                        objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                        if(((int)objSVDObjectsData[i].enmFlags & (int)DevVariables.Flags.PRIVTASYNC) > 0)
+                            objObjectNode.enmFlags |= DevVariables.Flags.PRIVTASYNC;
+                        objSVDObjectsData.Add(objObjectNode);
+                        objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
+                    }
+                }
+
+                #region Record Dependents
+
+                /* Adding the Default Recordvariables State */
+
+
+                intCount3 = objRecordsNodeData.Count;
+                // One state variable per record, read-only, with default 0.
+                for(int i=0;i<intCount3;i++)
+                {
+                    objObjectNode  = new ObjectNode();
+                    objObjectNode.strIdentifier = "&&Record_State&&" + objRecordsNodeData[i].strIdentifier;
+                    objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                    objObjectNode.intDataLength = 16;
+                    objObjectNode.intDefault = 0;
+                    objObjectNode.enmFormatId = DevVariables.FormatId.HEXADECIMAL;
+                    objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS;
+                    try
+                    {
+                        // The handle is registered before the object is added. Count+8000 is the
+                        // index the object will take. If the name already exists, Add throws
+                        // before the object is appended, so list indices and handles stay aligned
+                        // and the duplicate is only logged.
+                        objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count+8000);
+                        objSVDObjectsData.Add(objObjectNode);
+                    }
+                    catch(ArgumentException ex)
+                    {
+                        // If already exists log the warning Message...
+                        Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName,Severity.DTG_SEVERITY_ERROR,"Duplicate Private applet item -> "+objObjectNode.strIdentifier+"\n"+ex.Message+"\n"+ex.Source);
+                    }
+                }
+
+				
+                // A 255-byte buffer used as the default for every record response below.
+                byte[] temparr = new byte[255];
+
+				
+				/* Adding the Default Records Response Variables*/
+                for(int i=0;i<intCount3;i++)
+                {
+                    objObjectNode  = new ObjectNode();
+                    objObjectNode.strIdentifier = "&&Record_Response&&" + objRecordsNodeData[i].strIdentifier;
+                    objObjectNode.enmDataTypeId = DevVariables.DataTypeId.CHARACTERSTRING;
+                    // The length is 256, one more than the 255-byte default buffer.
+                    objObjectNode.intDataLength = 255+1;
+                    objObjectNode.bytArrDefaultByteList = temparr;
+
+                    objObjectNode.enmFormatId = DevVariables.FormatId.HEXADECIMAL;
+                    objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS;
+                    try
+                    {
+                        // Same ordering as the record state: the handle goes first, so a duplicate
+                        // name leaves the list untouched.
+                        objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count+8000);
+                        objSVDObjectsData.Add(objObjectNode);
+                    }
+                    catch(ArgumentException ex)
+                    {
+                        // If already exists log the warning Message...
+                        Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName,Severity.DTG_SEVERITY_ERROR,"Duplicate Private applet item -> "+objObjectNode.strIdentifier+"\n"+ex.Message+"\n"+ex.Source);
+                    }
+                }
+
+
+                /* Setting the Default Control Variables*/
+                for(int i=0;i<intCount3;i++)
+                {
+                    // Control variables are writable, unlike the read-only state and response
+                    // variables.
+                    objObjectNode  = new ObjectNode();
+                    objObjectNode.strIdentifier = "&&Record_Response_Control&&" + objRecordsNodeData[i].strIdentifier;
+                    objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                    objObjectNode.intDataLength = 16;
+                    objObjectNode.intDefault = 0;
+                    objObjectNode.enmFormatId = DevVariables.FormatId.HEXADECIMAL;
+                    objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                    try
+                    {
+                        objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count+8000);
+                        objSVDObjectsData.Add(objObjectNode);
+                    }
+                    catch(ArgumentException ex)
+                    {
+                        // If already exists log the warning Message...
+                        Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName,Severity.DTG_SEVERITY_ERROR,"Duplicate Private applet item -> "+objObjectNode.strIdentifier+"\n"+ex.Message+"\n"+ex.Source);
+                    }
+                }
+
+                #endregion Record Dependents
+
+                #region Sequence Dependents
+                // Sequences get state, control and progress variables, registered in that order
+                // with the same duplicate handling as records.
+                int intSeqCount = objSequencesNodeData.Count;
+
+                /* Adding the Default Sequence Variables State */
+                for(int i=0;i<intSeqCount;i++)
+                {
+                    objObjectNode  = new ObjectNode();
+                    objObjectNode.strIdentifier = "&&Sequence_State&&" + objSequencesNodeData[i].strIdentifier;
+                    objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                    objObjectNode.intDataLength = 16;
+                    objObjectNode.intDefault = 0;
+                    objObjectNode.enmFormatId = DevVariables.FormatId.HEXADECIMAL;
+                    objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS;
+                    try
+                    {
+                        objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count+8000);
+                        objSVDObjectsData.Add(objObjectNode);
+
+                    }
+                    catch(ArgumentException ex)
+                    {
+                        // If already exists log the warning Message...
+                        Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName,Severity.DTG_SEVERITY_ERROR, "Duplicate Private applet item -> " + objObjectNode.strIdentifier + "\n" + ex.Message + "\n" + ex.Source);
+                    }
+                }
+
+                /* Adding the Default Sequence Control Variables*/
+                for(int i=0;i<intSeqCount;i++)
+                {
+                    objObjectNode  = new ObjectNode();
+                    objObjectNode.strIdentifier = "&&Sequence_Control&&" + objSequencesNodeData[i].strIdentifier;
+                    objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                    objObjectNode.intDataLength = 16;
+                    objObjectNode.intDefault = 0;
+                    objObjectNode.enmFormatId = DevVariables.FormatId.HEXADECIMAL;
+                    objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                    try
+                    {
+                        objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count+8000);
+                        objSVDObjectsData.Add(objObjectNode);
+                    }
+                    catch(ArgumentException ex)
+                    {
+                        // If already exists log the warning Message...
+                        Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName,Severity.DTG_SEVERITY_ERROR,"Duplicate Private applet item -> "+objObjectNode.strIdentifier+"\n"+ex.Message+"\n"+ex.Source);
+                    }
+                }
+
+                /* Adding the Default Sequence Progress Variables */
+                for(int i=0;i<intSeqCount;i++)
+                {
+                    objObjectNode  = new ObjectNode();
+                    objObjectNode.strIdentifier = "&&Sequence_Progress&&" + objSequencesNodeData[i].strIdentifier;
+                    // SIGNED, unlike the other sequence variables.
+                    objObjectNode.enmDataTypeId = DevVariables.DataTypeId.SIGNED;
+                    objObjectNode.intDataLength = 16;
+                    objObjectNode.intDefault = 0;
+                    objObjectNode.enmFormatId = DevVariables.FormatId.DECIMAL;
+                    objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS;
+                    try
+                    {
+                        objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count+8000);
+                        objSVDObjectsData.Add(objObjectNode);
+                    }
+                    catch(ArgumentException ex)
+                    {
+                        // If already exists log the warning Message...
+                        Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName,Severity.DTG_SEVERITY_ERROR,"Duplicate Private applet item -> "+objObjectNode.strIdentifier+"\n"+ex.Message+"\n"+ex.Source);
+                    }
+                }
+                #endregion Sequence Dependents
+
+
+                // Only reached when every step above completed.
+                return true;
+            }
+            catch(NullReferenceException ex)
+            {
+                // Logged as fatal, and the method reports failure. Objects and handles added
+                // before the error stay in place.
+                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName,Severity.DTG_SEVERITY_FATAL,ex.Message + "\n" + ex.Source);
+                return false;
+            }
+            catch(IndexOutOfRangeException ex)
+            {
+                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName,Severity.DTG_SEVERITY_FATAL,ex.Message + "\n" + ex.Source);
+                return false;
+            }
+            catch(InvalidCastException ex)
+            {
+                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName,Severity.DTG_SEVERITY_FATAL,ex.Message + "\n" + ex.Source);
+                return false;
+            }
+
+        }
+
+        #endregion "Adding Private Object"
+
+
+
+    }
+}
