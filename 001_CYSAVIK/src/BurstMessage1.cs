@@ -361,22 +361,22 @@ namespace CYSAVIK
 			ViewResult IView.Destroy() 
 			{
 				// Destroy, Hide and Show do no work and always report success.
-				return ViewResult.Success;
+				return ViewResult.S_OK;
 			}
 
 			ViewResult IView.Hide() 
 			{
-				return ViewResult.Success;
+				return ViewResult.S_OK;
 			}
 
 			//This function is called by cbs Item managers
 			ViewResult IView.NotifyChanged(int lAppletItemHandle, bool bShadowValue, int lStateInfo, int lUserlong) 
 			{
 				//If the signal was caused by a write
-				if((lStateInfo & ( int )ParameterStatus.DTG_PSTAT_WRITESTATUSSTATE) > 0)
+				if((lStateInfo & ( int )AppletItemState.APPLETITEM_STATE_DIRTY) > 0)
 				{
 					//We are not interested in these signals
-					return ViewResult.Success;
+					return ViewResult.S_OK;
 				}
 				//Get instance to the item manager
 				if(objSvItems == null)
@@ -385,7 +385,7 @@ namespace CYSAVIK
 						"Failed to retrieve any items using DTGSVItems ");
 					// Reached when a notification comes before SetAppletItemManagRef has created
 					// the item wrapper.
-					return ViewResult.Error;
+					return ViewResult.E_FAIL;
 				}
 
 				//Get item from the item handle
@@ -393,7 +393,7 @@ namespace CYSAVIK
 				//if no item was extracted then
 				if(objItem == null) 
 				{
-					return ViewResult.Error;
+					return ViewResult.E_FAIL;
 				}
 				//Based on item name update the control
 				string strItemName = objItem.ItemName;
@@ -419,7 +419,7 @@ namespace CYSAVIK
 				}
 
 				//Return success
-				return ViewResult.Success;
+				return ViewResult.S_OK;
 			}
 
 			/// <summary>
@@ -470,18 +470,18 @@ namespace CYSAVIK
 
           // This registration is what makes NotifyChanged fire for the burst command. If it fails,
           // the variable group is never shown or resized.
-          DTGSVItem pItem = objSvItems.Register(DataTypeId.dtbInt32, "BURST_COMMAND_OBJ", false,
-            DTGSVItemType.dtaSimpleView);
+          DTGSVItem pItem = objSvItems.Register(DataTypeId.DataTypeId_Int, "BURST_COMMAND_OBJ", false,
+            DTGSVItemType.OBJECT);
 
           if (pItem == null)
           {
             objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Error,
               "Failed to Register BURST_COMMAND_OBJ");
-            return ViewResult.Error;
+            return ViewResult.E_FAIL;
           }
           int DTGUser = 0;
           clsAppletItemManager.fncRegisterViewAtAppletItem("Network_Id",false, lViewHandle, out DTGUser, 60, (short)0);
-					return ViewResult.Success;
+					return ViewResult.S_OK;
 				}
 				catch (NullReferenceException objNullReferenceException)
 				{
@@ -489,13 +489,13 @@ namespace CYSAVIK
 						"Exception Occured in Sensor Configuration :" + objNullReferenceException.Message);
 					objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Error,
 						"Stack Trace :" + objNullReferenceException.StackTrace);
-					return ViewResult.Error;
+					return ViewResult.E_FAIL;
 				}
 			}
 
 			ViewResult IView.Show() 
 			{
-				return ViewResult.Success;
+				return ViewResult.S_OK;
 			}
 			#endregion
 
@@ -506,7 +506,7 @@ namespace CYSAVIK
 				// objAlwaysView must have been set through SetAlwaysViewObject before the button
 				// can be clicked. It is used here without a null check.
 				retCode = objAlwaysView.StartSequence("Download_BurstMessage1",true,false);
-				if(retCode != GeneralCodes.Success)
+				if(retCode != GeneralCodes.S_OK)
 				{
 					objDTGDebuggerHelper.DTGTraceMessage(strComponentName,
 						Severity.Error, " Error starting Sequence Download_BurstMessage1\nReason: " + retCode);

@@ -145,7 +145,7 @@ namespace CYSAVIK
 			this.dtgLostCounter.RegisterStatusText = false;
 			this.dtgLostCounter.RegisterStatusUnit = false;
 			((DTGIntermediateTextBox)this.dtgLostCounter).ScrollBars = ScrollBars.Both;
-			((DTGIntermediateTextBox)this.dtgLostCounter).SetIcon = ParameterIcon.ALARM1;
+			((DTGIntermediateTextBox)this.dtgLostCounter).SetIcon = ParameterIcon.Invalid;
 			((DTGIntermediateTextBox)this.dtgLostCounter).SetPrecision = 0;
 			((DTGIntermediateTextBox)this.dtgLostCounter).ShowIcon = false;
 			((Control)this.dtgLostCounter).Size = new System.Drawing.Size(513, 20);
@@ -195,7 +195,7 @@ namespace CYSAVIK
 			this.dtgNamurStatus.RegisterStatusText = false;
 			this.dtgNamurStatus.RegisterStatusUnit = false;
 			((DTGIntermediateTextBox)this.dtgNamurStatus).ScrollBars = ScrollBars.Both;
-			((DTGIntermediateTextBox)this.dtgNamurStatus).SetIcon = ParameterIcon.ALARM1;
+			((DTGIntermediateTextBox)this.dtgNamurStatus).SetIcon = ParameterIcon.Invalid;
 			((DTGIntermediateTextBox)this.dtgNamurStatus).SetPrecision = 0;
 			((DTGIntermediateTextBox)this.dtgNamurStatus).ShowIcon = false;
 			((Control)this.dtgNamurStatus).Size = new System.Drawing.Size(276, 20);
@@ -313,7 +313,7 @@ namespace CYSAVIK
 			this.dtgLabelTextUnit5.RegisterStatusText = false;
 			this.dtgLabelTextUnit5.RegisterStatusUnit = false;
 			((DTGIntermediateTextBox)this.dtgLabelTextUnit5).ScrollBars = ScrollBars.Both;
-			((DTGIntermediateTextBox)this.dtgLabelTextUnit5).SetIcon = ParameterIcon.ALARM1;
+			((DTGIntermediateTextBox)this.dtgLabelTextUnit5).SetIcon = ParameterIcon.Invalid;
 			((DTGIntermediateTextBox)this.dtgLabelTextUnit5).SetPrecision = 0;
 			((DTGIntermediateTextBox)this.dtgLabelTextUnit5).ShowIcon = false;
 			((Control)this.dtgLabelTextUnit5).Size = new System.Drawing.Size(442, 20);
@@ -363,7 +363,7 @@ namespace CYSAVIK
 			this.dtgLabelTextUnit8.RegisterStatusText = false;
 			this.dtgLabelTextUnit8.RegisterStatusUnit = false;
 			((DTGIntermediateTextBox)this.dtgLabelTextUnit8).ScrollBars = ScrollBars.Both;
-			((DTGIntermediateTextBox)this.dtgLabelTextUnit8).SetIcon = ParameterIcon.ALARM1;
+			((DTGIntermediateTextBox)this.dtgLabelTextUnit8).SetIcon = ParameterIcon.Invalid;
 			((DTGIntermediateTextBox)this.dtgLabelTextUnit8).SetPrecision = 0;
 			((DTGIntermediateTextBox)this.dtgLabelTextUnit8).ShowIcon = false;
 			((Control)this.dtgLabelTextUnit8).Size = new System.Drawing.Size(442, 20);
@@ -413,7 +413,7 @@ namespace CYSAVIK
 			this.dtgLabelTextUnit7.RegisterStatusText = false;
 			this.dtgLabelTextUnit7.RegisterStatusUnit = false;
 			((DTGIntermediateTextBox)this.dtgLabelTextUnit7).ScrollBars = ScrollBars.Both;
-			((DTGIntermediateTextBox)this.dtgLabelTextUnit7).SetIcon = ParameterIcon.ALARM1;
+			((DTGIntermediateTextBox)this.dtgLabelTextUnit7).SetIcon = ParameterIcon.Invalid;
 			((DTGIntermediateTextBox)this.dtgLabelTextUnit7).SetPrecision = 0;
 			((DTGIntermediateTextBox)this.dtgLabelTextUnit7).ShowIcon = false;
 			((Control)this.dtgLabelTextUnit7).Size = new System.Drawing.Size(442, 20);
@@ -463,7 +463,7 @@ namespace CYSAVIK
 			this.dtgLabelTextUnit6.RegisterStatusText = false;
 			this.dtgLabelTextUnit6.RegisterStatusUnit = false;
 			((DTGIntermediateTextBox)this.dtgLabelTextUnit6).ScrollBars = ScrollBars.Both;
-			((DTGIntermediateTextBox)this.dtgLabelTextUnit6).SetIcon = ParameterIcon.ALARM1;
+			((DTGIntermediateTextBox)this.dtgLabelTextUnit6).SetIcon = ParameterIcon.Invalid;
 			((DTGIntermediateTextBox)this.dtgLabelTextUnit6).SetPrecision = 0;
 			((DTGIntermediateTextBox)this.dtgLabelTextUnit6).ShowIcon = false;
 			((Control)this.dtgLabelTextUnit6).Size = new System.Drawing.Size(442, 20);
@@ -513,7 +513,7 @@ namespace CYSAVIK
 			this.dtgLabelTextUnit4.RegisterStatusText = false;
 			this.dtgLabelTextUnit4.RegisterStatusUnit = false;
 			((DTGIntermediateTextBox)this.dtgLabelTextUnit4).ScrollBars = ScrollBars.Both;
-			((DTGIntermediateTextBox)this.dtgLabelTextUnit4).SetIcon = ParameterIcon.ALARM1;
+			((DTGIntermediateTextBox)this.dtgLabelTextUnit4).SetIcon = ParameterIcon.Invalid;
 			((DTGIntermediateTextBox)this.dtgLabelTextUnit4).SetPrecision = 1;
 			((DTGIntermediateTextBox)this.dtgLabelTextUnit4).ShowIcon = false;
 			((Control)this.dtgLabelTextUnit4).Size = new System.Drawing.Size(429, 20);
@@ -627,22 +627,22 @@ namespace CYSAVIK
 		private void butResetMapping_Click(object sender, EventArgs e)
 		{
 			this.retCode = this.objAlwaysView.StartSequence("Download_DeviceMapping", true, false);
-			if (this.retCode != GeneralCodes.OK)
+			if (this.retCode != GeneralCodes.S_OK)
 			{
-				this.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.FAILURE_ERROR, " Error starting Sequence Download_DeviceMapping\nReason: " + this.retCode);
+				this.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Error, " Error starting Sequence Download_DeviceMapping\nReason: " + this.retCode);
 				return;
 			}
-			this.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.FAILURE_ERROR, "Started Sequence Download_DeviceMapping succesfully");
+			this.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Error, "Started Sequence Download_DeviceMapping succesfully");
 		}
 		private void butResetCounter_Click(object sender, EventArgs e)
 		{
 			this.retCode = this.objAlwaysView.StartSequence("Download_Resetcounter", true, false);
-			if (this.retCode != GeneralCodes.OK)
+			if (this.retCode != GeneralCodes.S_OK)
 			{
-				this.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.FAILURE_ERROR, " Error starting Sequence Download_Resetcounter\nReason: " + this.retCode);
+				this.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Error, " Error starting Sequence Download_Resetcounter\nReason: " + this.retCode);
 				return;
 			}
-			this.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.FAILURE_ERROR, "Started Sequence Download_Resetcounter succesfully");
+			this.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Error, "Started Sequence Download_Resetcounter succesfully");
 		}
 	}
 }

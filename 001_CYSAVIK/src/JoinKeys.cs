@@ -182,7 +182,7 @@ namespace CYSAVIK
             }
             catch (NullReferenceException nullEx)
             {
-                objDTGDebuggerHelper.DTGTraceMessage(strComponentName, DRAVEVIO.DTM500.Library.Severity.DATA_FAILURE, "Exception:" + nullEx.Message + nullEx.StackTrace);
+                objDTGDebuggerHelper.DTGTraceMessage(strComponentName, DRAVEVIO.DTM500.Library.Severity.Error, "Exception:" + nullEx.Message + nullEx.StackTrace);
             }
             finally
             {
@@ -210,7 +210,7 @@ namespace CYSAVIK
 
             Cleanup();
             // Always reports success, even when Cleanup caught an exception.
-            return ViewResult.SV_OK;
+            return ViewResult.S_OK;
         }
 
         #region Version Control
@@ -224,7 +224,7 @@ namespace CYSAVIK
         {
             // The page keeps no state tied to visibility, so both Hide and Show only report
             // success.
-            return ViewResult.SV_OK;
+            return ViewResult.S_OK;
         }
 
         #region Version Control
@@ -245,15 +245,15 @@ namespace CYSAVIK
                 // A removed item has no value to read, so the notification is refused before any
                 // lookup.
                 if (lStateInfo == Convert.ToInt32(DataState.DS_REMOVED))
-                    return ViewResult.SV_FAILED;
+                    return ViewResult.E_FAIL;
                 if (objSvItems == null)
                 {
-                    return ViewResult.SV_FAILED;
+                    return ViewResult.E_FAIL;
                 }
                 DTGSVItem sVItem = objSvItems.GetItemByHandle(lAppletItemHandle);
                 if (sVItem == null)
                 {
-                    return ViewResult.SV_FAILED;
+                    return ViewResult.E_FAIL;
                 }
                 object valueCurrent;
                 bool blnCurrentBinaryOutput;
@@ -275,7 +275,7 @@ namespace CYSAVIK
                     default:
                         break;
                 }
-                return ViewResult.SV_OK;
+                return ViewResult.S_OK;
             }
             catch (NullReferenceException ex)
             {
@@ -283,9 +283,9 @@ namespace CYSAVIK
                 // instance is fetched on demand.
                 if (objDlg == null)
                     objDlg = DRAVEVIO.DTM500.Library.Dlg.GetInstance;
-                objDlg.DTGErrorMsg(strComponentName, DRAVEVIO.DTM500.Library.SeverityLevel.ERROR_WARNING,
+                objDlg.DTGErrorMsg(strComponentName, DRAVEVIO.DTM500.Library.SeverityLevel.Warning,
                     ex.Message + ex.StackTrace);
-                return ViewResult.SV_FAILED;
+                return ViewResult.E_FAIL;
             }
         }
 
@@ -302,7 +302,7 @@ namespace CYSAVIK
         {
             try
             {
-                DRAVEVIO.DTM500.Library.ViewResult enumReturn = DRAVEVIO.DTM500.Library.ViewResult.SV_FAILED;
+                DRAVEVIO.DTM500.Library.ViewResult enumReturn = DRAVEVIO.DTM500.Library.ViewResult.E_FAIL;
                 bool blnRetState;
                 // objAlwaysView is set only by Init, so this method must follow it. If it does
                 // not, the NullReferenceException is caught and SV_FAILED is returned.
@@ -330,22 +330,22 @@ namespace CYSAVIK
                 }
 
                 //Registering Activex Applet items
-                if (objSvItems.Register(DataTypeId.IEC661_REAL32_TYPE, "&&private&&CurrentSource", false, DTGSVItemType.DTG_SHADOWVARIABLE) == null)
+                if (objSvItems.Register(DataTypeId.DataTypeID_Float, "&&private&&CurrentSource", false, DTGSVItemType.OBJECT) == null)
                 {
-                    objDTGDebuggerHelper.DTGTraceMessage(strComponentName, DRAVEVIO.DTM500.Library.Severity.DATA_FAILURE,
+                    objDTGDebuggerHelper.DTGTraceMessage(strComponentName, DRAVEVIO.DTM500.Library.Severity.Error,
                         "Failed to Register PRIV_APPLETITEM_CURRENTSOURCE");
                     blnRetState = false;
                 }
-                if (objSvItems.Register(DataTypeId.IEC661_UNSIGNED8_TYPE, "&&private&&PreparetoRelease", false, DTGSVItemType.DTG_SHADOWVARIABLE) == null)
+                if (objSvItems.Register(DataTypeId.DataTypeId_UInt, "&&private&&PreparetoRelease", false, DTGSVItemType.OBJECT) == null)
                 {
-                    objDTGDebuggerHelper.DTGTraceMessage(strComponentName, DRAVEVIO.DTM500.Library.Severity.DATA_FAILURE,
+                    objDTGDebuggerHelper.DTGTraceMessage(strComponentName, DRAVEVIO.DTM500.Library.Severity.Error,
                         "Failed to Register PRIV_APPLETITEM_PREPARE_TO_RELEASE");
                     blnRetState = false;
                 }
 
-                if (objSvItems.Register(DataTypeId.IEC661_UNSIGNED8_TYPE, "&&private&&PreparetoReleaseComm", false, DTGSVItemType.DTG_SHADOWVARIABLE) == null)
+                if (objSvItems.Register(DataTypeId.DataTypeId_UInt, "&&private&&PreparetoReleaseComm", false, DTGSVItemType.OBJECT) == null)
                 {
-                    objDTGDebuggerHelper.DTGTraceMessage(strComponentName, DRAVEVIO.DTM500.Library.Severity.DATA_FAILURE,
+                    objDTGDebuggerHelper.DTGTraceMessage(strComponentName, DRAVEVIO.DTM500.Library.Severity.Error,
                         "Failed to Register PRIV_APPLETITEM_PREPARE_TO_RELEASE_COMM");
                     blnRetState = false;
                 }
@@ -356,7 +356,7 @@ namespace CYSAVIK
                 else
                     this.ApplyResources();
                 if (blnRetState)
-                    return DRAVEVIO.DTM500.Library.ViewResult.SV_OK;
+                    return DRAVEVIO.DTM500.Library.ViewResult.S_OK;
                 else
                     return enumReturn;
             }
@@ -364,9 +364,9 @@ namespace CYSAVIK
             {
                 if (objDlg == null)
                     objDlg = DRAVEVIO.DTM500.Library.Dlg.GetInstance;
-                objDlg.DTGErrorMsg(strComponentName, DRAVEVIO.DTM500.Library.SeverityLevel.ERROR_WARNING,
+                objDlg.DTGErrorMsg(strComponentName, DRAVEVIO.DTM500.Library.SeverityLevel.Warning,
                     ex.Message + ex.StackTrace);
-                return ViewResult.SV_FAILED;
+                return ViewResult.E_FAIL;
             }
         }
 
@@ -379,7 +379,7 @@ namespace CYSAVIK
 
         ViewResult DRAVEVIO.DTM500.Library.IView.Show()
         {
-            return ViewResult.SV_OK;
+            return ViewResult.S_OK;
 
         }
         #region Version Control
@@ -537,14 +537,14 @@ namespace CYSAVIK
                 blnResult = objFDTManagerRef.InvokeSVAppletRegisterView(ref objIView, invokeId, functionCall);
                 if (!blnResult)
                 {
-                    objDTGDebuggerHelper.DTGTraceMessage(strComponentName, DRAVEVIO.DTM500.Library.Severity.DATA_FAILURE,
+                    objDTGDebuggerHelper.DTGTraceMessage(strComponentName, DRAVEVIO.DTM500.Library.Severity.Error,
                     "Returning since not registered.");
                     return false;
                 }
 
                 objAppManager = objFDTManagerRef.FetchAppletItemmanager();
                 DRAVEVIO.DTM500.Library.GeneralCodes enumGeneralCodes = objAppManager.fncStartFormbyRef(ref objIView, "CYSAVIK.JoinKeys");
-                if (enumGeneralCodes != DRAVEVIO.DTM500.Library.GeneralCodes.GENERAL_OK)
+                if (enumGeneralCodes != DRAVEVIO.DTM500.Library.GeneralCodes.S_OK)
                 {
                     return false;
                 }
@@ -567,14 +567,14 @@ namespace CYSAVIK
         private void CloseOnError(System.NullReferenceException ex)
         {
             objDlg.DTGErrorMsg(objAlwaysView.LoadResString("JOINKEYS"),
-                DRAVEVIO.DTM500.Library.SeverityLevel.ERROR_FATAL,
+                DRAVEVIO.DTM500.Library.SeverityLevel.Critical,
                 objAlwaysView.LoadResString("DTM_FATAL_ERROR"));
 
             objDTGDebuggerHelper.DTGTraceMessage(strComponentName,
-                DRAVEVIO.DTM500.Library.Severity.DATA_FAILURE, "Exception:" + ex.Message);
+                DRAVEVIO.DTM500.Library.Severity.Error, "Exception:" + ex.Message);
 
             objDTGDebuggerHelper.DTGTraceMessage(strComponentName,
-                 DRAVEVIO.DTM500.Library.Severity.DATA_FAILURE, "Stack Trace :" + ex.StackTrace);
+                 DRAVEVIO.DTM500.Library.Severity.Error, "Stack Trace :" + ex.StackTrace);
 
         }
         #region Version Control
@@ -626,13 +626,13 @@ namespace CYSAVIK
 
             catch (IOException e)
             {
-                objDTGDebuggerHelper.DTGTraceMessage(strComponentName, DRAVEVIO.DTM500.Library.Severity.DATA_FAILURE, "Exception:" + e.Message);
-                objDTGDebuggerHelper.DTGTraceMessage(strComponentName, DRAVEVIO.DTM500.Library.Severity.DATA_FAILURE, "Stack Trace :" + e.StackTrace);
+                objDTGDebuggerHelper.DTGTraceMessage(strComponentName, DRAVEVIO.DTM500.Library.Severity.Error, "Exception:" + e.Message);
+                objDTGDebuggerHelper.DTGTraceMessage(strComponentName, DRAVEVIO.DTM500.Library.Severity.Error, "Stack Trace :" + e.StackTrace);
             }
             catch (NullReferenceException nullEx)
             {
-                objDTGDebuggerHelper.DTGTraceMessage(strComponentName, DRAVEVIO.DTM500.Library.Severity.DATA_FAILURE, "Exception:" + nullEx.Message);
-                objDTGDebuggerHelper.DTGTraceMessage(strComponentName, DRAVEVIO.DTM500.Library.Severity.DATA_FAILURE, "Stack Trace :" + nullEx.StackTrace);
+                objDTGDebuggerHelper.DTGTraceMessage(strComponentName, DRAVEVIO.DTM500.Library.Severity.Error, "Exception:" + nullEx.Message);
+                objDTGDebuggerHelper.DTGTraceMessage(strComponentName, DRAVEVIO.DTM500.Library.Severity.Error, "Stack Trace :" + nullEx.StackTrace);
             }
         }
 
@@ -766,7 +766,7 @@ namespace CYSAVIK
             this.dtgLabelTextUnit3.RegisterStatusText = false;
             this.dtgLabelTextUnit3.RegisterStatusUnit = false;
             this.dtgLabelTextUnit3.ScrollBars = System.Windows.Forms.ScrollBars.None;
-            this.dtgLabelTextUnit3.SetIcon = DRAVEVIO.DTM500.Library.ParameterIcon.EDITABLE;
+            this.dtgLabelTextUnit3.SetIcon = DRAVEVIO.DTM500.Library.ParameterIcon.None;
             this.dtgLabelTextUnit3.SetPrecision = 0;
             this.dtgLabelTextUnit3.ShowIcon = true;
             this.dtgLabelTextUnit3.Size = new System.Drawing.Size(447, 20);
@@ -819,7 +819,7 @@ namespace CYSAVIK
             this.dtgLabelTextUnit2.RegisterStatusText = false;
             this.dtgLabelTextUnit2.RegisterStatusUnit = false;
             this.dtgLabelTextUnit2.ScrollBars = System.Windows.Forms.ScrollBars.None;
-            this.dtgLabelTextUnit2.SetIcon = DRAVEVIO.DTM500.Library.ParameterIcon.EDITABLE;
+            this.dtgLabelTextUnit2.SetIcon = DRAVEVIO.DTM500.Library.ParameterIcon.None;
             this.dtgLabelTextUnit2.SetPrecision = 0;
             this.dtgLabelTextUnit2.ShowIcon = true;
             this.dtgLabelTextUnit2.Size = new System.Drawing.Size(447, 20);
@@ -872,7 +872,7 @@ namespace CYSAVIK
             this.dtgLabelTextUnit1.RegisterStatusText = false;
             this.dtgLabelTextUnit1.RegisterStatusUnit = false;
             this.dtgLabelTextUnit1.ScrollBars = System.Windows.Forms.ScrollBars.None;
-            this.dtgLabelTextUnit1.SetIcon = DRAVEVIO.DTM500.Library.ParameterIcon.EDITABLE;
+            this.dtgLabelTextUnit1.SetIcon = DRAVEVIO.DTM500.Library.ParameterIcon.None;
             this.dtgLabelTextUnit1.SetPrecision = 0;
             this.dtgLabelTextUnit1.ShowIcon = true;
             this.dtgLabelTextUnit1.Size = new System.Drawing.Size(447, 20);
@@ -925,7 +925,7 @@ namespace CYSAVIK
             this.txtNetworkID.RegisterStatusText = false;
             this.txtNetworkID.RegisterStatusUnit = false;
             this.txtNetworkID.ScrollBars = System.Windows.Forms.ScrollBars.None;
-            this.txtNetworkID.SetIcon = DRAVEVIO.DTM500.Library.ParameterIcon.EDITABLE;
+            this.txtNetworkID.SetIcon = DRAVEVIO.DTM500.Library.ParameterIcon.None;
             this.txtNetworkID.SetPrecision = 0;
             this.txtNetworkID.ShowIcon = true;
             this.txtNetworkID.Size = new System.Drawing.Size(447, 20);

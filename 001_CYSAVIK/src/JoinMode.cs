@@ -407,7 +407,7 @@ namespace CYSAVIK
             this.cboNetworkSrchTime.RegisterStatusText = false;
             this.cboNetworkSrchTime.RegisterStatusUnit = false;
             this.cboNetworkSrchTime.ScrollBars = System.Windows.Forms.ScrollBars.Both;
-            this.cboNetworkSrchTime.SetIcon = ParameterIcon.icoDefault;
+            this.cboNetworkSrchTime.SetIcon = ParameterIcon.None;
             this.cboNetworkSrchTime.SetPrecision = 0;
             this.cboNetworkSrchTime.ShowIcon = true;
             this.cboNetworkSrchTime.Size = new System.Drawing.Size(458, 20);
@@ -463,7 +463,7 @@ namespace CYSAVIK
             this.cboInterval.SelectedIndex = -1;
             this.cboInterval.SelectedItem = null;
             this.cboInterval.SelectedValue = null;
-            this.cboInterval.SetIcon = ComboParameterIcon.icoDefault;
+            this.cboInterval.SetIcon = ComboParameterIcon.None;
             this.cboInterval.ShowIcon = true;
             this.cboInterval.Size = new System.Drawing.Size(437, 21);
             this.cboInterval.Sorted = false;
@@ -689,7 +689,7 @@ namespace CYSAVIK
         ViewResult IView.Destroy()
         {
             Cleanup();
-            return ViewResult.vrOK;
+            return ViewResult.S_OK;
         }
 
         /// <summary>
@@ -697,7 +697,7 @@ namespace CYSAVIK
         /// </summary>
         ViewResult IView.Hide()
         {
-            return ViewResult.vrOK;
+            return ViewResult.S_OK;
         }
 
         /// <summary>
@@ -719,7 +719,7 @@ namespace CYSAVIK
             {
                 NotifyChange(lAppletItemHandle, lStateInfo, lUserlong);
             }
-            return ViewResult.vrOK;
+            return ViewResult.S_OK;
         }
 
         /// <summary>
@@ -733,7 +733,7 @@ namespace CYSAVIK
                 // nor the release flags change.
                 if (lStateInfo == 0)  //Giving Base state info is out of order 
                 {
-                    return ViewResult.vrError;
+                    return ViewResult.E_FAIL;
                 }
                 // Join_Status is recognised by the variable ID returned as lUserlong, not by its
                 // handle. After this block the handle still goes through the SV item lookup below.
@@ -840,13 +840,13 @@ namespace CYSAVIK
 
                 if (objSvItems == null)
                 {
-                    return ViewResult.vrError;
+                    return ViewResult.E_FAIL;
                 }
 
                 DTGSVItem objSVItem = objSvItems.GetItemByHandle(lAppletItemHandle);
                 if (objSVItem == null)
                 {
-                    return ViewResult.vrError;
+                    return ViewResult.E_FAIL;
                 }
 
                 Object objValue = objSvItems.GetItemCurrentValue(objSVItem);
@@ -866,7 +866,7 @@ namespace CYSAVIK
                         break;
                 }
 
-                return ViewResult.vrOK;
+                return ViewResult.S_OK;
 
             }
             catch (System.NullReferenceException ex)
@@ -875,8 +875,8 @@ namespace CYSAVIK
                 {
                     objDlg = Dlg.GetInstance;
                 }
-                objDlg.DTGErrorMsg(strComponentName, SeverityLevel.ERR_FATAL, ex.Message + ex.StackTrace);
-                return ViewResult.vrError;
+                objDlg.DTGErrorMsg(strComponentName, SeverityLevel.Critical, ex.Message + ex.StackTrace);
+                return ViewResult.E_FAIL;
             }
         }
 
@@ -889,7 +889,7 @@ namespace CYSAVIK
         {
             try
             {
-                ViewResult blnViewResult = ViewResult.vrError;
+                ViewResult blnViewResult = ViewResult.E_FAIL;
 
                 // The culture is set here as well as in ApplyResources, because ApplyResources may
                 // be deferred by BeginInvoke while NotifyChange already needs objCurrentCulture.
@@ -902,7 +902,7 @@ namespace CYSAVIK
                 objSvItems = new DTGSVItems(clsAppletItemManager, lViewHandle);
                 if (objSvItems == null)
                 {
-                    return ViewResult.vrError;
+                    return ViewResult.E_FAIL;
                 }
 
                 //Call IResource method
@@ -915,11 +915,11 @@ namespace CYSAVIK
                 int lngAppletItemHandle = -1;
                 // The handle returned for Join_Status is not kept. NotifyChange matches this item
                 // by CONFIG_VIDJOINSTATUS.
-                clsAppletItemManager.fncRegisterViewAtAppletItem("Join_Status", true, lViewHandle, ref lngAppletItemHandle, (ushort)VariableIDs.CONFIG_VIDJOINSTATUS, (short)ParameterIcon.icoNoIcon);
+                clsAppletItemManager.fncRegisterViewAtAppletItem("Join_Status", true, lViewHandle, ref lngAppletItemHandle, (ushort)VariableIDs.CONFIG_VIDJOINSTATUS, (short)ParameterIcon.None);
 
 
                 //Registered Join Status dummy parameter with FDT
-                clsAppletItemManager.fncRegisterViewAtAppletItem("Dummy_Join_Status_Image", false, lViewHandle, ref intJoinStatusImageDummy, (ushort)VariableIDs.CONFIG_VIDDUMMYJOINIMAGE, (short)ParameterIcon.icoIsLocked);
+                clsAppletItemManager.fncRegisterViewAtAppletItem("Dummy_Join_Status_Image", false, lViewHandle, ref intJoinStatusImageDummy, (ushort)VariableIDs.CONFIG_VIDDUMMYJOINIMAGE, (short)ParameterIcon.Insecure);
 
                 //Subscribe to OnCultureChange event
                 try
@@ -944,19 +944,19 @@ namespace CYSAVIK
                 bool blnSucceed = true;
 
                 //Register SV applet item
-                if (objSvItems.Register(DataTypeId.eGeneric, "&&private&&CurrentSource", false, DTGSVItemType.DTMRelated) == null)
+                if (objSvItems.Register(DataTypeId.DataTypeId_UInt, "&&private&&CurrentSource", false, DTGSVItemType.OBJECT) == null)
                 {
                     objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Error, "Failed to Register PRIV_APPLETITEM_CURRENTSOURCE");
                     blnSucceed = false;
                 }
 
-                if (objSvItems.Register(DataTypeId.eUINT16, "&&private&&PreparetoRelease", false, DTGSVItemType.DTMRelated) == null)
+                if (objSvItems.Register(DataTypeId.DataTypeId_UInt, "&&private&&PreparetoRelease", false, DTGSVItemType.OBJECT) == null)
                 {
                     objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Error, "Failed to Register PRIV_APPLETITEM_PREPARE_TO_RELEASE");
                     blnSucceed = false;
                 }
 
-                if (objSvItems.Register(DataTypeId.eUINT16, "&&private&&PreparetoReleaseComm", false, DTGSVItemType.DTMRelated) == null)
+                if (objSvItems.Register(DataTypeId.DataTypeId_UInt, "&&private&&PreparetoReleaseComm", false, DTGSVItemType.OBJECT) == null)
                 {
                     objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Error, "Failed to Register PRIV_APPLETITEM_PREPARE_TO_RELEASE_COMM");
                     blnSucceed = false;
@@ -974,7 +974,7 @@ namespace CYSAVIK
 
                 if (blnSucceed == true)
                 {
-                    blnViewResult = ViewResult.vrOK;
+                    blnViewResult = ViewResult.S_OK;
                 }
                 return blnViewResult;
             }
@@ -984,8 +984,8 @@ namespace CYSAVIK
                 {
                     objDlg = Dlg.GetInstance;
                 }
-                objDlg.DTGErrorMsg(strComponentName, SeverityLevel.ERR_FATAL, ex.Message + ex.StackTrace);
-                return ViewResult.vrError;
+                objDlg.DTGErrorMsg(strComponentName, SeverityLevel.Critical, ex.Message + ex.StackTrace);
+                return ViewResult.E_FAIL;
             }
         }
 
@@ -994,7 +994,7 @@ namespace CYSAVIK
         /// </summary>
         ViewResult IView.Show()
         {
-            return ViewResult.vrOK;
+            return ViewResult.S_OK;
         }
 
         /// <summary>
@@ -1147,7 +1147,7 @@ namespace CYSAVIK
 
                 objAppManager = objFDTManagerRef.FetchAppletItemmanager();
                 GeneralCodes retVal = objAppManager.fncStartFormbyRef(ref objIView, "CYSAVIK.JoinMode");
-                if (retVal != GeneralCodes.OK)
+                if (retVal != GeneralCodes.S_OK)
                 {
                     return false;
                 }
@@ -1169,7 +1169,7 @@ namespace CYSAVIK
         /// <param name="ex">NullReferenceExpection</param>
         private void CloseOnError(System.NullReferenceException ex)
         {
-            objDlg.DTGErrorMsg(objAlwaysView.LoadResString("DTM_DIAGNOSIS"), SeverityLevel.ERR_ERROR, objAlwaysView.LoadResString("DTM_FATAL_ERROR"));
+            objDlg.DTGErrorMsg(objAlwaysView.LoadResString("DTM_DIAGNOSIS"), SeverityLevel.Error, objAlwaysView.LoadResString("DTM_FATAL_ERROR"));
             objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Error, @"Exception:" + ex.Message);
             objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Error, @"Stack Trace :" + ex.StackTrace);
         }

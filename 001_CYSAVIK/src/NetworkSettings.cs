@@ -207,7 +207,7 @@ namespace CYSAVIK
             this.txtNetworkID.RegisterStatusText = false;
             this.txtNetworkID.RegisterStatusUnit = false;
             this.txtNetworkID.ScrollBars = System.Windows.Forms.ScrollBars.None;
-            this.txtNetworkID.SetIcon = DRAVEVIO.DTM500.Library.ParameterIcon.key;
+            this.txtNetworkID.SetIcon = DRAVEVIO.DTM500.Library.ParameterIcon.None;
             this.txtNetworkID.SetPrecision = 0;
             this.txtNetworkID.ShowIcon = true;
             this.txtNetworkID.Size = new System.Drawing.Size(447, 20);
@@ -421,7 +421,7 @@ namespace CYSAVIK
             }
             catch (NullReferenceException ex)
             {
-                objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Fatal, "Exception:" + ex.Message + ex.StackTrace);
+                objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Critical, "Exception:" + ex.Message + ex.StackTrace);
             }
             finally
             {
@@ -451,12 +451,12 @@ namespace CYSAVIK
         {
             Cleanup();
             // Destroy always reports OK, whatever Cleanup caught.
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         ViewResult IView.Hide()
         {
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         /// <summary>
@@ -475,17 +475,17 @@ namespace CYSAVIK
                 // Cleanup are also ignored, because objSvItems is null then.
                 if (lStateInfo == 0)
                 {
-                    return ViewResult.Disabled;
+                    return ViewResult.E_FAIL;
                 }
                 if (objSvItems == null)
                 {
-                    return ViewResult.Disabled;
+                    return ViewResult.E_FAIL;
                 }
                 DTGSVItem objAppletItem = objSvItems.GetItemByHandle(lAppletItemHandle);
 
                 if (objAppletItem == null)
                 {
-                    return ViewResult.Disabled;
+                    return ViewResult.E_FAIL;
                 }
                 // The value is converted with the culture built from the country code. Any other
                 // item name, including "&&private&&CurrentSource", falls through and returns OK.
@@ -520,10 +520,10 @@ namespace CYSAVIK
                 {
                     objDlg = Dlg.GetInstance;
                 }
-                objDlg.DTGErrorMsg(strComponentName, SeverityLevel.Fatal, e.Message + e.StackTrace);
-                return ViewResult.Disabled;
+                objDlg.DTGErrorMsg(strComponentName, SeverityLevel.Critical, e.Message + e.StackTrace);
+                return ViewResult.E_FAIL;
             }
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
         #endregion
 
@@ -537,7 +537,7 @@ namespace CYSAVIK
         {
             try
             {
-                ViewResult viewResult = ViewResult.Disabled;
+                ViewResult viewResult = ViewResult.E_FAIL;
 
                 // This needs objAlwaysView, which Init sets. If it is called before Init, the
                 // NullReferenceException is caught and the view returns Disabled.
@@ -576,23 +576,23 @@ namespace CYSAVIK
                 bool blnStatus = true;               
                 // Each of the three registrations is tried even when an earlier one failed, so
                 // every failure gets its own trace entry.
-                if (objSvItems.Register(DataTypeId.DT_ENUM_VAR, "&&private&&CurrentSource", false, DTGSVItemType.SINGLE) == null)
+                if (objSvItems.Register(DataTypeId.DataTypeId_UInt, "&&private&&CurrentSource", false, DTGSVItemType.OBJECT) == null)
                 {
-                    objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Fatal,                        
+                    objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Critical,                        
                         "Failed to Register PRIV_APPLETITEM_CURRENTSOURCE");
                     blnStatus = false;
                 }
 
-                if (objSvItems.Register(DataTypeId.DT_BOOL_VAR, "&&private&&PreparetoRelease", false, DTGSVItemType.SINGLE) == null)
+                if (objSvItems.Register(DataTypeId.DataTypeId_Boolean, "&&private&&PreparetoRelease", false, DTGSVItemType.OBJECT) == null)
                 {
-                    objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Fatal,
+                    objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Critical,
                         "Failed to Register PRIV_APPLETITEM_PREPARE_TO_RELEASE");
                     blnStatus = false;
                 }
 
-                if (objSvItems.Register(DataTypeId.DT_BOOL_VAR, "&&private&&PreparetoReleaseComm", false, DTGSVItemType.SINGLE) == null)
+                if (objSvItems.Register(DataTypeId.DataTypeId_Boolean, "&&private&&PreparetoReleaseComm", false, DTGSVItemType.OBJECT) == null)
                 {
-                    objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Fatal,
+                    objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Critical,
                         "Failed to Register PRIV_APPLETITEM_PREPARE_TO_RELEASE_COMM");
                     blnStatus = false;
                 }
@@ -609,13 +609,13 @@ namespace CYSAVIK
 
                 if (blnStatus)
                 {
-                    viewResult = ViewResult.OK;
+                    viewResult = ViewResult.S_OK;
                 }
                 else
                 {
                     // A failed private item leaves the view Disabled, even though the captions
                     // have already been applied above.
-                    return ViewResult.Disabled;
+                    return ViewResult.E_FAIL;
                 }
             }
             catch (System.NullReferenceException ex)
@@ -624,11 +624,11 @@ namespace CYSAVIK
                 {
                     objDlg = Dlg.GetInstance;
                 }
-                objDlg.DTGErrorMsg(strComponentName, SeverityLevel.Fatal, ex.Message + ex.StackTrace);
-                return ViewResult.Disabled;
+                objDlg.DTGErrorMsg(strComponentName, SeverityLevel.Critical, ex.Message + ex.StackTrace);
+                return ViewResult.E_FAIL;
             }
 
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
         //// End of AppManager_ItemCreationStart
 
@@ -638,7 +638,7 @@ namespace CYSAVIK
         /// <returns>ViewResult - OK/Error</returns>
         ViewResult IView.Show()
         {
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
         #endregion
 
@@ -778,7 +778,7 @@ void IResource.IsLaunchedFromEasySetUp()
 
             if (!blnRegisterSuccessful)
             {
-                objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Fatal,"Returning since not registered.");
+                objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Critical,"Returning since not registered.");
                 return false;
             }
 
@@ -789,7 +789,7 @@ void IResource.IsLaunchedFromEasySetUp()
             // the class requires changing this literal too, or the start fails and Init returns
             // false.
             GeneralCodes startFormbyRef = objAppManager.fncStartFormbyRef(ref objIView, "CYSAVIK.NetworkSettings");
-            if (startFormbyRef != DRAVEVIO.DTM500.Library.GeneralCodes.OK)
+            if (startFormbyRef != DRAVEVIO.DTM500.Library.GeneralCodes.S_OK)
             {
                 return false;
             }
@@ -811,9 +811,9 @@ void IResource.IsLaunchedFromEasySetUp()
         /// <param name="ex">NullReferenceException</param>
         private void CloseOnError(NullReferenceException ex)
     {
-        objDlg.DTGErrorMsg(objAlwaysView.LoadResString("DTM_DIAGNOSIS"), SeverityLevel.Information, objAlwaysView.LoadResString("DTM_FATAL_ERROR"));
-        objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Fatal, "Exception:" + ex.Message);
-        objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Fatal, "Stack Trace :" + ex.StackTrace);
+        objDlg.DTGErrorMsg(objAlwaysView.LoadResString("DTM_DIAGNOSIS"), SeverityLevel.Informational, objAlwaysView.LoadResString("DTM_FATAL_ERROR"));
+        objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Critical, "Exception:" + ex.Message);
+        objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Critical, "Stack Trace :" + ex.StackTrace);
     }
         
     bool IDtmActiveXControl.PrepareToRelease()
@@ -855,13 +855,13 @@ void IResource.IsLaunchedFromEasySetUp()
         }
         catch (IOException ex)
         {
-            objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Fatal, "Exception:" + ex.Message);
-            objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Fatal, "Stack Trace :" + ex.StackTrace);
+            objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Critical, "Exception:" + ex.Message);
+            objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Critical, "Stack Trace :" + ex.StackTrace);
         }
         catch (NullReferenceException ex)
         {
-            objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Fatal, "Exception:" + ex.Message);
-            objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Fatal, "Stack Trace :" + ex.StackTrace);
+            objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Critical, "Exception:" + ex.Message);
+            objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Critical, "Stack Trace :" + ex.StackTrace);
         }
     }
 

@@ -82,7 +82,7 @@ namespace CYSAVIK
         /// contains all response codes and messages
         /// </summary>
         private ResponseCodesReader objResCodeReader;
-        private GeneralCodes enmRetCode = GeneralCodes.SV_GENERAL_ERROR;
+        private GeneralCodes enmRetCode = GeneralCodes.E_FAIL;
         /// <summary>
         /// handle to the device id display item
         /// </summary>
@@ -231,7 +231,7 @@ namespace CYSAVIK
             // Starts in en-US for both the resources and number formatting. A country code
             // notification can change this later.
             objDlg = Dlg.GetInstance;
-            objEnumType = ItemListtype.ITEMS_RUNTIME;
+            objEnumType = ItemListtype.DEVICE;
             objResourseServer = new ResourceServer();
             objResourseServer.SetCulture("en-US");
             objCurrentCultureInfo = new CultureInfo("en-US");
@@ -250,7 +250,7 @@ namespace CYSAVIK
             {
                 // A null name returns INVALID_SEQUENCE_NAME. A NullReferenceException, for example
                 // before SetAppletItemManagRef has run, is logged and mapped to the same code.
-                GeneralCodes retCode = GeneralCodes.INVALID_SEQUENCE_NAME;
+                GeneralCodes retCode = GeneralCodes.SQM_E_ITEM_NOT_EXIST;
                 if (strsequenceName != null)
                 {
                     if (blnInqueue)
@@ -266,8 +266,8 @@ namespace CYSAVIK
             }
             catch (NullReferenceException nullException)
             {
-                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, nullException.Message + nullException.StackTrace);
-                return GeneralCodes.INVALID_SEQUENCE_NAME;
+                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, nullException.Message + nullException.StackTrace);
+                return GeneralCodes.SQM_E_ITEM_NOT_EXIST;
             }
         }
 
@@ -278,13 +278,13 @@ namespace CYSAVIK
         /// <returns>return status of queued sequence</returns>
         private GeneralCodes RunInQueueSeqence(string strSequenceName)
         {
-            GeneralCodes retCode = GeneralCodes.INVALID_SEQUENCE_NAME;
+            GeneralCodes retCode = GeneralCodes.SQM_E_ITEM_NOT_EXIST;
 
             // Sequences are started only while the Connect item reads CONNECTED.
             if (!blnIsConnected)
             {
-                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Can't Start Sequence : Device State is not connected");
-                return GeneralCodes.INVALID_SEQUENCE_NAME;
+                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Can't Start Sequence : Device State is not connected");
+                return GeneralCodes.SQM_E_ITEM_NOT_EXIST;
             }
 
             DTGSequence objSequence = objSequenceManager.GetSequenceByIdentifier(strSequenceName);
@@ -292,20 +292,20 @@ namespace CYSAVIK
             // fails, the name is reported as invalid.
             if ((objSequence == null) && (objSequenceManager.RegisterSequence(strSequenceName, 0) == null))
             {
-                return GeneralCodes.INVALID_SEQUENCE_NAME;
+                return GeneralCodes.SQM_E_ITEM_NOT_EXIST;
             }
 
             // Every queued request gets a fresh GUID as its id.
             bool requeststatus = objFDTManagerCallback.NormalSequenceRequest(Guid.NewGuid().ToString(), strSequenceName);
             if (requeststatus == false)
             {
-                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, " Error starting Sequence " + strSequenceName);
-                retCode = GeneralCodes.INVALID_SEQUENCE_NAME;
+                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, " Error starting Sequence " + strSequenceName);
+                retCode = GeneralCodes.SQM_E_ITEM_NOT_EXIST;
             }
             else
             {
-                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_DEBUG, "Sequence " + strSequenceName + " started Successfully");
-                retCode = GeneralCodes.SV_OK;
+                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Debug, "Sequence " + strSequenceName + " started Successfully");
+                retCode = GeneralCodes.S_OK;
             }
             return retCode;
         }
@@ -318,28 +318,28 @@ namespace CYSAVIK
         /// <returns>return status of the sequence</returns>
         private GeneralCodes RunSeqence(string strSequenceName, bool blnSquenceForce)
         {
-            GeneralCodes retCode = GeneralCodes.INVALID_SEQUENCE_NAME;
+            GeneralCodes retCode = GeneralCodes.SQM_E_ITEM_NOT_EXIST;
             if (!blnIsConnected)
             {
-                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Can't Start Sequence : Device State is not connected");
-                return GeneralCodes.INVALID_SEQUENCE_NAME;
+                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Can't Start Sequence : Device State is not connected");
+                return GeneralCodes.SQM_E_ITEM_NOT_EXIST;
             }
             DTGSequence objSequence = objSequenceManager.GetSequenceByIdentifier(strSequenceName);
             if ((objSequence == null) && (objSequenceManager.RegisterSequence(strSequenceName, 0) == null))
             {
-                return GeneralCodes.INVALID_SEQUENCE_NAME;
+                return GeneralCodes.SQM_E_ITEM_NOT_EXIST;
             }
 
             if (blnSquenceForce)
             {
                 retCode = objSequence.Force();
-                if (retCode != GeneralCodes.SV_OK)
+                if (retCode != GeneralCodes.S_OK)
                 {
-                    objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, " Error starting Sequence " + strSequenceName);
+                    objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, " Error starting Sequence " + strSequenceName);
                 }
                 else
                 {
-                    objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_DEBUG, "Sequence " + strSequenceName + " started Successfully");
+                    objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Debug, "Sequence " + strSequenceName + " started Successfully");
                 }
             }
             else
@@ -347,15 +347,15 @@ namespace CYSAVIK
                 // Without force, the sequence is started through the items. Any failure code is
                 // turned into INVALID_SEQUENCE_NAME.
                 retCode = objSVItems.StartSequence(strSequenceName);
-                if (retCode != GeneralCodes.SV_OK)
+                if (retCode != GeneralCodes.S_OK)
                 {
-                    objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, " Error starting Sequence " + strSequenceName);
-                    retCode = GeneralCodes.INVALID_SEQUENCE_NAME;
+                    objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, " Error starting Sequence " + strSequenceName);
+                    retCode = GeneralCodes.SQM_E_ITEM_NOT_EXIST;
                 }
                 else
                 {
-                    objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_DEBUG, "Sequence " + strSequenceName + " started Successfully");
-                    retCode = GeneralCodes.SV_OK;
+                    objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Debug, "Sequence " + strSequenceName + " started Successfully");
+                    retCode = GeneralCodes.S_OK;
                 }
             }
 
@@ -379,7 +379,7 @@ namespace CYSAVIK
         ViewResult IView.Destroy()
         {
             DisposeObjects();
-            return ViewResult.DTG_VIEW_OK;
+            return ViewResult.S_OK;
         }
 
         /// <summary>
@@ -389,7 +389,7 @@ namespace CYSAVIK
         /// <returns>ViewResult</returns>
         ViewResult IView.Hide()
         {
-            return ViewResult.DTG_VIEW_OK;
+            return ViewResult.S_OK;
         }
 
         /// <summary>
@@ -405,15 +405,15 @@ namespace CYSAVIK
         {
             // Notifications for items shown in the communication list are acknowledged and
             // otherwise ignored.
-            if ((lStateInfo & (int)DTGUpdate.NOTIFY_SHW_IN_COMMLIST) > 0)
+            if ((lStateInfo & (int)AppletItemState.APPLETITEM_STATE_SUPPRESS_BUSINESS_RULE) > 0)
             {
-                return ViewResult.DTG_VIEW_OK;
+                return ViewResult.S_OK;
             }
 
             if (objSVItems == null)
             {
-                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Failed to retrieve any items using DTGSVItems ");
-                return ViewResult.DTG_VIEW_ERROR;
+                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Failed to retrieve any items using DTGSVItems ");
+                return ViewResult.E_FAIL;
             }
 
             DTGSVItem objSVItem = objSVItems.GetItemByHandle(lAppletItemHandle);
@@ -422,7 +422,7 @@ namespace CYSAVIK
 
             if (objSVItem == null)
             {
-                return ViewResult.DTG_VIEW_ERROR;
+                return ViewResult.E_FAIL;
             }
 
             objItemChanged = objSVItems.GetItemCurrentValue(objSVItem.ItemName);
@@ -430,7 +430,7 @@ namespace CYSAVIK
             // tag and descriptor pairs, the device ID display and the record or sequence events.
             // The connection, user level and country switch below runs for every notification that
             // reaches it.
-            if ((lStateInfo & (int)DTGUpdate.NOTIFY_BY_REFRESH) == 0)
+            if ((lStateInfo & (int)AppletItemState.APPLETITEM_STATE_FIRST_NOTIFY) == 0)
             {
                 switch (objSVItem.ItemName)
                 {
@@ -476,7 +476,7 @@ namespace CYSAVIK
                                       out intItmHdl);
                             // If the display item cannot be resolved, the value is not written,
                             // and enmRetCode keeps the failing code.
-                            if (enmRetCode != GeneralCodes.SV_OK)
+                            if (enmRetCode != GeneralCodes.S_OK)
                             {
                                 break;
                             }
@@ -486,7 +486,7 @@ namespace CYSAVIK
                     default:
                         {
                             //for record items
-                            if ((objSVItem.ItemType == DTGSVItemType.EnumRecords) && (objRecordManager != null))
+                            if ((objSVItem.ItemType == DTGSVItemType.RECORD) && (objRecordManager != null))
                             {
                                 // Record and sequence items are told apart by item type. A name
                                 // can match a record, a sequence, or neither, and unknown names
@@ -494,12 +494,12 @@ namespace CYSAVIK
                                 objCurrentRecord = objRecordManager.GetRecordByIdentifier(objSVItem.ItemName);
                                 if (objCurrentRecord != null)
                                 {
-                                    objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, objCurrentRecord.Identifier);
+                                    objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, objCurrentRecord.Identifier);
                                     objCurrentRecord.RaiseEvent(objSVItem.ItemName, objItemChanged, lStateInfo, bShadowValue);
                                 }
                             }
                             //for sequence items
-                            if ((objSVItem.ItemType == DTGSVItemType.EnumSequences) && (objSequenceManager != null))
+                            if ((objSVItem.ItemType == DTGSVItemType.SEQUENCE) && (objSequenceManager != null))
                             {
                                 objCurrentSequence = objSequenceManager.GetSequenceByIdentifier(objSVItem.ItemName);
                                 if (objCurrentSequence != null)
@@ -573,9 +573,9 @@ namespace CYSAVIK
 
             // this is needed to mark variables as modified if the data is changed from some other frame.
             // if the data is changed from the current frame has to check variable modified after each changeset
-            if ((lUserlong == 99) && ((lStateInfo & (int)DTGUpdate.NOTIFY_BY_REFRESH) <= 0))
+            if ((lUserlong == 99) && ((lStateInfo & (int)AppletItemState.APPLETITEM_STATE_FIRST_NOTIFY) <= 0))
             {
-                if ((lStateInfo & (int)DTGUpdate.NOTIFY_BY_IMPLICIT_ACTION) <= 0)
+                if ((lStateInfo & (int)AppletItemState.APPLETITEM_STATE_CHANGE_CURRENT_SOURCE) <= 0)
                 {
                     CallFDTItemListChanged();
                 }
@@ -587,7 +587,7 @@ namespace CYSAVIK
                 }
             }
 
-            return ViewResult.DTG_VIEW_OK;
+            return ViewResult.S_OK;
 
         }
 
@@ -610,8 +610,8 @@ namespace CYSAVIK
 
             if (objSVItems == null)
             {
-                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Failed to retrieve any items using DTGSVItems ");
-                return ViewResult.DTG_VIEW_ERROR;
+                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Failed to retrieve any items using DTGSVItems ");
+                return ViewResult.E_FAIL;
             }
             objMenuManager = new DTGMenuManager(objSVItems);
             // LCID 1033 is en-US, which matches the culture set in the constructor until a country
@@ -626,73 +626,73 @@ namespace CYSAVIK
 
             // A failed registration is logged but does not stop the others. The view then reports
             // DTG_VIEW_ERROR after attempting all of them.
-            if (objSVItems.Register(DataTypeId.DTMInt32, "&&private&&Connect", false, DTGSVItemType.EnumSVDConstants) == null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "&&private&&Connect", false, DTGSVItemType.OBJECT) == null)
             {
-                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Failed to Register private applet item connect");
+                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Failed to Register private applet item connect");
                 boolInitialise = false;
             }
-            if (objSVItems.Register(DataTypeId.DTMInt32, "&&Menu_State&&Connect", false, DTGSVItemType.EnumSVDConstants) == null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "&&Menu_State&&Connect", false, DTGSVItemType.OBJECT) == null)
             {
-                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_WARNING, "Failed to Register private applet item MenuStateConnect");
+                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Warning, "Failed to Register private applet item MenuStateConnect");
                 boolInitialise = false;
             }
-            if (objSVItems.Register(DataTypeId.DTMInt32, "&&private&&UserLevel", false, DTGSVItemType.EnumSVDConstants) == null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "&&private&&UserLevel", false, DTGSVItemType.OBJECT) == null)
             {
-                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Failed to Register private applet item connect");
+                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Failed to Register private applet item connect");
                 boolInitialise = false;
             }
-            if (objSVItems.Register(DataTypeId.DTMString, "&&private_PM&&TagName", false, DTGSVItemType.EnumSVDConstants) == null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_String, "&&private_PM&&TagName", false, DTGSVItemType.OBJECT) == null)
             {
-                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Failed to Register Tag name for Frame");
+                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Failed to Register Tag name for Frame");
                 boolInitialise = false;
             }
-            if (objSVItems.Register(DataTypeId.dotnet_string, "tag", false, DTGSVItemType.EnumSVDConstants) == null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_String, "tag", false, DTGSVItemType.OBJECT) == null)
             {
-                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Failed to Register Tag name for DTM");
+                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Failed to Register Tag name for DTM");
                 boolInitialise = false;
             }
-            if (objSVItems.Register(DataTypeId.DTMString, "&&private_PM&&Descriptor", false, DTGSVItemType.EnumSVDConstants) == null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_String, "&&private_PM&&Descriptor", false, DTGSVItemType.OBJECT) == null)
             {
-                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Failed to Register SVD Object" + "&&private_PM&&Descriptor");
+                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Failed to Register SVD Object" + "&&private_PM&&Descriptor");
                 boolInitialise = false;
             }
-            if (objSVItems.Register(DataTypeId.dotnet_string, "DESCRIPTOR", false, DTGSVItemType.EnumSVDConstants) == null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_String, "DESCRIPTOR", false, DTGSVItemType.OBJECT) == null)
             {
-                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Failed to Register SVD Object" + "DESCRIPTOR");
+                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Failed to Register SVD Object" + "DESCRIPTOR");
                 boolInitialise = false;
             }
-            if (objSVItems.Register(DataTypeId.DTMInt32, "mfrDeviceType", false, DTGSVItemType.EnumSVDConstants) == null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "mfrDeviceType", false, DTGSVItemType.OBJECT) == null)
             {
-                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Failed to Register SVD Object" + "mfrDeviceType");
+                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Failed to Register SVD Object" + "mfrDeviceType");
                 boolInitialise = false;
             }
-            if (objSVItems.Register(DataTypeId.DTMInt32, "mfrId", false, DTGSVItemType.EnumSVDConstants) == null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "mfrId", false, DTGSVItemType.OBJECT) == null)
             {
-                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Failed to Register SVD Object" + "mfrId");
-                boolInitialise = false;
-            }
-            // Shadow Messages -Store the Current State of Messages
-            if (objSVItems.Register(DataTypeId.DTMInt32, "SUB_DEVICE_INDEX_OBJ", false, DTGSVItemType.EnumSVDConstants) == null)
-            {
-                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Failed to Register SVD Object" + "SUB_DEVICE_INDEX_OBJ");
+                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Failed to Register SVD Object" + "mfrId");
                 boolInitialise = false;
             }
             // Shadow Messages -Store the Current State of Messages
-            if (objSVItems.Register(DataTypeId.DTMInt32, "SUB_DEVICE_INDEX_OBJ1", false, DTGSVItemType.EnumSVDConstants) == null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "SUB_DEVICE_INDEX_OBJ", false, DTGSVItemType.OBJECT) == null)
             {
-                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Failed to Register SVD Object" + "SUB_DEVICE_INDEX_OBJ1");
+                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Failed to Register SVD Object" + "SUB_DEVICE_INDEX_OBJ");
                 boolInitialise = false;
             }
             // Shadow Messages -Store the Current State of Messages
-            if (objSVItems.Register(DataTypeId.DTMInt32, "SUB_DEVICE_INDEX_OBJ2", false, DTGSVItemType.EnumSVDConstants) == null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "SUB_DEVICE_INDEX_OBJ1", false, DTGSVItemType.OBJECT) == null)
             {
-                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Failed to Register SVD Object" + "SUB_DEVICE_INDEX_OBJ2");
+                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Failed to Register SVD Object" + "SUB_DEVICE_INDEX_OBJ1");
                 boolInitialise = false;
             }
             // Shadow Messages -Store the Current State of Messages
-            if (objSVItems.Register(DataTypeId.DTMInt32, "SUB_DEVICE_INDEX_OBJ3", false, DTGSVItemType.EnumSVDConstants) == null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "SUB_DEVICE_INDEX_OBJ2", false, DTGSVItemType.OBJECT) == null)
             {
-                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Failed to Register SVD Object" + "SUB_DEVICE_INDEX_OBJ3");
+                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Failed to Register SVD Object" + "SUB_DEVICE_INDEX_OBJ2");
+                boolInitialise = false;
+            }
+            // Shadow Messages -Store the Current State of Messages
+            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "SUB_DEVICE_INDEX_OBJ3", false, DTGSVItemType.OBJECT) == null)
+            {
+                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Failed to Register SVD Object" + "SUB_DEVICE_INDEX_OBJ3");
                 boolInitialise = false;
             }
 
@@ -706,13 +706,13 @@ namespace CYSAVIK
             }
             catch (System.IO.IOException ioException)
             {
-                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Exception:" + ioException.Message);
-                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Stack Trace :" + ioException.StackTrace);
+                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Exception:" + ioException.Message);
+                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Stack Trace :" + ioException.StackTrace);
             }
             catch (NullReferenceException nullException)
             {
-                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Exception:" + nullException.Message);
-                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Stack Trace :" + nullException.StackTrace);
+                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Exception:" + nullException.Message);
+                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Stack Trace :" + nullException.StackTrace);
             }
 
             // The connected flag is taken from the Connect item's current value before any change
@@ -720,19 +720,19 @@ namespace CYSAVIK
             SetConnectState();
             // The country code is registered last. Its change handler converts through
             // objCurrentCultureInfo, which is already set at this point.
-            if (objSVItems.Register(DataTypeId.DTMInt32, "&&private&&CountryCode", false, DTGSVItemType.EnumSVDConstants) == null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "&&private&&CountryCode", false, DTGSVItemType.OBJECT) == null)
             {
-                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Failed to Register private applet item country code");
+                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Failed to Register private applet item country code");
                 boolInitialise = false;
             }
 
             if (boolInitialise)
             {
-                return ViewResult.DTG_VIEW_OK;
+                return ViewResult.S_OK;
             }
             else
             {
-                return ViewResult.DTG_VIEW_ERROR;
+                return ViewResult.E_FAIL;
             }
         }
 
@@ -756,7 +756,7 @@ namespace CYSAVIK
                 RecordsNotHandled();
                 objRecordManager.RegisterAllRecords();
                 RegisterRecordEvents();
-                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Records are registered");
+                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Records are registered");
             }
             // Set after both registrations so the Connect menu-state handler registers only once
             // per view.
@@ -784,7 +784,7 @@ namespace CYSAVIK
                 }
                 else
                 {
-                    objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Record state change event not attached:" + objRecord.Identifier);
+                    objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Record state change event not attached:" + objRecord.Identifier);
                 }
             }
         }
@@ -808,7 +808,7 @@ namespace CYSAVIK
                 HandleResponseHART(currentRecord, currentRecord.FetchRecordState());
             }
             else
-                currentRecord.DoAction(RecordState.RECORD_CLOSURE);
+                currentRecord.DoAction(RecordState.RECORD_ACTION_IGNORE);
 
         }
 
@@ -821,7 +821,7 @@ namespace CYSAVIK
         private void HandleResponseHART(DTGRecord currentRecord, RecordState state)
         {
             bool bCheck = false;
-            RecordState rState = RecordState.RECORD_CLOSURE;
+            RecordState rState = RecordState.RECORD_ACTION_IGNORE;
             bool bWriteProtect = false;
             int responseCode = 0;
             string resCode = ResponseHART(currentRecord, state, ref bCheck, objResCodeReader, ref rState, ref bWriteProtect, ref responseCode);
@@ -839,10 +839,10 @@ namespace CYSAVIK
                 else // for diagnosis sequences
                 {
                     AbortSequenceForRecord(responseCode, currentRecord.Identifier);
-                    currentRecord.DoAction(RecordState.RECORD_ABORT);
+                    currentRecord.DoAction(RecordState.RECORD_ACTION_ERROR_RESP);
                 }
             }
-            else if ((string.IsNullOrEmpty(resCode) == false) && (rState == RecordState.RECORD_ABORT))
+            else if ((string.IsNullOrEmpty(resCode) == false) && (rState == RecordState.RECORD_ACTION_ERROR_RESP))
             {
                 MessageBoxButtons btn = MessageBoxButtons.AbortRetryIgnore;
                 DialogResult result = objDlg.DTGMessageBox(resCode, btn, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1,
@@ -852,24 +852,24 @@ namespace CYSAVIK
                 if (result == DialogResult.Abort || result == DialogResult.OK)
                 {
                     AbortSequenceForRecord(responseCode, currentRecord.Identifier);
-                    currentRecord.DoAction(RecordState.RECORD_ABORT);
+                    currentRecord.DoAction(RecordState.RECORD_ACTION_ERROR_RESP);
                 }
                 else if (result == DialogResult.Ignore)
                 {
-                    currentRecord.DoAction(RecordState.RECORD_CLOSURE);
+                    currentRecord.DoAction(RecordState.RECORD_ACTION_IGNORE);
                 }
                 else if (result == DialogResult.Retry)
                 {
-                    currentRecord.DoAction(RecordState.RECORD_RETRY);
+                    currentRecord.DoAction(RecordState.RECORD_ACTION_REPEAT_RESPONSE);
                 }
             }
-            else if (rState == RecordState.RECORD_CLOSURE)
+            else if (rState == RecordState.RECORD_ACTION_IGNORE)
             {
-                currentRecord.DoAction(RecordState.RECORD_CLOSURE);
+                currentRecord.DoAction(RecordState.RECORD_ACTION_IGNORE);
             }
-            else if (rState == RecordState.RECORD_RETRY)
+            else if (rState == RecordState.RECORD_ACTION_REPEAT_RESPONSE)
             {
-                currentRecord.DoAction(RecordState.RECORD_RETRY);
+                currentRecord.DoAction(RecordState.RECORD_ACTION_REPEAT_RESPONSE);
             }
         }
         #endregion
@@ -895,9 +895,9 @@ namespace CYSAVIK
             int responsecode = 0;
             string strMessage = string.Empty;
             // Defaults apply when the state carries no response: closure, with bCheck false.
-            rState = RecordState.RECORD_CLOSURE;
+            rState = RecordState.RECORD_ACTION_IGNORE;
             bCheck = false;
-            if (state == RecordState.RESPONSE_READY || state == RecordState.POLLING_RESPONSE)
+            if (state == RecordState.RECORD_STATE_RESPONSE_RECEIVE_WRITE || state == RecordState.RECORD_STATE_RESPONSE_RECEIVE_READ)
             {
                 bCheck = true;
                 int[] array = currentRecord.GetRecordResponseCode();
@@ -942,7 +942,7 @@ namespace CYSAVIK
                 // replace rState for codes under 128, and the communication branch can for 255.
                 if ((array[1] == 0 && array[2] == 0) || (responsecode == 255))
                 {
-                    rState = RecordState.RECORD_CLOSURE;
+                    rState = RecordState.RECORD_ACTION_IGNORE;
                 }
                 // The raw code is handed back through the ref parameter before any switch runs.
                 // HandleResponseHART uses it to spot 255 and to fill the abort notification.
@@ -960,7 +960,7 @@ namespace CYSAVIK
                         // caller's dialog branch never runs for code 0.
                         case 0:
                             {
-                                rState = RecordState.RECORD_CLOSURE;
+                                rState = RecordState.RECORD_ACTION_IGNORE;
                                 currentRecord.DoAction(rState);
                                 return string.Empty;
                             }
@@ -970,7 +970,7 @@ namespace CYSAVIK
                             {
                                 // If Error Message is blank, no message should be shown
                                 strMessage = string.Empty;
-                                rState = RecordState.RECORD_ABORT;
+                                rState = RecordState.RECORD_ACTION_ERROR_RESP;
                                 break;
                             }
                         case 2: //Invalid selection
@@ -982,10 +982,10 @@ namespace CYSAVIK
                             {
                                 strMessage = strResponseCode + responsecode + "\n" + strCommand + command + "\n" + strResponseMessage +
                                          resCodeReader.GetDescription(command, responsecode);
-                                objDTGDebuggerHelper.DTGTraceMessage("Record Manager", Severity.SEVERITY_DEBUG, "Command:" + command.ToString(objCurrentCultureInfo) +
+                                objDTGDebuggerHelper.DTGTraceMessage("Record Manager", Severity.Debug, "Command:" + command.ToString(objCurrentCultureInfo) +
                                                                         " Response code:" + responsecode.ToString(objCurrentCultureInfo) +
                                                                         " Record:" + currentRecord.Identifier);
-                                rState = RecordState.RECORD_ABORT;
+                                rState = RecordState.RECORD_ACTION_ERROR_RESP;
                                 break;
                             }
                         case 9: //invalid selection
@@ -995,10 +995,10 @@ namespace CYSAVIK
                             {
                                 strMessage = strResponseCode + responsecode + "\n" + strCommand + command + "\n" + strResponseMessage +
                                           resCodeReader.GetDescription(command, responsecode);
-                                objDTGDebuggerHelper.DTGTraceMessage("Record Manager", Severity.SEVERITY_DEBUG, "Command:" + command.ToString(objCurrentCultureInfo) +
+                                objDTGDebuggerHelper.DTGTraceMessage("Record Manager", Severity.Debug, "Command:" + command.ToString(objCurrentCultureInfo) +
                                                                         " Response code:" + responsecode.ToString(objCurrentCultureInfo) +
                                                                         " Record:" + currentRecord.Identifier);
-                                rState = RecordState.RECORD_ABORT;
+                                rState = RecordState.RECORD_ACTION_ERROR_RESP;
                                 break;
                             }
                         case 8:	// write not allowed
@@ -1008,26 +1008,26 @@ namespace CYSAVIK
                                 // command.
                                 if (command == 103)//exception case
                                 {
-                                    rState = RecordState.RECORD_CLOSURE;
+                                    rState = RecordState.RECORD_ACTION_IGNORE;
                                     currentRecord.DoAction(rState);
                                     return string.Empty;
                                 }
                                 strMessage = strResponseCode + responsecode + "\n" + strCommand + command + "\n" + strResponseMessage +
                                           resCodeReader.GetDescription(command, responsecode);
-                                objDTGDebuggerHelper.DTGTraceMessage("Record Manager", Severity.SEVERITY_DEBUG, "Command:" + command.ToString(objCurrentCultureInfo) +
+                                objDTGDebuggerHelper.DTGTraceMessage("Record Manager", Severity.Debug, "Command:" + command.ToString(objCurrentCultureInfo) +
                                                                         " Response code:" + responsecode.ToString(objCurrentCultureInfo) +
                                                                         " Record:" + currentRecord.Identifier);
-                                rState = RecordState.RECORD_ABORT;
+                                rState = RecordState.RECORD_ACTION_ERROR_RESP;
                                 break;
                             }
                         case 16://access restricted
                             {
                                 strMessage = strResponseCode + responsecode + "\n" + strCommand + command + "\n" + strResponseMessage +
                                           resCodeReader.GetDescription(command, responsecode);
-                                objDTGDebuggerHelper.DTGTraceMessage("Record Manager", Severity.SEVERITY_DEBUG, "Command:" + command.ToString(objCurrentCultureInfo) +
+                                objDTGDebuggerHelper.DTGTraceMessage("Record Manager", Severity.Debug, "Command:" + command.ToString(objCurrentCultureInfo) +
                                                                         " Response code:" + responsecode.ToString(objCurrentCultureInfo) +
                                                                         " Record:" + currentRecord.Identifier);
-                                rState = RecordState.RECORD_ABORT;
+                                rState = RecordState.RECORD_ACTION_ERROR_RESP;
                                 break;
                             }
                         // Busy is retried silently, with no message, up to three times. The
@@ -1040,12 +1040,12 @@ namespace CYSAVIK
                                 intRetryCount++;
                                 if (intRetryCount <= 3)
                                 {
-                                    rState = RecordState.RECORD_RETRY;
+                                    rState = RecordState.RECORD_ACTION_REPEAT_RESPONSE;
                                 }
                                 else
                                 {
                                     intRetryCount = 0;
-                                    rState = RecordState.RECORD_ABORT;
+                                    rState = RecordState.RECORD_ACTION_ERROR_RESP;
                                     AbortSequenceForRecord(responsecode, currentRecord.Identifier);
                                     currentRecord.DoAction(rState);
                                 }
@@ -1056,57 +1056,57 @@ namespace CYSAVIK
                             {
                                 strMessage = strResponseCode + responsecode + "\n" + strCommand + command + "\n" +
                                           strResponseMessage + resCodeReader.GetDescription(command, responsecode);
-                                objDTGDebuggerHelper.DTGTraceMessage("Record Manager", Severity.SEVERITY_DEBUG, "Command:" + command.ToString(objCurrentCultureInfo) +
+                                objDTGDebuggerHelper.DTGTraceMessage("Record Manager", Severity.Debug, "Command:" + command.ToString(objCurrentCultureInfo) +
                                                                         " Response code:" + responsecode.ToString(objCurrentCultureInfo) +
                                                                         " Record:" + currentRecord.Identifier);
-                                rState = RecordState.RECORD_ABORT;
+                                rState = RecordState.RECORD_ACTION_ERROR_RESP;
                                 break;
                             }
                         case 34:// write protect mode is on for the field device
                             {
                                 strMessage = strResponseCode + responsecode + "\n" + strCommand + command + "\n" +
                                           strResponseMessage + resCodeReader.GetDescription(command, responsecode);
-                                objDTGDebuggerHelper.DTGTraceMessage("Record Manager", Severity.SEVERITY_DEBUG, "Command:" + command.ToString(objCurrentCultureInfo) +
+                                objDTGDebuggerHelper.DTGTraceMessage("Record Manager", Severity.Debug, "Command:" + command.ToString(objCurrentCultureInfo) +
                                                                         " Response code:" + responsecode.ToString(objCurrentCultureInfo) +
                                                                         " Record:" + currentRecord.Identifier);
-                                rState = RecordState.RECORD_ABORT;
+                                rState = RecordState.RECORD_ACTION_ERROR_RESP;
                                 break;
                             }
                         case 35://lower range value too high
                             {
                                 strMessage = strResponseCode + responsecode + "\n" + strCommand + command + "\n" +
                                           strResponseMessage + resCodeReader.GetDescription(command, responsecode);
-                                objDTGDebuggerHelper.DTGTraceMessage("Record Manager", Severity.SEVERITY_DEBUG, "Command:" + command.ToString(objCurrentCultureInfo) +
+                                objDTGDebuggerHelper.DTGTraceMessage("Record Manager", Severity.Debug, "Command:" + command.ToString(objCurrentCultureInfo) +
                                                                         " Response code:" + responsecode.ToString(objCurrentCultureInfo) +
                                                                         " Record:" + currentRecord.Identifier);
-                                rState = RecordState.RECORD_ABORT;
+                                rState = RecordState.RECORD_ACTION_ERROR_RESP;
                                 break;
                             }
                         case 36://lower range value too low
                             {
                                 strMessage = strResponseCode + responsecode + "\n" + strCommand + command + "\n" +
                                           strResponseMessage + resCodeReader.GetDescription(command, responsecode);
-                                objDTGDebuggerHelper.DTGTraceMessage("Record Manager", Severity.SEVERITY_DEBUG, "Command:" + command.ToString(objCurrentCultureInfo) +
+                                objDTGDebuggerHelper.DTGTraceMessage("Record Manager", Severity.Debug, "Command:" + command.ToString(objCurrentCultureInfo) +
                                                                         " Response code:" + responsecode.ToString(objCurrentCultureInfo) +
                                                                         " Record:" + currentRecord.Identifier);
-                                rState = RecordState.RECORD_ABORT;
+                                rState = RecordState.RECORD_ACTION_ERROR_RESP;
                                 break;
                             }
                         case 65://meter range limit
                             {
                                 strMessage = strResponseCode + responsecode + "\n" + strCommand + command + "\n" +
                                           strResponseMessage + resCodeReader.GetDescription(command, responsecode);
-                                objDTGDebuggerHelper.DTGTraceMessage("Record Manager", Severity.SEVERITY_DEBUG, "Command:" + command.ToString(objCurrentCultureInfo) +
+                                objDTGDebuggerHelper.DTGTraceMessage("Record Manager", Severity.Debug, "Command:" + command.ToString(objCurrentCultureInfo) +
                                                                         " Response code:" + responsecode.ToString(objCurrentCultureInfo) +
                                                                         " Record:" + currentRecord.Identifier);
-                                rState = RecordState.RECORD_ABORT;
+                                rState = RecordState.RECORD_ACTION_ERROR_RESP;
                                 break;
                             }
                         default:
                             {
                                 strMessage = strResponseCode + responsecode + "\n" + strCommand + command + "\n" + strResponseMessage +
                                           resCodeReader.GetDescription(command, responsecode);
-                                objDTGDebuggerHelper.DTGTraceMessage("Record Manager", Severity.SEVERITY_DEBUG, "Command:" + command.ToString(objCurrentCultureInfo) +
+                                objDTGDebuggerHelper.DTGTraceMessage("Record Manager", Severity.Debug, "Command:" + command.ToString(objCurrentCultureInfo) +
                                                                         " Response code:" + responsecode.ToString(objCurrentCultureInfo) +
                                                                         " Record:" + currentRecord.Identifier);
                                 // Unlisted codes below 128 share the same retry budget as busy.
@@ -1115,12 +1115,12 @@ namespace CYSAVIK
                                 intRetryCount++;
                                 if (intRetryCount <= 3)
                                 {
-                                    rState = RecordState.RECORD_RETRY;
+                                    rState = RecordState.RECORD_ACTION_REPEAT_RESPONSE;
                                 }
                                 else
                                 {
                                     intRetryCount = 0;
-                                    rState = RecordState.RECORD_ABORT;
+                                    rState = RecordState.RECORD_ACTION_ERROR_RESP;
                                     AbortSequenceForRecord(responsecode, currentRecord.Identifier);
                                     currentRecord.DoAction(rState);
                                 }
@@ -1146,49 +1146,49 @@ namespace CYSAVIK
                         case 0x00:
                             {
                                 strMessage = strMessage + strErrorNotIdentified;
-                                rState = RecordState.RECORD_CLOSURE;
+                                rState = RecordState.RECORD_ACTION_IGNORE;
                                 break;
                             }
                         case 0x01:
                             {
                                 strMessage = strMessage + strUndefined;
-                                rState = RecordState.RECORD_ABORT;
+                                rState = RecordState.RECORD_ACTION_ERROR_RESP;
                                 break;
                             }
                         case 0x02:
                             {
                                 strMessage = strMessage + strBufferOverflow;
-                                rState = RecordState.RECORD_ABORT;
+                                rState = RecordState.RECORD_ACTION_ERROR_RESP;
                                 break;
                             }
                         case 0x04:
                             {
                                 strMessage = strMessage + strReserved;
-                                rState = RecordState.RECORD_ABORT;
+                                rState = RecordState.RECORD_ACTION_ERROR_RESP;
                                 break;
                             }
                         case 0x08:
                             {
                                 strMessage = strMessage + strCheckSumErr;
-                                rState = RecordState.RECORD_ABORT;
+                                rState = RecordState.RECORD_ACTION_ERROR_RESP;
                                 break;
                             }
                         case 0x10:
                             {
                                 strMessage = strMessage + strFramingErr;
-                                rState = RecordState.RECORD_ABORT;
+                                rState = RecordState.RECORD_ACTION_ERROR_RESP;
                                 break;
                             }
                         case 0x20:
                             {
                                 strMessage = strMessage + strOverrunErr;
-                                rState = RecordState.RECORD_ABORT;
+                                rState = RecordState.RECORD_ACTION_ERROR_RESP;
                                 break;
                             }
                         case 0x40:
                             {
                                 strMessage = strMessage + strParityErr;
-                                rState = RecordState.RECORD_ABORT;
+                                rState = RecordState.RECORD_ACTION_ERROR_RESP;
                                 break;
                             }
                         default:
@@ -1196,7 +1196,7 @@ namespace CYSAVIK
                                 // Any multi-bit pattern is cleared to an empty message and closed,
                                 // so no dialog appears for it.
                                 strMessage = string.Empty;
-                                rState = RecordState.RECORD_CLOSURE;
+                                rState = RecordState.RECORD_ACTION_IGNORE;
                                 break;
                             }
                     }
@@ -1257,7 +1257,7 @@ namespace CYSAVIK
                 DTGSequence objSeq = objSequenceManager.GetSequenceByIdentifier(strActSeqName);
                 if (objSeq != null)
                 {
-                    objSeq.DOAction(Sequence.SEQ_ABORT);
+                    objSeq.DOAction(Sequence.SEQUENCE_ACTION_ABORT);
                 }
             }
         }
@@ -1350,7 +1350,7 @@ namespace CYSAVIK
                 // registers and unregisters items, and its status and array are discarded. The
                 // value returned is only the connected flag set by SetConnectState.
                 StatusInformation[] statusInfo = new StatusInformation[200];
-                DatasetComparisonStatusFlag status = DatasetComparisonStatusFlag.DEVICE_DATA_MATCH;
+                DatasetComparisonStatusFlag status = DatasetComparisonStatusFlag.equal;
                 ((IDTMStartAlwaysCallback)this).CompareOnlineDiagnosisDataset(ref status, ref statusInfo);
                 return blnIsConnected;
             }
@@ -1401,7 +1401,7 @@ namespace CYSAVIK
         /// <returns>Viewresult</returns>
         ViewResult IView.Show()
         {
-            return ViewResult.DTG_VIEW_OK;
+            return ViewResult.S_OK;
         }
 
         #region Helper Functions
@@ -1414,7 +1414,7 @@ namespace CYSAVIK
             List<DTGSequence> lstRegisteredSequences = objSequenceManager.FetchAllRegisteredSequences();
             if (lstRegisteredSequences == null)
             {
-                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "No Sequence is Registered");
+                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "No Sequence is Registered");
                 return;
             }
             foreach (DTGSequence objSequence in lstRegisteredSequences)
@@ -1442,7 +1442,7 @@ namespace CYSAVIK
 
             switch (currentSeqDObutton)
             {
-                case Sequence.SEQ_END:
+                case Sequence.SEQUENCE_STATE_READY:
                     {
                         // SEQ_END acts only after SEQ_CON_WRITE or SEQ_CON_READ_AND_WRITE in the
                         // same run. Otherwise it only clears the deferred item-list report below.
@@ -1542,27 +1542,27 @@ namespace CYSAVIK
                         }
                         break;
                     }
-                case Sequence.SEQ_CONFIRM:
+                case Sequence.SEQUENCE_ACTION_START:
                     {
                         blnRead = false;
-                        objCurrentSequence.DOAction(Sequence.SEQ_CONFIRM);
+                        objCurrentSequence.DOAction(Sequence.SEQUENCE_ACTION_START);
                         break;
                     }
-                case Sequence.SEQ_ABORT:
+                case Sequence.SEQUENCE_ACTION_ABORT:
                     {
                         // An abort marks the run as a read, so a later SEQ_END only adjusts and
                         // skips the burst upload.
                         blnRead = true;
-                        objCurrentSequence.DOAction(Sequence.SEQ_CONFIRM);
+                        objCurrentSequence.DOAction(Sequence.SEQUENCE_ACTION_START);
                         break;
                     }
-                case Sequence.SEQ_CON_WRITE:
+                case Sequence.SEQUENCE_STATE_WRITE_ACTIVE:
                     {
                         // Marks that this run wrote data, so SEQ_END starts the adjust step.
                         blnreadWriteActive = true;
                         break;
                     }
-                case Sequence.SEQ_CON_READ_AND_WRITE:
+                case Sequence.SEQUENCE_STATE_DYNAMIC_ACTIVE:
                     {
                         // A read together with a write makes SEQ_END only adjust, with no burst
                         // upload.
@@ -1570,29 +1570,29 @@ namespace CYSAVIK
                         blnreadWriteActive = true;
                         break;
                     }
-                case Sequence.SEQ_CON_ADJUST_ACTIVE:
+                case Sequence.SEQUENCE_STATE_ADJUST_ACTIVE:
                     {
                         // Marks the run so that SEQ_END delivers a deferred item-list change.
                         blnAdjustActiveMainUpload = true;
                         break;
                     }
-                case Sequence.SEQ_CON_NONE:
-                case Sequence.SEQ_CON_INIT:
-                case Sequence.SEQ_CON_READ:
+                case Sequence.SEQUENCE_STATE_NONE:
+                case Sequence.SEQUENCE_STATE_DYNAMIC_REQUEST:
+                case Sequence.SEQUENCE_STATE_READ_ACTIVE:
                     {
                         break;
                     }
                 default:
                     {
-                        objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_DEBUG, "Sequence State not Valid");
+                        objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Debug, "Sequence State not Valid");
                         break;
                     }
             }
             // Every state other than SEQ_END is confirmed here, so the sequence can move on to its
             // next state.
-            if (currentSeqDObutton != Sequence.SEQ_END)
+            if (currentSeqDObutton != Sequence.SEQUENCE_STATE_READY)
             {
-                objCurrentSequence.DOAction(Sequence.SEQ_CONFIRM);
+                objCurrentSequence.DOAction(Sequence.SEQUENCE_ACTION_START);
             }
         }
 
@@ -1672,43 +1672,43 @@ namespace CYSAVIK
         /// </summary>
         private void RegisterMenus()
         {
-            objMenuManager.AddMenu("Connect", MenuType.MENU_CONNECT);
-            objMenuManager.AddMenu("Disconnect", MenuType.MENU_DISCONNECT);
-            objMenuManager.AddMenu("Identification", MenuType.MENU_CONFIG);
-            objMenuManager.AddMenu("MainOperation", MenuType.MENU_CONFIG);
-            objMenuManager.AddMenu("About", MenuType.MENU_CONFIG);
-            objMenuManager.AddMenu("LoadFromDataBase", MenuType.MENU_CONFIG);
-            objMenuManager.AddMenu("SaveToDataBase", MenuType.MENU_CONFIG);
-            objMenuManager.AddMenu("Print", MenuType.MENU_CONFIG);
-            objMenuManager.AddMenu("Parameterize", MenuType.MENU_CONFIG);
-            objMenuManager.AddMenu("BurstMessage1", MenuType.MENU_CONFIG);
-            objMenuManager.AddMenu("BurstMessage2", MenuType.MENU_CONFIG);
-            objMenuManager.AddMenu("BurstMessage3", MenuType.MENU_CONFIG);
-            objMenuManager.AddMenu("BurstMessage4", MenuType.MENU_CONFIG);
-            objMenuManager.AddMenu("DIAGNOSIS", MenuType.MENU_DISCONNECT);
-            objMenuManager.AddMenu("LoadFromDevice", MenuType.MENU_DISCONNECT);
-            objMenuManager.AddMenu("SaveToDevice", MenuType.MENU_DISCONNECT);
-            objMenuManager.AddMenu("EasySetUp", MenuType.MENU_CONFIG);
-            objMenuManager.AddMenu("Resets", MenuType.MENU_DISCONNECT);
+            objMenuManager.AddMenu("Connect", MenuType.Offline);
+            objMenuManager.AddMenu("Disconnect", MenuType.Online);
+            objMenuManager.AddMenu("Identification", MenuType.Both);
+            objMenuManager.AddMenu("MainOperation", MenuType.Both);
+            objMenuManager.AddMenu("About", MenuType.Both);
+            objMenuManager.AddMenu("LoadFromDataBase", MenuType.Both);
+            objMenuManager.AddMenu("SaveToDataBase", MenuType.Both);
+            objMenuManager.AddMenu("Print", MenuType.Both);
+            objMenuManager.AddMenu("Parameterize", MenuType.Both);
+            objMenuManager.AddMenu("BurstMessage1", MenuType.Both);
+            objMenuManager.AddMenu("BurstMessage2", MenuType.Both);
+            objMenuManager.AddMenu("BurstMessage3", MenuType.Both);
+            objMenuManager.AddMenu("BurstMessage4", MenuType.Both);
+            objMenuManager.AddMenu("DIAGNOSIS", MenuType.Online);
+            objMenuManager.AddMenu("LoadFromDevice", MenuType.Online);
+            objMenuManager.AddMenu("SaveToDevice", MenuType.Online);
+            objMenuManager.AddMenu("EasySetUp", MenuType.Both);
+            objMenuManager.AddMenu("Resets", MenuType.Online);
 
             int intHandle = 0;
             // Three easy setup menu states are set to 2. Under MenuStatusMasks that is IsActive
             // without IsVisible. intHandle is reused, and a failed registration skips only its own
             // write.
             GeneralCodes retval = objAppletItemManager.fncRegisterViewAtAppletItem("&&Menu_State&&EasySetUpNetworkSettings", false, intViewHdl, ref intHandle, 0, 0);
-            if (retval == GeneralCodes.SV_OK)
+            if (retval == GeneralCodes.S_OK)
             {
                 retval = objAppletItemManager.fncPutUIntValue(intHandle, 2);
             }
 
             retval = objAppletItemManager.fncRegisterViewAtAppletItem("&&Menu_State&&EasySetUpJoinKeys", false, intViewHdl, ref intHandle, 0, 0);
-            if (retval == GeneralCodes.SV_OK)
+            if (retval == GeneralCodes.S_OK)
             {
                 retval = objAppletItemManager.fncPutUIntValue(intHandle, 2);
             }
 
             retval = objAppletItemManager.fncRegisterViewAtAppletItem("&&Menu_State&&EasySetUpJoinMode", false, intViewHdl, ref intHandle, 0, 0);
-            if (retval == GeneralCodes.SV_OK)
+            if (retval == GeneralCodes.S_OK)
             {
                 retval = objAppletItemManager.fncPutUIntValue(intHandle, 2);
             }
@@ -1729,12 +1729,12 @@ namespace CYSAVIK
         /// <returns>ConnectState</returns>
         private ConnectState SetConnectState()
         {
-            ConnectState enmConnectionStatus = ConnectState.INIT;
+            ConnectState enmConnectionStatus = ConnectState.NotConnected;
 
             // The Connect item is read as a 16-bit number and cast to ConnectState. Only CONNECTED
             // counts as connected, and every other value, INIT included, clears the flag.
             enmConnectionStatus = (ConnectState)(Convert.ToInt16(objSVItems.GetItemCurrentValue("&&private&&Connect"), objCurrentCultureInfo.NumberFormat));
-            if (enmConnectionStatus == ConnectState.CONNECTED)
+            if (enmConnectionStatus == ConnectState.Connected)
             {
                 blnIsConnected = true;
             }
@@ -1819,13 +1819,13 @@ namespace CYSAVIK
 
             catch (NullReferenceException nullException)
             {
-                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Exception in CopyStringsBetweenAppletItems: " + nullException.Message);
-                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Exception Trace: " + nullException.StackTrace);
+                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Exception in CopyStringsBetweenAppletItems: " + nullException.Message);
+                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Exception Trace: " + nullException.StackTrace);
             }
             catch (IndexOutOfRangeException indexException)
             {
-                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Exception in CopyStringsBetweenAppletItems: " + indexException.Message);
-                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Exception Trace: " + indexException.StackTrace);
+                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Exception in CopyStringsBetweenAppletItems: " + indexException.Message);
+                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Exception Trace: " + indexException.StackTrace);
             }
 
         }
@@ -1912,7 +1912,7 @@ namespace CYSAVIK
         bool IDTMStartAlwaysCallback.CompareOnlineDiagnosisDataset(ref DatasetComparisonStatusFlag Status, ref StatusInformation[] StatusInfo)
         {
             bool bStatus = true;
-            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Start Of CompareOnlineDiagnosisDataset-- ");
+            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Start Of CompareOnlineDiagnosisDataset-- ");
             // The result holds 17 slots, and at most 9 are filled. Mismatches are packed from
             // index 0 in the order checked, and intCount is the number used.
             StatusInfo = new StatusInformation[17];
@@ -1923,15 +1923,15 @@ namespace CYSAVIK
             // With no items, the datasets are reported as matching and the call succeeds.
             if (objSVItems == null)
             {
-                Status = DatasetComparisonStatusFlag.DEVICE_DATA_MATCH;
-                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR,
+                Status = DatasetComparisonStatusFlag.equal;
+                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error,
                                                      "objSVItems is null in IDTMStartAlwaysCallback.CompareOnlineDiagnosisDataset");
                 return true;
             }
 
             // Each item is registered only for its comparison. An item that cannot be registered
             // is skipped and does not count as a mismatch.
-            if (objSVItems.Register(DataTypeId.DTMInt32, "mfrId", false, DTGSVItemType.EnumSVDConstants) != null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "mfrId", false, DTGSVItemType.OBJECT) != null)
             {
                 offlinedbl = Convert.ToDouble(objSVItems.GetItemCurrentValue("mfrId"), objCurrentCultureInfo.NumberFormat);
                 // The comparison is between the current value and the downloaded value, the call
@@ -1951,9 +1951,9 @@ namespace CYSAVIK
                 objSVItems.UnRegister(objSVItems.GetItemByName("mfrId"));
             }
 
-            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Inside CompareOnlineDiagnosisDataset Checking for mfrId");
+            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Inside CompareOnlineDiagnosisDataset Checking for mfrId");
 
-            if (objSVItems.Register(DataTypeId.DTMInt32, "mfrDeviceID", false, DTGSVItemType.EnumSVDConstants) != null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "mfrDeviceID", false, DTGSVItemType.OBJECT) != null)
             {
                 offlinedbl = Convert.ToDouble(objSVItems.GetItemCurrentValue("mfrDeviceID"), objCurrentCultureInfo.NumberFormat);
                 onlinedbl = Convert.ToDouble(objSVItems.GetItemCurrentValue("mfrDeviceID", true), objCurrentCultureInfo.NumberFormat);
@@ -1970,9 +1970,9 @@ namespace CYSAVIK
                 objSVItems.UnRegister(objSVItems.GetItemByName("mfrDeviceID"));
             }
 
-            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Inside CompareOnlineDiagnosisDataset Checking for mfrDeviceID");
+            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Inside CompareOnlineDiagnosisDataset Checking for mfrDeviceID");
 
-            if (objSVItems.Register(DataTypeId.DTMInt32, "deviceIdNumber", false, DTGSVItemType.EnumSVDConstants) != null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "deviceIdNumber", false, DTGSVItemType.OBJECT) != null)
             {
 
                 offlinedbl = Convert.ToDouble(objSVItems.GetItemCurrentValue("deviceIdNumber"), objCurrentCultureInfo.NumberFormat);
@@ -1989,9 +1989,9 @@ namespace CYSAVIK
                 objSVItems.UnRegister(objSVItems.GetItemByName("deviceIdNumber"));
             }
 
-            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Inside CompareOnlineDiagnosisDataset Checking for deviceIdNumber");
+            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Inside CompareOnlineDiagnosisDataset Checking for deviceIdNumber");
 
-            if (objSVItems.Register(DataTypeId.DTMInt32, "transSpecRev", false, DTGSVItemType.EnumSVDConstants) != null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "transSpecRev", false, DTGSVItemType.OBJECT) != null)
             {
 
                 offlinedbl = Convert.ToDouble(objSVItems.GetItemCurrentValue("transSpecRev"), objCurrentCultureInfo.NumberFormat);
@@ -2008,9 +2008,9 @@ namespace CYSAVIK
                 objSVItems.UnRegister(objSVItems.GetItemByName("transSpecRev"));
             }
 
-            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Inside CompareOnlineDiagnosisDataset Checking for transSpecRev");
+            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Inside CompareOnlineDiagnosisDataset Checking for transSpecRev");
 
-            if (objSVItems.Register(DataTypeId.DTMInt32, "univCmdRev", false, DTGSVItemType.EnumSVDConstants) != null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "univCmdRev", false, DTGSVItemType.OBJECT) != null)
             {
                 offlinedbl = Convert.ToDouble(objSVItems.GetItemCurrentValue("univCmdRev"), objCurrentCultureInfo.NumberFormat);
                 onlinedbl = Convert.ToDouble(objSVItems.GetItemCurrentValue("univCmdRev", true), objCurrentCultureInfo.NumberFormat);
@@ -2025,9 +2025,9 @@ namespace CYSAVIK
 
                 objSVItems.UnRegister(objSVItems.GetItemByName("univCmdRev"));
             }
-            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Inside CompareOnlineDiagnosisDataset Checking for univCmdRev");
+            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Inside CompareOnlineDiagnosisDataset Checking for univCmdRev");
 
-            if (objSVItems.Register(DataTypeId.DTMInt32, "FINAL_ASSEMBLY_NUMBER", false, DTGSVItemType.EnumSVDConstants) != null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "FINAL_ASSEMBLY_NUMBER", false, DTGSVItemType.OBJECT) != null)
             {
                 offlinedbl = Convert.ToDouble(objSVItems.GetItemCurrentValue("FINAL_ASSEMBLY_NUMBER"), objCurrentCultureInfo.NumberFormat);
                 onlinedbl = Convert.ToDouble(objSVItems.GetItemCurrentValue("FINAL_ASSEMBLY_NUMBER", true), objCurrentCultureInfo.NumberFormat);
@@ -2042,9 +2042,9 @@ namespace CYSAVIK
 
                 objSVItems.UnRegister(objSVItems.GetItemByName("FINAL_ASSEMBLY_NUMBER"));
             }
-            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Inside CompareOnlineDiagnosisDataset Checking for FINAL_ASSEMBLY_NUMBER");
+            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Inside CompareOnlineDiagnosisDataset Checking for FINAL_ASSEMBLY_NUMBER");
 
-            if (objSVItems.Register(DataTypeId.DTMInt32, "sd_manufacture_id", false, DTGSVItemType.EnumSVDConstants) != null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "sd_manufacture_id", false, DTGSVItemType.OBJECT) != null)
             {
                 offlinedbl = Convert.ToDouble(objSVItems.GetItemCurrentValue("sd_manufacture_id"), objCurrentCultureInfo.NumberFormat);
                 onlinedbl = Convert.ToDouble(objSVItems.GetItemCurrentValue("sd_manufacture_id", true), objCurrentCultureInfo.NumberFormat);
@@ -2059,9 +2059,9 @@ namespace CYSAVIK
 
                 objSVItems.UnRegister(objSVItems.GetItemByName("sd_manufacture_id"));
             }
-            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Inside CompareOnlineDiagnosisDataset Checking for sd_manufacture_id");
+            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Inside CompareOnlineDiagnosisDataset Checking for sd_manufacture_id");
 
-            if (objSVItems.Register(DataTypeId.DTMInt32, "sd_dev_id", false, DTGSVItemType.EnumSVDConstants) != null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "sd_dev_id", false, DTGSVItemType.OBJECT) != null)
             {
                 offlinedbl = Convert.ToDouble(objSVItems.GetItemCurrentValue("sd_dev_id"), objCurrentCultureInfo.NumberFormat);
                 onlinedbl = Convert.ToDouble(objSVItems.GetItemCurrentValue("sd_dev_id", true), objCurrentCultureInfo.NumberFormat);
@@ -2076,9 +2076,9 @@ namespace CYSAVIK
 
                 objSVItems.UnRegister(objSVItems.GetItemByName("sd_dev_id"));
             }
-            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Inside CompareOnlineDiagnosisDataset Checking for sd_dev_id");
+            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Inside CompareOnlineDiagnosisDataset Checking for sd_dev_id");
 
-            if (objSVItems.Register(DataTypeId.DTMInt32, "sd_uni_cmd_rev", false, DTGSVItemType.EnumSVDConstants) != null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "sd_uni_cmd_rev", false, DTGSVItemType.OBJECT) != null)
             {
                 offlinedbl = Convert.ToDouble(objSVItems.GetItemCurrentValue("sd_uni_cmd_rev"), objCurrentCultureInfo.NumberFormat);
                 onlinedbl = Convert.ToDouble(objSVItems.GetItemCurrentValue("sd_uni_cmd_rev", true), objCurrentCultureInfo.NumberFormat);
@@ -2093,18 +2093,18 @@ namespace CYSAVIK
 
                 objSVItems.UnRegister(objSVItems.GetItemByName("sd_uni_cmd_rev"));
             }
-            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Inside CompareOnlineDiagnosisDataset Checking for sd_uni_cmd_rev");
+            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Inside CompareOnlineDiagnosisDataset Checking for sd_uni_cmd_rev");
 
             if (bStatus)
             {
-                Status = DatasetComparisonStatusFlag.DEVICE_DATA_MATCH;
+                Status = DatasetComparisonStatusFlag.equal;
             }
             else
             {
-                Status = DatasetComparisonStatusFlag.DEVICE_DATA_MISMATCH;
+                Status = DatasetComparisonStatusFlag.notequal;
             }
 
-            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "END Of CompareOnlineDiagnosisDataSet-- " + Status);
+            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "END Of CompareOnlineDiagnosisDataSet-- " + Status);
             // The return value only reports that the call completed. The outcome is carried in
             // Status and StatusInfo.
             return true;
@@ -2117,10 +2117,10 @@ namespace CYSAVIK
         /// <returns>true - when Fetch data succes , false - on failure</returns>
         bool IDTMStartAlwaysCallback.FetchDatasetforDiagnosisComparison(ref DatasetItem[] Dataset)
         {
-            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Start Of FetchDataSetForDiagnosisComparision-- ");
+            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Start Of FetchDataSetForDiagnosisComparision-- ");
             if (objSVItems == null)
             {
-                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR,
+                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error,
                                                      "objSVItems is null in IDTMStartAlwaysCallback.FetchDatasetforDiagnosisComparison");
                 return true;
             }
@@ -2132,7 +2132,7 @@ namespace CYSAVIK
             bool update = true;
             string strValue;
 
-            if (objSVItems.Register(DataTypeId.DTMInt32, "mfrId", false, DTGSVItemType.EnumSVDConstants) != null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "mfrId", false, DTGSVItemType.OBJECT) != null)
             {
                 strValue = Convert.ToString(objSVItems.GetItemCurrentValue("mfrId"), objCurrentCultureInfo.NumberFormat);
                 Dataset[count].Parameter = "mfrId";
@@ -2147,9 +2147,9 @@ namespace CYSAVIK
                 update = false;
             }
 
-            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Start Of mfrId-- " + update);
+            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Start Of mfrId-- " + update);
 
-            if (objSVItems.Register(DataTypeId.DTMInt32, "mfrDeviceID", false, DTGSVItemType.EnumSVDConstants) != null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "mfrDeviceID", false, DTGSVItemType.OBJECT) != null)
             {
                 strValue = Convert.ToString(objSVItems.GetItemCurrentValue("mfrDeviceID"), objCurrentCultureInfo.NumberFormat);
                 Dataset[count].Parameter = "mfrDeviceID";
@@ -2162,9 +2162,9 @@ namespace CYSAVIK
                 update = false;
             }
 
-            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Start Of mfrDeviceID-- " + update);
+            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Start Of mfrDeviceID-- " + update);
 
-            if (objSVItems.Register(DataTypeId.DTMInt32, "deviceIdNumber", false, DTGSVItemType.EnumSVDConstants) != null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "deviceIdNumber", false, DTGSVItemType.OBJECT) != null)
             {
                 strValue = Convert.ToString(objSVItems.GetItemCurrentValue("deviceIdNumber"), objCurrentCultureInfo.NumberFormat);
                 Dataset[count].Parameter = "deviceIdNumber";
@@ -2176,9 +2176,9 @@ namespace CYSAVIK
             {
                 update = false;
             }
-            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Start Of deviceIdNumber-- " + update);
+            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Start Of deviceIdNumber-- " + update);
 
-            if (objSVItems.Register(DataTypeId.DTMInt32, "transSpecRev", false, DTGSVItemType.EnumSVDConstants) != null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "transSpecRev", false, DTGSVItemType.OBJECT) != null)
             {
                 strValue = Convert.ToString(objSVItems.GetItemCurrentValue("transSpecRev"), objCurrentCultureInfo.NumberFormat);
                 Dataset[count].Parameter = "transSpecRev";
@@ -2190,9 +2190,9 @@ namespace CYSAVIK
             {
                 update = false;
             }
-            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Start Of transSpecRev-- " + update);
+            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Start Of transSpecRev-- " + update);
 
-            if (objSVItems.Register(DataTypeId.DTMInt32, "univCmdRev", false, DTGSVItemType.EnumSVDConstants) != null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "univCmdRev", false, DTGSVItemType.OBJECT) != null)
             {
                 strValue = Convert.ToString(objSVItems.GetItemCurrentValue("univCmdRev"), objCurrentCultureInfo.NumberFormat);
                 Dataset[count].Parameter = "univCmdRev";
@@ -2204,11 +2204,11 @@ namespace CYSAVIK
             {
                 update = false;
             }
-            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Start Of univCmdRev-- " + update);
+            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Start Of univCmdRev-- " + update);
 
             // The install date is registered as a .NET DateTime. Its string form follows the
             // current culture.
-            if (objSVItems.Register(DataTypeId.dotnet_DateTime, "deviceInstallDate", false, DTGSVItemType.EnumSVDConstants) != null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_HartDate, "deviceInstallDate", false, DTGSVItemType.OBJECT) != null)
             {
                 strValue = Convert.ToString(objSVItems.GetItemCurrentValue("deviceInstallDate"), objCurrentCultureInfo.NumberFormat);
                 Dataset[count].Parameter = "deviceInstallDate";
@@ -2220,9 +2220,9 @@ namespace CYSAVIK
             {
                 update = false;
             }
-            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Start Of deviceInstallDate-- " + update);
+            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Start Of deviceInstallDate-- " + update);
 
-            if (objSVItems.Register(DataTypeId.DTMString, "tag", false, DTGSVItemType.EnumSVDConstants) != null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_String, "tag", false, DTGSVItemType.OBJECT) != null)
             {
                 strValue = Convert.ToString(objSVItems.GetItemCurrentValue("tag"), objCurrentCultureInfo.NumberFormat);
                 Dataset[count].Parameter = "tag";
@@ -2235,9 +2235,9 @@ namespace CYSAVIK
                 update = false;
             }
 
-            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Start Of tag-- " + update);
+            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Start Of tag-- " + update);
 
-            if (objSVItems.Register(DataTypeId.DTMInt32, "FINAL_ASSEMBLY_NUMBER", false, DTGSVItemType.EnumSVDConstants) != null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "FINAL_ASSEMBLY_NUMBER", false, DTGSVItemType.OBJECT) != null)
             {
                 strValue = Convert.ToString(objSVItems.GetItemCurrentValue("FINAL_ASSEMBLY_NUMBER"), objCurrentCultureInfo.NumberFormat);
                 Dataset[count].Parameter = "FINAL_ASSEMBLY_NUMBER";
@@ -2249,8 +2249,8 @@ namespace CYSAVIK
             {
                 update = false;
             }
-            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Start Of FINAL_ASSEMBLY_NUMBER-- " + update);
-            if (objSVItems.Register(DataTypeId.DTMString, "Longtag", false, DTGSVItemType.EnumSVDConstants) != null)
+            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Start Of FINAL_ASSEMBLY_NUMBER-- " + update);
+            if (objSVItems.Register(DataTypeId.DataTypeId_String, "Longtag", false, DTGSVItemType.OBJECT) != null)
             {
                 strValue = Convert.ToString(objSVItems.GetItemCurrentValue("Longtag"), objCurrentCultureInfo.NumberFormat);
                 Dataset[count].Parameter = "Longtag";
@@ -2262,9 +2262,9 @@ namespace CYSAVIK
             {
                 update = false;
             }
-            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Start Of Longtag-- " + update);
+            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Start Of Longtag-- " + update);
 
-            if (objSVItems.Register(DataTypeId.DTMString, "DESCRIPTOR", false, DTGSVItemType.EnumSVDConstants) != null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_String, "DESCRIPTOR", false, DTGSVItemType.OBJECT) != null)
             {
                 strValue = Convert.ToString(objSVItems.GetItemCurrentValue("DESCRIPTOR"), objCurrentCultureInfo.NumberFormat);
                 Dataset[count].Parameter = "DESCRIPTOR";
@@ -2276,9 +2276,9 @@ namespace CYSAVIK
             {
                 update = false;
             }
-            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Start Of DESCRIPTOR-- " + update);
+            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Start Of DESCRIPTOR-- " + update);
 
-            if (objSVItems.Register(DataTypeId.DTMString, "deviceMessage", false, DTGSVItemType.EnumSVDConstants) != null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_String, "deviceMessage", false, DTGSVItemType.OBJECT) != null)
             {
                 strValue = Convert.ToString(objSVItems.GetItemCurrentValue("deviceMessage"), objCurrentCultureInfo.NumberFormat);
                 Dataset[count].Parameter = "deviceMessage";
@@ -2291,9 +2291,9 @@ namespace CYSAVIK
                 update = false;
             }
 
-            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Start Of deviceMessage-- " + update);
+            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Start Of deviceMessage-- " + update);
 
-            if (objSVItems.Register(DataTypeId.DTMInt32, "sd_manufacture_id", false, DTGSVItemType.EnumSVDConstants) != null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "sd_manufacture_id", false, DTGSVItemType.OBJECT) != null)
             {
                 strValue = Convert.ToString(objSVItems.GetItemCurrentValue("sd_manufacture_id"), objCurrentCultureInfo.NumberFormat);
                 Dataset[count].Parameter = "sd_manufacture_id";
@@ -2306,9 +2306,9 @@ namespace CYSAVIK
                 update = false;
             }
 
-            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Start Of sd_manufacture_id-- " + update);
+            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Start Of sd_manufacture_id-- " + update);
 
-            if (objSVItems.Register(DataTypeId.DTMInt32, "sd_expanded_dev_type", false, DTGSVItemType.EnumSVDConstants) != null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "sd_expanded_dev_type", false, DTGSVItemType.OBJECT) != null)
             {
                 strValue = Convert.ToString(objSVItems.GetItemCurrentValue("sd_expanded_dev_type"), objCurrentCultureInfo.NumberFormat);
                 Dataset[count].Parameter = "sd_expanded_dev_type";
@@ -2321,9 +2321,9 @@ namespace CYSAVIK
                 update = false;
             }
 
-            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Start Of sd_expanded_dev_type-- " + update);
+            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Start Of sd_expanded_dev_type-- " + update);
 
-            if (objSVItems.Register(DataTypeId.DTMInt32, "sd_dev_id", false, DTGSVItemType.EnumSVDConstants) != null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "sd_dev_id", false, DTGSVItemType.OBJECT) != null)
             {
                 strValue = Convert.ToString(objSVItems.GetItemCurrentValue("sd_dev_id"), objCurrentCultureInfo.NumberFormat);
                 Dataset[count].Parameter = "sd_dev_id";
@@ -2336,9 +2336,9 @@ namespace CYSAVIK
                 update = false;
             }
 
-            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Start Of sd_dev_id-- " + update);
+            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Start Of sd_dev_id-- " + update);
 
-            if (objSVItems.Register(DataTypeId.DTMInt32, "sd_uni_cmd_rev", false, DTGSVItemType.EnumSVDConstants) != null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "sd_uni_cmd_rev", false, DTGSVItemType.OBJECT) != null)
             {
                 strValue = Convert.ToString(objSVItems.GetItemCurrentValue("sd_uni_cmd_rev"), objCurrentCultureInfo.NumberFormat);
                 Dataset[count].Parameter = "sd_uni_cmd_rev";
@@ -2351,8 +2351,8 @@ namespace CYSAVIK
                 update = false;
             }
 
-            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Start Of sd_uni_cmd_rev-- " + update);
-            if (objSVItems.Register(DataTypeId.DTMString, "sd_long_tag", false, DTGSVItemType.EnumSVDConstants) != null)
+            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Start Of sd_uni_cmd_rev-- " + update);
+            if (objSVItems.Register(DataTypeId.DataTypeId_String, "sd_long_tag", false, DTGSVItemType.OBJECT) != null)
             {
                 strValue = Convert.ToString(objSVItems.GetItemCurrentValue("sd_long_tag"), objCurrentCultureInfo.NumberFormat);
                 Dataset[count].Parameter = "sd_long_tag";
@@ -2365,10 +2365,10 @@ namespace CYSAVIK
                 update = false;
             }
 
-            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Start Of sd_long_tag-- " + update);
+            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Start Of sd_long_tag-- " + update);
 
-            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "END Of FetchDataForDiagnosisCOmparision-- " + update.ToString(objCurrentCultureInfo.NumberFormat));
-            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Count : = " + count.ToString(objCurrentCultureInfo.NumberFormat));
+            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "END Of FetchDataForDiagnosisCOmparision-- " + update.ToString(objCurrentCultureInfo.NumberFormat));
+            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Count : = " + count.ToString(objCurrentCultureInfo.NumberFormat));
             return update;
         }
 
@@ -2380,16 +2380,16 @@ namespace CYSAVIK
         /// <returns>true -  if the Fetching is success , false - on failure</returns>
         bool IDTMStartAlwaysCallback.FetchDatasetforSingleDataAccess(ref DatasetItem[] Dataset, SingleDataAccessType Type)
         {
-            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Start Of FetchDataSetForSingleDataAccesss-- ");
+            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Start Of FetchDataSetForSingleDataAccesss-- ");
             if (objSVItems == null)
             {
-                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "objSVItems is null in IDTMStartAlwaysCallback.FetchDatasetforSingleDataAccess");
+                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "objSVItems is null in IDTMStartAlwaysCallback.FetchDatasetforSingleDataAccess");
                 return true;
             }
 
             // Current and factory requests read shadow values, and the other types read runtime
             // values.
-            if ((Type == SingleDataAccessType.DATAACCESS_CURRENT) || (Type == SingleDataAccessType.DATAACCESS_FACTORY))
+            if ((Type == SingleDataAccessType.Instance_Read) || (Type == SingleDataAccessType.Instance_Write))
             {
                 blnShadow = true;
             }
@@ -2403,37 +2403,37 @@ namespace CYSAVIK
             Dataset = new DatasetItem[20];
             bool Update = true;
             int i = 0;
-            Update = Update && UpdateDataSetforSingleDataAccess("mfrId", DataTypeId.DTMInt32, 99, i++, ref Dataset, blnShadow);
-            Update = Update && UpdateDataSetforSingleDataAccess("mfrDeviceID", DataTypeId.DTMInt32, 99, i++, ref Dataset, blnShadow);
-            Update = Update && UpdateDataSetforSingleDataAccess("deviceIdNumber", DataTypeId.DTMInt32, 99, i++, ref Dataset, blnShadow);
-            Update = Update && UpdateDataSetforSingleDataAccess("transSpecRev", DataTypeId.DTMInt32, 99, i++, ref Dataset, blnShadow);
-            Update = Update && UpdateDataSetforSingleDataAccess("univCmdRev", DataTypeId.DTMInt32, 99, i++, ref Dataset, blnShadow);
-            Update = Update && UpdateDataSetforSingleDataAccess("deviceInstallDate", DataTypeId.dotnet_DateTime, 99, i++, ref Dataset, blnShadow);
+            Update = Update && UpdateDataSetforSingleDataAccess("mfrId", DataTypeId.DataTypeId_Int, 99, i++, ref Dataset, blnShadow);
+            Update = Update && UpdateDataSetforSingleDataAccess("mfrDeviceID", DataTypeId.DataTypeId_Int, 99, i++, ref Dataset, blnShadow);
+            Update = Update && UpdateDataSetforSingleDataAccess("deviceIdNumber", DataTypeId.DataTypeId_Int, 99, i++, ref Dataset, blnShadow);
+            Update = Update && UpdateDataSetforSingleDataAccess("transSpecRev", DataTypeId.DataTypeId_Int, 99, i++, ref Dataset, blnShadow);
+            Update = Update && UpdateDataSetforSingleDataAccess("univCmdRev", DataTypeId.DataTypeId_Int, 99, i++, ref Dataset, blnShadow);
+            Update = Update && UpdateDataSetforSingleDataAccess("deviceInstallDate", DataTypeId.DataTypeId_HartDate, 99, i++, ref Dataset, blnShadow);
             // The tag is requested here as DTMInt32, which only matters when it has to be
             // registered afresh.
-            Update = Update && UpdateDataSetforSingleDataAccess("tag", DataTypeId.DTMInt32, 99, i++, ref Dataset, blnShadow);
-            Update = Update && UpdateDataSetforSingleDataAccess("FINAL_ASSEMBLY_NUMBER", DataTypeId.DTMInt32, 99, i++, ref Dataset, blnShadow);
-            Update = Update && UpdateDataSetforSingleDataAccess("DESCRIPTOR", DataTypeId.DTMString, 99, i++, ref Dataset, blnShadow);
-            Update = Update && UpdateDataSetforSingleDataAccess("deviceMessage", DataTypeId.DTMString, 99, i++, ref Dataset, blnShadow);
+            Update = Update && UpdateDataSetforSingleDataAccess("tag", DataTypeId.DataTypeId_Int, 99, i++, ref Dataset, blnShadow);
+            Update = Update && UpdateDataSetforSingleDataAccess("FINAL_ASSEMBLY_NUMBER", DataTypeId.DataTypeId_Int, 99, i++, ref Dataset, blnShadow);
+            Update = Update && UpdateDataSetforSingleDataAccess("DESCRIPTOR", DataTypeId.DataTypeId_String, 99, i++, ref Dataset, blnShadow);
+            Update = Update && UpdateDataSetforSingleDataAccess("deviceMessage", DataTypeId.DataTypeId_String, 99, i++, ref Dataset, blnShadow);
 
             // Diag Specific parameters
-            Update = Update && UpdateDataSetforSingleDataAccess("sd_manufacture_id", DataTypeId.DTMInt32, 99, i++, ref Dataset, blnShadow);
-            Update = Update && UpdateDataSetforSingleDataAccess("sd_expanded_dev_type", DataTypeId.DTMInt32, 99, i++, ref Dataset, blnShadow);
-            Update = Update && UpdateDataSetforSingleDataAccess("sd_dev_id", DataTypeId.DTMInt32, 99, i++, ref Dataset, blnShadow);
-            Update = Update && UpdateDataSetforSingleDataAccess("sd_uni_cmd_rev", DataTypeId.DTMInt32, 99, i++, ref Dataset, blnShadow);
-            Update = Update && UpdateDataSetforSingleDataAccess("sd_long_tag", DataTypeId.DTMString, 99, i++, ref Dataset, blnShadow);
+            Update = Update && UpdateDataSetforSingleDataAccess("sd_manufacture_id", DataTypeId.DataTypeId_Int, 99, i++, ref Dataset, blnShadow);
+            Update = Update && UpdateDataSetforSingleDataAccess("sd_expanded_dev_type", DataTypeId.DataTypeId_Int, 99, i++, ref Dataset, blnShadow);
+            Update = Update && UpdateDataSetforSingleDataAccess("sd_dev_id", DataTypeId.DataTypeId_Int, 99, i++, ref Dataset, blnShadow);
+            Update = Update && UpdateDataSetforSingleDataAccess("sd_uni_cmd_rev", DataTypeId.DataTypeId_Int, 99, i++, ref Dataset, blnShadow);
+            Update = Update && UpdateDataSetforSingleDataAccess("sd_long_tag", DataTypeId.DataTypeId_String, 99, i++, ref Dataset, blnShadow);
 
             // The list type chosen here is the one CallFDTItemListChanged reports afterwards.
-            if ((Type == SingleDataAccessType.DATAACCESS_CURRENT) || (Type == SingleDataAccessType.DATAACCESS_FACTORY))
+            if ((Type == SingleDataAccessType.Instance_Read) || (Type == SingleDataAccessType.Instance_Write))
             {
-                objEnumType = ItemListtype.ITEMS_SHADOW;
+                objEnumType = ItemListtype.INSTANCE;
             }
-            else if ((Type == SingleDataAccessType.DATAACCESS_ACTUAL) || (Type == SingleDataAccessType.DATAACCESS_DATASET))
+            else if ((Type == SingleDataAccessType.Device_Read) || (Type == SingleDataAccessType.Device_Write))
             {
-                objEnumType = ItemListtype.ITEMS_RUNTIME;
+                objEnumType = ItemListtype.DEVICE;
             }
 
-            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "END Of FetchDataSetForSingleDtaaAccess-- " + Update);
+            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "END Of FetchDataSetForSingleDtaaAccess-- " + Update);
             return Update;
         }
 
@@ -2445,33 +2445,33 @@ namespace CYSAVIK
         /// <returns>True - on succces , False - otherwise</returns>
         bool IDTMStartAlwaysCallback.GetOnlineDeviceStatus(ref DeviceStatusFlag Status, ref StatusInformation[] StatusInfo)
         {
-            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_DEBUG, "Start Of GetOnlineDeviceStatus-- ");
+            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Debug, "Start Of GetOnlineDeviceStatus-- ");
 
             if (objSVItems == null)
             {
-                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_DEBUG, "objSVItems is null in IDTMStartAlwaysCallback.GetOnlineDeviceStatus");
-                Status = DeviceStatusFlag.DEVICE_MATCH;
+                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Debug, "objSVItems is null in IDTMStartAlwaysCallback.GetOnlineDeviceStatus");
+                Status = DeviceStatusFlag.OK;
                 StatusInfo = null;
                 return true;
             }
             bool bStatus = true;
             StatusInfo = new StatusInformation[2];
             int intCount = 0;
-            ConnectState enmConnectionStatus = ConnectState.INIT;
+            ConnectState enmConnectionStatus = ConnectState.NotConnected;
             enmConnectionStatus = (ConnectState)(Convert.ToInt16(objSVItems.GetItemCurrentValue("&&private&&Connect"), objCurrentCultureInfo.NumberFormat));
             // If not connected, this blocks the calling thread for 10 seconds and then reports a
             // mismatch with one status entry. Only the first of the two slots is ever written.
-            if (enmConnectionStatus != ConnectState.CONNECTED)
+            if (enmConnectionStatus != ConnectState.Connected)
             {
                 System.Threading.Thread.Sleep(10000);
             }
 
-            if (enmConnectionStatus != ConnectState.CONNECTED)
+            if (enmConnectionStatus != ConnectState.Connected)
             {
                 StatusInfo[intCount].description = "Error in Establishing Connection";
                 StatusInfo[intCount].name = "Connection";
                 StatusInfo[intCount].index = intCount;
-                Status = DeviceStatusFlag.DEVICE_MISMATCH;
+                Status = DeviceStatusFlag.ERROR;
                 // The method returns true in every path. Connection failure is reported through
                 // Status, not through the return value.
                 return true;
@@ -2479,13 +2479,13 @@ namespace CYSAVIK
 
             if (bStatus)
             {
-                Status = DeviceStatusFlag.DEVICE_MATCH;
+                Status = DeviceStatusFlag.OK;
             }
             else
             {
-                Status = DeviceStatusFlag.DEVICE_MISMATCH;
+                Status = DeviceStatusFlag.ERROR;
             }
-            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_DEBUG, "END Of GetOnlineSgtatus -- " + Status);
+            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Debug, "END Of GetOnlineSgtatus -- " + Status);
             return true;
         }
 
@@ -2496,7 +2496,7 @@ namespace CYSAVIK
         /// <returns>true - on Success , false -otherwise</returns>
         bool IDTMStartAlwaysCallback.Initialize(IFDTManagerCallback fDTManagerCallback)
         {
-            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Start Of Initialize-- ");
+            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Start Of Initialize-- ");
             try
             {
                 objFDTManagerCallback = fDTManagerCallback;
@@ -2504,7 +2504,7 @@ namespace CYSAVIK
             }
             catch (NullReferenceException)
             {
-                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Exception Occured in IDTMStartAlwaysCallback.Initialize :");
+                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Exception Occured in IDTMStartAlwaysCallback.Initialize :");
                 return false;
             }
         }
@@ -2527,10 +2527,10 @@ namespace CYSAVIK
         /// <returns>True on Success , False - otherwise</returns>
         bool IDTMStartAlwaysCallback.VerifyDatasetandUpdateforSingleDataAccess(ref DatasetItem[] Dataset, ref StatusInformation[] StatusInfo, SingleDataAccessType Type)
         {
-            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "Start Of verifyDataSetandUpdateforSingleDataAccess--");
+            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Start Of verifyDataSetandUpdateforSingleDataAccess--");
             if (objSVItems == null)
             {
-                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "objSVItems is null in IDTMStartAlwaysCallback.GetOnlineDeviceStatus");
+                objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "objSVItems is null in IDTMStartAlwaysCallback.GetOnlineDeviceStatus");
                 return false;
             }
             bool bStatus = true;
@@ -2549,7 +2549,7 @@ namespace CYSAVIK
                 {
                     case "mfrId":
                         {
-                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.DTMInt32, table.Parameter, count);
+                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.DataTypeId_Int, table.Parameter, count);
                             if (bCheckValidity)
                             {
                                 continue;
@@ -2565,7 +2565,7 @@ namespace CYSAVIK
                         }
                     case "mfrDeviceID":
                         {
-                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.DTMInt32, table.Parameter, count);
+                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.DataTypeId_Int, table.Parameter, count);
                             if (bCheckValidity)
                             {
                                 continue;
@@ -2578,7 +2578,7 @@ namespace CYSAVIK
                         }
                     case "deviceIdNumber":
                         {
-                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.DTMInt32, table.Parameter, count);
+                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.DataTypeId_Int, table.Parameter, count);
                             if (bCheckValidity)
                             {
                                 continue;
@@ -2591,7 +2591,7 @@ namespace CYSAVIK
                         }
                     case "transSpecRev":
                         {
-                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.DTMInt32, table.Parameter, count);
+                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.DataTypeId_Int, table.Parameter, count);
                             if (bCheckValidity)
                             {
                                 continue;
@@ -2604,7 +2604,7 @@ namespace CYSAVIK
                         }
                     case "univCmdRev":
                         {
-                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.DTMInt32, table.Parameter, count);
+                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.DataTypeId_Int, table.Parameter, count);
                             if (bCheckValidity)
                             {
                                 continue;
@@ -2617,7 +2617,7 @@ namespace CYSAVIK
                         }
                     case "deviceInstallDate":
                         {
-                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.dotnet_DateTime, table.Parameter, count);
+                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.DataTypeId_HartDate, table.Parameter, count);
                             if (bCheckValidity)
                             {
                                 continue;
@@ -2630,7 +2630,7 @@ namespace CYSAVIK
                         }
                     case "tag":
                         {
-                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.DTMString, table.Parameter, count);
+                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.DataTypeId_String, table.Parameter, count);
                             if (bCheckValidity)
                             {
                                 continue;
@@ -2643,7 +2643,7 @@ namespace CYSAVIK
                         }
                     case "FINAL_ASSEMBLY_NUMBER":
                         {
-                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.DTMInt32, table.Parameter, count);
+                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.DataTypeId_Int, table.Parameter, count);
                             if (bCheckValidity)
                             {
                                 continue;
@@ -2656,7 +2656,7 @@ namespace CYSAVIK
                         }
                     case "DESCRIPTOR":
                         {
-                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.DTMString, table.Parameter, count);
+                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.DataTypeId_String, table.Parameter, count);
                             if (bCheckValidity)
                             {
                                 continue;
@@ -2669,7 +2669,7 @@ namespace CYSAVIK
                         }
                     case "deviceMessage":
                         {
-                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.DTMString, table.Parameter, count);
+                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.DataTypeId_String, table.Parameter, count);
                             if (bCheckValidity)
                             {
                                 continue;
@@ -2684,7 +2684,7 @@ namespace CYSAVIK
                     #region Diag Specific Parameters
                     case "sd_manufacture_id":
                         {
-                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.DTMInt32, table.Parameter, count);
+                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.DataTypeId_Int, table.Parameter, count);
                             if (bCheckValidity)
                             {
                                 continue;
@@ -2697,7 +2697,7 @@ namespace CYSAVIK
                         }
                     case "sd_expanded_dev_type":
                         {
-                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.DTMInt32, table.Parameter, count);
+                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.DataTypeId_Int, table.Parameter, count);
                             if (bCheckValidity)
                             {
                                 continue;
@@ -2710,7 +2710,7 @@ namespace CYSAVIK
                         }
                     case "sd_dev_id":
                         {
-                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.DTMInt32, table.Parameter, count);
+                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.DataTypeId_Int, table.Parameter, count);
                             if (bCheckValidity)
                             {
                                 continue;
@@ -2723,7 +2723,7 @@ namespace CYSAVIK
                         }
                     case "sd_uni_cmd_rev":
                         {
-                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.DTMInt32, table.Parameter, count);
+                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.DataTypeId_Int, table.Parameter, count);
                             if (bCheckValidity)
                             {
                                 continue;
@@ -2736,7 +2736,7 @@ namespace CYSAVIK
                         }
                     case "sd_long_tag":
                         {
-                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.DTMString, table.Parameter, count);
+                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.DataTypeId_String, table.Parameter, count);
                             if (bCheckValidity)
                             {
                                 continue;
@@ -2754,16 +2754,16 @@ namespace CYSAVIK
                 count++;
             }
 
-            if ((Type == SingleDataAccessType.DATAACCESS_CURRENT) || (Type == SingleDataAccessType.DATAACCESS_FACTORY))
+            if ((Type == SingleDataAccessType.Instance_Read) || (Type == SingleDataAccessType.Instance_Write))
             {
-                objEnumType = ItemListtype.ITEMS_SHADOW;
+                objEnumType = ItemListtype.INSTANCE;
             }
-            else if ((Type == SingleDataAccessType.DATAACCESS_ACTUAL) || (Type == SingleDataAccessType.DATAACCESS_DATASET))
+            else if ((Type == SingleDataAccessType.Device_Read) || (Type == SingleDataAccessType.Device_Write))
             {
-                objEnumType = ItemListtype.ITEMS_RUNTIME;
+                objEnumType = ItemListtype.DEVICE;
             }
 
-            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.SEVERITY_ERROR, "END Of verifyDataSetandUpdateforSingleDataAccess-- " + bStatus);
+            objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "END Of verifyDataSetandUpdateforSingleDataAccess-- " + bStatus);
             s_statusInfo = null;
             return bStatus;
         }
@@ -2781,14 +2781,14 @@ namespace CYSAVIK
             bool blnResult = true;
             object objValue = null;
             DTGSVItem objSVItem = null;
-            if (DtgItems.Register(dataTypeID, strSVDObjectName, false, DTGSVItemType.EnumSVDConstants) != null)
+            if (DtgItems.Register(dataTypeID, strSVDObjectName, false, DTGSVItemType.OBJECT) != null)
             {
                 objValue = DtgItems.GetItemCurrentValue(strSVDObjectName);
                 // Validity is tested by writing the item's current value back to it. Any result
                 // other than SV_OK marks it invalid.
                 enmRetCode = DtgItems.PutItemValue(strSVDObjectName, objValue);
                 objSVItem = DtgItems.GetItemByName(strSVDObjectName);
-                if (enmRetCode != GeneralCodes.SV_OK)
+                if (enmRetCode != GeneralCodes.S_OK)
                 {
                     blnResult = false;                 
                     s_statusInfo[intCount].description = "Value not valid for '" + strSVDObjectName + "'";
@@ -2823,13 +2823,13 @@ namespace CYSAVIK
             // setting. Group 99 is the group NotifyChanged watches.
             if (objSVDItem == null || objSVDItem.Shadow != shadow)
             {
-                objSVDItem = objSVItems.Register(dataType, objectName, shadow, groupName, DTGSVItemType.EnumSVDConstants);
+                objSVDItem = objSVItems.Register(dataType, objectName, shadow, groupName, DTGSVItemType.OBJECT);
             }
             if (objSVDItem != null)
             {
                 // String arrays arrive as octets. They are turned into ASCII, and only the text
                 // before the first backslash is kept.
-                if (dataType == DataTypeId.DTMStringArray)
+                if (dataType == DataTypeId.DataTypeId_Octets)
                 {
                     intValue = (int[])objSVItems.GetItemCurrentValue(objectName, shadow);
                     objAppletItemManager.fncOctets2Ascii(ref intValue, ref strValue);

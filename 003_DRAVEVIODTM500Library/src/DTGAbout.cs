@@ -373,13 +373,13 @@ namespace DRAVEVIO.DTM500.Library
 
                 if (this.objFDTManagerRef.InvokeSVAppletRegisterView(ref objView, this.strInvokeId, functionCall) == false)
                 {
-                    objDebugging.DTGTraceMessage(this.Name, Severity.DTG_DIAG_LVL_ERROR, " DTGABout IntialiZation Failed");
+                    objDebugging.DTGTraceMessage(this.Name, Severity.Error, " DTGABout IntialiZation Failed");
                     return false;
                 }
                 this.objAppletItemManager = this.objFDTManagerRef.FetchAppletItemmanager();
                 // The form is started under this class's full type name. Keep the string in step
                 // if the namespace or class is renamed.
-                if (this.objAppletItemManager.fncStartFormbyRef(ref objView, "DRAVEVIO.DTM500.Library.DTGAbout") != GeneralCodes.DAL_NO_ERROR)
+                if (this.objAppletItemManager.fncStartFormbyRef(ref objView, "DRAVEVIO.DTM500.Library.DTGAbout") != GeneralCodes.S_OK)
                     return false;
                 
                 // The item handler is registered only after the form has started without error.
@@ -396,7 +396,7 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (Exception E)
             {
-                objDebugging.DTGTraceMessage(this.Name, Severity.DTG_DIAG_LVL_FATAL, E.Message + " " + E.StackTrace);
+                objDebugging.DTGTraceMessage(this.Name, Severity.Critical, E.Message + " " + E.StackTrace);
                 throw E.InnerException;
             }
         }
@@ -419,7 +419,7 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (NullReferenceException Ex)
             {
-                this.objDebugging.DTGTraceMessage(this.Name, Severity.DTG_DIAG_LVL_FATAL, Ex.Message + "  " + Ex.StackTrace);
+                this.objDebugging.DTGTraceMessage(this.Name, Severity.Critical, Ex.Message + "  " + Ex.StackTrace);
                 return false;
             }
         }
@@ -453,7 +453,7 @@ namespace DRAVEVIO.DTM500.Library
                 strFilePath = string.Empty;
 
                 int intContIndex = -1;
-                GeneralCodes FCODE = GeneralCodes.DAL_NO_ERROR;
+                GeneralCodes FCODE = GeneralCodes.S_OK;
                 // FCODE is overwritten by each call. Only the result of the registration at the
                 // next call reaches the return value at the end.
                 FCODE = this.objAppletItemManager.GetItemHandle("&&private_FDT&&FDT_InvokeId", out intFDTInvokeIdHdl);
@@ -555,11 +555,11 @@ namespace DRAVEVIO.DTM500.Library
                 strFilePath = this.objDlg.GetInstallationRoot + @"Resources\DRAVEVIO_Std.gif";
                 pictureBoxDRAVEVIO.Image = Image.FromFile(strFilePath); 
 
-                return FCODE == GeneralCodes.DAL_NO_ERROR ? ViewResult.VIEW_NO_ERROR : ViewResult.VIEW_UNEXPECTED;
+                return FCODE == GeneralCodes.S_OK ? ViewResult.S_OK : ViewResult.E_FAIL;
             }
             catch (Exception Ex)
             {
-                objDebugging.DTGTraceMessage(this.Name, Severity.DTG_DIAG_LVL_FATAL, Ex.Message + Ex.StackTrace);
+                objDebugging.DTGTraceMessage(this.Name, Severity.Critical, Ex.Message + Ex.StackTrace);
                 throw Ex.InnerException;
             }
         }
@@ -583,7 +583,7 @@ namespace DRAVEVIO.DTM500.Library
                 if (bolPrepareRel)
                     Release();
             }
-            return ViewResult.VIEW_NO_ERROR;
+            return ViewResult.S_OK;
         }
 
         /// <summary>
@@ -592,7 +592,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns></returns>
         ViewResult IView.Show()
         {
-            return ViewResult.VIEW_NO_ERROR;
+            return ViewResult.S_OK;
         }
 
         /// <summary>
@@ -601,7 +601,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns></returns>
         ViewResult IView.Hide()
         {
-            return ViewResult.VIEW_NO_ERROR;
+            return ViewResult.S_OK;
         }
 
         /// <summary>
@@ -613,7 +613,7 @@ namespace DRAVEVIO.DTM500.Library
             // Destroy sends the close request only while the manager reference is still set.
             if (this.objAppletItemManager != null)
                 this.Release();
-            return ViewResult.VIEW_NO_ERROR;
+            return ViewResult.S_OK;
         }
 
         #endregion
@@ -638,11 +638,11 @@ namespace DRAVEVIO.DTM500.Library
             {
                 // A failed write is only traced. The close request at the next write is still sent
                 // even if the invoke id could not be written.
-                if (this.objAppletItemManager.fncPutStringValue(intFDTInvokeIdHdl, this.strInvokeId) != GeneralCodes.DAL_NO_ERROR)
-                    objDebugging.DTGTraceMessage(this.Name, Severity.DTG_DIAG_LVL_FATAL,
+                if (this.objAppletItemManager.fncPutStringValue(intFDTInvokeIdHdl, this.strInvokeId) != GeneralCodes.S_OK)
+                    objDebugging.DTGTraceMessage(this.Name, Severity.Critical,
                         "Updating AppletItems in ActiveX - FDTInvokeIdHdl FAILED");
-                if (this.objAppletItemManager.fncPutStringValue(intFDTOperationHdl, "IFdtActiveX::CloseActiveXControlRequest") != GeneralCodes.DAL_NO_ERROR)
-                    objDebugging.DTGTraceMessage(this.Name, Severity.DTG_DIAG_LVL_FATAL,
+                if (this.objAppletItemManager.fncPutStringValue(intFDTOperationHdl, "IFdtActiveX::CloseActiveXControlRequest") != GeneralCodes.S_OK)
+                    objDebugging.DTGTraceMessage(this.Name, Severity.Critical,
                         "Updating AppletItems in ActiveX - FDTOperationHdl FAILED");
             }
         }
@@ -1237,13 +1237,13 @@ namespace DRAVEVIO.DTM500.Library
             this.dtgStatusBar1.ChangeDirectOnDevice = false;
             this.dtgStatusBar1.CommunicationActive = false;
             this.dtgStatusBar1.CommunicationInProgress = false;
-            this.dtgStatusBar1.ConnectionState = DTGLIBComControl.ConnectionState.CNFAULT;
+            this.dtgStatusBar1.ConnectionState = ConnectionState.Disconnected_Disturbed;
             this.dtgStatusBar1.CustomSequenceRegiser = false;
-            this.dtgStatusBar1.DataSetSource = DTGLIBComControl.DataSource.SourceDevice;
-            this.dtgStatusBar1.DeviceDiagnosisStatus = DTGLIBComControl.DeviceDiagnosisStatus.NoDiagnosisSupported;
+            this.dtgStatusBar1.DataSetSource = DataSource.Device;
+            this.dtgStatusBar1.DeviceDiagnosisStatus = DeviceDiagnosisStatus.DiagnosisDEActivated;
             this.dtgStatusBar1.DirectMode = false;
             this.dtgStatusBar1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.dtgStatusBar1.InstanceDataSet = DTGLIBComControl.InstanceDataSet.Comparing;
+            this.dtgStatusBar1.InstanceDataSet = InstanceDataSet.InitialDataSet;
             this.dtgStatusBar1.Location = new System.Drawing.Point(0, 0);
             this.dtgStatusBar1.Margin = new System.Windows.Forms.Padding(0);
             this.dtgStatusBar1.Name = "dtgStatusBar1";

@@ -273,15 +273,15 @@ namespace DRAVEVIO.DTM500.Library
             {
                 switch (status)
                 {
-                    case enumStatus.BadRed: StatusImage.Image = imglstIcons.Images[4];
+                    case enumStatus.FailureOrBad: StatusImage.Image = imglstIcons.Images[4];
                         break;
-                    case enumStatus.UnCertainOrange: StatusImage.Image = imglstIcons.Images[1];
+                    case enumStatus.OutOfScopeOrUncertain: StatusImage.Image = imglstIcons.Images[1];
                         break;
-                    case enumStatus.GoodGreen: StatusImage.Image = imglstIcons.Images[0];
+                    case enumStatus.Good: StatusImage.Image = imglstIcons.Images[0];
                         break;
-                    case enumStatus.FuncChkYellow: StatusImage.Image = imglstIcons.Images[2];
+                    case enumStatus.FunctionCheck: StatusImage.Image = imglstIcons.Images[2];
                         break;
-                    case enumStatus.MaintBlue: StatusImage.Image = imglstIcons.Images[3];
+                    case enumStatus.Maintainance: StatusImage.Image = imglstIcons.Images[3];
                         break;
                 }
             }
@@ -848,22 +848,22 @@ namespace DRAVEVIO.DTM500.Library
 
                             // If the status type is neither Extended nor Condensed, only
                             // intStatusNum is updated and the icon is left as it was.
-                            if (intStatusType == (Int32)enmStatusType.Extended) //Extemded Status
+                            if (intStatusType == (Int32)enmStatusType.Expanded) //Extemded Status
                             {
                                 // Ranges are inclusive. Example: 0..39, 43 and 60 give the red
                                 // icon, 64..123 orange, 128..207 and 212..227 green. Gaps such as
                                 // 40..42, 124..127 or 208..211 hide the icon.
                                 if (((status >= EXPANDED_BAD_MIN1) && (status <= EXPANDED_BAD_MAX1)) || (status == EXPANDED_BAD_VAL1) || (status == EXPANDED_BAD_VAL2))
                                 {
-                                    SetIcon((Int32)enumStatus.BadRed);
+                                    SetIcon((Int32)enumStatus.FailureOrBad);
                                 }
                                 else if ((status >= EXPANDED_UNCERTAIN_MIN1) && (status <= EXPANDED_UNCERTAIN_MAX1))
                                 {
-                                    SetIcon((Int32)enumStatus.UnCertainOrange);
+                                    SetIcon((Int32)enumStatus.OutOfScopeOrUncertain);
                                 }
                                 else if (((status >= EXPANDED_GOOD_MIN1) && (status <= EXPANDED_GOOD_MAX1)) || ((status >= EXPANDED_GOOD_MIN2) && (status <= EXPANDED_GOOD_MAX2)))
                                 {
-                                    SetIcon((Int32)enumStatus.GoodGreen);
+                                    SetIcon((Int32)enumStatus.Good);
                                 }
                                 else
                                 {
@@ -876,23 +876,23 @@ namespace DRAVEVIO.DTM500.Library
                                 // yellow, 130 green; 44 or 150 hide the icon.
                                 if (((status >= CONDENSED_FAIL_MIN1) && (status <= CONDENSED_FAIL_MAX1)) || (status == CONDENSED_FAIL_VAL1) || (status == CONDENSED_FAIL_VAL2))
                                 {
-                                    SetIcon((Int32)enumStatus.BadRed);
+                                    SetIcon((Int32)enumStatus.FailureOrBad);
                                 }
                                 else if (((status >= CONDENSED_MAINT_MIN1) && (status <= CONDENSED_MAINT_MAX1)) || ((status >= CONDENSED_MAINT_MIN2) && (status <= CONDENSED_MAINT_MAX2)))
                                 {
-                                    SetIcon((Int32)enumStatus.MaintBlue);
+                                    SetIcon((Int32)enumStatus.Maintainance);
                                 }
                                 else if ((status >= CONDENSED_OUTOFSCOPE_MIN1) && (status <= CONDENSED_OUTOFSCOPE_MAX1))
                                 {
-                                    SetIcon((Int32)enumStatus.UnCertainOrange);
+                                    SetIcon((Int32)enumStatus.OutOfScopeOrUncertain);
                                 }
                                 else if (((status >= CONDENSED_FUNCHK_MIN1) && (status <= CONDENSED_FUNCHK_MAX1)) || ((status >= CONDENSED_FUNCHK_MIN2) && (status <= CONDENSED_FUNCHK_MAX2)))
                                 {
-                                    SetIcon((Int32)enumStatus.FuncChkYellow);
+                                    SetIcon((Int32)enumStatus.FunctionCheck);
                                 }
                                 else if (((status >= CONDENSED_GOOD_MIN1) && (status <= CONDENSED_GOOD_MAX1)) || ((status >= CONDENSED_GOOD_MIN2) && (status <= CONDENSED_GOOD_MAX2)) || (((status >= CONDENSED_GOOD_MIN3) && (status <= CONDENSED_GOOD_MAX3))))
                                 {
-                                    SetIcon((Int32)enumStatus.GoodGreen);
+                                    SetIcon((Int32)enumStatus.Good);
                                 }
                                 else
                                 {
@@ -984,7 +984,7 @@ namespace DRAVEVIO.DTM500.Library
 
         DataState IRegUnregister.ControlDataChanged()
         {
-            return DataState.NoData;
+            return DataState.VALID_DATA_NOT_MODIFIED;
         }
 
         bool IRegUnregister.DiscardParameterChange()
@@ -999,7 +999,7 @@ namespace DRAVEVIO.DTM500.Library
             // the previous culture stays. Passing false ignores user overrides from the Windows
             // regional settings, so formatting follows the country code alone.
             enmRetCode = dtgAnalogBase1.objClass.objAppletRef.GetUIntValue(dtgAnalogBase1.objClass.intPrivCountryCodeHdl, ref dtgAnalogBase1.objClass.intCountryCode);
-            if(enmRetCode==GeneralCodes.OK)
+            if(enmRetCode==GeneralCodes.S_OK)
                 dtgAnalogBase1.objClass.objCurrentCultureInfo = new CultureInfo(dtgAnalogBase1.objClass.intCountryCode,false);
 
             // The gauge's strings are loaded before the tooltip texts are read through it.

@@ -1286,7 +1286,7 @@ namespace DRAVEVIO.DTM500.Library
       }
       catch (NullReferenceException nullRefException)
       {
-        DTGAnalogBase.objDebugger.DTGTraceMessage(this.Name, Severity.Trace, nullRefException.Message + nullRefException.StackTrace);
+        DTGAnalogBase.objDebugger.DTGTraceMessage(this.Name, Severity.Debug, nullRefException.Message + nullRefException.StackTrace);
       }
       return strText;
     }
@@ -2611,23 +2611,23 @@ namespace DRAVEVIO.DTM500.Library
       {
         // Any of these exceptions ends the paint with whatever was drawn so far and is only
         // traced.
-        DTGAnalogBase.objDebugger.DTGTraceMessage(this.Name, Severity.Trace, nullRefException.Message + nullRefException.StackTrace);
+        DTGAnalogBase.objDebugger.DTGTraceMessage(this.Name, Severity.Debug, nullRefException.Message + nullRefException.StackTrace);
       }
       catch (DivideByZeroException exp)
       {
-        DTGAnalogBase.objDebugger.DTGTraceMessage(this.Name, Severity.Trace, exp.Message + exp.StackTrace);
+        DTGAnalogBase.objDebugger.DTGTraceMessage(this.Name, Severity.Debug, exp.Message + exp.StackTrace);
       }
       catch (IndexOutOfRangeException exp)
       {
-        DTGAnalogBase.objDebugger.DTGTraceMessage(this.Name, Severity.Trace, exp.Message + exp.StackTrace);
+        DTGAnalogBase.objDebugger.DTGTraceMessage(this.Name, Severity.Debug, exp.Message + exp.StackTrace);
       }
       catch (OutOfMemoryException objex)
       {
-        DTGAnalogBase.objDebugger.DTGTraceMessage(this.Name, Severity.Trace, objex.Message + objex.StackTrace);
+        DTGAnalogBase.objDebugger.DTGTraceMessage(this.Name, Severity.Debug, objex.Message + objex.StackTrace);
       }
       catch (InvalidCastException exp)
       {
-        DTGAnalogBase.objDebugger.DTGTraceMessage(this.Name, Severity.Trace, exp.Message + exp.StackTrace);
+        DTGAnalogBase.objDebugger.DTGTraceMessage(this.Name, Severity.Debug, exp.Message + exp.StackTrace);
       }
     }
 

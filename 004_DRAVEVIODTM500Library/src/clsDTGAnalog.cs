@@ -132,12 +132,12 @@ namespace DRAVEVIO.DTM500.Library
 
         ViewResult IView.Destroy()
         {
-            return ViewResult.VIEWRESULT_OK;
+            return ViewResult.S_OK;
         }
 
         ViewResult IView.Hide()
         {
-            return ViewResult.VIEWRESULT_OK;
+            return ViewResult.S_OK;
         }
 
         ViewResult IView.NotifyChanged(int lAppletItemHandle, bool bShadowValue, int lStateInfo, int lUserlong)
@@ -223,10 +223,10 @@ namespace DRAVEVIO.DTM500.Library
                 // do not hit the same disposed objects. After this, the view receives no more
                 // updates until it is registered again.
                 UnRegisterControlItem();
-                DTGAnalogBase.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.SEVERITY_OBJECT_BEHAVIOUR, ex.Message);
-                return ViewResult.VIEWRESULT_INVALIDARG;
+                DTGAnalogBase.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Error, ex.Message);
+                return ViewResult.E_FAIL;
             }
-            return ViewResult.VIEWRESULT_OK;
+            return ViewResult.S_OK;
         }
 
         ViewResult IView.SetAppletItemManagRef(int lViewHandle, IAppletItemManager clsAppletItemManager)
@@ -244,8 +244,8 @@ namespace DRAVEVIO.DTM500.Library
 
                 // The culture must be known before registering, because the first notifications
                 // are parsed with objCurrentCultureInfo.
-                if (RegisterForCultureInfo() != GeneralCodes.GC_OK)
-                    return ViewResult.VIEWRESULT_INVALIDARG;
+                if (RegisterForCultureInfo() != GeneralCodes.S_OK)
+                    return ViewResult.E_FAIL;
 
 
                 // Register this view for all relevant values (should be made in the context of this call,
@@ -259,18 +259,18 @@ namespace DRAVEVIO.DTM500.Library
                 // RegisterItemValue returned.
                 objControl.AssignRangeValues();
 
-                return ViewResult.VIEWRESULT_OK;
+                return ViewResult.S_OK;
             }
             catch (System.NullReferenceException ex)
             {
-                DTGAnalogBase.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.SEVERITY_OBJECT_BEHAVIOUR, ex.Message + ex.StackTrace);
-                return ViewResult.VIEWRESULT_INVALIDARG;
+                DTGAnalogBase.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Error, ex.Message + ex.StackTrace);
+                return ViewResult.E_FAIL;
             }
         }
 
         ViewResult IView.Show()
         {
-            return ViewResult.VIEWRESULT_OK;
+            return ViewResult.S_OK;
         }
 
         #endregion
@@ -299,8 +299,8 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (System.NullReferenceException ex)
             {
-                DTGAnalogBase.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.SEVERITY_OBJECT_BEHAVIOUR, ex.Message + ex.StackTrace);
-                return GeneralCodes.E_GENERAL_ERROR;
+                DTGAnalogBase.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Error, ex.Message + ex.StackTrace);
+                return GeneralCodes.E_FAIL;
             }
         }
 
@@ -334,12 +334,12 @@ namespace DRAVEVIO.DTM500.Library
                 // Unregister view
                 objAppletRef.fncUnRegisterView((IView)this);
 
-                return GeneralCodes.GC_OK;
+                return GeneralCodes.S_OK;
             }
             catch (System.NullReferenceException ex)
             {
-                DTGAnalogBase.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.SEVERITY_OBJECT_BEHAVIOUR, ex.Message + ex.StackTrace);
-                return GeneralCodes.E_GENERAL_ERROR;
+                DTGAnalogBase.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Error, ex.Message + ex.StackTrace);
+                return GeneralCodes.E_FAIL;
             }
         }
 
@@ -400,7 +400,7 @@ namespace DRAVEVIO.DTM500.Library
                 }
                 return enmErrorCode;
             }
-            return GeneralCodes.GC_OK;
+            return GeneralCodes.S_OK;
         }
 
         #endregion
@@ -414,8 +414,8 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         private GeneralCodes RegisterItemValue()
         {
-            GeneralCodes enmResult = GeneralCodes.GC_OK;
-            GeneralCodes enmDDResult = GeneralCodes.GC_OK;
+            GeneralCodes enmResult = GeneralCodes.S_OK;
+            GeneralCodes enmDDResult = GeneralCodes.S_OK;
 
 			// Object unique local variables neccesary to retrieve DD information, don not remove ! 
             string strName = string.Empty;                          
@@ -428,7 +428,7 @@ namespace DRAVEVIO.DTM500.Library
             bool blnCanrcontrol = false;
 
             // Set item state in advance to error state to simplify error handling
-            enmResult = GeneralCodes.E_GENERAL_ERROR;
+            enmResult = GeneralCodes.E_FAIL;
 
             try
             { 
@@ -442,22 +442,22 @@ namespace DRAVEVIO.DTM500.Library
                     // lookup sends the method to the unregister branch.
                     enmDDResult |= objDD.GetObjectDataTypeInfo(objControl.ObjectNameValue, out strName, out enmDataTypeId, out intSize, out enmFormatId, out strEnumReference);
 
-                    if (enmDDResult == GeneralCodes.GC_OK)
+                    if (enmDDResult == GeneralCodes.S_OK)
                     {
                         blnCanrcontrol = true;
 
                         switch (enmDataTypeId)
                         {
-                            case DataTypeId.DDTYPE_FLOATINGPOINT:
+                            case DataTypeId.DataTypeID_Float:
                             {
                                 break;
                             }
-                            case DataTypeId.DDTYPE_ENUMERATED:
+                            case DataTypeId.DataTypeId_UInt:
                             {
                                 break;
                             }
-                            case DataTypeId.DDTYPE_INTEGER:
-                            case DataTypeId.DDTYPE_UNSIGNED:
+                            case DataTypeId.DataTypeId_Int:
+                            case DataTypeId.DataTypeId_UInt:
                             {
                                 break;
                             }
@@ -467,11 +467,11 @@ namespace DRAVEVIO.DTM500.Library
                             }
                         }
 
-                        if (enmFormatId == FormatId.DDFORMAT_FLOATING_PT ||
-                            enmFormatId == FormatId.DDFORMAT_STATE_ON_OFF)
+                        if (enmFormatId == FormatId.FormatID_Dec ||
+                            enmFormatId == FormatId.FormatID_Enum)
                         {
                             blnCanrcontrol = true;
-                            enmResult = GeneralCodes.GC_OK;
+                            enmResult = GeneralCodes.S_OK;
                         }
                     
                     // Unregisters control in event of failure to support notify change event.
@@ -491,11 +491,11 @@ namespace DRAVEVIO.DTM500.Library
 
             //when form is already closed expecting NAM to send notification
             //then NAM ends up in Null reference exception as Applet has already disposed the NAM.
-            //If exception then return above as blnResult GeneralCodes.E_GENERAL_ERROR.
+            //If exception then return above as blnResult GeneralCodes.E_FAIL.
             catch (System.NullReferenceException ex)
             {
-                DTGAnalogBase.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.SEVERITY_OBJECT_BEHAVIOUR, ex.Message + ex.StackTrace);
-                return GeneralCodes.E_GENERAL_ERROR;
+                DTGAnalogBase.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Error, ex.Message + ex.StackTrace);
+                return GeneralCodes.E_FAIL;
             }
         }
         
@@ -506,8 +506,8 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         internal GeneralCodes RegisterItemStatus()
         {
-            GeneralCodes enmResult = GeneralCodes.E_GENERAL_ERROR;
-            GeneralCodes enmDDResult = GeneralCodes.GC_OK;
+            GeneralCodes enmResult = GeneralCodes.E_FAIL;
+            GeneralCodes enmDDResult = GeneralCodes.S_OK;
 
             // Object unique local variables neccesary to retrieve DD information, don not remove ! 
             string strName = string.Empty;
@@ -531,7 +531,7 @@ namespace DRAVEVIO.DTM500.Library
 
                     //register connect property to identify the device when device is powered-off after the application is launched.
                     enmDDResult = objAppletRef.fncRegisterViewAtAppletItem("&&private&&Connect", false, intViewHandle, ref intConnectHandle, 0, 0);
-                    if (enmDDResult == GeneralCodes.GC_OK)
+                    if (enmDDResult == GeneralCodes.S_OK)
                     {
                         //to check device status and to enable/disable the control via notify change.
                         RegisterProperties();
@@ -541,22 +541,22 @@ namespace DRAVEVIO.DTM500.Library
                     // both the Connect registration and the data type lookup returned GC_OK.
                     enmDDResult |= objDD.GetObjectDataTypeInfo(objAnalog.ObjectNameStatus, out strName, out enmDataTypeId, out intSize, out enmFormatId, out strEnumReference);
 
-                    if (enmDDResult == GeneralCodes.GC_OK)
+                    if (enmDDResult == GeneralCodes.S_OK)
                     {
                         blnCanrcontrol = true;
 
                         switch (enmDataTypeId)
                         {
-                            case DataTypeId.DDTYPE_FLOATINGPOINT:
+                            case DataTypeId.DataTypeID_Float:
                                 {
                                     break;
                                 }
-                            case DataTypeId.DDTYPE_ENUMERATED:
+                            case DataTypeId.DataTypeId_UInt:
                                 {
                                     break;
                                 }
-                            case DataTypeId.DDTYPE_INTEGER:
-                            case DataTypeId.DDTYPE_UNSIGNED:
+                            case DataTypeId.DataTypeId_Int:
+                            case DataTypeId.DataTypeId_UInt:
                                 {
                                     break;
                                 }
@@ -572,11 +572,11 @@ namespace DRAVEVIO.DTM500.Library
                         // Accepting the type alone is not enough: the format must also be floating
                         // point or on/off for GC_OK. Other formats return the preset error with
                         // the items still registered.
-                        if (enmFormatId == FormatId.DDFORMAT_FLOATING_PT ||
-                            enmFormatId == FormatId.DDFORMAT_STATE_ON_OFF)
+                        if (enmFormatId == FormatId.FormatID_Dec ||
+                            enmFormatId == FormatId.FormatID_Enum)
                         {
                             blnCanrcontrol = true;
-                            enmResult = GeneralCodes.GC_OK;
+                            enmResult = GeneralCodes.S_OK;
                         }
                     }
                 }
@@ -589,12 +589,12 @@ namespace DRAVEVIO.DTM500.Library
 
             //when form is already closed expecting NAM to send notification
             //then NAM ends up in Null reference exception as Applet has already disposed the NAM.
-            //If exception then return above as blnResult GeneralCodes.E_GENERAL_ERROR.
+            //If exception then return above as blnResult GeneralCodes.E_FAIL.
             catch (System.NullReferenceException ex)
             {
                 UnRegisterControlItem();
-                DTGAnalogBase.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.SEVERITY_OBJECT_BEHAVIOUR, ex.Message + ex.StackTrace);
-                return GeneralCodes.E_GENERAL_ERROR;
+                DTGAnalogBase.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Error, ex.Message + ex.StackTrace);
+                return GeneralCodes.E_FAIL;
             }
         }
 
@@ -604,7 +604,7 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         private GeneralCodes RegisterItemUnit(int cycleTime)
         {
-            GeneralCodes enmResult = GeneralCodes.E_GENERAL_ERROR;
+            GeneralCodes enmResult = GeneralCodes.E_FAIL;
             GeneralCodes enmDDResult;
 
             string strName = string.Empty;
@@ -620,14 +620,14 @@ namespace DRAVEVIO.DTM500.Library
                     //------------------------------------------------------------------------------
                     // This check assure that Unit DD item is a string, data sent with increasing index
                     //------------------------------------------------------------------------------
-                    if (enmDDResult == GeneralCodes.GC_OK)
+                    if (enmDDResult == GeneralCodes.S_OK)
                     {
                         // The out argument writes the field enmFormatId, which SetUnit later reads
                         // to choose between the enumeration lookup and plain text.
                         enmDDResult |= objDD.GetObjectDataTypeInfo(objControl.ObjectNameUnit, out strName, out  enmDataTypeId, out intSize, out enmFormatId, out strQualifier);
-                        if (enmDDResult == GeneralCodes.GC_OK && (enmFormatId == FormatId.DDFORMAT_INDEXED || enmFormatId == FormatId.DDFORMAT_ARRAY_ALPHANUMERIC))
+                        if (enmDDResult == GeneralCodes.S_OK && (enmFormatId == FormatId.FormatID_Enum || enmFormatId == FormatId.FormatID_String))
                         {
-                            enmResult = GeneralCodes.GC_OK;
+                            enmResult = GeneralCodes.S_OK;
                         }
                         else
                         {
@@ -654,16 +654,16 @@ namespace DRAVEVIO.DTM500.Library
                         return enmResult;
                     }
                 }
-                return GeneralCodes.GC_OK;
+                return GeneralCodes.S_OK;
             }
 
             //when form is already closed expecting NAM to send notification
             //then NAM ends up in Null reference exception as Applet has already disposed the NAM.
-            //If exception then return above as blnResult GeneralCodes.E_GENERAL_ERROR.
+            //If exception then return above as blnResult GeneralCodes.E_FAIL.
             catch (System.NullReferenceException ex)
             {
-                DTGAnalogBase.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.SEVERITY_OBJECT_BEHAVIOUR, ex.Message + ex.StackTrace);
-                return GeneralCodes.E_GENERAL_ERROR;
+                DTGAnalogBase.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Error, ex.Message + ex.StackTrace);
+                return GeneralCodes.E_FAIL;
             }
         }
 
@@ -674,7 +674,7 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         private GeneralCodes RegisterItemMin(int cycleTime)
         {
-            GeneralCodes enmResult = GeneralCodes.E_GENERAL_ERROR;
+            GeneralCodes enmResult = GeneralCodes.E_FAIL;
             GeneralCodes enmDDResult;
 
             try
@@ -682,12 +682,12 @@ namespace DRAVEVIO.DTM500.Library
                 if (cycleTime != 0)
                 {
                     enmDDResult = objAppletRef.fncRegisterViewAtAppletItem(objControl.ObjectNameMin, true, intViewHandle, ref intItemMinHandle, USERHANDLE_MIN, (short)cycleTime);
-                    if (enmDDResult == GeneralCodes.GC_OK)
+                    if (enmDDResult == GeneralCodes.S_OK)
                     {
                         // When the format check fails, the display's min is cleared and the item
                         // unregistered, so the gauge does not keep an out-of-date value.
                         if (CheckFormatLim(objControl.ObjectNameMin))
-                            return GeneralCodes.GC_OK;
+                            return GeneralCodes.S_OK;
                         // Unregister item if property does not contain continous data
                         if (objControl.InvokeRequired)
                             objControl.Invoke(new DTGAnalogBase.SetAnalogBaseStringValue(objControl.UpdateDevMinValue), string.Empty);
@@ -700,7 +700,7 @@ namespace DRAVEVIO.DTM500.Library
                     // dblTemp only serves as the parse target. The number itself is not applied
                     // here; the display keeps the value it was given elsewhere.
                     if ((double.TryParse(objControl.ObjectNameMin, System.Globalization.NumberStyles.Any, objEngCulture.NumberFormat, out dblTemp)))
-                        enmResult = GeneralCodes.GC_OK;
+                        enmResult = GeneralCodes.S_OK;
                     else
                     {
                         // Unregister item if property does not contain continous data
@@ -712,16 +712,16 @@ namespace DRAVEVIO.DTM500.Library
                     }
                     return enmResult;
                 }
-                return GeneralCodes.GC_OK;
+                return GeneralCodes.S_OK;
             }
 
             //when form is already closed expecting NAM to send notification
             //then NAM ends up in Null reference exception as Applet has already disposed the NAM.
-            //If exception then return above as blnResult GeneralCodes.E_GENERAL_ERROR.
+            //If exception then return above as blnResult GeneralCodes.E_FAIL.
             catch (System.NullReferenceException ex)
             {
-                DTGAnalogBase.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.SEVERITY_OBJECT_BEHAVIOUR, ex.Message + ex.StackTrace);
-                return GeneralCodes.E_GENERAL_ERROR;
+                DTGAnalogBase.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Error, ex.Message + ex.StackTrace);
+                return GeneralCodes.E_FAIL;
             }
         }
 
@@ -730,7 +730,7 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         private GeneralCodes RegisterItemMax(int cycleTime)
         {
-            GeneralCodes enmResult = GeneralCodes.E_GENERAL_ERROR;
+            GeneralCodes enmResult = GeneralCodes.E_FAIL;
             GeneralCodes enmDDResult;
 
             try
@@ -738,12 +738,12 @@ namespace DRAVEVIO.DTM500.Library
                 if (cycleTime != 0)
                 {
                     enmDDResult = objAppletRef.fncRegisterViewAtAppletItem(objControl.ObjectNameMax, true, intViewHandle, ref intItemMaxHandle, USERHANDLE_MAX, (short)cycleTime);
-                    if (enmDDResult == GeneralCodes.GC_OK)
+                    if (enmDDResult == GeneralCodes.S_OK)
                     {
                         // Converting a string with a culture returns the same string, so the
                         // culture has no effect on the name passed here.
                         if (CheckFormatLim(Convert.ToString(objControl.ObjectNameMax, objCurrentCultureInfo)))
-                            return GeneralCodes.GC_OK;
+                            return GeneralCodes.S_OK;
                         // Unregister item if property does not contain continous data
                         if (objControl.InvokeRequired)
                             objControl.Invoke(new DTGAnalogBase.SetAnalogBaseStringValue(objControl.UpdateDevMaxValue), string.Empty);
@@ -754,7 +754,7 @@ namespace DRAVEVIO.DTM500.Library
                         return enmResult;
                     }
                     if ((double.TryParse(objControl.ObjectNameMax, System.Globalization.NumberStyles.Any, objEngCulture.NumberFormat, out dblTemp)))
-                        enmResult = GeneralCodes.GC_OK;
+                        enmResult = GeneralCodes.S_OK;
                     else
                     {
                         // Unregister item if property does not contain continous data
@@ -766,16 +766,16 @@ namespace DRAVEVIO.DTM500.Library
                     }
                     return enmResult;
                 }
-                return GeneralCodes.GC_OK;
+                return GeneralCodes.S_OK;
             }
 
             //when form is already closed expecting NAM to send notification
             //then NAM ends up in Null reference exception as Applet has already disposed the NAM.
-            //If exception then return above as blnResult GeneralCodes.E_GENERAL_ERROR.
+            //If exception then return above as blnResult GeneralCodes.E_FAIL.
             catch (System.NullReferenceException ex)
             {
-                DTGAnalogBase.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.SEVERITY_OBJECT_BEHAVIOUR, ex.Message + ex.StackTrace);
-                return GeneralCodes.E_GENERAL_ERROR;
+                DTGAnalogBase.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Error, ex.Message + ex.StackTrace);
+                return GeneralCodes.E_FAIL;
             }
         }
 
@@ -784,7 +784,7 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         private GeneralCodes RegisterItemLoLim(int cycleTime)
         {
-            GeneralCodes enmResult = GeneralCodes.E_GENERAL_ERROR;
+            GeneralCodes enmResult = GeneralCodes.E_FAIL;
             GeneralCodes enmDDResult;
 
             try
@@ -792,10 +792,10 @@ namespace DRAVEVIO.DTM500.Library
                 if (cycleTime != 0)
                 {
                     enmDDResult = objAppletRef.fncRegisterViewAtAppletItem(objControl.ObjectNameLoLim, true, intViewHandle, ref intItemLoLimHandle, USERHANDLE_LO, (short)cycleTime);
-                    if (enmDDResult == GeneralCodes.GC_OK)
+                    if (enmDDResult == GeneralCodes.S_OK)
                     {
                         if (CheckFormatLim(Convert.ToString(objControl.ObjectNameLoLim, objCurrentCultureInfo)))
-                            return GeneralCodes.GC_OK;
+                            return GeneralCodes.S_OK;
                         // Unregister item if property does not contain continous data
                         if (objControl.InvokeRequired)
                             objControl.Invoke(new DTGAnalogBase.SetAnalogBaseStringValue(objControl.UpdateLoValue), string.Empty);
@@ -808,7 +808,7 @@ namespace DRAVEVIO.DTM500.Library
                     // Here the parse gets the whole en-US CultureInfo rather than its
                     // NumberFormat; both give the same en-US number rules.
                     if ((double.TryParse(objControl.ObjectNameLoLim, System.Globalization.NumberStyles.Any, objEngCulture, out dblTemp)))
-                        enmResult = GeneralCodes.GC_OK;
+                        enmResult = GeneralCodes.S_OK;
                     else
                     {
                         // Unregister item if property does not contain continous data
@@ -820,16 +820,16 @@ namespace DRAVEVIO.DTM500.Library
                     }
                     return enmResult;
                 }
-                return GeneralCodes.GC_OK;
+                return GeneralCodes.S_OK;
             }
 
             //when form is already closed expecting NAM to send notification
             //then NAM ends up in Null reference exception as Applet has already disposed the NAM.
-            //If exception then return above as blnResult GeneralCodes.E_GENERAL_ERROR.
+            //If exception then return above as blnResult GeneralCodes.E_FAIL.
             catch (System.NullReferenceException ex)
             {
-                DTGAnalogBase.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.SEVERITY_OBJECT_BEHAVIOUR, ex.Message + ex.StackTrace);
-                return GeneralCodes.E_GENERAL_ERROR;
+                DTGAnalogBase.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Error, ex.Message + ex.StackTrace);
+                return GeneralCodes.E_FAIL;
             }
         }
 
@@ -838,7 +838,7 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         private GeneralCodes RegisterItemLoLoLim(int cycleTime)
         {
-            GeneralCodes enmResult = GeneralCodes.E_GENERAL_ERROR;
+            GeneralCodes enmResult = GeneralCodes.E_FAIL;
             GeneralCodes enmDDResult;
 
             try
@@ -846,10 +846,10 @@ namespace DRAVEVIO.DTM500.Library
                 if (cycleTime != 0)
                 {
                     enmDDResult = objAppletRef.fncRegisterViewAtAppletItem(objControl.ObjectNameLoLoLim, true, intViewHandle, ref intItemLoLoLimHandle, USERHANDLE_LOLO, (short)cycleTime);
-                    if (enmDDResult == GeneralCodes.GC_OK)
+                    if (enmDDResult == GeneralCodes.S_OK)
                     {
                         if (CheckFormatLim(Convert.ToString(objControl.ObjectNameLoLoLim, objCurrentCultureInfo)))
-                            return GeneralCodes.GC_OK;
+                            return GeneralCodes.S_OK;
                         // Unregister item if property does not contain continous data
                         if (objControl.InvokeRequired)
                             objControl.Invoke(new DTGAnalogBase.SetAnalogBaseStringValue(objControl.UpdateLoLoValue), string.Empty);
@@ -860,7 +860,7 @@ namespace DRAVEVIO.DTM500.Library
                         return enmResult;
                     }
                     if ((double.TryParse(objControl.ObjectNameLoLoLim, System.Globalization.NumberStyles.Any, objEngCulture, out dblTemp)))
-                        enmResult = GeneralCodes.GC_OK;
+                        enmResult = GeneralCodes.S_OK;
                     else
                     {
                         // Unregister item if property does not contain continous data
@@ -872,16 +872,16 @@ namespace DRAVEVIO.DTM500.Library
                     }
                     return enmResult;
                 }
-                return GeneralCodes.GC_OK;
+                return GeneralCodes.S_OK;
             }
 
             //when form is already closed expecting NAM to send notification
             //then NAM ends up in Null reference exception as Applet has already disposed the NAM.
-            //If exception then return above as blnResult GeneralCodes.E_GENERAL_ERROR.
+            //If exception then return above as blnResult GeneralCodes.E_FAIL.
             catch (System.NullReferenceException ex)
             {
-                DTGAnalogBase.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.SEVERITY_OBJECT_BEHAVIOUR, ex.Message + ex.StackTrace);
-                return GeneralCodes.E_GENERAL_ERROR;
+                DTGAnalogBase.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Error, ex.Message + ex.StackTrace);
+                return GeneralCodes.E_FAIL;
             }
         }
 
@@ -890,7 +890,7 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         private GeneralCodes RegisterItemHiLim(int cycleTime)
         {
-            GeneralCodes enmResult = GeneralCodes.E_GENERAL_ERROR;
+            GeneralCodes enmResult = GeneralCodes.E_FAIL;
             GeneralCodes enmDDResult;
 
             try
@@ -898,10 +898,10 @@ namespace DRAVEVIO.DTM500.Library
                 if (cycleTime != 0)
                 {
                     enmDDResult = objAppletRef.fncRegisterViewAtAppletItem(objControl.ObjectNameHiLim, true, intViewHandle, ref intItemHiLimHandle, USERHANDLE_HI, (short)cycleTime);
-                    if (enmDDResult == GeneralCodes.GC_OK)
+                    if (enmDDResult == GeneralCodes.S_OK)
                     {
                         if (CheckFormatLim(objControl.ObjectNameHiLim))
-                            return GeneralCodes.GC_OK;
+                            return GeneralCodes.S_OK;
                         // Unregister item if property does not contain continous data
                         if (objControl.InvokeRequired)
                             objControl.Invoke(new DTGAnalogBase.SetAnalogBaseStringValue(objControl.UpdateHiValue), string.Empty);
@@ -912,7 +912,7 @@ namespace DRAVEVIO.DTM500.Library
                         return enmResult;
                     }
                     if ((double.TryParse(objControl.ObjectNameHiLim, System.Globalization.NumberStyles.Any, objEngCulture, out dblTemp)))
-                        enmResult = GeneralCodes.GC_OK;
+                        enmResult = GeneralCodes.S_OK;
                     else
                     {
                         // Unregister item if property does not contain continous data
@@ -924,16 +924,16 @@ namespace DRAVEVIO.DTM500.Library
                     }
                     return enmResult;
                 }
-                return GeneralCodes.GC_OK;
+                return GeneralCodes.S_OK;
             }
 
             //when form is already closed expecting NAM to send notification
             //then NAM ends up in Null reference exception as Applet has already disposed the NAM.
-            //If exception then return above as blnResult GeneralCodes.E_GENERAL_ERROR.
+            //If exception then return above as blnResult GeneralCodes.E_FAIL.
             catch (System.NullReferenceException ex)
             {
-                DTGAnalogBase.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.SEVERITY_OBJECT_BEHAVIOUR, ex.Message + ex.StackTrace);
-                return GeneralCodes.E_GENERAL_ERROR;
+                DTGAnalogBase.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Error, ex.Message + ex.StackTrace);
+                return GeneralCodes.E_FAIL;
             }
         }
 
@@ -942,7 +942,7 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         private GeneralCodes RegisterItemHiHiLim(int cycleTime)
         {
-            GeneralCodes enmResult = GeneralCodes.E_GENERAL_ERROR;
+            GeneralCodes enmResult = GeneralCodes.E_FAIL;
             GeneralCodes enmDDResult;
 
             try
@@ -950,10 +950,10 @@ namespace DRAVEVIO.DTM500.Library
                 if (cycleTime != 0)
                 {
                     enmDDResult = objAppletRef.fncRegisterViewAtAppletItem(objControl.ObjectNameHiHiLim, true, intViewHandle, ref intItemHiHiLimHandle, USERHANDLE_HIHI, (short)cycleTime);
-                    if (enmDDResult == GeneralCodes.GC_OK)
+                    if (enmDDResult == GeneralCodes.S_OK)
                     {
                         if (CheckFormatLim(objControl.ObjectNameHiHiLim))
-                            return GeneralCodes.GC_OK;
+                            return GeneralCodes.S_OK;
                         // Unregister item if property does not contain continous data
                         if (objControl.InvokeRequired)
                             objControl.Invoke(new DTGAnalogBase.SetAnalogBaseStringValue(objControl.UpdateHiHiValue), string.Empty);
@@ -964,7 +964,7 @@ namespace DRAVEVIO.DTM500.Library
                         return enmResult;
                     }
                     if ((double.TryParse(objControl.ObjectNameHiHiLim, System.Globalization.NumberStyles.Any, objEngCulture, out dblTemp)))
-                        enmResult = GeneralCodes.GC_OK;
+                        enmResult = GeneralCodes.S_OK;
                     else
                     {
                         // Unregister item if property does not contain continous data
@@ -976,16 +976,16 @@ namespace DRAVEVIO.DTM500.Library
                     }
                     return enmResult;
                 }
-                return GeneralCodes.GC_OK;
+                return GeneralCodes.S_OK;
             }
 
             //when form is already closed expecting NAM to send notification
             //then NAM ends up in Null reference exception as Applet has already disposed the NAM.
-            //If exception then return above as blnResult GeneralCodes.E_GENERAL_ERROR.
+            //If exception then return above as blnResult GeneralCodes.E_FAIL.
             catch (System.NullReferenceException ex)
             {
-                DTGAnalogBase.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.SEVERITY_OBJECT_BEHAVIOUR, ex.Message + ex.StackTrace);
-                return GeneralCodes.E_GENERAL_ERROR;
+                DTGAnalogBase.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Error, ex.Message + ex.StackTrace);
+                return GeneralCodes.E_FAIL;
             }
         }
 
@@ -1016,11 +1016,11 @@ namespace DRAVEVIO.DTM500.Library
 
             //when form is already closed expecting NAM to send notification
             //then NAM ends up in Null reference exception as Applet has already disposed the NAM.
-            //If exception then return above as blnResult GeneralCodes.E_GENERAL_ERROR.
+            //If exception then return above as blnResult GeneralCodes.E_FAIL.
             catch (System.NullReferenceException ex)
             {
-                DTGAnalogBase.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.SEVERITY_OBJECT_BEHAVIOUR, ex.Message + ex.StackTrace);
-                return GeneralCodes.E_GENERAL_ERROR;
+                DTGAnalogBase.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Error, ex.Message + ex.StackTrace);
+                return GeneralCodes.E_FAIL;
             }
         }
 
@@ -1033,11 +1033,11 @@ namespace DRAVEVIO.DTM500.Library
 
             //when form is already closed expecting NAM to send notification
             //then NAM ends up in Null reference exception as Applet has already disposed the NAM.
-            //If exception then return above as blnResult GeneralCodes.E_GENERAL_ERROR.
+            //If exception then return above as blnResult GeneralCodes.E_FAIL.
             catch (System.NullReferenceException ex)
             {
-                DTGAnalogBase.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.SEVERITY_OBJECT_BEHAVIOUR, ex.Message + ex.StackTrace);
-                return GeneralCodes.E_GENERAL_ERROR;
+                DTGAnalogBase.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Error, ex.Message + ex.StackTrace);
+                return GeneralCodes.E_FAIL;
             }
         }
 
@@ -1051,11 +1051,11 @@ namespace DRAVEVIO.DTM500.Library
 
             //when form is already closed expecting NAM to send notification
             //then NAM ends up in Null reference exception as Applet has already disposed the NAM.
-            //If exception then return above as blnResult GeneralCodes.E_GENERAL_ERROR.
+            //If exception then return above as blnResult GeneralCodes.E_FAIL.
             catch (System.NullReferenceException ex)
             {
-                DTGAnalogBase.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.SEVERITY_OBJECT_BEHAVIOUR, ex.Message + ex.StackTrace);
-                return GeneralCodes.E_GENERAL_ERROR; 
+                DTGAnalogBase.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Error, ex.Message + ex.StackTrace);
+                return GeneralCodes.E_FAIL; 
             }
 
         }
@@ -1070,11 +1070,11 @@ namespace DRAVEVIO.DTM500.Library
 
             //when form is already closed expecting NAM to send notification
             //then NAM ends up in Null reference exception as Applet has already disposed the NAM.
-            //If exception then return above as blnResult GeneralCodes.E_GENERAL_ERROR.
+            //If exception then return above as blnResult GeneralCodes.E_FAIL.
             catch (System.NullReferenceException ex)
             {
-                DTGAnalogBase.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.SEVERITY_OBJECT_BEHAVIOUR, ex.Message + ex.StackTrace);
-                return GeneralCodes.E_GENERAL_ERROR;
+                DTGAnalogBase.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Error, ex.Message + ex.StackTrace);
+                return GeneralCodes.E_FAIL;
             }
         }
 
@@ -1088,11 +1088,11 @@ namespace DRAVEVIO.DTM500.Library
 
             //when form is already closed expecting NAM to send notification
             //then NAM ends up in Null reference exception as Applet has already disposed the NAM.
-            //If exception then return above as blnResult GeneralCodes.E_GENERAL_ERROR.
+            //If exception then return above as blnResult GeneralCodes.E_FAIL.
             catch (System.NullReferenceException ex)
             {
-                DTGAnalogBase.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.SEVERITY_OBJECT_BEHAVIOUR, ex.Message + ex.StackTrace);
-                return GeneralCodes.E_GENERAL_ERROR;
+                DTGAnalogBase.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Error, ex.Message + ex.StackTrace);
+                return GeneralCodes.E_FAIL;
             }
         }
 
@@ -1106,11 +1106,11 @@ namespace DRAVEVIO.DTM500.Library
 
             //when form is already closed expecting NAM to send notification
             //then NAM ends up in Null reference exception as Applet has already disposed the NAM.
-            //If exception then return above as blnResult GeneralCodes.E_GENERAL_ERROR.
+            //If exception then return above as blnResult GeneralCodes.E_FAIL.
             catch (System.NullReferenceException ex)
             {
-                DTGAnalogBase.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.SEVERITY_OBJECT_BEHAVIOUR, ex.Message + ex.StackTrace);
-                return GeneralCodes.E_GENERAL_ERROR;
+                DTGAnalogBase.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Error, ex.Message + ex.StackTrace);
+                return GeneralCodes.E_FAIL;
             }
         }
 
@@ -1124,11 +1124,11 @@ namespace DRAVEVIO.DTM500.Library
 
             //when form is already closed expecting NAM to send notification
             //then NAM ends up in Null reference exception as Applet has already disposed the NAM.
-            //If exception then return above as blnResult GeneralCodes.E_GENERAL_ERROR.
+            //If exception then return above as blnResult GeneralCodes.E_FAIL.
             catch (System.NullReferenceException ex)
             {
-                DTGAnalogBase.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.SEVERITY_OBJECT_BEHAVIOUR, ex.Message + ex.StackTrace);
-                return GeneralCodes.E_GENERAL_ERROR;
+                DTGAnalogBase.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Error, ex.Message + ex.StackTrace);
+                return GeneralCodes.E_FAIL;
             }
         }
 
@@ -1142,11 +1142,11 @@ namespace DRAVEVIO.DTM500.Library
 
             //when form is already closed expecting NAM to send notification
             //then NAM ends up in Null reference exception as Applet has already disposed the NAM.
-            //If exception then return above as blnResult GeneralCodes.E_GENERAL_ERROR.
+            //If exception then return above as blnResult GeneralCodes.E_FAIL.
             catch (System.NullReferenceException ex)
             {
-                DTGAnalogBase.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.SEVERITY_OBJECT_BEHAVIOUR, ex.Message + ex.StackTrace);
-                return GeneralCodes.E_GENERAL_ERROR;
+                DTGAnalogBase.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Error, ex.Message + ex.StackTrace);
+                return GeneralCodes.E_FAIL;
             }
         }
 
@@ -1162,7 +1162,7 @@ namespace DRAVEVIO.DTM500.Library
         private bool CheckFormatLim(string sObjectName)
         {
             bool blnResult = false;
-            GeneralCodes enmDDResult = GeneralCodes.GC_OK;
+            GeneralCodes enmDDResult = GeneralCodes.S_OK;
             string strName = string.Empty;
             DataTypeId enmDataTypeId = 0;
             int intSize = 0;
@@ -1179,21 +1179,21 @@ namespace DRAVEVIO.DTM500.Library
                 enmDDResult = objDD.GetEntryHandleByName("OBJECT", sObjectName, out intAppHandle);
                 enmDDResult |= objDD.GetObjectDataTypeInfo(intAppHandle, out strName, out enmDataTypeId, out intSize, out enmFormatId, out strEnumReference);
 
-                if (enmDDResult == GeneralCodes.GC_OK)
+                if (enmDDResult == GeneralCodes.S_OK)
                 {
                     switch (enmDataTypeId)
                     {
-                        case DataTypeId.DDTYPE_FLOATINGPOINT:
+                        case DataTypeId.DataTypeID_Float:
                             {
                                 break;
                             }
-                        case DataTypeId.DDTYPE_ENUMERATED:
+                        case DataTypeId.DataTypeId_UInt:
                             {
                                 break;
                             }
-                        case DataTypeId.DDTYPE_INTEGER:
-                        case DataTypeId.DDTYPE_UNSIGNED:
-                        case DataTypeId.DDTYPE_BITSTRING:
+                        case DataTypeId.DataTypeId_Int:
+                        case DataTypeId.DataTypeId_UInt:
+                        case DataTypeId.DataTypeId_UInt:
                             {
                                 break;
                             }
@@ -1205,15 +1205,15 @@ namespace DRAVEVIO.DTM500.Library
 
                     switch (enmFormatId)
                     {
-                        case FormatId.DDFORMAT_FLOATING_PT:
+                        case FormatId.FormatID_Dec:
                             {
                                 break;
                             }
-                        case FormatId.DDFORMAT_STATE_ON_OFF:
+                        case FormatId.FormatID_Enum:
                             {
                                 break;
                             }
-                        case FormatId.DDFORMAT_UNFORMATTED:
+                        case FormatId.FormatId_None:
                             {
                                 break;
                             }
@@ -1232,7 +1232,7 @@ namespace DRAVEVIO.DTM500.Library
             //If exception then return blnResult as false.
             catch (System.NullReferenceException ex)
             {
-                DTGAnalogBase.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.SEVERITY_OBJECT_BEHAVIOUR, ex.Message + ex.StackTrace);
+                DTGAnalogBase.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Error, ex.Message + ex.StackTrace);
                 return false;
             }
         }
@@ -1243,13 +1243,13 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns></returns>
         private GeneralCodes RegisterForCultureInfo()
         {
-            GeneralCodes enmResult = GeneralCodes.GC_FAIL;
+            GeneralCodes enmResult = GeneralCodes.E_FAIL;
 
             enmResult = objAppletRef.GetItemHandle("&&private&&CountryCode", out intPrivCountryCodeHdl);
-            if (enmResult == GeneralCodes.GC_OK)
+            if (enmResult == GeneralCodes.S_OK)
             {
                 enmResult = objAppletRef.GetUIntValue(intPrivCountryCodeHdl, ref intCountryCode);
-                if (enmResult == GeneralCodes.GC_OK)
+                if (enmResult == GeneralCodes.S_OK)
                 {
                     // Throws if the code is not a known culture identifier. Only null references
                     // are caught by the caller, so this exception is not handled there.
@@ -1282,7 +1282,7 @@ namespace DRAVEVIO.DTM500.Library
             string strValue = string.Empty;
             double dblValue = 0;
             enmErrorCode = objAppletRef.fncGetAsString(intItemValueHandle, ref strValue, true);
-            if (enmErrorCode == GeneralCodes.GC_OK)
+            if (enmErrorCode == GeneralCodes.S_OK)
             {
                if(!(double.TryParse(strValue, System.Globalization.NumberStyles.Any, objCurrentCultureInfo, out dblValue)))
                {
@@ -1326,7 +1326,7 @@ namespace DRAVEVIO.DTM500.Library
             enmErrorCode = objAppletRef.fncGetAsString(intMyItemStatusHandle, ref strValue, true);
             // objAnalog is used without a null check here, unlike in SetValue and SetUnit, so a
             // status notification requires an analog display to be attached.
-            if (enmErrorCode == GeneralCodes.GC_OK && String.Compare(strValue, objAnalog.Status) != 0)
+            if (enmErrorCode == GeneralCodes.S_OK && String.Compare(strValue, objAnalog.Status) != 0)
             {
                 if(objAnalog.InvokeRequired)
                     objAnalog.Invoke(new DTGAnalog.SetAnalogStringValue(objAnalog.UpdateStatus), new object[] { strValue });
@@ -1351,12 +1351,12 @@ namespace DRAVEVIO.DTM500.Library
 
             enmErrorCode = objAppletRef.fncGetAsString(intItemUnitHandle, ref strValue, true);
 
-            if (enmErrorCode == GeneralCodes.GC_OK)
+            if (enmErrorCode == GeneralCodes.S_OK)
             {
                 // Reads the field enmFormatId, not a local. Only RegisterItemUnit writes that
                 // field, through its out argument. So the indexed branch depends on the unit
                 // having been registered and its format fetched first.
-                if (this.enmFormatId == FormatId.DDFORMAT_INDEXED)
+                if (this.enmFormatId == FormatId.FormatID_Enum)
                 {
                     enmErrorCode = objDD.GetEntryHandleByName("OBJECT", objControl.ObjectNameUnit, out intAppHandle);
                     enmErrorCode |= objDD.GetObjectDataTypeInfo(intAppHandle, out strName, out enmDataTypeId, out intSize, out enmFormatId, out strEnumReference);
@@ -1367,7 +1367,7 @@ namespace DRAVEVIO.DTM500.Library
                     string strName2 = objControl.ObjectNameUnit;
                     enmErrorCode |= objDD.GetEnumerationData(intHandle, out strName2, out mapEnumeration);
 
-                    if (enmErrorCode == GeneralCodes.GC_OK)
+                    if (enmErrorCode == GeneralCodes.S_OK)
                     {
                         int intIndex = 0;
                         // If the text is not an integer, intIndex stays 0. The lookup below then
@@ -1424,7 +1424,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             string strValue = string.Empty;
             enmErrorCode = objAppletRef.fncGetAsString(intItemMinHandle, ref strValue, true);
-            if (enmErrorCode == GeneralCodes.GC_OK)
+            if (enmErrorCode == GeneralCodes.S_OK)
             {
                 // The raw device text is reformatted for the current culture by DTGHelper before
                 // comparing, so the comparison uses the displayed form of the number.
@@ -1444,7 +1444,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             string strValue = string.Empty;
             enmErrorCode = objAppletRef.fncGetAsString(intItemMaxHandle, ref strValue, true);
-            if (enmErrorCode == GeneralCodes.GC_OK)
+            if (enmErrorCode == GeneralCodes.S_OK)
             {
                 // Same conversion and change check as SetMinValue, for the max value.
                 strResult = DTGHelper.ConvertToCultureSpecificNumericValue(objCurrentCultureInfo, strValue, 0);
@@ -1463,7 +1463,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             string strValue = string.Empty;
             enmErrorCode = objAppletRef.fncGetAsString(intItemLoLoLimHandle, ref strValue, true);
-            if (enmErrorCode == GeneralCodes.GC_OK)
+            if (enmErrorCode == GeneralCodes.S_OK)
             {
                 // Same conversion and change check as SetMinValue, for the LoLo limit.
                 strResult = DTGHelper.ConvertToCultureSpecificNumericValue(objCurrentCultureInfo, strValue, 0);
@@ -1482,7 +1482,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             string strValue = string.Empty;
             enmErrorCode = objAppletRef.fncGetAsString(intItemLoLimHandle, ref strValue, true);
-            if (enmErrorCode == GeneralCodes.GC_OK)
+            if (enmErrorCode == GeneralCodes.S_OK)
             {
                 // Same conversion and change check as SetMinValue, for the Lo limit.
                 strResult = DTGHelper.ConvertToCultureSpecificNumericValue(objCurrentCultureInfo, strValue, 0);
@@ -1501,7 +1501,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             string strValue = string.Empty;
             enmErrorCode = objAppletRef.fncGetAsString(intItemHiLimHandle, ref strValue, true);
-            if (enmErrorCode == GeneralCodes.GC_OK)
+            if (enmErrorCode == GeneralCodes.S_OK)
             {
                 // Same conversion and change check as SetMinValue, for the Hi limit.
                 strResult = DTGHelper.ConvertToCultureSpecificNumericValue(objCurrentCultureInfo, strValue, 0);
@@ -1520,7 +1520,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             string strValue = string.Empty;
             enmErrorCode = objAppletRef.fncGetAsString(intItemHiHiLimHandle, ref strValue, true);
-            if (enmErrorCode == GeneralCodes.GC_OK)
+            if (enmErrorCode == GeneralCodes.S_OK)
             {
                 // Same conversion and change check as SetMinValue, for the HiHi limit.
                 strResult = DTGHelper.ConvertToCultureSpecificNumericValue(objCurrentCultureInfo, strValue, 0);

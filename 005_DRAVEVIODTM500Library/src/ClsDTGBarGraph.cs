@@ -132,7 +132,7 @@ namespace DRAVEVIO.DTM500.Library
         #region Methods
         private GeneralCodes RegisterItemValue()
         {
-            GeneralCodes ret = GeneralCodes.DTM_SUCCESS, enmFktRetCode = GeneralCodes.DTM_SUCCESS;
+            GeneralCodes ret = GeneralCodes.S_OK, enmFktRetCode = GeneralCodes.S_OK;
             string strNameInfo = string.Empty;
             DataTypeId enmDataTypeInfo;
             int intBitSizeInfo;
@@ -140,7 +140,7 @@ namespace DRAVEVIO.DTM500.Library
             string strDescriptionInfo;
             int intObjHandle = 0;
             bool blnInvalid = false;
-            ret = GeneralCodes.DTM_CALL_FAIL;
+            ret = GeneralCodes.E_FAIL;
 
             try
             {
@@ -156,7 +156,7 @@ namespace DRAVEVIO.DTM500.Library
                     // every call returned DTM_SUCCESS. This assumes DTM_SUCCESS is the zero value
                     // of GeneralCodes.
                     enmFktRetCode = enmFktRetCode | objMyAppletRef.fncRegisterViewAtAppletItem("&&private&&Connect", false, intMyViewHandle, ref intMyConnectHandle, 0, (short)0);
-                    if (enmFktRetCode == GeneralCodes.DTM_SUCCESS)
+                    if (enmFktRetCode == GeneralCodes.S_OK)
                     {
                         // Subscribes to unit, range and limits right away if the device is already
                         // connected, instead of waiting for the first connect notification.
@@ -165,7 +165,7 @@ namespace DRAVEVIO.DTM500.Library
 
                     enmFktRetCode = enmFktRetCode | objDDM.GetEntryHandleByName("OBJECT", objControl.ObjectNameValue, out intObjHandle);
                     enmFktRetCode = enmFktRetCode | objDDM.GetObjectDataTypeInfo(intObjHandle, out strNameInfo, out enmDataTypeInfo, out intBitSizeInfo, out enmFormatInfo, out strDescriptionInfo);
-                    if (enmFktRetCode == GeneralCodes.DTM_SUCCESS)
+                    if (enmFktRetCode == GeneralCodes.S_OK)
                     {
                         // blnInvalid is already true once the cycle time is positive, so an
                         // unsupported data type or format only leaves ret as DTM_CALL_FAIL. It
@@ -173,16 +173,16 @@ namespace DRAVEVIO.DTM500.Library
                         blnInvalid = true;
                         switch (enmDataTypeInfo)
                         {
-                            case DataTypeId.T_FLOAT32:
-                            case DataTypeId.T_FLOAT64:
-                            case DataTypeId.T_INT32:
-                            case DataTypeId.T_UINT32:
+                            case DataTypeId.DataTypeID_Float:
+                            case DataTypeId.DataTypeId_Double:
+                            case DataTypeId.DataTypeId_Int:
+                            case DataTypeId.DataTypeId_UInt:
                                 {
                                     // Only numeric objects with an info or value format are
                                     // accepted. Those are the same types and formats that
                                     // CheckFormatLim accepts for limits.
-                                    if (enmFormatInfo == FormatId.T_FORMAT_TCA_INFO
-                                        || enmFormatInfo == FormatId.T_FORMAT_TCA_VALUE)
+                                    if (enmFormatInfo == FormatId.FormatID_Dec
+                                        || enmFormatInfo == FormatId.FormatID_Dec)
                                     {
                                         blnInvalid = true;
                                         if (objControl.InvokeRequired)
@@ -200,7 +200,7 @@ namespace DRAVEVIO.DTM500.Library
                                             objControl.UpdateRegisterStatus(true);
                                         }
 
-                                        ret = GeneralCodes.DTM_SUCCESS;
+                                        ret = GeneralCodes.S_OK;
                                     }
                                     break;
                                 }
@@ -226,15 +226,15 @@ namespace DRAVEVIO.DTM500.Library
             catch (NullReferenceException nre)
             {
                 UnRegisterControlItem();
-                DTGBarGraph.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.FATAL, nre.Message + nre.StackTrace);
-                return GeneralCodes.DTM_CALL_FAIL;
+                DTGBarGraph.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Critical, nre.Message + nre.StackTrace);
+                return GeneralCodes.E_FAIL;
             }
         }
 
         private GeneralCodes RegisterItemStatus()
         {
-            GeneralCodes ret = GeneralCodes.DTM_SUCCESS;
-            GeneralCodes enmFktRetCode = GeneralCodes.DTM_SUCCESS;
+            GeneralCodes ret = GeneralCodes.S_OK;
+            GeneralCodes enmFktRetCode = GeneralCodes.S_OK;
             string strNameInfo = string.Empty;
             DataTypeId enmDataTypeInfo;
             int intBitSizeInfo;
@@ -249,7 +249,7 @@ namespace DRAVEVIO.DTM500.Library
             int intObjHandle = 0;
             bool blnInvalid = false;
 
-            ret = GeneralCodes.DTM_CALL_FAIL;
+            ret = GeneralCodes.E_FAIL;
 
             try
             {
@@ -267,18 +267,18 @@ namespace DRAVEVIO.DTM500.Library
                     // GetObjectDataRest is only used here to add its return code; the range and
                     // enumeration outputs are not used.
                     enmFktRetCode = enmFktRetCode | objDDM.GetObjectDataRest(intObjHandle, out enmFlagsInfo, out dblMinValInfo, out dblMaxValInfo, out strEnumerationName, out lstr, out lstrValue);
-                    if (enmFktRetCode == GeneralCodes.DTM_SUCCESS)
+                    if (enmFktRetCode == GeneralCodes.S_OK)
                     {
                         blnInvalid = true;
                         switch (enmDataTypeInfo)
                         {
-                            case DataTypeId.T_FLOAT32:
-                            case DataTypeId.T_FLOAT64:
-                            case DataTypeId.T_INT32:
-                            case DataTypeId.T_UINT32:
+                            case DataTypeId.DataTypeID_Float:
+                            case DataTypeId.DataTypeId_Double:
+                            case DataTypeId.DataTypeId_Int:
+                            case DataTypeId.DataTypeId_UInt:
                                 {
-                                    if (enmFormatInfo == FormatId.T_FORMAT_TCA_INFO
-                                        || enmFormatInfo == FormatId.T_FORMAT_TCA_VALUE)
+                                    if (enmFormatInfo == FormatId.FormatID_Dec
+                                        || enmFormatInfo == FormatId.FormatID_Dec)
                                     {
 
                                         blnInvalid = true;
@@ -293,7 +293,7 @@ namespace DRAVEVIO.DTM500.Library
                                             objControl.UpdateRegisterStatus(true);
                                         }
 
-                                        ret = GeneralCodes.DTM_SUCCESS;
+                                        ret = GeneralCodes.S_OK;
                                     }
                                     break;
                                 }
@@ -318,9 +318,9 @@ namespace DRAVEVIO.DTM500.Library
             catch (NullReferenceException nre)
             {
                 UnRegisterControlItem();
-                DTGBarGraph.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.FATAL, nre.Message + nre.StackTrace);
+                DTGBarGraph.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Critical, nre.Message + nre.StackTrace);
 
-                return GeneralCodes.DTM_CALL_FAIL;
+                return GeneralCodes.E_FAIL;
             }
         }
 
@@ -331,8 +331,8 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         private GeneralCodes RegisterItemUnit(short cycleTime)
         {
-            GeneralCodes ret = GeneralCodes.DTM_SUCCESS;
-            GeneralCodes enmFktRetCode = GeneralCodes.DTM_SUCCESS;
+            GeneralCodes ret = GeneralCodes.S_OK;
+            GeneralCodes enmFktRetCode = GeneralCodes.S_OK;
             string strNameInfo = string.Empty;
             DataTypeId enmDataTypeInfo;
             int intBitSizeInfo;
@@ -346,7 +346,7 @@ namespace DRAVEVIO.DTM500.Library
             string strEnumerationName;
             int intObjHandle = 0;
 
-            ret = GeneralCodes.DTM_CALL_FAIL;
+            ret = GeneralCodes.E_FAIL;
 
             try
             {
@@ -356,7 +356,7 @@ namespace DRAVEVIO.DTM500.Library
                     // instead of an object name and is shown as it is (see the else branch).
                     enmFktRetCode = objMyAppletRef.fncRegisterViewAtAppletItem(objControl.ObjectNameUnit, true, intMyViewHandle, ref intMyItemUnitHandle, USERHANDLE_UNIT, (short)cycleTime);
 
-                    if (enmFktRetCode == GeneralCodes.DTM_SUCCESS)
+                    if (enmFktRetCode == GeneralCodes.S_OK)
                     {
                         // The return code of this lookup is not combined, so a failed lookup is
                         // caught only if the next call fails for the resulting handle.
@@ -369,9 +369,9 @@ namespace DRAVEVIO.DTM500.Library
 
                         // A unit object is kept only if it has a calculated or operator format.
                         // Any other format unsubscribes it, and DTM_CALL_FAIL is returned.
-                        if (enmFktRetCode == GeneralCodes.DTM_SUCCESS 
-                            && (enmFormatInfo == FormatId.T_FORMAT_TCA_CALC
-                            || enmFormatInfo == FormatId.T_FORMAT_TCA_OPER))
+                        if (enmFktRetCode == GeneralCodes.S_OK 
+                            && (enmFormatInfo == FormatId.FormatId_VB
+                            || enmFormatInfo == FormatId.FormatID_String))
                         {
                             // Even on success ret stays DTM_CALL_FAIL, so callers cannot tell a
                             // kept unit subscription from a rejected one by the return code.
@@ -406,8 +406,8 @@ namespace DRAVEVIO.DTM500.Library
             catch (NullReferenceException nre)
             {
                 UnRegisterControlItem();
-                DTGBarGraph.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.FATAL, nre.Message + nre.StackTrace);
-                return GeneralCodes.DTM_CALL_FAIL;
+                DTGBarGraph.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Critical, nre.Message + nre.StackTrace);
+                return GeneralCodes.E_FAIL;
             }
         }
 
@@ -419,16 +419,16 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         private GeneralCodes RegisterItemMin(short cycleTime)
         {
-            GeneralCodes ret = GeneralCodes.DTM_SUCCESS, enmFktRetCode = GeneralCodes.DTM_SUCCESS;
+            GeneralCodes ret = GeneralCodes.S_OK, enmFktRetCode = GeneralCodes.S_OK;
 
-            ret = GeneralCodes.DTM_CALL_FAIL;
+            ret = GeneralCodes.E_FAIL;
 
             try
             {
                 if (cycleTime != 0)
                 {
                     enmFktRetCode = objMyAppletRef.fncRegisterViewAtAppletItem(objControl.ObjectNameMin, true, intMyViewHandle, ref intMyItemMinHandle, USERHANDLE_MIN, (short)cycleTime);
-                    if (enmFktRetCode == GeneralCodes.DTM_SUCCESS)
+                    if (enmFktRetCode == GeneralCodes.S_OK)
                     {
                         // The item registered, but its type cannot serve as a numeric limit, so
                         // the display shows an empty min instead of a wrong value.
@@ -449,7 +449,7 @@ namespace DRAVEVIO.DTM500.Library
 
                             return ret;
                         }
-                        ret = GeneralCodes.DTM_SUCCESS;
+                        ret = GeneralCodes.S_OK;
                         Trace.WriteLine("ClsDTGBarGraph ObjectNameMin is registered successfuly");
                     }
                     else
@@ -475,7 +475,7 @@ namespace DRAVEVIO.DTM500.Library
                                     objControl.UpdateDevMinValue(lstrValue1);
                                 }
                             }
-                            ret = GeneralCodes.DTM_SUCCESS;
+                            ret = GeneralCodes.S_OK;
                         }
                         else
                         {
@@ -501,23 +501,23 @@ namespace DRAVEVIO.DTM500.Library
             catch (NullReferenceException nre)
             {
                 UnRegisterControlItem();
-                DTGBarGraph.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.FATAL, nre.Message + nre.StackTrace);
-                return GeneralCodes.DTM_CALL_FAIL;
+                DTGBarGraph.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Critical, nre.Message + nre.StackTrace);
+                return GeneralCodes.E_FAIL;
             }
         }
 
         private GeneralCodes RegisterItemMax(short cycleTime)
         {
-            GeneralCodes ret = GeneralCodes.DTM_SUCCESS, enmFktRetCode = GeneralCodes.DTM_SUCCESS;
+            GeneralCodes ret = GeneralCodes.S_OK, enmFktRetCode = GeneralCodes.S_OK;
 
-            ret = GeneralCodes.DTM_CALL_FAIL;
+            ret = GeneralCodes.E_FAIL;
 
             try
             {
                 if (cycleTime != 0)
                 {
                     enmFktRetCode = objMyAppletRef.fncRegisterViewAtAppletItem(objControl.ObjectNameMax, true, intMyViewHandle, ref intMyItemMaxHandle, USERHANDLE_MAX, (short)cycleTime);
-                    if (enmFktRetCode == GeneralCodes.DTM_SUCCESS)
+                    if (enmFktRetCode == GeneralCodes.S_OK)
                     {
                         if (!CheckFormatLim(objControl.ObjectNameMax))
                         {
@@ -536,7 +536,7 @@ namespace DRAVEVIO.DTM500.Library
 
                             return ret;
                         }
-                        ret = GeneralCodes.DTM_SUCCESS;
+                        ret = GeneralCodes.S_OK;
                         Trace.WriteLine("ClsDTGBarGraph ObjectNameMax is registered successfuly");
                     }
                     else
@@ -557,7 +557,7 @@ namespace DRAVEVIO.DTM500.Library
                                     objControl.UpdateDevMaxValue(lstrValue1);
                                 }
                             }
-                            ret = GeneralCodes.DTM_SUCCESS;
+                            ret = GeneralCodes.S_OK;
                         }
                         else
                         {
@@ -581,23 +581,23 @@ namespace DRAVEVIO.DTM500.Library
             catch (NullReferenceException nre)
             {
                 UnRegisterControlItem();
-                DTGBarGraph.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.FATAL, nre.Message + nre.StackTrace);
-                return GeneralCodes.DTM_CALL_FAIL;
+                DTGBarGraph.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Critical, nre.Message + nre.StackTrace);
+                return GeneralCodes.E_FAIL;
             }
         }
 
         private GeneralCodes RegisterItemLoLim(short cycleTime)
         {
-            GeneralCodes ret = GeneralCodes.DTM_SUCCESS, enmFktRetCode = GeneralCodes.DTM_SUCCESS;
+            GeneralCodes ret = GeneralCodes.S_OK, enmFktRetCode = GeneralCodes.S_OK;
 
-            ret = GeneralCodes.DTM_CALL_FAIL;
+            ret = GeneralCodes.E_FAIL;
 
             try
             {
                 if (cycleTime != 0)
                 {
                     enmFktRetCode = objMyAppletRef.fncRegisterViewAtAppletItem(objControl.ObjectNameLoLim, true, intMyViewHandle, ref intMyItemLoLimHandle, USERHANDLE_LO, (short)cycleTime);
-                    if (enmFktRetCode == GeneralCodes.DTM_SUCCESS)
+                    if (enmFktRetCode == GeneralCodes.S_OK)
                     {
                         if (!CheckFormatLim(objControl.ObjectNameLoLim))
                         {
@@ -616,7 +616,7 @@ namespace DRAVEVIO.DTM500.Library
 
                             return ret;
                         }
-                        ret = GeneralCodes.DTM_SUCCESS;
+                        ret = GeneralCodes.S_OK;
                         Trace.WriteLine("ClsDTGBarGraph ObjectNameLoLim is registered successfuly");
                     }
                     else
@@ -637,7 +637,7 @@ namespace DRAVEVIO.DTM500.Library
                                     objControl.UpdateLoValue(lstrValue1);
                                 }
                             }
-                            ret = GeneralCodes.DTM_SUCCESS;
+                            ret = GeneralCodes.S_OK;
                         }
                         else
                         {
@@ -661,24 +661,24 @@ namespace DRAVEVIO.DTM500.Library
             catch (NullReferenceException nre)
             {
                 UnRegisterControlItem();
-                DTGBarGraph.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.FATAL, nre.Message + nre.StackTrace);
-                return GeneralCodes.DTM_CALL_FAIL;
+                DTGBarGraph.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Critical, nre.Message + nre.StackTrace);
+                return GeneralCodes.E_FAIL;
             }
 
         }
 
         private GeneralCodes RegisterItemLoLoLim(short cycleTime)
         {
-            GeneralCodes ret = GeneralCodes.DTM_SUCCESS, enmFktRetCode = GeneralCodes.DTM_SUCCESS;
+            GeneralCodes ret = GeneralCodes.S_OK, enmFktRetCode = GeneralCodes.S_OK;
 
-            ret = GeneralCodes.DTM_CALL_FAIL;
+            ret = GeneralCodes.E_FAIL;
 
             try
             {
                 if (cycleTime != 0)
                 {
                     enmFktRetCode = objMyAppletRef.fncRegisterViewAtAppletItem(objControl.ObjectNameLoLoLim, true, intMyViewHandle, ref intMyItemLoLoLimHandle, USERHANDLE_LOLO, (short)cycleTime);
-                    if (enmFktRetCode == GeneralCodes.DTM_SUCCESS)
+                    if (enmFktRetCode == GeneralCodes.S_OK)
                     {
                         if (!CheckFormatLim(objControl.ObjectNameLoLoLim))
                         {
@@ -697,7 +697,7 @@ namespace DRAVEVIO.DTM500.Library
 
                             return ret;
                         }
-                        ret = GeneralCodes.DTM_SUCCESS;
+                        ret = GeneralCodes.S_OK;
                         Trace.WriteLine("ClsDTGBarGraph ObjectNameLoLoLim is registered successfuly");
                     }
                     else
@@ -744,24 +744,24 @@ namespace DRAVEVIO.DTM500.Library
             catch (NullReferenceException nre)
             {
                 UnRegisterControlItem();
-                DTGBarGraph.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.FATAL, nre.Message + nre.StackTrace);
-                return GeneralCodes.DTM_CALL_FAIL;
+                DTGBarGraph.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Critical, nre.Message + nre.StackTrace);
+                return GeneralCodes.E_FAIL;
             }
 
         }
 
         private GeneralCodes RegisterItemHiLim(short cycleTime)
         {
-            GeneralCodes ret = GeneralCodes.DTM_SUCCESS, enmFktRetCode = GeneralCodes.DTM_SUCCESS;
+            GeneralCodes ret = GeneralCodes.S_OK, enmFktRetCode = GeneralCodes.S_OK;
 
-            ret = GeneralCodes.DTM_CALL_FAIL;
+            ret = GeneralCodes.E_FAIL;
 
             try
             {
                 if (cycleTime != 0)
                 {
                     enmFktRetCode = objMyAppletRef.fncRegisterViewAtAppletItem(objControl.ObjectNameHiLim, true, intMyViewHandle, ref intMyItemHiLimHandle, USERHANDLE_HI, (short)cycleTime);
-                    if (enmFktRetCode == GeneralCodes.DTM_SUCCESS)
+                    if (enmFktRetCode == GeneralCodes.S_OK)
                     {
                         if (!CheckFormatLim(objControl.ObjectNameHiLim))
                         {
@@ -780,7 +780,7 @@ namespace DRAVEVIO.DTM500.Library
 
                             return ret;
                         }
-                        ret = GeneralCodes.DTM_SUCCESS;
+                        ret = GeneralCodes.S_OK;
                         Trace.WriteLine("ClsDTGBarGraph ObjectNameHiLim is registered successfuly");
                     }
                     else
@@ -801,7 +801,7 @@ namespace DRAVEVIO.DTM500.Library
                                     objControl.UpdateHiValue(lstrValue1);
                                 }
                             }
-                            ret = GeneralCodes.DTM_SUCCESS;
+                            ret = GeneralCodes.S_OK;
                         }
                         else
                         {
@@ -825,23 +825,23 @@ namespace DRAVEVIO.DTM500.Library
             catch (NullReferenceException nre)
             {
                 UnRegisterControlItem();
-                DTGBarGraph.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.FATAL, nre.Message + nre.StackTrace);
-                return GeneralCodes.DTM_CALL_FAIL;
+                DTGBarGraph.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Critical, nre.Message + nre.StackTrace);
+                return GeneralCodes.E_FAIL;
             }
         }
 
         private GeneralCodes RegisterItemHiHiLim(short cycleTime)
         {
-            GeneralCodes ret = GeneralCodes.DTM_SUCCESS, enmFktRetCode = GeneralCodes.DTM_SUCCESS;
+            GeneralCodes ret = GeneralCodes.S_OK, enmFktRetCode = GeneralCodes.S_OK;
 
-            ret = GeneralCodes.DTM_CALL_FAIL;
+            ret = GeneralCodes.E_FAIL;
 
             try
             {
                 if (cycleTime != 0)
                 {
                     enmFktRetCode = objMyAppletRef.fncRegisterViewAtAppletItem(objControl.ObjectNameHiHiLim, true, intMyViewHandle, ref intMyItemHiHiLimHandle, USERHANDLE_HIHI, (short)cycleTime);
-                    if (enmFktRetCode == GeneralCodes.DTM_SUCCESS)
+                    if (enmFktRetCode == GeneralCodes.S_OK)
                     {
                         if (!CheckFormatLim(objControl.ObjectNameHiHiLim))
                         {
@@ -860,7 +860,7 @@ namespace DRAVEVIO.DTM500.Library
 
                             return ret;
                         }
-                        ret = GeneralCodes.DTM_SUCCESS;
+                        ret = GeneralCodes.S_OK;
                         Trace.WriteLine("ClsDTGBarGraph ObjectNameHiHiLim is registered successfuly");
                     }
                     else
@@ -881,7 +881,7 @@ namespace DRAVEVIO.DTM500.Library
                                     objControl.UpdateHiHiValue(lstrValue1);
                                 }
                             }
-                            ret = GeneralCodes.DTM_SUCCESS;
+                            ret = GeneralCodes.S_OK;
                         }
                         else
                         {
@@ -906,8 +906,8 @@ namespace DRAVEVIO.DTM500.Library
             catch (NullReferenceException nre)
             {
                 UnRegisterControlItem();
-                DTGBarGraph.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.FATAL, nre.Message);
-                return GeneralCodes.DTM_CALL_FAIL;
+                DTGBarGraph.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Critical, nre.Message);
+                return GeneralCodes.E_FAIL;
             }
         }
 
@@ -917,7 +917,7 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         private GeneralCodes UnRegisterItemValue()
         {
-            GeneralCodes ret = GeneralCodes.DTM_SUCCESS;
+            GeneralCodes ret = GeneralCodes.S_OK;
 
             ret = (GeneralCodes)objMyAppletRef.fncUnRegisterViewAtAppletItem(intMyViewHandle, intMyItemValueHandle, true);
 
@@ -937,7 +937,7 @@ namespace DRAVEVIO.DTM500.Library
 
         private GeneralCodes UnRegisterItemStatus()
         {
-            GeneralCodes ret = GeneralCodes.DTM_SUCCESS;
+            GeneralCodes ret = GeneralCodes.S_OK;
 
             ret = (GeneralCodes)objMyAppletRef.fncUnRegisterViewAtAppletItem(intMyViewHandle, intMyItemStatusHandle, true);
 
@@ -961,7 +961,7 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         private GeneralCodes UnRegisterItemUnit()
         {
-            GeneralCodes ret = GeneralCodes.DTM_SUCCESS;
+            GeneralCodes ret = GeneralCodes.S_OK;
 
             ret = (GeneralCodes)objMyAppletRef.fncUnRegisterViewAtAppletItem(intMyViewHandle, intMyItemUnitHandle, true);
 
@@ -970,7 +970,7 @@ namespace DRAVEVIO.DTM500.Library
 
         private GeneralCodes UnRegisterItemMin()
         {
-            GeneralCodes ret = GeneralCodes.DTM_SUCCESS;
+            GeneralCodes ret = GeneralCodes.S_OK;
 
             ret = (GeneralCodes)objMyAppletRef.fncUnRegisterViewAtAppletItem(intMyViewHandle, intMyItemMinHandle, true);
 
@@ -979,7 +979,7 @@ namespace DRAVEVIO.DTM500.Library
 
         private GeneralCodes UnRegisterItemMax()
         {
-            GeneralCodes ret = GeneralCodes.DTM_SUCCESS;
+            GeneralCodes ret = GeneralCodes.S_OK;
 
             ret = (GeneralCodes)objMyAppletRef.fncUnRegisterViewAtAppletItem(intMyViewHandle, intMyItemMaxHandle, true);
 
@@ -988,7 +988,7 @@ namespace DRAVEVIO.DTM500.Library
 
         private GeneralCodes UnRegisterItemLoLim()
         {
-            GeneralCodes ret = GeneralCodes.DTM_SUCCESS;
+            GeneralCodes ret = GeneralCodes.S_OK;
 
             ret = (GeneralCodes)objMyAppletRef.fncUnRegisterViewAtAppletItem(intMyViewHandle, intMyItemLoLimHandle, true);
 
@@ -997,7 +997,7 @@ namespace DRAVEVIO.DTM500.Library
 
         private GeneralCodes UnRegisterItemLoLoLim()
         {
-            GeneralCodes ret = GeneralCodes.DTM_SUCCESS;
+            GeneralCodes ret = GeneralCodes.S_OK;
 
             ret = (GeneralCodes)objMyAppletRef.fncUnRegisterViewAtAppletItem(intMyViewHandle, intMyItemLoLoLimHandle, true);
 
@@ -1006,7 +1006,7 @@ namespace DRAVEVIO.DTM500.Library
 
         private GeneralCodes UnRegisterItemHiLim()
         {
-            GeneralCodes ret = GeneralCodes.DTM_SUCCESS;
+            GeneralCodes ret = GeneralCodes.S_OK;
 
             ret = (GeneralCodes)objMyAppletRef.fncUnRegisterViewAtAppletItem(intMyViewHandle, intMyItemHiLimHandle, true);
 
@@ -1015,7 +1015,7 @@ namespace DRAVEVIO.DTM500.Library
 
         private GeneralCodes UnRegisterItemHiHiLim()
         {
-            GeneralCodes ret = GeneralCodes.DTM_SUCCESS;
+            GeneralCodes ret = GeneralCodes.S_OK;
 
             ret = (GeneralCodes)objMyAppletRef.fncUnRegisterViewAtAppletItem(intMyViewHandle, intMyItemHiHiLimHandle, true);
 
@@ -1029,7 +1029,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             // var defintion                        
             bool ret = false;
-            GeneralCodes gRetValue = GeneralCodes.DTM_SUCCESS;
+            GeneralCodes gRetValue = GeneralCodes.S_OK;
             string strNameInfo = string.Empty;
             DataTypeId enmDataTypeInfo;
             int intBitSizeInfo;
@@ -1042,17 +1042,17 @@ namespace DRAVEVIO.DTM500.Library
                 // get the format of the Label Object
                 gRetValue = objDDM.GetEntryHandleByName("OBJECT", sObjectName, out intObjHandle);
                 gRetValue = gRetValue | objDDM.GetObjectDataTypeInfo(intObjHandle, out strNameInfo, out enmDataTypeInfo, out intBitSizeInfo, out enmFormatInfo, out strDescriptionInfo);
-                if (gRetValue == GeneralCodes.DTM_SUCCESS)
+                if (gRetValue == GeneralCodes.S_OK)
                 {
                     switch (enmDataTypeInfo)
                     {
-                        case DataTypeId.T_FLOAT32:
-                        case DataTypeId.T_FLOAT64:
-                        case DataTypeId.T_INT32:
-                        case DataTypeId.T_UINT32:
+                        case DataTypeId.DataTypeID_Float:
+                        case DataTypeId.DataTypeId_Double:
+                        case DataTypeId.DataTypeId_Int:
+                        case DataTypeId.DataTypeId_UInt:
                             {
-                                if ((enmFormatInfo == FormatId.T_FORMAT_TCA_INFO
-                                    || enmFormatInfo == FormatId.T_FORMAT_TCA_VALUE))
+                                if ((enmFormatInfo == FormatId.FormatID_Dec
+                                    || enmFormatInfo == FormatId.FormatID_Dec))
                                 {
                                     ret = true;
                                 }
@@ -1072,7 +1072,7 @@ namespace DRAVEVIO.DTM500.Library
                 // A null reference here tears down every registration of this view, not just the
                 // one limit being checked.
                 UnRegisterControlItem();
-                DTGBarGraph.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.FATAL, nre.Message + nre.StackTrace);
+                DTGBarGraph.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Critical, nre.Message + nre.StackTrace);
                 return false;
             }
         }
@@ -1086,14 +1086,14 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         private GeneralCodes RegisterForCultureInfo()
         {
-            GeneralCodes ret = GeneralCodes.DTM_CALL_FAIL;
+            GeneralCodes ret = GeneralCodes.E_FAIL;
             ret = objMyAppletRef.GetItemHandle("&&private&&CountryCode", out intPrivCountryCodeHdl);
-            if (ret == GeneralCodes.DTM_SUCCESS)
+            if (ret == GeneralCodes.S_OK)
             {
                 // intCountryCode is passed by ref and keeps its default of 1033 if the read fails.
                 ret = objMyAppletRef.GetUIntValue(intPrivCountryCodeHdl, ref intCountryCode);
 
-                if (ret == GeneralCodes.DTM_SUCCESS)
+                if (ret == GeneralCodes.S_OK)
                 {
                     objCurrentCultureInfo = new CultureInfo(intCountryCode);
                     if (objControl != null)
@@ -1113,7 +1113,7 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         internal GeneralCodes RegisterControlItem(IAppletItemManager clsAppletItemManager)
         {
-            GeneralCodes ret = GeneralCodes.DTM_SUCCESS;
+            GeneralCodes ret = GeneralCodes.S_OK;
 
             objMyAppletRef = clsAppletItemManager;
 
@@ -1130,7 +1130,7 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         internal GeneralCodes UnRegisterControlItem()
         {
-            GeneralCodes ret = GeneralCodes.DTM_SUCCESS;
+            GeneralCodes ret = GeneralCodes.S_OK;
 
             UnRegisterItemUnit();
             UnRegisterItemMin();
@@ -1163,7 +1163,7 @@ namespace DRAVEVIO.DTM500.Library
             {
                 int intConnectState = 0;
                 GeneralCodes ret = objMyAppletRef.GetUIntValue(intMyConnectHandle, ref intConnectState);
-                if (ret == GeneralCodes.DTM_SUCCESS)
+                if (ret == GeneralCodes.S_OK)
                 {
                     // Connect state 2 subscribes the properties and state 0 unsubscribes them. Any
                     // other state leaves them as they are. blnConnectStatus keeps repeated
@@ -1208,7 +1208,7 @@ namespace DRAVEVIO.DTM500.Library
                 // unchanged.
                 return ret;
             }
-            return GeneralCodes.DTM_SUCCESS;
+            return GeneralCodes.S_OK;
         }
 
 
@@ -1227,12 +1227,12 @@ namespace DRAVEVIO.DTM500.Library
 
         ViewResult IView.Destroy()
         {
-            return ((ViewResult)(ViewResult.DTM_SUCCESS));
+            return ((ViewResult)(ViewResult.S_OK));
         }
 
         ViewResult IView.Hide()
         {
-            return ((ViewResult)(ViewResult.DTM_SUCCESS));
+            return ((ViewResult)(ViewResult.S_OK));
         }
 
         /// <summary>
@@ -1243,7 +1243,7 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         ViewResult IView.NotifyChanged(int lAppletItemHandle, bool bShadowValue, int lStateInfo, int lUserlong)
         {
-            GeneralCodes ret = GeneralCodes.DTM_SUCCESS;
+            GeneralCodes ret = GeneralCodes.S_OK;
             string strVal = string.Empty;
             string strValueName = string.Empty;
             DataTypeId enmDataTypeInfo;
@@ -1284,7 +1284,7 @@ namespace DRAVEVIO.DTM500.Library
                                     strVal = "-/-";
                                 }
 
-                                if (ret != GeneralCodes.DTM_SUCCESS)
+                                if (ret != GeneralCodes.S_OK)
                                 {
                                     break;
                                 }
@@ -1313,7 +1313,7 @@ namespace DRAVEVIO.DTM500.Library
                                 // it differs from what the display shows.
                                 ret = objMyAppletRef.fncGetAsString(intMyItemStatusHandle, ref strVal, true);
 
-                                if (ret != GeneralCodes.DTM_SUCCESS)
+                                if (ret != GeneralCodes.S_OK)
                                 {
                                     break;
                                 }
@@ -1338,7 +1338,7 @@ namespace DRAVEVIO.DTM500.Library
                         case USERHANDLE_UNIT:
                             {
                                 ret = objMyAppletRef.fncGetAsString(intMyItemUnitHandle, ref strVal, true);
-                                if (ret != GeneralCodes.DTM_SUCCESS)
+                                if (ret != GeneralCodes.S_OK)
                                 {
                                     break;
                                 }
@@ -1346,7 +1346,7 @@ namespace DRAVEVIO.DTM500.Library
                                 // is mapped through the enumeration named by the object's
                                 // description. For example, value "3" shows the entry stored under
                                 // key 3.
-                                if (enmFormatId == FormatId.T_FORMAT_TCA_CALC)
+                                if (enmFormatId == FormatId.FormatId_VB)
                                 {
                                     // get the format of the CalVariable Object
                                     ret = objDDM.GetEntryHandleByName("OBJECT", objControl.ObjectNameUnit, out intNameHandleInfo);
@@ -1356,7 +1356,7 @@ namespace DRAVEVIO.DTM500.Library
                                     // The enumeration name output replaces strObjValueEnum; the
                                     // assignment before this call has no effect on the lookup.
                                     ret = ret | objDDM.GetEnumerationData(intEnumHandleInfo, out strObjValueEnum, out dicCalValue);
-                                    if (ret != GeneralCodes.DTM_SUCCESS)
+                                    if (ret != GeneralCodes.S_OK)
                                     {
                                         break;
                                     }
@@ -1407,7 +1407,7 @@ namespace DRAVEVIO.DTM500.Library
                         case USERHANDLE_MIN:
                             {
                                 ret = objMyAppletRef.fncGetAsString(intMyItemMinHandle, ref strVal, true);
-                                if (ret != GeneralCodes.DTM_SUCCESS)
+                                if (ret != GeneralCodes.S_OK)
                                 {
                                     break;
                                 }
@@ -1438,7 +1438,7 @@ namespace DRAVEVIO.DTM500.Library
                         case USERHANDLE_MAX:
                             {
                                 ret = objMyAppletRef.fncGetAsString(intMyItemMaxHandle, ref strVal, true);
-                                if (ret != GeneralCodes.DTM_SUCCESS)
+                                if (ret != GeneralCodes.S_OK)
                                 {
                                     break;
                                 }
@@ -1466,7 +1466,7 @@ namespace DRAVEVIO.DTM500.Library
                         case USERHANDLE_LOLO:
                             {
                                 ret = objMyAppletRef.fncGetAsString(intMyItemLoLoLimHandle, ref strVal, true);
-                                if (ret != GeneralCodes.DTM_SUCCESS)
+                                if (ret != GeneralCodes.S_OK)
                                 {
                                     break;
                                 }
@@ -1494,7 +1494,7 @@ namespace DRAVEVIO.DTM500.Library
                         case USERHANDLE_LO:
                             {
                                 ret = objMyAppletRef.fncGetAsString(intMyItemLoLimHandle, ref strVal, true);
-                                if (ret != GeneralCodes.DTM_SUCCESS)
+                                if (ret != GeneralCodes.S_OK)
                                 {
                                     break;
                                 }
@@ -1522,7 +1522,7 @@ namespace DRAVEVIO.DTM500.Library
                         case USERHANDLE_HI:
                             {
                                 ret = objMyAppletRef.fncGetAsString(intMyItemHiLimHandle, ref strVal, true);
-                                if (ret != GeneralCodes.DTM_SUCCESS)
+                                if (ret != GeneralCodes.S_OK)
                                 {
                                     break;
                                 }
@@ -1552,7 +1552,7 @@ namespace DRAVEVIO.DTM500.Library
                                 ret = objMyAppletRef.fncGetAsString(intMyItemHiHiLimHandle, ref strVal, true);
                                 // Same steps as the other limits, nested in a success check
                                 // instead of an early break.
-                                if (ret == GeneralCodes.DTM_SUCCESS)
+                                if (ret == GeneralCodes.S_OK)
                                 {
                                     String lstrValue = DTGHelper.ConvertToCultureSpecificNumericValue(objCurrentCultureInfo, strVal, 0);
 
@@ -1579,15 +1579,15 @@ namespace DRAVEVIO.DTM500.Library
                     }
 
                 }
-                return ((ViewResult)(ViewResult.DTM_SUCCESS));
+                return ((ViewResult)(ViewResult.S_OK));
             }
             catch (NullReferenceException nre)
             {
                 // Any null reference during a notification unregisters the whole view and asks the
                 // applet to invalidate it.
                 UnRegisterControlItem();
-                DTGBarGraph.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.FATAL, nre.Message + nre.StackTrace);
-                return ((ViewResult)(ViewResult.DTM_SUCCESS_INVALIDATE));
+                DTGBarGraph.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Critical, nre.Message + nre.StackTrace);
+                return ((ViewResult)(ViewResult.E_FAIL));
             }
         }
 
@@ -1595,7 +1595,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             // Overwritten by the culture registration result below; the method always returns
             // success whatever happens afterwards.
-            ViewResult ret = (ViewResult)ViewResult.DTM_SUCCESS_INVALIDATE;
+            ViewResult ret = (ViewResult)ViewResult.E_FAIL;
 
             // objMyAppletRef must already be set by RegisterControlItem, because the data
             // dictionary manager comes from it; calling this first throws outside any catch.
@@ -1606,7 +1606,7 @@ namespace DRAVEVIO.DTM500.Library
             // during registration already use the user's language. On failure the culture stays at
             // the 1033 default.
             ret = (ViewResult)RegisterForCultureInfo();
-            if(ret != ViewResult.DTM_SUCCESS)
+            if(ret != ViewResult.S_OK)
             {
                 Trace.WriteLine ("RegisterForCultureInfo failed");
             }
@@ -1616,12 +1616,12 @@ namespace DRAVEVIO.DTM500.Library
             RegisterItemValue();
             RegisterItemStatus();
 
-            return ((ViewResult)(ViewResult.DTM_SUCCESS));
+            return ((ViewResult)(ViewResult.S_OK));
         }
 
         ViewResult IView.Show()
         {
-            return ((ViewResult)(ViewResult.DTM_SUCCESS));
+            return ((ViewResult)(ViewResult.S_OK));
         }
 
         #endregion

@@ -381,7 +381,7 @@ namespace DRAVEVIO.DTM500.Library
 								intStatus == EXPANDED_BAD_VAL1 || intStatus == EXPANDED_BAD_VAL2)
 								// Invalid Data
 							{
-								this.SetIcon((int)enumStatus.Bad);
+								this.SetIcon((int)enumStatus.FailureOrBad);
 							}
 							else if (intStatus >= EXPANDED_UNCERTAIN_MIN1 && 
 								intStatus <= EXPANDED_UNCERTAIN_MAX1) 
@@ -389,7 +389,7 @@ namespace DRAVEVIO.DTM500.Library
 								//Uncertain Status(Function check)
 								//Uncertain Status(Maintenance required)
 							{
-								this.SetIcon((int)enumStatus.Uncertain);
+								this.SetIcon((int)enumStatus.OutOfScopeOrUncertain);
 							}
 							else if ((intStatus >= EXPANDED_GOOD_MIN1 && intStatus <= EXPANDED_GOOD_MAX1) ||
 								(intStatus >= EXPANDED_GOOD_MIN2 && intStatus <= EXPANDED_GOOD_MAX2))
@@ -406,7 +406,7 @@ namespace DRAVEVIO.DTM500.Library
 							if ((intStatus >= CONDENSED_FAIL_MIN1 && intStatus <= CONDENSED_FAIL_MAX1) || 
 								intStatus == CONDENSED_FAIL_VAL1 || intStatus == CONDENSED_FAIL_VAL2) // Invalid Data
 							{
-								this.SetIcon((int)enumStatus.Bad);
+								this.SetIcon((int)enumStatus.FailureOrBad);
 							}
 							else if ((intStatus >= CONDENSED_MAINT_MIN1 && 
 								intStatus <= CONDENSED_MAINT_MAX1) ||
@@ -414,13 +414,13 @@ namespace DRAVEVIO.DTM500.Library
 								intStatus <= CONDENSED_MAINT_MAX2))
 								//Maintenance Alarm
 							{
-								this.SetIcon((int)enumStatus.Maintenance);
+								this.SetIcon((int)enumStatus.Maintainance);
 							}
 							else if (intStatus >= CONDENSED_OUTOFSCOPE_MIN1 && 
 								intStatus <= CONDENSED_OUTOFSCOPE_MAX1) 
 								//Out of Datas (IEC61499)
 							{
-								this.SetIcon((int)enumStatus.Uncertain);
+								this.SetIcon((int)enumStatus.OutOfScopeOrUncertain);
 							}
 							else if ((intStatus >= CONDENSED_FUNCHK_MIN1 && 
 								intStatus <= CONDENSED_FUNCHK_MAX1) ||
@@ -1698,13 +1698,13 @@ namespace DRAVEVIO.DTM500.Library
 			{
 				switch (imageIndexForStatus)
 				{
-					case enumStatus.Bad:
+					case enumStatus.FailureOrBad:
 					{
 						this.pbxStatus.Image = this.imglstIcons.Images[4];
 						break;
 					}
 
-					case enumStatus.Uncertain:
+					case enumStatus.OutOfScopeOrUncertain:
 					{
 						this.pbxStatus.Image = this.imglstIcons.Images[1];
 						break;
@@ -1722,7 +1722,7 @@ namespace DRAVEVIO.DTM500.Library
 						break;
 					}
 
-					case enumStatus.Maintenance:
+					case enumStatus.Maintainance:
 					{
 						this.pbxStatus.Image = this.imglstIcons.Images[3];
 						break;
@@ -2683,8 +2683,8 @@ namespace DRAVEVIO.DTM500.Library
 		/// </summary>
 		private GeneralCodes Register(IAppletItemManager clsAppletItemManager)
 		{
-			GeneralCodes enmRetVal = GeneralCodes.OK;
-			enmRetVal = GeneralCodes.NotFound;
+			GeneralCodes enmRetVal = GeneralCodes.S_OK;
+			enmRetVal = GeneralCodes.E_FAIL;
 			if (this.objClass != null)
 			{
 				this.UnRegister();
@@ -2707,7 +2707,7 @@ namespace DRAVEVIO.DTM500.Library
 
 		private GeneralCodes UnRegister()
 		{
-			GeneralCodes enmRetVal = GeneralCodes.FunctionNotSupported;
+			GeneralCodes enmRetVal = GeneralCodes.E_FUNCTIONNOTSUPPORTED;
 
 			if (this.objClass != null)
 			{
@@ -2756,7 +2756,7 @@ namespace DRAVEVIO.DTM500.Library
 
 		DataState IRegUnregister.ControlDataChanged()
 		{
-			DataState eRetVal = DataState.ModifiedApplet;
+			DataState eRetVal = DataState.VALID_DATA_NOT_MODIFIED;
 			return eRetVal;
 		}
 
@@ -2769,7 +2769,7 @@ namespace DRAVEVIO.DTM500.Library
 				// fails, the previous culture stays.
 				GeneralCodes genRetVal = this.objClass.objMyAppletRef.GetUIntValue(this.objClass.intPrivCountryCodeHdl,
 					ref this.objClass.intCountryCode);
-				if(genRetVal == GeneralCodes.OK)
+				if(genRetVal == GeneralCodes.S_OK)
 				{
 					this.objClass.objCurrentCultureInfo = new CultureInfo(this.objClass.intCountryCode, false);
 				}
@@ -2921,7 +2921,7 @@ namespace DRAVEVIO.DTM500.Library
 			this.dtgLTUcycleValue.RegisterStatusText = false;
 			this.dtgLTUcycleValue.RegisterStatusUnit = false;
 			this.dtgLTUcycleValue.ScrollBars = System.Windows.Forms.ScrollBars.None;
-			this.dtgLTUcycleValue.SetIcon = DRAVEVIO.DTM500.Library.ParameterIcon.NoIcon;
+			this.dtgLTUcycleValue.SetIcon = DRAVEVIO.DTM500.Library.ParameterIcon.None;
 			this.dtgLTUcycleValue.SetPrecision = ((short)(0));
 			this.dtgLTUcycleValue.ShowIcon = true;
 			this.dtgLTUcycleValue.Size = new System.Drawing.Size(414, 20);

@@ -629,7 +629,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             try
             {
-                GeneralCodes result = GeneralCodes.INIT_FAILURE;
+                GeneralCodes result = GeneralCodes.E_FAIL;
                 // An existing view is unregistered first, so registering twice does not leave the
                 // earlier view registered.
                 if (objClsDtgButterflyView != null)
@@ -649,15 +649,15 @@ namespace DRAVEVIO.DTM500.Library
                 // IRegUnregister.Register sets before calling this. A null or empty result means
                 // the Enter and hover handlers set no tooltip.
                 strTextToolTip = TextFromResource(strToolTipTextID);
-                if (result != GeneralCodes.OK)
+                if (result != GeneralCodes.S_OK)
                 {
                     objDlg.DTGErrorMsg(base.Name, SeverityLevel.Error, "Butterfly Control is not registered");
                 }
                 else
                 {
-                    objDlg.DTGErrorMsg(base.Name, SeverityLevel.LogEvent, "Butterfly Control is registered sucessfully");
+                    objDlg.DTGErrorMsg(base.Name, SeverityLevel.Notice, "Butterfly Control is registered sucessfully");
                 }
-                return GeneralCodes.OK;
+                return GeneralCodes.S_OK;
             }
             catch (Exception ex)
             {
@@ -670,7 +670,7 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         private GeneralCodes UnRegister()
         {
-            GeneralCodes result = GeneralCodes.INIT_FAILURE;
+            GeneralCodes result = GeneralCodes.E_FAIL;
             if (objClsDtgButterflyView != null)
             {
                 result = objClsDtgButterflyView.UnRegisterControlItem();
@@ -725,7 +725,7 @@ namespace DRAVEVIO.DTM500.Library
         DataState IRegUnregister.ControlDataChanged()
         {
             // The control never reports a data change of its own.
-            var blnState = DataState.NoChange;
+            var blnState = DataState.VALID_DATA_NOT_MODIFIED;
             return blnState;
         }
 
@@ -740,16 +740,16 @@ namespace DRAVEVIO.DTM500.Library
                 // as a culture identifier. If the control is not registered the view is null, and
                 // the catch below makes this return false.
                 GeneralCodes generalCodesresult = objClsDtgButterflyView.objMyAppletRef.fncGetUIntValue(objClsDtgButterflyView.intPrivCountryCodeHdl, ref objClsDtgButterflyView.dblCountryCode);
-                if (generalCodesresult == GeneralCodes.OK)
+                if (generalCodesresult == GeneralCodes.S_OK)
                 {
                     // Passing false ignores the user's overrides from the Windows settings, so the
                     // culture uses the default formats for that identifier.
                     objClsDtgButterflyView.objCurrentCultureInfo = new CultureInfo((int)objClsDtgButterflyView.dblCountryCode, false);
-                    objDlg.DTGErrorMsg(base.Name, SeverityLevel.LogEvent, "Registeration to                            CountryCode-appletItem done");
+                    objDlg.DTGErrorMsg(base.Name, SeverityLevel.Notice, "Registeration to                            CountryCode-appletItem done");
                 }
                 else
                 {
-                    objDlg.DTGErrorMsg(base.Name, SeverityLevel.LogEvent, "Error in getting value                      from CountryCode-appletItem.");
+                    objDlg.DTGErrorMsg(base.Name, SeverityLevel.Notice, "Error in getting value                      from CountryCode-appletItem.");
                 }
                 // The tooltip text is reloaded so it follows the new language.
                 strTextToolTip = TextFromResource(strToolTipTextID);

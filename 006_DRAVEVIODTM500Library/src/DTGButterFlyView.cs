@@ -98,7 +98,7 @@ namespace DRAVEVIO.DTM500.Library
         private bool CheckFormatLim(string sObjectName)
         {
             bool bRetVal = false;
-            GeneralCodes lRetVal = GeneralCodes.OK;
+            GeneralCodes lRetVal = GeneralCodes.S_OK;
             string sName = string.Empty;
             DataTypeId enumType;
             int lElements;
@@ -112,13 +112,13 @@ namespace DRAVEVIO.DTM500.Library
                 // Both calls feed one combined code. The type check below runs only when that code
                 // equals OK.
                 lRetVal |= objDDM.GetObjectDataTypeInfo(iObjectHandle, out sName, out enumType, out lElements, out enumFormatId, out sFormatInfo);
-                if (lRetVal == GeneralCodes.OK)
+                if (lRetVal == GeneralCodes.S_OK)
                 {
                     // Only integer and unsigned types are accepted, and only with the custom or
                     // EU_100 format. Any other type, or a failed lookup, returns false.
-                    if ((enumType == DataTypeId.DDS_INTEGER) || (enumType == DataTypeId.DDS_UNSIGNED) || (enumType == DataTypeId.DDS_UNSIGNED8) || (enumType == DataTypeId.DDS_UNSIGNED16))
+                    if ((enumType == DataTypeId.DataTypeId_Int) || (enumType == DataTypeId.DataTypeId_UInt) || (enumType == DataTypeId.DataTypeId_UInt) || (enumType == DataTypeId.DataTypeId_UInt))
                     {
-                        if ((enumFormatId == FormatId.DDS_CUSTOM) || (enumFormatId == FormatId.DDS_EU_100))
+                        if ((enumFormatId == FormatId.FormatId_VB) || (enumFormatId == FormatId.FormatID_Dec))
                         {
                             bRetVal = true;
                         }
@@ -132,7 +132,7 @@ namespace DRAVEVIO.DTM500.Library
                 // A missing reference here unregisters the whole view before the error is
                 // reported. The caller then sees false, the same as an unsupported format.
                 this.UnRegisterControlItem();
-                this.objControl.objDlg.DTGErrorMsg(this.objControl.Name, SeverityLevel.ERROR, ex.Message);
+                this.objControl.objDlg.DTGErrorMsg(this.objControl.Name, SeverityLevel.Error, ex.Message);
                 return false;
             }
         }
@@ -163,34 +163,34 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns>status</returns>
         private GeneralCodes RegisterForCultureInfo()
         {
-            GeneralCodes lRetVal = GeneralCodes.OK;
+            GeneralCodes lRetVal = GeneralCodes.S_OK;
 
             //Country COde register
             lRetVal = this.objMyAppletRef.fncRegisterViewAtAppletItem("&&private&&CountryCode", false, this.intMyViewHandle, ref this.intPrivCountryCodeHdl, 0, (short)0);
 
             //if retval is 0 proceed for registering for all other items
-            if (lRetVal == GeneralCodes.OK)
+            if (lRetVal == GeneralCodes.S_OK)
             {
                 // On success dblCountryCode is overwritten. Otherwise it keeps its default of
                 // 1033, but objCurrentCultureInfo is not built from it.
                 lRetVal = this.objMyAppletRef.fncGetUIntValue(this.intPrivCountryCodeHdl, ref this.dblCountryCode);
 
-                if (lRetVal == GeneralCodes.OK)
+                if (lRetVal == GeneralCodes.S_OK)
                 {
                     // The cast truncates the stored double, so 1031.0 gives the identifier 1031.
                     // An identifier the framework does not know makes the CultureInfo constructor
                     // throw.
                     this.objCurrentCultureInfo = new CultureInfo((int)this.dblCountryCode);
-                    this.objControl.objDlg.DTGErrorMsg(this.objControl.Name, SeverityLevel.INFO, "Registeration to CountryCode-appletItem done");
+                    this.objControl.objDlg.DTGErrorMsg(this.objControl.Name, SeverityLevel.Informational, "Registeration to CountryCode-appletItem done");
                 }
                 else
                 {
-                    this.objControl.objDlg.DTGErrorMsg(this.objControl.Name, SeverityLevel.INFO, "Error in getting value from CountryCode-appletItem.");
+                    this.objControl.objDlg.DTGErrorMsg(this.objControl.Name, SeverityLevel.Informational, "Error in getting value from CountryCode-appletItem.");
                 }
             }
             else
             {
-                this.objControl.objDlg.DTGErrorMsg(this.objControl.Name, SeverityLevel.INFO, "Error                   in Registering to CountryCode-appletItem.");
+                this.objControl.objDlg.DTGErrorMsg(this.objControl.Name, SeverityLevel.Informational, "Error                   in Registering to CountryCode-appletItem.");
             }
 
             // The country code handle is released on every path, right after one read. The
@@ -207,8 +207,8 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns>status</returns>
         private GeneralCodes RegisterItemLeftUp()
         {
-            GeneralCodes lRetvalue = GeneralCodes.OK;
-            GeneralCodes lRetVal = GeneralCodes.OK;
+            GeneralCodes lRetvalue = GeneralCodes.S_OK;
+            GeneralCodes lRetVal = GeneralCodes.S_OK;
 
             // The value starts as the failure code also returned by the catch block. Only the
             // accepted and parsed-number paths replace it with OK.
@@ -220,7 +220,7 @@ namespace DRAVEVIO.DTM500.Library
                 // change is routed to the left up value.
                 lRetVal = this.objMyAppletRef.fncRegisterViewAtAppletItem(this.objControl.ObjectNameLeftUp, false, this.intMyViewHandle, ref this.intMyItemLeftUpHandle, USERHANDLE_LEFT_UP, (short)0);
 
-                if (lRetVal == GeneralCodes.OK)
+                if (lRetVal == GeneralCodes.S_OK)
                 {
                     // A name that registers but has the wrong type or format is cleared. Returning
                     // here means it is never tried as a number.
@@ -232,7 +232,7 @@ namespace DRAVEVIO.DTM500.Library
                     }
                     else
                     {
-                        lRetvalue = GeneralCodes.OK;
+                        lRetvalue = GeneralCodes.S_OK;
                         //this.objControl.ObjectNameLeftUp Object is Registered Successfuly
                         Trace.WriteLine(this.objControl.Name + " ObjectNameLeftUp is registered                                       successfuly");
                      }
@@ -246,7 +246,7 @@ namespace DRAVEVIO.DTM500.Library
                     if (double.TryParse(this.objControl.ObjectNameLeftUp, NumberStyles.Any, this.objCultureInfoEng.NumberFormat, out this.dblResultInfo))
                     {
                         this.objControl.LeftUpValue = this.dblResultInfo;
-                        lRetvalue = GeneralCodes.OK;
+                        lRetvalue = GeneralCodes.S_OK;
                     }
                 }
 
@@ -255,7 +255,7 @@ namespace DRAVEVIO.DTM500.Library
             catch (NullReferenceException ex)
             {
                 this.UnRegisterControlItem();
-                this.objControl.objDlg.DTGErrorMsg(this.objControl.Name, SeverityLevel.ERROR, ex.Message);
+                this.objControl.objDlg.DTGErrorMsg(this.objControl.Name, SeverityLevel.Error, ex.Message);
                 return unchecked((GeneralCodes)(-2147467259));
             }
         }
@@ -266,8 +266,8 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns>status</returns>
         private GeneralCodes RegisterItemRightUp()
         {
-            GeneralCodes lRetvalue = GeneralCodes.OK;
-            GeneralCodes lRetVal = GeneralCodes.OK;
+            GeneralCodes lRetvalue = GeneralCodes.S_OK;
+            GeneralCodes lRetVal = GeneralCodes.S_OK;
 
             lRetvalue = unchecked((GeneralCodes)(-2147467259));
 
@@ -276,7 +276,7 @@ namespace DRAVEVIO.DTM500.Library
                 // USERHANDLE_RIGHT_UP is passed back as lUserlong in NotifyChanged for this item.
                 lRetVal = this.objMyAppletRef.fncRegisterViewAtAppletItem(this.objControl.ObjectNameRightUp, false, this.intMyViewHandle, ref this.intMyItemRightUpHandle, USERHANDLE_RIGHT_UP, (short)0);
 
-                if (lRetVal == GeneralCodes.OK)
+                if (lRetVal == GeneralCodes.S_OK)
                 {
                     if (!(this.CheckFormatLim(this.objControl.ObjectNameRightUp)))
                     {
@@ -285,7 +285,7 @@ namespace DRAVEVIO.DTM500.Library
                     }
                     else
                     {
-                        lRetvalue = GeneralCodes.OK;
+                        lRetvalue = GeneralCodes.S_OK;
                         //this.objControl.ObjectNameRightUp Object is Registered Successfuly
                         Trace.WriteLine(this.objControl.Name + " ObjectNameRightUp is registered                                     successfuly");
                     }
@@ -296,7 +296,7 @@ namespace DRAVEVIO.DTM500.Library
                     if (double.TryParse(this.objControl.ObjectNameRightUp, NumberStyles.Any, this.objCultureInfoEng.NumberFormat, out this.dblResultInfo))
                     {
                         this.objControl.RightUpValue = this.dblResultInfo;
-                        lRetvalue = GeneralCodes.OK;
+                        lRetvalue = GeneralCodes.S_OK;
                     }
                 }
 
@@ -305,7 +305,7 @@ namespace DRAVEVIO.DTM500.Library
             catch (NullReferenceException ex)
             {
                 this.UnRegisterControlItem();
-                this.objControl.objDlg.DTGErrorMsg(this.objControl.Name, SeverityLevel.ERROR, ex.Message);
+                this.objControl.objDlg.DTGErrorMsg(this.objControl.Name, SeverityLevel.Error, ex.Message);
                 return unchecked((GeneralCodes)(-2147467259));
             }
         }
@@ -316,8 +316,8 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns>status</returns>
         private GeneralCodes RegisterItemLeftArchive()
         {
-            GeneralCodes lRetvalue = GeneralCodes.OK;
-            GeneralCodes lRetVal = GeneralCodes.OK;
+            GeneralCodes lRetvalue = GeneralCodes.S_OK;
+            GeneralCodes lRetVal = GeneralCodes.S_OK;
 
             lRetvalue = unchecked((GeneralCodes)(-2147467259));
 
@@ -326,7 +326,7 @@ namespace DRAVEVIO.DTM500.Library
                 // USERHANDLE_LEFT_ARCHIVE routes this item's changes in NotifyChanged.
                 lRetVal = this.objMyAppletRef.fncRegisterViewAtAppletItem(this.objControl.ObjectNameLeftArchive, false, this.intMyViewHandle, ref this.intMyItemLeftArchiveHandle, USERHANDLE_LEFT_ARCHIVE, (short)0);
 
-                if (lRetVal == GeneralCodes.OK)
+                if (lRetVal == GeneralCodes.S_OK)
                 {
                     if (!this.CheckFormatLim(this.objControl.ObjectNameLeftArchive))
                     {
@@ -337,7 +337,7 @@ namespace DRAVEVIO.DTM500.Library
                     }
                     else
                     {
-                        lRetvalue = GeneralCodes.OK;
+                        lRetvalue = GeneralCodes.S_OK;
                         //this.objControl.ObjectNameLeftArchive Object is Registered Successfuly
                         Trace.WriteLine(this.objControl.Name + " ObjectNameLeftArchive is registered                                 successfuly");
                     }
@@ -347,7 +347,7 @@ namespace DRAVEVIO.DTM500.Library
                     if (double.TryParse(this.objControl.ObjectNameLeftArchive, NumberStyles.Any, this.objCultureInfoEng.NumberFormat, out this.dblResultInfo))
                     {
                         this.objControl.LeftArchiveValue = this.dblResultInfo;
-                        lRetvalue = GeneralCodes.OK;
+                        lRetvalue = GeneralCodes.S_OK;
                     }
                 }
 
@@ -356,7 +356,7 @@ namespace DRAVEVIO.DTM500.Library
             catch (NullReferenceException ex)
             {
                 this.UnRegisterControlItem();
-                this.objControl.objDlg.DTGErrorMsg(this.objControl.Name, SeverityLevel.ERROR, ex.Message);
+                this.objControl.objDlg.DTGErrorMsg(this.objControl.Name, SeverityLevel.Error, ex.Message);
                 return unchecked((GeneralCodes)(-2147467259));
             }
         }
@@ -367,8 +367,8 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns>status</returns>
         private GeneralCodes RegisterItemRightArchive()
         {
-            GeneralCodes lRetvalue = GeneralCodes.OK;
-            GeneralCodes lRetVal = GeneralCodes.OK;
+            GeneralCodes lRetvalue = GeneralCodes.S_OK;
+            GeneralCodes lRetVal = GeneralCodes.S_OK;
 
             lRetvalue = unchecked((GeneralCodes)(-2147467259));
 
@@ -377,7 +377,7 @@ namespace DRAVEVIO.DTM500.Library
                 // USERHANDLE_RIGHT_ARCHIVE routes this item's changes in NotifyChanged.
                 lRetVal = this.objMyAppletRef.fncRegisterViewAtAppletItem(this.objControl.ObjectNameRightArchive, false, this.intMyViewHandle, ref this.intMyItemRightArchiveHandle, USERHANDLE_RIGHT_ARCHIVE, (short)0);
 
-                if (lRetVal == GeneralCodes.OK)
+                if (lRetVal == GeneralCodes.S_OK)
                 {
                     if (!this.CheckFormatLim(this.objControl.ObjectNameRightArchive))
                     {
@@ -388,7 +388,7 @@ namespace DRAVEVIO.DTM500.Library
                     }
                     else
                     {
-                        lRetvalue = GeneralCodes.OK;
+                        lRetvalue = GeneralCodes.S_OK;
                         //this.objControl.ObjectNameRightArchive Object is Registered Successfuly
                     }
                 }
@@ -397,7 +397,7 @@ namespace DRAVEVIO.DTM500.Library
                     if (double.TryParse(this.objControl.ObjectNameRightArchive, NumberStyles.Any, this.objCultureInfoEng.NumberFormat, out this.dblResultInfo))
                     {
                         this.objControl.RightArchiveValue = this.dblResultInfo;
-                        lRetvalue = GeneralCodes.OK;
+                        lRetvalue = GeneralCodes.S_OK;
                     }
                 }
 
@@ -406,7 +406,7 @@ namespace DRAVEVIO.DTM500.Library
             catch (NullReferenceException ex)
             {
                 this.UnRegisterControlItem();
-                this.objControl.objDlg.DTGErrorMsg(this.objControl.Name, SeverityLevel.ERROR, ex.Message);
+                this.objControl.objDlg.DTGErrorMsg(this.objControl.Name, SeverityLevel.Error, ex.Message);
                 return unchecked((GeneralCodes)(-2147467259));
             }
         }
@@ -491,7 +491,7 @@ namespace DRAVEVIO.DTM500.Library
             this.objMyAppletRef.fncUnRegisterView(this);
 
             // This always reports OK; the results of the unregister calls are ignored.
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
         #endregion
 
@@ -506,7 +506,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             // Nothing is released here. Unregistering the items and the view happens only through
             // UnRegisterControlItem.
-            return ViewResult.SUCCESS;
+            return ViewResult.S_OK;
         }
 
         /// <summary>
@@ -515,7 +515,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns>view result</returns>
         ViewResult IView.Hide()
         {
-            return ViewResult.SUCCESS;
+            return ViewResult.S_OK;
         }
 
         /// <summary>
@@ -528,7 +528,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns>View Result sucess or Failure</returns>
         ViewResult IView.NotifyChanged(int lAppletItemHandle, bool bShadowValue, int lStateInfo, int lUserlong)
         {
-            GeneralCodes lRetVal = GeneralCodes.OK;
+            GeneralCodes lRetVal = GeneralCodes.S_OK;
             string sValue = string.Empty;
 
             try
@@ -542,7 +542,7 @@ namespace DRAVEVIO.DTM500.Library
                     // case for LEFT UP item change
                     case USERHANDLE_LEFT_UP:
                         lRetVal = this.objMyAppletRef.fncGetAsString(this.intMyItemLeftUpHandle, ref sValue, false);
-                        if (lRetVal == GeneralCodes.OK)
+                        if (lRetVal == GeneralCodes.S_OK)
                         {
                             // The item text is formatted for the display culture, then compared
                             // with the configured name. The control value is written only when
@@ -561,7 +561,7 @@ namespace DRAVEVIO.DTM500.Library
                     // case for RIGHT UP item change
                     case USERHANDLE_RIGHT_UP:
                         lRetVal = this.objMyAppletRef.fncGetAsString(this.intMyItemRightUpHandle, ref sValue, false);
-                        if (lRetVal == GeneralCodes.OK)
+                        if (lRetVal == GeneralCodes.S_OK)
                         {
                             convertGetValue = DTGHelper.ConvertToCultureSpecificNumericValue(this.objCurrentCultureInfo, sValue, 0);
                             if (!convertGetValue.Equals(this.objControl.ObjectNameRightUp))
@@ -574,7 +574,7 @@ namespace DRAVEVIO.DTM500.Library
                     // case for LEFT ARCHIVE item change
                     case USERHANDLE_LEFT_ARCHIVE:
                         lRetVal = this.objMyAppletRef.fncGetAsString(this.intMyItemLeftArchiveHandle, ref sValue, false);
-                        if (lRetVal == GeneralCodes.OK)
+                        if (lRetVal == GeneralCodes.S_OK)
                         {
                             convertGetValue = DTGHelper.ConvertToCultureSpecificNumericValue(this.objCurrentCultureInfo, sValue, 0);
                             if (!convertGetValue.Equals(this.objControl.ObjectNameLeftArchive))
@@ -587,7 +587,7 @@ namespace DRAVEVIO.DTM500.Library
                     // case for RIGHT ARCHIVE item change
                     case USERHANDLE_RIGHT_ARCHIVE:
                         lRetVal = this.objMyAppletRef.fncGetAsString(this.intMyItemRightArchiveHandle, ref sValue, false);
-                        if (lRetVal == GeneralCodes.OK)
+                        if (lRetVal == GeneralCodes.S_OK)
                         {
                             convertGetValue = DTGHelper.ConvertToCultureSpecificNumericValue(this.objCurrentCultureInfo, sValue, 0);
                             if (!convertGetValue.Equals(this.objControl.ObjectNameRightArchive))
@@ -599,14 +599,14 @@ namespace DRAVEVIO.DTM500.Library
                         break;
                 }
 
-                return ViewResult.SUCCESS;
+                return ViewResult.S_OK;
             }
             catch (NullReferenceException)
             {
                 // A missing reference during a notification unregisters the whole view. No message
                 // is shown, unlike the registration paths.
                 this.UnRegisterControlItem();
-                return ViewResult.FAILURE;
+                return ViewResult.E_FAIL;
             }
         }
 
@@ -618,7 +618,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns>View Result sucess of failure</returns>
         ViewResult IView.SetAppletItemManagRef(int lViewHandle, IAppletItemManager clsAppletItemManager)
         {
-            ViewResult result = ViewResult.FAILURE;
+            ViewResult result = ViewResult.E_FAIL;
             // objMyAppletRef is read here, not taken from the clsAppletItemManager parameter, so
             // RegisterControlItem must have run first. SetControlRef must also be set first,
             // because every registration step below reads names from objControl.
@@ -631,7 +631,7 @@ namespace DRAVEVIO.DTM500.Library
 
             // A failed country code lookup is only traced. Registration of the four items still
             // goes ahead, and objCurrentCultureInfo then stays unset.
-            if(result != ViewResult.SUCCESS)
+            if(result != ViewResult.S_OK)
             {
                 Trace.WriteLine("RegisterForCultureInfo failed");
             }
@@ -647,7 +647,7 @@ namespace DRAVEVIO.DTM500.Library
             this.RegisterItemRightArchive();
 
             // This always reports SUCCESS, whatever the culture and item registrations returned.
-            return ViewResult.SUCCESS;
+            return ViewResult.S_OK;
         }
 
         /// <summary>
@@ -656,7 +656,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns> View Result </returns>
         ViewResult IView.Show()
         {
-            return ViewResult.SUCCESS;
+            return ViewResult.S_OK;
         }
         #endregion
         #endregion

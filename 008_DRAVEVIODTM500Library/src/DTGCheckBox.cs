@@ -82,9 +82,9 @@ namespace DRAVEVIO.DTM500.Library
         }
 
 		// UnRegister the control
-		private DTGInterfaces.GeneralCodes UnRegister()
+		private GeneralCodes UnRegister()
 		{
-			DTGInterfaces.GeneralCodes status = 0;
+			GeneralCodes status = 0;
 
 			if (myClass != null)
 			{
@@ -118,15 +118,15 @@ namespace DRAVEVIO.DTM500.Library
             string strToolTip = string.Empty;
 			switch (value)
 			{
-				case ChkParameterIcon.eChkParameterValueNotValid :
+				case ParameterIcon.Invalid :
 					strToolTip = INVALID;
 					break;
 
-				case ChkParameterIcon.eChkParameterValueNoInSafeLimits:
+				case ParameterIcon.Insecure:
 					strToolTip = INSECURE;
                     break;
 
-				case ChkParameterIcon.eChkParameterValueChanged :
+				case ParameterIcon.Modified :
 					strToolTip = MODIFIED;
 					break;
 
@@ -185,27 +185,27 @@ namespace DRAVEVIO.DTM500.Library
             // actually changes, so repeated calls do not count the same change twice.
             if (intOriginalValue != intFloatingValue)
 			{
-				// Control Value is ChkParameterIcon.eChkParameterValueChanged
-				if ((myClass != null) && (SetIcon != ChkParameterIcon.eChkParameterValueChanged) && (ShowIcon == true))
+				// Control Value is ParameterIcon.Modified
+				if ((myClass != null) && (SetIcon != ParameterIcon.Modified) && (ShowIcon == true))
 				{
-					myClass.UpdateDataChangeStatus(ChkParameterIcon.eChkParameterValueChanged, SetIcon);
+					myClass.UpdateDataChangeStatus(ParameterIcon.Modified, SetIcon);
 				}
 				// SetIcon is updated after notifying the parent, because UpdateDataChangeStatus
 				// takes the new state and the previous one.
-				SetIcon = ChkParameterIcon.eChkParameterValueChanged;
+				SetIcon = ParameterIcon.Modified;
 				WriteToolTipIcon(MODIFIED);
 			}
 			else
 			{
 				// Only the modified icon is cleared here. Invalid or out-of-safe-limits icons stay
 				// when the value returns to its original.
-				if (SetIcon == ChkParameterIcon.eChkParameterValueChanged)
+				if (SetIcon == ParameterIcon.Modified)
 				{
 					if ((myClass != null) && (ShowIcon == true))
 					{
-						myClass.UpdateDataChangeStatus(ChkParameterIcon.eChkParameterValueNoIcon, SetIcon);
+						myClass.UpdateDataChangeStatus(ParameterIcon.None, SetIcon);
 					}
-					SetIcon = ChkParameterIcon.eChkParameterValueNoIcon;
+					SetIcon = ParameterIcon.None;
 					WriteToolTipIcon(NONE);
 				}
 			}
@@ -388,11 +388,11 @@ namespace DRAVEVIO.DTM500.Library
             // Update Control to Clipboard-with Data
 			if (intOriginalValue != intFloatingValue)
 			{
-				UpdateControl(DataState.DS_MODIFIED);
+				UpdateControl(DataState.VALID_DATA_MODIFIED);
 			}
 			else
 			{
-				UpdateControl(DataState.DS_UNMODIFIED);
+				UpdateControl(DataState.VALID_DATA_NOT_MODIFIED);
 			}			
 		}
 
@@ -427,13 +427,13 @@ namespace DRAVEVIO.DTM500.Library
 		{
 			// Any icon other than "no icon", including invalid or out of limits, is reported as
 			// modified.
-			if(SetIcon == DTGIntermediateCheckBox.ChkParameterIcon.eChkParameterValueNoIcon)
+			if(SetIcon == ParameterIcon.None)
 			{
-				return DataState.DS_UNMODIFIED;
+				return DataState.VALID_DATA_NOT_MODIFIED;
 			}
 			else
 			{
-				return DataState.DS_MODIFIED;
+				return DataState.VALID_DATA_MODIFIED;
 			}
 		}
 
@@ -453,10 +453,10 @@ namespace DRAVEVIO.DTM500.Library
 			}
 		}
 
-		DTGInterfaces.GeneralCodes IRegUnregister.Register(IAppletItemManager clsAppletItemManager, IResource Parent)
+		GeneralCodes IRegUnregister.Register(IAppletItemManager clsAppletItemManager, IResource Parent)
 		{
 			// Returned if the view fails to set up. The value is the standard COM E_FAIL code.
-			DTGInterfaces.GeneralCodes intError = unchecked((DTGInterfaces.GeneralCodes)0x80004005);		// E_FAIL
+			GeneralCodes intError = unchecked((GeneralCodes)0x80004005);		// E_FAIL
 
             try
             {
@@ -489,11 +489,11 @@ namespace DRAVEVIO.DTM500.Library
 
                 // Registering always starts with no icon. If one was showing, the parent is told
                 // to drop it from its change count.
-                if (myClass != null && SetIcon != ChkParameterIcon.eChkParameterValueNoIcon && ShowIcon == true)
+                if (myClass != null && SetIcon != ParameterIcon.None && ShowIcon == true)
                 {
-                    myClass.UpdateDataChangeStatus(ChkParameterIcon.eChkParameterValueNoIcon, SetIcon);
+                    myClass.UpdateDataChangeStatus(ParameterIcon.None, SetIcon);
                 }
-                SetIcon = ChkParameterIcon.eChkParameterValueNoIcon;
+                SetIcon = ParameterIcon.None;
                 WriteToolTipIcon(NONE);
 
                 return intError;
@@ -517,7 +517,7 @@ namespace DRAVEVIO.DTM500.Library
 		// ************************************
 		// UnRegister this control with PC-Tool
 		// ************************************
-		DTGInterfaces.GeneralCodes IRegUnregister.UnRegister()
+		GeneralCodes IRegUnregister.UnRegister()
 		{
             // Checks if the object name have any value
             if (string.IsNullOrEmpty(ObjectNameCheck))
@@ -548,13 +548,13 @@ namespace DRAVEVIO.DTM500.Library
 			if (true == status)
 			{
 				// View in visual mode, Valid Connection exists
-				SetIcon = ChkParameterIcon.eConnectionTypeNotOnline;
+				SetIcon = ParameterIcon.Refresh;
 				WriteToolTipIcon(NONE);
 			}
 			else
 			{
 				// View no data parameter selected
-				SetIcon = ChkParameterIcon.eChkParameterValueNoIcon;
+				SetIcon = ParameterIcon.None;
 				WriteToolTipIcon(NONE);
 			}
 		}

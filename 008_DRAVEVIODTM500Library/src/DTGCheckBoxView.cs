@@ -35,7 +35,7 @@ namespace DRAVEVIO.DTM500.Library
 
         private int intPrivImportHdl = 0;
         internal bool blnImportInProcess = false;
-        private DataArea.Flags intFlags = DataArea.Flags.NoFlag;
+        private Flags intFlags = Flags.Flags_None;
         private int[] intArray = null;
         private bool blnOEMAllowed = false;
         private int intOEMHandle = 0;
@@ -66,7 +66,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns>returns GeneralCodes enum which represents the error if any.</returns>
         private GeneralCodes RegisterDataSetStatus()
         {
-            GeneralCodes enmResult = GeneralCodes.Failure;
+            GeneralCodes enmResult = GeneralCodes.E_FAIL;
 
             enmResult = myAppletRef.fncRegisterViewAtAppletItem("&&private&&DatasetStatus", false, intMylViewHandle, ref privHdlDataSetStatus, 0, 0);
 
@@ -79,7 +79,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns>returns GeneralCodes enum which represents the error if any.</returns>
         private GeneralCodes UnRegisterDataSetStatus()
         {
-            GeneralCodes enmResult = GeneralCodes.Failure;
+            GeneralCodes enmResult = GeneralCodes.E_FAIL;
 
             enmResult = (GeneralCodes)myAppletRef.fncUnRegisterViewAtAppletItem(intMylViewHandle, privHdlDataSetStatus);
 
@@ -98,7 +98,7 @@ namespace DRAVEVIO.DTM500.Library
 
             enmResult = myAppletRef.fncRegisterViewAtAppletItem("&&private&&ImportActive", false, intMylViewHandle, ref intPrivImportHdl, 0, 0);
 
-            if (enmResult == GeneralCodes.OK)
+            if (enmResult == GeneralCodes.S_OK)
             {
                 enmResult = myAppletRef.fncGetBoolean(intPrivImportHdl, ref blnImportInProcess);
             }
@@ -113,7 +113,7 @@ namespace DRAVEVIO.DTM500.Library
         private GeneralCodes UnRegisterForImport()
         {
             GeneralCodes enmResult = (GeneralCodes)myAppletRef.fncUnRegisterViewAtAppletItem(intMylViewHandle, intPrivImportHdl);
-            if (enmResult == GeneralCodes.OK)
+            if (enmResult == GeneralCodes.S_OK)
             {
                 enmResult = myAppletRef.fncGetBoolean(intPrivImportHdl, ref blnImportInProcess);
             }
@@ -155,7 +155,7 @@ namespace DRAVEVIO.DTM500.Library
             GeneralCodes enmResult;
 
             enmResult = myAppletRef.fncRegisterViewAtAppletItem("&&private&&SaveToDatabaseActive", false, intMylViewHandle, ref privHdlSaveToDataDatabaseActive, 0, 0);
-            if (enmResult != GeneralCodes.OK)
+            if (enmResult != GeneralCodes.S_OK)
             {
                 myControl.objDTGDebuggerHelper.DTGTraceMessage(myControl.Name, Severity.Error, "Registration of &&private&&SaveToDatabaseActive failed");
             }
@@ -170,7 +170,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             GeneralCodes enmResult = (GeneralCodes)myAppletRef.fncUnRegisterViewAtAppletItem(intMylViewHandle, privHdlSaveToDataDatabaseActive);
 
-            if (enmResult != GeneralCodes.OK)
+            if (enmResult != GeneralCodes.S_OK)
             {
                 myControl.objDTGDebuggerHelper.DTGTraceMessage(myControl.Name, Severity.Error, "UnRegistration of &&private&&SaveToDatabaseActive failed");
             }
@@ -189,7 +189,7 @@ namespace DRAVEVIO.DTM500.Library
 
             enmResult = myAppletRef.fncRegisterViewAtAppletItem("&&private&&CurrentSource", false, intMylViewHandle, ref privHdlDataSource, 0, 0);
 
-            if (enmResult != GeneralCodes.OK)
+            if (enmResult != GeneralCodes.S_OK)
             {
                 myControl.objDTGDebuggerHelper.DTGTraceMessage(myControl.Name, Severity.Error, "Registration of &&private&&CurrentSource failed");
             }
@@ -203,7 +203,7 @@ namespace DRAVEVIO.DTM500.Library
         private GeneralCodes UnRegisterDataSource()
         {
             GeneralCodes enmResult = (GeneralCodes)myAppletRef.fncUnRegisterViewAtAppletItem(intMylViewHandle, privHdlDataSource);
-            if (enmResult != GeneralCodes.OK)
+            if (enmResult != GeneralCodes.S_OK)
             {
                 myControl.objDTGDebuggerHelper.DTGTraceMessage(myControl.Name, Severity.Error, "UnRegistration of &&private&&CurrentSource failed");
             }
@@ -217,7 +217,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns>returns GeneralCodes enum which represents the error if any.</returns>
         private GeneralCodes UnRegisterItemCheck()
         {
-            GeneralCodes enmResult = GeneralCodes.Failure;
+            GeneralCodes enmResult = GeneralCodes.E_FAIL;
 
             // Variables to be updated.
             try
@@ -259,7 +259,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns>returns GeneralCodes enum which represents the error if any.</returns>
         private GeneralCodes RegisterItemCheck()
         {
-            GeneralCodes enmResult = GeneralCodes.Failure;
+            GeneralCodes enmResult = GeneralCodes.E_FAIL;
             bool blnDummyOEM = false;
 
             // Variables to be registered
@@ -294,17 +294,17 @@ namespace DRAVEVIO.DTM500.Library
                         break;
                 }
 
-                if (enmResult != GeneralCodes.OK)
+                if (enmResult != GeneralCodes.S_OK)
                 {
                     // If the item itself cannot be registered, the method returns before any later
                     // registration. This skips the UnRegisterControlItem clean-up further down.
-                    return GeneralCodes.Failure;
+                    return GeneralCodes.E_FAIL;
                 }
 
                 // "&&private&&UserLevel"
                 enmResult = myAppletRef.fncRegisterViewAtAppletItem("&&private&&UserLevel", false, intMylViewHandle, ref intUserLevelHandle, 0, 0);
                 int intUserLvl = 0;
-                if (enmResult == GeneralCodes.OK)
+                if (enmResult == GeneralCodes.S_OK)
                 {
                     enmResult = myAppletRef.GetUIntValue(intUserLevelHandle, ref intUserLvl);
                     enmUserLevel = (SV4USER)intUserLvl;
@@ -324,7 +324,7 @@ namespace DRAVEVIO.DTM500.Library
                 enmResult = ObjDD.GetObjectDataTypeInfo(myControl.ObjectNameCheck, out strDataType, out enmDataTypeCheck, out intLength, out enmFormatType, out strDisplayFormat);
 
                 // Get Object Rest
-                DataArea.Flags intFlgs;
+                Flags intFlgs;
                 double dblUpperLimit;
                 double dblLowerLimit;
                 string strDescription;
@@ -342,9 +342,9 @@ namespace DRAVEVIO.DTM500.Library
             {
             }
 
-            if (enmResult == GeneralCodes.OK)
+            if (enmResult == GeneralCodes.S_OK)
             {
-                if ((intFlags & DataArea.Flags.ReadWriteProtectedByOEMAccess) != 0)
+                if ((intFlags & Flags.Flags_OemService) != 0)
                 {
                     blnOEMFlag = true;
                     UpdateOEMAccess(blnDummyOEM, true);
@@ -358,12 +358,12 @@ namespace DRAVEVIO.DTM500.Library
 
                 // Only boolean and DS_367 items can be shown; any other data type unregisters the
                 // view again.
-                if (enmDataTypeCheck == DataTypeId.D_BOOLEAN || enmDataTypeCheck == DataTypeId.DS_367)
+                if (enmDataTypeCheck == DataTypeId.DataTypeId_Boolean || enmDataTypeCheck == DataTypeId.DataTypeId_UInt)
                 {
                     int intTempValue = 0;
                     // The DS_367 type maps 1 to checked (1), 0 to unchecked (0) and any other raw
                     // value to 2, the third CheckState. When the mask is 0 the state stays 0.
-                    if (enmDataTypeCheck == DataTypeId.DS_367)
+                    if (enmDataTypeCheck == DataTypeId.DataTypeId_UInt)
                     {
                         if (intUint != 0)
                         {
@@ -452,49 +452,49 @@ namespace DRAVEVIO.DTM500.Library
             // Access levels are only worked out for current-value items (cycle time 0) that have a
             // read/write protection flag. All other items stay read-only and get no status text
             // update.
-            if (((intFlags & DataArea.Flags.ReadWriteProtected) != 0) && (myControl.CycleTimeCheck == 0))
+            if (((intFlags & Flags.Flags_Write) != 0) && (myControl.CycleTimeCheck == 0))
             {
                 // Let us assume, the control is readonly
                 enmUserStatusCheck = UserStatus.ReadOnly;
-                if ((intFlags & DataArea.Flags.WriteProtected) != 0)
+                if ((intFlags & Flags.Flags_Operator) != 0)
                 {
                     // The protection flags are checked from least to most restrictive. Each level
                     // admits the higher user levels, and SERVICE is admitted only with OEM access.
                     if (
-                            enmUserLevel == SV4USER.OPERATION
-                            || enmUserLevel == SV4USER.CONFIGURATION
-                            || enmUserLevel == SV4USER.COMMISSIONING
-                            || (enmUserLevel == SV4USER.SERVICE && blnOEMAllowed)
+                            enmUserLevel == SV4USER.OPERATOR
+                            || enmUserLevel == SV4USER.MAINTENANCE
+                            || enmUserLevel == SV4USER.PLANNINGENGINEER
+                            || (enmUserLevel == SV4USER.PLANNINGENGINEER && blnOEMAllowed)
                         )
                     {
                         enmUserStatusCheck = UserStatus.ReadWrite;
                     }
                 }
-                else if ((intFlags & DataArea.Flags.ReadWriteByOperation) != 0)
+                else if ((intFlags & Flags.Flags_Maintenance) != 0)
                 {
                     if (
-                            enmUserLevel == SV4USER.CONFIGURATION
-                            || enmUserLevel == SV4USER.COMMISSIONING
-                            || (enmUserLevel == SV4USER.SERVICE && blnOEMAllowed)
+                            enmUserLevel == SV4USER.MAINTENANCE
+                            || enmUserLevel == SV4USER.PLANNINGENGINEER
+                            || (enmUserLevel == SV4USER.PLANNINGENGINEER && blnOEMAllowed)
                         )
                     {
                         enmUserStatusCheck = UserStatus.ReadWrite;
                     }
                 }
-                else if ((intFlags & DataArea.Flags.ReadWriteByConfiguration) != 0)
+                else if ((intFlags & Flags.Flags_PlanningEngineer) != 0)
                 {
                     if (
-                            enmUserLevel == SV4USER.COMMISSIONING
-                            || (enmUserLevel == SV4USER.SERVICE && blnOEMAllowed)
+                            enmUserLevel == SV4USER.PLANNINGENGINEER
+                            || (enmUserLevel == SV4USER.PLANNINGENGINEER && blnOEMAllowed)
                         )
                     {
                         enmUserStatusCheck = UserStatus.ReadWrite;
                     }
                 }
-                else if ((intFlags & DataArea.Flags.ReadWriteByCommissioning) != 0)
+                else if ((intFlags & Flags.Flags_OemService) != 0)
                 {
                     if (
-                            (enmUserLevel == SV4USER.SERVICE && blnOEMAllowed)
+                            (enmUserLevel == SV4USER.PLANNINGENGINEER && blnOEMAllowed)
                         )
                     {
                         enmUserStatusCheck = UserStatus.ReadWrite;
@@ -526,19 +526,19 @@ namespace DRAVEVIO.DTM500.Library
 
             switch (status)
             {
-                case ChkParameterIcon.NoChange:
+                case ParameterIcon.Modified:
                     // NoChange means a modified, unwritten value, so it is counted in the Modified
                     // counter.
                     myAppletRef.fncIncrementIntValue(intDataModifiedHandle, ref intModified);
                     switch (prevStatus)
                     {
-                        case ChkParameterIcon.Insecure:
+                        case ParameterIcon.Insecure:
                             if (intInsecure > 0)
                             {
                                 myAppletRef.fncDecrementIntValue(intDataInsecureHandle, ref intInsecure);
                             }
                             break;
-                        case ChkParameterIcon.Invalid:
+                        case ParameterIcon.Invalid:
                             if (intInvalid > 0)
                             {
                                 myAppletRef.fncDecrementIntValue(intDataInvalidHandle, ref intInvalid);
@@ -546,17 +546,17 @@ namespace DRAVEVIO.DTM500.Library
                             break;
                     }
                     break;
-                case ChkParameterIcon.Invalid:
+                case ParameterIcon.Invalid:
                     myAppletRef.fncIncrementIntValue(intDataInvalidHandle, ref intInvalid);
                     switch (prevStatus)
                     {
-                        case ChkParameterIcon.NoChange:
+                        case ParameterIcon.Modified:
                             if (intModified > 0)
                             {
                                 myAppletRef.fncDecrementIntValue(intDataModifiedHandle, ref intModified);
                             }
                             break;
-                        case ChkParameterIcon.Insecure:
+                        case ParameterIcon.Insecure:
                             if (intInsecure > 0)
                             {
                                 myAppletRef.fncDecrementIntValue(intDataInsecureHandle, ref intInsecure);
@@ -564,17 +564,17 @@ namespace DRAVEVIO.DTM500.Library
                             break;
                     }
                     break;
-                case ChkParameterIcon.Insecure:
+                case ParameterIcon.Insecure:
                     myAppletRef.fncIncrementIntValue(intDataInsecureHandle, ref intInsecure);
                     switch (prevStatus)
                     {
-                        case ChkParameterIcon.NoChange:
+                        case ParameterIcon.Modified:
                             if (intModified > 0)
                             {
                                 myAppletRef.fncDecrementIntValue(intDataModifiedHandle, ref intModified);
                             }
                             break;
-                        case ChkParameterIcon.Invalid:
+                        case ParameterIcon.Invalid:
                             if (intInvalid > 0)
                             {
                                 myAppletRef.fncDecrementIntValue(intDataInvalidHandle, ref intInvalid);
@@ -582,22 +582,22 @@ namespace DRAVEVIO.DTM500.Library
                             break;
                     }
                     break;
-                case ChkParameterIcon.Write:
+                case ParameterIcon.None:
                     switch (prevStatus)
                     {
-                        case ChkParameterIcon.NoChange:
+                        case ParameterIcon.Modified:
                             if (intModified > 0)
                             {
                                 myAppletRef.fncDecrementIntValue(intDataModifiedHandle, ref intModified);
                             }
                             break;
-                        case ChkParameterIcon.Invalid:
+                        case ParameterIcon.Invalid:
                             if (intInvalid > 0)
                             {
                                 myAppletRef.fncDecrementIntValue(intDataInvalidHandle, ref intInvalid);
                             }
                             break;
-                        case ChkParameterIcon.Insecure:
+                        case ParameterIcon.Insecure:
                             if (intInsecure > 0)
                             {
                                 myAppletRef.fncDecrementIntValue(intDataInsecureHandle, ref intInsecure);
@@ -611,7 +611,7 @@ namespace DRAVEVIO.DTM500.Library
         internal GeneralCodes RegisterControlItem(IAppletItemManager clsAppletItemManager)
         {
             myAppletRef = clsAppletItemManager;
-            GeneralCodes enmResult = GeneralCodes.Failure;
+            GeneralCodes enmResult = GeneralCodes.E_FAIL;
 
             try
             {
@@ -627,7 +627,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             // The view itself is unregistered only after all item registrations have been removed.
             GeneralCodes enmResult = UnRegisterItemCheck();
-            if (enmResult == GeneralCodes.OK)
+            if (enmResult == GeneralCodes.S_OK)
             {
                 enmResult = myAppletRef.fncUnRegisterView(this);
             }
@@ -637,7 +637,7 @@ namespace DRAVEVIO.DTM500.Library
 
         internal GeneralCodes fncPutAsBoolean(bool bValue)
         {
-            GeneralCodes enmResult = GeneralCodes.Failure;
+            GeneralCodes enmResult = GeneralCodes.E_FAIL;
             double dblTempVal = 0;
             try
             {
@@ -646,7 +646,7 @@ namespace DRAVEVIO.DTM500.Library
                 {
                     // Read Current value first
                     enmResult = myAppletRef.fncGetUIntValue(intMylItemCheckHandle, ref dblTempVal);
-                    if (enmResult == GeneralCodes.OK)
+                    if (enmResult == GeneralCodes.S_OK)
                     {
                         if (bValue)
                         {
@@ -682,7 +682,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <summary> Counter for the number of checkbox containing the same DataSetStatus item</summary>
         internal GeneralCodes IncrementDataSetStatusCount()
         {
-            GeneralCodes enmResult = GeneralCodes.Failure;
+            GeneralCodes enmResult = GeneralCodes.E_FAIL;
             try
             {
                 enmResult = myAppletRef.fncIncrementIntValue(privHdlDataSetStatus, ref intDataSetStatusCount);
@@ -696,7 +696,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <summary>Counter for the number of checkbox containing the same DataSetStatus item</summary>
         internal GeneralCodes DecrementDataSetStatusCount()
         {
-            GeneralCodes enmResult = GeneralCodes.Failure;
+            GeneralCodes enmResult = GeneralCodes.E_FAIL;
             try
             {
                 enmResult = myAppletRef.fncDecrementIntValue(privHdlDataSetStatus, ref intDataSetStatusCount);
@@ -742,12 +742,12 @@ namespace DRAVEVIO.DTM500.Library
 
         ViewResult IView.Destroy()
         {
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         ViewResult IView.Hide()
         {
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         /// <summary>
@@ -792,7 +792,7 @@ namespace DRAVEVIO.DTM500.Library
 
                     //DataSet
                     enmResult = myAppletRef.GetUIntValue(privHdlDataSource, ref intDataSet);
-                    if (enmResult == GeneralCodes.OK)
+                    if (enmResult == GeneralCodes.S_OK)
                     {
                         // A data source of 1 selects the working copy as the reference; 2 selects
                         // the shadow copy, but only for device objects.
@@ -835,10 +835,10 @@ namespace DRAVEVIO.DTM500.Library
                 else// Update even if import is in process
                 {
                     int intCompensateValue = GetOldValue();
-                    if (intCompensateValue.CompareTo(intValue) != 0 && myControl.Enabled && myControl.SetIcon == ChkParameterIcon.Write)
+                    if (intCompensateValue.CompareTo(intValue) != 0 && myControl.Enabled && myControl.SetIcon == ParameterIcon.None)
                     {
-                        this.UpdateDataChangeStatus(ChkParameterIcon.NoChange, myControl.SetIcon);
-                        myControl.SetIcon = ChkParameterIcon.NoChange;
+                        this.UpdateDataChangeStatus(ParameterIcon.Modified, myControl.SetIcon);
+                        myControl.SetIcon = ParameterIcon.Modified;
                         myControl.WriteToolTipIcon(MODIFIED);
                     }
                 }
@@ -873,18 +873,18 @@ namespace DRAVEVIO.DTM500.Library
                 try
                 {
                     enmResult = myAppletRef.GetUIntValue(intMyConnectHandle, ref intValue);
-                    if (enmResult == GeneralCodes.OK)
+                    if (enmResult == GeneralCodes.S_OK)
                     {
                         // Repeated notifications with an unchanged connect state are ignored.
                         if (intConnectState == intValue)
                         {
-                            return ViewResult.OK;
+                            return ViewResult.S_OK;
                         }
                         intConnectState = intValue;
                         if (myControl.CycleTimeCheck != 0)
                         {
                             enmResult = myAppletRef.GetUIntValue(intMyConnectHandle, ref intValue);
-                            if (enmResult == GeneralCodes.OK)
+                            if (enmResult == GeneralCodes.S_OK)
                             {
                                 // Value 2 shows the control as connected. Other successful reads
                                 // change nothing, and only a failed read shows it as disconnected.
@@ -925,7 +925,7 @@ namespace DRAVEVIO.DTM500.Library
             {
                 bool blnFdtLocked = true;
                 enmResult = myAppletRef.fncGetBooleanValue(intHdlFDTLock, ref blnFdtLocked);
-                if (enmResult == GeneralCodes.OK)
+                if (enmResult == GeneralCodes.S_OK)
                 {
                     if (blnFdtLocked)
                     {
@@ -966,7 +966,7 @@ namespace DRAVEVIO.DTM500.Library
                 // Originals and icons are refreshed only when the data source really changes.
                 if (intPrevSource != intDataSet)
                 {
-                    if (enmResult == GeneralCodes.OK)
+                    if (enmResult == GeneralCodes.S_OK)
                     {
                         if (intDataSet == 1) // Working Copy
                         {
@@ -998,7 +998,7 @@ namespace DRAVEVIO.DTM500.Library
                 // Bit 16 of the state info is required before the user level is read again.
                 if ((iStateInfo & 16) == 0)
                 {
-                    return ViewResult.OK;
+                    return ViewResult.S_OK;
                 }
                 enmResult = (GeneralCodes)myAppletRef.GetUIntValue(intUserLevelHandle, ref intValue);
                 enmUserLevel = (SV4USER)intValue;
@@ -1011,7 +1011,7 @@ namespace DRAVEVIO.DTM500.Library
                 enmResult = myAppletRef.fncGetBooleanValue(privHdlSaveToDataDatabaseActive, ref blnSaveToDatabaseActive);
             }
             #endregion
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         ViewResult IView.SetAppletItemManagRef(int lViewHandle, IAppletItemManager clsAppletItemManager)
@@ -1023,32 +1023,32 @@ namespace DRAVEVIO.DTM500.Library
 
             // Source registration
             GeneralCodes enmResult = RegisterDataSource();
-            if (enmResult != GeneralCodes.OK)
+            if (enmResult != GeneralCodes.S_OK)
             {
-                return ViewResult.NOT_OK;
+                return ViewResult.E_FAIL;
             }
             // Register Item and display value.
             enmResult = RegisterItemCheck();
-            if (enmResult != GeneralCodes.OK)
+            if (enmResult != GeneralCodes.S_OK)
             {
-                return ViewResult.NOT_OK;
+                return ViewResult.E_FAIL;
             }
             // Register Button for event.
-            if (enmResult == GeneralCodes.OK)
+            if (enmResult == GeneralCodes.S_OK)
             {
                 enmResult = RegisterForImport();
             }
 
-            if (enmResult == GeneralCodes.OK)
+            if (enmResult == GeneralCodes.S_OK)
             {
                 enmResult = RegisterFdtLocked();
             }
             //Register  DataSetStatus
-            if (enmResult == GeneralCodes.OK)
+            if (enmResult == GeneralCodes.S_OK)
             {
                 enmResult = this.RegisterDataSetStatus();
             }
-            if (enmResult == GeneralCodes.OK)
+            if (enmResult == GeneralCodes.S_OK)
             {
                 enmResult = RegisterSaveToDatabaseActive();
             }
@@ -1060,20 +1060,20 @@ namespace DRAVEVIO.DTM500.Library
 
             //Dirty Registration
             enmResult = myAppletRef.GetItemHandle("&&private&&DataModified", out intDataModifiedHandle);
-            if (enmResult != GeneralCodes.OK)
+            if (enmResult != GeneralCodes.S_OK)
             {
-                return ViewResult.NOT_OK;
+                return ViewResult.E_FAIL;
             }
             enmResult = myAppletRef.GetItemHandle("&&private&&DataInsecure", out intDataInsecureHandle);
-            if (enmResult != GeneralCodes.OK)
+            if (enmResult != GeneralCodes.S_OK)
             {
-                return ViewResult.NOT_OK;
+                return ViewResult.E_FAIL;
             }
 
             enmResult = myAppletRef.GetItemHandle("&&private&&DataInvalid", out intDataInvalidHandle);
-            if (enmResult != GeneralCodes.OK)
+            if (enmResult != GeneralCodes.S_OK)
             {
-                return ViewResult.NOT_OK;
+                return ViewResult.E_FAIL;
             }
 
 
@@ -1084,27 +1084,27 @@ namespace DRAVEVIO.DTM500.Library
                 int intCompensateValue = GetOldValue();
                 if (intCompensateValue.CompareTo(this.intViewValue) != 0)
                 {
-                    if (myControl.SetIcon != ChkParameterIcon.NoChange)
+                    if (myControl.SetIcon != ParameterIcon.Modified)
                     {
-                        this.UpdateDataChangeStatus(ChkParameterIcon.NoChange, myControl.SetIcon);
+                        this.UpdateDataChangeStatus(ParameterIcon.Modified, myControl.SetIcon);
                     }
-                    myControl.SetIcon = ChkParameterIcon.NoChange;
+                    myControl.SetIcon = ParameterIcon.Modified;
                     myControl.WriteToolTipIcon(MODIFIED);
                 }
             }
-            if (enmResult == GeneralCodes.OK)
+            if (enmResult == GeneralCodes.S_OK)
             {
-                return ViewResult.OK;
+                return ViewResult.S_OK;
             }
             else
             {
-                return ViewResult.NOT_OK;
+                return ViewResult.E_FAIL;
             }
         }
 
         ViewResult IView.Show()
         {
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         internal int GetValue(bool bShadow)
@@ -1116,7 +1116,7 @@ namespace DRAVEVIO.DTM500.Library
                 bShadow = false;
             }
             int intTempValue = 0;
-            if (enmDataTypeCheck == DataTypeId.DS_367)
+            if (enmDataTypeCheck == DataTypeId.DataTypeId_UInt)
             {
                 if (intUint != 0)
                 {
@@ -1160,7 +1160,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             int intTempValue = 0;
 
-            if (enmDataTypeCheck == DataTypeId.DS_367)
+            if (enmDataTypeCheck == DataTypeId.DataTypeId_UInt)
             {
                 if (intUint != 0)
                 {
@@ -1285,14 +1285,14 @@ namespace DRAVEVIO.DTM500.Library
                 // (cycle time 0). Cyclic and shadow bindings keep their icon.
                 if (myControl.CycleTimeCheck == 0)
                 {
-                    if (myControl.SetIcon != ChkParameterIcon.Write)
+                    if (myControl.SetIcon != ParameterIcon.None)
                     {
                         // The counters move from the previous icon's bucket before SetIcon is
                         // overwritten. Reversing these two steps would decrement the wrong
                         // counter.
-                        this.UpdateDataChangeStatus(ChkParameterIcon.Write, myControl.SetIcon);
+                        this.UpdateDataChangeStatus(ParameterIcon.None, myControl.SetIcon);
                     }
-                    myControl.SetIcon = ChkParameterIcon.Write;
+                    myControl.SetIcon = ParameterIcon.None;
                     myControl.WriteToolTipIcon(NONE);
                 }
 

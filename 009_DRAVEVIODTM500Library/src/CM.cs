@@ -306,7 +306,7 @@ namespace DRAVEVIO.DTM500.Library
                   if ((value == true) && (value != this.blnEnabled))
                      {
                      // Register sequence for events
-                     if (this.objSequence.EnableSequence(true) != GeneralCodes.DTM_SUCCESS)
+                     if (this.objSequence.EnableSequence(true) != GeneralCodes.S_OK)
                         {
                         // On failure blnEnabled keeps its old value and subscribers get
                         // EnmInitialisationFailed. This state does not trigger InitializeProp.
@@ -322,7 +322,7 @@ namespace DRAVEVIO.DTM500.Library
                   else if ((value == false) && (value != this.blnEnabled))
                      {
                      // Unregister sequence from events
-                     if (this.objSequence.EnableSequence(false) != GeneralCodes.DTM_SUCCESS)
+                     if (this.objSequence.EnableSequence(false) != GeneralCodes.S_OK)
 
                         {
                         FncSequenceState(SequenceState.EnmInitialisationFailed);
@@ -340,7 +340,7 @@ namespace DRAVEVIO.DTM500.Library
                if ((value == true) && (value != this.blnEnabled))
                   {
                   // Register sequence for events
-                  if (this.objSequence.EnableSequence(true) != GeneralCodes.DTM_SUCCESS)
+                  if (this.objSequence.EnableSequence(true) != GeneralCodes.S_OK)
                      {
                      FncSequenceState(SequenceState.EnmInitialisationFailed);
                      }
@@ -354,7 +354,7 @@ namespace DRAVEVIO.DTM500.Library
                else if ((value == false) && (value != this.blnEnabled))
                   {
                   // Unregister sequence from events
-                  if (this.objSequence.EnableSequence(false) != GeneralCodes.DTM_SUCCESS)
+                  if (this.objSequence.EnableSequence(false) != GeneralCodes.S_OK)
 
                      {
                      FncSequenceState(SequenceState.EnmInitialisationFailed);
@@ -445,7 +445,7 @@ namespace DRAVEVIO.DTM500.Library
                      // like a failed registration.
                      if (MCM.CanRegisterCyclic() == true)
                         {
-                        if (this.objSequence.RegisterSequence(this.strSequenceName, filterName, this.blnCycle) != GeneralCodes.DTM_SUCCESS)
+                        if (this.objSequence.RegisterSequence(this.strSequenceName, filterName, this.blnCycle) != GeneralCodes.S_OK)
                            {
                            // On failure objSequence and objAppItemMgr are cleared and isDisposed
                            // is set, but strSequenceName keeps the new name.
@@ -454,7 +454,7 @@ namespace DRAVEVIO.DTM500.Library
                            }
                         else
                            {
-                           enmRetVal = GeneralCodes.DTM_SUCCESS;
+                           enmRetVal = GeneralCodes.S_OK;
                            }
                         }
                      else
@@ -465,14 +465,14 @@ namespace DRAVEVIO.DTM500.Library
                      }
                   else
                      {
-                     if (this.objSequence.RegisterSequence(this.strSequenceName, filterName, this.blnCycle) != GeneralCodes.DTM_SUCCESS)
+                     if (this.objSequence.RegisterSequence(this.strSequenceName, filterName, this.blnCycle) != GeneralCodes.S_OK)
                         {
                         Dispose(true);
                         enmRetVal = unchecked((GeneralCodes)0x80004005);
                         }
                      else
                         {
-                        enmRetVal = GeneralCodes.DTM_SUCCESS;
+                        enmRetVal = GeneralCodes.S_OK;
                         }
                      }
 
@@ -545,7 +545,7 @@ namespace DRAVEVIO.DTM500.Library
             {
             // Exceptions are only traced, never rethrown, so callers cannot tell whether
             // unregistering failed.
-            DTGDebuggerHelper.GetInstance.DTGTraceMessage("clsCM", Severity.ERROR, ex.Message);
+            DTGDebuggerHelper.GetInstance.DTGTraceMessage("clsCM", Severity.Error, ex.Message);
             }
          }
       #endregion
@@ -579,7 +579,7 @@ namespace DRAVEVIO.DTM500.Library
       internal void FncSequenceState(SequenceState State)
          {
          OnSequenceState(State);
-         if (State == SequenceState.EnmSequenceFinished)
+         if (State == SequenceState.EnmReady)
             {
             InitializeProp();
             }

@@ -464,7 +464,7 @@ namespace DRAVEVIO.DTM500.Library
             string strTemp = string.Empty;
 
             int nr = 0;
-            GeneralCodes enuvaltostring = GeneralCodes.Success;
+            GeneralCodes enuvaltostring = GeneralCodes.S_OK;
 
             retVal = true;
 
@@ -472,7 +472,7 @@ namespace DRAVEVIO.DTM500.Library
             // through to the text checks.
             enuvaltostring = DTGHelper.StringToLong(inChar, out nr);
 
-            if (enuvaltostring == GeneralCodes.Success)
+            if (enuvaltostring == GeneralCodes.S_OK)
             {
                 // A response element is one byte, so values above 255 are refused.
                 if (nr > 255)

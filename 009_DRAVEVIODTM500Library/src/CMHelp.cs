@@ -179,7 +179,7 @@ namespace DRAVEVIO.DTM500.Library
                 // Only a null reference, for example a missing attribute, is caught; load errors
                 // from XmlDocument are thrown to the caller.
                 MCM.objDTGDebuggerHelper.DTGTraceMessage(CMHelp.strComponentName, 
-                    Severity.SEVERITY_ERROR, e.Message + " : " + e.StackTrace);
+                    Severity.Error, e.Message + " : " + e.StackTrace);
                 Result = false;
                 return Result;
             }
@@ -312,7 +312,7 @@ namespace DRAVEVIO.DTM500.Library
             catch (NullReferenceException e)
             {
                 MCM.objDTGDebuggerHelper.DTGTraceMessage(CMHelp.strComponentName, 
-                 Severity.SEVERITY_ERROR, e.Message + " : " + e.StackTrace);
+                 Severity.Error, e.Message + " : " + e.StackTrace);
                 return false;
             }
 
@@ -384,7 +384,7 @@ namespace DRAVEVIO.DTM500.Library
             catch (NullReferenceException e)
             {
                 MCM.objDTGDebuggerHelper.DTGTraceMessage(CMHelp.strComponentName, 
-                 Severity.SEVERITY_ERROR, e.Message + " : " + e.StackTrace);
+                 Severity.Error, e.Message + " : " + e.StackTrace);
                 return false;
             }
 
@@ -627,7 +627,7 @@ namespace DRAVEVIO.DTM500.Library
             catch (NullReferenceException e)
             {
                 MCM.objDTGDebuggerHelper.DTGTraceMessage(CMHelp.strComponentName, 
-                    Severity.SEVERITY_ERROR, e.Message + " : " + e.StackTrace);
+                    Severity.Error, e.Message + " : " + e.StackTrace);
                 return false;
             }
         }
@@ -694,7 +694,7 @@ namespace DRAVEVIO.DTM500.Library
             catch (NullReferenceException e)
             {
                 MCM.objDTGDebuggerHelper.DTGTraceMessage(CMHelp.strComponentName, 
-                  Severity.SEVERITY_ERROR, e.Message + " : " + e.StackTrace);
+                  Severity.Error, e.Message + " : " + e.StackTrace);
                 return false;
             }
         }

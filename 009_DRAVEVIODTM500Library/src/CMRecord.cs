@@ -99,13 +99,13 @@ namespace DRAVEVIO.DTM500.Library
         ViewResult IView.Destroy()
         {
             //Not in use, but this member must be implemented since IView is an interface
-            return ViewResult.VIEW_RESULT_OK;
+            return ViewResult.S_OK;
         }
 
         ViewResult IView.Hide()
         {
             //Not in use, but this member must be implemented since IView is an interface
-            return ViewResult.VIEW_RESULT_OK;
+            return ViewResult.S_OK;
         }
 
         /// <summary>
@@ -119,13 +119,13 @@ namespace DRAVEVIO.DTM500.Library
         {
             //Verify that its this object that is notified and that the job has started
             if (lAppletItemHandle == intStateHdl && blnRecordActive
-                && ((lStateInfo & Convert.ToInt32(AppletItemState.AIS_CONT_DIAG 
-                | AppletItemState.AIS_SEMCODE_AVAILABLE, CultureInfo.CurrentCulture)) == 0))
+                && ((lStateInfo & Convert.ToInt32(AppletItemState.APPLETITEM_STATE_CHANGE_CURRENT_SOURCE 
+                | AppletItemState.APPLETITEM_STATE_FIRST_NOTIFY, CultureInfo.CurrentCulture)) == 0))
             {
                 GetStateInfo();
             }
 
-            return ViewResult.VIEW_RESULT_OK;
+            return ViewResult.S_OK;
         }
 
         ViewResult IView.SetAppletItemManagRef(int lViewHandle,
@@ -134,13 +134,13 @@ namespace DRAVEVIO.DTM500.Library
             // The manager reference passed in is not kept; only the view handle is stored, and
             // RegisterRecord tests it for a non-zero value.
             intViewHdl = lViewHandle;
-            return ViewResult.VIEW_RESULT_OK;
+            return ViewResult.S_OK;
         }
 
         ViewResult IView.Show()
         {
             //Not in use, but this member must be implemented since IView is an interface
-            return ViewResult.VIEW_RESULT_OK;
+            return ViewResult.S_OK;
         }
 
         #endregion
@@ -166,8 +166,8 @@ namespace DRAVEVIO.DTM500.Library
         {
             // Fails unless all three handles came back non-zero and every item registration
             // succeeded.
-            GeneralCodes retVal = GeneralCodes.UnspecifiedFailure;
-            GeneralCodes retVal2 = GeneralCodes.Success;
+            GeneralCodes retVal = GeneralCodes.E_FAIL;
+            GeneralCodes retVal2 = GeneralCodes.S_OK;
 
             this.strRecordName = sRecordName;
 
@@ -213,11 +213,11 @@ namespace DRAVEVIO.DTM500.Library
                 }
 
 
-                if (intStateHdl != 0 && intResponseHdl != 0 && intResponseControlHdl != 0 && retVal2 == GeneralCodes.Success)
+                if (intStateHdl != 0 && intResponseHdl != 0 && intResponseControlHdl != 0 && retVal2 == GeneralCodes.S_OK)
                 {
                     // The fncRegisterView result is replaced only on full success; otherwise it is
                     // returned as is.
-                    retVal = GeneralCodes.Success;
+                    retVal = GeneralCodes.S_OK;
                 }
 
                 return retVal;
@@ -225,7 +225,7 @@ namespace DRAVEVIO.DTM500.Library
             catch (NullReferenceException e)
             {
                 MCM.objDTGDebuggerHelper.DTGTraceMessage(CMRecord.strComponentName, 
-                    Severity.SEVERITY_ERROR, e.Message + " : " + e.StackTrace);
+                    Severity.Error, e.Message + " : " + e.StackTrace);
             }
 
             return retVal;
@@ -255,7 +255,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             // Re-registers the two items removed by DisableRecord. The response item is left as
             // RegisterRecord registered it.
-            GeneralCodes retVal = GeneralCodes.UnspecifiedFailure;
+            GeneralCodes retVal = GeneralCodes.E_FAIL;
 
             try
             {
@@ -284,7 +284,7 @@ namespace DRAVEVIO.DTM500.Library
             {
                 //VSTFS bug 2692
                 MCM.objDTGDebuggerHelper.DTGTraceMessage(CMRecord.strComponentName,  
-                    Severity.SEVERITY_ERROR, e.Message + " : " + e.StackTrace);
+                    Severity.Error, e.Message + " : " + e.StackTrace);
                 return retVal;
             }
         }
@@ -307,7 +307,7 @@ namespace DRAVEVIO.DTM500.Library
             {
                 //VSTFS bug 2692
                 MCM.objDTGDebuggerHelper.DTGTraceMessage(CMRecord.strComponentName, 
-                 Severity.SEVERITY_ERROR, e.Message + " : " + e.StackTrace);
+                 Severity.Error, e.Message + " : " + e.StackTrace);
             }
         }
 
@@ -356,7 +356,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             // A filter that already exists with the same response code and error code is not added
             // again and the call returns failure.
-            GeneralCodes retVal = GeneralCodes.UnspecifiedFailure;
+            GeneralCodes retVal = GeneralCodes.E_FAIL;
             CMFilterItem objFilterRec;
             int intEnumRetVal = 0;
 
@@ -381,7 +381,7 @@ namespace DRAVEVIO.DTM500.Library
 
                 objHashRecordFilter.Add(objFilterRec);
 
-                retVal = GeneralCodes.Success;
+                retVal = GeneralCodes.S_OK;
 
                 // Only new filters are written to file; a duplicate returns before any file
                 // access.
@@ -399,7 +399,7 @@ namespace DRAVEVIO.DTM500.Library
                     {
                         // The filter stays in memory even when the file cannot be opened, so
                         // memory and file can differ.
-                        retVal = GeneralCodes.UnspecifiedFailure;
+                        retVal = GeneralCodes.E_FAIL;
                     }
                 }
             }
@@ -438,7 +438,7 @@ namespace DRAVEVIO.DTM500.Library
                                                      ref bool SaveFilter)
         {
             // A missing filter gives failure, but the file delete below still runs.
-            GeneralCodes retVal = GeneralCodes.UnspecifiedFailure;
+            GeneralCodes retVal = GeneralCodes.E_FAIL;
             int intFilterNo = 0;
 
             intFilterNo = GetFilter(ResponseCode, errorCode);
@@ -448,7 +448,7 @@ namespace DRAVEVIO.DTM500.Library
             {
                 //Remove the supplied item
                 objHashRecordFilter.RemoveAt(intFilterNo);
-                retVal = GeneralCodes.Success;
+                retVal = GeneralCodes.S_OK;
             }
 
             if (SaveFilter && !string.IsNullOrEmpty(objSequence.FileFilterName))
@@ -470,7 +470,7 @@ namespace DRAVEVIO.DTM500.Library
                 }
                 else
                 {
-                    retVal = GeneralCodes.UnspecifiedFailure;
+                    retVal = GeneralCodes.E_FAIL;
                 }
             }
 
@@ -568,7 +568,7 @@ namespace DRAVEVIO.DTM500.Library
             // Looks for a stored filter with the same error code whose pattern matches the current
             // response. On a match the response code is emptied and the filter's action is
             // returned.
-            GeneralCodes dumRetVal = GeneralCodes.UnspecifiedFailure;
+            GeneralCodes dumRetVal = GeneralCodes.E_FAIL;
             CMFilterItem objHashFilter = null;
             int[] responseCode = new int[0];
             // One slot per response element. The array is reused for every filter, so values that
@@ -590,7 +590,7 @@ namespace DRAVEVIO.DTM500.Library
                 responseCode = new int[MCM.NOOFRESPONSECODES];
                 Array.Copy(_localResponseCode, responseCode, MCM.NOOFRESPONSECODES);
 
-                if (objHashRecordFilter != null && dumRetVal == GeneralCodes.Success)
+                if (objHashRecordFilter != null && dumRetVal == GeneralCodes.S_OK)
                 {
                     //Look for a match in all filters
                     for (count = 0; count < objHashRecordFilter.Count; count++)
@@ -635,7 +635,7 @@ namespace DRAVEVIO.DTM500.Library
             {
                 //VSTS bug 2692
                 MCM.objDTGDebuggerHelper.DTGTraceMessage(CMRecord.strComponentName,  
-                    Severity.SEVERITY_ERROR, e.Message + " : " + e.StackTrace);
+                    Severity.Error, e.Message + " : " + e.StackTrace);
             }
 
             return matchFilter;
@@ -734,16 +734,16 @@ namespace DRAVEVIO.DTM500.Library
             {
                 // Every recording state, success, busy or failure, goes through filtering and an
                 // action; other states are ignored.
-                case (int)RecordState.RECORDING:
-                case (int)RecordState.RECORDING_DONE:
-                case (int)RecordState.RECORDING_BUSY:
+                case (int)RecordState.RECORD_STATE_RESPONSE_RECEIVE_READ:
+                case (int)RecordState.RECORD_STATE_RESPONSE_RECEIVE_WRITE:
+                case (int)RecordState.RECORD_STATE_READ_REQUEST_FAIL:
 
-                case (int)RecordState.RECORDING_FAILURE:
-                case (int)RecordState.RECORDING_FAILURE_TIMEOUT:
-                case (int)RecordState.RECORDING_FAILURE_BUFFER_FULL:
+                case (int)RecordState.RECORD_STATE_WRITE_REQUEST_FAIL:
+                case (int)RecordState.RECORD_STATE_READ_DECODE_PROBLEM:
+                case (int)RecordState.RECORD_STATE_WRITE_DECODE_PROBLEM:
                     {
                         //Trace print this event.
-                        MCM.objDTGDebuggerHelper.DTGTraceMessage(CMRecord.strComponentName, Severity.SEVERITY_INFO,
+                        MCM.objDTGDebuggerHelper.DTGTraceMessage(CMRecord.strComponentName, Severity.Informational,
                             "Record State is now " + resultCode.ToString() + " in " + this.strRecordName);
                                                
                         // A matched filter decides the action; otherwise the sequence logs the
@@ -766,7 +766,7 @@ namespace DRAVEVIO.DTM500.Library
             {
                 //VSTS bug 2692
                 MCM.objDTGDebuggerHelper.DTGTraceMessage(CMRecord.strComponentName, 
-                    Severity.SEVERITY_ERROR, e.Message + " : " + e.StackTrace);
+                    Severity.Error, e.Message + " : " + e.StackTrace);
             }
         }
 
@@ -786,20 +786,20 @@ namespace DRAVEVIO.DTM500.Library
                 {
                     case EnmErrorActionCode.EnmRepeat:
                         //Retry command
-                        objAppletRef.fncPutUIntValue(intResponseControlHdl, (double)ResponseControl.RETRY);
+                        objAppletRef.fncPutUIntValue(intResponseControlHdl, (double)RecordState.RECORD_ACTION_REPEAT_RESPONSE);
                         break;
                     case EnmErrorActionCode.EnmIgnore:
                         //Ignore Error code
-                        objAppletRef.fncPutUIntValue(intResponseControlHdl, (double)ResponseControl.IGNORE_ERRORCODE);
+                        objAppletRef.fncPutUIntValue(intResponseControlHdl, (double)RecordState.RECORD_ACTION_IGNORE);
                         break;
                     case EnmErrorActionCode.EnmError:
                         //Terminate Sequence
-                        objAppletRef.fncPutUIntValue(intResponseControlHdl, (double)ResponseControl.TERMINATE_SEQUENCE);
+                        objAppletRef.fncPutUIntValue(intResponseControlHdl, (double)RecordState.RECORD_ACTION_ERROR_RESP);
                         break;
                     case EnmErrorActionCode.EnmSequenceAbort:
                         //End Sequence
                         objSequence.SequenceAbort();
-                        objAppletRef.fncPutUIntValue(intResponseControlHdl, (double)ResponseControl.TERMINATE_SEQUENCE);
+                        objAppletRef.fncPutUIntValue(intResponseControlHdl, (double)RecordState.RECORD_ACTION_ERROR_RESP);
                         break;
                     //--------------
                 }
@@ -808,7 +808,7 @@ namespace DRAVEVIO.DTM500.Library
             {
                 //VSTS bug 2692
                 MCM.objDTGDebuggerHelper.DTGTraceMessage(CMRecord.strComponentName, 
-                    Severity.SEVERITY_ERROR, e.Message + " : " + e.StackTrace);
+                    Severity.Error, e.Message + " : " + e.StackTrace);
             }
         }
 

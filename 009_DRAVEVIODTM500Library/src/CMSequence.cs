@@ -42,7 +42,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             //store viewhandle for this root
             this.intViewHdl = lViewHandle;
-            return (ViewResult)GeneralCodes.OK;
+            return (ViewResult)GeneralCodes.S_OK;
         }
 
         ViewResult IView.NotifyChanged(int lAppletItemHandle, bool bShadowValue, int lStateInfo, int lUserlong)
@@ -69,7 +69,7 @@ namespace DRAVEVIO.DTM500.Library
                     if ((lStateInfo & CMSequence.FLAGS_FIRSTNOTIFY_CHANGESOURCE) == 0)
                     {
                         //get sequence state
-                        if (GetStateInfo() != GeneralCodes.OK)
+                        if (GetStateInfo() != GeneralCodes.S_OK)
                         {
                             //sequence not initialised anymore
                             this.objCM.FncSequenceState(SequenceState.EnmInitialisationFailed);
@@ -121,24 +121,24 @@ namespace DRAVEVIO.DTM500.Library
                     if ((lStateInfo & 4) == 0)
                     {
                         //listening to cyclic state
-                        if (GetStateInfoCycle(ref lAppletItemHandle) != GeneralCodes.OK)
+                        if (GetStateInfoCycle(ref lAppletItemHandle) != GeneralCodes.S_OK)
                         {
                             this.objCM.FncSequenceState(SequenceState.EnmInitialisationFailed);
                         }
                     }
                 }
             }
-            return (ViewResult)GeneralCodes.OK;
+            return (ViewResult)GeneralCodes.S_OK;
         }
 
         ViewResult IView.Show()
         {
-            return (ViewResult)GeneralCodes.OK;
+            return (ViewResult)GeneralCodes.S_OK;
         }
 
         ViewResult IView.Hide()
         {
-            return (ViewResult)GeneralCodes.OK;
+            return (ViewResult)GeneralCodes.S_OK;
         }
 
         ViewResult IView.Destroy()
@@ -149,7 +149,7 @@ namespace DRAVEVIO.DTM500.Library
             this.objHelp = null;
             this.objAppItemMgr = null;
             this.objCM = null;
-            return (ViewResult)GeneralCodes.OK;
+            return (ViewResult)GeneralCodes.S_OK;
         }
 
         internal CMHelp HelpCls
@@ -173,11 +173,11 @@ namespace DRAVEVIO.DTM500.Library
                     string dirSVD = string.Empty;
 
                     rc = objAppItemMgr.GetItemHandle(@"&&private_PM&&SVDPath", out hndl);
-                    if (rc == GeneralCodes.OK)
+                    if (rc == GeneralCodes.S_OK)
                     {
                         rc = objAppItemMgr.fncGetAsString(hndl, ref dirSVD, false);
                     }
-                    if (rc == GeneralCodes.OK)
+                    if (rc == GeneralCodes.S_OK)
                     {
                         strFilterName = Path.Combine(dirSVD, strFilterName + ".flt");
                     }
@@ -204,7 +204,7 @@ namespace DRAVEVIO.DTM500.Library
 
         internal GeneralCodes RegisterSequence(String SequenceName, String FilterName, Boolean Cycle)
         {
-            GeneralCodes rc = GeneralCodes.ERROR;
+            GeneralCodes rc = GeneralCodes.E_FAIL;
             this.blnCycle = Cycle;
             strSequenceName = SequenceName;
 
@@ -216,7 +216,7 @@ namespace DRAVEVIO.DTM500.Library
 
                 // intViewHdl is filled by IView.SetAppletItemManagRef during fncRegisterView. A
                 // zero handle means the view did not get registered.
-                if ((regstate == GeneralCodes.OK) && (intViewHdl != 0))
+                if ((regstate == GeneralCodes.S_OK) && (intViewHdl != 0))
                 {
                     //Connection is a randomly entry making interrogation point in CM-library
                     //for alive of Eplan.
@@ -243,11 +243,11 @@ namespace DRAVEVIO.DTM500.Library
                             regstate |= objAppItemMgr.fncRegisterViewAtAppletItem("&&Sequence_Progress&&" + strSequenceName, false,
                                                                     intViewHdl, ref intProgressHdl, 0, 0);
 
-                            if ((regstate == GeneralCodes.OK) && (intStateHdl != 0) && (intControlHdl != 0) && (intProgressHdl != 0))
+                            if ((regstate == GeneralCodes.S_OK) && (intStateHdl != 0) && (intControlHdl != 0) && (intProgressHdl != 0))
                             {
                                 //register RECORDs of sequence
                                 regstate = RegisterRecords();
-                                if (regstate == GeneralCodes.OK)
+                                if (regstate == GeneralCodes.S_OK)
                                 {
                                     //hope initialising is OK
                                     this.objCM.CMState = CMState.WaitForStartSequence;
@@ -258,11 +258,11 @@ namespace DRAVEVIO.DTM500.Library
                         {
                             //register RECORDs of all sequences
                             regstate = RegisterRecordsAsCycle();
-                            if (regstate == GeneralCodes.OK)
+                            if (regstate == GeneralCodes.S_OK)
                             {
                                 //register SEQUENCEs of all sequences
                                 regstate = RegisterSequencesAsCycle();
-                                if (regstate == GeneralCodes.OK)
+                                if (regstate == GeneralCodes.S_OK)
                                 {
                                     //hope initialising is OK
                                     this.objCM.CMState = CMState.WaitForCyclicCom;
@@ -274,7 +274,7 @@ namespace DRAVEVIO.DTM500.Library
 
                 // On any failure, everything registered so far (entries, records and the view) is
                 // undone, so a failed call leaves no registrations behind.
-                if (regstate != GeneralCodes.OK)
+                if (regstate != GeneralCodes.S_OK)
                 {
                     //clenup in case of errors
                     UnRegisterSequence();
@@ -282,7 +282,7 @@ namespace DRAVEVIO.DTM500.Library
                 else
                 {
                     //set parameters in case off succesfull registration
-                    rc = GeneralCodes.OK;
+                    rc = GeneralCodes.S_OK;
                     // Setting blnSequenceActive here enables processing of the state, progress and
                     // control notifies in NotifyChanged.
                     this.blnSequenceActive = true;
@@ -346,8 +346,8 @@ namespace DRAVEVIO.DTM500.Library
 
         internal GeneralCodes EnableSequence(bool EnableState)
         {
-            GeneralCodes rc = GeneralCodes.ERROR;
-            GeneralCodes regstate = GeneralCodes.ERROR;
+            GeneralCodes rc = GeneralCodes.E_FAIL;
+            GeneralCodes regstate = GeneralCodes.E_FAIL;
 
             try
             {
@@ -407,16 +407,16 @@ namespace DRAVEVIO.DTM500.Library
         internal GeneralCodes AddFilter2Record(ref String RecordName, ref String ResponseCode, 
                                                 ref RecordStateCode ErrorCode, ref EnmErrorActionCode DoAction, Boolean SaveFilter)
         {
-            GeneralCodes rc = GeneralCodes.ERROR;
+            GeneralCodes rc = GeneralCodes.E_FAIL;
             CMRecord RecordCls;
-            GeneralCodes frc = GeneralCodes.ERROR;
+            GeneralCodes frc = GeneralCodes.E_FAIL;
 
             //Add filters for record(s) to filterlist
             //validate parameters
             if (objHashRecord != null && ValidateFilter(ref ResponseCode, ref ErrorCode, ref DoAction)) {
 
                 //all records are initialised
-                frc = GeneralCodes.OK;
+                frc = GeneralCodes.S_OK;
 
                 //searc valid record and add filter
                 IDictionaryEnumerator idictRecord = objHashRecord.GetEnumerator();
@@ -448,8 +448,8 @@ namespace DRAVEVIO.DTM500.Library
         internal GeneralCodes DeleteFilterFromRecord(ref String RecordName, ref String ResponseCode, ref RecordStateCode ErrorCode,
                                                                 ref EnmErrorActionCode DoAction, ref Boolean SaveFilter)
         {
-            GeneralCodes rc = GeneralCodes.OK;
-            rc = GeneralCodes.ERROR;
+            GeneralCodes rc = GeneralCodes.S_OK;
+            rc = GeneralCodes.E_FAIL;
 
             //delete selected filters from filterlist and save filterlist to specific file
             if (objHashRecord != null)
@@ -465,7 +465,7 @@ namespace DRAVEVIO.DTM500.Library
                     if (RecordName == "*")
                     {
                         // NOT_SUPPORTED from a record ends the "*" loop at once and returns ERROR.
-                        if (RecordCls.DeleteFilterFromRecord(ref ResponseCode, ref ErrorCode, ref DoAction, ref SaveFilter) == GeneralCodes.NOT_SUPPORTED)
+                        if (RecordCls.DeleteFilterFromRecord(ref ResponseCode, ref ErrorCode, ref DoAction, ref SaveFilter) == GeneralCodes.E_FAIL)
                         {
                             //Exit loop when filterlist is empty
                             //Set return code as such
@@ -482,7 +482,7 @@ namespace DRAVEVIO.DTM500.Library
                     }
                 }
                 // Once the loop completes, OK is returned whether or not a named record was found.
-                rc = GeneralCodes.OK;
+                rc = GeneralCodes.S_OK;
             }
             return rc;
 
@@ -521,7 +521,7 @@ namespace DRAVEVIO.DTM500.Library
         //Private Member
         private GeneralCodes GetStateInfo()
         {
-            GeneralCodes rc = GeneralCodes.OK;
+            GeneralCodes rc = GeneralCodes.S_OK;
             double dblValue = 0.0;
             Sequence SequenceState;
             SequenceAction SeqAct = SequenceAction.None;
@@ -540,14 +540,14 @@ namespace DRAVEVIO.DTM500.Library
                     //do action depending on state info and current state of CM-library
                     switch (SequenceState)
                     {
-                        case Sequence.Ready:
+                        case Sequence.SEQUENCE_STATE_READY:
                         {
                             //DoActionReady
                             //stop state loop
                             switch (this.objCM.CMState)
                             {
                                 case CMState.ReadActive:
-                                    MCM.objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Normal_Info,
+                                    MCM.objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Informational,
                                         "SEQUENCE_STATE_READY_FOR_ADJUST " + strSequenceName);
                                     // After a read or dynamic run, CM decides whether an adjust
                                     // follows. Only EnmStartAdjust starts it; anything else
@@ -565,21 +565,21 @@ namespace DRAVEVIO.DTM500.Library
                                     break;
 
                                 case CMState.AdjustActive:
-                                    MCM.objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Normal_Info,
+                                    MCM.objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Informational,
                                         "SEQUENCE_STATE_READY_READING        " + strSequenceName);
                                     rc = DoSequenceAction(DoActionSequence.DoActionReady);
                                     this.objCM.FncSequenceState(SequenceState.EnmReady);
                                     break;
 
                                 case CMState.WriteActive:
-                                    MCM.objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Normal_Info,
+                                    MCM.objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Informational,
                                         "SEQUENCE_STATE_READY_WRITING        " + strSequenceName);
                                     rc = DoSequenceAction(DoActionSequence.DoActionReady);
                                     this.objCM.FncSequenceState(SequenceState.EnmReady);
                                     break;
 
                                 case CMState.DynamicActive:
-                                    MCM.objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Normal_Info,
+                                    MCM.objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Informational,
                                         "SEQUENCE_STATE_READY_DYNAMIC        " + strSequenceName);
                                     AdjustStart = this.objCM.FncStartAdjust();
                                     if (AdjustStart == EnmAdjustAction.EnmStartAdjust)
@@ -594,7 +594,7 @@ namespace DRAVEVIO.DTM500.Library
                                     break;
 
                                 default:
-                                    MCM.objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Normal_Info,
+                                    MCM.objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Informational,
                                         "SEQUENCE_STATE_READY                " + strSequenceName);
                                     rc = DoSequenceAction(DoActionSequence.DoActionReady);
                                     this.objCM.FncSequenceState(SequenceState.EnmReady);
@@ -602,7 +602,7 @@ namespace DRAVEVIO.DTM500.Library
                             }
                             break;
                         }
-                        case Sequence.RequestWrite:
+                        case Sequence.SEQUENCE_STATE_WRITE_REQUEST:
                         {
                             //DoActionStart
                             //start a new sequence 
@@ -611,7 +611,7 @@ namespace DRAVEVIO.DTM500.Library
                                 //ensure that no active sequence is running before starting new sequence
                                 if (this.objCM.CMState == CMState.WaitForStartSequence)
                                 {
-                                    MCM.objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Normal_Info,
+                                    MCM.objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Informational,
                                         "SEQUENCE_STATE_WRITE_REQUEST " + strSequenceName);
                                     SeqAct = this.objCM.FncStartSequence();
                                     // The SequenceAction returned by FncStartSequence is cast
@@ -628,7 +628,7 @@ namespace DRAVEVIO.DTM500.Library
                             }
                             break;
                         }
-                        case Sequence.RequestRead:
+                        case Sequence.SEQUENCE_STATE_READ_REQUEST:
                         {
                             //DoActionStart
                             if (blnConnected)
@@ -636,7 +636,7 @@ namespace DRAVEVIO.DTM500.Library
                                 //ensure that no active sequence is running before starting new sequence
                                 if (this.objCM.CMState == CMState.WaitForStartSequence)
                                 {
-                                    MCM.objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Normal_Info,
+                                    MCM.objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Informational,
                                         "SEQUENCE_STATE_READ_REQUEST         " + strSequenceName);
                                     SeqAct = this.objCM.FncStartSequence();
                                     rc = DoSequenceAction((DoActionSequence)SeqAct);
@@ -648,7 +648,7 @@ namespace DRAVEVIO.DTM500.Library
                             }
                             break;
                         }
-                        case Sequence.RequestDynamic:
+                        case Sequence.SEQUENCE_STATE_DYNAMIC_REQUEST:
                         {
                             //DoActionStart
                             if (blnConnected)
@@ -656,7 +656,7 @@ namespace DRAVEVIO.DTM500.Library
                                 //ensure that no active sequence is running before starting new sequence
                                 if (this.objCM.CMState == CMState.WaitForStartSequence)
                                 {
-                                    MCM.objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Normal_Info,
+                                    MCM.objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Informational,
                                         "SEQUENCE_STATE_DYNAMIC_REQUEST      " + strSequenceName);
                                     SeqAct = this.objCM.FncStartSequence();
                                     rc = DoSequenceAction((DoActionSequence)SeqAct);
@@ -668,64 +668,64 @@ namespace DRAVEVIO.DTM500.Library
                             }
                             break;
                         }
-                        case Sequence.CyclicDonotExecute:
+                        case Sequence.SEQUENCE_STATE_CYCLIC_STOP_4DYNAMIC:
                         {
                             //forbidden for ordinary sequences
-                            MCM.objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Normal_Info,
+                            MCM.objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Informational,
                                 "SEQUENCE_STATE_CYCLIC_STOP_4DYNAMIC " + strSequenceName);
                             break;
                         }
-                        case Sequence.Cyclic:
+                        case Sequence.SEQUENCE_STATE_CYCLIC_STOP_4WRITE:
                         {
                             //forbidden for ordinary sequences
-                            MCM.objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Normal_Info,
+                            MCM.objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Informational,
                                 "SEQUENCE_STATE_CYCLIC_STOP_4WRITE   " + strSequenceName);
                             break;
                         }
-                        case Sequence.CyclicDonotAddressUsed:
+                        case Sequence.SEQUENCE_STATE_CYCLIC_STOP_4READ:
                         {
                             //forbidden for ordinary sequences
-                            MCM.objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Normal_Info,
+                            MCM.objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Informational,
                                 "SEQUENCE_STATE_CYCLIC_STOP_4READ    " + strSequenceName);
                             break;
                         }
-                        case Sequence.CyclicDonotReadWrite:
+                        case Sequence.SEQUENCE_STATE_CYCLIC_STOP_4ADJUST:
                         {
                             //forbidden for ordinary sequences
-                            MCM.objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Normal_Info,
+                            MCM.objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Informational,
                                 "SEQUENCE_STATE_CYCLIC_STOP_4ADJUST  " + strSequenceName);
                             break;
                         }
-                        case Sequence.WriteActive:
+                        case Sequence.SEQUENCE_STATE_WRITE_ACTIVE:
                         {
-                            MCM.objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Normal_Info,
+                            MCM.objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Informational,
                                 "SEQUENCE_STATE_WRITE_ACTIVE         " + strSequenceName);
                             rc = DoSequenceAction(DoActionSequence.DoActionWriteActive);
                             //last update the eplan delivered status to win-app
                             this.objCM.FncSequenceState(SequenceState.EnmWriting);
                             break;
                         }
-                        case Sequence.ReadActive:
+                        case Sequence.SEQUENCE_STATE_READ_ACTIVE:
                         {
-                            MCM.objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Normal_Info,
+                            MCM.objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Informational,
                                 "SEQUENCE_STATE_READ_ACTIVE          " + strSequenceName);
                             rc = DoSequenceAction(DoActionSequence.DoActionReadActive);
                             //last update the eplan delivered status to win-app
                             this.objCM.FncSequenceState(SequenceState.EnmReading);
                             break;
                         }
-                        case Sequence.DynamicActive:
+                        case Sequence.SEQUENCE_STATE_DYNAMIC_ACTIVE:
                         {
-                            MCM.objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Normal_Info,
+                            MCM.objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Informational,
                                 "SEQUENCE_STATE_DYNAMIC_ACTIVE       " + strSequenceName);
                             rc = DoSequenceAction(DoActionSequence.DoActionDynamicActive);
                             //last update the eplan delivered status to win-app
                             this.objCM.FncSequenceState(SequenceState.EnmDynamic);
                             break;
                         }
-                        case Sequence.AdjustActive:
+                        case Sequence.SEQUENCE_STATE_ADJUST_ACTIVE:
                         {
-                            MCM.objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Normal_Info,
+                            MCM.objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Informational,
                                 "SEQUENCE_STATE_ADJUST_ACTIVE        " + strSequenceName);
                             break;
                         }
@@ -747,7 +747,7 @@ namespace DRAVEVIO.DTM500.Library
         private GeneralCodes GetStateInfoCycle(ref int SequenceStateHdl)
         {
             //handle actual state reported by cyclic sequence state
-            GeneralCodes rc = GeneralCodes.OK;
+            GeneralCodes rc = GeneralCodes.S_OK;
             double dblValue = 0.0;
             Sequence SequenceState;
 
@@ -762,34 +762,34 @@ namespace DRAVEVIO.DTM500.Library
 
                     switch (SequenceState)
                     {
-                        case Sequence.CyclicExecute:
+                        case Sequence.SEQUENCE_ACTION_START:
                         {
                             //start cyclic sequence caused by Eplan
                             if (this.objCM.CMState == CMState.WaitForCyclicCom)
                             {
-                                MCM.objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Normal_Info,
+                                MCM.objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Informational,
                                     "SEQUENCE_STATE_START" + strSequenceName);
                                 rc = DoSequenceAction(DoActionSequence.DoActionStartCycle);
                             }
                             break;
                         }
-                        case Sequence.Cyclic:
+                        case Sequence.SEQUENCE_STATE_CYCLIC_STOP_4WRITE:
                         //fall through
-                        case Sequence.CyclicDonotAddressUsed:
+                        case Sequence.SEQUENCE_STATE_CYCLIC_STOP_4READ:
                         //fall through
-                        case Sequence.CyclicDonotReadWrite:
+                        case Sequence.SEQUENCE_STATE_CYCLIC_STOP_4ADJUST:
                         {
                             //stop cyclic sequence caused by Eplan
                             if (this.objCM.CMState == CMState.CyclicCom)
                             {
-                                MCM.objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Normal_Info,
+                                MCM.objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Informational,
                                     "SEQUENCE_STATE_STOP                 " + strSequenceName);
                                 rc = DoSequenceAction(DoActionSequence.DoActionStopCycle);
                             }
                             break;
                         }
                         default:
-                            MCM.objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Normal_Info,
+                            MCM.objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Informational,
                                 "Invalid switch case in GetStateInfoCycle()");
                             break;
                     }
@@ -808,7 +808,7 @@ namespace DRAVEVIO.DTM500.Library
             //Get the state of Connection entry
             try
             {
-                GeneralCodes rc = GeneralCodes.OK;
+                GeneralCodes rc = GeneralCodes.S_OK;
                 //int that has to be acquired from appletitemmanger
                 int dblValue = 0;
 
@@ -836,7 +836,7 @@ namespace DRAVEVIO.DTM500.Library
             catch (NullReferenceException e)
             {
                 MCM.objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, e.Message + " : " + e.StackTrace);
-                return GeneralCodes.NOT_SUPPORTED;
+                return GeneralCodes.E_FAIL;
             }
         }
 
@@ -844,7 +844,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             //get Processstate of sequence activity and convert to CMState
             int pro = 0;
-            GeneralCodes rc = GeneralCodes.NOT_SUPPORTED;
+            GeneralCodes rc = GeneralCodes.E_FAIL;
             try
             {
                 rc = objAppItemMgr.fncGetIntValue(intProgressHdl, ref pro);
@@ -862,7 +862,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             //react on the actual state of sequence taking the actual state
             //and generating right actions depending on state transition
-            GeneralCodes rc = GeneralCodes.OK;
+            GeneralCodes rc = GeneralCodes.S_OK;
             IDictionaryEnumerator iEnum;
 
             try
@@ -1006,8 +1006,8 @@ namespace DRAVEVIO.DTM500.Library
         {
             //Task : Register all Records of this sequence
 
-            GeneralCodes rc = GeneralCodes.OK;
-            GeneralCodes retdd = GeneralCodes.OK;
+            GeneralCodes rc = GeneralCodes.S_OK;
+            GeneralCodes retdd = GeneralCodes.S_OK;
             CMRecord objCMRec;
             string[] strRecordList = null;
             DirectionTypeId eDir = 0;
@@ -1024,7 +1024,7 @@ namespace DRAVEVIO.DTM500.Library
                 //get record names
                 retdd = dditm.GetSequenceObjects(strSequenceName, out strSequenceName, out eDir, out strRecordList);
                 // If GetSequenceObjects fails, no record is created and its code is returned.
-                if (retdd == GeneralCodes.OK)
+                if (retdd == GeneralCodes.S_OK)
                 {
                     //get handle from dd of selected entry
                     for(recind=0;recind<strRecordList.Length;recind++)
@@ -1050,7 +1050,7 @@ namespace DRAVEVIO.DTM500.Library
 
                         //Register Record
                         retdd = objCMRec.RegisterRecord(strRecordList[recind]);
-                        if (retdd != GeneralCodes.OK)
+                        if (retdd != GeneralCodes.S_OK)
                         {
                             //cleanup
                             UnregisterRecords();
@@ -1059,7 +1059,7 @@ namespace DRAVEVIO.DTM500.Library
                     }
                 }
 
-                if (retdd != GeneralCodes.OK)
+                if (retdd != GeneralCodes.S_OK)
                 {
                     MCM.objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error,
                         "Error register records of sequence !");
@@ -1095,7 +1095,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             //Task : Register all records of all sequences that are in cyclic mode
             IDDManager pDDMan = objAppItemMgr.DDManagInst;
-            GeneralCodes retval = GeneralCodes.OK;
+            GeneralCodes retval = GeneralCodes.S_OK;
             GeneralCodes retdd;
             CMRecord objCMRec;
             String strRecordName = String.Empty;
@@ -1109,16 +1109,16 @@ namespace DRAVEVIO.DTM500.Library
 
                 //get record names
                 retdd = pDDMan.NumberOfEntries("RECORD", out NUM_ENTS);
-                if (retdd == GeneralCodes.OK)
+                if (retdd == GeneralCodes.S_OK)
                 {
                     retdd = pDDMan.GetFirstEntryHandle("RECORD", out intRecordHdl);
                 }
-                if (retdd == GeneralCodes.OK)
+                if (retdd == GeneralCodes.S_OK)
                 {
                     retdd = pDDMan.GetEntryName(intRecordHdl, out strRecordName);
                 }
 
-                if (retdd == GeneralCodes.OK)
+                if (retdd == GeneralCodes.S_OK)
                 {
                     //for all Records of this sequence
                     objCMRec = new CMRecord();
@@ -1130,21 +1130,21 @@ namespace DRAVEVIO.DTM500.Library
                     retdd = objCMRec.RegisterRecord(strRecordName);
                     // Only records that registered successfully go into the hash, so only those
                     // are unregistered later.
-                    if (retdd == GeneralCodes.OK)
+                    if (retdd == GeneralCodes.S_OK)
                     {
                         this.objHashRecord.Add(strRecordName, objCMRec);
                         objCMRec = null;
                     }
                     //process rest of entities
-                    while ((NUM_ENTS > 1) && (retdd == GeneralCodes.OK))
+                    while ((NUM_ENTS > 1) && (retdd == GeneralCodes.S_OK))
                     {
                         NUM_ENTS--;
                         retdd = pDDMan.GetNextEntryHandle(ref intRecordHdl);
-                        if (retdd == GeneralCodes.OK)
+                        if (retdd == GeneralCodes.S_OK)
                         {
                             retdd = pDDMan.GetEntryName(intRecordHdl, out strRecordName);
                         }
-                        if (retdd == GeneralCodes.OK)
+                        if (retdd == GeneralCodes.S_OK)
                         {
                             //for all Records of this sequence
                             objCMRec = new CMRecord();
@@ -1154,7 +1154,7 @@ namespace DRAVEVIO.DTM500.Library
 
                             //Register Record
                             retdd = objCMRec.RegisterRecord(strRecordName);
-                            if (retdd == GeneralCodes.OK)
+                            if (retdd == GeneralCodes.S_OK)
                             {
                                 this.objHashRecord.Add(strRecordName, objCMRec);
                                 objCMRec = null;
@@ -1220,7 +1220,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             //Task : Register all sequences that are in cyclic mode
             IDDManager pDDMan = objAppItemMgr.DDManagInst;
-            GeneralCodes retval = GeneralCodes.OK;
+            GeneralCodes retval = GeneralCodes.S_OK;
             GeneralCodes retdd;
             string strSequenceName = string.Empty;
             int intSequenceHdl = 0;
@@ -1231,17 +1231,17 @@ namespace DRAVEVIO.DTM500.Library
             {
                     //for all Records of this sequence
                 retdd = pDDMan.NumberOfEntries("SEQUENCE", out NUM_ENTS);
-                if (retdd == GeneralCodes.OK)
+                if (retdd == GeneralCodes.S_OK)
                     {
                         //get Handle                
                     retdd = pDDMan.GetFirstEntryHandle("SEQUENCE", out intSequenceHdl);
                     }
-                if (retdd == GeneralCodes.OK)
+                if (retdd == GeneralCodes.S_OK)
                     {            
                         //get the Name
                     retdd = pDDMan.GetEntryName(intSequenceHdl, out strSequenceName);
                     }
-                if (retdd == GeneralCodes.OK)
+                if (retdd == GeneralCodes.S_OK)
                     {
                     // The sequence hash is created only after the first name was read. Before
                     // that, objHashSequence stays null and unregistering skips it.
@@ -1249,29 +1249,29 @@ namespace DRAVEVIO.DTM500.Library
                         //register AppletItem
                     retdd = objAppItemMgr.fncRegisterViewAtAppletItem("&&Sequence_State&&" + strSequenceName, false,
                                                                             intViewHdl, ref intSequenceWrapper, 0, 0);
-                        if (retdd == GeneralCodes.OK)
+                        if (retdd == GeneralCodes.S_OK)
                         {
                         // The key is the sequence name and the value is the handle returned in
                         // intSequenceWrapper, which is reused for each registration.
                         this.objHashSequence.Add(strSequenceName, intSequenceWrapper);
                         }
                     //process rest of Entities
-                    while ((NUM_ENTS > 1) && ((retdd == GeneralCodes.OK)) )
+                    while ((NUM_ENTS > 1) && ((retdd == GeneralCodes.S_OK)) )
                         {
                             NUM_ENTS--;
                             retdd = pDDMan.GetNextEntryHandle(ref intSequenceHdl);
-                            if (retdd == GeneralCodes.OK)
+                            if (retdd == GeneralCodes.S_OK)
                             {
                                 retdd = pDDMan.GetEntryName(intSequenceHdl, out strSequenceName);
 
                             }
-                            if (retdd == GeneralCodes.OK)
+                            if (retdd == GeneralCodes.S_OK)
                             {
                                 //register AppletItem
                                 retdd = objAppItemMgr.fncRegisterViewAtAppletItem("&&Sequence_State&&" + strSequenceName, false,
                                                                             intViewHdl, ref intSequenceWrapper, 0, 0);
                             
-                                if (retdd == GeneralCodes.OK)
+                                if (retdd == GeneralCodes.S_OK)
                                 {
                                 this.objHashSequence.Add(strSequenceName, intSequenceWrapper);
                             }

@@ -208,7 +208,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             objICServerResponse = ClientIF;
             KeyParamList = GetKeyParamList();
-            return GeneralCodes.GC_OK;
+            return GeneralCodes.S_OK;
         }
         /// <summary>
         /// Cancel the Request with the transaction number
@@ -299,11 +299,11 @@ namespace DRAVEVIO.DTM500.Library
             objData.enmTransactionType = TransactionRequest.Abort;
             if (QueueRequestData(objData, QueueConstants.Disconnect))
             {
-                return GeneralCodes.GC_OK;
+                return GeneralCodes.S_OK;
             }
             else
             {
-                return GeneralCodes.GC_REQ_QUEUE_INS_ERROR;
+                return GeneralCodes.FDT_E_COMM_REQ_QUEUE_FULL;
             }
  
         }
@@ -318,11 +318,11 @@ namespace DRAVEVIO.DTM500.Library
             objData.enmTransactionType = TransactionRequest.Disconnect;
             if (QueueRequestData(objData, QueueConstants.Disconnect))
             {
-                return GeneralCodes.GC_OK;
+                return GeneralCodes.S_OK;
             }
             else
             {
-                return GeneralCodes.GC_REQ_QUEUE_INS_ERROR;
+                return GeneralCodes.FDT_E_COMM_REQ_QUEUE_FULL;
             }
         }
 
@@ -339,7 +339,7 @@ namespace DRAVEVIO.DTM500.Library
             Interlocked.Exchange(ref intFlusingOn, 0);
             UpdateCountInDisplay(objReqQueue.Count.ToString(CultureInfo.InvariantCulture));
 
-            return GeneralCodes.GC_OK;
+            return GeneralCodes.S_OK;
         }
         /// <summary>
         /// ReadIORequest is implemented by COMM channel for HART Burst Mode Reading 
@@ -405,7 +405,7 @@ namespace DRAVEVIO.DTM500.Library
                 objDisplay.Show();
                 UpdateTagInDisplay(strFDTSystemTag);
             }
-            return GeneralCodes.GC_OK;
+            return GeneralCodes.S_OK;
         }
 
         /// <summary>
@@ -428,7 +428,7 @@ namespace DRAVEVIO.DTM500.Library
             // Removing the client aborts and clears everything it had queued.
             AbortReq(true);
             UpdateCountInDisplay("0");
-            return GeneralCodes.GC_OK;
+            return GeneralCodes.S_OK;
         }
 
         /// <summary>
@@ -449,7 +449,7 @@ namespace DRAVEVIO.DTM500.Library
         public GeneralCodes SetCommunication(IFdtCommunication communication)
         {
             objIFdtCommunication = communication;
-            return GeneralCodes.GC_OK;
+            return GeneralCodes.S_OK;
         }
 
         /// <summary>
@@ -633,11 +633,11 @@ namespace DRAVEVIO.DTM500.Library
                     {
                         objReqQueue.Remove(objReqData);
                         UpdateCountInDisplay(objReqQueue.Count.ToString(CultureInfo.InvariantCulture));
-                        return GeneralCodes.GC_OK;
+                        return GeneralCodes.S_OK;
                     }
                 }
             }
-            return GeneralCodes.GC_REQ_QUEUE_CANCEL_ERROR;
+            return GeneralCodes.CSV_E_REQUEST_NOT_FOUND;
         }
 
         private RequestData GetAbortRequest()
@@ -1703,13 +1703,13 @@ namespace DRAVEVIO.DTM500.Library
 
             // A frame that supports FDT 1.2 and raises this event makes the parent treat as 1.2;
             // otherwise it is treated as 1.1.
-            if (enmFDTVersionofFrame == SupportedFDTVersion.FDT_12)
+            if (enmFDTVersionofFrame == SupportedFDTVersion.FDT12)
             {
-                FDTVersionofParentDTM = SupportedFDTVersion.FDT_12;
+                FDTVersionofParentDTM = SupportedFDTVersion.FDT12;
             }
             else
             {
-                FDTVersionofParentDTM = SupportedFDTVersion.FDT_11;
+                FDTVersionofParentDTM = SupportedFDTVersion.FDT11;
             }
 
             Helper.XMLDumper(response, "Response_" + invokeId);
@@ -1738,7 +1738,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <param name="response"></param>
         public void OnConnectResponse(string invokeId, string response)
         {
-            FDTVersionofParentDTM = SupportedFDTVersion.FDT_11;
+            FDTVersionofParentDTM = SupportedFDTVersion.FDT11;
 
             Helper.XMLDumper(response, "Response_" + invokeId);
 
@@ -1778,7 +1778,7 @@ namespace DRAVEVIO.DTM500.Library
 
         public GeneralCodes MenuSetBusAddr()
         {
-            return GeneralCodes.GC_OK;
+            return GeneralCodes.S_OK;
         }
         #endregion
 

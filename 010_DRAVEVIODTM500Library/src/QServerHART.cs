@@ -44,7 +44,7 @@ namespace DRAVEVIO.DTM500.Library
 		/// <returns>returns GeneralCodes</returns>
 		internal override GeneralCodes AbsConnectRequest(string sAddressInfo, string[] DeviceInfo)
 		{
-			GeneralCodes FDTCommunicationResult = GeneralCodes.FDT_S_OK;
+			GeneralCodes FDTCommunicationResult = GeneralCodes.S_OK;
 			short[] VendorDeviceId = new short[DeviceInfo.Length];
 
 			// A "0x" or "0X" anywhere selects hex parsing, but Substring(2) assumes the prefix is
@@ -83,7 +83,7 @@ namespace DRAVEVIO.DTM500.Library
 			// later through the response path.
 			if (QueueRequestData(reqData, 2))
 			{
-				FDTCommunicationResult = GeneralCodes.FDT_S_OK;
+				FDTCommunicationResult = GeneralCodes.S_OK;
 			}
 			else
 			{
@@ -113,7 +113,7 @@ namespace DRAVEVIO.DTM500.Library
 					DisConnectInd = true;
 					break;
 				case "busy":
-					iCommunicationResult = (int)GeneralCodes.FDT_E_COMM_BUSY;
+					iCommunicationResult = (int)GeneralCodes.SQM_E_BUSY;
 					break;
 				case "invalidCommunicationReference":
 					iCommunicationResult = (int)GeneralCodes.FDT_E_COMM_REF_NOT_FOUND;
@@ -127,7 +127,7 @@ namespace DRAVEVIO.DTM500.Library
 					iCommunicationResult = (int)GeneralCodes.FDT_E_PROTOCOL;
 					break;
 				case "noPendingRequest":
-					iCommunicationResult = (int)GeneralCodes.FDT_E_NO_PENDING_REQUEST;
+					iCommunicationResult = (int)GeneralCodes.CSV_E_REQUEST_NOT_FOUND;
 					break;
 				// (E) respective device non-conformance... fdtV1.21 35.20.3.7 Table 172
 				case "unknownError":
@@ -178,11 +178,11 @@ namespace DRAVEVIO.DTM500.Library
 				XmlNode DocumentElement = null;
 				int FDTCommunicationResult = CheckInvokeId(invokeId);
 
-				if (FDTCommunicationResult == Convert.ToInt32(GeneralCodes.FDT_S_OK, CultureInfo.InvariantCulture))
+				if (FDTCommunicationResult == Convert.ToInt32(GeneralCodes.S_OK, CultureInfo.InvariantCulture))
 				{
 					bool bAttributeCommRef = false;
 					FDTCommunicationResult = CheckResponse(response, "ConnectResponse", ref DocumentElement, false, ref bAttributeCommRef);
-                    if (FDTCommunicationResult == Convert.ToInt32(GeneralCodes.FDT_S_OK, CultureInfo.InvariantCulture))
+                    if (FDTCommunicationResult == Convert.ToInt32(GeneralCodes.S_OK, CultureInfo.InvariantCulture))
 					{
 						WriteToDisplay("Connect", "Response", String.Empty);
 						FDT12_ConnectResponseType.strInvokeID = invokeId;
@@ -216,7 +216,7 @@ namespace DRAVEVIO.DTM500.Library
 
 				// A failed connect is answered negatively. If a communication reference was
 				// already assigned, the link is aborted as well.
-				if (FDTCommunicationResult != Convert.ToInt32(GeneralCodes.FDT_S_OK, CultureInfo.InvariantCulture))
+				if (FDTCommunicationResult != Convert.ToInt32(GeneralCodes.S_OK, CultureInfo.InvariantCulture))
 				{
 					SendConnectResponseNeg(invokeId);
 					if (string.IsNullOrEmpty(CommReference)==false)
@@ -278,10 +278,10 @@ namespace DRAVEVIO.DTM500.Library
 			XmlNode respInfo;
 					
 
-			if (FDTCommunicationResult == Convert.ToInt32(GeneralCodes.FDT_S_OK, CultureInfo.InvariantCulture))
+			if (FDTCommunicationResult == Convert.ToInt32(GeneralCodes.S_OK, CultureInfo.InvariantCulture))
 			{
                 FDTCommunicationResult = CheckResponse(response, "DataExchangeResponse", ref DocumentElement, true, ref bAttributeAbort);
-                if (FDTCommunicationResult == Convert.ToInt32(GeneralCodes.FDT_S_OK, CultureInfo.InvariantCulture))
+                if (FDTCommunicationResult == Convert.ToInt32(GeneralCodes.S_OK, CultureInfo.InvariantCulture))
 				{
 					bReceivedResponse = true;
 					FDT12_DataExchangeResponseData.cmd = (Convert.ToByte(Helper.FDT12_GetAttributeValue(DocumentElement, "commandNumber"),CultureInfo.InvariantCulture));
@@ -332,7 +332,7 @@ namespace DRAVEVIO.DTM500.Library
 				if (bReceivedResponse == true)
 				{
 					FDT12_DataExchangeResponseData.iResult = FDTCommunicationResult;
-					if (FDTCommunicationResult == Convert.ToInt32(GeneralCodes.FDT_S_OK,CultureInfo.InvariantCulture))
+					if (FDTCommunicationResult == Convert.ToInt32(GeneralCodes.S_OK,CultureInfo.InvariantCulture))
 					{
 						FDT12_DataExchangeResponseData.enmTransactionResponse = TransactionResponse.Read_Pos;
 						AddDataToResponseQueue(FDT12_DataExchangeResponseData);
@@ -395,7 +395,7 @@ namespace DRAVEVIO.DTM500.Library
 
 				int FDT12_CommunicationResult = CheckInvokeId(invokeId);
 
-				if (FDT12_CommunicationResult == Convert.ToInt32(GeneralCodes.FDT_S_OK,CultureInfo.InvariantCulture))
+				if (FDT12_CommunicationResult == Convert.ToInt32(GeneralCodes.S_OK,CultureInfo.InvariantCulture))
 				{
 					XmlNode DocumentElement = null;
 					bool bAttributeAbort = false;
@@ -405,7 +405,7 @@ namespace DRAVEVIO.DTM500.Library
 					// disconnect reply is positive.
 					CommReference = string.Empty;
 
-					if (FDT12_CommunicationResult == Convert.ToInt32(GeneralCodes.FDT_S_OK,CultureInfo.InvariantCulture))
+					if (FDT12_CommunicationResult == Convert.ToInt32(GeneralCodes.S_OK,CultureInfo.InvariantCulture))
 					{
 						WriteToDisplay("Disconnect", "Response", String.Empty);
 						respData.enmTransactionResponse = TransactionResponse.Disconnect_Pos;
@@ -413,7 +413,7 @@ namespace DRAVEVIO.DTM500.Library
 					}
 				}
 
-				if (FDT12_CommunicationResult != Convert.ToInt32(GeneralCodes.FDT_S_OK,CultureInfo.InvariantCulture))
+				if (FDT12_CommunicationResult != Convert.ToInt32(GeneralCodes.S_OK,CultureInfo.InvariantCulture))
 				{
 					respData.enmTransactionResponse = TransactionResponse.Disconnect_Neg;
 					AddDataToResponseQueue(respData);
@@ -442,7 +442,7 @@ namespace DRAVEVIO.DTM500.Library
 			{
 				case TransactionRequest.Abort:
 					// creating abort request
-					if (FDTVersionofParentDTM == SupportedFDTVersion.FDT13)
+					if (FDTVersionofParentDTM == SupportedFDTVersion.FDT121)
 					{
 						return "<?xml version=\"1.0\"?>"
 							+ "<FDT xmlns=\"x-schema:FDTHARTCommunicationSchema.xml\" xmlns:fdt=\"x-schema:FDTDataTypesSchema.xml\" schemaVersion = \"1.21\"><Abort communicationReference=\"" + CommReference + "\"/></FDT>";    
@@ -467,7 +467,7 @@ namespace DRAVEVIO.DTM500.Library
 
 				case TransactionRequest.Disconnect:
 					// creating disconnect request
-					if (FDTVersionofParentDTM == SupportedFDTVersion.FDT13)
+					if (FDTVersionofParentDTM == SupportedFDTVersion.FDT121)
 					{
 						return "<?xml version=\"1.0\"?>"
 							+ "<FDT xmlns=\"x-schema:FDTHARTCommunicationSchema.xml\" xmlns:fdt=\"x-schema:FDTDataTypesSchema.xml\" schemaVersion = \"1.21\"><DisconnectRequest communicationReference=\"" + CommReference + "\" /> </FDT>";    
@@ -480,7 +480,7 @@ namespace DRAVEVIO.DTM500.Library
 
 				case TransactionRequest.Read:
 					//creating read request
-					if (FDTVersionofParentDTM == SupportedFDTVersion.FDT13)
+					if (FDTVersionofParentDTM == SupportedFDTVersion.FDT121)
 					{
 						if (string.IsNullOrEmpty(sData))
 						{
@@ -513,7 +513,7 @@ namespace DRAVEVIO.DTM500.Library
 					return requestXml;
 				case TransactionRequest.Write:
 					//creating write request
-					if (FDTVersionofParentDTM == SupportedFDTVersion.FDT13)
+					if (FDTVersionofParentDTM == SupportedFDTVersion.FDT121)
 					{
 						if (string.IsNullOrEmpty(sData))
 						{
@@ -718,29 +718,29 @@ namespace DRAVEVIO.DTM500.Library
 				}
 				else
 				{
-					iResult = GeneralCodes.FDT_S_OK;
+					iResult = GeneralCodes.S_OK;
 				}
 			}
 			catch (OverflowException)
 			{
-				iResult = GeneralCodes.FDT_E_COMM_INVALID_REQ_REF;
+				iResult = GeneralCodes.CSV_E_INVALID_PARAMETER;
 			}
 
 			catch (FormatException)
 			{
-				iResult = GeneralCodes.FDT_E_COMM_INVALID_REQ_REF;
+				iResult = GeneralCodes.CSV_E_INVALID_PARAMETER;
 			}
 			catch (ArgumentException)
 			{
-				iResult = GeneralCodes.FDT_E_COMM_INVALID_REQ_REF;
+				iResult = GeneralCodes.CSV_E_INVALID_PARAMETER;
 			}
 			catch (NullReferenceException)
 			{
-				iResult = GeneralCodes.FDT_E_COMM_INVALID_REQ_REF;
+				iResult = GeneralCodes.CSV_E_INVALID_PARAMETER;
 			}
 			catch (IndexOutOfRangeException)
 			{
-				iResult = GeneralCodes.FDT_E_COMM_INVALID_REQ_REF;
+				iResult = GeneralCodes.CSV_E_INVALID_PARAMETER;
 			}
 			return iResult;
 		}
@@ -837,7 +837,7 @@ namespace DRAVEVIO.DTM500.Library
 				// After a successful send, the request is removed and a disconnect indication
 				// follows.
 				DisConnectIndication(true);
-				return (int)GeneralCodes.FDT_S_OK;
+				return (int)GeneralCodes.S_OK;
 			}
 			else if (blnAbortResponse)
 			{
@@ -864,7 +864,7 @@ namespace DRAVEVIO.DTM500.Library
 		/// <returns></returns>
 		private static int HART_RECEIVEREQUEST(ref HartFrameRequest reqData,ref int[] Data, TransactionRequest iServiceID,  ResponseData oResponseData)
 		{
-            int Iret = (int)GeneralCodes.FDT_S_OK;
+            int Iret = (int)GeneralCodes.S_OK;
 			switch (iServiceID)
 			{
 				case TransactionRequest.Read:
@@ -954,7 +954,7 @@ namespace DRAVEVIO.DTM500.Library
                         // Read_Neg * 256 lands in bits 8-15, and the 0xFF0000 mask keeps only bits
                         // 16-23 of the sum. The negative response number therefore reaches the
                         // result only through a carry.
-                        ResultCode = Convert.ToInt32(GeneralCodes.FDT_E_COMM_BASE + (int)TransactionResponse.Read_Neg * 256,CultureInfo.InvariantCulture) & 0xFF0000;
+                        ResultCode = Convert.ToInt32(GeneralCodes.CSV_OK + (int)TransactionResponse.Read_Neg * 256,CultureInfo.InvariantCulture) & 0xFF0000;
                     }
 					// Check Comm service result cause
 					ResultCode = iResult == 0 ? ResultCode : iResult;    
@@ -1017,7 +1017,7 @@ namespace DRAVEVIO.DTM500.Library
                 DeviceSignature[1] = "0";
 				// Data[11] is the highest index read below, so fewer than 12 bytes, or a failed
 				// result, skips identity decoding and reports the "0","0" signature.
-				if(iResult == (int)GeneralCodes.FDT_S_OK && lhartFrameRequest.DataLen >=12)
+				if(iResult == (int)GeneralCodes.S_OK && lhartFrameRequest.DataLen >=12)
                 {
                     CSV_DeviceInfoType tmpdevInfo;
                     tmpdevInfo = new CSV_DeviceInfoType();

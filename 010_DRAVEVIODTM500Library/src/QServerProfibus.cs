@@ -63,10 +63,10 @@ namespace DRAVEVIO.DTM500.Library
             objConnectReq.enmTransactionType = TransactionRequest.Connect;
             // If TIMEOUT is missing or not numeric, PollTimeout becomes 0.
             int.TryParse(DataReaderInstance.GetValue("TIMEOUT"), out objConnectReq.PollTimeout);
-            if (true == QueueRequestData(objConnectReq, (int)QueueSegement.Connect_Segment))
-                iRet = GeneralCodes.FDT_OK;
+            if (true == QueueRequestData(objConnectReq, (int)QueueConstants.Connect_Segment))
+                iRet = GeneralCodes.S_OK;
             else
-                iRet = (GeneralCodes)GeneralResults.FDT_DTGMem_Fail;
+                iRet = (GeneralCodes)GeneralCodes.FDT_E_COMM_REQ_QUEUE_FULL;
             return iRet;
         }
 
@@ -81,34 +81,34 @@ namespace DRAVEVIO.DTM500.Library
             switch (sCommError)
             {
                 case "abort":
-                    hRes = (int)GeneralResults.FDT_COM_ERR_COM_ABORT;
+                    hRes = (int)GeneralCodes.FDT_E_PROTOCOL;
                     break;
                 case "busy":
-                    hRes = (int)GeneralResults.FDT_COM_ERR_BUSY;
+                    hRes = (int)GeneralCodes.SQM_E_BUSY;
                     break;
                 case "invalidCommunicationReference":
-                    hRes = (int)GeneralResults.FDT_COM_ERR_INVALIDCOMMREF;
+                    hRes = (int)GeneralCodes.FDT_E_COMM_REF_NOT_FOUND;
                     break;
                 case "noConnection":
-                    hRes = (int)GeneralResults.FDT_COM_ERR_NOPARALLELSERVICES;
+                    hRes = (int)GeneralCodes.FDT_E_PROTOCOL;
                     break;
                 case "noParallelServices":
-                    hRes = (int)GeneralResults.FDT_COM_ERR_NOPARALLELSERVICES;
+                    hRes = (int)GeneralCodes.FDT_E_PROTOCOL;
                     break;
                 case "noPendingRequest":
-                    hRes = (int)GeneralResults.FDT_COM_ERR_NOPENDINGREQUEST;
+                    hRes = (int)GeneralCodes.CSV_E_REQUEST_NOT_FOUND;
                     break;
                 case "unknownError":
-                    hRes = (int)GeneralResults.FDT_COM_ERR_UNKNOWN;
+                    hRes = (int)GeneralCodes.FDT_E_PROTOCOL;
                     break;
                 case "timeout":
-                    hRes = (int)GeneralResults.FDT_TIMEOUT;
+                    hRes = (int)GeneralCodes.FDT_E_PROTOCOL;
                     break;
                 case "dtmSpecific":
-                    hRes = (int)GeneralResults.FDT_DTM_ERR_DTMSPECIFIC;
+                    hRes = (int)GeneralCodes.FDT_E_PROTOCOL;
                     break;
                 default:
-                    hRes = (int)GeneralResults.FDT_Fail;
+                    hRes = (int)GeneralCodes.E_FAIL;
                     break;
             }
             return hRes;
@@ -166,10 +166,10 @@ namespace DRAVEVIO.DTM500.Library
                         if (busAddress == Address)
                         {
                             if (String.IsNullOrEmpty(CommReference))
-                                iReturnCode = (int)GeneralResults.FDT_BadAddress;
+                                iReturnCode = (int)GeneralCodes.CSV_E_INVALID_DEVICE_ID;
                         }
                         else
-                            iReturnCode = (int)GeneralResults.FDT_BadAddress;
+                            iReturnCode = (int)GeneralCodes.CSV_E_INVALID_DEVICE_ID;
                     }
                     else
                     {
@@ -197,7 +197,7 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (Exception Ex)
             {
-                QServerBase.objDebugger.DTGTraceMessage(ComponenetName, Severity.eError, "Error in HandleConnectResponseFromFrame-" + Ex.Message + Ex.StackTrace);
+                QServerBase.objDebugger.DTGTraceMessage(ComponenetName, Severity.Error, "Error in HandleConnectResponseFromFrame-" + Ex.Message + Ex.StackTrace);
             }
         }
 
@@ -232,7 +232,7 @@ namespace DRAVEVIO.DTM500.Library
                     byte iLen = 0;
                     if (Helper.FDT12_XmlBinToByteArray(objXmlElem, "errorCode",
                                                ref ResponseData, ref iLen))
-                                                   iRet = (int)GeneralResults.FDT_Fail;
+                                                   iRet = (int)GeneralCodes.E_FAIL;
  
 	                // If the decoded error array holds fewer than three entries, it is padded with
 	                // zeros to exactly three. Callers always read Resp[0] to Resp[2], so a shorter
@@ -249,7 +249,7 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (Exception Ex)
             {
-                QServerBase.objDebugger.DTGTraceMessage("QServerProfibus", Severity.eError, "Error in CheckErrorCode-" + Ex.Message + Ex.StackTrace);
+                QServerBase.objDebugger.DTGTraceMessage("QServerProfibus", Severity.Error, "Error in CheckErrorCode-" + Ex.Message + Ex.StackTrace);
             }
             return -1;
         }
@@ -398,7 +398,7 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (Exception Ex)
             {
-                QServerBase.objDebugger.DTGTraceMessage(ComponenetName, Severity.eError, "Error in FDT12_DisConnectResponse-" + Ex.Message + Ex.StackTrace);
+                QServerBase.objDebugger.DTGTraceMessage(ComponenetName, Severity.Error, "Error in FDT12_DisConnectResponse-" + Ex.Message + Ex.StackTrace);
             }
         }
 
@@ -413,7 +413,7 @@ namespace DRAVEVIO.DTM500.Library
             switch (enmTransactionRequest)
             {
                 case TransactionRequest.Abort:
-                    if (FDTVersionofParentDTM == SupportedFDTVersion.V1_2_1)
+                    if (FDTVersionofParentDTM == SupportedFDTVersion.FDT121)
                     {
                         return "<?xml version=\"1.0\"?>" +
                         "<FDT xmlns=" + "\"" + "x-schema:FDTProfibusDPV1CommunicationSchema.xml"
@@ -436,7 +436,7 @@ namespace DRAVEVIO.DTM500.Library
                     "<ConnectRequest api=" + "\"" + FDT12_api + "\"" + " busAddress=" + "\"" + Address + "\"" +
                     "  /> </FDT>";
                 case TransactionRequest.Disconnect:
-                    if (FDTVersionofParentDTM == SupportedFDTVersion.V1_2_1)
+                    if (FDTVersionofParentDTM == SupportedFDTVersion.FDT121)
                     {
                         return "<?xml version=\"1.0\"?>" +
                         "<FDT xmlns=" + "\"" + "x-schema:FDTProfibusDPV1CommunicationSchema.xml"
@@ -454,7 +454,7 @@ namespace DRAVEVIO.DTM500.Library
                     }
                 // sCmd must hold at least slot and index, at positions 0 and 1.
                 case TransactionRequest.Read:
-                    if (FDTVersionofParentDTM == SupportedFDTVersion.V1_2_1)
+                    if (FDTVersionofParentDTM == SupportedFDTVersion.FDT121)
                     {
                         return "<?xml version=\"1.0\"?>" +
                         "<FDT xmlns=" + "\"" + "x-schema:FDTProfibusDPV1CommunicationSchema.xml"
@@ -472,7 +472,7 @@ namespace DRAVEVIO.DTM500.Library
                     }
 
                 case TransactionRequest.Write:
-                    if (FDTVersionofParentDTM == SupportedFDTVersion.V1_2_1)
+                    if (FDTVersionofParentDTM == SupportedFDTVersion.FDT121)
                     {
                         // An empty value produces a WriteRequest with no CommunicationData child.
                         if (String.IsNullOrEmpty(sValue))
@@ -528,8 +528,8 @@ namespace DRAVEVIO.DTM500.Library
             objData.strInvokeID = ConnectXml;
             // FDT_OK is translated to FDT_GLO_SUCCESS_TRUE for the caller. Any other code passes
             // through unchanged.
-            if (iRet == (int)GeneralResults.FDT_OK)
-                return (int)GeneralResults.FDT_GLO_SUCCESS_TRUE;
+            if (iRet == (int)GeneralCodes.S_OK)
+                return (int)GeneralCodes.S_OK;
             else
                 return iRet;
         }
@@ -557,7 +557,7 @@ namespace DRAVEVIO.DTM500.Library
             // throws on a non-numeric address or one above 255, and that exception is not caught
             // here.
             if ((byte.Parse(Address, CultureInfo.InvariantCulture)) >= 0x7E)
-                return (GeneralCodes)GeneralResults.FDT_COM_ERR_INVALIDCOMMREF;
+                return (GeneralCodes)GeneralCodes.FDT_E_COMM_REF_NOT_FOUND;
             GeneralCodes fdtCode;
             // The first element must be the read command byte 0x5E. The following elements are
             // slot, index and length, each truncated to a byte.
@@ -572,23 +572,23 @@ namespace DRAVEVIO.DTM500.Library
                     oProfibusReadIOData.Slot = (byte)intArrayRequestStr[1];
                     oProfibusReadIOData.index = (byte)intArrayRequestStr[2];
                     oProfibusReadIOData.DataLen = (byte)intArrayRequestStr[3];
-                    if (!QueueRequestData(oProfibusReadIOData, (int)QueueSegement.Request_Segment))
-                        fdtCode = (GeneralCodes)GeneralResults.FDT_DTGMem_Fail;
+                    if (!QueueRequestData(oProfibusReadIOData, (int)QueueConstants.Request_Segment))
+                        fdtCode = (GeneralCodes)GeneralCodes.FDT_E_COMM_REQ_QUEUE_FULL;
                     else
-                        fdtCode = GeneralCodes.FDT_OK;
+                        fdtCode = GeneralCodes.S_OK;
                 }
                 catch (NullReferenceException)
                 {
-                    fdtCode = (GeneralCodes)GeneralResults.FDT_COM_ERR_SEND_RECEIVE;
+                    fdtCode = (GeneralCodes)GeneralCodes.FDT_E_PROTOCOL;
                 }
                 catch (InvalidCastException)
                 {
-                    fdtCode = (GeneralCodes)GeneralResults.FDT_COM_ERR_SEND_RECEIVE;
+                    fdtCode = (GeneralCodes)GeneralCodes.FDT_E_PROTOCOL;
                 }
             }
             else
             {
-                return (GeneralCodes)GeneralResults.FDT_INVALID_COMPONENT_ID;
+                return (GeneralCodes)GeneralCodes.CSV_E_INVALID_PARAMETER;
             }
 
             return fdtCode;
@@ -622,23 +622,23 @@ namespace DRAVEVIO.DTM500.Library
                     catch (ArgumentException)
                     {
                     }
-                    if (!QueueRequestData(oProfibusWriteIOData, (int)QueueSegement.Request_Segment))
-                        fdtCode = (GeneralCodes)GeneralResults.FDT_DTGMem_Fail;
+                    if (!QueueRequestData(oProfibusWriteIOData, (int)QueueConstants.Request_Segment))
+                        fdtCode = (GeneralCodes)GeneralCodes.FDT_E_COMM_REQ_QUEUE_FULL;
                     else
-                        fdtCode = GeneralCodes.FDT_OK;
+                        fdtCode = GeneralCodes.S_OK;
                 }
                 catch (NullReferenceException)
                 {
-                    fdtCode = (GeneralCodes)GeneralResults.FDT_COM_ERR_SEND_RECEIVE;
+                    fdtCode = (GeneralCodes)GeneralCodes.FDT_E_PROTOCOL;
                 }
                 catch (InvalidCastException)
                 {
-                    fdtCode = (GeneralCodes)GeneralResults.FDT_COM_ERR_SEND_RECEIVE;
+                    fdtCode = (GeneralCodes)GeneralCodes.FDT_E_PROTOCOL;
                 }
             }
             else
             {
-                return (GeneralCodes)GeneralResults.FDT_INVALID_COMPONENT_ID;
+                return (GeneralCodes)GeneralCodes.CSV_E_INVALID_PARAMETER;
             }
             return fdtCode;
         }
@@ -672,9 +672,9 @@ namespace DRAVEVIO.DTM500.Library
             int ret = DataExchangeRequestToFrame(objProfibusFrameRequest, Data, ref strReq);
             // The built request document is stored in strInvokeID of the request.
             objData.strInvokeID = strReq;
-            if (ret == (int)GeneralResults.FDT_OK)
+            if (ret == (int)GeneralCodes.S_OK)
             {
-                return ret = (int)GeneralResults.FDT_GLO_SUCCESS_TRUE;
+                return ret = (int)GeneralCodes.S_OK;
             }
             else 
             {
@@ -692,7 +692,7 @@ namespace DRAVEVIO.DTM500.Library
             byte[] hRespArr = new byte[4];
             ProfibusConnectResponseType objConnectResponse = (ProfibusConnectResponseType)objResponseData;
             Int32 iReturnCode = objConnectResponse.hResult;
-            Int32 iLen =(int)GeneralCodes.FDT_OK;
+            Int32 iLen =(int)GeneralCodes.S_OK;
             if (objConnectResponse.hResult != 0)
             {
                  hRespArr[0] = objConnectResponse.Resp[0];
@@ -729,7 +729,7 @@ namespace DRAVEVIO.DTM500.Library
                     AbortRequested = true;
                 }
             }
-            else if (iReturnCode == (int)FDT_RETURN_CODE.FDT_BADADDRESS_CONNECT)
+            else if (iReturnCode == (int)GeneralCodes.CSV_E_INVALID_DEVICE_ID)
             {
                 int[] args = DTGHelper.DTGHelper.ByteArrToIntArr(hRespArr);
                 CServerResponse.ConnectResponse(Address, sParam, ref args, iReturnCode);
@@ -752,7 +752,7 @@ namespace DRAVEVIO.DTM500.Library
                 }
             }
             RemoveRequestItem(objRequestData);
-            return (int)GeneralCodes.FDT_OK;
+            return (int)GeneralCodes.S_OK;
         }
 
         /// <summary>

@@ -57,7 +57,7 @@ namespace DRAVEVIO.DTM500.Library
 					GeneralCodes genRetVal;
 
 					genRetVal = objView.RegisterView();
-					if (genRetVal == GeneralCodes.OK)
+					if (genRetVal == GeneralCodes.S_OK)
 					{
 						// blnRegisterstatus becomes true only when every control in the parent
 						// registered.
@@ -88,11 +88,11 @@ namespace DRAVEVIO.DTM500.Library
 					if (!GetIRegUnRegControls(objControl))
 					{
 						objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Warning, "Not All controls are Registered for " + this.Parent.Name);
-						return GeneralCodes.UnknownError;
+						return GeneralCodes.E_FAIL;
 					}
 					else
 					{
-						objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Info, "All controls are Unregistered for " + objControl.Name);
+						objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Informational, "All controls are Unregistered for " + objControl.Name);
 					}
 				}
 				catch (NullReferenceException e)
@@ -101,7 +101,7 @@ namespace DRAVEVIO.DTM500.Library
 				}
 			}
 
-			return GeneralCodes.OK;
+			return GeneralCodes.S_OK;
 		}
 		/// <summary>
 		/// To Determine whether the value is updated - to be called before Commit, this calls the same function of the individual registered controls based on this it determines
@@ -112,12 +112,12 @@ namespace DRAVEVIO.DTM500.Library
 			DataState genRetVal;
 			if (blnRegisterstatus == false)
 			{
-				return DataState.NoDataChange;
+				return DataState.VALID_DATA_NOT_MODIFIED;
 			}
 			try
 			{
 				blnModified = false;
-				genRetVal = DataState.NoDataChange;
+				genRetVal = DataState.VALID_DATA_NOT_MODIFIED;
 				// Once any registered control carries Tag "1" or "0", untagged controls are no
 				// longer asked.
 				if (blnNewLib)
@@ -127,11 +127,11 @@ namespace DRAVEVIO.DTM500.Library
 						// The first Invalid answer ends the loop, so later controls are not
 						// queried. An empty list yields NoDataChange.
 						genRetVal = objControl.ControlDataChanged();
-						if (genRetVal == DataState.Invalid)
+						if (genRetVal == DataState.INVALID_DATA_MODIFIED)
 						{
-							return DataState.Invalid;
+							return DataState.INVALID_DATA_MODIFIED;
 						}
-						else if (genRetVal == DataState.Modified)
+						else if (genRetVal == DataState.VALID_DATA_MODIFIED)
 						{
 							blnModified = true;
 						}
@@ -142,11 +142,11 @@ namespace DRAVEVIO.DTM500.Library
 					foreach (IRegUnregister objControl in lstControlsOriginal)
 					{
 						genRetVal = objControl.ControlDataChanged();
-						if (genRetVal == DataState.Invalid)
+						if (genRetVal == DataState.INVALID_DATA_MODIFIED)
 						{
-							return DataState.Invalid;
+							return DataState.INVALID_DATA_MODIFIED;
 						}
-						else if (genRetVal == DataState.Modified)
+						else if (genRetVal == DataState.VALID_DATA_MODIFIED)
 						{
 							blnModified = true;
 						}
@@ -154,18 +154,18 @@ namespace DRAVEVIO.DTM500.Library
 				}
 				if (blnModified)
 				{
-					return DataState.Modified;
+					return DataState.VALID_DATA_MODIFIED;
 				}
 				else
 				{
-					return DataState.NoDataChange;
+					return DataState.VALID_DATA_NOT_MODIFIED;
 				}
 
 			}
 			catch (NullReferenceException e)
 			{
 				objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Error, "UnRegisterControls exited with exception: " + e.Message + "\t" + e.StackTrace);
-				return DataState.NoDataChange;
+				return DataState.VALID_DATA_NOT_MODIFIED;
 			}
 		}
 
@@ -209,7 +209,7 @@ namespace DRAVEVIO.DTM500.Library
 					}
 				}
 
-				objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Info, "All controls have discarded data for " + this.Parent.Name);
+				objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Informational, "All controls have discarded data for " + this.Parent.Name);
 			}
 			catch (NullReferenceException e)
 			{
@@ -263,7 +263,7 @@ namespace DRAVEVIO.DTM500.Library
 
 				}
 
-				objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Info, "All controls have commited for " + this.Parent.Name);
+				objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Informational, "All controls have commited for " + this.Parent.Name);
 			}
 			catch (NullReferenceException e)
 			{
@@ -304,7 +304,7 @@ namespace DRAVEVIO.DTM500.Library
 		/// <returns></returns>
 		internal GeneralCodes RegisterControls()
 		{
-			GeneralCodes genRetVal=GeneralCodes.UnknownError;
+			GeneralCodes genRetVal=GeneralCodes.E_FAIL;
 			try
 			{
 				// Walks the siblings in the parent, including this hidden control, and descends
@@ -314,12 +314,12 @@ namespace DRAVEVIO.DTM500.Library
 					if (!GetIRegUnRegControls(objItem))
 					{
 						objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Warning, "Not All controls are Registered for " + this.Parent.Name);
-						return GeneralCodes.UnknownError;
+						return GeneralCodes.E_FAIL;
 					}
 				}
-				objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Info, "All controls are Unregistered for " + this.Parent.Name);
+				objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Informational, "All controls are Unregistered for " + this.Parent.Name);
 				blnRegisterstatus = true;
-				genRetVal = GeneralCodes.OK;
+				genRetVal = GeneralCodes.S_OK;
 			}
 			catch (NullReferenceException e)
 			{
@@ -359,7 +359,7 @@ namespace DRAVEVIO.DTM500.Library
 					// this walk. On failure, every control in lstControlsOriginal is unregistered
 					// and both lists are cleared. That includes this control if it was already put
 					// in the editable list.
-					if (objControl.Register(objView.AppletItemManager, objParent) != GeneralCodes.OK)
+					if (objControl.Register(objView.AppletItemManager, objParent) != GeneralCodes.S_OK)
 					{
 						UnRegisterControls();
 						return false;
@@ -407,17 +407,17 @@ namespace DRAVEVIO.DTM500.Library
 					if (!objControl.RefreshResourceString())
 					{
 						objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Warning, "Not All controls are Refreshed for " + this.Parent.Name);
-						return GeneralCodes.UnknownError;
+						return GeneralCodes.E_FAIL;
 					}
 				}
-				objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Info, "All controls are Refreshed for " + this.Parent.Name);
+				objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Informational, "All controls are Refreshed for " + this.Parent.Name);
 			}
 			catch (NullReferenceException e)
 			{
 				objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Error, "UnRegisterControls exited with exception: " + e.Message + "\t" + e.StackTrace);
-				return GeneralCodes.UnknownError;
+				return GeneralCodes.E_FAIL;
 			}
-			return GeneralCodes.OK;
+			return GeneralCodes.S_OK;
 		}
 
 		/// <summary>
@@ -428,7 +428,7 @@ namespace DRAVEVIO.DTM500.Library
 		/// <returns></returns>
 		public GeneralCodes UnregisterDynamicControls(Control objControl)
 		{
-			GeneralCodes genRetVal = GeneralCodes.OK;
+			GeneralCodes genRetVal = GeneralCodes.S_OK;
 			try
 			{
 				// Only the children of objControl are visited, not objControl itself. A failing
@@ -439,12 +439,12 @@ namespace DRAVEVIO.DTM500.Library
 					IRegUnregister objControlregister = objItem as IRegUnregister;
 					if (objControlregister != null)
 					{
-						if (objControlregister.UnRegister() != GeneralCodes.OK)
+						if (objControlregister.UnRegister() != GeneralCodes.S_OK)
 						{
 							objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Warning, "UnRegisterControls- Failure unregistering DTGControl - " + ((Control)objControlregister).Name);
-							genRetVal = GeneralCodes.UnknownError;
+							genRetVal = GeneralCodes.E_FAIL;
 						}
-						objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Info, "All controls are Unregistered for " + ((Control)objControlregister).Name);
+						objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Informational, "All controls are Unregistered for " + ((Control)objControlregister).Name);
 						lstControlsEditable.Remove(objControlregister);
 						lstControlsOriginal.Remove(objControlregister);
 					}
@@ -458,7 +458,7 @@ namespace DRAVEVIO.DTM500.Library
 			catch (NullReferenceException e)
 			{
 				objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Error, "UnRegisterControls exited with exception: " + e.Message + "\t" + e.StackTrace);
-				genRetVal = GeneralCodes.UnknownError;
+				genRetVal = GeneralCodes.E_FAIL;
 			}
 
 			return genRetVal;
@@ -469,20 +469,20 @@ namespace DRAVEVIO.DTM500.Library
 		/// <returns></returns>
 		internal GeneralCodes UnRegisterControls()
 		{
-			GeneralCodes genRetVal = GeneralCodes.OK;
+			GeneralCodes genRetVal = GeneralCodes.S_OK;
 			try
 			{
 				// Every control is asked to unregister even after a failure. The result is
 				// UnknownError if any failed.
 				foreach (IRegUnregister objControl in lstControlsOriginal)
 				{
-					if (objControl.UnRegister() != GeneralCodes.OK)
+					if (objControl.UnRegister() != GeneralCodes.S_OK)
 					{
 						objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Warning, "UnRegisterControls- Failure unregistering DTGControl - " + ((Control)objControl).Name);
-						genRetVal = GeneralCodes.UnknownError;
+						genRetVal = GeneralCodes.E_FAIL;
 					}
 				}
-				objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Info, "All controls are Unregistered for " + this.Parent.Name);
+				objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Informational, "All controls are Unregistered for " + this.Parent.Name);
 				// The lists are cleared only when the loop finished without an exception.
 				lstControlsEditable.Clear();
 				lstControlsOriginal.Clear();
@@ -490,7 +490,7 @@ namespace DRAVEVIO.DTM500.Library
 			catch (NullReferenceException e)
 			{
 				objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Error, "UnRegisterControls exited with exception: " + e.Message + "\t" + e.StackTrace);
-				genRetVal = GeneralCodes.UnknownError;
+				genRetVal = GeneralCodes.E_FAIL;
 			}
 
 			return genRetVal;

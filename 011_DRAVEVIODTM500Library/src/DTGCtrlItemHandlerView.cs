@@ -13,17 +13,17 @@ namespace DRAVEVIO.DTM500.Library
 
 		ViewResult IView.Destroy()
 		{
-			return ViewResult.Ok;
+			return ViewResult.S_OK;
 		}
 
 		ViewResult IView.Hide()
 		{
-			return ViewResult.Ok;
+			return ViewResult.S_OK;
 		}
 
 		ViewResult IView.Show()
 		{
-			return ViewResult.Ok;
+			return ViewResult.S_OK;
 		}
 
 		/// <summary>
@@ -42,17 +42,17 @@ namespace DRAVEVIO.DTM500.Library
 			// first. Ok is returned even if registration or the read fails, which leaves the
 			// country code at 0.
 			genRetVal=objAppletItemManager.fncRegisterViewAtAppletItem("&&private&&CountryCode", false, intViewHandle, ref intCountryCodeHandle, 0, 0);
-			if (genRetVal == GeneralCodes.OK)
+			if (genRetVal == GeneralCodes.S_OK)
 			{
 				genRetVal = objAppletItemManager.fncGetUIntValue(intCountryCodeHandle, ref lTmp);
-				if (genRetVal == GeneralCodes.OK)
+				if (genRetVal == GeneralCodes.S_OK)
 				{
 					// Convert.ToInt32 rounds to the nearest even integer: 2.5 gives 2, 3.5 gives
 					// 4.
 					intCountryCode = Convert.ToInt32(lTmp);
 				}
 			}
-			return ViewResult.Ok;
+			return ViewResult.S_OK;
 		}
 
 		/// <summary>
@@ -67,14 +67,14 @@ namespace DRAVEVIO.DTM500.Library
 		{
 			if (lStateInfo == 0 || (lStateInfo & 0x8) != 0)
 			{
-				return ViewResult.Ok;
+				return ViewResult.S_OK;
 			}
 			if (lAppletItemHandle == intCountryCodeHandle)
 			{
 				int Prev_CountryCode = intCountryCode;
 				double lTmp = 0;
 				GeneralCodes genRetVal = objAppletItemManager.fncGetUIntValue(intCountryCodeHandle, ref lTmp);
-				if (genRetVal == GeneralCodes.OK)
+				if (genRetVal == GeneralCodes.S_OK)
 				{
 					intCountryCode = Convert.ToInt32(lTmp);
 				}
@@ -85,7 +85,7 @@ namespace DRAVEVIO.DTM500.Library
 					objControl.RefreshResourceString();
 				}
 			}
-			return ViewResult.Ok;
+			return ViewResult.S_OK;
 		}
 		/// <summary>
 		/// To register the View

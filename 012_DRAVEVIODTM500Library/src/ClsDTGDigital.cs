@@ -136,7 +136,7 @@ namespace DRAVEVIO.DTM500.Library
                                         intMyConnectHandle, false);
                 objMyAppletRef.fncUnRegisterView(this);
 
-                return GeneralCodes.OK;
+                return GeneralCodes.S_OK;
             }
             catch (NullReferenceException nullExp)
             {
@@ -161,11 +161,11 @@ namespace DRAVEVIO.DTM500.Library
             if (objMyControl.CycleTimeValue > 0)
             {
                 generalCodesStatus = objMyAppletRef.GetUIntValue(intMyConnectHandle, ref ConnectionStatus);
-                if (generalCodesStatus != GeneralCodes.OK)
+                if (generalCodesStatus != GeneralCodes.S_OK)
                 {
                     // If the connection status cannot be read, the method reports OK and changes
                     // nothing. A later connect notification will retry.
-                    return GeneralCodes.OK;
+                    return GeneralCodes.S_OK;
                 }
                 else
                 {
@@ -211,7 +211,7 @@ namespace DRAVEVIO.DTM500.Library
             }
             else
             {
-                return GeneralCodes.OK;
+                return GeneralCodes.S_OK;
             }
         }
         /// <summary>
@@ -219,8 +219,8 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         private GeneralCodes RegisterItemValue()
         {
-            GeneralCodes generalCodesStatus = GeneralCodes.OK;
-            GeneralCodes objReturnCode = GeneralCodes.OK;
+            GeneralCodes generalCodesStatus = GeneralCodes.S_OK;
+            GeneralCodes objReturnCode = GeneralCodes.S_OK;
             string sDataTypeName = string.Empty;
             DataTypeId enmDataType = 0;
             int lObjectTypeHandle = 0;
@@ -249,7 +249,7 @@ namespace DRAVEVIO.DTM500.Library
                     objReturnCode |= objMyAppletRef.fncRegisterViewAtAppletItem("&&private&&Connect",
                                     false, intMyViewHandle, ref intMyConnectHandle, 0, 0);
 
-                    if (objReturnCode == GeneralCodes.OK)
+                    if (objReturnCode == GeneralCodes.S_OK)
                     {
                         // This must follow the connect registration, because RegisterProperties
                         // reads the status through intMyConnectHandle.
@@ -260,18 +260,18 @@ namespace DRAVEVIO.DTM500.Library
 
                     objReturnCode |= objDDM.GetObjectDataTypeInfo(lObjectHandle, out sDataTypeName, out enmDataType, out lObjectTypeHandle,
                                     out enmFormatId, out enumDataTypeName);
-                    if (objReturnCode == GeneralCodes.OK)
+                    if (objReturnCode == GeneralCodes.S_OK)
                     {
                         switch (enmDataType)
                         {
-                            case DataTypeId.DS_FLOAT:
-                            case DataTypeId.DS_DOUBLE:
-                            case DataTypeId.DS_SIGNED:
-                            case DataTypeId.DS_UNSIGNED:
+                            case DataTypeId.DataTypeID_Float:
+                            case DataTypeId.DataTypeId_Double:
+                            case DataTypeId.DataTypeId_Int:
+                            case DataTypeId.DataTypeId_UInt:
                                 // Only digital and SVD-digital formats update the display and
                                 // report OK. Other numeric formats leave the return code at the
                                 // failure value set above.
-                                if (enmFormatId == FormatId.DS_DIGITAL || enmFormatId == FormatId.DS_SVD_DIGITAL)
+                                if (enmFormatId == FormatId.FormatID_Dec || enmFormatId == FormatId.FormatID_Dec)
                                 {
                                     blnvalueRegistered = true;
 
@@ -298,7 +298,7 @@ namespace DRAVEVIO.DTM500.Library
                                     {
                                         objMyControl.UpdateRegisterStatus(true);
                                     }
-                                    generalCodesStatus = GeneralCodes.OK;
+                                    generalCodesStatus = GeneralCodes.S_OK;
                                 }
                                 break;
                         }
@@ -314,7 +314,7 @@ namespace DRAVEVIO.DTM500.Library
 
                 // The value counts as non-integer only for float and double types. This is decided
                 // even when registration failed, from whatever data type was read.
-                if (enmDataType == DataTypeId.DS_FLOAT || enmDataType == DataTypeId.DS_DOUBLE)
+                if (enmDataType == DataTypeId.DataTypeID_Float || enmDataType == DataTypeId.DataTypeId_Double)
                 {
                     IsNonIntegerValue = true;
                 }
@@ -337,8 +337,8 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         private GeneralCodes RegisterItemStatus()
         {
-            GeneralCodes generalCodesStatus = GeneralCodes.OK;
-            GeneralCodes objReturnCode = GeneralCodes.OK;
+            GeneralCodes generalCodesStatus = GeneralCodes.S_OK;
+            GeneralCodes objReturnCode = GeneralCodes.S_OK;
             string sDataTypeName = string.Empty;
             DataTypeId enmDataType = 0;
             int lObjectTypeHandle = 0;
@@ -375,16 +375,16 @@ namespace DRAVEVIO.DTM500.Library
                     objReturnCode |= objDDM.GetObjectDataRest(lObjectHandle, out lFlags, out dDefaultValue, out dMaxValue,
                                 out sMaxValue, out sEnumerationValue, out sUnit);
 
-                    if (objReturnCode == GeneralCodes.OK)
+                    if (objReturnCode == GeneralCodes.S_OK)
                     {
                         blnstatusRegistered = true;
                         switch (enmDataType)
                         {
-                            case DataTypeId.DS_FLOAT:
-                            case DataTypeId.DS_DOUBLE:
-                            case DataTypeId.DS_SIGNED:
-                            case DataTypeId.DS_UNSIGNED:
-                                if (enmFormatId == FormatId.DS_DIGITAL || enmFormatId == FormatId.DS_SVD_DIGITAL)
+                            case DataTypeId.DataTypeID_Float:
+                            case DataTypeId.DataTypeId_Double:
+                            case DataTypeId.DataTypeId_Int:
+                            case DataTypeId.DataTypeId_UInt:
+                                if (enmFormatId == FormatId.FormatID_Dec || enmFormatId == FormatId.FormatID_Dec)
                                 {
                                     blnstatusRegistered = true;
 
@@ -398,7 +398,7 @@ namespace DRAVEVIO.DTM500.Library
                                     {
                                         objMyControl.UpdateRegisterStatus(true);
                                     }
-                                    generalCodesStatus = GeneralCodes.OK;
+                                    generalCodesStatus = GeneralCodes.S_OK;
                                 }
                                 break;
                         }
@@ -428,12 +428,12 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         private GeneralCodes RegisterItemUnit(short cycleTime)
         {
-            GeneralCodes generalCodesStatus = GeneralCodes.OK;
-            GeneralCodes objReturnCode = GeneralCodes.OK;
+            GeneralCodes generalCodesStatus = GeneralCodes.S_OK;
+            GeneralCodes objReturnCode = GeneralCodes.S_OK;
             string sDataTypeName = string.Empty;
-            DataTypeId enmDataType = DataTypeId.DS_STRING;
+            DataTypeId enmDataType = DataTypeId.DataTypeId_String;
             int lObjectTypeHandle = 0;
-            FormatId enmFormatId = FormatId.DS_NONE;
+            FormatId enmFormatId = FormatId.FormatId_None;
             string enumDataTypeName = string.Empty;
             Flags lFlags = 0;
             double dDefaultValue = 0;
@@ -450,7 +450,7 @@ namespace DRAVEVIO.DTM500.Library
                 {
                     objReturnCode = objMyAppletRef.fncRegisterViewAtAppletItem(objMyControl.ObjectNameUnit, true,
                                     intMyViewHandle, ref intMyItemUnitHandle, USERHANDLE_UNIT, cycleTime);
-                    if (objReturnCode == GeneralCodes.OK)
+                    if (objReturnCode == GeneralCodes.S_OK)
                     {
                         objReturnCode = objDDM.GetEntryHandleByName("OBJECT", objMyControl.ObjectNameUnit, out lObjectHandle);
 
@@ -467,7 +467,7 @@ namespace DRAVEVIO.DTM500.Library
                         // The unit stays registered only when its format is enumerated or
                         // SVD-enumerated, and only if every lookup succeeded. Otherwise it is
                         // unregistered again, and the method still returns OK.
-                        if (objReturnCode != GeneralCodes.OK || (enmFormatId != FormatId.DS_ENUMERATED && enmFormatId != FormatId.DS_SVD_ENUMERATED))
+                        if (objReturnCode != GeneralCodes.S_OK || (enmFormatId != FormatId.FormatID_Enum && enmFormatId != FormatId.FormatID_Enum))
                         {
                             UnRegisterItemUnit();
                             return generalCodesStatus;
@@ -514,8 +514,8 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         private GeneralCodes RegisterItemMin(short cycleTime)
         {
-            GeneralCodes generalCodesStatus = GeneralCodes.OK;
-            GeneralCodes objReturnCode = GeneralCodes.OK;
+            GeneralCodes generalCodesStatus = GeneralCodes.S_OK;
+            GeneralCodes objReturnCode = GeneralCodes.S_OK;
             generalCodesStatus = unchecked((GeneralCodes)((Int32)(0x80004005)));
             IAsyncResult asyncResult;
             string sMinValue;
@@ -527,7 +527,7 @@ namespace DRAVEVIO.DTM500.Library
                     objReturnCode = objMyAppletRef.fncRegisterViewAtAppletItem(objMyControl.ObjectNameMin, true,
                                     intMyViewHandle, ref intMyItemMinHandle, USERHANDLE_MIN, cycleTime);
 
-                    if (objReturnCode == GeneralCodes.OK)
+                    if (objReturnCode == GeneralCodes.S_OK)
                     {
                         // A min item that registers but is not a numeric digital item is shown
                         // blank and unregistered again.
@@ -546,7 +546,7 @@ namespace DRAVEVIO.DTM500.Library
                             return generalCodesStatus;
                         }
                         else
-                            generalCodesStatus = GeneralCodes.OK;
+                            generalCodesStatus = GeneralCodes.S_OK;
 
                         Trace.WriteLine("ClsDTGDigital ObjectNameMin is registered successfully");
                     }
@@ -575,7 +575,7 @@ namespace DRAVEVIO.DTM500.Library
                                 }
                             }
 
-                            generalCodesStatus = GeneralCodes.OK;
+                            generalCodesStatus = GeneralCodes.S_OK;
                         }
                         else
                         {
@@ -611,8 +611,8 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         private GeneralCodes RegisterItemMax(short cycleTime)
         {
-            GeneralCodes generalCodesStatus = GeneralCodes.OK;
-            GeneralCodes objReturnCode = GeneralCodes.OK;
+            GeneralCodes generalCodesStatus = GeneralCodes.S_OK;
+            GeneralCodes objReturnCode = GeneralCodes.S_OK;
             generalCodesStatus = unchecked((GeneralCodes)((Int32)(0x80004005)));
             IAsyncResult asyncResult;
             string sMaxValue;
@@ -623,7 +623,7 @@ namespace DRAVEVIO.DTM500.Library
                     objReturnCode = objMyAppletRef.fncRegisterViewAtAppletItem(objMyControl.ObjectNameMax, true,
                                     intMyViewHandle, ref intMyItemMaxHandle, USERHANDLE_MAX, cycleTime);
 
-                    if (objReturnCode == GeneralCodes.OK)
+                    if (objReturnCode == GeneralCodes.S_OK)
                     {
                         if (!CheckFormatLim(objMyControl.ObjectNameMax))
                         {
@@ -640,7 +640,7 @@ namespace DRAVEVIO.DTM500.Library
                             return generalCodesStatus;
                         }
                         else
-                            generalCodesStatus = GeneralCodes.OK;
+                            generalCodesStatus = GeneralCodes.S_OK;
 
                         Trace.WriteLine("ClsDTGDigital ObjectNameMax is registered successfully");
                     }
@@ -665,7 +665,7 @@ namespace DRAVEVIO.DTM500.Library
                                 }
                             }
 
-                            generalCodesStatus = GeneralCodes.OK;
+                            generalCodesStatus = GeneralCodes.S_OK;
                         }
                         else
                         {
@@ -701,8 +701,8 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         private GeneralCodes RegisterItemLoLim(short cycleTime)
         {
-            GeneralCodes generalCodesStatus = GeneralCodes.OK;
-            GeneralCodes objReturnCode = GeneralCodes.OK;
+            GeneralCodes generalCodesStatus = GeneralCodes.S_OK;
+            GeneralCodes objReturnCode = GeneralCodes.S_OK;
             generalCodesStatus = unchecked((GeneralCodes)((Int32)(0x80004005)));
             IAsyncResult asyncResult;
             string sLoValue;
@@ -712,7 +712,7 @@ namespace DRAVEVIO.DTM500.Library
                 {
                     objReturnCode = objMyAppletRef.fncRegisterViewAtAppletItem(objMyControl.ObjectNameLoLim, true,
                                     intMyViewHandle, ref intMyItemLoLimHandle, USERHANDLE_LO, cycleTime);
-                    if (objReturnCode == GeneralCodes.OK)
+                    if (objReturnCode == GeneralCodes.S_OK)
                     {
                         // Unlike the other limits, this check parses the item name in the current
                         // culture. A name that parses as a number is blanked and unregistered, and
@@ -733,7 +733,7 @@ namespace DRAVEVIO.DTM500.Library
                             return generalCodesStatus;
                         }
                         else
-                            generalCodesStatus = GeneralCodes.OK;
+                            generalCodesStatus = GeneralCodes.S_OK;
 
                         Trace.WriteLine("ClsDTGDigital ObjectNameLoLim is registered successfully");
                     }
@@ -758,7 +758,7 @@ namespace DRAVEVIO.DTM500.Library
                                 }
                             }
 
-                            generalCodesStatus = GeneralCodes.OK;
+                            generalCodesStatus = GeneralCodes.S_OK;
                         }
                         else
                         {
@@ -794,8 +794,8 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         private GeneralCodes RegisterItemLoLoLim(short cycleTime)
         {
-            GeneralCodes generalCodesStatus = GeneralCodes.OK;
-            GeneralCodes objReturnCode = GeneralCodes.OK;
+            GeneralCodes generalCodesStatus = GeneralCodes.S_OK;
+            GeneralCodes objReturnCode = GeneralCodes.S_OK;
             generalCodesStatus = unchecked((GeneralCodes)((Int32)(0x80004005)));
             IAsyncResult asyncResult;
             string sLoLoValue;
@@ -805,7 +805,7 @@ namespace DRAVEVIO.DTM500.Library
                 {
                     objReturnCode = objMyAppletRef.fncRegisterViewAtAppletItem(objMyControl.ObjectNameLoLoLim, true,
                                     intMyViewHandle, ref intMyItemLoLoLimHandle, USERHANDLE_LOLO, cycleTime);
-                    if (objReturnCode == GeneralCodes.OK)
+                    if (objReturnCode == GeneralCodes.S_OK)
                     {
                         // A LoLo item that is not numeric and digital is blanked and released
                         // again.
@@ -825,7 +825,7 @@ namespace DRAVEVIO.DTM500.Library
                             return generalCodesStatus;
                         }
                         else
-                            generalCodesStatus = GeneralCodes.OK;
+                            generalCodesStatus = GeneralCodes.S_OK;
 
                         Trace.WriteLine("ClsDTGDigital ObjectNameLoLoLim is registered successfully");
                     }
@@ -849,7 +849,7 @@ namespace DRAVEVIO.DTM500.Library
                                 }
                             }
 
-                            generalCodesStatus = GeneralCodes.OK;
+                            generalCodesStatus = GeneralCodes.S_OK;
                         }
                         else
                         {
@@ -885,8 +885,8 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         private GeneralCodes RegisterItemHiLim(short cycleTime)
         {
-            GeneralCodes generalCodesStatus = GeneralCodes.OK;
-            GeneralCodes objReturnCode = GeneralCodes.OK;
+            GeneralCodes generalCodesStatus = GeneralCodes.S_OK;
+            GeneralCodes objReturnCode = GeneralCodes.S_OK;
             generalCodesStatus = unchecked((GeneralCodes)((Int32)(0x80004005)));
             IAsyncResult asyncResult;
             string sHiValue;
@@ -896,7 +896,7 @@ namespace DRAVEVIO.DTM500.Library
                 {
                     objReturnCode = objMyAppletRef.fncRegisterViewAtAppletItem(objMyControl.ObjectNameHiLim, true,
                                     intMyViewHandle, ref intMyItemHiLimHandle, USERHANDLE_HI, cycleTime);
-                    if (objReturnCode == GeneralCodes.OK)
+                    if (objReturnCode == GeneralCodes.S_OK)
                     {
                         // A Hi item that is not numeric and digital is blanked and released again.
                         if (!CheckFormatLim(objMyControl.ObjectNameHiLim))
@@ -915,7 +915,7 @@ namespace DRAVEVIO.DTM500.Library
                             return generalCodesStatus;
                         }
                         else
-                            generalCodesStatus = GeneralCodes.OK;
+                            generalCodesStatus = GeneralCodes.S_OK;
 
                         Trace.WriteLine("ClsDTGDigital ObjectNameHiLim is registered successfully");
                     }
@@ -939,7 +939,7 @@ namespace DRAVEVIO.DTM500.Library
                                 }
                             }
 
-                            generalCodesStatus = GeneralCodes.OK;
+                            generalCodesStatus = GeneralCodes.S_OK;
                         }
                         else
                         {
@@ -975,8 +975,8 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         private GeneralCodes RegisterItemHiHiLim(short cycleTime)
         {
-            GeneralCodes generalCodesStatus = GeneralCodes.OK;
-            GeneralCodes objReturnCode = GeneralCodes.OK;
+            GeneralCodes generalCodesStatus = GeneralCodes.S_OK;
+            GeneralCodes objReturnCode = GeneralCodes.S_OK;
             generalCodesStatus = unchecked((GeneralCodes)((Int32)(0x80004005)));
             IAsyncResult asyncResult;
             string sHiHiValue;
@@ -986,7 +986,7 @@ namespace DRAVEVIO.DTM500.Library
                 {
                     objReturnCode = objMyAppletRef.fncRegisterViewAtAppletItem(objMyControl.ObjectNameHiHiLim, true,
                                     intMyViewHandle, ref intMyItemHiHiLimHandle, USERHANDLE_HIHI, cycleTime);
-                    if (objReturnCode == GeneralCodes.OK)
+                    if (objReturnCode == GeneralCodes.S_OK)
                     {
                         // A HiHi item that is not numeric and digital is blanked and released
                         // again.
@@ -1006,7 +1006,7 @@ namespace DRAVEVIO.DTM500.Library
                             return generalCodesStatus;
                         }
                         else
-                            generalCodesStatus = GeneralCodes.OK;
+                            generalCodesStatus = GeneralCodes.S_OK;
 
                         Trace.WriteLine("ClsDTGDigital ObjectNameHiHiLim is registered successfully");
                     }
@@ -1030,7 +1030,7 @@ namespace DRAVEVIO.DTM500.Library
                                 }
                             }
 
-                            generalCodesStatus = GeneralCodes.OK;
+                            generalCodesStatus = GeneralCodes.S_OK;
                         }
                         else
                         {
@@ -1174,7 +1174,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             bool blnValue = false;
 
-            GeneralCodes generalCodesStatus = GeneralCodes.OK;
+            GeneralCodes generalCodesStatus = GeneralCodes.S_OK;
             string sDataTypeName = string.Empty;
             DataTypeId enmDataType = 0;
             int lObjectTypeHandle = 0;
@@ -1190,14 +1190,14 @@ namespace DRAVEVIO.DTM500.Library
                 generalCodesStatus |= objDDM.GetObjectDataTypeInfo(lObjectHandle, out sDataTypeName, out enmDataType, out lObjectTypeHandle,
                                 out enmFormatId, out enumDataTypeName);
 
-                if (generalCodesStatus == GeneralCodes.OK)
+                if (generalCodesStatus == GeneralCodes.S_OK)
                 {
                     // Only float, signed and unsigned types pass this check, and only with a
                     // digital or SVD-digital format. Every other combination and every lookup
                     // failure return false.
-                    if (enmDataType == DataTypeId.DS_FLOAT || enmDataType == DataTypeId.DS_SIGNED || enmDataType == DataTypeId.DS_UNSIGNED)
+                    if (enmDataType == DataTypeId.DataTypeID_Float || enmDataType == DataTypeId.DataTypeId_Int || enmDataType == DataTypeId.DataTypeId_UInt)
                     {
-                        if (enmFormatId == FormatId.DS_DIGITAL || enmFormatId == FormatId.DS_SVD_DIGITAL)
+                        if (enmFormatId == FormatId.FormatID_Dec || enmFormatId == FormatId.FormatID_Dec)
                         {
                             blnValue = true;
                         }
@@ -1257,15 +1257,15 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         private GeneralCodes RegisterForCultureInfo()
         {
-            GeneralCodes objReturnCode = GeneralCodes.Failure;
+            GeneralCodes objReturnCode = GeneralCodes.E_FAIL;
 
             // The country code comes from a private server item and is used as a culture
             // identifier. If either read fails, the 1033 default stays in effect.
             objReturnCode = objMyAppletRef.GetItemHandle("&&private&&CountryCode", out intPrivCountryCodeHdl);
-            if (objReturnCode == GeneralCodes.OK)
+            if (objReturnCode == GeneralCodes.S_OK)
             {
                 objReturnCode = objMyAppletRef.GetUIntValue(intPrivCountryCodeHdl, ref intCountryCode);
-                if (objReturnCode == GeneralCodes.OK)
+                if (objReturnCode == GeneralCodes.S_OK)
                 {
                     objCurrentCulInfo = new System.Globalization.CultureInfo(intCountryCode);
                     if (objMyControl != null)
@@ -1297,12 +1297,12 @@ namespace DRAVEVIO.DTM500.Library
         #region IView Interface Implementation
         ViewResult IView.Destroy()
         {
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         ViewResult IView.Hide()
         {
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         ViewResult IView.NotifyChanged(int lAppletItemHandle, bool bShadowValue, int lStateInfo, int lUserlong)
@@ -1338,7 +1338,7 @@ namespace DRAVEVIO.DTM500.Library
                             #region handle value
                             generalCodesStatus = objMyAppletRef.fncGetAsString(intMyItemValueHandle, ref sTempValue, true);
                             dblResultValue = 0;
-                            if (generalCodesStatus == GeneralCodes.OK)                            
+                            if (generalCodesStatus == GeneralCodes.S_OK)                            
                             {
 								// "NaN", in any letter case, and text that does not parse in the
 								// current culture are both shown as "-/-".
@@ -1384,7 +1384,7 @@ namespace DRAVEVIO.DTM500.Library
                         case USERHANDLE_STATUS:
                             #region handle status
                             generalCodesStatus = objMyAppletRef.fncGetAsString(intMyItemStatusHandle, ref sTempValue, true);
-                            if (generalCodesStatus == GeneralCodes.OK)
+                            if (generalCodesStatus == GeneralCodes.S_OK)
                             {
                                 if (!sTempValue.Equals(objMyControl.Status))
                                 {
@@ -1406,12 +1406,12 @@ namespace DRAVEVIO.DTM500.Library
                         case USERHANDLE_UNIT:
                             #region handle unit
                             generalCodesStatus = objMyAppletRef.fncGetAsString(intMyItemUnitHandle, ref sTempValue, true);
-                            if (generalCodesStatus == GeneralCodes.OK)
+                            if (generalCodesStatus == GeneralCodes.S_OK)
                             {
                                 // With an enumerated unit format the server sends an index. It is
                                 // mapped to its text through the enumeration table named by the
                                 // object's data type.
-                                if (this.enmFormatId == FormatId.DS_ENUMERATED)
+                                if (this.enmFormatId == FormatId.FormatID_Enum)
                                 {
                                     generalCodesStatus = objDDM.GetEntryHandleByName("OBJECT", objMyControl.ObjectNameUnit, out objHandle);
 
@@ -1423,11 +1423,11 @@ namespace DRAVEVIO.DTM500.Library
                                     // sEnumObjName is overwritten by the out parameter, so its
                                     // initial value has no effect.
                                     generalCodesStatus |= objDDM.GetEnumerationData(objEnumHandle, out sEnumObjName, out dictEnumValues);
-                                    if (generalCodesStatus != GeneralCodes.OK)
+                                    if (generalCodesStatus != GeneralCodes.S_OK)
                                     {
                                         // If any enumeration lookup fails, the notification is
                                         // dropped silently and OK is still returned.
-                                        return ViewResult.OK;
+                                        return ViewResult.S_OK;
                                     }
                                     int intEnumIndex = 0;
                                     // An index that does not parse becomes 0. An index missing
@@ -1474,7 +1474,7 @@ namespace DRAVEVIO.DTM500.Library
                         case USERHANDLE_MIN:
                             #region handle min
                             generalCodesStatus = objMyAppletRef.fncGetAsString(intMyItemMinHandle, ref sTempValue, true);
-                            if (generalCodesStatus == GeneralCodes.OK)
+                            if (generalCodesStatus == GeneralCodes.S_OK)
                             {
                                 // Limit values from the server are reformatted for the current
                                 // culture by the helper before comparing and display.
@@ -1499,7 +1499,7 @@ namespace DRAVEVIO.DTM500.Library
                         case USERHANDLE_MAX:
                             #region handle max
                             generalCodesStatus = objMyAppletRef.fncGetAsString(intMyItemMaxHandle, ref sTempValue, true);
-                            if (generalCodesStatus == GeneralCodes.OK)
+                            if (generalCodesStatus == GeneralCodes.S_OK)
                             {
                                 string sCultureSpecificMaxValue = DTGHelper.ConvertToCultureSpecificNumericValue(objCurrentCulInfo, sTempValue);
                                 if (!sCultureSpecificMaxValue.Equals(objMyControl.DevMaxValue))
@@ -1522,7 +1522,7 @@ namespace DRAVEVIO.DTM500.Library
                         case USERHANDLE_LOLO:
                             #region handle lolim
                             generalCodesStatus = objMyAppletRef.fncGetAsString(intMyItemLoLoLimHandle, ref sTempValue, true);
-                            if (generalCodesStatus == GeneralCodes.OK)
+                            if (generalCodesStatus == GeneralCodes.S_OK)
                             {
                                 string sCultureSpecificLoLoValue = DTGHelper.ConvertToCultureSpecificNumericValue(objCurrentCulInfo, sTempValue);
                                 if (!sCultureSpecificLoLoValue.Equals(objMyControl.LoLoValue))
@@ -1545,7 +1545,7 @@ namespace DRAVEVIO.DTM500.Library
                         case USERHANDLE_LO:
                             #region handle lim
                             generalCodesStatus = objMyAppletRef.fncGetAsString(intMyItemLoLimHandle, ref sTempValue, true);
-                            if (generalCodesStatus == GeneralCodes.OK)
+                            if (generalCodesStatus == GeneralCodes.S_OK)
                             {
                                 string sCultureSpecificLoValue = DTGHelper.ConvertToCultureSpecificNumericValue(objCurrentCulInfo, sTempValue);
                                 if (!sCultureSpecificLoValue.Equals(objMyControl.LoValue))
@@ -1568,7 +1568,7 @@ namespace DRAVEVIO.DTM500.Library
                         case USERHANDLE_HI:
                             #region handle alarmLim
                             generalCodesStatus = objMyAppletRef.fncGetAsString(intMyItemHiLimHandle, ref sTempValue, true);
-                            if (generalCodesStatus == GeneralCodes.OK)
+                            if (generalCodesStatus == GeneralCodes.S_OK)
                             {
                                 string sCultureSpecificHiValue = DTGHelper.ConvertToCultureSpecificNumericValue(objCurrentCulInfo, sTempValue);
                                 if (!sCultureSpecificHiValue.Equals(objMyControl.HiValue))
@@ -1591,7 +1591,7 @@ namespace DRAVEVIO.DTM500.Library
                         case USERHANDLE_HIHI:
                             #region handle warnLim
                             generalCodesStatus = objMyAppletRef.fncGetAsString(intMyItemHiHiLimHandle, ref sTempValue, true);
-                            if (generalCodesStatus == GeneralCodes.OK)
+                            if (generalCodesStatus == GeneralCodes.S_OK)
                             {
                                 string sCultureSpecificHiHiValue = DTGHelper.ConvertToCultureSpecificNumericValue(objCurrentCulInfo, sTempValue);
                                 if (!sCultureSpecificHiHiValue.Equals(objMyControl.HiHiValue))
@@ -1613,7 +1613,7 @@ namespace DRAVEVIO.DTM500.Library
                     }
                 }
 
-                return ViewResult.OK;
+                return ViewResult.S_OK;
             }
 
             catch (NullReferenceException nullExp)
@@ -1624,7 +1624,7 @@ namespace DRAVEVIO.DTM500.Library
                 DTGDigital.objDebugger.DTGTraceMessage(CLASS_NAME,
                 Severity.Error, (nullExp.Message + nullExp.StackTrace));
 
-                return ViewResult.Failure;
+                return ViewResult.E_FAIL;
             }
         }
 
@@ -1632,7 +1632,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             try
             {
-                ViewResult objViewResult = ViewResult.Failure;
+                ViewResult objViewResult = ViewResult.E_FAIL;
 
                 intMyViewHandle = lViewHandle;
                 // objMyAppletRef must already be set by RegisterControlItem, because the manager
@@ -1642,7 +1642,7 @@ namespace DRAVEVIO.DTM500.Library
                 // The GeneralCodes result is cast straight to ViewResult. A culture failure is
                 // only traced, and registration continues with the default culture.
                 objViewResult = (ViewResult)RegisterForCultureInfo();
-                if (objViewResult != ViewResult.OK)
+                if (objViewResult != ViewResult.S_OK)
                 {
                     Trace.WriteLine("RegisterForCultureInfo failed");
                 }
@@ -1654,7 +1654,7 @@ namespace DRAVEVIO.DTM500.Library
 
                 // OK is returned even when value or status registration failed. Those failures are
                 // only visible through their own tracing and cleanup.
-                return ViewResult.OK;
+                return ViewResult.S_OK;
             }
 
             catch (NullReferenceException nullExp)
@@ -1662,13 +1662,13 @@ namespace DRAVEVIO.DTM500.Library
                 DTGDigital.objDebugger.DTGTraceMessage(CLASS_NAME,
                 Severity.Error, (nullExp.Message + nullExp.StackTrace));
 
-                return ViewResult.Failure;
+                return ViewResult.E_FAIL;
             }
         }
 
         ViewResult IView.Show()
         {
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
         #endregion IView implementation        
     }

@@ -1065,16 +1065,16 @@ namespace DRAVEVIO.DTM500.Library
                             if (intSvdStatusFormat >= EXPANDED_BAD_MIN1 && intSvdStatusFormat <= EXPANDED_BAD_MAX1 ||
                                 intSvdStatusFormat == EXPANDED_BAD_VAL1 || intSvdStatusFormat == EXPANDED_BAD_VAL2)
                             {
-                                this.SetIcon((int)enumStatus.FAILURE);
+                                this.SetIcon((int)enumStatus.FailureOrBad);
                             }
                             else if (intSvdStatusFormat >= EXPANDED_UNCERTAIN_MIN1 && intSvdStatusFormat <= EXPANDED_UNCERTAIN_MAX1)
                             {
-                                this.SetIcon((int)enumStatus.UNCERTAIN);
+                                this.SetIcon((int)enumStatus.OutOfScopeOrUncertain);
                             }
                             else if (((intSvdStatusFormat >= EXPANDED_GOOD_MIN1) && (intSvdStatusFormat <= EXPANDED_GOOD_MAX1)) ||
                                 ((intSvdStatusFormat >= EXPANDED_GOOD_MIN2) && (intSvdStatusFormat <= EXPANDED_GOOD_MAX2)))
                             {
-                                this.SetIcon((int)enumStatus.GOOD);
+                                this.SetIcon((int)enumStatus.Good);
                             }
                             else
                             {
@@ -1091,27 +1091,27 @@ namespace DRAVEVIO.DTM500.Library
                             if ((intSvdStatusFormat >= CONDENSED_FAIL_MIN1 && intSvdStatusFormat <= CONDENSED_FAIL_MAX1) ||
                                 intSvdStatusFormat == CONDENSED_FAIL_VAL1 || intSvdStatusFormat == CONDENSED_FAIL_VAL2)
                             {
-                                this.SetIcon((int)enumStatus.FAILURE);
+                                this.SetIcon((int)enumStatus.FailureOrBad);
                             }
                             else if ((intSvdStatusFormat >= CONDENSED_MAINT_MIN1 && intSvdStatusFormat <= CONDENSED_MAINT_MAX1) ||
                                     (intSvdStatusFormat >= CONDENSED_MAINT_MIN2 && intSvdStatusFormat <= CONDENSED_MAINT_MAX2))
                             {
-                                this.SetIcon((int)enumStatus.MAINT_REQD);
+                                this.SetIcon((int)enumStatus.Maintainance);
                             }
                             else if (intSvdStatusFormat >= CONDENSED_OUTOFSCOPE_MIN1 && intSvdStatusFormat <= CONDENSED_OUTOFSCOPE_MAX1)
                             {
-                                this.SetIcon((int)enumStatus.UNCERTAIN);
+                                this.SetIcon((int)enumStatus.OutOfScopeOrUncertain);
                             }
                             else if ((intSvdStatusFormat >= CONDENSED_FUNCHK_MIN1 && intSvdStatusFormat <= CONDENSED_FUNCHK_MAX1) ||
                                 ((intSvdStatusFormat >= CONDENSED_FUNCHK_MIN2) && (intSvdStatusFormat <= CONDENSED_FUNCHK_MAX2)))
                             {
-                                this.SetIcon((int)enumStatus.OUT_SPEC);
+                                this.SetIcon((int)enumStatus.FunctionCheck);
                             }
                             else if (((intSvdStatusFormat >= CONDENSED_GOOD_MIN1) && (intSvdStatusFormat <= CONDENSED_GOOD_MAX1)) ||
                                 ((intSvdStatusFormat >= CONDENSED_GOOD_MIN2) && (intSvdStatusFormat <= CONDENSED_GOOD_MAX2)) ||
                                 ((intSvdStatusFormat >= CONDENSED_GOOD_MIN3) && (intSvdStatusFormat <= CONDENSED_GOOD_MAX3)))
                             {
-                                this.SetIcon((int)enumStatus.GOOD);
+                                this.SetIcon((int)enumStatus.Good);
                             }
                             else
                             {
@@ -2049,22 +2049,22 @@ namespace DRAVEVIO.DTM500.Library
             {
                 switch (imageIndexEnum)
                 {
-                    case enumStatus.FAILURE:
-                        this.pbxStatus.Image = this.imglstIcons.Images[(int)enumStatus.FAILURE];
+                    case enumStatus.FailureOrBad:
+                        this.pbxStatus.Image = this.imglstIcons.Images[(int)enumStatus.FailureOrBad];
                         break;
                     // An OUT_SPEC request shows the image at the UNCERTAIN position.
-                    case enumStatus.OUT_SPEC:
-                        this.pbxStatus.Image = this.imglstIcons.Images[(int)enumStatus.UNCERTAIN];
+                    case enumStatus.FunctionCheck:
+                        this.pbxStatus.Image = this.imglstIcons.Images[(int)enumStatus.OutOfScopeOrUncertain];
                         break;
-                    case enumStatus.GOOD:
-                        this.pbxStatus.Image = this.imglstIcons.Images[(int)enumStatus.GOOD];
+                    case enumStatus.Good:
+                        this.pbxStatus.Image = this.imglstIcons.Images[(int)enumStatus.Good];
                         break;
                     // An UNCERTAIN request shows the image at the OUT_SPEC position.
-                    case enumStatus.UNCERTAIN:
-                        this.pbxStatus.Image = this.imglstIcons.Images[(int)enumStatus.OUT_SPEC];
+                    case enumStatus.OutOfScopeOrUncertain:
+                        this.pbxStatus.Image = this.imglstIcons.Images[(int)enumStatus.FunctionCheck];
                         break;
-                    case enumStatus.MAINT_REQD:
-                        this.pbxStatus.Image = this.imglstIcons.Images[(int)enumStatus.MAINT_REQD];
+                    case enumStatus.Maintainance:
+                        this.pbxStatus.Image = this.imglstIcons.Images[(int)enumStatus.Maintainance];
                         break;
                     default:
                         break;
@@ -2867,7 +2867,7 @@ namespace DRAVEVIO.DTM500.Library
         DataState IRegUnregister.ControlDataChanged()
         {
             // The control only displays values, so it never reports changed data.
-            DataState dataState = DataState.NO;
+            DataState dataState = DataState.VALID_DATA_NOT_MODIFIED;
             return dataState;
         }
 
@@ -2886,7 +2886,7 @@ namespace DRAVEVIO.DTM500.Library
                 GeneralCodes errorCode = this.objClass.objMyAppletRef.GetUIntValue(
                     this.objClass.intPrivCountryCodeHdl,
                     ref this.objClass.intCountryCode);
-                if (errorCode == GeneralCodes.OK)
+                if (errorCode == GeneralCodes.S_OK)
                 {
                     // The new culture takes effect on the next Value set or paint, because both
                     // copy objClass.objCurrentCulInfo.

@@ -286,15 +286,15 @@ namespace DRAVEVIO.DTM500.Library
 			{
 				// Failures are only traced, and the method then returns Cancel, so callers cannot
 				// tell an error from a user cancel.
-				Publics.TraceMessage(TraceLvl.LvlError, exe.Message + ":" + exe.StackTrace);
+				Publics.TraceMessage(TraceLvl.TRC_ERROR, exe.Message + ":" + exe.StackTrace);
 			}
 			catch (System.NullReferenceException exe)
 			{
-				Publics.TraceMessage(TraceLvl.LvlError, exe.Message + ":" + exe.StackTrace);
+				Publics.TraceMessage(TraceLvl.TRC_ERROR, exe.Message + ":" + exe.StackTrace);
 			}
 			catch (IOException exe)
 			{
-				Publics.TraceMessage(TraceLvl.LvlError, exe.Message + ":" + exe.StackTrace);
+				Publics.TraceMessage(TraceLvl.TRC_ERROR, exe.Message + ":" + exe.StackTrace);
 			}
 			return result;
 		}
@@ -317,11 +317,11 @@ namespace DRAVEVIO.DTM500.Library
 			}
 			catch (System.InvalidOperationException exe)
 			{
-				Publics.TraceMessage(TraceLvl.LvlError, exe.Message + ":" + exe.StackTrace);
+				Publics.TraceMessage(TraceLvl.TRC_ERROR, exe.Message + ":" + exe.StackTrace);
 			}
 			catch (IOException exe)
 			{
-				Publics.TraceMessage(TraceLvl.LvlError, exe.Message + ":" + exe.StackTrace);
+				Publics.TraceMessage(TraceLvl.TRC_ERROR, exe.Message + ":" + exe.StackTrace);
 			}
 			return result;
 		}
@@ -388,15 +388,15 @@ namespace DRAVEVIO.DTM500.Library
 			}
 			catch (System.InvalidOperationException exe)
 			{
-				Publics.TraceMessage(TraceLvl.LvlError, exe.Message + ":" + exe.StackTrace);
+				Publics.TraceMessage(TraceLvl.TRC_ERROR, exe.Message + ":" + exe.StackTrace);
 			}
 			catch (System.NullReferenceException exe)
 			{
-				Publics.TraceMessage(TraceLvl.LvlError, exe.Message + ":" + exe.StackTrace);
+				Publics.TraceMessage(TraceLvl.TRC_ERROR, exe.Message + ":" + exe.StackTrace);
 			}
 			catch (IOException exe)
 			{
-				Publics.TraceMessage(TraceLvl.LvlError, exe.Message + ":" + exe.StackTrace);
+				Publics.TraceMessage(TraceLvl.TRC_ERROR, exe.Message + ":" + exe.StackTrace);
 			}
 			return result;
 		}

@@ -93,7 +93,7 @@ namespace DRAVEVIO.DTM500.Library
 		{
 			DialogResult retVal = DialogResult.Cancel;
 
-			GeneralCodes retCode = GeneralCodes.OK;
+			GeneralCodes retCode = GeneralCodes.S_OK;
 			string strMessageIn = string.Empty;
 			string strMessageOut = string.Empty;
 			string _title = string.Empty;
@@ -202,7 +202,7 @@ namespace DRAVEVIO.DTM500.Library
 								}
 								else
 								{
-									Publics.TraceMessage(TraceLvl.TraceError, "Not able to send UserMessage '" + prompt + "'");
+									Publics.TraceMessage(TraceLvl.TRC_ERROR, "Not able to send UserMessage '" + prompt + "'");
 								}
 
 								//Reset state
@@ -213,12 +213,12 @@ namespace DRAVEVIO.DTM500.Library
 						}
 					}
 					else
-					{ Publics.TraceMessage(TraceLvl.TraceError, "Not able to send UserMessage '" + prompt + "'"); }
+					{ Publics.TraceMessage(TraceLvl.TRC_ERROR, "Not able to send UserMessage '" + prompt + "'"); }
 					mcXMLDlg = null;
 				}
 				else //throw error messagebox
 				{
-					Publics.TraceMessage(TraceLvl.TraceError, "SVD path is empty. So displaying ordinary messagebox!!! ");
+					Publics.TraceMessage(TraceLvl.TRC_ERROR, "SVD path is empty. So displaying ordinary messagebox!!! ");
 					retVal = System.Windows.Forms.MessageBox.Show(prompt, _title, buttons, icon, defButton, (MessageBoxOptions)0, helpFile, (HelpNavigator)helpNavigatorTopicId);
 				}
 			}
@@ -361,29 +361,29 @@ namespace DRAVEVIO.DTM500.Library
 			switch (level)
 			{
 				case SeverityLevel.Critical:
-					Publics.TraceMessage(TraceLvl.TraceError, message);
+					Publics.TraceMessage(TraceLvl.TRC_ERROR, message);
 					if (intShowMessageBox == 1)
 						DTGMessageBox(message, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, MessageBoxOptions.ServiceNotification, "Critical", "", 0);
 					break;
 				case SeverityLevel.Error:
-					Publics.TraceMessage(TraceLvl.TraceError, message);
+					Publics.TraceMessage(TraceLvl.TRC_ERROR, message);
 					if (intShowMessageBox == 1)
 						DTGMessageBox(message, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, MessageBoxOptions.ServiceNotification, "Error", "", 0);
 					break;
 				case SeverityLevel.Warning:
-					Publics.TraceMessage(TraceLvl.TraceWarning, message);
+					Publics.TraceMessage(TraceLvl.TRC_WARNING, message);
 					break;
 				case SeverityLevel.Notice:
-					Publics.TraceMessage(TraceLvl.TraceWarning, message);
+					Publics.TraceMessage(TraceLvl.TRC_WARNING, message);
 					break;
 				case SeverityLevel.Informational:
-					Publics.TraceMessage(TraceLvl.TraceInfo, message);
+					Publics.TraceMessage(TraceLvl.TRC_INFO, message);
 					break;
 				case SeverityLevel.Debug:
-					Publics.TraceMessage(TraceLvl.TraceDebug, message);
+					Publics.TraceMessage(TraceLvl.TRC_INFO_DB, message);
 					break;
 				default:
-					Publics.TraceMessage(TraceLvl.TraceError, message);
+					Publics.TraceMessage(TraceLvl.TRC_ERROR, message);
 					break;
 			}
 		}
@@ -392,9 +392,9 @@ namespace DRAVEVIO.DTM500.Library
 		#region "Private Methods"
 		private void RegisterView()
 		{
-			if (!(objAppletItemManager.fncRegisterView(this) == GeneralCodes.OK))
+			if (!(objAppletItemManager.fncRegisterView(this) == GeneralCodes.S_OK))
 			{
-				Publics.TraceMessage(TraceLvl.TraceError, "Unable to register View");
+				Publics.TraceMessage(TraceLvl.TRC_ERROR, "Unable to register View");
 			}
 		}
 
@@ -409,104 +409,104 @@ namespace DRAVEVIO.DTM500.Library
 				}
 				catch (Exception e)
 				{
-					Publics.TraceMessage(TraceLvl.TraceWarning, "Unable to un-register DTGDlg View" + e.StackTrace);
+					Publics.TraceMessage(TraceLvl.TRC_WARNING, "Unable to un-register DTGDlg View" + e.StackTrace);
 				}
 			}
 		}
 
 		private void RegisterItems()
 		{
-			GeneralCodes retVal = GeneralCodes.OK;
+			GeneralCodes retVal = GeneralCodes.S_OK;
 
 			retVal = objAppletItemManager.fncRegisterViewAtAppletItem("&&private_Fdt&&ErrorMessage",
 				false, intViewHndl, ref intAppItemErrorMessageHdl, 0, 0);
-			if (!(retVal == GeneralCodes.OK))
+			if (!(retVal == GeneralCodes.S_OK))
 			{
-				Publics.TraceMessage(TraceLvl.TraceError, "Not able to register &&private_Fdt&&ErrorMessage");
+				Publics.TraceMessage(TraceLvl.TRC_ERROR, "Not able to register &&private_Fdt&&ErrorMessage");
 			}
 
 
 
 			retVal = objAppletItemManager.fncRegisterViewAtAppletItem("&&private_Fdt&&InstanceRelatedPath",
 				false, intViewHndl, ref intAppItemInstanceRelatedPathHdl, 0, 0);
-			if (!(retVal == GeneralCodes.OK))
+			if (!(retVal == GeneralCodes.S_OK))
 			{
-				Publics.TraceMessage(TraceLvl.TraceError, "Not able to register &&private_Fdt&&InstanceRelatedPath");
+				Publics.TraceMessage(TraceLvl.TRC_ERROR, "Not able to register &&private_Fdt&&InstanceRelatedPath");
 
 			}
 
 			//OEM_SERVICES
 			retVal = objAppletItemManager.fncRegisterViewAtAppletItem("&&private&&OEMService",
 				false, intViewHndl, ref intAppItemOEMService, 0, 0);
-			if (!(retVal == GeneralCodes.OK))
+			if (!(retVal == GeneralCodes.S_OK))
 			{
-				Publics.TraceMessage(TraceLvl.TraceError, "Not able to register &&private&&OEMService");
+				Publics.TraceMessage(TraceLvl.TRC_ERROR, "Not able to register &&private&&OEMService");
 			}
 
 			//Private Dialog Mode
 			retVal = objAppletItemManager.fncRegisterViewAtAppletItem("&&private_Fdt&&PrivateDialogEnabled",
 				false, intViewHndl, ref intAppItemPrivateDialogEnabledHdl, 0, 0);
-			if (!(retVal == GeneralCodes.OK))
+			if (!(retVal == GeneralCodes.S_OK))
 			{
-				Publics.TraceMessage(TraceLvl.TraceError, "Not able to register &&private_Fdt&&PrivateDialogEnabled");
+				Publics.TraceMessage(TraceLvl.TRC_ERROR, "Not able to register &&private_Fdt&&PrivateDialogEnabled");
 			}
 
 
 			//PWD
 			retVal = objAppletItemManager.fncRegisterViewAtAppletItem("&&private&&Pwd",
 				false, intViewHndl, ref intAppItemPwdHdl, 0, 0);
-			if (!(retVal == GeneralCodes.OK))
+			if (!(retVal == GeneralCodes.S_OK))
 			{
-				Publics.TraceMessage(TraceLvl.TraceError, "Not able to register &&private&&Pwd");
+				Publics.TraceMessage(TraceLvl.TRC_ERROR, "Not able to register &&private&&Pwd");
 			}
 
 
 			//SVD path
 			retVal = objAppletItemManager.fncRegisterViewAtAppletItem("&&private_PM&&SVDPath",
 				false, intViewHndl, ref intAppItemSVDPathHdl, 0, 0);
-			if (!(retVal == GeneralCodes.OK))
+			if (!(retVal == GeneralCodes.S_OK))
 			{
-				Publics.TraceMessage(TraceLvl.TraceError, "Not able to register &&private_PM&&SVDPath");
+				Publics.TraceMessage(TraceLvl.TRC_ERROR, "Not able to register &&private_PM&&SVDPath");
 			}
 
 			//XML path
 			retVal = objAppletItemManager.fncRegisterViewAtAppletItem("&&private_FDT&&XMLSchemaPath",
 				false, intViewHndl, ref intAppItemXMLPathHdl, 0, 0);
-			if (!(retVal == GeneralCodes.OK))
+			if (!(retVal == GeneralCodes.S_OK))
 			{
-				Publics.TraceMessage(TraceLvl.TraceError, "Not able to register &&private_FDT&&XMLSchemaPath");
+				Publics.TraceMessage(TraceLvl.TRC_ERROR, "Not able to register &&private_FDT&&XMLSchemaPath");
 			}
 
 			retVal = objAppletItemManager.fncRegisterViewAtAppletItem("&&private_FDT&&XMLSchemaPath",
 				false, intViewHndl, ref intAppItemXMLPathHdl, 0, 0);
-			if (!(retVal == GeneralCodes.OK))
+			if (!(retVal == GeneralCodes.S_OK))
 			{
-				Publics.TraceMessage(TraceLvl.TraceError, "Not able to register &&private_FDT&&XMLSchemaPath");
+				Publics.TraceMessage(TraceLvl.TRC_ERROR, "Not able to register &&private_FDT&&XMLSchemaPath");
 			}
 
 			//UserMessage
 			retVal = objAppletItemManager.fncRegisterViewAtAppletItem("&&private_Fdt&&UserMessage",
 				false, intViewHndl, ref intAppItemUserMessageHdl, 0, 0);
-			if (!(retVal == GeneralCodes.OK))
+			if (!(retVal == GeneralCodes.S_OK))
 			{
-				Publics.TraceMessage(TraceLvl.TraceError, "Not able to register &&private_Fdt&&UserMessage");
+				Publics.TraceMessage(TraceLvl.TRC_ERROR, "Not able to register &&private_Fdt&&UserMessage");
 			}
 
 			//*************PWD VIEW Identifoers***************************************
 			//OMRID
 			retVal = objAppletItemManager.fncRegisterViewAtAppletItem("&&private&&OEM_ACCESS",
 				false, intViewHndl, ref intOEMAccessHandle, 0, 0);
-			if (!(retVal == GeneralCodes.OK))
+			if (!(retVal == GeneralCodes.S_OK))
 			{
-				Publics.TraceMessage(TraceLvl.TraceError, "Not able to register &&private&&OEM_ACCESS");
+				Publics.TraceMessage(TraceLvl.TRC_ERROR, "Not able to register &&private&&OEM_ACCESS");
 			}
 
 			//ACCESS TO SERVICES
 			retVal = objAppletItemManager.fncRegisterViewAtAppletItem("&&private&&SERVICE_ACCESS",
 				false, intViewHndl, ref intOEMServicesHandle, 0, 0);
-			if (!(retVal == GeneralCodes.OK))
+			if (!(retVal == GeneralCodes.S_OK))
 			{
-				Publics.TraceMessage(TraceLvl.TraceError, "Not able to register &&private&&SERVICE_ACCESS");
+				Publics.TraceMessage(TraceLvl.TRC_ERROR, "Not able to register &&private&&SERVICE_ACCESS");
 			}
 			//***********************************************************************
 		}
@@ -682,22 +682,22 @@ namespace DRAVEVIO.DTM500.Library
 			}
 			catch (FormatException exf)
 			{
-				Publics.TraceMessage(TraceLvl.TraceError, exf.Message + " : " + exf.StackTrace);
+				Publics.TraceMessage(TraceLvl.TRC_ERROR, exf.Message + " : " + exf.StackTrace);
 				return false;
 			}
 			catch (OverflowException exo)
 			{
-				Publics.TraceMessage(TraceLvl.TraceError, exo.Message + " : " + exo.StackTrace);
+				Publics.TraceMessage(TraceLvl.TRC_ERROR, exo.Message + " : " + exo.StackTrace);
 				return false;
 			}
 			catch (System.Security.SecurityException exs)
 			{
-				Publics.TraceMessage(TraceLvl.TraceError, exs.Message + " : " + exs.StackTrace);
+				Publics.TraceMessage(TraceLvl.TRC_ERROR, exs.Message + " : " + exs.StackTrace);
 				return false;
 			}
 			catch (IOException exIO)
 			{
-				Publics.TraceMessage(TraceLvl.TraceError, exIO.Message + " : " + exIO.StackTrace);
+				Publics.TraceMessage(TraceLvl.TRC_ERROR, exIO.Message + " : " + exIO.StackTrace);
 				return false;
 			}
 
@@ -718,7 +718,7 @@ namespace DRAVEVIO.DTM500.Library
 					DirectoryInfo root = new DirectoryInfo(instPath);
 					Root = root.FullName;
 				}
-				Publics.TraceMessage(TraceLvl.TraceDebug, "Installation path for DTM500 :" + Root);
+				Publics.TraceMessage(TraceLvl.TRC_INFO_DB, "Installation path for DTM500 :" + Root);
 				return Root;
 			}
 		}
@@ -729,18 +729,18 @@ namespace DRAVEVIO.DTM500.Library
 		{
 			//We need to clean up called from DTM of IDTGView
 			CleanUp();
-			return ViewResult.OK;
+			return ViewResult.S_OK;
 		}
 
 		ViewResult IView.Hide()
 		{
-			return ViewResult.OK;
+			return ViewResult.S_OK;
 		}
 
 		ViewResult IView.NotifyChanged(int lAppletItemHandle, bool bShadowValue, int lStateInfo, int lUserlong)
 		{
-			ViewResult retVal = ViewResult.OK;
-			GeneralCodes retCode = GeneralCodes.OK;
+			ViewResult retVal = ViewResult.S_OK;
+			GeneralCodes retCode = GeneralCodes.S_OK;
 			string strTemp = "";
 
 			//Update Country Code
@@ -837,12 +837,12 @@ namespace DRAVEVIO.DTM500.Library
 			RegisterForCultureInfo();
 			RegisterItems();
 			GetValue4Items();
-			return ViewResult.OK;
+			return ViewResult.S_OK;
 		}
 
 		ViewResult IView.Show()
 		{
-			return ViewResult.OK;
+			return ViewResult.S_OK;
 		}
 		#endregion
 
@@ -942,7 +942,7 @@ namespace DRAVEVIO.DTM500.Library
 		#region "OEM Login"
 		private GeneralCodes RegisterForCultureInfo()
 		{
-			GeneralCodes retVal = GeneralCodes.OK;
+			GeneralCodes retVal = GeneralCodes.S_OK;
 
 
 			retVal = objAppletItemManager.fncRegisterViewAtAppletItem

@@ -151,7 +151,7 @@ namespace DRAVEVIO.DTM500.Library
             this.dtgBarGraph1.RegisterStatus = false;
             this.dtgBarGraph1.Size = new System.Drawing.Size(373, 116);
             this.dtgBarGraph1.Status = "";
-            this.dtgBarGraph1.StatusType = DRAVEVIO.DTM500.Library.enmStatusType.BargraphStatusText;
+            this.dtgBarGraph1.StatusType = DRAVEVIO.DTM500.Library.enmStatusType.Expanded;
             this.dtgBarGraph1.TabIndex = 3;
             this.dtgBarGraph1.ToolTipTextID = "";
             this.dtgBarGraph1.Unit = "";
@@ -520,7 +520,7 @@ namespace DRAVEVIO.DTM500.Library
 		public GeneralCodes Register(IAppletItemManager clsAppletItemManager)
 		{
 			objMyAppletItemManager = clsAppletItemManager;
-			return GeneralCodes.SV_OK;
+			return GeneralCodes.S_OK;
 		}
 		public GeneralCodes UnRegister()
 		{
@@ -613,7 +613,7 @@ namespace DRAVEVIO.DTM500.Library
 		DataState IRegUnregister.ControlDataChanged()
 		{
 			// This always reports the change as not accepted.
-			DataState result = DataState.DS_UNACCEPTED;
+			DataState result = DataState.INVALID_DATA_MODIFIED;
 			return result;
 		}
 

@@ -169,7 +169,7 @@ namespace DRAVEVIO.DTM500.Library
             this.dtgDigital1.RegisterStatus = false;
             this.dtgDigital1.Size = new System.Drawing.Size(366, 75);
             this.dtgDigital1.Status = "";
-            this.dtgDigital1.StatusType = DRAVEVIO.DTM500.Library.enmStatusType.BAD;
+            this.dtgDigital1.StatusType = DRAVEVIO.DTM500.Library.enmStatusType.Expanded;
             this.dtgDigital1.TabIndex = 6;
             this.dtgDigital1.ToolTipTextID = "";
             this.dtgDigital1.Unit = "";
@@ -216,7 +216,7 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (NullReferenceException exc)
             {
-                objDlg.DTGErrorMsg(Name, SeverityLevel.Panic, exc.Message);
+                objDlg.DTGErrorMsg(Name, SeverityLevel.Alert, exc.Message);
             }
         }
 
@@ -270,7 +270,7 @@ namespace DRAVEVIO.DTM500.Library
 
             catch (NullReferenceException exc)
             {
-                objDlg.DTGErrorMsg(Name, SeverityLevel.Panic, exc.Message);
+                objDlg.DTGErrorMsg(Name, SeverityLevel.Alert, exc.Message);
             }
             #endregion
 
@@ -385,11 +385,11 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (NullReferenceException exc)
             {
-                if (objDlg != null) objDlg.DTGErrorMsg(Name, SeverityLevel.Panic, exc.Message); 
+                if (objDlg != null) objDlg.DTGErrorMsg(Name, SeverityLevel.Alert, exc.Message); 
             }
             catch (IndexOutOfRangeException exc1)
             {
-                if (objDlg != null) objDlg.DTGErrorMsg(Name, SeverityLevel.Panic, exc1.Message);
+                if (objDlg != null) objDlg.DTGErrorMsg(Name, SeverityLevel.Alert, exc1.Message);
             }
 
             #endregion
@@ -577,7 +577,7 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (NullReferenceException exc)
             {
-                objDlg.DTGErrorMsg(Name, SeverityLevel.Panic, exc.Message);
+                objDlg.DTGErrorMsg(Name, SeverityLevel.Alert, exc.Message);
             }
             #endregion
 
@@ -697,7 +697,7 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (NullReferenceException exc)
             {
-                objDlg.DTGErrorMsg(Name, SeverityLevel.Panic, exc.Message);
+                objDlg.DTGErrorMsg(Name, SeverityLevel.Alert, exc.Message);
             }
 
             return strResourceString;
@@ -718,7 +718,7 @@ namespace DRAVEVIO.DTM500.Library
             DataState retVal;
 
             // This control holds no editable parameters, so it always reports no change.
-            retVal = DataState.NotModified;
+            retVal = DataState.VALID_DATA_NOT_MODIFIED;
 
             return retVal;
         }

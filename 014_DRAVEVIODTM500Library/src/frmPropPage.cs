@@ -205,7 +205,7 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (NullReferenceException exc)
             {
-                objDlg.DTGErrorMsg(this.Name, SeverityLevel.Halt, exc.Message);
+                objDlg.DTGErrorMsg(this.Name, SeverityLevel.Critical, exc.Message);
             }
         }
         #endregion 
@@ -255,7 +255,7 @@ namespace DRAVEVIO.DTM500.Library
                 }
                 catch (NullReferenceException exc)
                 {
-                    objDlg.DTGErrorMsg(this.Name, SeverityLevel.Halt, exc.Message);
+                    objDlg.DTGErrorMsg(this.Name, SeverityLevel.Critical, exc.Message);
                 }
 
                 // Table columns are named "0", "1", ... after the grid index, and AssignValue
@@ -330,7 +330,7 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (NullReferenceException exc)
             {
-                objDlg.DTGErrorMsg(this.Name, SeverityLevel.Halt, exc.Message);
+                objDlg.DTGErrorMsg(this.Name, SeverityLevel.Critical, exc.Message);
                 return false;
             }
         }
@@ -355,7 +355,7 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (NullReferenceException exc)
             {
-                objDlg.DTGErrorMsg(this.Name, SeverityLevel.Halt, exc.Message);
+                objDlg.DTGErrorMsg(this.Name, SeverityLevel.Critical, exc.Message);
             }
         }
 

@@ -210,7 +210,7 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (NullReferenceException exc)
             {
-                objDlg.DTGErrorMsg(this.Name, SeverityLevel.Halt, exc.Message);
+                objDlg.DTGErrorMsg(this.Name, SeverityLevel.Critical, exc.Message);
             }
         }
  #endregion
@@ -261,7 +261,7 @@ namespace DRAVEVIO.DTM500.Library
                 }
                 catch (NullReferenceException exc)
                 {
-                    objDlg.DTGErrorMsg(this.Name, SeverityLevel.Halt, exc.Message);
+                    objDlg.DTGErrorMsg(this.Name, SeverityLevel.Critical, exc.Message);
                 }
 
                 // Table columns are named by grid index ("0", "1", ...), and AssignValue reads
@@ -312,7 +312,7 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (NullReferenceException exc)
             {
-                objDlg.DTGErrorMsg(this.Name, SeverityLevel.Halt, exc.Message);
+                objDlg.DTGErrorMsg(this.Name, SeverityLevel.Critical, exc.Message);
                 return false;
             }
         }

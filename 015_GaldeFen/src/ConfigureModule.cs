@@ -301,14 +301,14 @@ namespace GaldeFen
                 objView = this;
                 if (!objFDTManagerCallback.InvokeSVAppletRegisterView(ref objView, invokeId, functionCall))
                 {
-                    objDebugging.TraceMessage(TraceLvl.TraceError, "Configure Modules - IntialiZation Failed");
+                    objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Configure Modules - IntialiZation Failed");
                     return false;
                 }
                 objAppletItemManager = objFDTManagerCallback.FetchAppletItemmanager();
                 objStartAlwaysResource = (IResource)objFDTManagerCallback.FetchStartAlwaysView();
                 // The view is started only after it has been registered with the host. A non-OK
                 // result aborts Init.
-                if (GeneralCodes.OK != objAppletItemManager.fncStartFormbyRef(ref objView, "GaldeFen.ConfigureModule"))
+                if (GeneralCodes.S_OK != objAppletItemManager.fncStartFormbyRef(ref objView, "GaldeFen.ConfigureModule"))
                     return false;
                 dtgCtrlItemHandler1.Register(objAppletItemManager, this);
                 // When called off the UI thread, resources and size are queued in that order to
@@ -327,7 +327,7 @@ namespace GaldeFen
             }
             catch (Exception ex)
             {
-                objDebugging.TraceMessage(TraceLvl.TraceError, ex.Message);
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, ex.Message);
                 Release();
                 return false;
             }
@@ -352,7 +352,7 @@ namespace GaldeFen
             }
             catch (NullReferenceException ex)
             {
-                objDebugging.TraceMessage(TraceLvl.TraceError, ex.Message + "  " + ex.StackTrace);
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, ex.Message + "  " + ex.StackTrace);
                 return false;
             }
         }
@@ -379,48 +379,48 @@ namespace GaldeFen
                 intRet = objAppletItemManager.GetItemHandle("&&private&&PROFIBUSStatusEncoding", out intHdl);
                 // Each optional item is read only if its handle was found. Otherwise the field
                 // default above is kept.
-                if (intRet == GeneralCodes.OK)
+                if (intRet == GeneralCodes.S_OK)
                     objAppletItemManager.fncGetBooleanValue(intHdl, ref blnPAStatusEncoding);
                 intRet = objAppletItemManager.fncRegisterViewAtAppletItem("&&private&&PROFIBUSCondensedStatus", false, intViewHdl, ref intCondensedStatushdl, USR_PROFIBUS_CONDENSED_STATUS, 0);
-                if (intRet == GeneralCodes.OK)
+                if (intRet == GeneralCodes.S_OK)
                     objAppletItemManager.fncGetBooleanValue(intCondensedStatushdl, ref blnCondensedStatus);
                 intRet = objAppletItemManager.fncRegisterViewAtAppletItem("&&private&&PROFIBUSExpandedStatus", false, intViewHdl, ref intExpandedStatushdl, USR_PROFIBUS_EXPANDED_EDSTATUS, 0);
-                if (intRet == GeneralCodes.OK)
+                if (intRet == GeneralCodes.S_OK)
                     objAppletItemManager.fncGetBooleanValue(intExpandedStatushdl, ref blnExpandedStatus);
 
                 intRet = objAppletItemManager.GetItemHandle("&&private&&PAModulesDefault", out intHdl);
-                if (intRet == GeneralCodes.OK)
+                if (intRet == GeneralCodes.S_OK)
                     objAppletItemManager.fncGetStringValue(intHdl, ref strPAModulesDefault);
                 // This handle is kept for SaveChanges, which writes the selection string through
                 // it.
                 intRet = objAppletItemManager.GetItemHandle("&&private&&PAModulesSelected", out intPAModulesSelectedhdl);
-                if (intRet == GeneralCodes.OK)
+                if (intRet == GeneralCodes.S_OK)
                     objAppletItemManager.fncGetStringValue(intPAModulesSelectedhdl, ref strPAModulesSelected);
                 intRet = objAppletItemManager.GetItemHandle("&&private&&PAModulesAreMutuallyExclusive", out intHdl);
-                if (intRet == GeneralCodes.OK)
+                if (intRet == GeneralCodes.S_OK)
                     objAppletItemManager.fncGetBooleanValue(intHdl, ref blnPAModulesAreMutuallyExclusive);
                 intRet = objAppletItemManager.GetItemHandle("&&private&&PAModulesAllMustbeSelected", out intHdl);
-                if (intRet == GeneralCodes.OK)
+                if (intRet == GeneralCodes.S_OK)
                     objAppletItemManager.fncGetBooleanValue(intHdl, ref blnPAModulesAllMustbeSelected);
                 intRet = objAppletItemManager.GetItemHandle("&&private&&NoofPAModulestobeSelected", out intHdl);
-                if (intRet == GeneralCodes.OK)
+                if (intRet == GeneralCodes.S_OK)
                     objAppletItemManager.fncGetIntValue(intHdl, ref intNoofPAModulesTobeSelected);
 
                 intRet = objAppletItemManager.fncRegisterViewAtAppletItem("&&private&&CountryCode", false, intViewHdl, ref intHdl, USR_COUNTRY_CODE, 0);
-                if (intRet == GeneralCodes.OK)
+                if (intRet == GeneralCodes.S_OK)
                 {
-                    if (GeneralCodes.OK == objAppletItemManager.GetUIntValue(intHdl, ref intValue))
+                    if (GeneralCodes.S_OK == objAppletItemManager.GetUIntValue(intHdl, ref intValue))
                         intCountryCode = intValue;
                 }
                 intRet = objAppletItemManager.fncRegisterViewAtAppletItem("&&private&&UserLevel", false, intViewHdl, ref intHdl, USR_USER_LEVEL, 0);
-                if (intRet == GeneralCodes.OK)
+                if (intRet == GeneralCodes.S_OK)
                     UpdateGUIForUserLevel((int)objPublics.enmFdtUserLevel);
                 intRet = objAppletItemManager.fncRegisterViewAtAppletItem("&&private_Fdt&&Locked", false, intViewHdl, ref intHdl, USR_FDT_LOCKED, 0);
-                if (intRet == GeneralCodes.OK)
+                if (intRet == GeneralCodes.S_OK)
                 {
                     bool blnLocked = false;
                     intRet = objAppletItemManager.fncGetBooleanValue(intHdl, ref blnLocked);
-                    if (intRet == GeneralCodes.OK)
+                    if (intRet == GeneralCodes.S_OK)
                     {
                         // A locked state applies user level 0 in place of the current level.
                         if (blnLocked)
@@ -430,13 +430,13 @@ namespace GaldeFen
                 Instance_Setup();
                 // The returned result reflects only the last lock-item lookup; earlier failed
                 // lookups do not change it.
-                if (intRet == GeneralCodes.OK)
-                    return ViewResult.OK;
-                return ViewResult.Error;
+                if (intRet == GeneralCodes.S_OK)
+                    return ViewResult.S_OK;
+                return ViewResult.E_FAIL;
             }
             catch (Exception ex)
             {
-                objDebugging.TraceMessage(TraceLvl.TraceError, ex.Message + ex.StackTrace);
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, ex.Message + ex.StackTrace);
                 // The inner exception is rethrown when present, so the caller sees the original
                 // cause rather than the wrapper.
                 if (ex.InnerException != null)
@@ -450,7 +450,7 @@ namespace GaldeFen
             // When bit value 8 is set in the state info, the notification is acknowledged without
             // reading or acting on the item.
             if ((lStateInfo & 8) > 0)
-                return ViewResult.OK;
+                return ViewResult.S_OK;
 
             int intValue = 0;
             // Dispatch is on the user value given to fncRegisterViewAtAppletItem at registration,
@@ -467,7 +467,7 @@ namespace GaldeFen
                         break;
                     }
                 case USR_COUNTRY_CODE:
-                    if (GeneralCodes.OK == objAppletItemManager.GetUIntValue(lAppletItemHandle, ref intValue))
+                    if (GeneralCodes.S_OK == objAppletItemManager.GetUIntValue(lAppletItemHandle, ref intValue))
                     {
                         if (intCountryCode != intValue)
                         {
@@ -483,7 +483,7 @@ namespace GaldeFen
                     {
                         bool blnLocked = false;
                         GeneralCodes intRet = objAppletItemManager.fncGetBooleanValue(lAppletItemHandle, ref blnLocked);
-                        if (intRet == GeneralCodes.OK)
+                        if (intRet == GeneralCodes.S_OK)
                         {
                             if (blnLocked)
                                 UpdateGUIForUserLevel(0);
@@ -495,7 +495,7 @@ namespace GaldeFen
                 case USR_MENU_CONNECT:
                     // The GUI is refreshed only when the value changes, and it is marshalled to
                     // the UI thread when needed.
-                    if (objAppletItemManager.GetUIntValue(lAppletItemHandle, ref intValue) == GeneralCodes.OK && intValue != intConnectMenuState)
+                    if (objAppletItemManager.GetUIntValue(lAppletItemHandle, ref intValue) == GeneralCodes.S_OK && intValue != intConnectMenuState)
                     {
                         intConnectMenuState = intValue;
                         if (this.InvokeRequired)
@@ -505,7 +505,7 @@ namespace GaldeFen
                     }
                     break;
                 case USR_CONNECT:
-                    if (objAppletItemManager.GetUIntValue(lAppletItemHandle, ref intValue) == GeneralCodes.OK && intValue != intConnectState)
+                    if (objAppletItemManager.GetUIntValue(lAppletItemHandle, ref intValue) == GeneralCodes.S_OK && intValue != intConnectState)
                     {
                         intConnectState = intValue;
                         if (this.InvokeRequired)
@@ -515,17 +515,17 @@ namespace GaldeFen
                     }
                     break;
             }
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         ViewResult IView.Show()
         {
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         ViewResult IView.Hide()
         {
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         ViewResult IView.Destroy()
@@ -535,7 +535,7 @@ namespace GaldeFen
             {
                 Release();
             }
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
         #endregion
 
@@ -568,7 +568,7 @@ namespace GaldeFen
                 // The name is the 1-based position, and intSelectedModule is parsed from it. It
                 // must stay numeric and unique within the group box.
                 objChkInt.Name = intCnt.ToString();
-                objChkInt.SetIcon = ChkParameterIcon.ParameterNorm;
+                objChkInt.SetIcon = ParameterIcon.None;
                 objChkInt.ShowIcon = true;
                 objChkInt.TabIndex = 0;
                 objChkInt.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -636,7 +636,7 @@ namespace GaldeFen
             switch ((SV4USER)UserLevel)
             {
 
-                case SV4USER.Maintenance:
+                case SV4USER.MAINTENANCE:
                     dtgButtonControl1.ShowButton1 = false;
                     dtgButtonControl1.ShowButton2 = false;
                     dtgButtonControl1.ShowButton3 = false;
@@ -655,7 +655,7 @@ namespace GaldeFen
 
                     
                     break;
-                case SV4USER.Expert:
+                case SV4USER.PLANNINGENGINEER:
                     dtgButtonControl1.ShowButton1 = false;
                     dtgButtonControl1.ShowButton2 = false;
                     dtgButtonControl1.ShowButton3 = false;
@@ -669,8 +669,8 @@ namespace GaldeFen
                         dtgHeaderBar1.HeaderBarToolStripPrintButton.Visible = false;
                     }
                     break;
-                case SV4USER.Supervisor:
-                case SV4USER.Operational:
+                case SV4USER.ADMINISTRATOR:
+                case SV4USER.OPERATOR:
                     dtgButtonControl1.ShowButton1 = true;
                     dtgButtonControl1.ShowButton2 = true;
                     dtgButtonControl1.ShowButton3 = true;
@@ -797,8 +797,8 @@ namespace GaldeFen
 
                 strPAModulesSelected = string.Join("|", altPAModules);
                 GeneralCodes intRet = objAppletItemManager.fncPutStringValue(intPAModulesSelectedhdl, strPAModulesSelected);
-                if (intRet != GeneralCodes.OK)
-                    objDebugging.TraceMessage(TraceLvl.TraceFatal, "Unable to write the Selected modules");
+                if (intRet != GeneralCodes.S_OK)
+                    objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Unable to write the Selected modules");
 
                 if (blnPAStatusEncoding)
                 {
@@ -807,18 +807,18 @@ namespace GaldeFen
                     if (rdExpandedStatus.Checked != blnExpandedStatus)
                     {
                         intRet = objAppletItemManager.fncPutBooleanValue(intExpandedStatushdl, rdExpandedStatus.Checked);
-                        if (intRet == GeneralCodes.OK)
+                        if (intRet == GeneralCodes.S_OK)
                             blnExpandedStatus = rdExpandedStatus.Checked;
                     }
                     if (rdCondensedStatus.Checked != blnCondensedStatus)
                     {
                         intRet = objAppletItemManager.fncPutBooleanValue(intCondensedStatushdl, rdCondensedStatus.Checked);
-                        if (intRet == GeneralCodes.OK)
+                        if (intRet == GeneralCodes.S_OK)
                             blnCondensedStatus = rdCondensedStatus.Checked;
                     }
                     // intRet is the result of the last write attempted above, or of the string
                     // write when neither radio changed.
-                    if (intRet == GeneralCodes.OK)
+                    if (intRet == GeneralCodes.S_OK)
                     {
                         picExpandedStatus.Image = null;
                         picCondensedStatus.Image = null;
@@ -827,7 +827,7 @@ namespace GaldeFen
              
                 for (int intICnt = 0; intICnt < lstDtgIntChkbox.Count; intICnt++)
                 {
-                    lstDtgIntChkbox[intICnt].SetIcon = ChkParameterIcon.ParameterNorm;
+                    lstDtgIntChkbox[intICnt].SetIcon = ParameterIcon.None;
                 }
 
                 // The flag lets the check handler treat re-checked boxes as saved during this
@@ -884,7 +884,7 @@ namespace GaldeFen
                     // A length mismatch is only traced. A shorter list leaves the remaining boxes
                     // unchecked through the index exception below, and extra entries are ignored.
                     if (DefaultpaModules.Length != lstDtgIntChkbox.Count)
-                        objDebugging.TraceMessage(TraceLvl.TraceFatal, "The Default values provided for configure modules does not \r\n                                match with the number of modules available. Please check the default value provided in &&private&&PAModulesDefault");
+                        objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "The Default values provided for configure modules does not \r\n                                match with the number of modules available. Please check the default value provided in &&private&&PAModulesDefault");
                 }
                 
                 
@@ -905,7 +905,7 @@ namespace GaldeFen
                         catch (IndexOutOfRangeException Ioe)
                         {
                             lstDtgIntChkbox[i].Checked = false;
-                            objDebugging.TraceMessage(TraceLvl.TraceError, Ioe.Message + " :  " + Ioe.StackTrace);
+                            objDebugging.TraceMessage(TraceLvl.TRC_ERROR, Ioe.Message + " :  " + Ioe.StackTrace);
                         }
                     }
                     else
@@ -958,13 +958,13 @@ namespace GaldeFen
             // into the FDT items, and the host acts on those.
             if (objAppletItemManager != null)
             {
-                if (GeneralCodes.OK != objAppletItemManager.fncPutStringValue(intFDTInvokeIdHdl, strInvokeId))
-                    objDebugging.TraceMessage(TraceLvl.TraceError, "Updating AppletItems in ActiveX - FDTInvokeIdHdl FAILED");
-                if (GeneralCodes.OK != objAppletItemManager.fncPutStringValue(intFDTOperationHdl, "IFdtActiveX::CloseActiveXControlRequest"))
-                    objDebugging.TraceMessage(TraceLvl.TraceError, "Updating AppletItems in ActiveX - FDTOperationHdl FAILED");
+                if (GeneralCodes.S_OK != objAppletItemManager.fncPutStringValue(intFDTInvokeIdHdl, strInvokeId))
+                    objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Updating AppletItems in ActiveX - FDTInvokeIdHdl FAILED");
+                if (GeneralCodes.S_OK != objAppletItemManager.fncPutStringValue(intFDTOperationHdl, "IFdtActiveX::CloseActiveXControlRequest"))
+                    objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Updating AppletItems in ActiveX - FDTOperationHdl FAILED");
             }
             else
-                objDebugging.TraceMessage(TraceLvl.TraceError, "myAppleytitem manger is nothing ");
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "myAppleytitem manger is nothing ");
         }
         #endregion
         #region Events
@@ -1003,9 +1003,9 @@ namespace GaldeFen
                     // Unboxing it as CheckState maps 0 to Unchecked and 1 to Checked. Any
                     // difference from the current state shows the deviation icon.
                     if (((CheckState)(chkTemp.Tag)) != chkTemp.CheckState)
-                        chkTemp.SetIcon = ChkParameterIcon.ParameterDev;
+                        chkTemp.SetIcon = ParameterIcon.Modified;
                     else
-                        chkTemp.SetIcon = ChkParameterIcon.ParameterNorm;
+                        chkTemp.SetIcon = ParameterIcon.None;
 
                     if (chkTemp.Checked)
                         intSelectedModule = Int32.Parse(chkTemp.Name);
@@ -1042,9 +1042,9 @@ namespace GaldeFen
                                 if (blnSavingChanges)
                                     chkTemp.Tag = 1;
                                 if (((CheckState)(chkTemp.Tag)) != chkTemp.CheckState)
-                                    chkTemp.SetIcon = ChkParameterIcon.ParameterDev;
+                                    chkTemp.SetIcon = ParameterIcon.Modified;
                                 else
-                                    chkTemp.SetIcon = ChkParameterIcon.ParameterNorm;
+                                    chkTemp.SetIcon = ParameterIcon.None;
                                 blnOverrideEvent = false;
                             }
                         }
@@ -1101,7 +1101,7 @@ namespace GaldeFen
         {
             // The print view must register with the manager before it is shown.
             IView objView = (IView)(new DTMPrintView());
-            if ((GeneralCodes.OK == objAppletItemManager.fncRegisterView(objView)))            
+            if ((GeneralCodes.S_OK == objAppletItemManager.fncRegisterView(objView)))            
                 objView.Show();
         }
 

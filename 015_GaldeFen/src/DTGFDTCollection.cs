@@ -99,7 +99,7 @@ namespace GaldeFen
 		/// <returns> Returns the IFdtChannel value corresponding to the index</returns>
 		IFdtChannel IFdtChannelCollection.get_Item(ref object pvarIndex)
 		{
-			objDebugging.TraceMessage(TraceLvl.TraceFunc, "IFdtChannelCollection.get_Item-Index->" + pvarIndex.ToString());
+			objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IFdtChannelCollection.get_Item-Index->" + pvarIndex.ToString());
 			int item;
 			try
 			{
@@ -157,7 +157,7 @@ namespace GaldeFen
 			}
 			catch (ArgumentException e)
 			{
-				objDebugging.TraceMessage(TraceLvl.TraceFunc, e.Message);
+				objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, e.Message);
 			}
 		}
 
@@ -188,7 +188,7 @@ namespace GaldeFen
 			}
 			catch (ArgumentException e)
 			{
-				objDebugging.TraceMessage(TraceLvl.TraceFunc, e.Message);
+				objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, e.Message);
 			}
 		}
 
@@ -215,7 +215,7 @@ namespace GaldeFen
 			}
 			catch (Exception e)
 			{
-				objDebugging.TraceMessage(TraceLvl.TraceFunc, e.Message);
+				objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, e.Message);
 			}
 		}
 
@@ -243,7 +243,7 @@ namespace GaldeFen
 			}
 			catch (Exception e)
 			{
-				objDebugging.TraceMessage(TraceLvl.TraceFunc, e.Message);
+				objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, e.Message);
 			}
 			
 		}

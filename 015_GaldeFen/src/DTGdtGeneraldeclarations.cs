@@ -98,7 +98,8 @@ namespace GaldeFen
         /// implicit value.
         /// </summary>
         DtmIsUp = 0,
-        DtmIsZombie = 12
+        DtmIsZombie = 12,
+        DtmIsTypical = 13,
     }
 
     /// <summary> FDT Parameter Ids for Audit Trail
@@ -176,7 +177,8 @@ namespace GaldeFen
         fdtIdentify,
         fdtCalibration,
         fdtMainOperation,
-        fdtNetworkManagement
+        fdtNetworkManagement,
+        fdtNumberOfStdFunctions = 17,
     }
 
     /// <summary> IdtmEvents_OnStatus: user levels

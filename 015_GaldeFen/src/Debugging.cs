@@ -21,7 +21,7 @@ namespace GaldeFen
         /// only after a restart.
         /// </summary>
         private static Debugging objDebugger;
-        private TraceLvl enmTraceLevel = TraceLvl.eInformational;
+        private TraceLvl enmTraceLevel = TraceLvl.TRC_INFO;
         private string strDtm_FdtSystemTag = String.Empty;
 
         /// <summary>
@@ -49,7 +49,7 @@ namespace GaldeFen
             }
             catch
             {
-                enmTraceLevel = TraceLvl.eInformational;
+                enmTraceLevel = TraceLvl.TRC_INFO;
             }
         }
 

@@ -55,7 +55,7 @@ namespace GaldeFen
 
 
 
-            objDebugging.TraceMessage(TraceLvl.TraceAll, "Creating Device catalogue...");
+            objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Creating Device catalogue...");
             objXMLHelper.Create_XMLDom_Fdt(ref XmlDoc, ref XmlElemDocRoot);
             if (XmlDoc != null)
             {
@@ -120,7 +120,7 @@ namespace GaldeFen
                 Create_DeviceCatalogue(ref XmlDoc, ref XmlDeviceTypesNode);
             } 
 
-            objDebugging.TraceMessage( TraceLvl.TraceAll, "Loading Device catalogue..." + objPublics.objDlg.GetInstallationRoot + "\\Library\\FDT\\DEVICECATALOGUE.XML");
+            objDebugging.TraceMessage( TraceLvl.TRC_INFO_DB, "Loading Device catalogue..." + objPublics.objDlg.GetInstallationRoot + "\\Library\\FDT\\DEVICECATALOGUE.XML");
             try
             {
                 XmlDoc.Load(objPublics.objDlg.GetInstallationRoot + "\\Library\\FDT\\DEVICECATALOGUE.XML");
@@ -143,7 +143,7 @@ namespace GaldeFen
  
                 strXPath = "//dtmi:DtmDeviceTypes";
                 XmlDeviceTypesNode = XmlDoc.SelectSingleNode(strXPath, NSMgr);
-                if (XmlDeviceTypesNode == null) objDebugging.TraceMessage(TraceLvl.TraceError, "Device catalogue failure: Element DtmDeviceTypes not found!");
+                if (XmlDeviceTypesNode == null) objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Device catalogue failure: Element DtmDeviceTypes not found!");
             }
             catch (XmlException e)
             {
@@ -266,8 +266,8 @@ namespace GaldeFen
 
             // ParseFirstDT means only the first device type in the SVD file supplies VendorId,
             // DeviceId and ResourceNameSpace.
-            GeneralCodes eRetval = objSVDParser.ReadSVDFile(ParseMethod.ParseFirstDT, strSVDFileName, out errMsg);
-            if (eRetval == GeneralCodes.OK)
+            GeneralCodes eRetval = objSVDParser.ReadSVDFile(ParseMethod.ParseMethod_ShortCServer, strSVDFileName, out errMsg);
+            if (eRetval == GeneralCodes.S_OK)
             {
                 objSVDParser.GetGeneralString("VendorId", out VendorId);
                 objSVDParser.GetGeneralString("DeviceId", out DeviceTypeId);
@@ -294,7 +294,7 @@ namespace GaldeFen
             //Fetching ResourceNameSpace,VendorID and Device type id from SVD File is a general thing.. so can used this function.
             GeneralCodes eRetcode = Fetch_GeneralSectionEntries(ref VendorId, ref DeviceTypeId, ref ResourceName);
 
-            if (eRetcode == GeneralCodes.OK)
+            if (eRetcode == GeneralCodes.S_OK)
             {
                 // The wildcard selects files named like "<ResourceName>.xx-YY.resources". The
                 // regex below filters them further.
@@ -339,18 +339,18 @@ namespace GaldeFen
                             }
                             catch (ArgumentOutOfRangeException ew)
                             {
-                                objDebugging.TraceMessage(TraceLvl.TraceError, ew.Message + ew.TargetSite);
+                                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, ew.Message + ew.TargetSite);
                             }
                             catch (ArgumentException ev)
                             {
-                                objDebugging.TraceMessage(TraceLvl.TraceError, ev.Message + ev.TargetSite);
+                                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, ev.Message + ev.TargetSite);
                             }
                         }
                     }
                 }
             }
             else
-                objDebugging.TraceMessage(TraceLvl.TraceError, "Error loading SVD file : " + strSVDFileName);
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Error loading SVD file : " + strSVDFileName);
             
             return strLangCodes;
         }
@@ -591,7 +591,7 @@ namespace GaldeFen
                     {
                         // One device type without DTK_DDFiles makes the whole result null, even
                         // when earlier entries were already processed.
-                        objDebugging.TraceMessage(TraceLvl.TraceError, "Invalid DTMInformation file. !!! Aborting device catalogue update...");
+                        objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Invalid DTMInformation file. !!! Aborting device catalogue update...");
                         return null;
                     }
                     
@@ -729,7 +729,7 @@ namespace GaldeFen
             {
                 if ((int)(objPublics.objFrameVersion.FdtVersion) < 3)
                 {
-                    objDebugging.TraceMessage(TraceLvl.TraceAll, "Frame Version is less than FDT121");
+                    objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Frame Version is less than FDT121");
                 }
                 string strFdtVersionPath = "//dtmi:FDTVersion";
                 XmlElement XmlElmFrameVersion = (XmlElement)XmlDtmDoc.SelectSingleNode(strFdtVersionPath, NSMgr);
@@ -784,10 +784,10 @@ namespace GaldeFen
 					XmlNodeList Nodelist = XmlDevTypeNode.SelectNodes(XMLQuery, NSMgr);
                     if (Nodelist.Count == 0)
                     {
-                        objDebugging.TraceMessage(TraceLvl.TraceError, "Check_DeviceType_in_DeviceCatalogue: Device type not found!");
-                        objDebugging.TraceMessage(TraceLvl.TraceError, "Classification Id = " + ClassificationId);
-                        objDebugging.TraceMessage(TraceLvl.TraceError, "Device Type Id    = " + DeviceTypeId);
-                        objDebugging.TraceMessage(TraceLvl.TraceError, "Manufacturer Id   = " + ManufacturerId);
+                        objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Check_DeviceType_in_DeviceCatalogue: Device type not found!");
+                        objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Classification Id = " + ClassificationId);
+                        objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Device Type Id    = " + DeviceTypeId);
+                        objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Manufacturer Id   = " + ManufacturerId);
                     }
                     else
                     {
@@ -903,10 +903,10 @@ namespace GaldeFen
                 }
                 catch (XmlException e)
                 {
-                    objDebugging.TraceMessage(TraceLvl.TraceError, "Fetch_DeviceType_Criteria - " + e.Message + " : " + e.StackTrace);
+                    objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Fetch_DeviceType_Criteria - " + e.Message + " : " + e.StackTrace);
                 }
             }
-            else objDebugging.TraceMessage(TraceLvl.TraceError, "Fetch_DeviceType_Criteria: Elementfdt:DtmDeviceType not found!");
+            else objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Fetch_DeviceType_Criteria: Elementfdt:DtmDeviceType not found!");
 
             return bRetval;
         }
@@ -925,7 +925,7 @@ namespace GaldeFen
             int iDTMInfoXMLCounter = 0;
             int iChildNodeCount = 0;
 
-            objDebugging.TraceMessage(TraceLvl.TraceAll, "Refreshing Device Catalogue...");
+            objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Refreshing Device Catalogue...");
 
             //Load the device catalogue
             Load_DeviceCatalogue(ref XmlDevCat, ref XmlChildNode);
@@ -936,7 +936,7 @@ namespace GaldeFen
             NSMgr.AddNamespace("fdt", "x-schema:FDTDataTypesSchema.xml");
             NSMgr.AddNamespace("appId", "x-schema:FDTApplicationIdSchema.xml");
 
-            if (XmlChildNode == null) objDebugging.TraceMessage(TraceLvl.TraceError, "Device catalogue is empty. DtmDeviceTypes not found!");
+            if (XmlChildNode == null) objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Device catalogue is empty. DtmDeviceTypes not found!");
             else
             {
                 // Data reset   
@@ -999,7 +999,7 @@ namespace GaldeFen
                     if (XmlElementDeletion != null) strSVDFileName = objXMLHelper.Fetch_XmlAttributeValue(XmlElementDeletion, NAME_XML_ATTR_SVDFILE);
                     else
                     {
-                        objDebugging.TraceMessage(TraceLvl.TraceError, "Invalid DTMInformation file. !!! Aborting device catalogue update...");
+                        objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Invalid DTMInformation file. !!! Aborting device catalogue update...");
                         // Aborting here returns before Save. The catalogue on disk and the
                         // registry keep their earlier state.
                         return;
@@ -1056,7 +1056,7 @@ namespace GaldeFen
             }
             catch (IOException ex)
             {
-                objDebugging.TraceMessage(TraceLvl.TraceError, "Device catalogue not saved : " + ex.StackTrace);
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Device catalogue not saved : " + ex.StackTrace);
             }
         }
 
@@ -1105,13 +1105,13 @@ namespace GaldeFen
                     {
                         IDDManager objSVDParser = new DRAVEVIO.DTM500.Library.SVDParser();
 						string errMsg = string.Empty;
-                        objDebugging.TraceMessage(TraceLvl.TraceAll, "Reading SVDFile :" + SVDFilewithpath);
-                        GeneralCodes eRetval = objSVDParser.ReadSVDFile(ParseMethod.ParseFirstDT, SVDFilewithpath, out errMsg);
-                        objDebugging.TraceMessage(TraceLvl.TraceAll, "return :" + eRetval.ToString());
+                        objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Reading SVDFile :" + SVDFilewithpath);
+                        GeneralCodes eRetval = objSVDParser.ReadSVDFile(ParseMethod.ParseMethod_ShortCServer, SVDFilewithpath, out errMsg);
+                        objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "return :" + eRetval.ToString());
 
-                        if (eRetval != GeneralCodes.OK)
+                        if (eRetval != GeneralCodes.S_OK)
                         {
-                            objDebugging.TraceMessage(TraceLvl.TraceError, "Error Reading SVDFile :" + SVDFilewithpath);
+                            objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Error Reading SVDFile :" + SVDFilewithpath);
 
                             // A failed SVD read gives "", the same result as when no device type
                             // is found.

@@ -121,7 +121,7 @@ namespace GaldeFen
         internal bool SetDTMWait()
         {
             if (intEWARLockCount > 0)
-                objDebugging.TraceMessage(TraceLvl.Level2, "SetDTMWait: Status mismatch current lock status is > 0");
+                objDebugging.TraceMessage(TraceLvl.TRC_WARNING, "SetDTMWait: Status mismatch current lock status is > 0");
 
             intEWARLockCount = -1;
             objClsTkDispatcher.DataManagerInstance.IDtmParameterExt_SetParameterStates(

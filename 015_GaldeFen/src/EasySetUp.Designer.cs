@@ -126,13 +126,13 @@ namespace GaldeFen
             this.dtgStatusBar1.ChangeDirectOnDevice = false;
             this.dtgStatusBar1.CommunicationActive = false;
             this.dtgStatusBar1.CommunicationInProgress = false;
-            this.dtgStatusBar1.ConnectionState = DRAVEVIO.DTM500.Library.ConnectionState.cs_none;
+            this.dtgStatusBar1.ConnectionState = DRAVEVIO.DTM500.Library.ConnectionState.Unknown;
             this.dtgStatusBar1.CustomSequenceRegiser = false;
-            this.dtgStatusBar1.DataSetSource = DRAVEVIO.DTM500.Library.DataSource.ds_none;
-            this.dtgStatusBar1.DeviceDiagnosisStatus = DRAVEVIO.DTM500.Library.DeviceDiagnosisStatus.dds_none;
+            this.dtgStatusBar1.DataSetSource = DRAVEVIO.DTM500.Library.DataSource.InitialDataSet;
+            this.dtgStatusBar1.DeviceDiagnosisStatus = DRAVEVIO.DTM500.Library.DeviceDiagnosisStatus.DiagnosisDEActivated;
             this.dtgStatusBar1.DirectMode = false;
             this.dtgStatusBar1.Dock = System.Windows.Forms.DockStyle.Bottom;
-            this.dtgStatusBar1.InstanceDataSet = DRAVEVIO.DTM500.Library.InstanceDataSet.is_none;
+            this.dtgStatusBar1.InstanceDataSet = DRAVEVIO.DTM500.Library.InstanceDataSet.InitialDataSet;
             this.dtgStatusBar1.Location = new System.Drawing.Point(0, 0);
             this.dtgStatusBar1.Margin = new System.Windows.Forms.Padding(0);
             this.dtgStatusBar1.Name = "dtgStatusBar1";

@@ -57,7 +57,7 @@ namespace GaldeFen
         private bool blnIsLastCtrl = false;
         private bool blnIsError = false;
         private bool blnReleasing = false;
-        private ConnectionState enmConnectionState = ConnectionState.cs_offline;
+        private ConnectionState enmConnectionState = ConnectionState.Disconnected;
 
         private int intCurrentSourceHdl = -1;
         private bool blnEasySetupSeqResult = false;
@@ -155,7 +155,7 @@ namespace GaldeFen
             try
             {
                 int intTempHdl = -1;
-                GeneralCodes enmRetValue = GeneralCodes.IF_FAILED;
+                GeneralCodes enmRetValue = GeneralCodes.E_FAIL;
                 intViewHdl = lViewHandle;
                 objAppItemManager = clsAppletItemManager;
 
@@ -166,7 +166,7 @@ namespace GaldeFen
                 //Get handle for datasource
                 blnSkipDatasourceUpdate = true;
                 enmRetValue = objAppItemManager.fncRegisterViewAtAppletItem("&&private&&CurrentSource", false, intViewHdl, ref intCurrentSourceHdl, USR_DATASOURCE);
-                if (enmRetValue == GeneralCodes.IF_OK)
+                if (enmRetValue == GeneralCodes.S_OK)
                 {
                     enmRetValue = objAppItemManager.fncGetUIntValue(intCurrentSourceHdl, ref dblOldDataSource);
                 }
@@ -175,7 +175,7 @@ namespace GaldeFen
 
                 enmRetValue = objAppItemManager.fncRegisterViewAtAppletItem("&&private&&Connect", false, intViewHdl, ref intConnectHdl, USR_CONNECT);
 
-                if (enmRetValue == GeneralCodes.IF_OK)
+                if (enmRetValue == GeneralCodes.S_OK)
                 {
                     enmRetValue = objAppItemManager.fncGetUIntValue(intConnectHdl, ref dblOldConnectState);
                 }
@@ -183,11 +183,11 @@ namespace GaldeFen
                 // Publishes the upload and download invoke ids so other code can match sequence
                 // completions to this wizard. These ids are created in Init before
                 // fncStartFormbyRef.
-                if (GeneralCodes.IF_OK == objAppItemManager.GetItemHandle("&&private&&EasySetup_UploadInvokeID", out intTempHdl))
+                if (GeneralCodes.S_OK == objAppItemManager.GetItemHandle("&&private&&EasySetup_UploadInvokeID", out intTempHdl))
                 {
                     enmRetValue = objAppItemManager.fncPutStringValue(intTempHdl, strUploadRequestInvokeId);
                 }
-                if (GeneralCodes.IF_OK == objAppItemManager.GetItemHandle("&&private&&EasySetup_DownloadInvokeID", out intTempHdl))
+                if (GeneralCodes.S_OK == objAppItemManager.GetItemHandle("&&private&&EasySetup_DownloadInvokeID", out intTempHdl))
                 {
                     enmRetValue = objAppItemManager.fncPutStringValue(intTempHdl, strDownloadRequestInvokeId);
                 }
@@ -196,18 +196,18 @@ namespace GaldeFen
                 enmRetValue = objAppItemManager.fncRegisterViewAtAppletItem("&&private&&EasySetup_SeqCompletedResult", false, intViewHdl, ref intEasysetupSeqResultHdl, USR_EASYSETUP_SEQ_RESULT);
                 dtgCtrlItemHandler1.Register(objAppItemManager, this);
 
-                return ViewResult.VW_OK;
+                return ViewResult.S_OK;
             }
             catch (Exception exp)
             {
-                objDebugging.TraceMessage(TraceLvl.TraceError, exp.Message + exp.StackTrace);
-                return ViewResult.VW_FAILED;
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, exp.Message + exp.StackTrace);
+                return ViewResult.E_FAIL;
             }
         }
         public ViewResult NotifyChanged(int lAppletItemHandle, bool bShadowValue, int lStateInfo, int lUserlong)
         {
 
-            GeneralCodes enmRetValue = GeneralCodes.IF_FAILED;
+            GeneralCodes enmRetValue = GeneralCodes.E_FAIL;
             int intTempvalue = 0;
             int intUserLong = lUserlong;
 
@@ -215,23 +215,23 @@ namespace GaldeFen
             {
                 case USR_CONNECT:
                     {
-                        if (GeneralCodes.IF_OK == objAppItemManager.GetUIntValue(intConnectHdl, ref intTempvalue))
+                        if (GeneralCodes.S_OK == objAppItemManager.GetUIntValue(intConnectHdl, ref intTempvalue))
                         {
                             enmConnectionState = (ConnectionState)intTempvalue;
                             switch (enmConnectionState)
                             {
                                 // When coming online, the data source check is rerun so the source
                                 // can be switched to the required one.
-                                case ConnectionState.cs_online:
+                                case ConnectionState.Connected:
                                     {
                                         this.Enabled = true;
                                         if (intCurrentSourceHdl != -1)
                                             NotifyChanged(intCurrentSourceHdl, false, 0, USR_DATASOURCE);
                                         break;
                                     }
-                                case ConnectionState.cs_offline:
-                                case ConnectionState.cs_busy:
-                                case ConnectionState.cs_faulty:
+                                case ConnectionState.Disconnected:
+                                case ConnectionState.Connecting:
+                                case ConnectionState.Disconnected_Disturbed:
                                     {
                                         this.Enabled = false;
                                         break;
@@ -247,23 +247,23 @@ namespace GaldeFen
                         // itself are not acted on.
                         if (!blnSkipDatasourceUpdate)
                         {
-                            if (GeneralCodes.IF_OK == objAppItemManager.GetUIntValue(intCurrentSourceHdl, ref intTempvalue))
+                            if (GeneralCodes.S_OK == objAppItemManager.GetUIntValue(intCurrentSourceHdl, ref intTempvalue))
                             {
                                 intUserLong = intTempvalue;
                                 switch (intUserLong)
                                 {
-                                    case (int)DataSource.device:
+                                    case (int)DataSource.Device:
                                         {
                                             // The data source is forced to dblRequiredDatasource
                                             // only while online. Release puts the old value back.
-                                            if (enmConnectionState == ConnectionState.cs_online)
+                                            if (enmConnectionState == ConnectionState.Connected)
                                             {
                                                 enmRetValue = objAppItemManager.fncPutUIntValue(intCurrentSourceHdl, dblRequiredDatasource);
                                             }
                                             break;
 
                                         }
-                                    case (int)DataSource.parameter_manager:
+                                    case (int)DataSource.DataSet:
                                         {
                                             break;
                                         }
@@ -289,17 +289,17 @@ namespace GaldeFen
 
                     }
             }
-            return ViewResult.VW_OK;
+            return ViewResult.S_OK;
         }
 
         ViewResult IView.Show()
         {
-            return ViewResult.VW_OK;
+            return ViewResult.S_OK;
         }
 
         ViewResult IView.Hide()
         {
-            return ViewResult.VW_OK;
+            return ViewResult.S_OK;
         }
 
         ViewResult IView.Destroy()
@@ -308,7 +308,7 @@ namespace GaldeFen
             {
                 Release();
             }
-            return ViewResult.VW_OK;
+            return ViewResult.S_OK;
         }
         #endregion
         #region IDtmActiveXControl Implementation
@@ -330,7 +330,7 @@ namespace GaldeFen
                 objView = this;
                 if (!objFDTManagerCallback.InvokeSVAppletRegisterView(ref objView, invokeId, functionCall))
                 {
-                    objDebugging.TraceMessage(TraceLvl.TraceError, "Easy Setup - IntialiZation Failed");
+                    objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Easy Setup - IntialiZation Failed");
                     return false;
                 }
                 objAppItemManager = objFDTManagerCallback.FetchAppletItemmanager();
@@ -340,7 +340,7 @@ namespace GaldeFen
                 strUploadRequestInvokeId = objClsTkDispatcher.GetUUIDString();
                 strDownloadRequestInvokeId = objClsTkDispatcher.GetUUIDString();
                 //Get the Start Always View to register the Applet Item Manager reference
-                if (GeneralCodes.IF_OK != objAppItemManager.fncStartFormbyRef(ref objView, "GaldeFen.EasySetUp")) return false;
+                if (GeneralCodes.S_OK != objAppItemManager.fncStartFormbyRef(ref objView, "GaldeFen.EasySetUp")) return false;
 
                 if (!this.InvokeRequired)
                     this.Size = new System.Drawing.Size(758, 644);
@@ -370,7 +370,7 @@ namespace GaldeFen
                 }
                 else
                 {
-                    objDebugging.TraceMessage(TraceLvl.TraceError, "Upload Sequence could not be initiated in EasySetup.");
+                    objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Upload Sequence could not be initiated in EasySetup.");
                     // This clears the EasySetup mark on the dispatcher before closing. Closing
                     // then runs Release with blnCancelButtonPressed still true.
                     objClsTkDispatcher.EasySetupInstance(false);
@@ -380,7 +380,7 @@ namespace GaldeFen
             }
             catch (Exception ee)
             {
-                objDebugging.TraceMessage(TraceLvl.TraceError, ee.Message + " : " + ee.StackTrace);
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, ee.Message + " : " + ee.StackTrace);
                 Release();
                 return false;
             }
@@ -426,7 +426,7 @@ namespace GaldeFen
             catch (System.Exception ee)
             {
                 // objDebugging may already be null if the failure happened after it was cleared.
-                objDebugging.TraceMessage(TraceLvl.TraceError, "Error Occured :" + ee.Message + ee.StackTrace);
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Error Occured :" + ee.Message + ee.StackTrace);
                 return false;
             }
         }
@@ -503,7 +503,7 @@ namespace GaldeFen
                     int nHelpID = 0;
                     // A missing or non-numeric help id gives 0.
                     if (!int.TryParse(GetTextFromResource("EASY_SETUP_HELPID"), out nHelpID))
-                        objDebugging.TraceMessage(TraceLvl.TraceError, "Unable to fetch the ContextId of the Easy Setup Help.");
+                        objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Unable to fetch the ContextId of the Easy Setup Help.");
                     return nHelpID;
                 }
                 catch (Exception)
@@ -614,7 +614,7 @@ namespace GaldeFen
                         {
                             objPublics.objDlg.DTGMessageBox("Download request failed", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1, 0, "DRAVEVIO DTM500 DTM - Easy Setup", "", 0L);
 
-                            objDebugging.TraceMessage(TraceLvl.TraceError, "Download Sequence could not be initiated in EasySetup.");
+                            objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Download Sequence could not be initiated in EasySetup.");
                             CloseEasySetUp();
                         }
                     }
@@ -825,7 +825,7 @@ namespace GaldeFen
                 {
                     //Unable to next or by default load the first control.
                     lblUploadDownload.Text = objStartAlwaysResource.GetTextFromResource("CSV_E_COM_FAILED");
-                    objDebugging.TraceMessage(TraceLvl.TraceError, "The Easy Setup Upload sequence could not be completed.");
+                    objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "The Easy Setup Upload sequence could not be completed.");
                     CloseEasySetUp();
                 }
                 retval = true;
@@ -839,7 +839,7 @@ namespace GaldeFen
                 else
                 {
                     //Since Finish would have to set dtctlItem and Offline object(done at manager setting)
-					objDebugging.TraceMessage(TraceLvl.TraceError, "The Easy Setup Download sequence could not be completed... Exiting anyway");                    
+					objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "The Easy Setup Download sequence could not be completed... Exiting anyway");                    
                 }
                 CloseEasySetUp();
                 retval = true;
@@ -957,10 +957,10 @@ namespace GaldeFen
                     {
                         blnCancelButtonPressed = false;
                         GeneralCodes enmGenRetVal = objAppItemManager.prpApplet.LoadFromDatabase(String.Empty); //Load the data from Database while pressed Cancel ,because while releasing the easysetup method compareDeviceandInstance is called at Applet. Here instance data and device data should be same. Otherwise it will be "UnSaved".Disconnect is not happened for Offline protocol.
-                        if (enmGenRetVal == GeneralCodes.IF_OK)
+                        if (enmGenRetVal == GeneralCodes.S_OK)
                         {
                             enmRetValue = objAppItemManager.prpApplet.CompareDeviceAndInstanceDatasetStatus(); //To set the status if no protocol dependency with the online mechanisam
-                            if (enmRetValue == GeneralCodes.IF_OK)
+                            if (enmRetValue == GeneralCodes.S_OK)
                             {
                             }
                         }
@@ -972,10 +972,10 @@ namespace GaldeFen
                     else
                     {
                         GeneralCodes enmGenRetVal = objAppItemManager.prpApplet.SaveToDatabase(String.Empty); //Save the data to Database while pressed Finish ,because while releasing the easysetup method compareDeviceandInstance is called at Applet. Here instance data and device data should be same. Otherwise it will be "UnSaved".Disconnect is not happened for Offline protocol.
-                        if (enmGenRetVal == GeneralCodes.IF_OK)
+                        if (enmGenRetVal == GeneralCodes.S_OK)
                         {
                             enmRetValue = objAppItemManager.prpApplet.CompareDeviceAndInstanceDatasetStatus(); //To set the status if no protocol dependency with the online mechanisam
-                            if (enmRetValue == GeneralCodes.IF_OK)
+                            if (enmRetValue == GeneralCodes.S_OK)
                             {
                             }
                         }
@@ -990,23 +990,23 @@ namespace GaldeFen
                     {
                         enmRetValue = objAppItemManager.fncPutStringValue(intFDTInvokeIdHdl, strInvokeId);
 
-                        if (enmRetValue != GeneralCodes.IF_OK)
+                        if (enmRetValue != GeneralCodes.S_OK)
                         {
-                            objDebugging.TraceMessage(TraceLvl.TraceError, "Updating AppletItems in ActiveX - FDTInvokeIdHdl FAILED");
+                            objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Updating AppletItems in ActiveX - FDTInvokeIdHdl FAILED");
                         }
 
                         enmRetValue = objAppItemManager.fncPutStringValue(intFDTOperationHdl, FDT_CLOSE_ACTIVEX);
 
-                        if (enmRetValue != GeneralCodes.IF_OK)
-                            objDebugging.TraceMessage(TraceLvl.TraceError, "Updating AppletItems in ActiveX - FDTOperationHdl FAILED");
+                        if (enmRetValue != GeneralCodes.S_OK)
+                            objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Updating AppletItems in ActiveX - FDTOperationHdl FAILED");
                     }
                 }
                 else
-                    objDebugging.TraceMessage(TraceLvl.TraceError, "myAppleytitem manger is nothing ");
+                    objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "myAppleytitem manger is nothing ");
             }
             catch (Exception exp)
             {
-                objDebugging.TraceMessage(TraceLvl.TraceError, exp.Message + exp.StackTrace);
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, exp.Message + exp.StackTrace);
 
             }
         }

@@ -104,25 +104,25 @@ namespace GaldeFen
 					}
 					else if(blnEventExecutionActive)
 					{
-						objDebugging.TraceMessage(TraceLvl.Info,"Another Event (Seq) is being processed");
+						objDebugging.TraceMessage(TraceLvl.TRC_INFO,"Another Event (Seq) is being processed");
 					}
 				}
 				else
 				{
 					if(blnEventExecutionActive)
-						objDebugging.TraceMessage(TraceLvl.Info,"Another Event is already active");
+						objDebugging.TraceMessage(TraceLvl.TRC_INFO,"Another Event is already active");
 					else
 						if(objArrayQueue.Count==0)
-						objDebugging.TraceMessage(TraceLvl.Info,"There are no Events in the EventQueue");
+						objDebugging.TraceMessage(TraceLvl.TRC_INFO,"There are no Events in the EventQueue");
 				}
 			}
 			catch(NotSupportedException ex)
 			{
-				objDebugging.TraceMessage(TraceLvl.Error,ex.Message + " : " + ex.StackTrace);
+				objDebugging.TraceMessage(TraceLvl.TRC_ERROR,ex.Message + " : " + ex.StackTrace);
 			}
 			catch(System.ArgumentOutOfRangeException rex)
 			{
-				objDebugging.TraceMessage(TraceLvl.Error,rex.Message + " : " + rex.StackTrace);
+				objDebugging.TraceMessage(TraceLvl.TRC_ERROR,rex.Message + " : " + rex.StackTrace);
 			}
 		}
 
@@ -168,11 +168,11 @@ namespace GaldeFen
 			}
 			catch(NotSupportedException ex)
 			{
-				objDebugging.TraceMessage(TraceLvl.Error, ex.Message + " : " + ex.StackTrace);
+				objDebugging.TraceMessage(TraceLvl.TRC_ERROR, ex.Message + " : " + ex.StackTrace);
 			}
 			catch(NullReferenceException rex)
 			{
-				objDebugging.TraceMessage(TraceLvl.Error, rex.Message + " : " + rex.StackTrace);
+				objDebugging.TraceMessage(TraceLvl.TRC_ERROR, rex.Message + " : " + rex.StackTrace);
 			}
 			
 		}
@@ -198,7 +198,7 @@ namespace GaldeFen
 						// Removing inside the foreach is followed directly by a return, so the
 						// enumerator is never advanced after the list changes.
 						objArrayQueue.RemoveAt(intCounter);
-						objDebugging.TraceMessage(TraceLvl.Info,"Event Cancelled successfully! : " + DelegateId.ToString() + " : " + invokeId);
+						objDebugging.TraceMessage(TraceLvl.TRC_INFO,"Event Cancelled successfully! : " + DelegateId.ToString() + " : " + invokeId);
 						return true;
 					}
 					intCounter++;
@@ -206,11 +206,11 @@ namespace GaldeFen
 			}
 			catch(NotSupportedException ex)
 			{
-				objDebugging.TraceMessage(TraceLvl.Error,ex.Message + " : " + ex.StackTrace);
+				objDebugging.TraceMessage(TraceLvl.TRC_ERROR,ex.Message + " : " + ex.StackTrace);
 			}
 			catch(ArgumentOutOfRangeException rex)
 			{
-				objDebugging.TraceMessage(TraceLvl.Error,rex.Message + " : " + rex.StackTrace);
+				objDebugging.TraceMessage(TraceLvl.TRC_ERROR,rex.Message + " : " + rex.StackTrace);
 			}
 			
 			// Also reached when no queued entry matches.

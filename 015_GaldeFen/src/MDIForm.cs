@@ -22,7 +22,7 @@ namespace GaldeFen
   [ClassInterface(ClassInterfaceType.None)]
   public sealed class MDIForm : Form, IFdtActiveX2, IFdtActiveX, IResource, IContextHelp, IDisposable
   {
-    internal SV4USER enmUser = SV4USER.READ_ONLY;
+    internal SV4USER enmUser = SV4USER.OPERATOR;
     private System.ComponentModel.IContainer components = (System.ComponentModel.IContainer) null;
     private ToolTip ToolTip;
     private Debugging objDebugging = Debugging.GetInstance;
@@ -95,11 +95,11 @@ namespace GaldeFen
       this.dtgStatusBar1.CommunicationInProgress = false;
       this.dtgStatusBar1.ConnectionState = ConnectionState.Unknown;
       this.dtgStatusBar1.CustomSequenceRegiser = false;
-      this.dtgStatusBar1.DataSetSource = DataSource.NONE;
-      this.dtgStatusBar1.DeviceDiagnosisStatus = DeviceDiagnosisStatus.NONE;
+      this.dtgStatusBar1.DataSetSource = DataSource.InitialDataSet;
+      this.dtgStatusBar1.DeviceDiagnosisStatus = DeviceDiagnosisStatus.DiagnosisDEActivated;
       this.dtgStatusBar1.DirectMode = false;
       this.dtgStatusBar1.Dock = DockStyle.Fill;
-      this.dtgStatusBar1.InstanceDataSet = InstanceDataSet.UNKNOWN;
+      this.dtgStatusBar1.InstanceDataSet = InstanceDataSet.InitialDataSet;
       this.dtgStatusBar1.Location = new Point(0, 5);
       this.dtgStatusBar1.Margin = new Padding(0, 12, 0, 0);
       this.dtgStatusBar1.Name = "dtgStatusBar1";
@@ -351,8 +351,8 @@ namespace GaldeFen
         this.Cursor = Cursors.WaitCursor;
         this.objMDIView.SetSaveToDatabaseActive(true);
         this.CommitChanges();
-        if (this.objMDIView.objAppletItemManager.prpApplet.SaveToDatabase("") != GeneralCodes.OK)
-          this.objDebugging.TraceMessage(TraceLvl.TR_ERROR, "SaveToDatabaseFailed");
+        if (this.objMDIView.objAppletItemManager.prpApplet.SaveToDatabase("") != GeneralCodes.S_OK)
+          this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "SaveToDatabaseFailed");
         else
           this.objMDIView.objAppletItemManager.prpApplet.CompareDeviceAndInstanceDatasetStatus();
         this.objMDIView.SetSaveToDatabaseActive(false);
@@ -373,8 +373,8 @@ namespace GaldeFen
       try
       {
         this.Cursor = Cursors.WaitCursor;
-        if (this.objMDIView.objAppletItemManager.prpApplet.LoadFromDatabase("") != GeneralCodes.OK)
-          this.objDebugging.TraceMessage(TraceLvl.TR_ERROR, "loadFromDatabaseFailed");
+        if (this.objMDIView.objAppletItemManager.prpApplet.LoadFromDatabase("") != GeneralCodes.S_OK)
+          this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "loadFromDatabaseFailed");
         else
           this.objMDIView.objAppletItemManager.prpApplet.CompareDeviceAndInstanceDatasetStatus();
         this.Cursor = Cursors.Default;
@@ -395,9 +395,9 @@ namespace GaldeFen
     /// </summary>
     private void SetCurrentSettimgs(object sender, EventArgs e)
     {
-      if (!this.objMDIView.blnUseDefaultSettings || this.objMDIView.objAppletItemManager.fncPutBooleanValue(this.objMDIView.intUseDefaultSettingsHdl, false) == GeneralCodes.OK)
+      if (!this.objMDIView.blnUseDefaultSettings || this.objMDIView.objAppletItemManager.fncPutBooleanValue(this.objMDIView.intUseDefaultSettingsHdl, false) == GeneralCodes.S_OK)
         return;
-      this.objPublics.objDlg.DTGErrorMsg(this.Name, SeverityLevel.ERROR, "Failure in changing the View Settings to Current settings");
+      this.objPublics.objDlg.DTGErrorMsg(this.Name, SeverityLevel.Error, "Failure in changing the View Settings to Current settings");
     }
 
     /// <summary>
@@ -406,9 +406,9 @@ namespace GaldeFen
     /// </summary>
     private void SetDefaultSettings(object sender, EventArgs e)
     {
-      if (this.objMDIView.blnUseDefaultSettings || this.objMDIView.objAppletItemManager.fncPutBooleanValue(this.objMDIView.intUseDefaultSettingsHdl, true) == GeneralCodes.OK)
+      if (this.objMDIView.blnUseDefaultSettings || this.objMDIView.objAppletItemManager.fncPutBooleanValue(this.objMDIView.intUseDefaultSettingsHdl, true) == GeneralCodes.S_OK)
         return;
-      this.objPublics.objDlg.DTGErrorMsg(this.Name, SeverityLevel.ERROR, "Failure in changing the View Settings to Default settings");
+      this.objPublics.objDlg.DTGErrorMsg(this.Name, SeverityLevel.Error, "Failure in changing the View Settings to Default settings");
     }
 
     private void dTMToolBarToolStripMenuItem_Click(object sender, EventArgs e)
@@ -454,7 +454,7 @@ namespace GaldeFen
     private void dtgHeaderBar1_PrintButtonClick(object sender, EventArgs e)
     {
       IView view = (IView) new DTMPrintView();
-      if (this.objPublics.objApplet.AppletItemManagerInstance.fncRegisterView(view) != GeneralCodes.OK)
+      if (this.objPublics.objApplet.AppletItemManagerInstance.fncRegisterView(view) != GeneralCodes.S_OK)
         return;
       view.Show();
     }
@@ -489,26 +489,26 @@ namespace GaldeFen
               streamWriter.Flush();
               streamWriter.Close();
               streamWriter.Dispose();
-              this.objDebugging.TraceMessage(TraceLvl.TR_API, "Export Dataset: File Exported successfully");
+              this.objDebugging.TraceMessage(TraceLvl.TRC_INFO, "Export Dataset: File Exported successfully");
             }
             else
             {
-              this.objDebugging.TraceMessage(TraceLvl.TR_ERROR, "Export Dataset : File Export failed");
-              this.objPublics.objDlg.DTGErrorMsg("Export Dataset", SeverityLevel.WARNING, "Unable to Export dataset.");
+              this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Export Dataset : File Export failed");
+              this.objPublics.objDlg.DTGErrorMsg("Export Dataset", SeverityLevel.Warning, "Unable to Export dataset.");
             }
           }
           catch
           {
             this.Cursor = Cursors.Default;
-            this.objPublics.objDlg.DTGErrorMsg("Export Dataset", SeverityLevel.WARNING, "Unable to create the file in the specified location. Please provide a different location");
+            this.objPublics.objDlg.DTGErrorMsg("Export Dataset", SeverityLevel.Warning, "Unable to create the file in the specified location. Please provide a different location");
           }
           this.Cursor = Cursors.Default;
         }
         else
-          this.objDebugging.TraceMessage(TraceLvl.TR_ERROR, "Export Dataset : Selected path does not exist");
+          this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Export Dataset : Selected path does not exist");
       }
       else
-        this.objDebugging.TraceMessage(TraceLvl.TR_API, "Export Dataset : User did not select a file to Export");
+        this.objDebugging.TraceMessage(TraceLvl.TRC_INFO, "Export Dataset : User did not select a file to Export");
     }
 
     private void dTMImpFileToolStripMenuItem_Click(object sender, EventArgs e)
@@ -535,20 +535,20 @@ namespace GaldeFen
           this.Cursor = Cursors.WaitCursor;
           if (this.objClsTkDispatcher.DataManagerInstance.IDtmImport_VerifyandImportXML(Xml, false))
           {
-            this.objDebugging.TraceMessage(TraceLvl.TR_API, "Import Dataset: File Imported successfully");
+            this.objDebugging.TraceMessage(TraceLvl.TRC_INFO, "Import Dataset: File Imported successfully");
           }
           else
           {
-            this.objDebugging.TraceMessage(TraceLvl.TR_ERROR, "Import Dataset : File Import failed");
-            this.objPublics.objDlg.DTGErrorMsg("Import Dataset", SeverityLevel.WARNING, "Unable to Import selected Xml file. Please select a valid file");
+            this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Import Dataset : File Import failed");
+            this.objPublics.objDlg.DTGErrorMsg("Import Dataset", SeverityLevel.Warning, "Unable to Import selected Xml file. Please select a valid file");
           }
           this.Cursor = Cursors.Default;
         }
         else
-          this.objDebugging.TraceMessage(TraceLvl.TR_ERROR, "Import Dataset : Selected path does not exist");
+          this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Import Dataset : Selected path does not exist");
       }
       else
-        this.objDebugging.TraceMessage(TraceLvl.TR_API, "Import Dataset : User did not select a file to import");
+        this.objDebugging.TraceMessage(TraceLvl.TRC_INFO, "Import Dataset : User did not select a file to import");
     }
 
     private void dtgHeaderBar1_ToDeviceButtonClick(object sender, EventArgs e)
@@ -700,10 +700,10 @@ namespace GaldeFen
         this.ShowControl(this.objMDIView.strGUItobeLoaded, strTextToBeSetaboveTree);
       }
       this.WindowState = FormWindowState.Maximized;
-      this.objDebugging.TraceMessage(TraceLvl.TR_API, "UM - Going to Switch to Device Message loop");
+      this.objDebugging.TraceMessage(TraceLvl.TRC_INFO, "UM - Going to Switch to Device Message loop");
       if (this.objMDIView.blnDisplaySwitchtoDeviceonStart)
       {
-        this.objDebugging.TraceMessage(TraceLvl.TR_API, "UM - Inside Switch to Device Message loop");
+        this.objDebugging.TraceMessage(TraceLvl.TRC_INFO, "UM - Inside Switch to Device Message loop");
         this.Refresh();
         // Cleared before the prompt so the question appears once. Refresh paints the form, then
         // the UI thread sleeps a second before asking.
@@ -712,7 +712,7 @@ namespace GaldeFen
         this.DisplaySwitchtoDeviceandUpload();
       }
       this.TopMost = false;
-      this.objDebugging.TraceMessage(TraceLvl.TR_API, "UM - Outside Switch to Device Message loop");
+      this.objDebugging.TraceMessage(TraceLvl.TRC_INFO, "UM - Outside Switch to Device Message loop");
     }
 
     private void MDIForm_Load(object sender, EventArgs e)
@@ -800,7 +800,7 @@ namespace GaldeFen
     /// </summary>
     internal void SetDataSet(bool ShowIntitialMessage)
     {
-      if (this.objMDIView.enmUserlvl == SV4USER.ALL || this.objMDIView.enmUserlvl == SV4USER.READ_ONLY)
+      if (this.objMDIView.enmUserlvl == SV4USER.OBSERVER || this.objMDIView.enmUserlvl == SV4USER.OPERATOR)
         return;
       int x = 0;
       if (ShowIntitialMessage)
@@ -870,7 +870,7 @@ namespace GaldeFen
       }
       catch (Exception ex)
       {
-        this.objPublics.objDlg.DTGErrorMsg(this.Name, SeverityLevel.ERROR, ex.StackTrace);
+        this.objPublics.objDlg.DTGErrorMsg(this.Name, SeverityLevel.Error, ex.StackTrace);
       }
     }
 
@@ -882,7 +882,7 @@ namespace GaldeFen
     {
       try
       {
-        if (!this.objClsTkDispatcher.EasySetupActive && this.blnEnableNewMenu && (this.enmUser != SV4USER.ALL && this.enmUser != SV4USER.READ_ONLY))
+        if (!this.objClsTkDispatcher.EasySetupActive && this.blnEnableNewMenu && (this.enmUser != SV4USER.OBSERVER && this.enmUser != SV4USER.OPERATOR))
         {
           this.dtgHeaderBar1.NewToolStripMenuItem.Enabled = true;
           this.dtgHeaderBar1.EnableButtonNew = true;
@@ -895,7 +895,7 @@ namespace GaldeFen
       }
       catch (Exception ex)
       {
-        this.objDebugging.TraceMessage(TraceLvl.TR_API, "EnableDisableNewMenu : " + ex.Message + ex.StackTrace);
+        this.objDebugging.TraceMessage(TraceLvl.TRC_INFO, "EnableDisableNewMenu : " + ex.Message + ex.StackTrace);
       }
     }
 
@@ -907,11 +907,11 @@ namespace GaldeFen
     {
       switch (this.enmUser)
       {
-        case SV4USER.ALL:
-        case SV4USER.READ_ONLY:
+        case SV4USER.OBSERVER:
+        case SV4USER.OPERATOR:
           this.dtgHeaderBar1.EnableButtonNew = false;
           this.dtgHeaderBar1.EnableButtonSaveToDatabase = false;
-          if (this.enmUser != SV4USER.ALL)
+          if (this.enmUser != SV4USER.OBSERVER)
             break;
           this.dtgHeaderBar1.HeaderBarToolStripPrintButton.Enabled = false;
           this.dtgHeaderBar1.EnableButtonLoadFromDatabase = false;
@@ -933,8 +933,8 @@ namespace GaldeFen
     {
       switch (this.enmUser)
       {
-        case SV4USER.ALL:
-        case SV4USER.READ_ONLY:
+        case SV4USER.OBSERVER:
+        case SV4USER.OPERATOR:
           ToolStripMenuItem toolStripMenuItem1 = (ToolStripMenuItem) this.dtgHeaderBar1.HeaderBarMenuStrip.Items[0];
           int num = toolStripMenuItem1.DropDownItems.Count;
           // num counts down from the item count. Every item before the second-to-last is disabled,
@@ -949,21 +949,21 @@ namespace GaldeFen
             }
             else
             {
-              if (this.enmUser == SV4USER.ALL)
+              if (this.enmUser == SV4USER.OBSERVER)
                 toolStripItem.Enabled = false;
               break;
             }
           }
           break;
 
-        case SV4USER.BASIC:
+        case SV4USER.MAINTENANCE:
           ToolStripMenuItem toolStripMenuItem2 = (ToolStripMenuItem) this.dtgHeaderBar1.HeaderBarMenuStrip.Items[0];
           // BASIC users lose the second and third items of the first menu, by index.
           toolStripMenuItem2.DropDownItems[1].Enabled = false;
           toolStripMenuItem2.DropDownItems[2].Enabled = false;
           break;
 
-        case SV4USER.EXTENDED:
+        case SV4USER.PLANNINGENGINEER:
           ToolStripMenuItem toolStripMenuItem3 = (ToolStripMenuItem) this.dtgHeaderBar1.HeaderBarMenuStrip.Items[0];
           foreach (ToolStripItem toolStripItem in toolStripMenuItem3.DropDownItems)
             toolStripItem.Enabled = true;
@@ -979,7 +979,7 @@ namespace GaldeFen
     {
       if (IsEnabled)
       {
-        if (this.enmUser == SV4USER.BASIC || this.enmUser == SV4USER.EXTENDED)
+        if (this.enmUser == SV4USER.MAINTENANCE || this.enmUser == SV4USER.PLANNINGENGINEER)
         {
           if (ToDeviceMenu != null)
             ToDeviceMenu.Enabled = true;
@@ -1068,7 +1068,7 @@ namespace GaldeFen
       }
       catch (Exception ex)
       {
-        objDebugging.TraceMessage(TraceLvl.TR_API, ex.Message + "\n" + ex.StackTrace);
+        objDebugging.TraceMessage(TraceLvl.TRC_INFO, ex.Message + "\n" + ex.StackTrace);
       }
     }
 
@@ -1101,7 +1101,7 @@ namespace GaldeFen
               }
               catch (Exception ex)
               {
-                this.objDebugging.TraceMessage(TraceLvl.TR_ERROR, ex.Message + " : " + ex.StackTrace);
+                this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, ex.Message + " : " + ex.StackTrace);
               }
             }
             else if (this.objClsTkDispatcher.EasySetupActive)
@@ -1147,7 +1147,7 @@ namespace GaldeFen
         {
           if (!Enable)
             this.EnableSavetoDevice(toolStripItem, false);
-          else if ((this.enmConnectionState == ConnectionState.Online_Parameterized || this.enmConnectionState == ConnectionState.Online_Scanned) && !this.objMDIView.IsFDTLocked)
+          else if ((this.enmConnectionState == ConnectionState.Connected || this.enmConnectionState == ConnectionState.Connected) && !this.objMDIView.IsFDTLocked)
             this.EnableSavetoDevice(toolStripItem, true);
         }
       }
@@ -1182,21 +1182,21 @@ namespace GaldeFen
         // Consumes the request left pending by DisplaySwitchtoDeviceandUpload. Once the connection
         // reaches Online_Parameterized or Disconnected the flag is cleared, and only the
         // parameterized case switches to the device.
-        if (this.enmConnectionState == ConnectionState.Online_Parameterized || this.enmConnectionState == ConnectionState.Disconnected)
+        if (this.enmConnectionState == ConnectionState.Connected || this.enmConnectionState == ConnectionState.Disconnected)
         {
           if (this.blnSpecialHandling)
           {
             this.objMDIView.blnSwitchtoDevice = false;
             this.blnSpecialHandling = false;
-            if (this.enmConnectionState == ConnectionState.Online_Parameterized)
+            if (this.enmConnectionState == ConnectionState.Connected)
               this.SwitchDataSourcetoDevice();
           }
         }
-        if (this.enmConnectionState == ConnectionState.Online_Parameterized)
+        if (this.enmConnectionState == ConnectionState.Connected)
         {
           if (!isFdtLocked)
           {
-            if (this.enmUser == SV4USER.BASIC || this.enmUser == SV4USER.EXTENDED)
+            if (this.enmUser == SV4USER.MAINTENANCE || this.enmUser == SV4USER.PLANNINGENGINEER)
               this.dtgHeaderBar1.EnableToDeviceButton = true;
             this.dtgHeaderBar1.EnableFromDeviceButton = true;
           }
@@ -1240,14 +1240,14 @@ namespace GaldeFen
         }
         else
         {
-          if (this.enmUser == SV4USER.EXTENDED)
+          if (this.enmUser == SV4USER.PLANNINGENGINEER)
           {
             this.dtgHeaderBar1.ImpFileToolStripMenuItem.Enabled = true;
             this.dtgHeaderBar1.ExpFileToolStripMenuItem.Enabled = true;
           }
-          if (this.enmUser != SV4USER.ALL && this.enmUser != SV4USER.READ_ONLY && !this.objClsTkDispatcher.EasySetupActive)
+          if (this.enmUser != SV4USER.OBSERVER && this.enmUser != SV4USER.OPERATOR && !this.objClsTkDispatcher.EasySetupActive)
           {
-            if (this.enmConnectionState == ConnectionState.Online_Parameterized)
+            if (this.enmConnectionState == ConnectionState.Connected)
               this.dtgHeaderBar1.EnableToDeviceButton = true;
             this.dtgHeaderBar1.EnableButtonSaveToDatabase = true;
           }
@@ -1258,8 +1258,8 @@ namespace GaldeFen
       }
       catch (Exception ex)
       {
-        this.objDebugging.TraceMessage(TraceLvl.TR_ERROR, this.InvokeRequired.ToString());
-        this.objDebugging.TraceMessage(TraceLvl.TR_ERROR, "Exception in UpdateFuncList : " + ex.Message + "  " + ex.StackTrace);
+        this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, this.InvokeRequired.ToString());
+        this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Exception in UpdateFuncList : " + ex.Message + "  " + ex.StackTrace);
       }
     }
 
@@ -1272,13 +1272,13 @@ namespace GaldeFen
     {
       if (this.objMDIView.dblDataSet != 1.0 || !this.objClsTkDispatcher.NormalSequenceRequest(Guid.NewGuid().ToString(), "Upload"))
         return;
-      if (this.objMDIView.objAppletItemManager.fncPutUIntValue(this.objMDIView.intCurrentSourceHdl, 2.0) == GeneralCodes.OK)
+      if (this.objMDIView.objAppletItemManager.fncPutUIntValue(this.objMDIView.intCurrentSourceHdl, 2.0) == GeneralCodes.S_OK)
       {
         this.dtgHeaderBar1.CheckDevice = true;
         this.dtgHeaderBar1.CheckDataBase = false;
       }
       else
-        this.objPublics.objDlg.DTGErrorMsg(this.Name, SeverityLevel.ERROR, "Failure in changing data-source to Device");
+        this.objPublics.objDlg.DTGErrorMsg(this.Name, SeverityLevel.Error, "Failure in changing data-source to Device");
     }
 
     /// <summary>
@@ -1287,7 +1287,7 @@ namespace GaldeFen
     /// </summary>
     internal void SwitchDataSourcetoDataBase()
     {
-      if (this.objMDIView.dblDataSet != 2.0 || this.objMDIView.objAppletItemManager.prpApplet.LoadFromDatabase() != GeneralCodes.OK)
+      if (this.objMDIView.dblDataSet != 2.0 || this.objMDIView.objAppletItemManager.prpApplet.LoadFromDatabase() != GeneralCodes.S_OK)
         return;
       this.SetDataSourcetoDatabase();
     }
@@ -1297,13 +1297,13 @@ namespace GaldeFen
       // -1 means there is no source handle, and the header check boxes stay as they are.
       if (this.objMDIView.intCurrentSourceHdl == -1)
         return;
-      if (this.objMDIView.objAppletItemManager.fncPutUIntValue(this.objMDIView.intCurrentSourceHdl, 1.0) == GeneralCodes.OK)
+      if (this.objMDIView.objAppletItemManager.fncPutUIntValue(this.objMDIView.intCurrentSourceHdl, 1.0) == GeneralCodes.S_OK)
       {
         this.dtgHeaderBar1.CheckDevice = false;
         this.dtgHeaderBar1.CheckDataBase = true;
       }
       else
-        this.objPublics.objDlg.DTGErrorMsg(this.Name, SeverityLevel.ERROR, "Failure in changing data-source to DB");
+        this.objPublics.objDlg.DTGErrorMsg(this.Name, SeverityLevel.Error, "Failure in changing data-source to DB");
     }
 
     internal void Set_ViewRef(MDIView mView)
@@ -1334,7 +1334,7 @@ namespace GaldeFen
       }
       catch (Exception ex)
       {
-        this.objDebugging.TraceMessage(TraceLvl.TR_ERROR, ex.StackTrace);
+        this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, ex.StackTrace);
       }
     }
 
@@ -1348,14 +1348,14 @@ namespace GaldeFen
     {
       if (!this.objMDIView.IsUploadMessageNeeded())
         return;
-      this.objDebugging.TraceMessage(TraceLvl.TR_API, "UM - DisplaySwitchtoDeviceandUpload() - this.enmConnectionState = " + (object) this.enmConnectionState);
+      this.objDebugging.TraceMessage(TraceLvl.TRC_INFO, "UM - DisplaySwitchtoDeviceandUpload() - this.enmConnectionState = " + (object) this.enmConnectionState);
       string textFromResource = this.GetTextFromResource("CONNECT_SWITCH_DEVICE_AND_UPLOAD");
-      if (this.enmConnectionState == ConnectionState.Online_Parameterized || this.enmConnectionState == ConnectionState.Online_Scanned)
+      if (this.enmConnectionState == ConnectionState.Connected || this.enmConnectionState == ConnectionState.Connected)
       {
         if (this.objPublics.objDlg.DTGMessageBox(textFromResource, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, 0, this.objMDIView.strMessageBoxCaption, "", 0L) == DialogResult.Yes)
         {
           this.blnSpecialHandling = true;
-          if (this.enmConnectionState == ConnectionState.Online_Parameterized)
+          if (this.enmConnectionState == ConnectionState.Connected)
           {
             this.blnSpecialHandling = false;
             this.SwitchDataSourcetoDevice();
@@ -1366,16 +1366,16 @@ namespace GaldeFen
       else if (this.objPublics.objDlg.DTGMessageBox(textFromResource, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1, 0, this.objMDIView.strMessageBoxCaption, "", 0L) == DialogResult.Yes)
       {
         this.blnSpecialHandling = true;
-        if (this.enmConnectionState == ConnectionState.Online_Parameterized)
+        if (this.enmConnectionState == ConnectionState.Connected)
         {
           this.blnSpecialHandling = false;
           this.SwitchDataSourcetoDevice();
           this.objMDIView.blnSwitchtoDevice = false;
         }
-        else if (this.enmConnectionState == ConnectionState.Disconnected && this.objMDIView.Connect() == GeneralCodes.OK)
+        else if (this.enmConnectionState == ConnectionState.Disconnected && this.objMDIView.Connect() == GeneralCodes.S_OK)
           this.objMDIView.blnSwitchtoDevice = true;
       }
-      this.objDebugging.TraceMessage(TraceLvl.TR_API, "UM - DisplaySwitchtoDeviceandUpload() -returning");
+      this.objDebugging.TraceMessage(TraceLvl.TRC_INFO, "UM - DisplaySwitchtoDeviceandUpload() -returning");
     }
 
     private void ShowHeaderBar()
@@ -1411,7 +1411,7 @@ namespace GaldeFen
       int NextEntry = 0;
       IDDManager ddManagInst = this.objPublics.objApplet.AppletItemManagerInstance.DDManagInst;
       List<MainMenuItemField> mainMenuItemFieldList = new List<MainMenuItemField>();
-      if (ddManagInst.NumberOfEntries("MENU", out num1) != GeneralCodes.OK || num1 <= 0)
+      if (ddManagInst.NumberOfEntries("MENU", out num1) != GeneralCodes.S_OK || num1 <= 0)
         return;
       ArrayList arrayList = new ArrayList(num1);
       ddManagInst.GetFirstEntryHandle("MENU", out NextEntry);
@@ -1427,7 +1427,7 @@ namespace GaldeFen
       foreach (int EntryHandle in arrayList)
       {
         string MenuName = "";
-        MenuLevel Level = MenuLevel.NONE;
+        MenuLevel Level = MenuLevel.None;
         ddManagInst.GetMenuData(EntryHandle, out MenuName, out Level, out mainMenuItemFieldList);
         int count = mainMenuItemFieldList.Count;
         // One slot more than the item count, so the last slot stays null. CreateMenuList and
@@ -1437,13 +1437,13 @@ namespace GaldeFen
           strArray[index] = mainMenuItemFieldList[index].strIdentifer;
         switch (Level)
         {
-          case MenuLevel.ROOT:
+          case MenuLevel.Root:
             // A later ROOT entry with the same name replaces the earlier one, but num2 counts
             // both, so arrMenuItems can be longer than htRootMenus.
             this.htRootMenus[(object) MenuName] = (object) strArray;
             ++num2;
             break;
-          case MenuLevel.SUB:
+          case MenuLevel.Sub:
             this.htSubMenus[(object) MenuName] = (object) strArray;
             break;
         }
@@ -1500,7 +1500,7 @@ namespace GaldeFen
       }
       catch (Exception ex)
       {
-        this.objDebugging.TraceMessage(TraceLvl.TR_ERROR, ex.Message);
+        this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, ex.Message);
       }
     }
 
@@ -1536,7 +1536,7 @@ namespace GaldeFen
       }
       catch (Exception ex)
       {
-        this.objDebugging.TraceMessage(TraceLvl.TR_ERROR, ex.Message + ex.StackTrace);
+        this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, ex.Message + ex.StackTrace);
       }
     }
 
@@ -1580,7 +1580,7 @@ namespace GaldeFen
       }
       catch (Exception ex)
       {
-        this.objDebugging.TraceMessage(TraceLvl.TR_ERROR, ex.Message + ex.StackTrace);
+        this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, ex.Message + ex.StackTrace);
       }
     }
 
@@ -1637,7 +1637,7 @@ namespace GaldeFen
         }
         catch (Exception ex)
         {
-          this.objDebugging.TraceMessage(TraceLvl.TR_ERROR, ex.Message + " : " + ex.StackTrace);
+          this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, ex.Message + " : " + ex.StackTrace);
         }
       }
       else if (this.objClsTkDispatcher.EasySetupActive)
@@ -1669,7 +1669,7 @@ namespace GaldeFen
         {
           case "dTMImpFileToolStripMenuItem":
           case "dTMExpFileToolStripMenuItem":
-            if (this.enmUser != SV4USER.EXTENDED || this.objMDIView.IsFDTLocked)
+            if (this.enmUser != SV4USER.PLANNINGENGINEER || this.objMDIView.IsFDTLocked)
             {
               toolStripMenuItem.Enabled = false;
               break;
@@ -1677,7 +1677,7 @@ namespace GaldeFen
             break;
           case "dTMSaveToDatabaseToolStripMenuItem":
           case "dTMNewToolStripMenuItem":
-            if (this.enmUser == SV4USER.ALL || this.enmUser == SV4USER.READ_ONLY || this.objMDIView.IsFDTLocked)
+            if (this.enmUser == SV4USER.OBSERVER || this.enmUser == SV4USER.OPERATOR || this.objMDIView.IsFDTLocked)
             {
               toolStripMenuItem.Enabled = false;
               break;
@@ -1685,7 +1685,7 @@ namespace GaldeFen
             toolStripMenuItem.Enabled = true;
             break;
           case "dTMLoadFromDatabaseToolStripMenuItem":
-            if (this.enmUser == SV4USER.ALL)
+            if (this.enmUser == SV4USER.OBSERVER)
             {
               toolStripMenuItem.Enabled = false;
               break;
@@ -1693,7 +1693,7 @@ namespace GaldeFen
             toolStripMenuItem.Enabled = true;
             break;
           case "dTMPrintToolStripMenuItem":
-            if (this.enmUser == SV4USER.ALL)
+            if (this.enmUser == SV4USER.OBSERVER)
             {
               toolStripMenuItem.Enabled = false;
               break;
@@ -1893,7 +1893,7 @@ namespace GaldeFen
               if (!activeX.Init(a_invokeId, functionCall.OuterXml, (IDtm) this.objClsTkDispatcher))
               {
                 presentation.Close();
-                this.objPublics.objDlg.DTGErrorMsg("ActivX Control - " + strProgIdToShow, SeverityLevel.MESSAGE, "Unable to Initialize Control");
+                this.objPublics.objDlg.DTGErrorMsg("ActivX Control - " + strProgIdToShow, SeverityLevel.Error, "Unable to Initialize Control");
                 return false;
               }
             }
@@ -1904,7 +1904,7 @@ namespace GaldeFen
               presentation.Init(a_invokeId, activeX);
               presentation.CloseFormExplicitly();
               presentation.Close();
-              this.objPublics.objDlg.DTGErrorMsg("ActivX Control - " + strProgIdToShow, SeverityLevel.MESSAGE, "Unable to Initialize Control");
+              this.objPublics.objDlg.DTGErrorMsg("ActivX Control - " + strProgIdToShow, SeverityLevel.Error, "Unable to Initialize Control");
               return false;
             }
             presentation.Init(a_invokeId, activeX);
@@ -2001,41 +2001,41 @@ namespace GaldeFen
     /// </summary>
     private void GoForSpecialOperation(string MenuName)
     {
-      GeneralCodes generalCodes = GeneralCodes.OK;
+      GeneralCodes generalCodes = GeneralCodes.S_OK;
       try
       {
         if (MenuName.Equals(this.objPublics.GetResourceString_using_Driver("DTM_Connect"), StringComparison.InvariantCultureIgnoreCase))
         {
-          if ((generalCodes = this.objPublics.objApplet.Connect()) != GeneralCodes.OK)
-            this.objPublics.objDlg.DTGErrorMsg("MDI", SeverityLevel.ALERT, "CONNECT Un-successfull and message from Applet is " + (object) generalCodes);
+          if ((generalCodes = this.objPublics.objApplet.Connect()) != GeneralCodes.S_OK)
+            this.objPublics.objDlg.DTGErrorMsg("MDI", SeverityLevel.Alert, "CONNECT Un-successfull and message from Applet is " + (object) generalCodes);
         }
         else if (MenuName.Equals(this.objPublics.GetResourceString_using_Driver("DTM_Disconnect"), StringComparison.InvariantCultureIgnoreCase))
         {
-          if ((generalCodes = this.objPublics.objApplet.Disconnect()) != GeneralCodes.OK)
-            this.objPublics.objDlg.DTGErrorMsg("MDI", SeverityLevel.ALERT, "DISCONNECT Un-successfull and message from Applet is " + (object) generalCodes);
+          if ((generalCodes = this.objPublics.objApplet.Disconnect()) != GeneralCodes.S_OK)
+            this.objPublics.objDlg.DTGErrorMsg("MDI", SeverityLevel.Alert, "DISCONNECT Un-successfull and message from Applet is " + (object) generalCodes);
         }
         else if (MenuName.Equals(this.objPublics.GetResourceString_using_Driver("DTM_LoadFDev"), StringComparison.InvariantCultureIgnoreCase))
         {
-          if ((generalCodes = this.objPublics.objApplet.LoadFromDevice()) != GeneralCodes.OK)
+          if ((generalCodes = this.objPublics.objApplet.LoadFromDevice()) != GeneralCodes.S_OK)
           {
             // This one return code is shown as an information notice that a sequence is already
             // running. Any other failure is shown as an error.
             if ((int) generalCodes == -2142633983)
-              this.objPublics.objDlg.DTGErrorMsg("DTM", SeverityLevel.INFORMATION, "Sequence is already in progress. Please wait..");
+              this.objPublics.objDlg.DTGErrorMsg("DTM", SeverityLevel.Informational, "Sequence is already in progress. Please wait..");
             else
-              this.objPublics.objDlg.DTGErrorMsg("MDI", SeverityLevel.ERROR, "Upload Un-successfull and message from Applet is " + (object) generalCodes);
+              this.objPublics.objDlg.DTGErrorMsg("MDI", SeverityLevel.Error, "Upload Un-successfull and message from Applet is " + (object) generalCodes);
           }
         }
         else if (MenuName.Equals(this.objPublics.GetResourceString_using_Driver("DTM_StoreTDev"), StringComparison.InvariantCultureIgnoreCase))
         {
           // Pushes pending values from every open page before the download sequence is forced.
           this.UpdateAllChanges();
-          if ((generalCodes = this.objPublics.objApplet.ForceSequence("Download")) != GeneralCodes.OK)
+          if ((generalCodes = this.objPublics.objApplet.ForceSequence("Download")) != GeneralCodes.S_OK)
           {
             if ((int) generalCodes == -2142633983)
-              this.objPublics.objDlg.DTGErrorMsg("DTM", SeverityLevel.INFORMATION, "Sequence is already in progress. Please wait..");
+              this.objPublics.objDlg.DTGErrorMsg("DTM", SeverityLevel.Informational, "Sequence is already in progress. Please wait..");
             else
-              this.objPublics.objDlg.DTGErrorMsg("MDI", SeverityLevel.ERROR, "Download Un-successfull and message from Applet is " + (object) generalCodes);
+              this.objPublics.objDlg.DTGErrorMsg("MDI", SeverityLevel.Error, "Download Un-successfull and message from Applet is " + (object) generalCodes);
           }
         }
         else if (MenuName.Equals(this.objPublics.GetResourceString_using_Driver("DTM_DATA_SOURCE_OFFLINE"), StringComparison.InvariantCultureIgnoreCase))
@@ -2050,7 +2050,7 @@ namespace GaldeFen
       }
       catch (COMException ex)
       {
-        this.objDebugging.TraceMessage(TraceLvl.TR_ERROR, ex.Message + "\n" + ex.StackTrace);
+        this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, ex.Message + "\n" + ex.StackTrace);
       }
       // Runs whatever the outcome, even after a caught COMException. Menu entries of pages still
       // open are checked again, then menus and toolbar are rebuilt.
@@ -2153,7 +2153,7 @@ namespace GaldeFen
           {
             if (((PresentationItem) this.alPresentationItems[index]).Presentation.ExitActiveX())
               return true;
-            this.objDebugging.TraceMessage(TraceLvl.TR_WARNING, "IFdtActiveX_CloseActiveXControlRequest (" + invokeId.ToString() + ") -> FAILED");
+            this.objDebugging.TraceMessage(TraceLvl.TRC_WARNING, "IFdtActiveX_CloseActiveXControlRequest (" + invokeId.ToString() + ") -> FAILED");
             return true;
           }
         }
@@ -2161,7 +2161,7 @@ namespace GaldeFen
       }
       catch (Exception ex)
       {
-        this.objDebugging.TraceMessage(TraceLvl.TR_ERROR, ex.Message + ex.StackTrace);
+        this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, ex.Message + ex.StackTrace);
         return false;
       }
     }
@@ -2233,7 +2233,7 @@ namespace GaldeFen
         }
         catch (Exception ex)
         {
-          this.objPublics.objDlg.DTGErrorMsg(this.Name, SeverityLevel.DEBUG_OUTPUT, ex.Source + ":" + ex.StackTrace);
+          this.objPublics.objDlg.DTGErrorMsg(this.Name, SeverityLevel.Debug, ex.Source + ":" + ex.StackTrace);
           return 0;
         }
       }

@@ -122,7 +122,7 @@ namespace GaldeFen
         /// </summary>
         ViewResult IView.NotifyChanged(int lAppletItemHandle, bool bShadowValue, int lStateInfo, int lUserlong)
         {
-            GeneralCodes code = GeneralCodes.Cfw_NoError;
+            GeneralCodes code = GeneralCodes.S_OK;
             int intConnectionState = 0;
             switch(lUserlong)
             {
@@ -154,10 +154,10 @@ namespace GaldeFen
                         // Only a real change of connection state can trigger the pending switch to
                         // device. The switch also needs the form to report OnlineConnected, and
                         // the flag is cleared so the switch happens only once.
-                        if ((code == GeneralCodes.Cfw_NoError) && (intConnectionState != this.intConnectState))
+                        if ((code == GeneralCodes.S_OK) && (intConnectionState != this.intConnectState))
                         {
                             this.intConnectState = intConnectionState;
-                            if (((this.blnSwitchtoDevice) && (this.frmMDIForm.enmConnectionState == ConnectionState.OnlineConnected)))
+                            if (((this.blnSwitchtoDevice) && (this.frmMDIForm.enmConnectionState == ConnectionState.Connected)))
                             {
                                 this.frmMDIForm.SwitchDataSourcetoDevice();
                                 this.blnSwitchtoDevice = false;
@@ -169,7 +169,7 @@ namespace GaldeFen
                 case USR_DATASET_STATUS:
                     {
                         code = this.objAppletItemManager.GetUIntValue(lAppletItemHandle, ref intConnectionState);        
-                        if (code == GeneralCodes.Cfw_NoError)
+                        if (code == GeneralCodes.S_OK)
                         {
                             // The value 0 means the dataset is valid, and any other value means it
                             // is not.
@@ -187,11 +187,11 @@ namespace GaldeFen
                     // PerformMenuUpdates.
                     if (lAppletItemHandle == intMenustate_ConnectHdl)
                     {
-                        objDebugging.TraceMessage(TraceLvl.Level4, "UM - Getting Notified for Menu State Connect - Start");
+                        objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "UM - Getting Notified for Menu State Connect - Start");
                         this.objAppletItemManager.GetUIntValue(lAppletItemHandle, ref intConnectMenuState);
                         DtmStatus dtmStatus = ((clsTkDispatcher)this.objApplet.ClsTkDispatcherAccess).DtmStatus;
                         ConnectionState connectionState = (ConnectionState)this.intConnectState;
-                        objDebugging.TraceMessage(TraceLvl.Level4, "UM - Getting Notified for Menu State Connect - DtmStatus = " + dtmStatus.ToString());
+                        objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "UM - Getting Notified for Menu State Connect - DtmStatus = " + dtmStatus.ToString());
                         // While the DTM is setting communication or going online, the switch
                         // prompt can be shown. Any switch still pending from USR_CONNECT is
                         // cancelled at the same time.
@@ -202,52 +202,52 @@ namespace GaldeFen
                         }
                         else
                             blnDisplaySwitchtoDevice = false;
-                        objDebugging.TraceMessage(TraceLvl.Level4, "UM - Getting Notified for Menu State Connect - blnDisplaySwitchtoDevice = " + blnDisplaySwitchtoDevice.ToString());
+                        objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "UM - Getting Notified for Menu State Connect - blnDisplaySwitchtoDevice = " + blnDisplaySwitchtoDevice.ToString());
                         code = this.objAppletItemManager.fncGetUIntValue(intCurrentSourceHdl, ref dblDataSet);
-                        objDebugging.TraceMessage(TraceLvl.Level4, "UM - Getting Notified for Menu State Connect - this.frmMDIForm.enmConnectionState = " + connectionState.ToString());
+                        objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "UM - Getting Notified for Menu State Connect - this.frmMDIForm.enmConnectionState = " + connectionState.ToString());
                         // There are two routes to showing the prompt at start-up. The first
                         // applies when the DTM is not yet connected, the Connect menu has bit 0x02
                         // set or the DTM is going online, and the source is the stored dataset.
                         // The second applies when the DTM is already online during the first load.
                         // Both only arm the prompt while the form is still hidden.
-                        if (connectionState != ConnectionState.OnlineConnected &&
+                        if (connectionState != ConnectionState.Connected &&
                             (((intConnectMenuState & 0x02) != 0) || dtmStatus == DtmStatus.DtmIsCommunicationSet || dtmStatus == DtmStatus.DtmIsGoingOnline) &&
-                            dblDataSet == (int)DataSetType.dtDataBase)
+                            dblDataSet == (int)DataSource.DataSet)
                         {
-                            objDebugging.TraceMessage(TraceLvl.Level4, "UM - Getting Notified for Menu State Connect - DTM is now online and datasource is Dataset");
+                            objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "UM - Getting Notified for Menu State Connect - DTM is now online and datasource is Dataset");
                             if (blnDisplaySwitchtoDevice)
                             {
                                 if (!frmMDIForm.Visible)
                                 {
-                                    objDebugging.TraceMessage(TraceLvl.Level4, "UM - Getting Notified for Menu State Connect - blnDisplaySwitchtoDeviceonStart is now TRUE");
+                                    objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "UM - Getting Notified for Menu State Connect - blnDisplaySwitchtoDeviceonStart is now TRUE");
                                     this.blnDisplaySwitchtoDeviceonStart = true;
                                 }
                             }
                         }
-                        else if ((connectionState == ConnectionState.OnlineConnected || connectionState == ConnectionState.OnlineConnecting) &&
-                            this.blnLoadingFirstTime && dblDataSet == (int)DataSetType.dtDataBase)
+                        else if ((connectionState == ConnectionState.Connected || connectionState == ConnectionState.Connecting) &&
+                            this.blnLoadingFirstTime && dblDataSet == (int)DataSource.DataSet)
                         {
-                            objDebugging.TraceMessage(TraceLvl.Level4, "UM - Getting Notified for Menu State Connect - All other online states....");
+                            objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "UM - Getting Notified for Menu State Connect - All other online states....");
                             if (!frmMDIForm.Visible)
                             {
-                                objDebugging.TraceMessage(TraceLvl.Level4, "UM - Getting Notified for Menu State Connect - blnDisplaySwitchtoDeviceonStart is now TRUE");
+                                objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "UM - Getting Notified for Menu State Connect - blnDisplaySwitchtoDeviceonStart is now TRUE");
                                 this.blnDisplaySwitchtoDeviceonStart = true;
                             }
                         }
-                        objDebugging.TraceMessage(TraceLvl.Level4, "UM - Getting Notified for Menu State Connect - End");
+                        objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "UM - Getting Notified for Menu State Connect - End");
                     }
                     this.PerformMenuUpdates(lAppletItemHandle);
                     break;
 
                 case USR_DATA_SOURCE:
                     code = this.objAppletItemManager.fncGetUIntValue(lAppletItemHandle, ref dblDataSet);
-                    if (code == GeneralCodes.Cfw_NoError)
+                    if (code == GeneralCodes.S_OK)
                         this.MenuStatesUpdateForDatabase();
                     break;
 
                 case USR_DEFAULT_SETTINGS:
                     code = this.objAppletItemManager.fncGetBooleanValue(lAppletItemHandle, ref this.blnUseDefaultSettings);
-                    if (code == GeneralCodes.Cfw_NoError)
+                    if (code == GeneralCodes.S_OK)
                     {
                         if (this.blnUseDefaultSettings)
                         {
@@ -420,12 +420,12 @@ namespace GaldeFen
                 }
                 catch (System.InvalidOperationException eex)
                 {
-                    objDebugging.TraceMessage(TraceLvl.Level2, eex.Message + " _ " + eex.StackTrace);
+                    objDebugging.TraceMessage(TraceLvl.TRC_WARNING, eex.Message + " _ " + eex.StackTrace);
                 }
             }
             catch (System.ArgumentException e)
             {
-                objDebugging.TraceMessage(TraceLvl.Level2, e.Source + " : " + e.Message + " : " + e.StackTrace);
+                objDebugging.TraceMessage(TraceLvl.TRC_WARNING, e.Source + " : " + e.Message + " : " + e.StackTrace);
             }
         }
 
@@ -435,7 +435,7 @@ namespace GaldeFen
         /// </summary>
         private void MenuStatesUpdateForDatabase()
         {
-            if (this.dblDataSet == (int)DataSetType.dtDevice)
+            if (this.dblDataSet == (int)DataSource.Device)
             {
                 this.frmMDIForm.dtgHeaderBar1.CheckDataBase = false;
                 this.frmMDIForm.dtgHeaderBar1.CheckDevice = true;
@@ -443,7 +443,7 @@ namespace GaldeFen
                 this.UpdateMenuChecked(this.objPublics.GetResourceString_using_Driver("DTM_DATA_SOURCE_ONLINE"), true);
                 return;
             }
-            if (this.dblDataSet == (int)DataSetType.dtDataBase)
+            if (this.dblDataSet == (int)DataSource.DataSet)
             {
                     this.frmMDIForm.dtgHeaderBar1.CheckDataBase = true;
                     this.frmMDIForm.dtgHeaderBar1.CheckDevice = false;
@@ -462,9 +462,9 @@ namespace GaldeFen
         /// </summary>
         private void RegisterAllMenus()
         {
-            GeneralCodes code = GeneralCodes.Cfw_NoError;
+            GeneralCodes code = GeneralCodes.S_OK;
             IEnumerator<string> iSvdMenus = (IEnumerator<string>)this.frmMDIForm.lstSvdMenus.GetEnumerator();
-            Flags itmFlags = Flags.None;
+            Flags itmFlags = Flags.Flags_None;
             int i = 0;
             int MenuHandle = -1;
             int MenuItemCount = 0;
@@ -484,7 +484,7 @@ namespace GaldeFen
 
                     code = this.objAppletItemManager.fncRegisterViewAtAppletItem(StrRegisterString, false, this.intViewHdl, ref MenuHandle, USR_MENU_STATES, 0);
 
-                    if (code == GeneralCodes.Cfw_NoError)
+                    if (code == GeneralCodes.S_OK)
                     {
                         int hdlMenuItem = 0;
                         this.frmMDIForm.objDDM.GetEntryHandleByName("MENUITEM", iSvdMenus.Current.ToString(), out hdlMenuItem);
@@ -528,15 +528,15 @@ namespace GaldeFen
             }
             catch (NotSupportedException e)
             {
-                this.objDebugging.TraceMessage(TraceLvl.Level2, e.Message + e.StackTrace);
+                this.objDebugging.TraceMessage(TraceLvl.TRC_WARNING, e.Message + e.StackTrace);
             }
             catch (ArgumentException argexp)
             {
-                this.objDebugging.TraceMessage(TraceLvl.Level2, argexp.Message + argexp.StackTrace);
+                this.objDebugging.TraceMessage(TraceLvl.TRC_WARNING, argexp.Message + argexp.StackTrace);
             }
             catch (InvalidOperationException invexp)
             {
-                this.objDebugging.TraceMessage(TraceLvl.Level2, invexp.Message + invexp.StackTrace);
+                this.objDebugging.TraceMessage(TraceLvl.TRC_WARNING, invexp.Message + invexp.StackTrace);
             }
         }
 
@@ -578,22 +578,22 @@ namespace GaldeFen
                     code = this.objAppletItemManager.GetUIntValue(MenuHandle, ref intCurrentMenuFlags);
 
                     //Return in case of error in getting value from the menu item handle
-                    if (code != GeneralCodes.Cfw_NoError)
+                    if (code != GeneralCodes.S_OK)
                         return;
 
                     intMenuFlags = intCurrentMenuFlags;
 
                     //This will return true if Menu Item Flags bit 2 is set
-                    Boolean blnMenuItemFlagStatus = (((((Int64)intCurrentMenuFlags) & ((Int64)cMenuItemFlags.dspChecked))) != 0);
+                    Boolean blnMenuItemFlagStatus = (((((Int64)intCurrentMenuFlags) & ((Int64)MenuStatusMasks.IsChecked))) != 0);
 
                     if (Checked)
                     {
                         if (!(blnMenuItemFlagStatus))
-                            intMenuFlags = intCurrentMenuFlags | (int)cMenuItemFlags.dspChecked;
+                            intMenuFlags = intCurrentMenuFlags | (int)MenuStatusMasks.IsChecked;
                     }else {
 
                         if (blnMenuItemFlagStatus)
-                            intMenuFlags = intCurrentMenuFlags & ~((int)cMenuItemFlags.dspChecked);
+                            intMenuFlags = intCurrentMenuFlags & ~((int)MenuStatusMasks.IsChecked);
                     }
 
                     if (intCurrentMenuFlags != intMenuFlags)
@@ -604,7 +604,7 @@ namespace GaldeFen
             }
             catch (Exception exp1)
             {
-                this.objPublics.objDlg.DTGErrorMsg("MDIVIew", SeverityLevel.ltFinal, exp1.Message + exp1.StackTrace);
+                this.objPublics.objDlg.DTGErrorMsg("MDIVIew", SeverityLevel.Critical, exp1.Message + exp1.StackTrace);
             }
 
         }
@@ -659,7 +659,7 @@ namespace GaldeFen
         {
             if (!(this.blnLoadingFirstTime))
             {
-                GeneralCodes code = GeneralCodes.Cfw_NoError;
+                GeneralCodes code = GeneralCodes.S_OK;
                 int MenuItemCount = 0;
                 try
                 {
@@ -667,7 +667,7 @@ namespace GaldeFen
                     {
                         code = this.objAppletItemManager.GetUIntValue(Handle, ref MenuItemCount);
 
-                        if (code == GeneralCodes.Cfw_NoError)
+                        if (code == GeneralCodes.S_OK)
                         {
                             if ((MenuItemCount != (int)this.htMenuStates[htMenuHdls[Handle].ToString()]))
                             {
@@ -689,7 +689,7 @@ namespace GaldeFen
                 }
                 catch (System.ArgumentNullException nerr)
                 {
-                    objDebugging.TraceMessage(TraceLvl.Level2, nerr.Message + nerr.StackTrace);
+                    objDebugging.TraceMessage(TraceLvl.TRC_WARNING, nerr.Message + nerr.StackTrace);
                     return 2;
                 }
             }
@@ -712,7 +712,7 @@ namespace GaldeFen
             }
             else if (!(this.blnLoadingFirstTime) && this.htMenuHdls != null)
             {
-                GeneralCodes code = GeneralCodes.Cfw_NoError;
+                GeneralCodes code = GeneralCodes.S_OK;
                 int MenuItemCount = 0;
                 try
                 {
@@ -723,7 +723,7 @@ namespace GaldeFen
 
                         code = this.objAppletItemManager.GetUIntValue(Handle, ref MenuItemCount);
                     
-                        if (code == GeneralCodes.Cfw_NoError)
+                        if (code == GeneralCodes.S_OK)
                             this.htMenuStates[htMenuHdls[Handle].ToString()] = MenuItemCount;
                     }
 
@@ -731,7 +731,7 @@ namespace GaldeFen
                 }
                 catch (System.InvalidOperationException err)
                 {
-                    objDebugging.TraceMessage(TraceLvl.Level2, err.Message + err.StackTrace);
+                    objDebugging.TraceMessage(TraceLvl.TRC_WARNING, err.Message + err.StackTrace);
                     return 2;
                 }
             }
@@ -754,24 +754,24 @@ namespace GaldeFen
             int engContext = 0;
 
             code = this.objAppletItemManager.GetUIntValue(intEngineeringContextHdl, ref engContext);
-            if (code == GeneralCodes.Cfw_NoError)
+            if (code == GeneralCodes.S_OK)
             {
 
-                objDebugging.TraceMessage(TraceLvl.Level4, "UM - Inside IsUploadMessageNeeded()");
+                objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "UM - Inside IsUploadMessageNeeded()");
                 FdtApplicationIDs appId = (FdtApplicationIDs)engContext;
                 //If the Frame doesn't support the FDT 1.0 context(before addition of App_FDT_ONLINE_EXEC in FDT 1.2),
                 //the check for App ID "App_FDT_ONLINE_EXEC" will fail. 
                 //To avoid that we return "true" for FDT 1.1 and FDT 1.2 frames unless the user level is Operator
-                if (objPublics.objFrameVersion.FdtVersion == SupportedFDTVersion.FDT_11 ||
-                    objPublics.objFrameVersion.FdtVersion == SupportedFDTVersion.FDT_12)
+                if (objPublics.objFrameVersion.FdtVersion == SupportedFDTVersion.FDT11 ||
+                    objPublics.objFrameVersion.FdtVersion == SupportedFDTVersion.FDT12)
                 {
                     // When the frame is FDT 1.1 or 1.2 and the context is 0, it counts as a frame
                     // that reports no application IDs. The message is then needed for every user
                     // level except Operator.
                     if (engContext == 0x0000000000000000)
                     {
-                        objDebugging.TraceMessage(TraceLvl.Level4, "UM - IsUploadMessageNeeded() - Returning true for FDT 1.2 Frames");
-                        if (enmUserlvl == SV4USER.dtOperator)   // For FDT 1.1 and FDT 1.2, if Operator is logged in return false anyways
+                        objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "UM - IsUploadMessageNeeded() - Returning true for FDT 1.2 Frames");
+                        if (enmUserlvl == SV4USER.OPERATOR)   // For FDT 1.1 and FDT 1.2, if Operator is logged in return false anyways
                             return false;
                         else
                             return true;
@@ -785,25 +785,25 @@ namespace GaldeFen
                     ((appId & FdtApplicationIDs.App_FDT_OFFLINE_EXECUTE) > 0)
                     )
                 {
-                    objDebugging.TraceMessage(TraceLvl.Level4, "UM - IsUploadMessageNeeded() - Checked for allowed Apps ");
+                    objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "UM - IsUploadMessageNeeded() - Checked for allowed Apps ");
                     FdtApplicationIDs checkFlags = FdtApplicationIDs.App_FDT_ONLINE_EXECUTE | FdtApplicationIDs.App_FDT_ENGINEERING |
                         FdtApplicationIDs.App_FDT_OFFLINE_EXECUTE;
                     appId = (FdtApplicationIDs)(appId & ~checkFlags);
-                    if (((appId > 0)) || (enmUserlvl == SV4USER.dtOperator))
+                    if (((appId > 0)) || (enmUserlvl == SV4USER.OPERATOR))
                     {
-                        objDebugging.TraceMessage(TraceLvl.Level4, "UM - IsUploadMessageNeeded() - Some other App is also open - Returning False ");
+                        objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "UM - IsUploadMessageNeeded() - Some other App is also open - Returning False ");
                         return false;
                     }
                     else
                     {
-                        objDebugging.TraceMessage(TraceLvl.Level4, "UM - IsUploadMessageNeeded() - Returning true ");
+                        objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "UM - IsUploadMessageNeeded() - Returning true ");
                         return true;
                     }
                 }
                 else
                 {
 
-                    objDebugging.TraceMessage(TraceLvl.Level4, "UM - IsUploadMessageNeeded() - Not Allowed App is open - Returning False ");
+                    objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "UM - IsUploadMessageNeeded() - Not Allowed App is open - Returning False ");
                     return false;
                 }
             }
@@ -811,7 +811,7 @@ namespace GaldeFen
             {
                 // If the engineering context cannot be read, the method defaults to showing the
                 // message.
-                objDebugging.TraceMessage(TraceLvl.Level2, "UM - IsUploadMessageNeeded() - Unable to get Eng Context value- Returning true");
+                objDebugging.TraceMessage(TraceLvl.TRC_WARNING, "UM - IsUploadMessageNeeded() - Unable to get Eng Context value- Returning true");
                 return true;
             }
 

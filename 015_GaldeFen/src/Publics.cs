@@ -42,7 +42,7 @@ namespace GaldeFen
         #region Construction
         private Publics()
         {
-            objDebugging.TraceMessage(TraceLvl.TraceInfo, "Publics constructor");
+            objDebugging.TraceMessage(TraceLvl.TRC_INFO, "Publics constructor");
         }
         #endregion Construction
 
@@ -67,7 +67,7 @@ namespace GaldeFen
         /// <returns>true on success</returns>
         public bool ParseFdtSection(string FdtFilename)
         {
-            GeneralCodes FdtParseRes = GeneralCodes.General_SubError;
+            GeneralCodes FdtParseRes = GeneralCodes.E_FAIL;
             try
             {
                 // The parser is created on first use and reused for later files.
@@ -76,14 +76,14 @@ namespace GaldeFen
             }
             catch (System.IO.FileNotFoundException failure)
             {
-                objDebugging.TraceMessage(TraceLvl.TraceError, "FDT file parser failure : " + failure.Message);
-                objDebugging.TraceMessage(TraceLvl.TraceError, failure.StackTrace);
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "FDT file parser failure : " + failure.Message);
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, failure.StackTrace);
                 return false;
             }
 
             // Any result other than General_OK, including the initial General_SubError, returns
             // false.
-            if (FdtParseRes == GeneralCodes.General_OK)
+            if (FdtParseRes == GeneralCodes.S_OK)
                 return true;
 
             return false;
@@ -183,16 +183,16 @@ namespace GaldeFen
         {
             int intValue = 0;
             // On failure the string is left unchanged and only a trace is written.
-            if (DTGHelper.ConvertStringToLong(sNumber, ref intValue) == GeneralCodes.General_OK)
+            if (DTGHelper.ConvertStringToLong(sNumber, ref intValue) == GeneralCodes.S_OK)
                 sNumber = intValue.ToString();
             else
-                objDebugging.TraceMessage(TraceLvl.TraceError, "Convert_Long0xToXmlDec: String/Long value invalid");
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Convert_Long0xToXmlDec: String/Long value invalid");
         }
 
         internal bool Convert_ByteOxToXML(string s0xFormatted, ref string xmlFormatted)
         {
             int intValue = 0;
-            if (DTGHelper.ConvertStringToLong(s0xFormatted, ref intValue) == GeneralCodes.General_OK)
+            if (DTGHelper.ConvertStringToLong(s0xFormatted, ref intValue) == GeneralCodes.S_OK)
             {
                 // Accepts 0 to 255 only; for example "0x1F" gives 31, which becomes "1F".
                 if ((intValue < 256) && (intValue > -1))
@@ -203,11 +203,11 @@ namespace GaldeFen
                 }
                 else
                 {
-                    objDebugging.TraceMessage(TraceLvl.TraceError, "Convert_ByteOxToXML: String/Byte value exceeds limits");
+                    objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Convert_ByteOxToXML: String/Byte value exceeds limits");
                     return false;
                 }
             }
-            objDebugging.TraceMessage(TraceLvl.TraceError, "Convert_ByteOxToXML: String/Byte value invalid");
+            objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Convert_ByteOxToXML: String/Byte value invalid");
             return false;
         }
 
@@ -259,7 +259,7 @@ namespace GaldeFen
                 nagviatedPath = objRootDirInfo.FullName + @"XML\SVD-XML\";
             }
             else
-                objDebugging.TraceMessage(TraceLvl.TraceError, "Unable to navigate towards ..\\SVDDESC !");
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Unable to navigate towards ..\\SVDDESC !");
 
             return nagviatedPath;
         }

@@ -44,7 +44,7 @@ namespace GaldeFen
             {
                 return (Status == "1");
             }
-            this.objDebugging.TraceMessage(TraceLvl.Full, "XML bool needs to be '1'/'0' ");
+            this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "XML bool needs to be '1'/'0' ");
             return false;
         }
 
@@ -89,7 +89,7 @@ namespace GaldeFen
                 element.AppendChild(statusEvent);
                 return doc;
             }
-            this.objDebugging.TraceMessage(TraceLvl.Full, "Error creating Audit Trail xml document");
+            this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Error creating Audit Trail xml document");
             return doc;
         }
 
@@ -107,7 +107,7 @@ namespace GaldeFen
                 element.AppendChild(functionEvent);
                 return doc;
             }
-            this.objDebugging.TraceMessage(TraceLvl.Full, "Error creating Audit Trail xml document");
+            this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Error creating Audit Trail xml document");
             return doc;
         }
 
@@ -141,7 +141,7 @@ namespace GaldeFen
                 element.AppendChild(variableEvent);
                 return true;
             }
-            this.objDebugging.TraceMessage(TraceLvl.Full, "Error creating Audit Trail xml document");
+            this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Error creating Audit Trail xml document");
             return false;
         }
 
@@ -189,7 +189,7 @@ namespace GaldeFen
                 }
                 else
                 {
-                    this.objDebugging.TraceMessage(TraceLvl.Full, "FDT Element is missing");
+                    this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "FDT Element is missing");
                 }
                 // The trace copy is saved even when the FDT element or DocumentVariables is
                 // missing.
@@ -198,7 +198,7 @@ namespace GaldeFen
             }
             catch (XmlException exception)
             {
-                this.objDebugging.TraceMessage(TraceLvl.Full, exception.StackTrace);
+                this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, exception.StackTrace);
                 return null;
             }
         }
@@ -316,7 +316,7 @@ namespace GaldeFen
             {
                 return attribute.Value;
             }
-            this.objDebugging.TraceMessage(TraceLvl.Verbose, "Missing XML Attribute :" + AttributeName);
+            this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Missing XML Attribute :" + AttributeName);
             return "";
         }
 
@@ -324,17 +324,17 @@ namespace GaldeFen
         {
             if (FileName != "")
             {
-                this.objDebugging.TraceMessage(TraceLvl.Full, "Invalid XML file :" + FileName);
+                this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Invalid XML file :" + FileName);
             }
             else
             {
-                this.objDebugging.TraceMessage(TraceLvl.Full, "Parser error!");
+                this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Parser error!");
             }
-            this.objDebugging.TraceMessage(TraceLvl.Full, "Message      : " + Excep.Message);
-            this.objDebugging.TraceMessage(TraceLvl.Full, "Source text  : " + Excep.SourceUri);
-            this.objDebugging.TraceMessage(TraceLvl.Full, "Error   : " + Excep.ToString());
-            this.objDebugging.TraceMessage(TraceLvl.Full, "Line number  : " + Excep.LineNumber);
-            this.objDebugging.TraceMessage(TraceLvl.Full, "File position: " + Excep.LinePosition);
+            this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Message      : " + Excep.Message);
+            this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Source text  : " + Excep.SourceUri);
+            this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Error   : " + Excep.ToString());
+            this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Line number  : " + Excep.LineNumber);
+            this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "File position: " + Excep.LinePosition);
             // A position of 0 means the parser reported no location, so no excerpt is attempted.
             if (Excep.LinePosition != 0)
             {
@@ -354,7 +354,7 @@ namespace GaldeFen
                     // of the text.
                     if (startIndex < sourceUri.Length)
                     {
-                        this.objDebugging.TraceMessage(TraceLvl.Full, "Text part: " + sourceUri.Substring(startIndex, Math.Min(120, sourceUri.Length - startIndex)));
+                        this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Text part: " + sourceUri.Substring(startIndex, Math.Min(120, sourceUri.Length - startIndex)));
                     }
                 }
             }
@@ -426,14 +426,14 @@ namespace GaldeFen
                 targetElement.SetAttribute(AttributeName, attributeValue);
                 return true;
             }
-            this.objDebugging.TraceMessage(TraceLvl.Debug, "Unable to copy attribute:" + AttributeName);
+            this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Unable to copy attribute:" + AttributeName);
             if (sourceElement == null)
             {
-                this.objDebugging.TraceMessage(TraceLvl.Debug, "Missing Source " + ElementPath);
+                this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Missing Source " + ElementPath);
             }
             if (targetElement == null)
             {
-                this.objDebugging.TraceMessage(TraceLvl.Debug, "Missing Target " + ElementPath);
+                this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Missing Target " + ElementPath);
             }
             return false;
         }
@@ -446,7 +446,7 @@ namespace GaldeFen
         internal System.Xml.XmlElement IDtmDiagnosis_GetDeviceStatus_Result(ref System.Xml.XmlDocument XmlDoc, DeviceStatusFlag statusflag, StatusInformation[] StatusInfo)
         {
             XmlElement deviceStatus = XmlDoc.CreateElement("DtmDeviceStatus");
-            deviceStatus.SetAttribute("statusFlag", "x-schema:FDTDataTypesSchema.xml", (statusflag == DeviceStatusFlag.DeviceStatusFlagOk) ? "ok" : "error");
+            deviceStatus.SetAttribute("statusFlag", "x-schema:FDTDataTypesSchema.xml", (statusflag == DeviceStatusFlag.OK) ? "ok" : "error");
             XmlElement statusInformation = XmlDoc.CreateElement("fdt:StatusInformation", "x-schema:FDTDataTypesSchema.xml");
             this.Add_StatusInformation_ChildNodes(ref XmlDoc, ref statusInformation, StatusInfo);
             if (statusInformation != null)
@@ -467,7 +467,7 @@ namespace GaldeFen
                 XmlElement compareResult = XmlDoc.CreateElement("CompareResult");
                 // Only DiffsAreEqual is written as "equal"; every other flag is written as
                 // "notEqual".
-                compareResult.SetAttribute("statusFlag", (statusflag == DatasetComparisonStatusFlag.DiffsAreEqual) ? "equal" : "notEqual");
+                compareResult.SetAttribute("statusFlag", (statusflag == DatasetComparisonStatusFlag.equal) ? "equal" : "notEqual");
                 XmlElement statusInformation = XmlDoc.CreateElement("fdt:StatusInformation", "x-schema:FDTDataTypesSchema.xml");
                 this.Add_StatusInformation_ChildNodes(ref XmlDoc, ref statusInformation, StatusInfo);
                 if (statusInformation != null)
@@ -476,7 +476,7 @@ namespace GaldeFen
                 }
                 return compareResult;
             }
-            this.objDebugging.TraceMessage(TraceLvl.Debug, "IDtmOnlineDiagnosis.Compare : fdt:CommunicationError(No Connection to Device/Previous Upload failed). ");
+            this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtmOnlineDiagnosis.Compare : fdt:CommunicationError(No Connection to Device/Previous Upload failed). ");
             XmlElement communicationError = XmlDoc.CreateElement("CommunicationError", "x-schema:FDTDataTypesSchema.xml");
             communicationError.SetAttribute("communicationError", "noConnection");
             communicationError.SetAttribute("tag", Tagname);
@@ -601,7 +601,7 @@ namespace GaldeFen
                 // An empty selection list counts as failure, not as an empty dataset.
                 if (selections.Count <= 0)
                 {
-                    this.objDebugging.TraceMessage(TraceLvl.Full, "There are no DtmItemSelections to process!!.");
+                    this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "There are no DtmItemSelections to process!!.");
                     return false;
                 }
                 arrDataset = new DatasetItem[selections.Count];
@@ -619,14 +619,14 @@ namespace GaldeFen
                     }
                     else
                     {
-                        this.objDebugging.TraceMessage(TraceLvl.Full, "The master list does not have the requested dtm variable.");
+                        this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "The master list does not have the requested dtm variable.");
                         return false;
                     }
                     arrDataset[i].Parameter = itemInfo.Attributes["fdt:name"].Value;
                 }
                 return true;
             }
-            this.objDebugging.TraceMessage(TraceLvl.Full, "The DtmItemSelectionList is empty!.");
+            this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "The DtmItemSelectionList is empty!.");
             return false;
         }
 
@@ -732,7 +732,7 @@ namespace GaldeFen
                         }
                         else
                         {
-                            this.objDebugging.TraceMessage(TraceLvl.Full, "The master list does not have the requested dtm variable.");
+                            this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "The master list does not have the requested dtm variable.");
                             return false;
                         }
                         Dataset[i].Parameter = itemInfo.Attributes["fdt:name"].Value;
@@ -746,15 +746,15 @@ namespace GaldeFen
                             Dataset[i].Value = this.Fetch_DataValue(ref variant, dataType);
                             continue;
                         }
-                        this.objDebugging.TraceMessage(TraceLvl.Full, "The DtmItemList : FDTVariant element is empty!.");
+                        this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "The DtmItemList : FDTVariant element is empty!.");
                         return false;
                     }
                     return true;
                 }
-                this.objDebugging.TraceMessage(TraceLvl.Full, "There are no DtmItems to process!!.");
+                this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "There are no DtmItems to process!!.");
                 return false;
             }
-            this.objDebugging.TraceMessage(TraceLvl.Full, "The DtmItemList is empty!.");
+            this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "The DtmItemList is empty!.");
             return false;
         }
 
@@ -806,7 +806,7 @@ namespace GaldeFen
                 }
                 else
                 {
-                    this.objDebugging.TraceMessage(TraceLvl.Full, "The master list does not have the requested dtm variable.");
+                    this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "The master list does not have the requested dtm variable.");
                     return false;
                 }
                 // The local time is written without a zone offset, as in "2014-06-01T13:05:09".
@@ -885,10 +885,10 @@ namespace GaldeFen
                 element.SetAttribute(AttributeName, AttributeValue);
                 return true;
             }
-            this.objDebugging.TraceMessage(TraceLvl.Debug, "Unable to copy attribute:" + AttributeName);
+            this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Unable to copy attribute:" + AttributeName);
             if (element == null)
             {
-                this.objDebugging.TraceMessage(TraceLvl.Debug, "Missing Source " + ElementPath);
+                this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Missing Source " + ElementPath);
             }
             return false;
         }

@@ -44,9 +44,9 @@ namespace GaldeFen
         private AppletFunctionIds enmAppletFuncId = AppletFunctionIds.IdAppletFunction_DisConnect;
         private FdtOperationPhases enmOperationPhase = FdtOperationPhases.FdtNoOperationPhase;
         private Flags enmFlags = 0;
-        private DRAVEVIO.DTM500.Library.AppletItemState enmStateMask = DRAVEVIO.DTM500.Library.AppletItemState.USR_ENGG_CONTEXT |
-            DRAVEVIO.DTM500.Library.AppletItemState.USR_MESSAGE |
-            DRAVEVIO.DTM500.Library.AppletItemState.USR_ACTIVE_FORMS;
+        private DRAVEVIO.DTM500.Library.AppletItemState enmStateMask = DRAVEVIO.DTM500.Library.AppletItemState.APPLETITEM_STATE_CHANGE_CURRENT_SOURCE |
+            DRAVEVIO.DTM500.Library.AppletItemState.APPLETITEM_STATE_FIRST_NOTIFY |
+            DRAVEVIO.DTM500.Library.AppletItemState.APPLETITEM_STATE_SUPPRESS_BUSINESS_RULE;
 
         // Private value
         private clsFunctionConnect objAutoConnect;
@@ -227,14 +227,14 @@ namespace GaldeFen
             // Function_Setup instead derives the ProgId from the menu's function name.
             strProgId = ViewClassProgId.ToUpper();
 
-            GeneralCodes Result = GeneralCodes.EE_FAIL;
+            GeneralCodes Result = GeneralCodes.E_FAIL;
             try
             {
                 Result = objPublics.objApplet.AppletItemManagerInstance.fncRegisterView(this);
             }
             catch (NullReferenceException ex)
             {
-                objDebugging.TraceMessage(TraceLvl.TraceErr, "clsApplicationFunction.Application_Setup() - " + ex.Message + "\n" + ex.StackTrace);
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "clsApplicationFunction.Application_Setup() - " + ex.Message + "\n" + ex.StackTrace);
             }
 
             return Result;
@@ -389,44 +389,44 @@ namespace GaldeFen
             FdtApplicationIDs lngApplicationId = 0;
             FdtApplicationIDs lngNewContext;
             FdtApplicationIDs lngCurrentContext;
-            GeneralCodes lngCommStat = GeneralCodes.EE_Ok;
+            GeneralCodes lngCommStat = GeneralCodes.S_OK;
 
             switch (ApplicationId)
             {
                 case FdtStdFunctions.fdtMainOperation:
-                    lngApplicationId = FdtApplicationIDs.FdtApplID_MainOper;
+                    lngApplicationId = FdtApplicationIDs.FDT_MAIN_OPERATION;
                     break;
 
                 case FdtStdFunctions.fdtIdentify:
-                    lngApplicationId = FdtApplicationIDs.FdtApplID_Identify;
+                    lngApplicationId = FdtApplicationIDs.FDT_IDENTIFY;
                     break;
 
                 case FdtStdFunctions.fdtConfiguration:
-                    lngApplicationId = FdtApplicationIDs.FdtApplID_Config;
+                    lngApplicationId = FdtApplicationIDs.FDT_CONFIGURATION;
                     break;
 
                 case FdtStdFunctions.fdtOfflineParameterize:
-                    lngApplicationId = FdtApplicationIDs.FdtApplID_OfflParam;
+                    lngApplicationId = FdtApplicationIDs.FDT_OFFLINE_PARAMETERIZE;
                     break;
 
                 case FdtStdFunctions.fdtOnlineParameterize:
-                    lngApplicationId = FdtApplicationIDs.FdtApplID_OnlParam;
+                    lngApplicationId = FdtApplicationIDs.FDT_ONLINE_PARAMETERIZE;
                     break;
 
                 case FdtStdFunctions.fdtCalibration:
-                    lngApplicationId = FdtApplicationIDs.FdtApplID_Calibration;
+                    lngApplicationId = FdtApplicationIDs.FDT_CALIBRATION;
                     break;
 
                 case FdtStdFunctions.fdtDiagnosis:
-                    lngApplicationId = FdtApplicationIDs.FdtApplID_Diagnosis;
+                    lngApplicationId = FdtApplicationIDs.FDT_DIAGNOSIS;
                     break;
 
                 case FdtStdFunctions.fdtForce:
-                    lngApplicationId = FdtApplicationIDs.FdtApplID_ForceValue;
+                    lngApplicationId = FdtApplicationIDs.FDT_FORCE;
                     break;
 
                 case FdtStdFunctions.fdtObserve:
-                    lngApplicationId = FdtApplicationIDs.FdtApplID_Observe;
+                    lngApplicationId = FdtApplicationIDs.FDT_OBSERVE;
                     break;
 
                 case FdtStdFunctions.fdtInvalidApplication:
@@ -452,7 +452,7 @@ namespace GaldeFen
             {
                 double CurrentContext = 0;
                 lngCommStat = objAppletItemManager.fncGetUIntValue(intEngineeringContextItemHdl, ref CurrentContext);
-                if (lngCommStat == GeneralCodes.EE_Ok)
+                if (lngCommStat == GeneralCodes.S_OK)
                 {
                     lngCurrentContext = (FdtApplicationIDs)CurrentContext;
 
@@ -467,9 +467,9 @@ namespace GaldeFen
                     if (lngCurrentContext != lngNewContext)
                     {
                         lngCommStat = objAppletItemManager.fncPutUIntValue(intEngineeringContextItemHdl, (double)lngNewContext);
-                        if (lngCommStat != GeneralCodes.EE_Ok)
+                        if (lngCommStat != GeneralCodes.S_OK)
                         {
-                            objDebugging.TraceMessage(TraceLvl.TraceErr, "Unable to write &&private_FDT&&EngineeringContext");
+                            objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Unable to write &&private_FDT&&EngineeringContext");
                         }
                     }
                 }
@@ -540,9 +540,9 @@ namespace GaldeFen
                                         blnOnlineParameterize = false;
 
                                     GeneralCodes Error = objAppletItemManager.fncRegisterView(objAutoConnect);
-                                    if (Error == GeneralCodes.EE_Ok)
+                                    if (Error == GeneralCodes.S_OK)
                                     {
-                                        GeneralCodes Return = GeneralCodes.EE_FAIL;
+                                        GeneralCodes Return = GeneralCodes.E_FAIL;
                                         // Connect is attempted only for a non-zero user level in
                                         // the communication-set state. Otherwise Return stays
                                         // EE_FAIL and the branch below undoes the setup.
@@ -553,7 +553,7 @@ namespace GaldeFen
                                             Return = objAutoConnect.Connect();
                                         }
 
-                                        if (GeneralCodes.EE_Ok != Return)
+                                        if (GeneralCodes.S_OK != Return)
                                         {       //ref PA EDD ID 123098:A
                                             // objAutoConnect was assigned just above, so this
                                             // branch always runs. The sleep-and-retry branch after
@@ -573,12 +573,12 @@ namespace GaldeFen
                                                 objAutoConnect.TkDispatcher = objClsTkDispatcher;
 
                                                 Error = objAppletItemManager.fncRegisterView(objAutoConnect);
-                                                if (Error == GeneralCodes.EE_Ok)
+                                                if (Error == GeneralCodes.S_OK)
                                                 {
                                                     objAutoConnect.FunctionConnect_Done += new FunctionConnectEventHandler(AutoConnect_Done_Callback);//ref PA EDD ID 123098:C
 
                                                     Return = objAutoConnect.Connect();
-                                                    if (GeneralCodes.EE_Ok != Return)
+                                                    if (GeneralCodes.S_OK != Return)
                                                     {
                                                         blnOnlineParameterize = false;    //ref PA EDD ID 123098:A
                                                         if (objAutoConnect != null)
@@ -596,7 +596,7 @@ namespace GaldeFen
                                     }
                                     else
                                     {
-                                        objDebugging.TraceMessage(TraceLvl.TraceErr, "Application_Start: Unable to establish connect view!");
+                                        objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Application_Start: Unable to establish connect view!");
                                     }
                                     break;
                             }
@@ -629,7 +629,7 @@ namespace GaldeFen
                         //Moving Datasource to Database when FDT Function excutes. 
                         if (ApplicationId == FdtStdFunctions.fdtOfflineParameterize && !objClsTkDispatcher.IsMDIOpen())
                         {
-                            objDebugging.TraceMessage(TraceLvl.TraceDebug, "OFFLINE PARAMETERIZE - Changing datasource to Database.- ");
+                            objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "OFFLINE PARAMETERIZE - Changing datasource to Database.- ");
                             objClsTkDispatcher.SetDatasource2Database();
                         }
                         break;
@@ -654,7 +654,7 @@ namespace GaldeFen
             else
             {
                 IApplet svdApplet = objAppletItemManager.prpApplet;
-                ExitOk = (svdApplet.CloseForm(strProgId) == GeneralCodes.EE_Ok);
+                ExitOk = (svdApplet.CloseForm(strProgId) == GeneralCodes.S_OK);
             }
 
             return ExitOk;
@@ -693,7 +693,7 @@ namespace GaldeFen
                 strFunctionName = strFunctionName.Substring(0, LastBlank);
             }
 
-            if ((enmFlags & Flags.FlagsPrint) > 0)
+            if ((enmFlags & Flags.Flags_Print) > 0)
                 blnPrintable = true;
 
             switch (strFunctionName)
@@ -783,7 +783,7 @@ namespace GaldeFen
             }
             else
             {
-                return GeneralCodes.EE_FAIL;
+                return GeneralCodes.E_FAIL;
             }
 
         }
@@ -939,7 +939,7 @@ namespace GaldeFen
                             break;
 
                         default:
-                            objDebugging.TraceMessage(TraceLvl.TraceDebug, "Function_Status_FdtRelated Function is DISABLED - Because of DTM Status " + DtmStatus.ToString());
+                            objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Function_Status_FdtRelated Function is DISABLED - Because of DTM Status " + DtmStatus.ToString());
                             IsEnabled = false;
                             break;
                     }
@@ -957,7 +957,7 @@ namespace GaldeFen
                 }
                 else
                 {
-                    objDebugging.TraceMessage(TraceLvl.TraceDebug, "Function_Status_FdtRelated Function is DISABLED - FINAL : " + strProgId);
+                    objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Function_Status_FdtRelated Function is DISABLED - FINAL : " + strProgId);
                 }
             }
         }
@@ -974,7 +974,7 @@ namespace GaldeFen
                 if (intMenuItemHdl != -1)
                 {
                     double newDbl = 0; 
-                    if (GeneralCodes.EE_Ok == objAppletItemManager.fncGetUIntValue(intMenuItemHdl, ref newDbl))
+                    if (GeneralCodes.S_OK == objAppletItemManager.fncGetUIntValue(intMenuItemHdl, ref newDbl))
                         return (long)newDbl;
                     else
                         return 0;
@@ -1052,7 +1052,7 @@ namespace GaldeFen
                             }
                             else
                             {
-                                objDebugging.TraceMessage(TraceLvl.TraceErr, "The ActiveX Object is Null, - cannot launch control!");
+                                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "The ActiveX Object is Null, - cannot launch control!");
                                 boolExecute = false;
                             }
                             break;
@@ -1066,7 +1066,7 @@ namespace GaldeFen
                     //'If an error has occured within the application, clean up
                     if (!boolExecute)
                     {
-                        objDebugging.TraceMessage(TraceLvl.TraceErr, "clsApplicationFunction.Function_Execute FAILED : " + strFunctionName);
+                        objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "clsApplicationFunction.Function_Execute FAILED : " + strFunctionName);
                         // This undoes the EWAR increment above. The path that skips the increment
                         // never reaches this point, so the count stays balanced.
                         objClsTkDispatcher.objEWAR.DecrementEWAR("clsApplicationFunction.Function_Execute ");
@@ -1098,7 +1098,7 @@ namespace GaldeFen
                             }
                             else
                             {
-                                objDebugging.TraceMessage(TraceLvl.TraceErr, "The ActiveX Object is Null, - cannot launch control!");
+                                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "The ActiveX Object is Null, - cannot launch control!");
                                 boolExecute = false;
                             }
                             break;
@@ -1130,7 +1130,7 @@ namespace GaldeFen
                 {
                     string tk_invoked_invalid_name = objPublics.Toolkit_LoadResString("FunctionInvoked_with_invalid_InvokeId");
                     objClsTkDispatcher.DtmEvent_OnErrorMessage(tk_invoked_invalid_name);
-                    objDebugging.TraceMessage(TraceLvl.TraceDebug, "Function_Execute : " + tk_invoked_invalid_name + " Name: " + strProgId + "InvokeId =" + strInvokeId + "&");
+                    objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Function_Execute : " + tk_invoked_invalid_name + " Name: " + strProgId + "InvokeId =" + strInvokeId + "&");
                 }
             }
 
@@ -1143,7 +1143,7 @@ namespace GaldeFen
             objExecConnect.TkDispatcher = objClsTkDispatcher;
 
             GeneralCodes Error = objAppletItemManager.fncRegisterView(objExecConnect);
-            if (Error == GeneralCodes.EE_Ok)
+            if (Error == GeneralCodes.S_OK)
             {
                 objExecConnect.FunctionConnect_Done += new FunctionConnectEventHandler(ExecConnect_Done_Callback);
                 if (Connect)
@@ -1164,7 +1164,7 @@ namespace GaldeFen
             // If registration or the connect call fails, the connector is destroyed here. The done
             // callback then never runs, and Function_Execute returns false so the caller clears
             // the invoke id.
-            if (Error != GeneralCodes.EE_Ok)
+            if (Error != GeneralCodes.S_OK)
             {
                 if (objExecConnect != null)
                     objExecConnect.Instance_Destroy();
@@ -1183,7 +1183,7 @@ namespace GaldeFen
             objExecSequence.TkDispatcher = objClsTkDispatcher;
 
             GeneralCodes Error = objAppletItemManager.fncRegisterView(objExecSequence);
-            if (Error == GeneralCodes.EE_Ok)
+            if (Error == GeneralCodes.S_OK)
             {
                 objExecSequence.FunctionSequence_Done += new FunctionSequenceEventHandler(ExecSequence_Done_Callback);
 
@@ -1219,7 +1219,7 @@ namespace GaldeFen
                 }
             }
 
-            if (Error != GeneralCodes.EE_Ok)
+            if (Error != GeneralCodes.S_OK)
             {
                 // The save and load database cases leave Error at EE_Ok, because those ids go
                 // through AsyncOperation_Request and not through this method.
@@ -1243,7 +1243,7 @@ namespace GaldeFen
 
         internal void Function_FinishedApplication()
         {
-            objDebugging.TraceMessage(TraceLvl.TraceDebug, "Execute clsApplicationFunction::Function_FinishedApplication : " + strProgId);
+            objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Execute clsApplicationFunction::Function_FinishedApplication : " + strProgId);
 
             if (objEventFinished != null)
             {
@@ -1260,7 +1260,7 @@ namespace GaldeFen
 
         private void Function_FinishedFunction(bool Success)
         {
-            objDebugging.TraceMessage(TraceLvl.TraceDebug, "Execute clsApplicationFunction::Function_FinishedFunction : " + strProgId);
+            objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Execute clsApplicationFunction::Function_FinishedFunction : " + strProgId);
 
             if (objEventFinished != null)
             {
@@ -1374,7 +1374,7 @@ namespace GaldeFen
 
         ViewResult IView.SetAppletItemManagRef(int ViewHandle, IAppletItemManager clsAppletItemManager)
         {
-            GeneralCodes Error = GeneralCodes.EE_FAIL;
+            GeneralCodes Error = GeneralCodes.E_FAIL;
             int hdl = -1;
             intViewHdl = ViewHandle;
 
@@ -1394,15 +1394,15 @@ namespace GaldeFen
             // writes it.
             objAppletItemManager.GetItemHandle("&&private_FDT&&EngineeringContext", out intEngineeringContextItemHdl);
 
-            return (ViewResult)GeneralCodes.EE_Ok;
+            return (ViewResult)GeneralCodes.S_OK;
         }
 
         ViewResult IView.NotifyChanged(int AppletItemHandle, bool ShadowValue, int StateInfo, int Userlong)
         {
             if (objAppletItemManager == null)
             {
-                objDebugging.TraceMessage(TraceLvl.TraceErr, "this.objAppletItemManager Is null");
-                return ViewResult.UnexpectedError;
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "this.objAppletItemManager Is null");
+                return ViewResult.E_FAIL;
             }
 
             // A notification is handled only when none of the USR_ENGG_CONTEXT, USR_MESSAGE or
@@ -1426,17 +1426,17 @@ namespace GaldeFen
                 }
             }
 
-            return (ViewResult)GeneralCodes.EE_Ok;
+            return (ViewResult)GeneralCodes.S_OK;
         }
 
         ViewResult IView.Show()
         {
-            return ViewResult.NoSupport;
+            return ViewResult.E_FAIL;
         }
 
         ViewResult IView.Hide()
         {
-            return ViewResult.NoSupport;
+            return ViewResult.E_FAIL;
         }
 
 
@@ -1450,7 +1450,7 @@ namespace GaldeFen
             objAppletItemManager = null;
 
             Instance_Destroy();
-            return (ViewResult)GeneralCodes.EE_Ok;
+            return (ViewResult)GeneralCodes.S_OK;
         }
         #endregion
 
@@ -1460,7 +1460,7 @@ namespace GaldeFen
         {
             double CurrentActiveFormsCount = 0;
             GeneralCodes Error = objAppletItemManager.fncGetUIntValue(Handle, ref CurrentActiveFormsCount);
-            if (Error == GeneralCodes.EE_Ok)
+            if (Error == GeneralCodes.S_OK)
             {
                 // blnEnableFinished is set only when a form or control was started, so a count of
                 // zero active forms ends the application once and not on every later zero reading.
@@ -1472,13 +1472,13 @@ namespace GaldeFen
                 }
             }
             else
-                objDebugging.TraceMessage(TraceLvl.TraceErr, "Reading AppletItem >>&&private_FDT&&ActiveForms<< failed!");
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Reading AppletItem >>&&private_FDT&&ActiveForms<< failed!");
         }
 
         private void Check_Message(int Handle)
         {
             string CurrentMessage = string.Empty;
-            if (GeneralCodes.EE_Ok == objAppletItemManager.fncGetStringValue(Handle, ref CurrentMessage))
+            if (GeneralCodes.S_OK == objAppletItemManager.fncGetStringValue(Handle, ref CurrentMessage))
             {
                 if (!CurrentMessage.Equals(""))
                 {
@@ -1500,7 +1500,7 @@ namespace GaldeFen
                 }
             }
             else
-                objDebugging.TraceMessage(TraceLvl.TraceErr, "Reading AppletItem >>&&private&&Message<< failed!");
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Reading AppletItem >>&&private&&Message<< failed!");
         }
 
         private void Check_MenuStatus(int Handle)
@@ -1514,7 +1514,7 @@ namespace GaldeFen
             // equals EE_Ok.
             GeneralCodes Error = objAppletItemManager.fncGetUIntOldValue(Handle, ref OldMenuStatus);
             Error &= objAppletItemManager.fncGetUIntValue(Handle, ref MenuStatus);
-            if (Error == GeneralCodes.EE_Ok)
+            if (Error == GeneralCodes.S_OK)
             {
                 if (OldMenuStatus != MenuStatus)
                 {
@@ -1522,7 +1522,7 @@ namespace GaldeFen
                 }
             }
             else
-                objDebugging.TraceMessage(TraceLvl.TraceErr, "Reading AppletItem >>" + strIdentifier + "<< failed!");
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Reading AppletItem >>" + strIdentifier + "<< failed!");
         }
 
         /// <summary>
@@ -1533,13 +1533,13 @@ namespace GaldeFen
         /// </summary>
         private GeneralCodes RegisterSVDObject(string AppletItemName, ref int AppletItemHandle, int UserDefinedId)
         {
-            if (GeneralCodes.EE_Ok != objAppletItemManager.fncRegisterViewAtAppletItem(AppletItemName, false, intViewHdl, ref AppletItemHandle, UserDefinedId, 0))
+            if (GeneralCodes.S_OK != objAppletItemManager.fncRegisterViewAtAppletItem(AppletItemName, false, intViewHdl, ref AppletItemHandle, UserDefinedId, 0))
             {
-                objDebugging.TraceMessage(TraceLvl.TraceErr, "Registering AppletItem >>" + AppletItemName + "<< failed!");
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Registering AppletItem >>" + AppletItemName + "<< failed!");
                 AppletItemHandle = -1;
-                return GeneralCodes.EE_FAIL;
+                return GeneralCodes.E_FAIL;
             }
-            return GeneralCodes.EE_Ok;
+            return GeneralCodes.S_OK;
         }
 
         #endregion
@@ -1565,27 +1565,27 @@ namespace GaldeFen
             {
                 case AppletFunctionIds.IdAppletFunction_fncCloseForm:
                     SubmitAuditTrailFunctionEvent("Close GUI", strProgId);
-                    Success = (GeneralCodes.EE_Ok == objAppletItemManager.prpApplet.CloseForm(strProgId));
+                    Success = (GeneralCodes.S_OK == objAppletItemManager.prpApplet.CloseForm(strProgId));
                     break;
                 case AppletFunctionIds.IdAppletFunction_fncStartForm:
                     // The flag is set before StartForm, so a forms-count change to zero during the
                     // start is still seen as the end of this application.
                     blnEnableFinished = true;
                     SubmitAuditTrailFunctionEvent("Open GUI", strProgId);
-                    Success = (GeneralCodes.EE_Ok == objAppletItemManager.prpApplet.StartForm(strProgId));
+                    Success = (GeneralCodes.S_OK == objAppletItemManager.prpApplet.StartForm(strProgId));
                     break;
                 case AppletFunctionIds.idAppletFunction_fncStartView:
                     SubmitAuditTrailFunctionEvent("Launch View", strProgId);
-                    Success = (GeneralCodes.EE_Ok == objAppletItemManager.prpApplet.StartView(strProgId));
+                    Success = (GeneralCodes.S_OK == objAppletItemManager.prpApplet.StartView(strProgId));
                     break;
                 case AppletFunctionIds.IdAppletFunction_LoadFromDataBase:
                     SubmitAuditTrailFunctionEvent("Load DTM", "Load from Database");
-                    Success = (GeneralCodes.EE_Ok == objAppletItemManager.prpApplet.LoadFromDatabase(null));
+                    Success = (GeneralCodes.S_OK == objAppletItemManager.prpApplet.LoadFromDatabase(null));
                     break;
 
                 case AppletFunctionIds.IdAppletFunction_SaveToDataBase:
                     SubmitAuditTrailFunctionEvent("Save DTM", "Save to Database");
-                    Success = (GeneralCodes.EE_Ok == objAppletItemManager.prpApplet.SaveToDatabase(""));
+                    Success = (GeneralCodes.S_OK == objAppletItemManager.prpApplet.SaveToDatabase(""));
                     break;
                 case AppletFunctionIds.IdAppletFunction_fncStartControl:
                 case AppletFunctionIds.IdAppletFunction_fncEasySetup:
@@ -1634,7 +1634,7 @@ namespace GaldeFen
             objAutoConnect.Instance_Destroy();
             objAutoConnect = null;
 
-            if (GeneralCodes.EE_Ok == ReturnValue)
+            if (GeneralCodes.S_OK == ReturnValue)
             {
                 if (blnOnlineParameterize)  //ref PA EDD ID 123098:A
                 {
@@ -1644,31 +1644,31 @@ namespace GaldeFen
             }
             else
             {
-                objDebugging.TraceMessage(TraceLvl.TraceErr, "Connection : failed - ");
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Connection : failed - ");
                 objClsTkDispatcher.DtmEvent_OnErrorMessage(objPublics.Toolkit_LoadResString("Device_Not_Connected"));
             }
         }
 
         internal void ExecConnect_Done_Callback(GeneralCodes ReturnValue)
         {
-            objDebugging.TraceMessage(TraceLvl.TraceDebug, "Execute clsApplicationFunction::privExecConnect_Done");
+            objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Execute clsApplicationFunction::privExecConnect_Done");
             objExecConnect.Instance_Destroy();
             objExecConnect = null;
             if (blnHasGUI)
                 Function_FinishedApplication();
             else
-                Function_FinishedFunction((GeneralCodes.EE_Ok == ReturnValue));
+                Function_FinishedFunction((GeneralCodes.S_OK == ReturnValue));
         }
 
         private void ExecSequence_Done_Callback(GeneralCodes LastError)
         {
-            objDebugging.TraceMessage(TraceLvl.TraceDebug, "Execute clsApplicationFunction::privExecSequence_Done");
+            objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Execute clsApplicationFunction::privExecSequence_Done");
             objExecSequence.Instance_Destroy();
             objExecSequence = null;
             if (blnHasGUI)
                 Function_FinishedApplication();
             else
-                Function_FinishedFunction((LastError == GeneralCodes.EE_Ok));
+                Function_FinishedFunction((LastError == GeneralCodes.S_OK));
         }
 
         #endregion

@@ -64,15 +64,15 @@ namespace GaldeFen
             {
                 // The applet item is the stored value. The field is only a cache and is returned
                 // even when the read fails.
-                if (GeneralCodes.OK != objAppletItemManager.fncGetBooleanValue(intPrepareToReleaseCommHdl, ref blnPrepareToReleaseComm))
-                    objDebugging.TraceMessage(TraceLvl.TraceError, "Error in reading &&private&&PreparetoReleaseComm");
+                if (GeneralCodes.S_OK != objAppletItemManager.fncGetBooleanValue(intPrepareToReleaseCommHdl, ref blnPrepareToReleaseComm))
+                    objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Error in reading &&private&&PreparetoReleaseComm");
                 return blnPrepareToReleaseComm;
             }
             set
             {
                 blnPrepareToReleaseComm = value;
-                if ( GeneralCodes.OK != objAppletItemManager.fncPutBooleanValue(intPrepareToReleaseCommHdl, blnPrepareToReleaseComm))
-                    objDebugging.TraceMessage(TraceLvl.TraceError, "Error in writing &&private&&PreparetoReleaseComm");
+                if ( GeneralCodes.S_OK != objAppletItemManager.fncPutBooleanValue(intPrepareToReleaseCommHdl, blnPrepareToReleaseComm))
+                    objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Error in writing &&private&&PreparetoReleaseComm");
             }
         }
 
@@ -80,15 +80,15 @@ namespace GaldeFen
         {
             get
             {
-                if (GeneralCodes.OK != objAppletItemManager.fncGetBooleanValue(intPrepareToReleaseHdl, ref blnPrepareToRelease))
-                    objDebugging.TraceMessage(TraceLvl.TraceError, "Error in reading &&private&&PreparetoRelease");
+                if (GeneralCodes.S_OK != objAppletItemManager.fncGetBooleanValue(intPrepareToReleaseHdl, ref blnPrepareToRelease))
+                    objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Error in reading &&private&&PreparetoRelease");
                 return blnPrepareToRelease;
             }
             set
             {
                 blnPrepareToRelease = value;
-                if (GeneralCodes.OK != objAppletItemManager.fncPutBooleanValue(intPrepareToReleaseHdl,  blnPrepareToRelease))
-                    objDebugging.TraceMessage(TraceLvl.TraceError, "Error in writing &&private&&PreparetoRelease");
+                if (GeneralCodes.S_OK != objAppletItemManager.fncPutBooleanValue(intPrepareToReleaseHdl,  blnPrepareToRelease))
+                    objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Error in writing &&private&&PreparetoRelease");
             }
         }
 
@@ -121,7 +121,7 @@ namespace GaldeFen
                 }
                 catch (NullReferenceException e)
                 {
-                    objDebugging.TraceMessage(TraceLvl.TraceError,e.Message + e.StackTrace);
+                    objDebugging.TraceMessage(TraceLvl.TRC_ERROR,e.Message + e.StackTrace);
                     return false;
                 }
             }
@@ -143,9 +143,9 @@ namespace GaldeFen
 
                 if (objAppletItemManager != null)
                 {
-                    if (GeneralCodes.OK != objAppletItemManager.fncGetBooleanValue(intFdtLockedHdl, ref value))
+                    if (GeneralCodes.S_OK != objAppletItemManager.fncGetBooleanValue(intFdtLockedHdl, ref value))
                     {
-                        objDebugging.TraceMessage(TraceLvl.TraceError, "Reading AppletItem Failed >> &&private_Fdt&&Locked");
+                        objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Reading AppletItem Failed >> &&private_Fdt&&Locked");
                     }
                 }
                 return value;
@@ -258,9 +258,9 @@ namespace GaldeFen
         
         private FunctionStatus enmOnlineAppStatus = FunctionStatus.INACTIVE;
         private FunctionStatus enmOfflineAppStatus = FunctionStatus.INACTIVE;
-        private ConnectionState enmConnectionState = ConnectionState.ConnectionNotApplicable;
-        private ConnectionState enmOldConnectionState = ConnectionState.ConnectionNotApplicable;
-        private AppletItemState enmStateMask = AppletItemState.VALUE_SET_BY_USER | AppletItemState.ERROR_SET | AppletItemState.OVERFLOW_SET;
+        private ConnectionState enmConnectionState = ConnectionState.Unknown;
+        private ConnectionState enmOldConnectionState = ConnectionState.Unknown;
+        private AppletItemState enmStateMask = AppletItemState.APPLETITEM_STATE_CHANGE_CURRENT_SOURCE | AppletItemState.APPLETITEM_STATE_FIRST_NOTIFY | AppletItemState.APPLETITEM_STATE_SUPPRESS_BUSINESS_RULE;
 
         //Avoid Dynamic Update when any Activex is open
         private bool   blnIsParameterizeOpen = false;
@@ -297,7 +297,7 @@ namespace GaldeFen
 
 
 
-        private int intDataset = (int)ApplicationSource.DTM_Instance;
+        private int intDataset = (int)DataSource.DataSet;
     
         #endregion
 
@@ -431,11 +431,11 @@ namespace GaldeFen
             }
             catch (System.NullReferenceException e)
             {
-                objDebugging.TraceMessage(TraceLvl.TraceError,e.Message + " : " + e.StackTrace);
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR,e.Message + " : " + e.StackTrace);
             }
             catch (System.IndexOutOfRangeException e)
             {
-                objDebugging.TraceMessage(TraceLvl.TraceError,e.Message + " : " + e.StackTrace);
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR,e.Message + " : " + e.StackTrace);
             }
         }
 
@@ -506,15 +506,15 @@ namespace GaldeFen
                 Update_MenuState(intMenustate_EasySetupHdl, false);
 
                         
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         ViewResult IView.NotifyChanged(int lAppletItemHandle, bool bShadowValue, int lStateInfo, int lUserlong)
         {
             if (objAppletItemManager == null)
             {
-                objDebugging.TraceMessage(TraceLvl.TraceError, "clsApplicationManager: privAppletItemManager Is null");
-                return ViewResult.Error;
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "clsApplicationManager: privAppletItemManager Is null");
+                return ViewResult.E_FAIL;
             }
 
             // Values set by the user, or carrying an error or overflow state, are ignored for
@@ -527,7 +527,7 @@ namespace GaldeFen
                         objClsTkDispatcher.DtmEvent_OnFunctionChanged();
                         // An initial value arrives at registration time. Only real changes trigger
                         // a function list refresh.
-                        if ((lStateInfo & (int)AppletItemState.INITIAL_VALUE) == 0)
+                        if ((lStateInfo & (int)AppletItemState.APPLETITEM_STATE_FIRST_NOTIFY) == 0)
                         {
                             Update_FuncList();
                         }
@@ -584,7 +584,7 @@ namespace GaldeFen
                         this.objPublics.strSystemGUILabel = str.Trim(new char [1]).Trim();
                         break;
                     case USER_PB_HWI_COMMUNICATIONERROR:
-                        if ((lStateInfo & (int)AppletItemState.INITIAL_VALUE) == 0)
+                        if ((lStateInfo & (int)AppletItemState.APPLETITEM_STATE_FIRST_NOTIFY) == 0)
                         {
                             // Once this flag is set, Create_PB_HardWare_Identification_Data
                             // produces data; before that it returns an empty string.
@@ -594,7 +594,7 @@ namespace GaldeFen
                         }
                         break;
                     case USER_COMM_ERR_CAUSE:
-                        if ((lStateInfo & (int)AppletItemState.INITIAL_VALUE) == 0)
+                        if ((lStateInfo & (int)AppletItemState.APPLETITEM_STATE_FIRST_NOTIFY) == 0)
                         {
                            objAppletItemManager.fncGetStringValue(lAppletItemHandle, ref strCommErrCause );
                             // NULs are turned into spaces before trimming, so a value that is only
@@ -635,19 +635,19 @@ namespace GaldeFen
                     Double value = 0;
                     Double dValueOld = 0;
                     rlErr = objAppletItemManager.fncGetUInt(lAppletItemHandle, ref value, false);
-                    if (rlErr == GeneralCodes.OK) 
+                    if (rlErr == GeneralCodes.S_OK) 
                     { 
                         rlErr = objAppletItemManager.fncGetUIntOldValue(lAppletItemHandle, ref dValueOld);
 
                         // If communication breakdown, write this time the old value
-		                if (dValueOld == (double)ConnectionState.ConnectionFree && 
-			                (value == (double)ConnectionState.Offline || value == (double)ConnectionState.ConnectionPending) && 
+		                if (dValueOld == (double)ConnectionState.Connected && 
+			                (value == (double)ConnectionState.Disconnected || value == (double)ConnectionState.Disconnecting) && 
 			                this.strCommErrCause.Length > 0)
 		                {
                             enmOldConnectionState = enmConnectionState;
 
 			                // In this case we show the button in another style
-                            enmConnectionState = ConnectionState.ConnectionDisconnectErrorWhileOnline;		
+                            enmConnectionState = ConnectionState.Disconnected_Disturbed;		
 		                } 
 		                else
 		                {
@@ -659,7 +659,7 @@ namespace GaldeFen
                     Update_FuncList();
                 }
 
-                if (enmConnectionState == ConnectionState.ConnectionDisconnectErrorWhileOnline)
+                if (enmConnectionState == ConnectionState.Disconnected_Disturbed)
                 {
                     // After a breakdown the data is reloaded from the database only once, and only
                     // while the master data view is open. Any other state resets the flag for the
@@ -674,33 +674,33 @@ namespace GaldeFen
                     blnAlreadyLoadedfromDatabase = false;
 
                 if (lUserlong == USER_CONNECT && enmOldConnectionState != enmConnectionState &&
-                    (enmConnectionState == ConnectionState.ConnectionDisconnectErrorWhileOnline || enmConnectionState == ConnectionState.Offline ||
-                    enmConnectionState == ConnectionState.ConnectionFree))
+                    (enmConnectionState == ConnectionState.Disconnected_Disturbed || enmConnectionState == ConnectionState.Disconnected ||
+                    enmConnectionState == ConnectionState.Connected))
                 {
                 }
-                else if(enmOldConnectionState == ConnectionState.ConnectionPending &&  enmConnectionState == ConnectionState.Offline)
+                else if(enmOldConnectionState == ConnectionState.Disconnecting &&  enmConnectionState == ConnectionState.Disconnected)
                 {
                     this.objAppletItemManager.prpApplet.CompareDeviceAndInstanceDatasetStatus();
                 }
             }
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         ViewResult IView.Show()
         {
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         ViewResult IView.Hide()
         {
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         ViewResult IView.Destroy()
         {
             objAppletItemManager = null;
             
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
         #endregion
 
@@ -710,21 +710,21 @@ namespace GaldeFen
         {
             int hdlEnggContext = -1;
 
-            if (GeneralCodes.OK == objAppletItemManager.GetItemHandle("&&private_FDT&&EngineeringContext", out hdlEnggContext))
+            if (GeneralCodes.S_OK == objAppletItemManager.GetItemHandle("&&private_FDT&&EngineeringContext", out hdlEnggContext))
             {
                 int activeContext = (int)0;
-                if (GeneralCodes.OK == objAppletItemManager.GetUIntValue(hdlEnggContext, ref activeContext))
+                if (GeneralCodes.S_OK == objAppletItemManager.GetUIntValue(hdlEnggContext, ref activeContext))
                 {
                     // The context uses only 28 bits, so a stored value at or above 0x0FFFFFFF is
                     // reset to 0. Example: 0x0FFFFFFF itself becomes 0.
                     if (ENGG_CONTEXT_DEFAULT <= activeContext)
                     {
-                        if (GeneralCodes.OK != objAppletItemManager.fncPutUIntValue(hdlEnggContext, 0))
-                            objDebugging.TraceMessage(TraceLvl.TraceError, "Writing AppletItem >>&&private_FDT&&EngineeringContext<< failed!");
+                        if (GeneralCodes.S_OK != objAppletItemManager.fncPutUIntValue(hdlEnggContext, 0))
+                            objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Writing AppletItem >>&&private_FDT&&EngineeringContext<< failed!");
                     }
                 }
                 else
-                    objDebugging.TraceMessage(TraceLvl.TraceError, "Reading AppletItem >>&&private_FDT&&EngineeringContext<< failed!");
+                    objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Reading AppletItem >>&&private_FDT&&EngineeringContext<< failed!");
             }
         }
 
@@ -757,9 +757,9 @@ namespace GaldeFen
             // On failure the handle is set to -1. The menu helpers treat -1 as "item not present"
             // and do nothing for it.
             rlErr = objAppletItemManager.fncRegisterViewAtAppletItem(AppletItemName, false, intViewHdl, ref AppletItemHandle, UserDefinedIdentifier, 0);
-            if (rlErr != GeneralCodes.OK)
+            if (rlErr != GeneralCodes.S_OK)
             {
-                objDebugging.TraceMessage(TraceLvl.TraceError, "Registration for AppletItem failed >>" + AppletItemName);
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Registration for AppletItem failed >>" + AppletItemName);
                 AppletItemHandle = -1;
             }
         }
@@ -768,16 +768,16 @@ namespace GaldeFen
         {
             // intDataset is refreshed from the applet item first. The switch and load happen only
             // when the current source is the instance dataset.
-            if (GeneralCodes.OK == objAppletItemManager.GetUIntValue(intCurrentSourceHdl, ref intDataset))
+            if (GeneralCodes.S_OK == objAppletItemManager.GetUIntValue(intCurrentSourceHdl, ref intDataset))
             {
-                if ((int)ApplicationSource.DTM_Instance == intDataset)
+                if ((int)DataSource.DataSet == intDataset)
                 {
                   // The source is switched before loading, so the load reads from the device.
-                  if (GeneralCodes.OK == objAppletItemManager.fncPutUIntValue(intCurrentSourceHdl, (int)ApplicationSource.DTM_Device))
+                  if (GeneralCodes.S_OK == objAppletItemManager.fncPutUIntValue(intCurrentSourceHdl, (int)DataSource.Device))
                   {
-                    if (GeneralCodes.OK != objAppletItemManager.prpApplet.LoadFromDevice())
+                    if (GeneralCodes.S_OK != objAppletItemManager.prpApplet.LoadFromDevice())
                     {
-                        objDebugging.TraceMessage(TraceLvl.TraceError,"Error while loading from Device");
+                        objDebugging.TraceMessage(TraceLvl.TRC_ERROR,"Error while loading from Device");
                     }
                   }
                 }
@@ -786,17 +786,17 @@ namespace GaldeFen
 
         internal void Set_Datasource_Database()
         {
-            if (GeneralCodes.OK == objAppletItemManager.GetUIntValue(intCurrentSourceHdl, ref intDataset))
+            if (GeneralCodes.S_OK == objAppletItemManager.GetUIntValue(intCurrentSourceHdl, ref intDataset))
             {
                 // This mirrors Set_Datasource_Device: the switch happens only from device to
                 // instance, and the database load follows only if the source write succeeded.
-                if ((int)ApplicationSource.DTM_Device == intDataset)
+                if ((int)DataSource.Device == intDataset)
                 {
-                    if (GeneralCodes.OK == objAppletItemManager.PutUIntValue(intCurrentSourceHdl, (int)ApplicationSource.DTM_Instance, false))
+                    if (GeneralCodes.S_OK == objAppletItemManager.PutUIntValue(intCurrentSourceHdl, (int)DataSource.DataSet, false))
                     {
-                        if (GeneralCodes.OK != objAppletItemManager.prpApplet.LoadFromDatabase(""))
+                        if (GeneralCodes.S_OK != objAppletItemManager.prpApplet.LoadFromDatabase(""))
                         {
-                            objDebugging.TraceMessage(TraceLvl.TraceError, "Error while loading from Database");
+                            objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Error while loading from Database");
                         }
                     }
                 }
@@ -807,13 +807,13 @@ namespace GaldeFen
         {
             // The result is written only after the invoke id write succeeds, so the result is
             // never paired with a stale id.
-            if (GeneralCodes.OK == objAppletItemManager.fncPutStringValue(intEasySetupSeqInvIdHdl, InvokeId))
+            if (GeneralCodes.S_OK == objAppletItemManager.fncPutStringValue(intEasySetupSeqInvIdHdl, InvokeId))
             {
-                if (GeneralCodes.OK != objAppletItemManager.fncPutBooleanValue(intEasySetupSeqResHdl, Result))
-                    objDebugging.TraceMessage(TraceLvl.TraceError, "Error while Updating EasySetup Seq Result");
+                if (GeneralCodes.S_OK != objAppletItemManager.fncPutBooleanValue(intEasySetupSeqResHdl, Result))
+                    objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Error while Updating EasySetup Seq Result");
             }
             else
-                objDebugging.TraceMessage(TraceLvl.TraceError, "Error while Updating EasySetup Seq Invokeid");
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Error while Updating EasySetup Seq Invokeid");
         }
 
         /// <summary>
@@ -858,43 +858,43 @@ namespace GaldeFen
 
             switch (fdtApplicationId)
             {
-                case FdtApplicationIDs.FdtAssetManagement:  //0x00000004
+                case FdtApplicationIDs.FDT_ASSET_MANAGEMENT:  //0x00000004
                     returnValue = FdtStdFunctions.fdtAssetManagement;
                     break;
-                case FdtApplicationIDs.FdtAdjust:           //0x00000002
+                case FdtApplicationIDs.FDT_ADJUST_SETVALUE:           //0x00000002
                     returnValue = FdtStdFunctions.fdtAdjustSetValue;
                     break;
-                case FdtApplicationIDs.FdtGenerateLogbook:  //0x00000008
+                case FdtApplicationIDs.FDT_AUDIT_TRAIL:  //0x00000008
                     returnValue = FdtStdFunctions.fdtAuditTrail;
                     break;
-                case FdtApplicationIDs.FdtConfigure:        //0x00000010
+                case FdtApplicationIDs.FDT_CONFIGURATION:        //0x00000010
                     returnValue = FdtStdFunctions.fdtConfiguration;
                     break;
-                case FdtApplicationIDs.FdtDiagnosis:        //0x00000020
+                case FdtApplicationIDs.FDT_DIAGNOSIS:        //0x00000020
                     returnValue = FdtStdFunctions.fdtDiagnosis;
                     break;
-                case FdtApplicationIDs.FdtForce:            //0x00000040
+                case FdtApplicationIDs.FDT_FORCE:            //0x00000040
                     returnValue = FdtStdFunctions.fdtForce;
                     break;
-                case FdtApplicationIDs.FdtDevManagement:    //0x00000080
+                case FdtApplicationIDs.FDT_MANAGEMENT:    //0x00000080
                     returnValue = FdtStdFunctions.fdtManagement;
                     break;
-                case FdtApplicationIDs.FdtIdentification:   //0x00002000
+                case FdtApplicationIDs.FDT_IDENTIFY:   //0x00002000
                     returnValue = FdtStdFunctions.fdtIdentify;
                     break;
-                case FdtApplicationIDs.FdtMainOperation:    //0x00008000
+                case FdtApplicationIDs.FDT_MAIN_OPERATION:    //0x00008000
                     returnValue = FdtStdFunctions.fdtMainOperation;
                     break;
-                case FdtApplicationIDs.FdtObserve:          //0x00000100
+                case FdtApplicationIDs.FDT_OBSERVE:          //0x00000100
                     returnValue = FdtStdFunctions.fdtObserve;
                     break;
-                case FdtApplicationIDs.FdtOfflineParameterize://0x00000400
+                case FdtApplicationIDs.FDT_OFFLINE_PARAMETERIZE://0x00000400
                     returnValue = FdtStdFunctions.fdtOfflineParameterize;
                     break;
-                case FdtApplicationIDs.FdtOnlineParameterize:   //0x00001000
+                case FdtApplicationIDs.FDT_ONLINE_PARAMETERIZE:   //0x00001000
                     returnValue = FdtStdFunctions.fdtOnlineParameterize;
                     break;
-                case FdtApplicationIDs.FdtCalibrate:            //0x00004000
+                case FdtApplicationIDs.FDT_CALIBRATION:            //0x00004000
                     returnValue = FdtStdFunctions.fdtCalibration;
                     break;
                 default:
@@ -906,14 +906,14 @@ namespace GaldeFen
             {
                 // Frames below FDT 1.2 do not offer these applications. The caller receives
                 // fdtFunctionNA for them instead of the mapped function.
-                if ((UInt32)FdtVersion_445.Version1_2 > objPublics.objFrameVersion.FdtVersion)
+                if ((UInt32)SupportedFDTVersion.FDT12 > objPublics.objFrameVersion.FdtVersion)
                 {
                     switch (fdtApplicationId)
                     {
-                        case FdtApplicationIDs.FdtIdentification:
-                        case FdtApplicationIDs.FdtCalibrate:
-                        case FdtApplicationIDs.FdtMainOperation:
-                        case FdtApplicationIDs.FdtNetworkmanagement:
+                        case FdtApplicationIDs.FDT_IDENTIFY:
+                        case FdtApplicationIDs.FDT_CALIBRATION:
+                        case FdtApplicationIDs.FDT_MAIN_OPERATION:
+                        case FdtApplicationIDs.FDT_NETWORK_MANAGEMENT:
                             returnValue = FdtStdFunctions.fdtFunctionNA;
                             break;
                         default:
@@ -954,7 +954,7 @@ namespace GaldeFen
         private void Check_Message(int Handle)
         {
             String Message = String.Empty;
-            if (GeneralCodes.OK == objAppletItemManager.fncGetStringValue(Handle, ref Message))
+            if (GeneralCodes.S_OK == objAppletItemManager.fncGetStringValue(Handle, ref Message))
             {
                 if (!Message.Equals(""))
                 {
@@ -987,16 +987,16 @@ namespace GaldeFen
                 }
             }
             else
-                objDebugging.TraceMessage(TraceLvl.TraceError, "Reading AppletItem >>&&private&&Message<< failed!");
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Reading AppletItem >>&&private&&Message<< failed!");
         }
 
         internal void CollectGarbage()
         {
             try
             {
-                objDebugging.TraceMessage(TraceLvl.TraceVerbose, "Total Memory before garbage collection : " + GC.GetTotalMemory(false));
+                objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Total Memory before garbage collection : " + GC.GetTotalMemory(false));
                 GC.Collect();
-                objDebugging.TraceMessage(TraceLvl.TraceVerbose, "Total Memory after garbage collection : " + GC.GetTotalMemory(false));
+                objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Total Memory after garbage collection : " + GC.GetTotalMemory(false));
             }
             catch (Exception)
             {
@@ -1025,17 +1025,17 @@ namespace GaldeFen
             GeneralCodes rlErr;
 
             rlErr = Get_Functions_From_FDTfile(ref FdtParser, ref FdtFunctions);
-            if (rlErr != GeneralCodes.OK) 
+            if (rlErr != GeneralCodes.S_OK) 
             {
                 FdtFunctions = null;
-                objDebugging.TraceMessage(TraceLvl.TraceError, "No FDT Views available - Check ur SVD file");
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "No FDT Views available - Check ur SVD file");
             }
 
             rlErr = Get_Functions_From_SVDfile(ref SvdFunctions, ref FdtFunctions);
-            if (rlErr != GeneralCodes.OK) 
+            if (rlErr != GeneralCodes.S_OK) 
             {
                 SvdFunctions = null;
-                objDebugging.TraceMessage(TraceLvl.TraceError, "No SVD file based function available - Check ur SVD file");
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "No SVD file based function available - Check ur SVD file");
             }
 
             if (SvdFunctions != null) intNumberOfSvdFunctions = SvdFunctions.Length;
@@ -1077,9 +1077,9 @@ namespace GaldeFen
                     }
                 }
 
-                if (GeneralCodes.OK != objPublics.objApplet.AppletItemManagerInstance.fncRegisterView(this))
+                if (GeneralCodes.S_OK != objPublics.objApplet.AppletItemManagerInstance.fncRegisterView(this))
                 {
-                    objDebugging.TraceMessage(TraceLvl.TraceError, "Unable to register View (clsApplicationManager) ");
+                    objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Unable to register View (clsApplicationManager) ");
                 }
                 else
                 {
@@ -1091,7 +1091,7 @@ namespace GaldeFen
 
         private GeneralCodes Get_Functions_From_FDTfile(ref IFDTParser FdtParser, ref FdtFunctionItem[] FdtApplications)
         {
-            GeneralCodes rlErr = GeneralCodes.ERROR;
+            GeneralCodes rlErr = GeneralCodes.E_FAIL;
 
             clsApplicationFunction currFunctionObj = null;
             FdtApplicationIDs enmFdtFunction = 0;
@@ -1108,27 +1108,27 @@ namespace GaldeFen
             int intNumberOfFdtFunctions = 0;
             int intAppCapCount = 0;
 
-            FdtParser.GetNumber(DRAVEVIO.DTM500.Library.Section.SectionView, out intNumberOfFdtFunctions); 
+            FdtParser.GetNumber(DRAVEVIO.DTM500.Library.Section.SecViews, out intNumberOfFdtFunctions); 
             // Slot 0 is unused, so the array has room for one entry per view at indexes 1..count.
             // Several views can share one ProgId, so trailing slots may stay empty, with a null
             // strProgId.
             FdtApplications = new FdtFunctionItem[intNumberOfFdtFunctions + 1];
-            arrSelFdtFunctionIDs[0] = FdtApplicationIDs.FdtAdjust;
-            arrSelFdtFunctionIDs[1] = FdtApplicationIDs.FdtAssetManagement;
-            arrSelFdtFunctionIDs[2] = FdtApplicationIDs.FdtGenerateLogbook;
-            arrSelFdtFunctionIDs[3] = FdtApplicationIDs.FdtCalibrate;
-            arrSelFdtFunctionIDs[4] = FdtApplicationIDs.FdtConfigure;
-            arrSelFdtFunctionIDs[5] = FdtApplicationIDs.FdtDiagnosis;
-            arrSelFdtFunctionIDs[6] = FdtApplicationIDs.FdtForce;
-            arrSelFdtFunctionIDs[7] = FdtApplicationIDs.FdtIdentification;
-            arrSelFdtFunctionIDs[8] = FdtApplicationIDs.FdtMainOperation;
-            arrSelFdtFunctionIDs[9] = FdtApplicationIDs.FdtDevManagement;
-            arrSelFdtFunctionIDs[10] = FdtApplicationIDs.FdtNetworkmanagement;
-            arrSelFdtFunctionIDs[11] = FdtApplicationIDs.FdtObserve;
-            arrSelFdtFunctionIDs[12] = FdtApplicationIDs.FdtOfflineCompare;
-            arrSelFdtFunctionIDs[13] = FdtApplicationIDs.FdtOfflineParameterize;
-            arrSelFdtFunctionIDs[14] = FdtApplicationIDs.FdtOnlineCompare;
-            arrSelFdtFunctionIDs[15] = FdtApplicationIDs.FdtOnlineParameterize;
+            arrSelFdtFunctionIDs[0] = FdtApplicationIDs.FDT_ADJUST_SETVALUE;
+            arrSelFdtFunctionIDs[1] = FdtApplicationIDs.FDT_ASSET_MANAGEMENT;
+            arrSelFdtFunctionIDs[2] = FdtApplicationIDs.FDT_AUDIT_TRAIL;
+            arrSelFdtFunctionIDs[3] = FdtApplicationIDs.FDT_CALIBRATION;
+            arrSelFdtFunctionIDs[4] = FdtApplicationIDs.FDT_CONFIGURATION;
+            arrSelFdtFunctionIDs[5] = FdtApplicationIDs.FDT_DIAGNOSIS;
+            arrSelFdtFunctionIDs[6] = FdtApplicationIDs.FDT_FORCE;
+            arrSelFdtFunctionIDs[7] = FdtApplicationIDs.FDT_IDENTIFY;
+            arrSelFdtFunctionIDs[8] = FdtApplicationIDs.FDT_MAIN_OPERATION;
+            arrSelFdtFunctionIDs[9] = FdtApplicationIDs.FDT_MANAGEMENT;
+            arrSelFdtFunctionIDs[10] = FdtApplicationIDs.FDT_NETWORK_MANAGEMENT;
+            arrSelFdtFunctionIDs[11] = FdtApplicationIDs.FDT_OBSERVE;
+            arrSelFdtFunctionIDs[12] = FdtApplicationIDs.FDT_OFFLINE_COMPARE;
+            arrSelFdtFunctionIDs[13] = FdtApplicationIDs.FDT_OFFLINE_PARAMETERIZE;
+            arrSelFdtFunctionIDs[14] = FdtApplicationIDs.FDT_ONLINE_COMPARE;
+            arrSelFdtFunctionIDs[15] = FdtApplicationIDs.FDT_ONLINE_PARAMETERIZE;
             
 
 
@@ -1189,7 +1189,7 @@ namespace GaldeFen
                         }
                         catch (NullReferenceException e)
                         {
-                            objDebugging.TraceMessage(TraceLvl.TraceError, e.Message + "\n" + e.StackTrace);
+                            objDebugging.TraceMessage(TraceLvl.TRC_ERROR, e.Message + "\n" + e.StackTrace);
                         }
                     }
                     else
@@ -1200,7 +1200,7 @@ namespace GaldeFen
                         currFunctionObj = new clsApplicationFunction();
                         currFunctionObj.TkDispatcher = this.objClsTkDispatcher;
 
-                        if (currFunctionObj.Application_Setup(strProgld) == GeneralCodes.OK)
+                        if (currFunctionObj.Application_Setup(strProgld) == GeneralCodes.S_OK)
                         {
                             currFunctionObj.Function_XmlProperty_FunctionId = intAppCapCount.ToString();
                             currFunctionObj.Function_AssignedStdFunction = (int)enmFdtFunction;
@@ -1208,7 +1208,7 @@ namespace GaldeFen
                             FdtApplications[intAppCapCount].strProgId = strProgld;
                             FdtApplications[intAppCapCount].objFunction = currFunctionObj ;
 
-                            rlErr = GeneralCodes.OK;
+                            rlErr = GeneralCodes.S_OK;
                         }
                     }
 
@@ -1257,13 +1257,13 @@ namespace GaldeFen
             }
             catch (ArgumentOutOfRangeException)
             {
-                return GeneralCodes.ERROR;
+                return GeneralCodes.E_FAIL;
             }
         }
 
         private GeneralCodes Get_Functions_From_SVDfile(ref clsApplicationFunction[] SvdFunctions, ref FdtFunctionItem[] FdtFunctions )
         {
-            GeneralCodes rlErr = GeneralCodes.ERROR;
+            GeneralCodes rlErr = GeneralCodes.E_FAIL;
             clsApplicationFunction tmpSvdFunction;
             int intRetValue = 0;
             int hndEntry = 0;
@@ -1272,12 +1272,12 @@ namespace GaldeFen
             objDDManag.GetGeneralString("ResourceNameSpace", out objPublics.strDriverResourceNamespace);
             rlErr = objDDManag.NumberOfEntries("MENUITEM", out intRetValue);
 
-            if (rlErr == GeneralCodes.OK)
+            if (rlErr == GeneralCodes.S_OK)
             {
                 if (intRetValue > 0)
                 {
                     rlErr = objDDManag.GetFirstEntryHandle("MENUITEM", out hndEntry);
-                    if (rlErr == GeneralCodes.OK)
+                    if (rlErr == GeneralCodes.S_OK)
                     {
                         // The temporary array holds every entry. Only the j accepted functions are
                         // copied into the result, so SvdFunctions has exactly j elements and can
@@ -1288,7 +1288,7 @@ namespace GaldeFen
                         {
                             tmpSvdFunction = new clsApplicationFunction();
                             tmpSvdFunction.TkDispatcher = this.objClsTkDispatcher;
-                            if (GeneralCodes.OK == tmpSvdFunction.Function_Setup(hndEntry, 1))
+                            if (GeneralCodes.S_OK == tmpSvdFunction.Function_Setup(hndEntry, 1))
                             {
                                 // An SVD menu item with the same name as an FDT view is dropped.
                                 // Its label is copied onto the FDT function instead.
@@ -1327,7 +1327,7 @@ namespace GaldeFen
                     {
                         // On frames below FDT 1.2, the master data view entry does not replace a
                         // matching SVD item, so both stay.
-                        if ((UInt32)FdtVersion_445.Version1_2 > objPublics.objFrameVersion.FdtVersion && objFDT.Function_XmlProperty_Name.Equals(DRAVEVIO_MASTERDATA_FRAME_PROGID, StringComparison.InvariantCultureIgnoreCase))
+                        if ((UInt32)SupportedFDTVersion.FDT12 > objPublics.objFrameVersion.FdtVersion && objFDT.Function_XmlProperty_Name.Equals(DRAVEVIO_MASTERDATA_FRAME_PROGID, StringComparison.InvariantCultureIgnoreCase))
                         {
                             continue;
                         }
@@ -1446,22 +1446,22 @@ namespace GaldeFen
                             // first bit set in the function's assigned standard functions picks
                             // the standard function it is started under.
                             FdtApplicationIDs[] arrSelFdtFunctionIDs = new FdtApplicationIDs[16];
-                            arrSelFdtFunctionIDs[0] = FdtApplicationIDs.FdtAdjust;
-                            arrSelFdtFunctionIDs[1] = FdtApplicationIDs.FdtAssetManagement;
-                            arrSelFdtFunctionIDs[2] = FdtApplicationIDs.FdtGenerateLogbook;
-                            arrSelFdtFunctionIDs[3] = FdtApplicationIDs.FdtCalibrate;
-                            arrSelFdtFunctionIDs[4] = FdtApplicationIDs.FdtConfigure;
-                            arrSelFdtFunctionIDs[5] = FdtApplicationIDs.FdtDiagnosis;
-                            arrSelFdtFunctionIDs[6] = FdtApplicationIDs.FdtForce;
-                            arrSelFdtFunctionIDs[7] = FdtApplicationIDs.FdtIdentification;
-                            arrSelFdtFunctionIDs[8] = FdtApplicationIDs.FdtMainOperation;
-                            arrSelFdtFunctionIDs[9] = FdtApplicationIDs.FdtDevManagement;
-                            arrSelFdtFunctionIDs[10] = FdtApplicationIDs.FdtNetworkmanagement;
-                            arrSelFdtFunctionIDs[11] = FdtApplicationIDs.FdtObserve;
-                            arrSelFdtFunctionIDs[12] = FdtApplicationIDs.FdtOfflineCompare;
-                            arrSelFdtFunctionIDs[13] = FdtApplicationIDs.FdtOfflineParameterize;
-                            arrSelFdtFunctionIDs[14] = FdtApplicationIDs.FdtOnlineCompare;
-                            arrSelFdtFunctionIDs[15] = FdtApplicationIDs.FdtOnlineParameterize;
+                            arrSelFdtFunctionIDs[0] = FdtApplicationIDs.FDT_ADJUST_SETVALUE;
+                            arrSelFdtFunctionIDs[1] = FdtApplicationIDs.FDT_ASSET_MANAGEMENT;
+                            arrSelFdtFunctionIDs[2] = FdtApplicationIDs.FDT_AUDIT_TRAIL;
+                            arrSelFdtFunctionIDs[3] = FdtApplicationIDs.FDT_CALIBRATION;
+                            arrSelFdtFunctionIDs[4] = FdtApplicationIDs.FDT_CONFIGURATION;
+                            arrSelFdtFunctionIDs[5] = FdtApplicationIDs.FDT_DIAGNOSIS;
+                            arrSelFdtFunctionIDs[6] = FdtApplicationIDs.FDT_FORCE;
+                            arrSelFdtFunctionIDs[7] = FdtApplicationIDs.FDT_IDENTIFY;
+                            arrSelFdtFunctionIDs[8] = FdtApplicationIDs.FDT_MAIN_OPERATION;
+                            arrSelFdtFunctionIDs[9] = FdtApplicationIDs.FDT_MANAGEMENT;
+                            arrSelFdtFunctionIDs[10] = FdtApplicationIDs.FDT_NETWORK_MANAGEMENT;
+                            arrSelFdtFunctionIDs[11] = FdtApplicationIDs.FDT_OBSERVE;
+                            arrSelFdtFunctionIDs[12] = FdtApplicationIDs.FDT_OFFLINE_COMPARE;
+                            arrSelFdtFunctionIDs[13] = FdtApplicationIDs.FDT_OFFLINE_PARAMETERIZE;
+                            arrSelFdtFunctionIDs[14] = FdtApplicationIDs.FDT_ONLINE_COMPARE;
+                            arrSelFdtFunctionIDs[15] = FdtApplicationIDs.FDT_ONLINE_PARAMETERIZE;
                             FdtStdFunctions enmFdtFunctionEnum = FdtStdFunctions.fdtInvalidApplication;
                             
                             for (int i = 0; i < arrSelFdtFunctionIDs.Length; i++)
@@ -1479,7 +1479,7 @@ namespace GaldeFen
 
                             if (arrFunctions[intFunctionId].Function_ProgId.Equals("GaldeFen.MDIView", StringComparison.InvariantCultureIgnoreCase))
                                 blnIsMDIOpen = true;
-                            else if ((arrFunctions[intFunctionId].Function_AssignedStdFunction & (int)FdtApplicationIDs.FdtOnlineParameterize) > 0 || (arrFunctions[intFunctionId].Function_AssignedStdFunction & (int)FdtApplicationIDs.FdtOfflineParameterize) > 0)
+                            else if ((arrFunctions[intFunctionId].Function_AssignedStdFunction & (int)FdtApplicationIDs.FDT_ONLINE_PARAMETERIZE) > 0 || (arrFunctions[intFunctionId].Function_AssignedStdFunction & (int)FdtApplicationIDs.FDT_OFFLINE_PARAMETERIZE) > 0)
                                blnIsParameterizeOpen = true;
                                 
                             blnError = true;
@@ -1508,12 +1508,12 @@ namespace GaldeFen
             }
             catch (System.NullReferenceException e)
             {
-                objDebugging.TraceMessage(TraceLvl.TraceError, e.Message + " : " + e.StackTrace);
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, e.Message + " : " + e.StackTrace);
                 return false;
             }
             catch (System.IndexOutOfRangeException e)
             {
-                objDebugging.TraceMessage(TraceLvl.TraceError, e.Message + " : " + e.StackTrace);
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, e.Message + " : " + e.StackTrace);
                 return false;
             }
         }
@@ -1550,7 +1550,7 @@ namespace GaldeFen
             }
             else
             {
-                objDebugging.TraceMessage(TraceLvl.TraceInfo, "Control registration FAILED "); 
+                objDebugging.TraceMessage(TraceLvl.TRC_INFO, "Control registration FAILED "); 
                 return false;
             }
         }
@@ -1558,7 +1558,7 @@ namespace GaldeFen
         internal Boolean IDtm_SetLanguage(int LanguageId)
         {
             double tmpCountryCode = LanguageId;
-            if (GeneralCodes.OK == objAppletItemManager.fncPutUIntValue(intCountryCodeHdl, tmpCountryCode))
+            if (GeneralCodes.S_OK == objAppletItemManager.fncPutUIntValue(intCountryCodeHdl, tmpCountryCode))
             {
                 objPublics.CountryCode = LanguageId;
                 return true;
@@ -1569,7 +1569,7 @@ namespace GaldeFen
 
         internal Boolean IDtm_SetSystemGuiLabel(string SystemGuiLabel)
         {
-            if (GeneralCodes.OK == objAppletItemManager.fncPutStringValue(intSystemGUILabelHdl, SystemGuiLabel))
+            if (GeneralCodes.S_OK == objAppletItemManager.fncPutStringValue(intSystemGUILabelHdl, SystemGuiLabel))
                 return true;
             else
                 return false;
@@ -1771,7 +1771,7 @@ namespace GaldeFen
             {
                 if (objAppletItemManager == null)
                     return;
-                objDebugging.TraceMessage(TraceLvl.TraceVerbose, "Updating Func List");
+                objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Updating Func List");
                 bool bFdtLock = Status_FDTLock;
                 
                 this.Update_MenuState(intMenustate_DataSourceHdl, true);
@@ -1785,7 +1785,7 @@ namespace GaldeFen
                 this.Update_MenuVisible(intMenustate_DataSource_OnlineHdl, true);
                 // While the connection is free: connect is off, disconnect and online source are
                 // on, and save to device and easy setup also need the FDT lock to be clear.
-                if (enmConnectionState == ConnectionState.ConnectionFree)
+                if (enmConnectionState == ConnectionState.Connected)
                 {
                     Update_MenuState(intMenustate_connectHdl, false);
                     Update_MenuState(intMenustate_disconnectHdl, true);
@@ -1817,8 +1817,8 @@ namespace GaldeFen
                         case DtmStatus.DtmIsOnline:
                             // Connect is offered again only after going offline or after a
                             // breakdown.
-                            if (enmConnectionState == ConnectionState.Offline ||
-                                enmConnectionState == ConnectionState.ConnectionDisconnectErrorWhileOnline)
+                            if (enmConnectionState == ConnectionState.Disconnected ||
+                                enmConnectionState == ConnectionState.Disconnected_Disturbed)
                                 Update_MenuState(intMenustate_connectHdl, true);
 
                             if (intMenustate_ConfigureModulesHdl != -1)
@@ -2158,7 +2158,7 @@ namespace GaldeFen
                         }          
                     }
                     else
-                        objDebugging.TraceMessage(TraceLvl.TraceError, "Missing XML-Element FDTFunctionCall");
+                        objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Missing XML-Element FDTFunctionCall");
 
                     // A missing or unknown operation phase maps to FdtNoOperationPhase.
                     OperationPhase = Convert_FdtOperationPhase_ToNum(strOperationPhase);
@@ -2166,7 +2166,7 @@ namespace GaldeFen
             }
             catch (System.Xml.XmlException errXml)
             {
-                objDebugging.TraceMessage(TraceLvl.TraceError, "Exception in GetFunctionCallParameters :" + errXml.Message);
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Exception in GetFunctionCallParameters :" + errXml.Message);
             }
 
             // The return value only tells whether a functionId attribute was found. A missing
@@ -2207,10 +2207,10 @@ namespace GaldeFen
                         bRetVal = true;
                     } // IF xmlAttr
                     else
-                        objDebugging.TraceMessage(TraceLvl.TraceError, "No attribute operationPhase available");
+                        objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "No attribute operationPhase available");
                 } // IF Document not empty
                 else
-                    objDebugging.TraceMessage(TraceLvl.TraceError, "Get_OperationPhase() - Empty root element");
+                    objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Get_OperationPhase() - Empty root element");
             }
             return bRetVal;
         }
@@ -2511,7 +2511,7 @@ namespace GaldeFen
 
             GeneralCodes rlErr = objPublics.objApplet.AppletItemManagerInstance.DDManagInst.GetGeneralFilename("PRINTTEMPLATEFILE", out strResultFilename);
             // Fix to handle a scenario if when the DTM PRINTTEMPLATEFILE is set as "print.xsl" instead of "PRINTTEMPLATEFILE"
-            if (rlErr == GeneralCodes.GetHandleError)
+            if (rlErr == GeneralCodes.E_INVALIDARG)
                rlErr = objPublics.objApplet.AppletItemManagerInstance.DDManagInst.GetGeneralFilename(@"PrintTemplateFile", out strResultFilename);
             
             // The template path is relative to the installation root's XML\SVD-XML folder.

@@ -38,7 +38,7 @@ namespace GaldeFen
                     if (value >= arrTemp.GetLength(0))
                         arrTemp.CopyTo(this.arrXMLChannelData, 0);
                     else
-                        objDebugging.TraceMessage(DRAVEVIO.DTM500.Library.TraceLvl.Error, "clsDataBag:  ChannelCount - Array dimension is not equal");
+                        objDebugging.TraceMessage(DRAVEVIO.DTM500.Library.TraceLvl.TRC_ERROR, "clsDataBag:  ChannelCount - Array dimension is not equal");
                 }
                 else
                 {
@@ -95,7 +95,7 @@ namespace GaldeFen
             }
             else
             {
-                this.objDebugging.TraceMessage(DRAVEVIO.DTM500.Library.TraceLvl.Error, "clsDataBag.ChannelData (let): Invalid index");
+                this.objDebugging.TraceMessage(DRAVEVIO.DTM500.Library.TraceLvl.TRC_ERROR, "clsDataBag.ChannelData (let): Invalid index");
             }
         }
     } //eoc

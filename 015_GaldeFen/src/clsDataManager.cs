@@ -64,7 +64,7 @@ namespace GaldeFen
         private ArrayList privFdtModules;
         private Hashtable privFdtParameters;
         private Hashtable privFdtChannels;
-        private string privDeviceDiagnosisStatus = DeviceDiagnosisStatus.DeviceDiagnosisOk.ToString();
+        private string privDeviceDiagnosisStatus = DeviceDiagnosisStatus.OutputSignaValid.ToString();
         private string privDeviceDiagnosisDesc = string.Empty;
         private string strTrendInstanceTime = string.Empty;
         private string strTrendLogEnabled = string.Empty;
@@ -126,14 +126,14 @@ namespace GaldeFen
 
             // BMCP Data private
             fncResult = privAppletItemManager.GetItemHandle("&&private&&BMCP_DATA", out intBMCPDataHdl);
-            if (fncResult == GeneralCodes.Successfull)
+            if (fncResult == GeneralCodes.S_OK)
             {
                 // BMCP_DATA is reset to "0000" on every registration. BMCP_UpdateFromDTM later
                 // lets this item's content override the merged BMCP.
                 string strTemp = "0000";
-                if (GeneralCodes.Successfull != privAppletItemManager.fncPutStringValue(intBMCPDataHdl, strTemp))
+                if (GeneralCodes.S_OK != privAppletItemManager.fncPutStringValue(intBMCPDataHdl, strTemp))
                 {
-                    privObjDebugging.TraceMessage(TraceLvl.TraceError,
+                    privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR,
                                                   "Writing AppletItem >>&&private&&BMCP_DATA<< failed!");
                 }
             }
@@ -162,17 +162,17 @@ namespace GaldeFen
                                 USR_TREND_INSTANCE_TIME);
             ViewHelper_Register("&&private&&PROFIBUSCondensedStatus", ref iDummy, USR_PA_CONDENSED_STATUS);
 
-            return ViewResult.Successfull;
+            return ViewResult.S_OK;
         }
 
         ViewResult IView.Show()
         {
-            return ViewResult.Successfull;
+            return ViewResult.S_OK;
         }
 
         ViewResult IView.Hide()
         {
-            return ViewResult.Successfull;
+            return ViewResult.S_OK;
         }
 
         ViewResult IView.NotifyChanged(int lAppletItemHandle, bool bShadowValue, int lStateInfo, int lUserlong)
@@ -187,8 +187,8 @@ namespace GaldeFen
 
             if (privAppletItemManager == null)
             {
-                privObjDebugging.TraceMessage(TraceLvl.TraceError, "clsDataManager: privAppletItemManager Is null");
-                return ViewResult.NotSuccessfull;
+                privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR, "clsDataManager: privAppletItemManager Is null");
+                return ViewResult.E_FAIL;
             }
             // The GSD file, import flag and condensed status are taken whatever the state bits
             // are. The other items run business rules only when neither state bit 4 nor bit 16 is
@@ -219,7 +219,7 @@ namespace GaldeFen
                                 string strStatus = ViewHelper_DeviceDiagnosisStatus;
                                 strMemoText = ViewHelper_DeviceDiagnosisDescription;
                                 if (strStatus.Equals(string.Empty) && strMemoText.Equals(string.Empty))
-                                    return ViewResult.Successfull;
+                                    return ViewResult.S_OK;
 
                                 // The audit event is sent only when status or description actually
                                 // changed. An empty status with an empty description is ignored
@@ -276,14 +276,14 @@ namespace GaldeFen
                     }
                     break;
             }
-            return ViewResult.Successfull;
+            return ViewResult.S_OK;
         }
 
         ViewResult IView.Destroy()
         {
             privAppletItemManager = null;
             Instance_Destroy();
-            return ViewResult.Successfull;
+            return ViewResult.S_OK;
         }
 
         #endregion IView members
@@ -298,7 +298,7 @@ namespace GaldeFen
 
         void IFbInstanceData.DeleteParameter(IFdtContext Context, string InstanceID, string FdtName)
         {
-            throw new Exception(GeneralCodes.CmdNotSupported.ToString());
+            throw new Exception(GeneralCodes.E_FUNCTIONNOTSUPPORTED.ToString());
         }
 
         void IFbInstanceData.OpenInstance(IFdtContext Context, string InstanceID, ref string sConnection)
@@ -321,14 +321,14 @@ namespace GaldeFen
                 if (XML_FdtVariable_Read(Name, ref strValue))
                     return strValue;
 
-                throw new ItemNotFoundException(GeneralCodes.ItemNotFound.ToString());
+                throw new ItemNotFoundException(GeneralCodes.AIM_E_ITEM_NOT_EXIST.ToString());
             }
-            throw new ItemNotFoundException(GeneralCodes.ItemNotFound.ToString());
+            throw new ItemNotFoundException(GeneralCodes.AIM_E_ITEM_NOT_EXIST.ToString());
         }
 
         void IFbInstanceData.WriteParameter(IFdtContext Context, string InstanceID, string Name, object ParameterValue)
         {
-            throw new Exception(GeneralCodes.CmdNotSupported.ToString());
+            throw new Exception(GeneralCodes.E_FUNCTIONNOTSUPPORTED.ToString());
         }
 
         void IFbInstanceData.WriteParameterInfo(IFdtContext Context, string InstanceID, IFdtParameter Parameter)
@@ -344,7 +344,7 @@ namespace GaldeFen
 
         string IFbInstanceData.fncC2VBString(ref object cstring)
         {
-            throw new Exception(GeneralCodes.CmdNotSupported.ToString());
+            throw new Exception(GeneralCodes.E_FUNCTIONNOTSUPPORTED.ToString());
         }
 
         #endregion IFbInstanceData members
@@ -434,13 +434,13 @@ namespace GaldeFen
 
                 if (0 != privGSDParser.parseGsdFile(GsdFilePath))
                 {
-                    privObjDebugging.TraceMessage(TraceLvl.TraceError, "Invalid GSD file : " + GsdFilePath);
+                    privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Invalid GSD file : " + GsdFilePath);
                     return;
                 }
             }
             catch (Exception objError)
             {
-                privObjDebugging.TraceMessage(TraceLvl.TraceError, "Loading COMGSDPARSER failed! : " + objError.Message);
+                privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Loading COMGSDPARSER failed! : " + objError.Message);
                 return;
             }
 
@@ -653,7 +653,7 @@ namespace GaldeFen
                 BMCP_GetSlaveData(ref strConfig, ref strParam);
 
                 if (strConfig.Length == 0)
-                    privObjDebugging.TraceMessage(TraceLvl.TraceError, "Error: Configuration is empty");
+                    privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Error: Configuration is empty");
 
                 // The Cfg block length word counts the Cfg bytes plus its own 2 bytes. For
                 // example, config "A1B2" is 2 bytes, so it becomes "0004A1B2" and ConfigDataLen is
@@ -662,7 +662,7 @@ namespace GaldeFen
                 ConfigDataLen = strConfig.Length / 2;
 
                 if (strParam.Length == 0)
-                    privObjDebugging.TraceMessage(TraceLvl.TraceError, "Error: Parameter is empty");
+                    privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Error: Parameter is empty");
 
                 // The Prm block length is the Prm bytes, plus 2 for its length word, plus the 7
                 // fixed bytes built on the next lines (4 zero bytes, 2 Ident_Number bytes, 1 zero
@@ -807,7 +807,7 @@ namespace GaldeFen
 
             No_of_lines = (BMCP.Length / 2) - 1;
 
-            privObjDebugging.TraceMessage(TraceLvl.TraceLog, "Bus Master Configuration Part data:");
+            privObjDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Bus Master Configuration Part data:");
 
             for (i = 0; i <= No_of_lines; i++)
             {
@@ -822,13 +822,13 @@ namespace GaldeFen
                     strText = strText + (BMCP.Substring(i * 2, 2)) + ", ";
                     if (((i + 1) % 8) == 0)
                     {
-                        privObjDebugging.TraceMessage(TraceLvl.TraceLog, strText);
+                        privObjDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, strText);
                         strText = "";
                     }
                 }
             }
             if (strText != "")
-                privObjDebugging.TraceMessage(TraceLvl.TraceLog, strText);
+                privObjDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, strText);
         }
 
         private void BMCP_UpdateFromDTM(ref string BMCPCurrent)
@@ -840,18 +840,18 @@ namespace GaldeFen
             string strPA2Merged;
             string strTemp = string.Empty;
 
-            privObjDebugging.TraceMessage(TraceLvl.TraceLog, "Execute clsDataManager::BMCP_UpdateFromDTM");
+            privObjDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Execute clsDataManager::BMCP_UpdateFromDTM");
 
-            privObjDebugging.TraceMessage(TraceLvl.TraceLog, "Current BMCP:" + BMCPCurrent);
+            privObjDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Current BMCP:" + BMCPCurrent);
 
             // Characters 4..31 are header bytes 2..15, the part after the overall length word.
             // They are kept as they are; only the length word is recomputed at the end.
             strPA1Merged = BMCPCurrent.Substring(4, 28);
-            privObjDebugging.TraceMessage(TraceLvl.TraceLog, "BMCP P1:" + strPA1Merged);
+            privObjDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "BMCP P1:" + strPA1Merged);
 
             BMCP_GetSlaveData(ref strConfigSection, ref strPA1);
 
-            privObjDebugging.TraceMessage(TraceLvl.TraceLog, "Slave data:" + strPA1 + ", " + strConfigSection);
+            privObjDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Slave data:" + strPA1 + ", " + strConfigSection);
             strConfigSection = BMCP_LengthWord((strConfigSection.Length / 2) + 2) + strConfigSection;
 
             // ok here we get the configured modules user parameters and adding it to the existing one...
@@ -861,7 +861,7 @@ namespace GaldeFen
             // The new length word counts its own 2 bytes. For example, 7 fixed bytes plus 5 Prm
             // bytes gives 14, written as "000E".
             strPA2 = BMCP_LengthWord((strPA2.Length / 2) + 2) + strPA2;
-            privObjDebugging.TraceMessage(TraceLvl.TraceLog, "Merged Prm_data:" + strPA2);
+            privObjDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Merged Prm_data:" + strPA2);
 
             // This reads the length word at hex position 33 (1-based), which is the word just
             // after the 16-byte header: the User_Prm block length in bytes. Doubling it gives hex
@@ -875,26 +875,26 @@ namespace GaldeFen
             // the GAP/SAP tail that is carried over unchanged.
             int skipbyte = strPA1Merged.Length + 4;
             strPA1 = BMCPCurrent.Substring(diaglenbyte + gaplenbyte + skipbyte);
-            privObjDebugging.TraceMessage(TraceLvl.TraceLog, "BCMP P2: " + strPA1);
+            privObjDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "BCMP P2: " + strPA1);
 
             strPA2Merged = strPA1Merged + strPA2 + strConfigSection + strPA1;
 
             // The overall length word also counts itself: the merged body bytes + 2.
             BMCPCurrent = BMCP_LengthWord((strPA2Merged.Length / 2) + 2) + strPA2Merged;
-            privObjDebugging.TraceMessage(TraceLvl.TraceLog, "Merged BMCP:" + BMCPCurrent);
+            privObjDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Merged BMCP:" + BMCPCurrent);
 
             // If the BMCP_DATA applet item can be read and holds no NUL character, its content
             // replaces the merged result completely. That includes the "0000" written to it during
             // view registration.
-            if (GeneralCodes.Successfull != privAppletItemManager.fncGetStringValue(intBMCPDataHdl, ref strTemp))
-                privObjDebugging.TraceMessage(TraceLvl.TraceError,
+            if (GeneralCodes.S_OK != privAppletItemManager.fncGetStringValue(intBMCPDataHdl, ref strTemp))
+                privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR,
                                               "Reading AppletItem >>&&private&&BMCP_DATA<< failed!");
             else
             {
                 if (!strTemp.Contains("\0"))
                 {
                     BMCPCurrent = strTemp;
-                    privObjDebugging.TraceMessage(TraceLvl.TraceLog, "Retrieved from DTM, BMCP:" + BMCPCurrent);
+                    privObjDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Retrieved from DTM, BMCP:" + BMCPCurrent);
                 }
             }
         }
@@ -1054,7 +1054,7 @@ namespace GaldeFen
                                     objElemDtmDevice.AppendChild(objElemBusInfo);
                                     break;
                                 default:
-                                    privObjDebugging.TraceMessage(TraceLvl.TraceWarning,
+                                    privObjDebugging.TraceMessage(TraceLvl.TRC_WARNING,
                                                                   "no protocol specific bus information to add");
                                     break;
                             }
@@ -1089,19 +1089,19 @@ namespace GaldeFen
                     }
                     else
                     {
-                        privObjDebugging.TraceMessage(TraceLvl.TraceError,
+                        privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR,
                                                       "IDtmParameter_InitNew: Device type identification failed!");
                     }
                 }
                 else
                 {
-                    privObjDebugging.TraceMessage(TraceLvl.TraceError,
+                    privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR,
                                                   "IDtmParameter_InitNew: Missing element: fdt:DtmDeviceType");
                 }
             }
             else
             {
-                privObjDebugging.TraceMessage(TraceLvl.TraceError,
+                privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR,
                                               "IDtmParameter_InitNew: XML file fault for DeviceType");
             }
             if (blnResult)
@@ -1135,7 +1135,7 @@ namespace GaldeFen
                 }
                 else
                 {
-                    privObjDebugging.TraceMessage(TraceLvl.TraceError, "IDtmParameter_InitNew: Loading DTM failed!");
+                    privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmParameter_InitNew: Loading DTM failed!");
                     blnResult = false;
                 }
             }
@@ -1223,7 +1223,7 @@ namespace GaldeFen
             try
             {
                 tempXML.LoadXml(xmlstr);
-                privObjDebugging.TraceMessage(TraceLvl.TraceLog, "Repairing XML Data cache");
+                privObjDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Repairing XML Data cache");
                 xmlstr = xmlstr.Replace("xmlns=\"\"", "");
                 xmlstr = xmlstr.Replace("<fdt:DtmDeviceType xmlns:fdt=\"x-schema:FDTDataTypesSchema.xml\"",
                                         "<fdt:DtmDeviceType");
@@ -1245,11 +1245,11 @@ namespace GaldeFen
                 }
                 catch (XmlException errormsg2)
                 {
-                    privObjDebugging.TraceMessage(TraceLvl.TraceError, "XML Data chache still invalid!");
+                    privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR, "XML Data chache still invalid!");
                     privObjXMLHelper.Handle_XMLException("XML Data cache", ref errormsg2);
                     privObjXMLHelper.XML_Trace(ref objXmlDataCache, "InvalidCache");
                 }
-                privObjDebugging.TraceMessage(TraceLvl.TraceLog, "Writeback repaired XML Cache");
+                privObjDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Writeback repaired XML Cache");
                 objXmlDataCache = tempXML;
             }
 
@@ -1373,12 +1373,12 @@ namespace GaldeFen
                         if (objExVar != null)
                             objExVar.AppendChild(objElemSource);
                         else
-                            privObjDebugging.TraceMessage(TraceLvl.TraceError,"IDtmParameterExt_SetParameters -- Exported Variables Node is missing - SOMETHING IS REALLY WRONG..");
+                            privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR,"IDtmParameterExt_SetParameters -- Exported Variables Node is missing - SOMETHING IS REALLY WRONG..");
                     }
                 }
                 else
                 {
-                    privObjDebugging.TraceMessage(TraceLvl.TraceLog,
+                    privObjDebugging.TraceMessage(TraceLvl.TRC_INFO_DB,
                                                   "objElemBusInfo - Exported variable list is empty");
                 }
 
@@ -1407,14 +1407,14 @@ namespace GaldeFen
                         }
                         else
                         {
-                            privObjDebugging.TraceMessage(TraceLvl.TraceLog,
+                            privObjDebugging.TraceMessage(TraceLvl.TRC_INFO_DB,
                                                           "IDtmParameterExt_SetParameters - objElemBusdata Is null");
                         }
                     }
                 }
                 else
                 {
-                    privObjDebugging.TraceMessage(TraceLvl.TraceLog,
+                    privObjDebugging.TraceMessage(TraceLvl.TRC_INFO_DB,
                                                   "IDtmParameterExt_SetParameters - objElemBusInfo Is null");
                 }
 
@@ -1520,7 +1520,7 @@ namespace GaldeFen
                     dtmElement.SetAttribute("dataSetState", "x-schema:FDTDataTypesSchema.xml", DataSetState);
             }
             else
-                privObjDebugging.TraceMessage(TraceLvl.TraceError, "Element is empty in  IDtmParameterExt_SetParameterStates");
+                privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Element is empty in  IDtmParameterExt_SetParameterStates");
         }
 
         internal void IDtmParameterExt_SetModifiedinDeviceState(bool Modified)
@@ -1576,14 +1576,14 @@ namespace GaldeFen
                         }
                         else
                         {
-                            privObjDebugging.TraceMessage(TraceLvl.TraceLog,
+                            privObjDebugging.TraceMessage(TraceLvl.TRC_INFO_DB,
                                                           "IDtmParameterExt_UpdateBusInformationandTag - objElemBusdata Is null");
                         }
                     }
                 }
                 else
                 {
-                    privObjDebugging.TraceMessage(TraceLvl.TraceLog,
+                    privObjDebugging.TraceMessage(TraceLvl.TRC_INFO_DB,
                                                   "IDtmParameterExt_UpdateBusInformationandTag - objElemBusInfo Is null");
                 }
 
@@ -1684,9 +1684,9 @@ namespace GaldeFen
                         }
 
                         strPAModulesSelected = string.Join("|", arrSelected);
-                        if (GeneralCodes.Successfull != privAppletItemManager.fncPutStringValue(intPAModulesSelectedHdl, strPAModulesSelected))
+                        if (GeneralCodes.S_OK != privAppletItemManager.fncPutStringValue(intPAModulesSelectedHdl, strPAModulesSelected))
                         {
-                            privObjDebugging.TraceMessage(TraceLvl.TraceWarning, "Unable to write the Selected modules");
+                            privObjDebugging.TraceMessage(TraceLvl.TRC_WARNING, "Unable to write the Selected modules");
                         }
                     }
                 }
@@ -1781,7 +1781,7 @@ namespace GaldeFen
                     }
                 }
                 else
-                    privObjDebugging.TraceMessage(TraceLvl.TraceError, "Invalid XML document containing changed data");
+                    privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Invalid XML document containing changed data");
             }
         }
 
@@ -1947,16 +1947,16 @@ namespace GaldeFen
                     }
 
                     if (objParameters == null)
-                        privObjDebugging.TraceMessage(TraceLvl.TraceError,
+                        privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR,
                                                       "Parameters not available in Imported XML!");
                     else
                     {
                         objDoc.LoadXml(objParameters.InnerText);
                         if (objDoc != null)
-                            privObjDebugging.TraceMessage(TraceLvl.TraceLog,
+                            privObjDebugging.TraceMessage(TraceLvl.TRC_INFO_DB,
                                                           "Parameters available in Imported XML!");
                         else
-                            privObjDebugging.TraceMessage(TraceLvl.TraceError,
+                            privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR,
                                                           "Parameters not available in Imported XML!");
                     }
                 }
@@ -1984,7 +1984,7 @@ namespace GaldeFen
                 return true;
             }
             objXmlDataCache.LoadXml(XmlBackupString);
-            privObjDebugging.TraceMessage(TraceLvl.TraceError,
+            privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR,
                                           "IDtmImportExport.Import() : Failed - Restored backup cache");
             return false;
         }
@@ -2003,7 +2003,7 @@ namespace GaldeFen
                 }
                 if (importedelement == null)
                 {
-                        privObjDebugging.TraceMessage(TraceLvl.TraceError, "Imported XML does not have element : DTMParameter");
+                        privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Imported XML does not have element : DTMParameter");
                         return false;
                 }
 
@@ -2036,22 +2036,22 @@ namespace GaldeFen
                                     // imported side is trimmed. The device type id is not checked.
                                     if (vendorId.Trim() == vendorIddtm && classificationId.Trim() == classIddtm )
                                         {
-                                            privObjDebugging.TraceMessage(TraceLvl.TraceLog,
+                                            privObjDebugging.TraceMessage(TraceLvl.TRC_INFO_DB,
                                                                           "Imported XML is valid and of correct device type");
                                             blnResult = true; 
                                         }
                                     else
-                                        privObjDebugging.TraceMessage(TraceLvl.TraceError, "Imported XML is for the Different device type! Data cannot be imported...");
+                                        privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Imported XML is for the Different device type! Data cannot be imported...");
                                 }
                         }
-                        else privObjDebugging.TraceMessage(TraceLvl.TraceError, "privateXMLDataCache does not contain fdt device type element");
+                        else privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR, "privateXMLDataCache does not contain fdt device type element");
                     }
                 }
                 else
-                    privObjDebugging.TraceMessage(TraceLvl.TraceError, "Imported XML does not contain fdt device type element");
+                    privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Imported XML does not contain fdt device type element");
             }
             else
-                privObjDebugging.TraceMessage(TraceLvl.TraceError, "Imported XML is empty");
+                privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Imported XML is empty");
 
             return blnResult;
         }
@@ -2150,7 +2150,7 @@ namespace GaldeFen
             strUserWhoHasLockedDataSet = UserName;
             
             ViewHelper_WriteLockStatus(true);
-            privObjDebugging.TraceMessage(TraceLvl.TraceLog, " Fram Frame Application: Data set locked by : " +
+            privObjDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, " Fram Frame Application: Data set locked by : " +
                                                              ((UserName.Length > 0) ? UserName : "Unknown user"));
         }
 
@@ -2165,7 +2165,7 @@ namespace GaldeFen
                     strUserWhoHasLockedDataSet = "";
             }
             else
-                privObjDebugging.TraceMessage(TraceLvl.TraceError,
+                privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR,
                                             "Unlocking data set not allowed for: " + UserName);
         }
 
@@ -2233,7 +2233,7 @@ namespace GaldeFen
 
             // set up fdt parammeters
             privFdtParameters = new Hashtable();
-            privObjPublics.objFdtFileParser.GetNumber(Section.SECTION_PARAMETER, out intCount);
+            privObjPublics.objFdtFileParser.GetNumber(Section.SecParameters, out intCount);
 
             if (intCount > 0)
             {
@@ -2248,7 +2248,7 @@ namespace GaldeFen
 
             }
 
-            privObjPublics.objFdtFileParser.GetNumber(Section.SECTION_FDT_PARAMETER, out intCount);
+            privObjPublics.objFdtFileParser.GetNumber(Section.SecFdtParameters, out intCount);
 
             if (intCount > 0)
             {
@@ -2298,7 +2298,7 @@ namespace GaldeFen
             }
 
             // set up fdt channels
-            privObjPublics.objFdtFileParser.GetNumber(Section.SECTION_CHANNEL, out intCount);
+            privObjPublics.objFdtFileParser.GetNumber(Section.SecChannels, out intCount);
 
             if (intCount > 0)
             {
@@ -2322,7 +2322,7 @@ namespace GaldeFen
             {
                 if (privFdtChannels.Count > 0)
                 {
-                    privObjPublics.objFdtFileParser.GetNumber(Section.SECTION_MODULE, out intCount);
+                    privObjPublics.objFdtFileParser.GetNumber(Section.SecModuls, out intCount);
 
                     if (intCount > 0)
                     {
@@ -2430,7 +2430,7 @@ namespace GaldeFen
         {
             PropBag = new clsDataBag();
 
-            privObjDebugging.TraceMessage(TraceLvl.TraceLog, "Save_To_PropertyBag - Begin ... " );
+            privObjDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Save_To_PropertyBag - Begin ... " );
 
             IDtmMultiUser_Parameters_ClearAll();
 
@@ -2472,15 +2472,15 @@ namespace GaldeFen
                         }
                     }
 
-                    privObjDebugging.TraceMessage(TraceLvl.TraceLog, "Save_To_PropertyBag: ... Done!" );
+                    privObjDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Save_To_PropertyBag: ... Done!" );
                 }
                 else
                 {
-                    privObjDebugging.TraceMessage(TraceLvl.TraceLog, "Save_To_PropertyBag:... Done! - Number of Channels = 0");
+                    privObjDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Save_To_PropertyBag:... Done! - Number of Channels = 0");
                 }
                 return true;
             }
-            privObjDebugging.TraceMessage(TraceLvl.TraceError, "Save_To_PropertyBag: Channel collection = null" );
+            privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Save_To_PropertyBag: Channel collection = null" );
             return false;
         }
 
@@ -2495,7 +2495,7 @@ namespace GaldeFen
             string strGSDFile = string.Empty;
             bool blnResult = false;
 
-            privObjDebugging.TraceMessage(TraceLvl.TraceLog, "Load_From_PropertyBag - Begin ... ");
+            privObjDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Load_From_PropertyBag - Begin ... ");
 
             if (Instance_SetupDataCache(PropBag.XMLParameterData))
             {
@@ -2531,34 +2531,34 @@ namespace GaldeFen
                                                                                            PropBag.Get_XMLChannelData(i),
                                                                                            false))
                                     {
-                                        privObjDebugging.TraceMessage(TraceLvl.TraceError,
+                                        privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR,
                                                                       "Load_From_PropertyBag: SetChannelparameters failed!");
                                     }
                                     i += 1 ;
                                 }
 
-                                privObjDebugging.TraceMessage(TraceLvl.TraceLog, "Load_From_PropertyBag: Done !!");
+                                privObjDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Load_From_PropertyBag: Done !!");
                             }
                             else
                             {
-                                 privObjDebugging.TraceMessage(TraceLvl.TraceLog,
+                                 privObjDebugging.TraceMessage(TraceLvl.TRC_INFO_DB,
                                                       "Load_From_PropertyBag: Done !! - Number of Channels = 0");
                                 return true;
                             }
                         }
                         else
-                            privObjDebugging.TraceMessage(TraceLvl.TraceLog,
+                            privObjDebugging.TraceMessage(TraceLvl.TRC_INFO_DB,
                                                           "Load_From_PropertyBag: Channel collection = null");
                     }
                     else
-                        privObjDebugging.TraceMessage(TraceLvl.TraceError, "Load_From_PropertyBag: DTM didn//t load!");
+                        privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Load_From_PropertyBag: DTM didn//t load!");
                 }
                 else
-                    privObjDebugging.TraceMessage(TraceLvl.TraceError,
+                    privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR,
                                                   "Load_From_PropertyBag: Device type not identified!");
             }
             else
-                privObjDebugging.TraceMessage(TraceLvl.TraceLog, "Load_From_PropertyBag: Parameters not loaded!");
+                privObjDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Load_From_PropertyBag: Parameters not loaded!");
 
             return blnResult;
         }
@@ -2576,7 +2576,7 @@ namespace GaldeFen
             ArrayList objArrayChannels = null;
             var CurrProtocol = XML_GetProtocolId;
 
-            privObjDebugging.TraceMessage(TraceLvl.TraceLog, "Inside IDtmChannel_GetChannels");
+            privObjDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Inside IDtmChannel_GetChannels");
 
             if (CurrProtocol == PROTOCOLID_PA1 || CurrProtocol == PROTOCOLID_PA2)
             {
@@ -2593,13 +2593,13 @@ namespace GaldeFen
                                 objArrayChannels.Add(enumerator.Value);
                             }
                         }
-                        privObjDebugging.TraceMessage(TraceLvl.TraceLog,
+                        privObjDebugging.TraceMessage(TraceLvl.TRC_INFO_DB,
                                            "returning from IDtmChannel_GetChannels - Channel count = " +
                                            objArrayChannels.Count);
                     }
                 }
                 else
-                    privObjDebugging.TraceMessage(TraceLvl.TraceLog,
+                    privObjDebugging.TraceMessage(TraceLvl.TRC_INFO_DB,
                                                   "returning from IDtmChannel_GetChannels - privConfiguredModules is nulll");
             }
 
@@ -2614,9 +2614,9 @@ namespace GaldeFen
             get
             {
                 bool blnStateLocked = false;
-                if (GeneralCodes.Successfull != privAppletItemManager.fncGetBooleanValue(intFdtLockedItemHdl, ref blnStateLocked))
+                if (GeneralCodes.S_OK != privAppletItemManager.fncGetBooleanValue(intFdtLockedItemHdl, ref blnStateLocked))
                 {
-                    privObjDebugging.TraceMessage(TraceLvl.TraceError,
+                    privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR,
                                                   "Reading AppletItem >>&&private_Fdt&&Locked<< failed!");
                     blnStateLocked = false;
                 }
@@ -2626,9 +2626,9 @@ namespace GaldeFen
 
         internal void ViewHelper_SetImportActiveStatus(bool IsActive)
         {
-            if (GeneralCodes.Successfull != privAppletItemManager.fncPutBooleanValue(intImportActiveHdl, IsActive))
+            if (GeneralCodes.S_OK != privAppletItemManager.fncPutBooleanValue(intImportActiveHdl, IsActive))
             {
-                privObjDebugging.TraceMessage(TraceLvl.TraceError,
+                privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR,
                                               "Writing AppletItem >>&&private&&ImportActive<< failed!");
             }
         }
@@ -2733,7 +2733,7 @@ namespace GaldeFen
 
             }
             else
-                privObjDebugging.TraceMessage(TraceLvl.TraceError,"GetSupportedLanguages - Missing XML Node - No supported languages found");
+                privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR,"GetSupportedLanguages - Missing XML Node - No supported languages found");
 
             
             return strLanguageIds;
@@ -2775,10 +2775,10 @@ namespace GaldeFen
                         returnResult = dtmElement.GetAttribute("dataSetState", "x-schema:FDTDataTypesSchema.xml");
                 }
                 else
-                    privObjDebugging.TraceMessage(TraceLvl.TraceError, "Parser contents corrupt, unable to find element FDT");
+                    privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Parser contents corrupt, unable to find element FDT");
             }
             else
-                privObjDebugging.TraceMessage(TraceLvl.TraceError, "privateXMLDataCache Is null");
+                privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR, "privateXMLDataCache Is null");
 
             return returnResult;
         }
@@ -2813,24 +2813,24 @@ namespace GaldeFen
 
         private void ViewBr_DirtyStatus()
         {
-            privObjDebugging.TraceMessage(TraceLvl.TraceLog,"ViewBr_DirtyStatus " );
+            privObjDebugging.TraceMessage(TraceLvl.TRC_INFO_DB,"ViewBr_DirtyStatus " );
             if (ViewHelper_StatusDirty)
             {
-                privObjDebugging.TraceMessage(TraceLvl.TraceLog, "ViewBr_DirtyStatus-dtmstatus--> " + privClsTkDispatcher.DtmStatus.ToString());
+                privObjDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "ViewBr_DirtyStatus-dtmstatus--> " + privClsTkDispatcher.DtmStatus.ToString());
                 if (privClsTkDispatcher.DtmStatus == DtmStatus.DtmIsNewEnabled)
                 {
                     IDtmParameterExt_SetParameterStates("transient", "default");
-                    privObjDebugging.TraceMessage(TraceLvl.TraceLog, "ViewBr_DirtyStatus - Transient/Modified");
+                    privObjDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "ViewBr_DirtyStatus - Transient/Modified");
                 }
                 else
                 {
                     IDtmParameterExt_SetParameterStates("persistent", "allDataLoaded");
 
-                    privObjDebugging.TraceMessage(TraceLvl.TraceLog, "ViewBr_DirtyStatus - Persistent/Saved");
+                    privObjDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "ViewBr_DirtyStatus - Persistent/Saved");
                 }
             }
             else
-                privObjDebugging.TraceMessage(TraceLvl.TraceLog,"ViewBr_DirtyStatus - Saved");
+                privObjDebugging.TraceMessage(TraceLvl.TRC_INFO_DB,"ViewBr_DirtyStatus - Saved");
         }
 
         private bool ViewHelper_StatusDirty
@@ -2839,9 +2839,9 @@ namespace GaldeFen
             {
                 bool isDirty = false;
                 // A failed read counts as dirty.
-                if (GeneralCodes.Successfull != privAppletItemManager.fncGetBooleanValue(intDirtyHdl, ref isDirty))
+                if (GeneralCodes.S_OK != privAppletItemManager.fncGetBooleanValue(intDirtyHdl, ref isDirty))
                 {
-                    privObjDebugging.TraceMessage(TraceLvl.TraceError,
+                    privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR,
                                                   "Reading AppletItem >>&&private&&Dirty<< failed!");
                     isDirty = true;
                 }
@@ -2855,9 +2855,9 @@ namespace GaldeFen
             {
                 var localDataItem = 0;
                 // A failed read leaves 0, which is reported as that enum value.
-                if (GeneralCodes.Successfull != privAppletItemManager.GetUIntValue(intDeviceDiagnosisStatusHdl, ref localDataItem))
+                if (GeneralCodes.S_OK != privAppletItemManager.GetUIntValue(intDeviceDiagnosisStatusHdl, ref localDataItem))
                 {
-                    privObjDebugging.TraceMessage(TraceLvl.TraceError,
+                    privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR,
                                                   "Reading AppletItem >>&&private&&DiagnosisStatus<< failed!");
                 }
                 return ((DeviceDiagnosisStatus) localDataItem).ToString();
@@ -2869,10 +2869,10 @@ namespace GaldeFen
             get
             {
                 string localDataItem = string.Empty;
-                if (GeneralCodes.Successfull !=
+                if (GeneralCodes.S_OK !=
                     privAppletItemManager.fncGetStringValue(intDeviceDiagnosisDescHdl, ref localDataItem))
                 {
-                    privObjDebugging.TraceMessage(TraceLvl.TraceError,
+                    privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR,
                                                   "Reading AppletItem >>&&private&&DiagnosisDescription<< failed!");
                 }
                 return localDataItem.Trim('\0');
@@ -2881,18 +2881,18 @@ namespace GaldeFen
 
         private void ViewHelper_WriteAddress(String Address)
         {
-            if (GeneralCodes.Successfull !=
+            if (GeneralCodes.S_OK !=
                 privAppletItemManager.fncPutValueAsString(intAddressItemHdl, Address))
-                privObjDebugging.TraceMessage(TraceLvl.TraceError,
+                privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR,
                                               "Writing AppletItem >>&&private_PM&&Address<< failed!");
         }
 
         private void ViewHelper_ReadAddress(ref string Address)
         {
 
-            if (GeneralCodes.Successfull !=
+            if (GeneralCodes.S_OK !=
                 privAppletItemManager.fncGetAsString(intAddressItemHdl, ref Address, false))
-                privObjDebugging.TraceMessage(TraceLvl.TraceError,
+                privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR,
                                               "Reading AppletItem >>&&private_PM&&Address<< failed!");
             Address = Address.Trim('\0');
         }
@@ -2904,85 +2904,85 @@ namespace GaldeFen
         {
             if (!string.IsNullOrEmpty(strTrendLogEnabled))
             {
-                if (GeneralCodes.Successfull !=
+                if (GeneralCodes.S_OK !=
                     privAppletItemManager.fncPutValueAsString(intTrendAutoLogEnabledHdl, strTrendLogEnabled))
-                    privObjDebugging.TraceMessage(TraceLvl.TraceError,
+                    privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR,
                                                   "Writing AppletItem >>&&private&&TrendAutoLogEnabled<< failed!");
             }
 
             if (!string.IsNullOrEmpty(strTrendLogPath))
             {
-                if (GeneralCodes.Successfull !=
+                if (GeneralCodes.S_OK !=
                     privAppletItemManager.fncPutValueAsString(intTrendLogPathHdl, strTrendLogPath))
-                    privObjDebugging.TraceMessage(TraceLvl.TraceError,
+                    privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR,
                                                   "Writing AppletItem >>&&private&&TrendLogPath<< failed!");
             }
 
             if (!string.IsNullOrEmpty(strTrendInstanceTime))
             {
-                if (GeneralCodes.Successfull !=
+                if (GeneralCodes.S_OK !=
                     privAppletItemManager.fncPutValueAsString(intTrendInstanceTimeHdl, strTrendInstanceTime))
-                    privObjDebugging.TraceMessage(TraceLvl.TraceError,
+                    privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR,
                                                   "Writing AppletItem >>&&private&&TrendInstanceTime<< failed!");
             }
         }
 
         private void ViewHelper_GetTrendAutoLogEnabled()
         {
-            if (GeneralCodes.Successfull !=
+            if (GeneralCodes.S_OK !=
                 privAppletItemManager.fncGetStringValue(intTrendAutoLogEnabledHdl, ref strTrendLogEnabled))
-                privObjDebugging.TraceMessage(TraceLvl.TraceError,
+                privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR,
                                               "Reading AppletItem >>&&private&&TrendAutoLogEnabled<< failed!");
         }
 
         private void ViewHelper_GetTrendLogPath()
         {
-            if (GeneralCodes.Successfull !=
+            if (GeneralCodes.S_OK !=
                 privAppletItemManager.fncGetStringValue(intTrendLogPathHdl, ref strTrendLogPath))
-                privObjDebugging.TraceMessage(TraceLvl.TraceError,
+                privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR,
                                               "Reading AppletItem >>&&private&&TrendLogPath<< failed!");
         }
 
         private void ViewHelper_GetTrendInstanceTime()
         {
-            if (GeneralCodes.Successfull !=
+            if (GeneralCodes.S_OK !=
                 privAppletItemManager.fncGetStringValue(intTrendInstanceTimeHdl, ref strTrendInstanceTime))
-                privObjDebugging.TraceMessage(TraceLvl.TraceError,
+                privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR,
                                               "Reading AppletItem >>&&private&&TrendInstanceTime<< failed!");
         }
 
         private void ViewHelper_WriteTagname(String TagName)
         {
-            if (GeneralCodes.Successfull !=
+            if (GeneralCodes.S_OK !=
                 privAppletItemManager.fncPutValueAsString(intTagNameHdl, TagName))
-                privObjDebugging.TraceMessage(TraceLvl.TraceError,
+                privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR,
                                               "Writing AppletItem >>&&private_PM&&TagName<< failed!");
         }
 
         private void ViewHelper_ReadTagname(ref string TagName)
         {
-            if (GeneralCodes.Successfull !=
+            if (GeneralCodes.S_OK !=
                 privAppletItemManager.fncGetAsString(intTagNameHdl, ref TagName, false))
-                privObjDebugging.TraceMessage(TraceLvl.TraceError,
+                privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR,
                                               "Reading AppletItem >>&&private_PM&&TagName<< failed!");
             TagName = TagName.Trim('\0');
         }
 
         private void ViewHelper_WriteLockStatus(bool IsLocked)
         {
-            if (GeneralCodes.Successfull !=
+            if (GeneralCodes.S_OK !=
                 privAppletItemManager.fncPutBooleanValue(intFdtLockedItemHdl, IsLocked))
-                privObjDebugging.TraceMessage(TraceLvl.TraceError,
+                privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR,
                                               "Writing AppletItem >>&&private_Fdt&&Locked<< failed!");
         }
 
         private void ViewHelper_Register(String AppletItemName, ref int AppletItemHandle, int UserId)
         {
-            if (GeneralCodes.Successfull !=
+            if (GeneralCodes.S_OK !=
                 privAppletItemManager.fncRegisterViewAtAppletItem(AppletItemName, false, privViewHdl,
                                                                   ref AppletItemHandle, UserId, 0))
             {
-                privObjDebugging.TraceMessage(TraceLvl.TraceError,
+                privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR,
                                               "Registration for AppletItem >>" + AppletItemName + "<< failed!");
                 AppletItemHandle = -1;
             }
@@ -3135,7 +3135,7 @@ namespace GaldeFen
 
             var objParent = XML_fdt_DtmVariables_Select;
             if (objParent == null)
-                privObjDebugging.TraceMessage(TraceLvl.TraceWarning,
+                privObjDebugging.TraceMessage(TraceLvl.TRC_WARNING,
                                         "Unable to find Element: " + XML_fdt_DtmVariables_QueryString);
             else
             {
@@ -3146,7 +3146,7 @@ namespace GaldeFen
                 string strQuery = XML_FdtVariable_QueryString(VariableName);
                 objVariableElement = (XmlElement)objParent.SelectSingleNode(strQuery, objNamespaceMgr);
                 if (objVariableElement == null)
-                    privObjDebugging.TraceMessage(TraceLvl.TraceInfo, "Unable to find Variable: " + VariableName);
+                    privObjDebugging.TraceMessage(TraceLvl.TRC_INFO, "Unable to find Variable: " + VariableName);
             }
 
             return objVariableElement;
@@ -3223,7 +3223,7 @@ namespace GaldeFen
         /// </summary>
         private void XML_FdtVariable_Write(String VariablesName, string VariablesValue)
         {
-            privObjDebugging.TraceMessage(TraceLvl.TraceInfo,"XML_FdtVariable_Write: " + VariablesName + ", " + VariablesValue);
+            privObjDebugging.TraceMessage(TraceLvl.TRC_INFO,"XML_FdtVariable_Write: " + VariablesName + ", " + VariablesValue);
             XmlElement objVariableElement = XML_FdtVariable_Select(VariablesName);
             if (objVariableElement == null)
             {
@@ -3277,8 +3277,8 @@ namespace GaldeFen
                                 }
                                 catch (Exception eException)
                                 {
-                                    privObjDebugging.TraceMessage(TraceLvl.TraceError, eException.ToString());
-                                    privObjDebugging.TraceMessage(TraceLvl.TraceError,
+                                    privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR, eException.ToString());
+                                    privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR,
                                                                   "nodeBusCategories.Item(0) does not exist!");
                                     objAttrBusCategory = null;
                                 }
@@ -3287,14 +3287,14 @@ namespace GaldeFen
                                     strResult = objAttrBusCategory.Value;
                             }
                             else
-                                privObjDebugging.TraceMessage(TraceLvl.TraceError,
+                                privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR,
                                                               "Length of list fdt:BusCategory = 0");
                         }
                         else
-                            privObjDebugging.TraceMessage(TraceLvl.TraceError, "No elements named fdt:BusCategory");
+                            privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR, "No elements named fdt:BusCategory");
                     }
                     else
-                        privObjDebugging.TraceMessage(TraceLvl.TraceError, "Selecting element fdt:BusCategories failed!");
+                        privObjDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Selecting element fdt:BusCategories failed!");
 
                     if (strResult.Length == 0)
                         privObjXMLHelper.XML_Trace(ref objXmlDataCache, "ERROR_BUSCATEGORY");

@@ -220,7 +220,7 @@ namespace GaldeFen
             RegisterApplet("&&private_PB&&CHANNEL_RangeUnit", ref helpingVariable, USER_RANGEUNIT);
             RegisterApplet("&&private_PB&&DPAddress_BitPosition", ref helpingVariable, USER_DPADDBITPOS);
             RegisterApplet("&&private_PB&&DPAddress_BitLength", ref helpingVariable, USER_DPADDBITLENGTH);
-            return ViewResult.LIV_OK;
+            return ViewResult.S_OK;
         }
 
         // DRAVEVIO.DTM500.Library
@@ -228,7 +228,7 @@ namespace GaldeFen
         {
             // ignore bShadowValue
             // This Notify is only valid when LSI_NOT_LOADED is not set
-            if ((lStateInfo & (int)AppletItemStateInfo.LSI_NOT_LOADED) == 0)
+            if ((lStateInfo & (int)AppletItemState.APPLETITEM_STATE_FIRST_NOTIFY) == 0)
             {
                 // At first search correct channel (careful data race is possible!!!)
                 if (lUserlong == USER_CHANNELNAME)
@@ -238,11 +238,11 @@ namespace GaldeFen
                     // following notifications apply to this instance. If it arrives late, values
                     // meant for another channel can be taken over. On a failed read the previous
                     // name stays in effect.
-                    if (objAppletItemManager.fncGetStringValue(lAppletItemHandle, ref strNotifiedChannelName) != GeneralCodes.GC_OK)
+                    if (objAppletItemManager.fncGetStringValue(lAppletItemHandle, ref strNotifiedChannelName) != GeneralCodes.S_OK)
                     {
-                        objDebugging.TraceMessage(TraceLvl.TL_ERR, "clsDataManagerChannel - Unable to read private appletitem : &&private_PB&&ChannelName");//@
+                        objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "clsDataManagerChannel - Unable to read private appletitem : &&private_PB&&ChannelName");//@
                     }
-                    return ViewResult.LIV_OK;
+                    return ViewResult.S_OK;
                 }
 
                 // Check if channel of passed applet handle is our channel (can also be other channel)
@@ -254,7 +254,7 @@ namespace GaldeFen
                             int iData = 0;
                             // The bit position changes only on a successful read, so a failed read
                             // keeps the value read from the XML.
-                            if (objAppletItemManager.fncGetIntValue(lAppletItemHandle, ref iData) == GeneralCodes.GC_OK)
+                            if (objAppletItemManager.fncGetIntValue(lAppletItemHandle, ref iData) == GeneralCodes.S_OK)
                                 intFDTChannelDPAddressBitPosition = iData;
                             break;
 
@@ -271,25 +271,25 @@ namespace GaldeFen
                             // Range values are written into data items that Instance_Setup
                             // assigned. This works only for channels that have lower, upper and
                             // unit range parameters.
-                            if (objAppletItemManager.fncGetStringValue(lAppletItemHandle, ref strData) == GeneralCodes.GC_OK)
+                            if (objAppletItemManager.fncGetStringValue(lAppletItemHandle, ref strData) == GeneralCodes.S_OK)
                                 objFDTChannelRangeType.objDataItemRangeLow.DataItem_Value = strData;
                             break;
 
                         case USER_RANGEUPPER:
                             string strData1 = String.Empty;
-                            if (objAppletItemManager.fncGetStringValue(lAppletItemHandle, ref strData1) == GeneralCodes.GC_OK)
+                            if (objAppletItemManager.fncGetStringValue(lAppletItemHandle, ref strData1) == GeneralCodes.S_OK)
                                 objFDTChannelRangeType.objDataItemRangeHigh.DataItem_Value = strData1;
                             break;
 
                         case USER_RANGEUNIT:
                             string strData2 = String.Empty;
-                            if (objAppletItemManager.fncGetStringValue(lAppletItemHandle, ref strData2) == GeneralCodes.GC_OK)
+                            if (objAppletItemManager.fncGetStringValue(lAppletItemHandle, ref strData2) == GeneralCodes.S_OK)
                                 objFDTChannelRangeType.objDataItemRangeUnit.DataItem_Value = strData2;
                             break;
 
                         case USER_STATUSCHANNEL:
                             bool blnData = false;
-                            if (objAppletItemManager.fncGetBooleanValue(lAppletItemHandle, ref blnData) == GeneralCodes.GC_OK)
+                            if (objAppletItemManager.fncGetBooleanValue(lAppletItemHandle, ref blnData) == GeneralCodes.S_OK)
                                 blnXMLStatusChannel = blnData;
                             break;
 
@@ -298,7 +298,7 @@ namespace GaldeFen
                             // Overwrites the channel protection that SetChannelParameters read
                             // from the XML. The protection comparisons in the Xml_Read_* methods
                             // use this value.
-                            if (objAppletItemManager.fncGetBooleanValue(lAppletItemHandle, ref blnData1) == GeneralCodes.GC_OK)
+                            if (objAppletItemManager.fncGetBooleanValue(lAppletItemHandle, ref blnData1) == GeneralCodes.S_OK)
                                 blnFDTChannelProtected = blnData1;
                             break;
                         default:
@@ -306,19 +306,19 @@ namespace GaldeFen
                     }
                 }
             }
-            return ViewResult.LIV_OK;
+            return ViewResult.S_OK;
         }
 
         // DRAVEVIO.DTM500.Library
         ViewResult IView.Show()
         {
-            return ViewResult.LIV_OK;
+            return ViewResult.S_OK;
         }
 
         // DRAVEVIO.DTM500.Library
         ViewResult IView.Hide()
         {
-            return ViewResult.LIV_OK;
+            return ViewResult.S_OK;
         }
 
         // DRAVEVIO.DTM500.Library
@@ -327,7 +327,7 @@ namespace GaldeFen
             // Drops the manager reference. Registering again needs a new SetAppletItemManagRef
             // call.
             this.objAppletItemManager = null;
-            return ViewResult.LIV_OK;
+            return ViewResult.S_OK;
         }
 
         /// <summary>
@@ -408,8 +408,8 @@ namespace GaldeFen
         {
             // A failed registration is only traced. The item then never raises NotifyChanged, and
             // the matching field keeps whatever value the XML or Instance_Setup gave it.
-            if (objAppletItemManager.fncRegisterViewAtAppletItem(AppletItemName, false, intViewHdl, ref AppletItemHandle, UserDefinedConst, 0) != GeneralCodes.GC_OK)
-                objDebugging.TraceMessage(TraceLvl.TL_ERR, "Registration for AppletItem failed >>" + AppletItemName);
+            if (objAppletItemManager.fncRegisterViewAtAppletItem(AppletItemName, false, intViewHdl, ref AppletItemHandle, UserDefinedConst, 0) != GeneralCodes.S_OK)
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Registration for AppletItem failed >>" + AppletItemName);
         }
 
         private void Xml_Add_ChannelParameter_Alarms(ref XmlDocument XmlDoc, ref XmlElement XmlElemFdtChannel)
@@ -593,7 +593,7 @@ namespace GaldeFen
                     return XML_ATTR_INPUT;
                 // should never happen
                 default:
-                    objDebugging.TraceMessage(TraceLvl.TL_ERR, "Channel: Signal type identification error");
+                    objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Channel: Signal type identification error");
                     return "";
             }
         }
@@ -699,7 +699,7 @@ namespace GaldeFen
             XmlElement objXmlElemUnit = XmlDoc.CreateElement("fdt:Unit");
             objXmlElemUnit.AppendChild(objXmlElemEnumeratorVariable);
 
-            if (UnitDataItem.DataItem_EnumData(ref enumeratorDataValues, true) == GeneralCodes.GC_OK)
+            if (UnitDataItem.DataItem_EnumData(ref enumeratorDataValues, true) == GeneralCodes.S_OK)
             {
                 foreach (KeyValuePair<int, string> pair in enumeratorDataValues)
                 {
@@ -712,7 +712,7 @@ namespace GaldeFen
                 XmlElemParent.AppendChild(objXmlElemUnit);
             }
             else
-                objDebugging.TraceMessage(TraceLvl.TL_ERR, "Cannot read enumerator data from : " + UnitDataItem.DataItem_FdtName);
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Cannot read enumerator data from : " + UnitDataItem.DataItem_FdtName);
         }
 
         private void Xml_Read_Alarm(ref XmlDocument XmlDoc, FdtAlarmTypes AlarmType, bool IsProtected)
@@ -752,7 +752,7 @@ namespace GaldeFen
                 {
                     confirm = objXMLHelper.Fetch_XmlAttributeValue(objChannelNode, "protectedByChannelAssignment");
                     IsProtected = objXMLHelper.Convert_Status_to_Boolean(confirm);
-                    objDebugging.TraceMessage(TraceLvl.TL_INFO, "Channel protected = " + confirm); //@
+                    objDebugging.TraceMessage(TraceLvl.TRC_INFO, "Channel protected = " + confirm); //@
                     // The channel number is overwritten from the XML. Int32.Parse throws on a
                     // missing or non-numeric value, which the catch below only traces, so later
                     // steps still run.
@@ -772,7 +772,7 @@ namespace GaldeFen
             }
             catch (Exception e)
             {
-                objDebugging.TraceMessage(TraceLvl.TL_ERR, "Exception in Xml_Read_ChannelAttributes--" + e.Message + e.StackTrace);
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Exception in Xml_Read_ChannelAttributes--" + e.Message + e.StackTrace);
             }
         }
 
@@ -817,7 +817,7 @@ namespace GaldeFen
                     if (objXmlElem != null)
                         objFDTChannelSubstituteValue.DataItem_Value = objXMLHelper.Fetch_XmlAttributeValue(objXmlElem, "number");
                     else
-                        objDebugging.TraceMessage(TraceLvl.TL_ERR, "SetChanneldata: Access to : " + strXPath + " failed!");
+                        objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "SetChanneldata: Access to : " + strXPath + " failed!");
                 }
             }
 
@@ -850,12 +850,12 @@ namespace GaldeFen
                                     objFDTChannelSubstituteType.DataItem_Value = FdtSubstituteTypes.UpperRange.ToString();
                                     break;
                                 default:
-                                    objDebugging.TraceMessage(TraceLvl.TL_ERR, "XML document contains an invalid substituteType :" + strAttrVal);
+                                    objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "XML document contains an invalid substituteType :" + strAttrVal);
                                     break;
                             }
                         }
                         else
-                            objDebugging.TraceMessage(TraceLvl.TL_ERR, "SetChanneldata: Access to : " + strXPath + " failed!");
+                            objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "SetChanneldata: Access to : " + strXPath + " failed!");
                     }
 
                     if (IsProtected != blnFDTChannelProtected)
@@ -884,7 +884,7 @@ namespace GaldeFen
             }
             catch (IndexOutOfRangeException e)
             {
-                this.objDebugging.TraceMessage(TraceLvl.TL_ERR, "Empty channel description: " + ChannelName + ". " + e.Message + "-" + e.StackTrace);
+                this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Empty channel description: " + ChannelName + ". " + e.Message + "-" + e.StackTrace);
                 return false;
             }
 
@@ -899,13 +899,13 @@ namespace GaldeFen
                 }
                 catch (NullReferenceException e)
                 {
-                    this.objDebugging.TraceMessage(TraceLvl.TL_ERR, "Missing parameter >>" + ChannelMembers[intCntndx] + "<< for channel description >>" + ChannelName + "<<. " + e.Message + "-" + e.StackTrace);
+                    this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Missing parameter >>" + ChannelMembers[intCntndx] + "<< for channel description >>" + ChannelName + "<<. " + e.Message + "-" + e.StackTrace);
                     return false;
                 }
 
                 if (objChannelParameter == null)
                 {
-                    this.objDebugging.TraceMessage(TraceLvl.TL_ERR, "Missing parameter >>" + ChannelMembers[intCntndx] + "<< for channel description >>" + ChannelName + "<<.");
+                    this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Missing parameter >>" + ChannelMembers[intCntndx] + "<< for channel description >>" + ChannelName + "<<.");
                     return false;
                 }
 
@@ -954,7 +954,7 @@ namespace GaldeFen
                         break;
                     default:
                         // Unknown meanings are only traced and do not make setup fail.
-                        this.objDebugging.TraceMessage(TraceLvl.TL_ERR, "Parameter >>" + ChannelMembers[intCntndx] + "<< for channel description >>" + ChannelName + "<< makes no sense here!");
+                        this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Parameter >>" + ChannelMembers[intCntndx] + "<< for channel description >>" + ChannelName + "<< makes no sense here!");
                         break;
                 }
             }
@@ -980,7 +980,7 @@ namespace GaldeFen
 
             try
             {
-                this.objDebugging.TraceMessage(TraceLvl.TL_PROC, "Execute clsDataManagerChannel::IFdtChannelExt_SetChannelParameters");
+                this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Execute clsDataManagerChannel::IFdtChannelExt_SetChannelParameters");
 
                 // Load Xml Document
                 if (this.objXMLHelper.Load_XmlDoc(ref XmlDoc, ref objXmlDoc))
@@ -1018,7 +1018,7 @@ namespace GaldeFen
             {
                 // Any exception, such as a parse error, gives false. Fields already updated before
                 // the exception stay changed.
-                objDebugging.TraceMessage(TraceLvl.TL_ERR, "Exception in IFdtChannelExt_SetChannelParameters-" + ex.Message + ex.StackTrace);
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Exception in IFdtChannelExt_SetChannelParameters-" + ex.Message + ex.StackTrace);
                 return false;
             }
         }

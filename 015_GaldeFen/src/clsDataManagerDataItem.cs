@@ -40,13 +40,13 @@ namespace GaldeFen
             objAppletItemManager = clsAppletItemManager;
             // A failed lookup leaves the handle at -1, which the value accessors treat as an
             // invalid registration and answer with null or a traced no-op.
-            if (GeneralCodes.OK != objAppletItemManager.GetItemHandle(strAppletItemName, out intAppletItemHdl))
+            if (GeneralCodes.S_OK != objAppletItemManager.GetItemHandle(strAppletItemName, out intAppletItemHdl))
             {
-                objDebugging.TraceMessage(TraceLvl.TraceError, "Registering Applet Item >>" + strAppletItemName + "<< failed!");
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Registering Applet Item >>" + strAppletItemName + "<< failed!");
                 intAppletItemHdl = -1;
-                return ViewResult.Error;
+                return ViewResult.E_FAIL;
             }
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         ViewResult IView.NotifyChanged(int lAppletItemHandle, bool bShadowValue, int lStateInfo, int lUserlong)
@@ -55,25 +55,25 @@ namespace GaldeFen
 			// filter rebuild is skipped then.
 			if (objAppletItemManager == null)
 			{
-				objDebugging.TraceMessage(TraceLvl.TraceInfo, "clsDataManagerDataItem.objAppletItemManager Is null");
-				return ViewResult.Error;
+				objDebugging.TraceMessage(TraceLvl.TRC_INFO, "clsDataManagerDataItem.objAppletItemManager Is null");
+				return ViewResult.E_FAIL;
 			}
             // Every change notification recomputes which enumeration entries are currently
             // allowed.
             DataItem_EnumData_BuildFilterArray();
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         ViewResult IView.Hide()
         {
             // do nothing. Hide doesn't make sense in this construct. We don't have a "view"
-            return ViewResult.Error;
+            return ViewResult.E_FAIL;
         }
 
         ViewResult IView.Show()
         {
             // do nothing. Show doesn't make sense in this construct. We don't have a "view"
-            return ViewResult.Error;
+            return ViewResult.E_FAIL;
         }
 
         ViewResult IView.Destroy()
@@ -84,7 +84,7 @@ namespace GaldeFen
 
             DataItem_Destroy();
 
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         #endregion
@@ -119,7 +119,7 @@ namespace GaldeFen
                 // resulting bytes, so arrEnumData is expected to hold no more entries than those
                 // bytes.
                 int[] intAppletItemData = new int[10];
-                if (objAppletItemManager.fncGetOctets(intLimitsSetEnumDataHdl, ref intAppletItemData, false) == GeneralCodes.OK)
+                if (objAppletItemManager.fncGetOctets(intLimitsSetEnumDataHdl, ref intAppletItemData, false) == GeneralCodes.S_OK)
                 {
                     bytFilterArray = DTGHelper.IntArrToByteArr(intAppletItemData);
 
@@ -187,7 +187,7 @@ namespace GaldeFen
                     {
                     }
                     else
-                        objDebugging.TraceMessage(TraceLvl.TraceError, "Protection access for invalid AppletItem registration :" + strAppletItemName);
+                        objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Protection access for invalid AppletItem registration :" + strAppletItemName);
                 }
             }
         }
@@ -205,48 +205,48 @@ namespace GaldeFen
                 {
                     if (intAppletItemSize == 0)
                     {
-                        DataTypeId ubytDataTypeID = DataTypeId._INTEGER;
-                        FormatId udtFormatID = FormatId.NONE;
+                        DataTypeId ubytDataTypeID = DataTypeId.DataTypeId_Int;
+                        FormatId udtFormatID = FormatId.FormatId_None;
                         string strUnitString = string.Empty;
                         string strDescription = string.Empty;
 
                         int intSize = 0;
                         IDDManager objDDM = objPublics.objApplet.AppletItemManagerInstance.DDManagInst;
-                        GeneralCodes success = GeneralCodes.OK;
+                        GeneralCodes success = GeneralCodes.S_OK;
                         // This lookup overwrites the applet item handle obtained at registration
                         // with the description entry handle.
                         success = objDDM.GetEntryHandleByName("OBJECT", strAppletItemName, out intAppletItemHdl);
-                        if (GeneralCodes.OK == success)
+                        if (GeneralCodes.S_OK == success)
                         {
-                            if (GeneralCodes.OK != objDDM.GetObjectDataTypeInfo(intAppletItemHdl, out strDescription, out ubytDataTypeID, out intSize, out udtFormatID, out strUnitString))
+                            if (GeneralCodes.S_OK != objDDM.GetObjectDataTypeInfo(intAppletItemHdl, out strDescription, out ubytDataTypeID, out intSize, out udtFormatID, out strUnitString))
                             {
-                                objDebugging.TraceMessage(TraceLvl.TraceError, "Unable to read object data of >>" + strAppletItemName + "<< in SVD file!");
+                                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Unable to read object data of >>" + strAppletItemName + "<< in SVD file!");
                             }
 
                         }
-                        else { objDebugging.TraceMessage(TraceLvl.TraceError, "Unable to locate object >>" + strAppletItemName + "<< in SVD file!"); }
+                        else { objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Unable to locate object >>" + strAppletItemName + "<< in SVD file!"); }
                         objDDM = null;
 
                         // If either lookup fails, the type stays _INTEGER and the size 0, so the
                         // cached size stays 0.
                         switch (ubytDataTypeID)
                         {
-                            case DataTypeId._UNSIGNED:
+                            case DataTypeId.DataTypeId_UInt:
                                 intAppletItemSize = intSize;
                                 break;
-                            case DataTypeId.BOOLEAN:
+                            case DataTypeId.DataTypeId_Boolean:
                                 intAppletItemSize = 1;
                                 break;
-                            case DataTypeId.FLOATINGPOINT:
+                            case DataTypeId.DataTypeID_Float:
                                 intAppletItemSize = 32;
                                 break;
-                            case DataTypeId.TIMEVALUE:
+                            case DataTypeId.DataTypeId_HartDate:
                                 intAppletItemSize = 24;
                                 break;
-                            case DataTypeId._INTEGER:
+                            case DataTypeId.DataTypeId_Int:
                                 intAppletItemSize = intSize;
                                 break;
-                            case DataTypeId.BITENUMERATION:	//DTMSpecific
+                            case DataTypeId.DataTypeId_UInt:	//DTMSpecific
                                 // Bytes to bits, then a sixth of that: 3 bytes give 24 bits and a
                                 // size of 4 plus 1, i.e. 5, while 2 bytes give 16 bits and 16/6 =
                                 // 2.
@@ -254,19 +254,19 @@ namespace GaldeFen
                                 if ((intSize % 6) != 0) { intAppletItemSize = intSize / 6; }
                                 else { intAppletItemSize = intSize / 6 + 1; }
                                 break;
-                            case DataTypeId._PACKEDASCII:
+                            case DataTypeId.DataTypeId_PCA:
                                 // Packed ASCII and octet strings report their length in bits: 4
                                 // bytes give 32.
                                 intAppletItemSize = intSize * 8;
                                 break;
-                            case DataTypeId._OCTETSTRING:
+                            case DataTypeId.DataTypeId_Octets:
                                 intAppletItemSize = intSize * 8;
                                 break;
-                            case DataTypeId._UNINTEGER:
+                            case DataTypeId.DataTypeId_UInt:
                                 intAppletItemSize = intSize;
                                 break;
                             default:
-                                objDebugging.TraceMessage(TraceLvl.TraceError, "Datatype defined for FdtParameter>>" + strFdtParameterName + "<< is not supported!");
+                                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Datatype defined for FdtParameter>>" + strFdtParameterName + "<< is not supported!");
                                 break;
                         }
                     }
@@ -289,40 +289,40 @@ namespace GaldeFen
                     // When an applet item is a byte, it now returns "unsigned" (6.04.xx) instead of "byte".
 
                     IDDManager objDDM = objPublics.objApplet.AppletItemManagerInstance.DDManagInst;
-                    GeneralCodes success = GeneralCodes.OK;
+                    GeneralCodes success = GeneralCodes.S_OK;
                     success = objDDM.GetEntryHandleByName("OBJECT", strAppletItemName, out intAppletItemHdl);
 
-                    if (GeneralCodes.OK == success)
+                    if (GeneralCodes.S_OK == success)
                     {
-                        DataTypeId ubytDataTypeID = DataTypeId._INTEGER;
+                        DataTypeId ubytDataTypeID = DataTypeId.DataTypeId_Int;
                         int intSize = 0;
-                        FormatId udtFormatID = FormatId.NONE;
+                        FormatId udtFormatID = FormatId.FormatId_None;
                         string strUnitString = null, strDescription = null;
-                        if (GeneralCodes.OK == objDDM.GetObjectDataTypeInfo(intAppletItemHdl, out strDescription, out ubytDataTypeID, out intSize, out udtFormatID, out strUnitString))
+                        if (GeneralCodes.S_OK == objDDM.GetObjectDataTypeInfo(intAppletItemHdl, out strDescription, out ubytDataTypeID, out intSize, out udtFormatID, out strUnitString))
                         {
                             switch (ubytDataTypeID)
                             {
-                                case DataTypeId.BOOLEAN:
+                                case DataTypeId.DataTypeId_Boolean:
                                     return "byte";
-                                case DataTypeId.FLOATINGPOINT:
+                                case DataTypeId.DataTypeID_Float:
                                     return "float";
-                                case DataTypeId.TIMEVALUE:
+                                case DataTypeId.DataTypeId_HartDate:
                                     return "date";
-                                case DataTypeId.BITENUMERATION:	//DTMSpecific
+                                case DataTypeId.DataTypeId_UInt:	//DTMSpecific
                                     return "dtmSpecific";
-                                case DataTypeId._PACKEDASCII:
+                                case DataTypeId.DataTypeId_PCA:
                                     return "packedAscii";
-                                case DataTypeId._OCTETSTRING:
+                                case DataTypeId.DataTypeId_Octets:
                                     return "hexString";
-                                case DataTypeId._UNSIGNED:
+                                case DataTypeId.DataTypeId_UInt:
                                     // Unsigned items of 8 bits or less are reported as "byte".
                                     if (DataItem_Size <= 8)
                                         return "byte";
                                     else
                                         return "unsigned";
-                                case DataTypeId._INTEGER:
+                                case DataTypeId.DataTypeId_Int:
                                     return "int";
-                                case DataTypeId._UNINTEGER:
+                                case DataTypeId.DataTypeId_UInt:
                                     if (DataItem_Size <= 8)
                                         return "byte";
                                     else
@@ -333,13 +333,13 @@ namespace GaldeFen
                         }
                         else
                         {
-                            objDebugging.TraceMessage(TraceLvl.TraceError, "Unable to read object data of >>" + strAppletItemName + "<< in SVD file!");
+                            objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Unable to read object data of >>" + strAppletItemName + "<< in SVD file!");
                             return null;
                         }
                     }
                     else
                     {
-                        objDebugging.TraceMessage(TraceLvl.TraceError, "Unable to locate object >>" + strAppletItemName + "<< in SVD file!");
+                        objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Unable to locate object >>" + strAppletItemName + "<< in SVD file!");
                         return null;
                     }
                 }
@@ -363,17 +363,17 @@ namespace GaldeFen
                 {
                     if (intAppletItemHdl != -1)
                     {
-                        if (GeneralCodes.OK == objAppletItemManager.fncGetAsString(intAppletItemHdl, ref strValue, false))
+                        if (GeneralCodes.S_OK == objAppletItemManager.fncGetAsString(intAppletItemHdl, ref strValue, false))
                             return strValue;
                         else
                         {
-                            objDebugging.TraceMessage(TraceLvl.TraceError, "Reading AppletItem >>" + strAppletItemName + "<< failed!");
+                            objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Reading AppletItem >>" + strAppletItemName + "<< failed!");
                             return null;
                         }
                     }
                     else
                     {
-                        objDebugging.TraceMessage(TraceLvl.TraceError, "Read access for invalid AppletItem registration :" + strAppletItemName);
+                        objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Read access for invalid AppletItem registration :" + strAppletItemName);
                         return null;
                     }
                 }
@@ -386,11 +386,11 @@ namespace GaldeFen
                 {
                     if (intAppletItemHdl != -1)
                     {
-                        if (objAppletItemManager.fncPutValueAsString(intAppletItemHdl, value) != GeneralCodes.OK)
-                            objDebugging.TraceMessage(TraceLvl.TraceError, "Writing AppletItem >>" + strAppletItemName + "<< failed!");
+                        if (objAppletItemManager.fncPutValueAsString(intAppletItemHdl, value) != GeneralCodes.S_OK)
+                            objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Writing AppletItem >>" + strAppletItemName + "<< failed!");
                     }
                     else
-                        objDebugging.TraceMessage(TraceLvl.TraceError, "Write access for invalid AppletItem registration :" + strAppletItemName);
+                        objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Write access for invalid AppletItem registration :" + strAppletItemName);
                 }
                 else
                     strParameterValue = value;
@@ -436,7 +436,7 @@ namespace GaldeFen
         internal GeneralCodes DataItem_EnumData(ref Dictionary<int, string> EnumerationData, bool Filter)
         {
             int intArren = 0;
-            GeneralCodes eRetval = GeneralCodes.OK;
+            GeneralCodes eRetval = GeneralCodes.S_OK;
             Dictionary<int, string> AppletItemEnumData = null;
 
             if (arrEnumData == null)
@@ -444,27 +444,27 @@ namespace GaldeFen
                 IDDManager objDDM = objPublics.objApplet.AppletItemManagerInstance.DDManagInst;
 
                 eRetval = objDDM.GetEntryHandleByName("OBJECT", strAppletItemName, out intAppletItemHdl);
-                if (GeneralCodes.OK == eRetval)
+                if (GeneralCodes.S_OK == eRetval)
                 {
                     string strUnitString = string.Empty;
-                    DataTypeId ubytDataTypeID = DataTypeId._INTEGER;
+                    DataTypeId ubytDataTypeID = DataTypeId.DataTypeId_Int;
                     int intSize = 0;
-                    FormatId udtFormatID = FormatId.NONE;
+                    FormatId udtFormatID = FormatId.FormatId_None;
                     string strDescription = string.Empty;
 
                     // The out parameters are named in a different order than in the other calls;
                     // the value that ends up in strDescription names the ENUMERATION entry.
                     eRetval = objDDM.GetObjectDataTypeInfo(intAppletItemHdl, out strUnitString, out ubytDataTypeID, out intSize, out udtFormatID, out strDescription);
-                    if (eRetval == GeneralCodes.OK)
+                    if (eRetval == GeneralCodes.S_OK)
                     {
                         int intEnumDefinitionHdl = 0;
                         eRetval = objDDM.GetEntryHandleByName("ENUMERATION", strDescription, out intEnumDefinitionHdl);
 
-                        if (eRetval == GeneralCodes.OK)
+                        if (eRetval == GeneralCodes.S_OK)
                         {
                             eRetval = objDDM.GetEnumerationData(intEnumDefinitionHdl, out strDescription, out AppletItemEnumData);
 
-                            if (eRetval == GeneralCodes.OK)
+                            if (eRetval == GeneralCodes.S_OK)
                             {
                                 arrEnumData = new DataType[AppletItemEnumData.Count];
                                 foreach (KeyValuePair<int, string> MyKeyValue in AppletItemEnumData)
@@ -478,8 +478,8 @@ namespace GaldeFen
                                 // Registers for the item's limit object so later notifications
                                 // supply the allowed-value filter.
                                 eRetval = objAppletItemManager.fncRegisterViewAtAppletItem("&&ObjectLimit&&" + strAppletItemName, false, intViewHdl, ref intLimitsSetEnumDataHdl, 0, 0);
-                                if (eRetval != GeneralCodes.OK)
-                                    objDebugging.TraceMessage(TraceLvl.TraceError, "Not able to register &&ObjectLimit&& for AppletItem " + strAppletItemName + " !");
+                                if (eRetval != GeneralCodes.S_OK)
+                                    objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Not able to register &&ObjectLimit&& for AppletItem " + strAppletItemName + " !");
                             }
                         }
                     }
@@ -487,7 +487,7 @@ namespace GaldeFen
                 objDDM = null;
             }
 
-            if (eRetval == GeneralCodes.OK)
+            if (eRetval == GeneralCodes.S_OK)
             {
                 EnumerationData = new Dictionary<int, string>();
                 // When the cache already exists, eRetval is still OK and the cache is read
@@ -508,7 +508,7 @@ namespace GaldeFen
                 }
             }
             else
-                objDebugging.TraceMessage(TraceLvl.TraceError, "Not able to return EnumData for AppletItem " + strAppletItemName + " !");
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Not able to return EnumData for AppletItem " + strAppletItemName + " !");
             return eRetval;
         }
 

@@ -148,7 +148,7 @@ namespace GaldeFen
 				{
 					// Returns -1 rather than throwing, so callers must treat -1 as an unusable
 					// type id.
-					objDebugging.TraceMessage(Library.TraceLvl.TraceError, "Module's " + strFDTModuleName + " Id is not a number");
+					objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Module's " + strFDTModuleName + " Id is not a number");
 					return -1;
 				}
 			}
@@ -238,7 +238,7 @@ namespace GaldeFen
 				}
 				catch
 				{
-                    objDebugging.TraceMessage(Library.TraceLvl.TraceError, "Missing parameter or channel >>" + ModuleMembers[i] + "<< for module description >>" + ModuleName + "<<");
+                    objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Missing parameter or channel >>" + ModuleMembers[i] + "<< for module description >>" + ModuleName + "<<");
 					return false;
 				}
 				// A member found as a parameter is never added as a channel, even if AllChannels
@@ -263,7 +263,7 @@ namespace GaldeFen
 							objFDTModuleUserPrm = Param;
 							break;
 						default: 
-							objDebugging.TraceMessage(Library.TraceLvl.TraceError, "Parameter >>" + ModuleMembers[i] + "<< for channel description >>" + ModuleName + "<< makes no sense here!");
+							objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Parameter >>" + ModuleMembers[i] + "<< for channel description >>" + ModuleName + "<< makes no sense here!");
 							break;
 					}
 				}
@@ -316,8 +316,8 @@ namespace GaldeFen
 			}
 			catch (IndexOutOfRangeException e)
 			{
-				objDebugging.TraceMessage(Library.TraceLvl.TraceError, e.ToString());
-                objDebugging.TraceMessage(Library.TraceLvl.TraceError, "Invalid value for FdtParameter: " + CfgDataItem.DataItem_FdtName);
+				objDebugging.TraceMessage(TraceLvl.TRC_ERROR, e.ToString());
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Invalid value for FdtParameter: " + CfgDataItem.DataItem_FdtName);
 				iUpper = -1;
 			}
 			
@@ -335,7 +335,7 @@ namespace GaldeFen
 						}
 						else
 						{
-                            objDebugging.TraceMessage(Library.TraceLvl.TraceError, "CFG data string >>" + CfgDataItem.DataItem_FdtName + "<< contains invalid data!");
+                            objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "CFG data string >>" + CfgDataItem.DataItem_FdtName + "<< contains invalid data!");
 							// One bad byte discards everything converted so far rather than
 							// returning a partial string.
 							CfgString = "";
@@ -345,7 +345,7 @@ namespace GaldeFen
 				}
 				else
 				{
-                    objDebugging.TraceMessage(Library.TraceLvl.TraceError, "CFG data string >>" + CfgDataItem.DataItem_FdtName + "<< exceeds 246 bytes!");
+                    objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "CFG data string >>" + CfgDataItem.DataItem_FdtName + "<< exceeds 246 bytes!");
 				}
 			}
             // Success means a non-empty result, so a value that converts to nothing counts as
@@ -413,7 +413,7 @@ namespace GaldeFen
                 _XmlElemTemp = (XmlElement)XmlDoc.SelectSingleNode(path, xmlnsManager);
                 if (_XmlElemTemp == null)
                 {
-                    objDebugging.TraceMessage(Library.TraceLvl.TraceError, "IDtmParameter_GetModuleData: Node >>" + path + "<< does not exist!");
+                    objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmParameter_GetModuleData: Node >>" + path + "<< does not exist!");
                     return;
                 }
 
@@ -441,13 +441,13 @@ namespace GaldeFen
 			XmlElemModule.SetAttribute("moduleTypeId", objFDTModuleTypeId.DataItem_Value);
 			XmlElemModule.SetAttribute("slot", objFDTModuleSlot.DataItem_Value);
 
-			objDebugging.TraceMessage(Library.TraceLvl.TraceError, "IDtmParameter_GetModuleData->moduleId-" + strFDTModuleId + "  moduleTypeId-" + objFDTModuleTypeId.DataItem_Value + "  slot-" + objFDTModuleSlot.DataItem_Value);
+			objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmParameter_GetModuleData->moduleId-" + strFDTModuleId + "  moduleTypeId-" + objFDTModuleTypeId.DataItem_Value + "  slot-" + objFDTModuleSlot.DataItem_Value);
 			if (! BMCP_GetCfgString(ref objFDTModuleCfgData, ref _sBuf))
 			{
 				// "00" keeps the configurationData attribute non-empty when the stored data cannot
 				// be converted.
 				_sBuf = "00";
-                objDebugging.TraceMessage(Library.TraceLvl.TraceError, "Unable to read Module configuration data!");
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Unable to read Module configuration data!");
 			}
 			XmlElemModule.SetAttribute("configurationData", _sBuf);
 
@@ -492,8 +492,8 @@ namespace GaldeFen
 			XmlElement XmlElemVersionInformation = (XmlElement)XmlElemModule.SelectSingleNode("fdt:VersionInformation", xmlNamespaceManager);
 			if (XmlElemVersionInformation == null)
 			{
-				objDebugging.TraceMessage(Library.TraceLvl.TraceError, "Missing element fdt:VersionInformationin module definition");
-				objDebugging.TraceMessage(Library.TraceLvl.TraceError, "Unable to identify module type");
+				objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Missing element fdt:VersionInformationin module definition");
+				objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Unable to identify module type");
 			}
 			else
 			{
@@ -567,7 +567,7 @@ namespace GaldeFen
 						ModuleCfg_UpdateChannelOffset(ref intBitOffsetOutput, ref Channel);
 						break;
 					default:
-						objDebugging.TraceMessage(Library.TraceLvl.TraceError, "The channel >>" + Channel.Channel_Name + "<< added to module >>" + strFDTModuleName + "<< does not contain a signal!");
+						objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "The channel >>" + Channel.Channel_Name + "<< added to module >>" + strFDTModuleName + "<< does not contain a signal!");
 						break;
 				}
 				htFDTModuleChannels[HashEnum.Current.ToString()] = Channel;

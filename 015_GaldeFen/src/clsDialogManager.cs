@@ -32,7 +32,7 @@ namespace GaldeFen
 		//			  This is not due to DRAVEVIO implementation errors, these errors are reported
 		//			  by some views which have special interests in these AppletItems
 		//			  Bitmask: 00011100
-		private AppletItemState enmStateMask = AppletItemState.DLG_RESULT_MESSAGE | AppletItemState.DLG_RESULT_CODE | AppletItemState.REG_FIELD;
+		private AppletItemState enmStateMask = AppletItemState.APPLETITEM_STATE_CHANGE_CURRENT_SOURCE | AppletItemState.APPLETITEM_STATE_FIRST_NOTIFY | AppletItemState.APPLETITEM_STATE_SUPPRESS_BUSINESS_RULE;
 
 		private Debugging objDebugging = Debugging.GetInstance;
 		private Publics objPublics = Publics.Instance;
@@ -77,18 +77,18 @@ namespace GaldeFen
 
 				// A failed read yields false, so dialogs count as disabled when the item cannot be
 				// read.
-				if (objAppletItemManager.fncGetBooleanValue(intPrivDialogEnabledHdl, ref blnValue) != GeneralCodes.gcOk)
+				if (objAppletItemManager.fncGetBooleanValue(intPrivDialogEnabledHdl, ref blnValue) != GeneralCodes.S_OK)
 				{
 					blnValue = false;
-					objDebugging.TraceMessage(TraceLvl.Error, "Reading AppletItem Failed >> &&private_Fdt&&PrivateDialogEnabled");
+					objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Reading AppletItem Failed >> &&private_Fdt&&PrivateDialogEnabled");
 				}
 				return blnValue;
 			}
 
 			set
 			{
-				if (objAppletItemManager.fncPutBooleanValue(intPrivDialogEnabledHdl, value) != GeneralCodes.gcOk)
-					objDebugging.TraceMessage(TraceLvl.Error, "Writing AppletItem &&private_Fdt&&PrivateDialogEnabled");
+				if (objAppletItemManager.fncPutBooleanValue(intPrivDialogEnabledHdl, value) != GeneralCodes.S_OK)
+					objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Writing AppletItem &&private_Fdt&&PrivateDialogEnabled");
 			}
 		}
 
@@ -99,8 +99,8 @@ namespace GaldeFen
 				// for calls from dll PutItem(UserMessage): do not look for RES_, but respond to cs -> ProjectCT
 				blnByPass = true;
 
-				if (objAppletItemManager.fncPutStringValue(intUserMessageHdl, value) != GeneralCodes.gcOk)
-					objDebugging.TraceMessage(TraceLvl.Error, "Writing AppletItem &&private_Fdt&&UserMessage");
+				if (objAppletItemManager.fncPutStringValue(intUserMessageHdl, value) != GeneralCodes.S_OK)
+					objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Writing AppletItem &&private_Fdt&&UserMessage");
 
 				// revert bypass of this view can react once more
 				blnByPass = false;
@@ -132,11 +132,11 @@ namespace GaldeFen
 			}
 
 			// get AppletItem
-			if (GeneralCodes.gcOk != objAppletItemManager.GetItemHandle("&&private_Fdt&&InstanceRelatedPath", out intOrigin))
+			if (GeneralCodes.S_OK != objAppletItemManager.GetItemHandle("&&private_Fdt&&InstanceRelatedPath", out intOrigin))
 			{
-				objDebugging.TraceMessage(TraceLvl.Error, "Registration on AppletItem &&private_Fdt&&InstanceRelatedPath failed!");
+				objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Registration on AppletItem &&private_Fdt&&InstanceRelatedPath failed!");
 				// Returns before the handles below are fetched, so they stay at -1.
-				return ViewResult.vrFailed;
+				return ViewResult.E_FAIL;
 			}
 			else
 			{
@@ -146,9 +146,9 @@ namespace GaldeFen
 				// An empty path is not written, so the item keeps its previous value.
 				if (strIrPath != "")
 				{
-					if (GeneralCodes.gcOk != objAppletItemManager.fncPutStringValue(intOrigin, strIrPath))
+					if (GeneralCodes.S_OK != objAppletItemManager.fncPutStringValue(intOrigin, strIrPath))
 					{
-						objDebugging.TraceMessage(TraceLvl.Error, "Writing AppletItem &&private_Fdt&&InstanceRelatedPath failed!");
+						objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Writing AppletItem &&private_Fdt&&InstanceRelatedPath failed!");
 					}
 				}
 			}
@@ -165,10 +165,10 @@ namespace GaldeFen
 			objAppletItemManager.GetItemHandle("&&private_FDT&&XMLSchemaPath", out intOrigin);
 
 			// strSchemaPath comes from Instance_Setup, which must run first.
-			if (GeneralCodes.gcOk != objAppletItemManager.fncPutStringValue(intOrigin, strSchemaPath))
-				objDebugging.TraceMessage(TraceLvl.Error, "Writing AppletItem &&private_FDT&&XMLSchemaPath Failed");
+			if (GeneralCodes.S_OK != objAppletItemManager.fncPutStringValue(intOrigin, strSchemaPath))
+				objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Writing AppletItem &&private_FDT&&XMLSchemaPath Failed");
 
-			return ViewResult.vrOk;
+			return ViewResult.S_OK;
 		}
 
 		/// <summary>
@@ -204,7 +204,7 @@ namespace GaldeFen
 						break;
 				}
 
-			return ViewResult.vrOk;
+			return ViewResult.S_OK;
 		}
 
 		/// <summary>
@@ -213,7 +213,7 @@ namespace GaldeFen
 		/// <returns></returns>
 		ViewResult IView.Show()
 		{
-			return ViewResult.vrOk;
+			return ViewResult.S_OK;
 		}
 
 		/// <summary>
@@ -222,7 +222,7 @@ namespace GaldeFen
 		/// <returns></returns>
 		ViewResult IView.Hide()
 		{
-			return ViewResult.vrOk;
+			return ViewResult.S_OK;
 		}
 
 		/// <summary>
@@ -241,7 +241,7 @@ namespace GaldeFen
 			// Only the reference is dropped here; the data master has no error to receive at this
 			// point.
 			objAppletItemManager = null;
-			return ViewResult.vrOk;
+			return ViewResult.S_OK;
 		}
 
 		/// <summary>
@@ -376,8 +376,8 @@ namespace GaldeFen
 								}
 								catch (Exception e1)
 								{
-									objDebugging.TraceMessage(TraceLvl.Error, e1.ToString());		//C#
-									objDebugging.TraceMessage(TraceLvl.Info, "Unable to save: ");	//HMI
+									objDebugging.TraceMessage(TraceLvl.TRC_ERROR, e1.ToString());		//C#
+									objDebugging.TraceMessage(TraceLvl.TRC_INFO, "Unable to save: ");	//HMI
 								}
 
 								// send back response
@@ -385,7 +385,7 @@ namespace GaldeFen
 							}
 							catch (Exception ex1)
 							{
-								objDebugging.TraceMessage(TraceLvl.Error, "Dialog response failed! - " + ex1.Message + " : " + ex1.StackTrace);
+								objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Dialog response failed! - " + ex1.Message + " : " + ex1.StackTrace);
 								// An empty string is the negative reply; it is also sent when the
 								// dispatcher declines, when loading fails or when the file is
 								// gone.
@@ -400,13 +400,13 @@ namespace GaldeFen
 					else 
 					{
 						ViewHelper_UserMessage = "";
-						objDebugging.TraceMessage(TraceLvl.Error, "Loading document >>" + XmlRequestFileName + "<< failed!");
+						objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Loading document >>" + XmlRequestFileName + "<< failed!");
 					}
 				}
 				else
 				{
 					ViewHelper_UserMessage = "";
-					objDebugging.TraceMessage(TraceLvl.Error, "Document containing the user message not found: " + XmlRequestFileName);
+					objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Document containing the user message not found: " + XmlRequestFileName);
 				}
 			}
 		}
@@ -420,8 +420,8 @@ namespace GaldeFen
 		private void ViewHelper_Register(string strAppletItemName, ref int intAppletItemHandle, int UserDefined)
 		{
 			// register a dll view to AppletItem - register a ProjectCT view to AppletItem, check and react for change notifications
-			if (GeneralCodes.gcOk != objAppletItemManager.fncRegisterViewAtAppletItem(strAppletItemName, false, intViewHdl, ref intAppletItemHandle, UserDefined, 0))
-				objDebugging.TraceMessage(TraceLvl.Error, "Registration for AppletItem failed >>" + strAppletItemName);
+			if (GeneralCodes.S_OK != objAppletItemManager.fncRegisterViewAtAppletItem(strAppletItemName, false, intViewHdl, ref intAppletItemHandle, UserDefined, 0))
+				objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Registration for AppletItem failed >>" + strAppletItemName);
 		}
 
         /// <summary>
@@ -434,7 +434,7 @@ namespace GaldeFen
             String strNewValue  = String.Empty;
             String strOldValue  = String.Empty;
 
-            if (objAppletItemManager.fncGetStringValue(intAppletItemHandle, ref strNewValue) == GeneralCodes.gcOk)
+            if (objAppletItemManager.fncGetStringValue(intAppletItemHandle, ref strNewValue) == GeneralCodes.S_OK)
             {
                 // a scion workaround
                 objPublics.StripZeros(ref strNewValue);
@@ -443,7 +443,7 @@ namespace GaldeFen
                 // compared case-insensitively.
                 strNewValue = strNewValue.Trim(new char[] { '\0' }).ToUpperInvariant();
 
-                if (objAppletItemManager.fncGetStringOldValue(intAppletItemHandle, ref strOldValue) == GeneralCodes.gcOk)
+                if (objAppletItemManager.fncGetStringOldValue(intAppletItemHandle, ref strOldValue) == GeneralCodes.S_OK)
                 {
                     // a scion workaround
                     objPublics.StripZeros(ref strOldValue);
@@ -462,13 +462,13 @@ namespace GaldeFen
                     // Without the old value no comparison is possible, so the change is dropped
                     // rather than maybe handled twice.
                     strNewValue = String.Empty;
-                    objDebugging.TraceMessage(TraceLvl.Error, "Reading AppletItem Failed >> &&private_Fdt&&UserMessageOLD");
+                    objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Reading AppletItem Failed >> &&private_Fdt&&UserMessageOLD");
                 }
             }
             else
             {
                 strNewValue = String.Empty;
-                objDebugging.TraceMessage(TraceLvl.Error, "Reading AppletItem Failed >> &&private_Fdt&&UserMessage");
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Reading AppletItem Failed >> &&private_Fdt&&UserMessage");
             }
 
             return strNewValue;

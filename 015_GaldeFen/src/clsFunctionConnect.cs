@@ -7,7 +7,7 @@ namespace GaldeFen
     internal sealed class clsFunctionConnect : IView
     {
         private Debugging objDebugging = Debugging.GetInstance;
-        private RecordState enmRequestedState = RecordState.Offline;
+        private RecordState enmRequestedState = RecordState.CONNECT_STATE_NOT_CONNECTED;
 
         private IAppletItemManager objAppletItemManager;
         private clsTkDispatcher objClsTkDispatcher;
@@ -51,23 +51,23 @@ namespace GaldeFen
         private int intDisconnectProgress = 0;
    
         // mask for status and notification for connect
-        private AppletItemState enmStateMask = AppletItemState.ClientBusy
+        private AppletItemState enmStateMask = AppletItemState.APPLETITEM_STATE_CHANGE_CURRENT_SOURCE
                                                |
-                                               AppletItemState.DeviceBusy
+                                               AppletItemState.APPLETITEM_STATE_SUPPRESS_BUSINESS_RULE
                                                |
-                                               AppletItemState.Notifying
+                                               AppletItemState.APPLETITEM_STATE_FIRST_NOTIFY
                                                |
-                                               AppletItemState.ShadowValid;
+                                               AppletItemState.APPLETITEM_STATE_SHADOW;
 
         #region // FDT3.0 Interface //
         ViewResult IView.SetAppletItemManagRef(int lViewHandle, IAppletItemManager clsAppletItemManager)
         {
             objAppletItemManager = clsAppletItemManager;
 
-            if (GeneralCodes.Okay != objAppletItemManager.fncRegisterViewAtAppletItem("&&private&&Connect", false, lViewHandle, ref intConnectStatusHdl, 0, 0) )
-               objDebugging.TraceMessage(TraceLvl.ERROR, "Registration for AppletItem >>&&private&&Connect<< failed!");
+            if (GeneralCodes.S_OK != objAppletItemManager.fncRegisterViewAtAppletItem("&&private&&Connect", false, lViewHandle, ref intConnectStatusHdl, 0, 0) )
+               objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Registration for AppletItem >>&&private&&Connect<< failed!");
 
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         ViewResult IView.NotifyChanged(int lAppletItemHandle, bool bShadowValue, int lStateInfo, int lUserlong)
@@ -79,7 +79,7 @@ namespace GaldeFen
             {
               // Going offline while online was requested is reported to the caller as a missing
               // device.
-              if (enmState == RecordState.Offline && enmRequestedState == RecordState.Online)
+              if (enmState == RecordState.CONNECT_STATE_NOT_CONNECTED && enmRequestedState == RecordState.CONNECT_STATE_CONNECTED)
               {
                 strConnectionError = "Device not found";
               }
@@ -88,16 +88,16 @@ namespace GaldeFen
 
               switch (enmState)
                 {
-                case RecordState.Online:
+                case RecordState.CONNECT_STATE_CONNECTED:
                   objClsTkDispatcher.SetDtmStatus(blnEnableFdtEvents, DtmStatus.DtmIsOnline);
                   break;
-                  case RecordState.GoingOnline:
+                  case RecordState.CONNECT_STATE_CONNECTING:
                   objClsTkDispatcher.SetDtmStatus(blnEnableFdtEvents, DtmStatus.DtmIsGoingOnline);
                     break;
-                case RecordState.GoingOffline:
+                case RecordState.CONNECT_STATE_DISCONNECTING:
                   objClsTkDispatcher.SetDtmStatus(blnEnableFdtEvents, DtmStatus.DtmIsGoingOffline);
                   break;
-                case RecordState.Offline:
+                case RecordState.CONNECT_STATE_NOT_CONNECTED:
                   objClsTkDispatcher.blnInitialSetCommunication = false;
                   objClsTkDispatcher.SetDtmStatus(blnEnableFdtEvents, DtmStatus.DtmIsCommunicationSet);
                   try{
@@ -109,7 +109,7 @@ namespace GaldeFen
 
               // A request completes when the reported state matches the requested one; the request
               // is then reset to Offline so later changes do not complete it again.
-              if ((enmState == RecordState.Online && enmRequestedState == RecordState.Online) || (enmState == RecordState.Offline && enmRequestedState == RecordState.Offline))
+              if ((enmState == RecordState.CONNECT_STATE_CONNECTED && enmRequestedState == RecordState.CONNECT_STATE_CONNECTED) || (enmState == RecordState.CONNECT_STATE_NOT_CONNECTED && enmRequestedState == RecordState.CONNECT_STATE_NOT_CONNECTED))
               {
                 if (FunctionConnect_Done != null)
                 {
@@ -124,38 +124,38 @@ namespace GaldeFen
                     }
                     catch (Exception e)
                     {
-                      objDebugging.TraceMessage(TraceLvl.ERROR, "Disposing timer exception : " + e.Source + " - " + e.Message + " : " + e.StackTrace);
+                      objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Disposing timer exception : " + e.Source + " - " + e.Message + " : " + e.StackTrace);
                     }
                     }
-                  FunctionConnect_Done(GeneralCodes.Okay);
+                  FunctionConnect_Done(GeneralCodes.S_OK);
                 }
-                enmRequestedState = RecordState.Offline;
+                enmRequestedState = RecordState.CONNECT_STATE_NOT_CONNECTED;
               }
-              else if (enmState == RecordState.Offline && enmRequestedState == RecordState.Online)
+              else if (enmState == RecordState.CONNECT_STATE_NOT_CONNECTED && enmRequestedState == RecordState.CONNECT_STATE_CONNECTED)
               {
                 if (FunctionConnect_Done != null)
-                  FunctionConnect_Done(GeneralCodes.UserAbort);
-                enmRequestedState = RecordState.Offline;
+                  FunctionConnect_Done(GeneralCodes.CSV_E_USER_ABORT);
+                enmRequestedState = RecordState.CONNECT_STATE_NOT_CONNECTED;
               }
 
             }
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         ViewResult IView.Show()
         {
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         ViewResult IView.Destroy()
         {
             ClearAll();
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         ViewResult IView.Hide()
         {
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
         #endregion
 
@@ -163,7 +163,7 @@ namespace GaldeFen
 
         internal GeneralCodes Connect()
         {
-            enmRequestedState = RecordState.Online;
+            enmRequestedState = RecordState.CONNECT_STATE_CONNECTED;
             return objAppletItemManager.prpApplet.Connect();
         }
 
@@ -171,10 +171,10 @@ namespace GaldeFen
         {
             int iValue = 0;
             // A read failure is treated as offline.
-            if (objAppletItemManager.GetUIntValue(intConnectStatusHdl, ref iValue) != GeneralCodes.Okay)
+            if (objAppletItemManager.GetUIntValue(intConnectStatusHdl, ref iValue) != GeneralCodes.S_OK)
             {
-                objDebugging.TraceMessage(TraceLvl.ERROR, "Reading AppletItem >>&&private&&Connect<< failed!");
-                return RecordState.Offline;
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Reading AppletItem >>&&private&&Connect<< failed!");
+                return RecordState.CONNECT_STATE_NOT_CONNECTED;
             }
             else return (RecordState)iValue;
         }
@@ -183,12 +183,12 @@ namespace GaldeFen
         {
           RecordState enmState = ConnectState();
 
-          enmRequestedState = RecordState.Offline;
+          enmRequestedState = RecordState.CONNECT_STATE_NOT_CONNECTED;
 
           switch (enmState)
           {
-            case RecordState.GoingOnline:
-            case RecordState.Online:
+            case RecordState.CONNECT_STATE_CONNECTING:
+            case RecordState.CONNECT_STATE_CONNECTED:
               if (objClsTkDispatcher.blnPrepareToReleaseCommunication)
               {
                 intDisconnectProgress = 0;
@@ -202,13 +202,13 @@ namespace GaldeFen
               // Offline needs no disconnect call; GoingOffline only starts the progress ticker
               // while release is pending.
               if (objClsTkDispatcher.blnPrepareToReleaseCommunication)
-                if (enmState != RecordState.Offline)
+                if (enmState != RecordState.CONNECT_STATE_NOT_CONNECTED)
                 {
                   intDisconnectProgress = 0;
                   tmrDelegate = new TimerCallback(SendProgressForDisconnect);
                   tmrTicker = new System.Threading.Timer(tmrDelegate, null, 1000, 5000);
                 }
-              return GeneralCodes.Okay;
+              return GeneralCodes.S_OK;
           }
         }
 
@@ -230,7 +230,7 @@ namespace GaldeFen
                 {tmrTicker.Dispose();}
                 catch {}
                 if (FunctionConnect_Done != null)
-                    FunctionConnect_Done(GeneralCodes.UserAbort);
+                    FunctionConnect_Done(GeneralCodes.CSV_E_USER_ABORT);
             }
         }
 

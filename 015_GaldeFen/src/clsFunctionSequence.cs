@@ -42,7 +42,7 @@ namespace GaldeFen
 
         #endregion
 
-        private Sequence enmSeqState = Sequence.Sequence_Null;
+        private Sequence enmSeqState = Sequence.SEQUENCE_STATE_READY;
 
         private enum SequenceStatus
         {
@@ -100,7 +100,7 @@ namespace GaldeFen
             {
               int iValue = 0;
               // A failed read yields 0 instead of a stored sequence value.
-              if (objAppletItemManager.GetUIntValue(intSequenceControlHdl, ref iValue) == GeneralCodes.Okay)
+              if (objAppletItemManager.GetUIntValue(intSequenceControlHdl, ref iValue) == GeneralCodes.S_OK)
                 return (Sequence)iValue;
               else
                 return 0;
@@ -121,11 +121,11 @@ namespace GaldeFen
             {
                 if (value == SequenceStatus.SEQ_READY)
                 {
-                    if (FunctionSequence_Done != null) FunctionSequence_Done(GeneralCodes.Okay);
+                    if (FunctionSequence_Done != null) FunctionSequence_Done(GeneralCodes.S_OK);
                 }
                 else if (value == SequenceStatus.SEQ_ABORTED)
                 {
-                    if (FunctionSequence_Done != null) FunctionSequence_Done(GeneralCodes.UserAbort);
+                    if (FunctionSequence_Done != null) FunctionSequence_Done(GeneralCodes.CSV_E_USER_ABORT);
                 }
             }
         }
@@ -144,20 +144,20 @@ namespace GaldeFen
 
           objAppletItemManager.GetItemHandle("&&private&&NoValidDataset",  out intNoValidDatasetHdl);
 
-          return ViewResult.OK;
+          return ViewResult.S_OK;
         }
 
         ViewResult IView.NotifyChanged(int lAppletItemHandle, bool bShadowValue, int iStateInfo, int lUserlong)
         {
             if (objAppletItemManager == null)
             {
-                return ViewResult.ERR_Failed;
+                return ViewResult.E_FAIL;
             }
 
             // Notifications are ignored until a sequence has been started, and again after Abort.
             if (blnIsEnabled == false)
             {
-                return ViewResult.OK;
+                return ViewResult.S_OK;
             }
 
             switch (lUserlong)
@@ -167,9 +167,9 @@ namespace GaldeFen
                     int iValue = 0;
                     if (objAppletItemManager != null)
                     {
-                        if (objAppletItemManager.GetUIntValue(intConnectHdl, ref iValue) != GeneralCodes.Okay)
+                        if (objAppletItemManager.GetUIntValue(intConnectHdl, ref iValue) != GeneralCodes.S_OK)
                         {
-                            objDebugging.TraceMessage(TraceLvl.ERROR, "Reading AppletItem >>&&private&&Connect<< failed!");
+                            objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Reading AppletItem >>&&private&&Connect<< failed!");
                             iValue = 0;
                         }
                     }
@@ -182,7 +182,7 @@ namespace GaldeFen
                             SequenceCompleted = SequenceStatus.SEQ_ABORTED;
                     }
 
-                    return ViewResult.OK;
+                    return ViewResult.S_OK;
                 #endregion
 
                 #region //Case USR_DATA_SET_STATUS//
@@ -196,7 +196,7 @@ namespace GaldeFen
                     if ((MASK & iStateInfo) == 0 && !bShadowValue)
                     {
                         int iProgessStat = 0;
-                        if (GeneralCodes.Okay == objAppletItemManager.fncGetIntValue(intSequenceProgressHdl, ref iProgessStat))
+                        if (GeneralCodes.S_OK == objAppletItemManager.fncGetIntValue(intSequenceProgressHdl, ref iProgessStat))
                         {
                             if (objClsTkDispatcher != null)
                             {
@@ -210,29 +210,29 @@ namespace GaldeFen
                 #region //Case USR_SEQ_STATE//
                 case USR_SEQ_STATE:
                     int iSeqState = 0;
-                    if (GeneralCodes.Okay == objAppletItemManager.GetUIntValue(lAppletItemHandle, ref iSeqState))
+                    if (GeneralCodes.S_OK == objAppletItemManager.GetUIntValue(lAppletItemHandle, ref iSeqState))
                     {
                         enmSeqState = (Sequence)iSeqState; 
                     }
                     else 
-                        enmSeqState = Sequence.Sequence_Null;
+                        enmSeqState = Sequence.SEQUENCE_STATE_READY;
 
                     // States not listed here leave the previous wait flag unchanged.
                     switch (enmSeqState)
                     {
-                        case Sequence.Sequence_Load     :
-                        case Sequence.Sequence_Download2:
-                        case Sequence.Sequence_Adjust   :
+                        case Sequence.SEQUENCE_STATE_READ_REQUEST     :
+                        case Sequence.SEQUENCE_STATE_WRITE_REQUEST:
+                        case Sequence.SEQUENCE_STATE_ADJUST_ACTIVE   :
                             blnNeed2Wait4Adjust = true;
                         break;
-                        case Sequence.Sequence_Upload     :
-                        case Sequence.Sequence_Download   :
-                        case Sequence.Sequence_TestTransmitter   :
-                        case Sequence.Sequence_ChangeRangeCurrend:
-                        case Sequence.Sequence_ChangeTag         :
-                        case Sequence.Sequence_ChangeDescriptor  :
-                        case Sequence.Sequence_ChangeMessage     :
-                        case Sequence.Sequence_ChangeDamping     :
+                        case Sequence.SEQUENCE_STATE_READ_ACTIVE     :
+                        case Sequence.SEQUENCE_STATE_WRITE_ACTIVE   :
+                        case Sequence.SEQUENCE_STATE_DYNAMIC_ACTIVE   :
+                        case Sequence.SEQUENCE_STATE_WRITE_ACTIVE:
+                        case Sequence.SEQUENCE_STATE_WRITE_ACTIVE         :
+                        case Sequence.SEQUENCE_STATE_WRITE_ACTIVE  :
+                        case Sequence.SEQUENCE_STATE_WRITE_ACTIVE     :
+                        case Sequence.SEQUENCE_STATE_WRITE_ACTIVE     :
                             blnNeed2Wait4Adjust = false;
                         break;
                     }
@@ -244,11 +244,11 @@ namespace GaldeFen
                     {
                         // Sequence_Null means the running sequence has ended; a ReleaseBus control
                         // value turns that end into an abort.
-                        if (enmSeqState == Sequence.Sequence_Null)
+                        if (enmSeqState == Sequence.SEQUENCE_STATE_READY)
                         {
-                            if (ViewResult.OK == RegisterSeqControl())
+                            if (ViewResult.S_OK == RegisterSeqControl())
                             {
-                                if (SeqControlValue == Sequence.Sequence_ReleaseBus)
+                                if (SeqControlValue == Sequence.SEQUENCE_ACTION_ABORT)
                                     SequenceCompleted = SequenceStatus.SEQ_ABORTED;
                                 else
                                 {
@@ -262,9 +262,9 @@ namespace GaldeFen
                                       // step ends.
                                       double dValue = 0;
                                       GeneralCodes retVal = objAppletItemManager.fncGetUIntOldValue(lAppletItemHandle, ref dValue);
-                                      if (retVal == GeneralCodes.Okay)
+                                      if (retVal == GeneralCodes.S_OK)
                                       {
-                                        if (dValue == (double)Sequence.Sequence_Adjust || dValue == (double)Sequence.Sequence_Load)
+                                        if (dValue == (double)Sequence.SEQUENCE_STATE_ADJUST_ACTIVE || dValue == (double)Sequence.SEQUENCE_STATE_READ_REQUEST)
                                         {
                                           blnNeed2Wait4Adjust = false;
                                           SequenceCompleted = SequenceStatus.SEQ_READY;
@@ -283,8 +283,8 @@ namespace GaldeFen
                                 {
                                   double dValue = 0;
                                   GeneralCodes retVal = objAppletItemManager.fncGetUIntOldValue(lAppletItemHandle, ref dValue);
-                                  if (retVal == GeneralCodes.Okay)
-                                    if (dValue == (double)Sequence.Sequence_Adjust || dValue == (double)Sequence.Sequence_Load)
+                                  if (retVal == GeneralCodes.S_OK)
+                                    if (dValue == (double)Sequence.SEQUENCE_STATE_ADJUST_ACTIVE || dValue == (double)Sequence.SEQUENCE_STATE_READ_REQUEST)
                                     {
                                       blnNeed2Wait4Adjust = false;
                                       SequenceCompleted = SequenceStatus.SEQ_READY;
@@ -301,22 +301,22 @@ namespace GaldeFen
                 #endregion
             }                    
 
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         ViewResult IView.Show()
         {
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         ViewResult IView.Hide()
         {
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         ViewResult IView.Destroy()
         {
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
         #endregion
 
@@ -326,13 +326,13 @@ namespace GaldeFen
         private ViewResult RegisterSeqState()
         {
             if (objAppletItemManager == null)
-                return ViewResult.ERR_Failed;
+                return ViewResult.E_FAIL;
 
-            if (GeneralCodes.Okay != 
+            if (GeneralCodes.S_OK != 
                 objAppletItemManager.fncRegisterViewAtAppletItem("&&Sequence_State&&" + strSequenceIdentifier,false, intViewHdl, ref intSequenceStateHdl, USR_SEQ_STATE, 0)
-                ) return ViewResult.ERR_Failed;
+                ) return ViewResult.E_FAIL;
 
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         private void UnRegisterSeqState()
@@ -344,15 +344,15 @@ namespace GaldeFen
         private ViewResult RegisterSeqControl()
         {
             if (objAppletItemManager == null)
-                return ViewResult.ERR_Failed;
+                return ViewResult.E_FAIL;
 
-            if (GeneralCodes.Okay ==
+            if (GeneralCodes.S_OK ==
                 objAppletItemManager.fncRegisterViewAtAppletItem("&&Sequence_Control&&" + strSequenceIdentifier, false, intViewHdl, ref intSequenceControlHdl, USR_SEQ_CONTROL, 0)
                 )
             {
-                return ViewResult.OK;
+                return ViewResult.S_OK;
             }
-            return ViewResult.ERR_Failed;
+            return ViewResult.E_FAIL;
         }
 
         private void UnRegisterSeqControl()
@@ -365,7 +365,7 @@ namespace GaldeFen
 
         private ViewResult RegisterSequenceProgress()
         {
-          ViewResult retVal = ViewResult.ERR_Failed;
+          ViewResult retVal = ViewResult.E_FAIL;
 
           if (objClsTkDispatcher != null)
             if (!objClsTkDispatcher.DtmDialogsEnabled)
@@ -383,12 +383,12 @@ namespace GaldeFen
         private ViewResult UnRegisterSequenceProgress()
         {
             if (objAppletItemManager == null)
-                return ViewResult.ERR_Failed;
+                return ViewResult.E_FAIL;
 
-            if( objAppletItemManager.fncUnRegisterViewAtAppletItem(intViewHdl, intSequenceProgressHdl, false) == (int)ViewResult.ERR_Failed )
-                return ViewResult.ERR_Failed;
+            if( objAppletItemManager.fncUnRegisterViewAtAppletItem(intViewHdl, intSequenceProgressHdl, false) == (int)ViewResult.E_FAIL )
+                return ViewResult.E_FAIL;
 
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         #endregion
@@ -412,7 +412,7 @@ namespace GaldeFen
         {
             GeneralCodes retVal = ProcessSequence("UPLOAD", false);
 
-            if (retVal == GeneralCodes.Okay)
+            if (retVal == GeneralCodes.S_OK)
             {
                 NoValidDataset = false;
             }
@@ -434,7 +434,7 @@ namespace GaldeFen
             blnIsEnabled = false;
             RegisterSeqControl();
             // Writing ReleaseBus to the control item is what a later Null state reads as an abort.
-            SeqControlValue = Sequence.Sequence_ReleaseBus;
+            SeqControlValue = Sequence.SEQUENCE_ACTION_ABORT;
             Instance_Destroy();
         }
 
@@ -461,38 +461,38 @@ namespace GaldeFen
             retVal = (GeneralCodes)RegisterSeqControl();
             UnRegisterSeqControl();
 
-            if (retVal != GeneralCodes.Okay)
-                return GeneralCodes.SequenceProtocol;
+            if (retVal != GeneralCodes.S_OK)
+                return GeneralCodes.SQM_E_ITEM_NOT_EXIST;
 
             // Same existence check for the state item, so an unknown sequence name never reaches
             // the applet.
             retVal = (GeneralCodes)RegisterSeqState();
             UnRegisterSeqState();
 
-            if (retVal != GeneralCodes.Okay)
-                return GeneralCodes.SequenceProtocol;
+            if (retVal != GeneralCodes.S_OK)
+                return GeneralCodes.SQM_E_ITEM_NOT_EXIST;
 
-            retVal = GeneralCodes.ErrOverlap;
+            retVal = GeneralCodes.SQM_E_BUSY;
 
             // Busy starts return ErrOverlap and are retried once a second; after 30 retries (about
             // 30 seconds) the busy result is returned to the caller.
-            while (retVal == GeneralCodes.ErrOverlap)
+            while (retVal == GeneralCodes.SQM_E_BUSY)
             {
                 if (objAppletItemManager == null)
                 {
-                    return GeneralCodes.ErrInternal;
+                    return GeneralCodes.E_FAIL;
                 }
                 if (Forced)
                     retVal = objAppletItemManager.prpApplet.ForceSequence(SequenceName);
                 else
                     retVal = objAppletItemManager.prpApplet.StartSequence(SequenceName);
 
-                if (retVal == GeneralCodes.ErrOverlap)
+                if (retVal == GeneralCodes.SQM_E_BUSY)
                 {
                     if (i == 30 )
                     {
                         UnRegisterSeqState();
-                        return GeneralCodes.ErrOverlap;
+                        return GeneralCodes.SQM_E_BUSY;
                     }
                     Thread.Sleep(1000);
                     ++i;
@@ -505,7 +505,7 @@ namespace GaldeFen
                 }
             }
 
-            if (retVal != GeneralCodes.Okay)
+            if (retVal != GeneralCodes.S_OK)
             {
                 return retVal;
             }
@@ -521,11 +521,11 @@ namespace GaldeFen
         {
             // On failure the handle is reset to -1, which NotifyChanged checks as "not
             // registered".
-            if (GeneralCodes.Okay !=
+            if (GeneralCodes.S_OK !=
               objAppletItemManager.fncRegisterViewAtAppletItem(AppletItemName, false, intViewHdl, ref AppletItemHandle, UserValue, 0)
             )
             {
-                objDebugging.TraceMessage(TraceLvl.ERROR, "Registering AppletItem >>" + AppletItemName + "<< failed!");
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Registering AppletItem >>" + AppletItemName + "<< failed!");
                 AppletItemHandle = -1;
             }
         }

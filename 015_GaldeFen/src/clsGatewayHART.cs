@@ -113,7 +113,7 @@ namespace GaldeFen
                         }
                     case ConnectProgress.Connect:
                         {
-                            enmConnectStatus = RecordState.ConnectAwaitResponse;
+                            enmConnectStatus = RecordState.CONNECT_STATE_CONNECTING;
                             break;
                         }
                     case ConnectProgress.Connected:
@@ -136,12 +136,12 @@ namespace GaldeFen
                             // ReadTag means the server connect succeeded, so I/O requests are
                             // unlocked (see IsIORequestLocked) even while the identity read is
                             // still pending.
-                            enmConnectStatus = RecordState.ConnectedIdle;
+                            enmConnectStatus = RecordState.CONNECT_STATE_CONNECTED;
                             break;
                         }
                     case ConnectProgress.Failed:
                         {
-                            enmConnectStatus = RecordState.Disconnected;
+                            enmConnectStatus = RecordState.CONNECT_STATE_NOT_CONNECTED;
                             break;
                         }
                 }
@@ -151,7 +151,7 @@ namespace GaldeFen
         /// <summary>
         /// Connection status flag
         /// </summary>
-        private RecordState enmConnectStatus = RecordState.DisconnectAwaitResponse;
+        private RecordState enmConnectStatus = RecordState.CONNECT_STATE_DISCONNECTING;
 
         /// <summary>
         /// Trace internal errors
@@ -210,7 +210,7 @@ namespace GaldeFen
             // refused with an error code.
             get
             {
-                return objCServer == null || enmConnectStatus != RecordState.ConnectedIdle;
+                return objCServer == null || enmConnectStatus != RecordState.CONNECT_STATE_CONNECTED;
             }
         }
 
@@ -261,9 +261,9 @@ namespace GaldeFen
                     if (objClientID != null)
                     {
                         objAppletRespIf = null;
-                        if (enmConnectStatus == RecordState.ConnectedIdle ||
-                            enmConnectStatus == RecordState.ConnectAwaitResponse ||
-                            enmConnectStatus == RecordState.DisconnectAwaitResponse)
+                        if (enmConnectStatus == RecordState.CONNECT_STATE_CONNECTED ||
+                            enmConnectStatus == RecordState.CONNECT_STATE_CONNECTING ||
+                            enmConnectStatus == RecordState.CONNECT_STATE_DISCONNECTING)
                             if (objCServer.Abort() == 0) objClsTkDispatcher.DtmEvent_OnErrorMessage(objPublics.Toolkit_LoadResString("Connection_Aborted"));
                     }
                 }
@@ -274,7 +274,7 @@ namespace GaldeFen
                 // handler. If that also gives up, the client id is cleared.
                 if (!ErrorHandlerCServer())
                     objClientID = null;
-                objDebugging.TraceMessage(TraceLvl.Fatal, ex.Message + " " + ex.StackTrace);
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, ex.Message + " " + ex.StackTrace);
             }
 
             return retVal;
@@ -297,13 +297,13 @@ namespace GaldeFen
 
                     if (IsClientValid)
                     {
-                        if (enmConnectStatus == RecordState.ConnectedIdle)
+                        if (enmConnectStatus == RecordState.CONNECT_STATE_CONNECTED)
                         {
                             ServiceRemoveAll();
                         }
                     }
 
-                    if (enmConnectStatus != RecordState.Disconnected)
+                    if (enmConnectStatus != RecordState.CONNECT_STATE_NOT_CONNECTED)
                         objAppletRespIf.DisConnectIndication(0, 0, 0, unchecked((int)GeneralCodes.E_FAIL));
                 }
             }
@@ -311,7 +311,7 @@ namespace GaldeFen
             {
                 if (!ErrorHandlerCServer())
                     objClientID = null;
-                objDebugging.TraceMessage(TraceLvl.Fatal, ex.Message + " " + ex.StackTrace);
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, ex.Message + " " + ex.StackTrace);
             }
 
             return retVal;
@@ -440,19 +440,19 @@ namespace GaldeFen
                             // The earlier status is saved first, because the status is set to
                             // Disconnected before Abort runs.
                             RecordState enmLastSavedConnectStatus = enmConnectStatus;
-                            enmConnectStatus = RecordState.Disconnected;
+                            enmConnectStatus = RecordState.CONNECT_STATE_NOT_CONNECTED;
                             if (objCServer.Abort() == 0)
                                 objClsTkDispatcher.DtmEvent_OnErrorMessage(objPublics.Toolkit_LoadResString("Connection_Aborted"));
 
                             switch (enmLastSavedConnectStatus)
                             {
-                                case RecordState.ConnectAwaitResponse:
-                                case RecordState.ConnectedIdle:
-                                case RecordState.DisconnectAwaitResponse:
+                                case RecordState.CONNECT_STATE_CONNECTING:
+                                case RecordState.CONNECT_STATE_CONNECTED:
+                                case RecordState.CONNECT_STATE_DISCONNECTING:
                                     {
                                         // A connect that was still awaiting its response also
                                         // resets the progress to Off.
-                                        if (enmLastSavedConnectStatus == RecordState.ConnectAwaitResponse)
+                                        if (enmLastSavedConnectStatus == RecordState.CONNECT_STATE_CONNECTING)
                                             ConnectionProgress = ConnectProgress.Off;
                                         objAppletRespIf.DisConnectIndication(0, 0, 0, unchecked((int)GeneralCodes.E_FAIL));
                                         ServiceRemoveAll();
@@ -463,13 +463,13 @@ namespace GaldeFen
                                 default:
                                     {
                                         enmLastSavedConnectStatus = enmConnectStatus;
-                                        enmConnectStatus = RecordState.Disconnected;
+                                        enmConnectStatus = RecordState.CONNECT_STATE_NOT_CONNECTED;
                                         if (objCServer.Abort() == 0)
                                             objClsTkDispatcher.DtmEvent_OnErrorMessage(objPublics.Toolkit_LoadResString("Connection_Aborted"));
 
                                         objAppletRespIf.DisConnectIndication(0, 0, 0, (int)ComResult);
 
-                                        if (enmLastSavedConnectStatus == RecordState.ConnectedIdle || enmLastSavedConnectStatus == RecordState.DisconnectAwaitResponse)
+                                        if (enmLastSavedConnectStatus == RecordState.CONNECT_STATE_CONNECTED || enmLastSavedConnectStatus == RecordState.CONNECT_STATE_DISCONNECTING)
                                             ServiceRemoveAll();
                                         else
                                             ConnectionProgress = ConnectProgress.Off;
@@ -702,7 +702,7 @@ namespace GaldeFen
             }
             catch (Exception exp)
             {
-                objDebugging.TraceMessage(TraceLvl.Fatal, "Error occured while calling Win32 Dll :" + exp.Message + " - " + exp.StackTrace);
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Error occured while calling Win32 Dll :" + exp.Message + " - " + exp.StackTrace);
                 return "";
             }
         }
@@ -752,7 +752,7 @@ namespace GaldeFen
             }
             catch (Exception exp)
             {
-                objDebugging.TraceMessage(TraceLvl.Fatal, exp.Message + " : " + exp.StackTrace);
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, exp.Message + " : " + exp.StackTrace);
                 return false;
             }
         }
@@ -786,7 +786,7 @@ namespace GaldeFen
             this.objViewDTM = new clsView();
             if (!this.objViewDTM.Instance_Setup(this.objPublics.objApplet.AppletItemManagerInstance))
             {
-                this.objDebugging.TraceMessage(TraceLvl.Fatal, "ICServerRequest clsViewDTM instance could not be setup");
+                this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "ICServerRequest clsViewDTM instance could not be setup");
             }
 
             // 2. Try setting-up ICServerRequest in the applet
@@ -828,7 +828,7 @@ namespace GaldeFen
                     ICServerResponse itfLink = this;
                     retVal = this.objCServer.AddClient(itfLink, ref KeyParamList);
                     // The status is set to Disconnected even if the server's AddClient fails.
-                    this.enmConnectStatus = RecordState.Disconnected;
+                    this.enmConnectStatus = RecordState.CONNECT_STATE_NOT_CONNECTED;
                 }
             }
             catch (Exception exp)
@@ -840,7 +840,7 @@ namespace GaldeFen
                     // The second call uses up another retry attempt.
                     ErrorHandlerCServer();
                 }
-                this.objDebugging.TraceMessage(TraceLvl.Fatal, exp.Message + " " + exp.StackTrace);
+                this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, exp.Message + " " + exp.StackTrace);
             }
             return (retVal);
         }
@@ -859,7 +859,7 @@ namespace GaldeFen
                     retVal = this.objCServer.RemoveClient();
 
                     this.objClientID = null;
-                    this.enmConnectStatus = RecordState.Disconnected;
+                    this.enmConnectStatus = RecordState.CONNECT_STATE_NOT_CONNECTED;
                     // Failing back pending requests comes last, after the status is Disconnected,
                     // so no new I/O is accepted meanwhile.
                     ConnectionProgress = ConnectProgress.Off;
@@ -873,7 +873,7 @@ namespace GaldeFen
                     Detach();
                     retVal = unchecked((GeneralCodes)0x80004005);
                 }
-                this.objDebugging.TraceMessage(TraceLvl.Fatal, exp.Message + " " + exp.StackTrace);
+                this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, exp.Message + " " + exp.StackTrace);
             }
 
             return retVal;
@@ -889,12 +889,12 @@ namespace GaldeFen
                 retVal = unchecked((GeneralCodes)0x80004005);
                 bRead = false;
             }
-            else if (this.enmConnectStatus == RecordState.ConnectAwaitResponse)
+            else if (this.enmConnectStatus == RecordState.CONNECT_STATE_CONNECTING)
             {
                 retVal = GeneralCodes.S_OK;
                 bRead = false;
             }
-            else if (this.enmConnectStatus == RecordState.DisconnectAwaitResponse || this.enmConnectStatus == RecordState.ConnectedIdle)
+            else if (this.enmConnectStatus == RecordState.CONNECT_STATE_DISCONNECTING || this.enmConnectStatus == RecordState.CONNECT_STATE_CONNECTED)
             {
                 retVal = unchecked((GeneralCodes)0x80004005);
                 bRead = false;
@@ -916,7 +916,7 @@ namespace GaldeFen
                 catch (Exception exp)
                 {
                     if (!ErrorHandlerCServer()) retVal = unchecked((GeneralCodes)0x80004005);
-                    this.objDebugging.TraceMessage(TraceLvl.Fatal, exp.Message + " " + exp.StackTrace);
+                    this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, exp.Message + " " + exp.StackTrace);
                 }
 
                 if (retVal == GeneralCodes.S_OK)
@@ -924,7 +924,7 @@ namespace GaldeFen
                     // Progress Connect already sets ConnectAwaitResponse, and the next line sets
                     // the same state.
                     ConnectionProgress = ConnectProgress.Connect;
-                    enmConnectStatus = RecordState.ConnectAwaitResponse;
+                    enmConnectStatus = RecordState.CONNECT_STATE_CONNECTING;
                 }
                 else ConnectionProgress = ConnectProgress.Failed;
             }
@@ -943,20 +943,20 @@ namespace GaldeFen
                     {
                         // A disconnect is requested downstream only from a pending or established
                         // connection. From any other status the initial error code is returned.
-                        case RecordState.ConnectAwaitResponse:
-                        case RecordState.ConnectedIdle:
+                        case RecordState.CONNECT_STATE_CONNECTING:
+                        case RecordState.CONNECT_STATE_CONNECTED:
                             {
                                 retVal = this.objCServer.DisConnectRequest();
-                                enmConnectStatus = RecordState.DisconnectAwaitResponse;
+                                enmConnectStatus = RecordState.CONNECT_STATE_DISCONNECTING;
                                 break;
                             }
                         // A second disconnect while one is pending aborts the link and tells the
                         // applet at once.
-                        case RecordState.DisconnectAwaitResponse:
+                        case RecordState.CONNECT_STATE_DISCONNECTING:
                             {
                                 if (this.objCServer.Abort() == 0)
                                     objClsTkDispatcher.DtmEvent_OnErrorMessage(objPublics.Toolkit_LoadResString("Connection_Aborted"));
-                                enmConnectStatus = RecordState.Disconnected;
+                                enmConnectStatus = RecordState.CONNECT_STATE_NOT_CONNECTED;
                                 retVal = GeneralCodes.S_OK;
                                 objAppletRespIf.DisConnectIndication(0, 0, 0, unchecked((int)GeneralCodes.E_FAIL));
                                 break;
@@ -966,7 +966,7 @@ namespace GaldeFen
                 catch (Exception exp)
                 {
                     if (!ErrorHandlerCServer()) retVal = unchecked((GeneralCodes)0x80004005);
-                    this.objDebugging.TraceMessage(TraceLvl.Fatal, exp.Message + " " + exp.StackTrace);
+                    this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, exp.Message + " " + exp.StackTrace);
                 }
                 // Progress is reset to Off even if the disconnect failed.
                 ConnectionProgress = ConnectProgress.Off;
@@ -986,11 +986,11 @@ namespace GaldeFen
                     // The earlier status decides whether pending requests must be failed back,
                     // because the status is already Disconnected when Abort runs.
                     RecordState enmTemp = this.enmConnectStatus;
-                    enmConnectStatus = RecordState.Disconnected;
+                    enmConnectStatus = RecordState.CONNECT_STATE_NOT_CONNECTED;
                     if (this.objCServer.Abort() == 0)
                         objClsTkDispatcher.DtmEvent_OnErrorMessage(objPublics.Toolkit_LoadResString("Connection_Aborted"));
                     // Reset the gateway-service session queue
-                    if (enmTemp == RecordState.ConnectedIdle)
+                    if (enmTemp == RecordState.CONNECT_STATE_CONNECTED)
                     {
                         ServiceRemoveAll();
                     }
@@ -999,7 +999,7 @@ namespace GaldeFen
                 catch (Exception exp)
                 {
                     if (!ErrorHandlerCServer()) retVal = unchecked((GeneralCodes)0x80004005);
-                    this.objDebugging.TraceMessage(TraceLvl.Fatal, exp.Message + " " + exp.StackTrace);
+                    this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, exp.Message + " " + exp.StackTrace);
                 }
             }
             return retVal;
@@ -1021,7 +1021,7 @@ namespace GaldeFen
                 catch (Exception exp)
                 {
                     if (!ErrorHandlerCServer()) retVal = unchecked((GeneralCodes)0x80004005);
-                    this.objDebugging.TraceMessage(TraceLvl.Fatal, exp.Message + " " + exp.StackTrace);
+                    this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, exp.Message + " " + exp.StackTrace);
                 }
             }
 
@@ -1046,7 +1046,7 @@ namespace GaldeFen
                     // A TAN of -1 tells the applet that no transaction was created.
                     TransActionNumber = -1;
                     if (!ErrorHandlerCServer()) retVal = unchecked((GeneralCodes)0x80004005);
-                    this.objDebugging.TraceMessage(TraceLvl.Fatal, exp.Message + " " + exp.StackTrace);
+                    this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, exp.Message + " " + exp.StackTrace);
                 }
 
                 // Success keeps the request under the TAN the server assigned. Failure discards
@@ -1077,7 +1077,7 @@ namespace GaldeFen
                 {
                     TransActionNumber = -1;
                     if (!ErrorHandlerCServer()) retVal = unchecked((GeneralCodes)0x80004005);
-                    this.objDebugging.TraceMessage(TraceLvl.Fatal, exp.Message + " " + exp.StackTrace);
+                    this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, exp.Message + " " + exp.StackTrace);
                 }
 
                 if (retVal == GeneralCodes.S_OK)
@@ -1111,7 +1111,7 @@ namespace GaldeFen
                 catch (Exception exp)
                 {
                     if (!ErrorHandlerCServer()) retVal = unchecked((GeneralCodes)0x80004005);
-                    this.objDebugging.TraceMessage(TraceLvl.Fatal, exp.Message + " " + exp.StackTrace);
+                    this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, exp.Message + " " + exp.StackTrace);
                 }
             }
             return retVal;
@@ -1131,7 +1131,7 @@ namespace GaldeFen
                 {
                     strDocument = "";
                     if (!ErrorHandlerCServer()) retVal = unchecked((GeneralCodes)0x80004005);
-                    this.objDebugging.TraceMessage(TraceLvl.Fatal, exp.Message + " " + exp.StackTrace);
+                    this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, exp.Message + " " + exp.StackTrace);
                 }
             }
             return strDocument;
@@ -1153,7 +1153,7 @@ namespace GaldeFen
                 catch (Exception exp)
                 {
                     if (!ErrorHandlerCServer()) retVal = unchecked((GeneralCodes)0x80004005);
-                    this.objDebugging.TraceMessage(TraceLvl.Fatal, exp.Message + " " + exp.StackTrace);
+                    this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, exp.Message + " " + exp.StackTrace);
                 }
             }
             return retVal;
@@ -1181,7 +1181,7 @@ namespace GaldeFen
                 }
                 catch (Exception exp)
                 {
-                    this.objDebugging.TraceMessage(TraceLvl.Fatal, exp.Message + " : " + exp.StackTrace);
+                    this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, exp.Message + " : " + exp.StackTrace);
                     iLength = 0;
                 }
                 // Check received ConnectResponse.
@@ -1207,7 +1207,7 @@ namespace GaldeFen
                                 catch (Exception exp)
                                 {
                                     if (!ErrorHandlerApplet()) retVal = unchecked((GeneralCodes)0x80004005);
-                                    this.objDebugging.TraceMessage(TraceLvl.Fatal, exp.Message + " " + exp.StackTrace);
+                                    this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, exp.Message + " " + exp.StackTrace);
                                 }
                             }
                             bIssueDisConnectInd = true;
@@ -1236,7 +1236,7 @@ namespace GaldeFen
                     // Failed sets Disconnected before the applet gets the unchanged server result
                     // as its ConnectResponse.
                     ConnectionProgress = ConnectProgress.Failed;
-                    enmConnectStatus = RecordState.Disconnected;
+                    enmConnectStatus = RecordState.CONNECT_STATE_NOT_CONNECTED;
                     try
                     {
                         int[] xx = DTGHelper.ByteArrToIntArr(arrbytConnect_RespData);
@@ -1246,7 +1246,7 @@ namespace GaldeFen
                     catch (Exception exp)
                     {
                         if (!ErrorHandlerApplet()) retVal = unchecked((GeneralCodes)0x80004005);
-                        this.objDebugging.TraceMessage(TraceLvl.Fatal, exp.Message + " " + exp.StackTrace);
+                        this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, exp.Message + " " + exp.StackTrace);
                     }
                 }
 
@@ -1280,7 +1280,7 @@ namespace GaldeFen
                 catch (Exception exp)
                 {
                     if (!ErrorHandlerApplet()) retVal = unchecked((GeneralCodes)0x80004005);
-                    this.objDebugging.TraceMessage(TraceLvl.Fatal, exp.Message + " " + exp.StackTrace);
+                    this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, exp.Message + " " + exp.StackTrace);
                 }
             }
             return retVal;
@@ -1298,7 +1298,7 @@ namespace GaldeFen
                     // The earlier status is read but not used. The state is reset before the
                     // applet is told, so I/O is locked during the call.
                     x = enmConnectStatus;
-                    enmConnectStatus = RecordState.Disconnected;
+                    enmConnectStatus = RecordState.CONNECT_STATE_NOT_CONNECTED;
                     ConnectionProgress = ConnectProgress.Off;
                     retVal = this.objAppletRespIf.DisConnectIndication(locally_generated, instance, reason, detail);
                     ServiceRemoveAll();
@@ -1306,7 +1306,7 @@ namespace GaldeFen
                 catch (Exception exp)
                 {
                     if (!ErrorHandlerApplet()) retVal = unchecked((GeneralCodes)0x80004005);
-                    this.objDebugging.TraceMessage(TraceLvl.Fatal, exp.Message + " " + exp.StackTrace);
+                    this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, exp.Message + " " + exp.StackTrace);
                 }
             }
             return retVal;
@@ -1324,11 +1324,11 @@ namespace GaldeFen
                 catch (Exception exp)
                 {
                     if (!ErrorHandlerApplet()) retVal = unchecked((GeneralCodes)0x80004005);
-                    this.objDebugging.TraceMessage(TraceLvl.Fatal, exp.Message + " " + exp.StackTrace);
+                    this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, exp.Message + " " + exp.StackTrace);
                 }
                 // The local state is reset even if forwarding to the applet threw.
                 ConnectionProgress = ConnectProgress.Off;
-                enmConnectStatus = RecordState.Disconnected;
+                enmConnectStatus = RecordState.CONNECT_STATE_NOT_CONNECTED;
                 ServiceRemoveAll();
             }
             return retVal;
@@ -1379,7 +1379,7 @@ namespace GaldeFen
                 }
                 catch (Exception exp)
                 {
-                    this.objDebugging.TraceMessage(TraceLvl.Fatal, exp.Message + " " + exp.StackTrace);
+                    this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, exp.Message + " " + exp.StackTrace);
                     // After the retries are used up, the exception is rethrown to the server
                     // instead of being turned into a return code.
                     if (!ErrorHandlerApplet()) throw (new Exception(exp.ToString()));
@@ -1403,7 +1403,7 @@ namespace GaldeFen
                 catch (Exception exp)
                 {
                     if (!ErrorHandlerApplet()) retVal = unchecked((GeneralCodes)0x80004005);
-                    this.objDebugging.TraceMessage(TraceLvl.Fatal, exp.Message + " " + exp.StackTrace);
+                    this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, exp.Message + " " + exp.StackTrace);
                 }
             }
             return retVal;
@@ -1426,7 +1426,7 @@ namespace GaldeFen
                 catch (Exception exp)
                 {
                     if (!ErrorHandlerApplet()) retVal = unchecked((GeneralCodes)0x80004005);
-                    this.objDebugging.TraceMessage(TraceLvl.Fatal, exp.Message + " " + exp.StackTrace);
+                    this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, exp.Message + " " + exp.StackTrace);
                     // The function returns early, but with the same value as the normal exit.
                     return retVal;
                 }
@@ -1484,10 +1484,10 @@ namespace GaldeFen
             if (IsClientValid)
             {
                 RecordState currConnectStatus = this.enmConnectStatus;
-                enmConnectStatus = RecordState.Disconnected;
+                enmConnectStatus = RecordState.CONNECT_STATE_NOT_CONNECTED;
                 ConnectionProgress = ConnectProgress.Off;
-                if (currConnectStatus == RecordState.ConnectedIdle ||
-                    currConnectStatus == RecordState.DisconnectAwaitResponse)
+                if (currConnectStatus == RecordState.CONNECT_STATE_CONNECTED ||
+                    currConnectStatus == RecordState.CONNECT_STATE_DISCONNECTING)
                 {
                     if (this.objCServer.Abort() == 0)
                         objClsTkDispatcher.DtmEvent_OnErrorMessage(objPublics.Toolkit_LoadResString("Connection_Aborted"));
@@ -1496,7 +1496,7 @@ namespace GaldeFen
                         0, unchecked((int)GeneralCodes.E_FAIL));
                     ServiceRemoveAll();
                 }
-                else if (currConnectStatus == RecordState.ConnectAwaitResponse)
+                else if (currConnectStatus == RecordState.CONNECT_STATE_CONNECTING)
                 {
                     if (this.objCServer.Abort() == 0)
                         objClsTkDispatcher.DtmEvent_OnErrorMessage(objPublics.Toolkit_LoadResString("Connection_Aborted"));

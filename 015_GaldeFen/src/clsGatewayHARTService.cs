@@ -32,7 +32,7 @@ namespace GaldeFen
         {
             // The setter traces every value it is given, so each assignment of a transaction code
             // appears in the debug trace, including repeated ones.
-            set { objDebugging.TraceMessage(DRAVEVIO.DTM500.Library.TraceLvl.TraceInfo, "HART Service: TAN = " + value.ToString()); intTransactionCode = value; }
+            set { objDebugging.TraceMessage(DRAVEVIO.DTM500.Library.TraceLvl.TRC_INFO, "HART Service: TAN = " + value.ToString()); intTransactionCode = value; }
             get { return intTransactionCode; }
         }
         

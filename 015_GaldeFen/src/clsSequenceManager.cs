@@ -85,7 +85,7 @@ namespace GaldeFen
                 }
             }
             else
-                objDebugging.TraceMessage(TraceLvl.Error, "IDtmOnlineParameter::DownloadRequest: Another " + "sequence started by frame application is already running");
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmOnlineParameter::DownloadRequest: Another " + "sequence started by frame application is already running");
 
             // The result is always the caller's id plus "True" or "False". "True" means started,
             // and the outcome arrives later through the dispatcher.
@@ -117,7 +117,7 @@ namespace GaldeFen
                 }
             }
             else
-                objDebugging.TraceMessage(TraceLvl.Error, "IDtmOnlineParameter::UploadRequest: Another sequence started by frame application is already running");
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmOnlineParameter::UploadRequest: Another sequence started by frame application is already running");
 
             strResult[0] = InvokeId;
             strResult[1] = bolContinue.ToString();
@@ -138,7 +138,7 @@ namespace GaldeFen
                 if (objConnect != null)
                 {
                     // Disconnect only if not connected when the sequence started
-                    if (objConnectState != DRAVEVIO.DTM500.Library.RecordState.Open)
+                    if (objConnectState != DRAVEVIO.DTM500.Library.RecordState.CONNECT_STATE_CONNECTED)
                     {
                         objConnect.Disconnect();
                         if (objConnect != null) objConnect.Instance_Destroy();
@@ -175,10 +175,10 @@ namespace GaldeFen
             else
             {
                 // Report the error here
-                objDebugging.TraceMessage(TraceLvl.Error, "IDtmOnlineParameter::CancelAction: ");
-                objDebugging.TraceMessage(TraceLvl.Error, "Invoke ID mismatch!");
-                objDebugging.TraceMessage(TraceLvl.Error, "Requested Invoke Id:" + InvokeId);
-                objDebugging.TraceMessage(TraceLvl.Error, "Current   Invoke Id:" + strInvokeId);
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmOnlineParameter::CancelAction: ");
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Invoke ID mismatch!");
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Requested Invoke Id:" + InvokeId);
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Current   Invoke Id:" + strInvokeId);
             }
 
             // Uncheck last display update 
@@ -212,7 +212,7 @@ namespace GaldeFen
                 }
                 else
                 {
-                    objDebugging.TraceMessage(TraceLvl.Error,
+                    objDebugging.TraceMessage(TraceLvl.TRC_ERROR,
                         "IDtmOnlineParameter::StartSequenceRequest: Another sequence started by FDTManager is already running");
                 }
 
@@ -223,7 +223,7 @@ namespace GaldeFen
             }
             catch (Exception ex)
             {
-                objDebugging.TraceMessage(TraceLvl.Error, "Exception in  IDtmOnlineParameter_StartSequenceRequest " + ex.StackTrace);
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Exception in  IDtmOnlineParameter_StartSequenceRequest " + ex.StackTrace);
                 return strResult;
             }
         }
@@ -283,7 +283,7 @@ namespace GaldeFen
                 }
             }
             else
-                objDebugging.TraceMessage(TraceLvl.Error, "IDtmSingleDeviceDataAccess::ReadRequest: Another sequence started by frame application is already running");
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmSingleDeviceDataAccess::ReadRequest: Another sequence started by frame application is already running");
 
             strResult[0] = InvokeId;
             strResult[1] = bolContinue.ToString();
@@ -313,7 +313,7 @@ namespace GaldeFen
                 }
             }
             else
-                objDebugging.TraceMessage(TraceLvl.Error, "IDtmSingleDeviceDataAccess::WriteRequest: Another sequence started by frame application is already running");
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmSingleDeviceDataAccess::WriteRequest: Another sequence started by frame application is already running");
 
             strResult[0] = InvokeId;
             strResult[1] = bolContinue.ToString();
@@ -344,7 +344,7 @@ namespace GaldeFen
                 }
             }
             else
-                objDebugging.TraceMessage(TraceLvl.Error, "IDtmHardwareIdentification_ScanHardwareRequest::ReadRequest: Another sequence started by frame application is already running");
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmHardwareIdentification_ScanHardwareRequest::ReadRequest: Another sequence started by frame application is already running");
 
             return bolContinue;
         }
@@ -408,7 +408,7 @@ namespace GaldeFen
                     objClsTkDispatcher.privMgrSequence_OnDownloadFinished(strInvokeId, blnSuccess);
                     // Download and upload close a connection only if this manager opened it.
                     // enmResponseEvent is reset only on that branch.
-                    if (objConnectState!= DRAVEVIO.DTM500.Library.RecordState.Open) //Disconnect only if not connected when sequence starts
+                    if (objConnectState!= DRAVEVIO.DTM500.Library.RecordState.CONNECT_STATE_CONNECTED) //Disconnect only if not connected when sequence starts
                     {
                         enmResponseEvent = SeqRespEventSelector.None;
                         objConnect.Disconnect();
@@ -416,7 +416,7 @@ namespace GaldeFen
                     break;
                 case SeqRespEventSelector.RespUploadFinished:    // Upload complete
                     objClsTkDispatcher.privMgrSequence_OnUploadFinished(strInvokeId, blnSuccess);
-                    if (objConnectState != DRAVEVIO.DTM500.Library.RecordState.Open) //Disconnect only if not connected when sequence starts
+                    if (objConnectState != DRAVEVIO.DTM500.Library.RecordState.CONNECT_STATE_CONNECTED) //Disconnect only if not connected when sequence starts
                     {
                         enmResponseEvent = SeqRespEventSelector.None;
                         objConnect.Disconnect();
@@ -428,7 +428,7 @@ namespace GaldeFen
 				case SeqRespEventSelector.RespSingleDeviceWriteFinished:// Write single device data
                     // Single write reports a SequenceResult where the other cases pass a bool.
                     // Failure maps to False.
-                    SequenceResult SeqResult = (blnSuccess ? SequenceResult.OK : SequenceResult.False);
+                    SequenceResult SeqResult = (blnSuccess ? SequenceResult.True : SequenceResult.False);
                     objClsTkDispatcher.privMgrSequence_OnSingleDeviceDataWriteFinished(strInvokeId, SeqResult);
                     break;
                 case SeqRespEventSelector.RespHardwareIdentification:   // Device Identification completed
@@ -459,7 +459,7 @@ namespace GaldeFen
         private GeneralCodes IDtmOnlineParameterHelper_StartSequence(string strFunctionName, string strSequenceName)
         {
             // Do initialisations here
-            GeneralCodes intError = GeneralCodes.Fail;
+            GeneralCodes intError = GeneralCodes.E_FAIL;
 
             switch (strFunctionName)
             {
@@ -478,7 +478,7 @@ namespace GaldeFen
                         intError = objSequence.ForceSequence(strSequenceName);
                     }
                     else
-                        intError = GeneralCodes.IllegalState;
+                        intError = GeneralCodes.E_INVALIDARG;
 
                     break;
                 case "STARTSEQUENCE":
@@ -487,7 +487,7 @@ namespace GaldeFen
                     if (strSequenceName != "")
                         intError = objSequence.StartSequence(strSequenceName);
                     else
-                        intError = GeneralCodes.IllegalState;
+                        intError = GeneralCodes.E_INVALIDARG;
                     break;
                 case "LOADFROMDEVICE":
                     intError = objSequence.Upload();
@@ -497,14 +497,14 @@ namespace GaldeFen
                     break;
                 case "DIRECT_LOADFROMDEVICE":
                     // Set mode
-                    objPublics.objApplet.ActiveSingleDataAccess = SingleDataAccessType.SingleUpload;
+                    objPublics.objApplet.ActiveSingleDataAccess = SingleDataAccessType.Device_Read;
 
                     // Start the sequence
                     intError = objSequence.Upload();
                     break;
                 case "DIRECT_SAVETODEVICE":
                     // Set mode
-                    objPublics.objApplet.ActiveSingleDataAccess = SingleDataAccessType.SingleDownload;
+                    objPublics.objApplet.ActiveSingleDataAccess = SingleDataAccessType.Device_Write;
 
                     // Prepare DTM DataRecord for downloading
                     if (objClsTkDispatcher.Perform_DirectSaveToDevice())
@@ -515,8 +515,8 @@ namespace GaldeFen
                     else
                     {
                         objPublics.objApplet.ActiveSingleDataAccess = SingleDataAccessType.None;
-                        objDebugging.TraceMessage(TraceLvl.Error, " StartAlwaysView.VerifyDatasetandUpdateforSingleDataAccess failed during " + strFunctionName);
-                        intError = GeneralCodes.Fail;
+                        objDebugging.TraceMessage(TraceLvl.TRC_ERROR, " StartAlwaysView.VerifyDatasetandUpdateforSingleDataAccess failed during " + strFunctionName);
+                        intError = GeneralCodes.E_FAIL;
                     }
                     break;
                 // The hardware scan is synchronous. It responds here, inside the call, and the
@@ -524,7 +524,7 @@ namespace GaldeFen
                 case "READFROMCSERVER":
                     string strIdent = "";
                     intError = objClsTkDispatcher.GetFDTHardwareScanIdentDoc(ref strIdent);
-                    if (intError == GeneralCodes.NoErr)
+                    if (intError == GeneralCodes.S_OK)
                     {
                         strHardwareIdentificationResult = strIdent;
 
@@ -534,15 +534,15 @@ namespace GaldeFen
                     else
                     {
                         strHardwareIdentificationResult = "";
-                        objDebugging.TraceMessage(TraceLvl.Error, "Failure on privMgrCServer.GetFDTHardwareScanIdentDocument" + intError.ToString());
+                        objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Failure on privMgrCServer.GetFDTHardwareScanIdentDocument" + intError.ToString());
                         IDtmOnlineParameterHelper_Respond(false);
                         // Whatever error the scan returned, Fail is returned here. Xload then
                         // takes its failure path, which responds a second time.
-                        intError = GeneralCodes.Fail;
+                        intError = GeneralCodes.E_FAIL;
                     }
                     break;
                 default:
-                    intError = GeneralCodes.Fail;
+                    intError = GeneralCodes.E_FAIL;
                     break;
             }
 
@@ -579,7 +579,7 @@ namespace GaldeFen
                 objSequence.TkDispatcher = objClsTkDispatcher;
                 objSequence.FunctionSequence_Done += Sequence_Done_Callback;
 
-                if (GeneralCodes.NoErr == objPublics.objApplet.AppletItemManagerInstance.fncRegisterView(objSequence))
+                if (GeneralCodes.S_OK == objPublics.objApplet.AppletItemManagerInstance.fncRegisterView(objSequence))
                 {
                     if (FunctionName.Equals("SAVETODEVICE"))
                     {
@@ -609,7 +609,7 @@ namespace GaldeFen
                         objConnect = new clsFunctionConnect();
                         objConnect.TkDispatcher = objClsTkDispatcher;
 
-                        if (GeneralCodes.NoErr == objPublics.objApplet.AppletItemManagerInstance.fncRegisterView(objConnect))
+                        if (GeneralCodes.S_OK == objPublics.objApplet.AppletItemManagerInstance.fncRegisterView(objConnect))
                         {
                             // Remembers whether the device was already open before this request.
                             // The completion paths and CancelAction disconnect only when it was
@@ -620,7 +620,7 @@ namespace GaldeFen
                             // function and sequence names are stored for
                             // AsyncHelper_DoAsyncOperation. True is returned now, meaning
                             // "started", not "finished".
-                            if (objConnect.ConnectState() != DRAVEVIO.DTM500.Library.RecordState.Open)
+                            if (objConnect.ConnectState() != DRAVEVIO.DTM500.Library.RecordState.CONNECT_STATE_CONNECTED)
                             {
                                 #region start function sequence
                                 // Connecting does not work synchronously in this environment,
@@ -640,7 +640,7 @@ namespace GaldeFen
                                 // Start sequence directly
                                 GeneralCodes intError = IDtmOnlineParameterHelper_StartSequence(FunctionName, SequenceName);
 
-                                if (intError == GeneralCodes.NoErr)
+                                if (intError == GeneralCodes.S_OK)
                                     returnValue = true;
                                 else
                                 {
@@ -665,11 +665,11 @@ namespace GaldeFen
                                     }
                                     // Both branches respond with failure. Only the trace message
                                     // differs.
-                                    if (intError == GeneralCodes.ConnectionNotOpen)  //this means the dtg error handling is not popped up.
+                                    if (intError == GeneralCodes.FDT_E_COMM_NO_CONNECTION)  //this means the dtg error handling is not popped up.
                                         IDtmOnlineParameterHelper_Respond(false);
                                     else
                                     {
-                                        objDebugging.TraceMessage(TraceLvl.Error, "Return from Start Sequence is :" + intError.ToString());
+                                        objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Return from Start Sequence is :" + intError.ToString());
                                         IDtmOnlineParameterHelper_Respond(false);
                                     }
                                 }
@@ -719,7 +719,7 @@ namespace GaldeFen
         {
             objPublics.objEventManager.OnDoneAsync();
 
-            if (objConnect.ConnectState() == DRAVEVIO.DTM500.Library.RecordState.Open)
+            if (objConnect.ConnectState() == DRAVEVIO.DTM500.Library.RecordState.CONNECT_STATE_CONNECTED)
             {
                 // Now the engineering instance objects are available - start sequence
                 AsyncHelperDelegate del = new AsyncHelperDelegate(AsyncHelper_DoAsyncOperation);
@@ -736,7 +736,7 @@ namespace GaldeFen
         /// </summary>
         private void Sequence_Done_Callback(GeneralCodes LastError)
         {
-            if (LastError == GeneralCodes.NoErr)
+            if (LastError == GeneralCodes.S_OK)
                 IDtmOnlineParameterHelper_Respond(true);
             else
                 IDtmOnlineParameterHelper_Respond(false);
@@ -749,7 +749,7 @@ namespace GaldeFen
             // Start the stored function and sequence
             GeneralCodes intError = IDtmOnlineParameterHelper_StartSequence(strFunctionName, strSequenceName);
 
-            if (intError != GeneralCodes.NoErr) IDtmOnlineParameterHelper_Respond(false);
+            if (intError != GeneralCodes.S_OK) IDtmOnlineParameterHelper_Respond(false);
         }
         #endregion
 

@@ -126,9 +126,9 @@ namespace GaldeFen
 		#region Constructor / Destructor
 		public clsTkDispatcher()
 		{
-			this.objDebugging.TraceMessage(TraceLvl.TraceDetail, " ");
-			this.objDebugging.TraceMessage(TraceLvl.TraceDetail, " ");
-			this.objDebugging.TraceMessage(TraceLvl.TraceDetail, " Initialize");
+			this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, " ");
+			this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, " ");
+			this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, " Initialize");
 			this.objEWAR.TkDispatcher = this;
 
 			this.objDeployment = new Deployment();
@@ -138,7 +138,7 @@ namespace GaldeFen
 			}
 			catch(AccessViolationException)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceWarning, " Unable to access Registry - HKEY_LOCAL_MACHINE\\SOFTWARE\\DRAVEVIO\\DRAVEVIO DTM500\\DTM Version");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_WARNING, " Unable to access Registry - HKEY_LOCAL_MACHINE\\SOFTWARE\\DRAVEVIO\\DRAVEVIO DTM500\\DTM Version");
                 this.objPublics.strLibraryVersion = "5.0.17.25";
 			}
 
@@ -152,15 +152,15 @@ namespace GaldeFen
 			}
 			catch(Exception exResource)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, exResource.Message + exResource.StackTrace);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, exResource.Message + exResource.StackTrace);
 			}
 
 			// English is the starting culture. SetLanguage or InitNew switch it later to the frame
 			// language if the device supports it.
 			this.objPublics.objResourceServer.SetCulture("en-US"); // Set English as default 
 
-			this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "Version: " + Assembly.GetExecutingAssembly().GetName().Version.ToString());
-			this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "ClsTkDispatcher");
+			this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Version: " + Assembly.GetExecutingAssembly().GetName().Version.ToString());
+			this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "ClsTkDispatcher");
 			this.DtmStatus = DtmStatus.DtmIsUp;
 
 			this.objPublics.objApplet = new Applet();
@@ -177,7 +177,7 @@ namespace GaldeFen
 			this.objPublics.objFrameVersion.FdtVersion = SupportedFDTVersion.FDT11;
 			this.objPublics.objDlg = new Dlg();
 			this.objXmlDocAuditTrailParameterInfo = new XmlDocument();
-			this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "Exiting constructor ..ClsTkDispatcher");
+			this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Exiting constructor ..ClsTkDispatcher");
 			
 		}
 
@@ -194,9 +194,9 @@ namespace GaldeFen
 					// Looked up lazily from the device description and cached. An empty result is
 					// fetched again on the next access.
 					GeneralCodes objCode = this.objPublics.objApplet.AppletItemManagerInstance.DDManagInst.GetGeneralString("StartAlwaysView", out this.strStartAlwaysView);
-					if (objCode != GeneralCodes.Success)
+					if (objCode != GeneralCodes.S_OK)
 					{
-						this.objDebugging.TraceMessage(TraceLvl.TraceError, "Unable to obtain the StartAlwaysView ");
+						this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Unable to obtain the StartAlwaysView ");
 					}
 				}
 				return this.strStartAlwaysView;
@@ -311,7 +311,7 @@ namespace GaldeFen
 				
 				enmDtmCurrentStatus = value;
 			}
-			this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "SetDTMStatus - New DTM status is " + enmDtmCurrentStatus.ToString());
+			this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "SetDTMStatus - New DTM status is " + enmDtmCurrentStatus.ToString());
 		}
 		
 		/// <summary>
@@ -356,7 +356,7 @@ namespace GaldeFen
 				
 					enmDtmCurrentStatus = value;
 				}
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "New DTM status is " + enmDtmCurrentStatus.ToString());
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "New DTM status is " + enmDtmCurrentStatus.ToString());
 			}
 		}
 
@@ -507,7 +507,7 @@ namespace GaldeFen
 		{
 			try
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtm::Config - Begin ");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtm::Config - Begin ");
 				bool configResult = false;
 
 				if( enmDtmCurrentStatus == DtmStatus.DtmIsRunning)
@@ -528,12 +528,12 @@ namespace GaldeFen
 					this.DtmStatus_Error("IDtm::Config ");
 				}
 
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtm::Config - Done ");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtm::Config - Done ");
 				return configResult;
 			}
 			catch(Exception objException)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, objException.Message + " " + objException.StackTrace);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, objException.Message + " " + objException.StackTrace);
 				return false;
 			}
 		}
@@ -546,7 +546,7 @@ namespace GaldeFen
 		/// </summary>
 		bool IDtm.Environment(String systemTag, IFdtContainer container)
 		{
-			this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtm::Environment - Begin");
+			this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtm::Environment - Begin");
 
 			bool result = IDtm_Environment_Init(systemTag, container);
 			if(result)
@@ -574,7 +574,7 @@ namespace GaldeFen
 						break;
 				}
 			}
-			this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtm::Environment - Done");
+			this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtm::Environment - Done");
 			
 			return result;
 		}
@@ -583,8 +583,8 @@ namespace GaldeFen
 		{		
 			try
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtm::GetFunctions");
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtm::GetFunctions--> OperationState is " + operationState);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtm::GetFunctions");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtm::GetFunctions--> OperationState is " + operationState);
 
 				if (this.DtmStatus_ConfiguredPlus)
 				{			
@@ -597,7 +597,7 @@ namespace GaldeFen
 			}
 			catch(NullReferenceException objException)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, objException.Message + " " + objException.StackTrace);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, objException.Message + " " + objException.StackTrace);
 				return String.Empty;
 			}
 		}
@@ -611,7 +611,7 @@ namespace GaldeFen
 		{
 			try
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtm::InitNew");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtm::InitNew");
 				this.objPublics.DeviceType = deviceType;
 
 				XmlDocument xmlDoc = new XmlDocument();
@@ -640,7 +640,7 @@ namespace GaldeFen
 			}
 			catch(Exception objException)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, objException.Message + " : " + objException.StackTrace);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, objException.Message + " : " + objException.StackTrace);
 				return false;
 			}
 		}
@@ -649,7 +649,7 @@ namespace GaldeFen
 		{
 			try
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtm::InvokeFunctionRequest");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtm::InvokeFunctionRequest");
 				if (this.DtmStatus_ConfiguredPlus)
 				{
 					XmlDocument xmlDoc = new XmlDocument();
@@ -664,7 +664,7 @@ namespace GaldeFen
 			}
 			catch(Exception objException)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, objException.Message + " " + objException.StackTrace);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, objException.Message + " " + objException.StackTrace);
 				return false;
 			}
 		}
@@ -677,7 +677,7 @@ namespace GaldeFen
 		{
 			try
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtm::PrepareToDelete");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtm::PrepareToDelete");
 				if (this.DtmStatus == DtmStatus.DtmIsConfigured)
 				{
 					this.DtmStatus = DtmStatus.DtmIsDestroyed;
@@ -689,7 +689,7 @@ namespace GaldeFen
 			}
 			catch(Exception objException)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, objException.Message + " " + objException.StackTrace);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, objException.Message + " " + objException.StackTrace);
 				return false;
 			}
 		}
@@ -703,7 +703,7 @@ namespace GaldeFen
 		{
 			try
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtm::PrepareToRelease - Begin ");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtm::PrepareToRelease - Begin ");
 				switch(enmDtmCurrentStatus)
 				{
 					case DtmStatus.DtmIsConfigured:
@@ -729,7 +729,7 @@ namespace GaldeFen
 			}
 			catch(Exception objException)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, objException.Message + " " + objException.StackTrace);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, objException.Message + " " + objException.StackTrace);
 				return false;
 			}
 		}
@@ -745,7 +745,7 @@ namespace GaldeFen
 		{
 			try
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtm::PrepareToReleaseCommunication - Begin");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtm::PrepareToReleaseCommunication - Begin");
 				bool retVal = false;
 				this.objApplicationManager.PrepareToReleaseCommunication = true;
 
@@ -771,7 +771,7 @@ namespace GaldeFen
 						}
 						else
 						{
-							this.objDebugging.TraceMessage(TraceLvl.TraceError, "Disconnect request could not be sent --> Queue is not empty");
+							this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Disconnect request could not be sent --> Queue is not empty");
 							this.blnPrepareToReleaseCommunication = false;
 							this.privAsyncHelper_RequestAsyncOperation(FdtInterfaceFunctionIds.IDtmEventsOnPreparedToReleaseCommunication);
 						}
@@ -784,7 +784,7 @@ namespace GaldeFen
 						if (this.objPublics.objEventManager.QueueCount == 0
 							&& this.objPublics.objEventManager.EventExecutionActive == false)
 						{
-							this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "Disconnecting... Disconnect is Active");
+							this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Disconnecting... Disconnect is Active");
 							this.blnDisconnectActive = true;
 							this.objFuncConnect.EnableFdtEvents = true;
 							// The handler is attached before Disconnect is called, so a completion
@@ -795,16 +795,16 @@ namespace GaldeFen
 							// When the disconnect request fails, the flag is reset and the
 							// completion is sent directly. The frame can then release
 							// communication even though the device was not disconnected cleanly.
-							if (this.objFuncConnect.Disconnect() != GeneralCodes.Success)
+							if (this.objFuncConnect.Disconnect() != GeneralCodes.S_OK)
 							{
-								this.objDebugging.TraceMessage(TraceLvl.TraceError, "Disconnect request failed --> Communication shall release anyway!");
+								this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Disconnect request failed --> Communication shall release anyway!");
 								this.blnPrepareToReleaseCommunication = false;
 								this.privAsyncHelper_RequestAsyncOperation(FdtInterfaceFunctionIds.IDtmEventsOnPreparedToReleaseCommunication);
 							}
 						}
 						else
 						{
-							this.objDebugging.TraceMessage(TraceLvl.TraceError, "Disconnect request could not be sent --> Communication is active");
+							this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Disconnect request could not be sent --> Communication is active");
 							this.blnPrepareToReleaseCommunication = false;
 							this.privAsyncHelper_RequestAsyncOperation(FdtInterfaceFunctionIds.IDtmEventsOnPreparedToReleaseCommunication);
 						}
@@ -825,7 +825,7 @@ namespace GaldeFen
 							}
 							else
 							{
-								this.objDebugging.TraceMessage(TraceLvl.TraceError, "Disconnect request could not be sent --> Queue is not empty");
+								this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Disconnect request could not be sent --> Queue is not empty");
 								this.blnPrepareToReleaseCommunication = false;
 								this.privAsyncHelper_RequestAsyncOperation(FdtInterfaceFunctionIds.IDtmEventsOnPreparedToReleaseCommunication);
 							}
@@ -835,12 +835,12 @@ namespace GaldeFen
 						this.DtmStatus_Error("IDtm::PrepareToReleaseCommunication: ");
 						break;
 				}
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtm::PrepareToReleaseCommunication - Done");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtm::PrepareToReleaseCommunication - Done");
 				return retVal;
 			}
 			catch (Exception objException)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, objException.Message + " " + objException.StackTrace);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, objException.Message + " " + objException.StackTrace);
 				return false;
 			}
 		}
@@ -849,7 +849,7 @@ namespace GaldeFen
 		{
 			try
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtm::PrivateDialogEnabled");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtm::PrivateDialogEnabled");
 				if (this.DtmStatus_ConfiguredPlus)
 				{
 					this.objDialogManager.IDtm_PrivateDialogEnabled = enabled;
@@ -861,7 +861,7 @@ namespace GaldeFen
 			}
 			catch(Exception objException)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, objException.Message + " " + objException.StackTrace);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, objException.Message + " " + objException.StackTrace);
 				return false;
 			}
 		}
@@ -875,7 +875,7 @@ namespace GaldeFen
 		bool IDtm.ReleaseCommunication()
 		{
 			bool retVal = false;
-			this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtm::ReleaseCommunication - Begin");
+			this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtm::ReleaseCommunication - Begin");
 			try
 			{
 				// A fixed one-second pause before teardown. It gives running communication
@@ -905,7 +905,7 @@ namespace GaldeFen
 					}
 					else
 					{
-						this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "Detach CServer/Applet");
+						this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Detach CServer/Applet");
 						this.objPublics.objApplet.SetCServer(null);
 					}
 
@@ -928,12 +928,12 @@ namespace GaldeFen
 						retVal = false;
 				}
 				this.objApplicationManager.Update_FuncList();
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtm::ReleaseCommunication - Done");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtm::ReleaseCommunication - Done");
 				return retVal;
 			}
 			catch(Exception objException)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, objException.Message + " " + objException.StackTrace);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, objException.Message + " " + objException.StackTrace);
 				return false;
 			}
 		}
@@ -952,7 +952,7 @@ namespace GaldeFen
 				// The reference is stored before the state check. ReleaseCommunication and
 				// PrepareToReleaseCommunication test objComm, even when setup fails later.
 				this.objComm = communication;
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtm::SetCommunication - Begin");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtm::SetCommunication - Begin");
 				this.InitStartAlwaysView();// Obtain GuiData Startalways view
 
 				if (this.enmDtmCurrentStatus == DtmStatus.DtmIsConfigured)
@@ -960,7 +960,7 @@ namespace GaldeFen
 					// Load correct CServerDTM (HARTQserver or PROFIBUSQServer)
 					if (!IDtm_SetCommunication_LoadCServer())
 					{
-						this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtm::SetCommunication - Unable to load CServer !!!");
+						this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtm::SetCommunication - Unable to load CServer !!!");
 						return false;
 					}
 
@@ -969,7 +969,7 @@ namespace GaldeFen
 					this.objFdtCommunicationEvents = (IFdtCommunicationEvents)this.objCServer;
 					if (communication == null) 
 					{
-                        this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtm::SetCommunication - The IFdtCommunication object from the Frame Application is NULL !!!");
+                        this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtm::SetCommunication - The IFdtCommunication object from the Frame Application is NULL !!!");
 						this.DtmEvent_OnErrorMessage("IDtm::SetCommunication - The IFdtCommunication parameter from the Frame Application is NULL ");
 						// A null communication object is reported to the frame as an error. The
 						// call still returns true, and the state stays Configured.
@@ -977,11 +977,11 @@ namespace GaldeFen
 					}
 					else
 					{
-						this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtm_SetCommunication: IFdtCommunication object is set as : " + communication.ToString());
+						this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtm_SetCommunication: IFdtCommunication object is set as : " + communication.ToString());
 						// Attach CServer to frame comm object
-						if( objCServer.SetCommunication(communication) != GeneralCodes.Success )
+						if( objCServer.SetCommunication(communication) != GeneralCodes.S_OK )
 						{
-							this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtm_SetCommunication: Cannot link CServer !");
+							this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtm_SetCommunication: Cannot link CServer !");
 							this.objCServer.Destroy();
 							this.objCServer = null;
 						}
@@ -1004,7 +1004,7 @@ namespace GaldeFen
 									this.objHartGateway = new clsGatewayHART();
 									this.objHartGateway.TkDispatcher = this;
 									objResult = this.objHartGateway.Instance_Setup(this.objCServer);
-									if (objResult != GeneralCodes.Success)
+									if (objResult != GeneralCodes.S_OK)
 									{
 										this.objHartGateway.Instance_Destroy();
 									}
@@ -1014,9 +1014,9 @@ namespace GaldeFen
 									break;
 							}
 
-							if (objResult != GeneralCodes.Success)
+							if (objResult != GeneralCodes.S_OK)
 							{
-								this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtm_SetCommunication: Cannot link Applet");
+								this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtm_SetCommunication: Cannot link Applet");
 								// The CServer is unlinked from the frame communication before it
 								// is destroyed, so the frame no longer holds a link into a
 								// destroyed server.
@@ -1044,12 +1044,12 @@ namespace GaldeFen
 						}
 					}
 				}
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtm::SetCommunication - Done");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtm::SetCommunication - Done");
 				return result;
 			}
 			catch(Exception objException)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, objException.Message + " " + objException.StackTrace);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, objException.Message + " " + objException.StackTrace);
 				return false;
 			}
 		}
@@ -1062,7 +1062,7 @@ namespace GaldeFen
 		/// </summary>
 		bool IDtm.SetLanguage(int languageId)
 		{
-			this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "clsTkDispatcher::IDtm_SetLanguage : Langauge ID = " + languageId.ToString());
+			this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "clsTkDispatcher::IDtm_SetLanguage : Langauge ID = " + languageId.ToString());
 			
 			switch (this.DtmStatus)
 			{
@@ -1105,7 +1105,7 @@ namespace GaldeFen
 		/// </summary>
 		bool IDtm2.Environment2(String systemTag, IFdtContainer container, String frameInfo)
 		{
-			this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtm::Environment2 - Begin");
+			this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtm::Environment2 - Begin");
 			this.SetFrameInfo(frameInfo);
 
 			bool result = this.IDtm_Environment_Init(systemTag, container);
@@ -1133,7 +1133,7 @@ namespace GaldeFen
 						break;
 				}
 			}
-			this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtm::Environment2 - Done");
+			this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtm::Environment2 - Done");
 			
 			return result;
 		}
@@ -1172,7 +1172,7 @@ namespace GaldeFen
 		#region IDtmActiveXInformation overriden
 		String IDtmActiveXInformation.GetActiveXGuid(String functionCall)
 		{
-			this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "Execute IDtmActivexInformation_GetActiveXGuid..");
+			this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Execute IDtmActivexInformation_GetActiveXGuid..");
 			string retVal = String.Empty;
 			try
 			{
@@ -1188,14 +1188,14 @@ namespace GaldeFen
 			}
 			catch(Exception objException)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, objException.Message + " " + objException.StackTrace);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, objException.Message + " " + objException.StackTrace);
 				return retVal;
 			}
 		}
 
 		String IDtmActiveXInformation.GetActiveXProgId(String functionCall)
 		{
-			this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "Execute IDtmActivexInformation_GetActivexProgId..");
+			this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Execute IDtmActivexInformation_GetActivexProgId..");
 			string retVal = String.Empty;
 			try
 			{
@@ -1211,7 +1211,7 @@ namespace GaldeFen
 			}
 			catch(Exception objException)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, objException.Message + " " + objException.StackTrace);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, objException.Message + " " + objException.StackTrace);
 				return retVal;
 			}
 		}
@@ -1222,7 +1222,7 @@ namespace GaldeFen
 		{
 			try
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "Execute clsTkDispatcher::IDtmApplication_ExitApplication");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Execute clsTkDispatcher::IDtmApplication_ExitApplication");
 				if( this.DtmStatus_ConfiguredPlus )
 				{
 					return this.objApplicationManager.IDtmApplication_ExitApplication(invokeId);
@@ -1235,7 +1235,7 @@ namespace GaldeFen
 			}
 			catch(Exception objException)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, objException.Message + " : " + objException.StackTrace);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, objException.Message + " : " + objException.StackTrace);
 				return false;
 			}
 		}
@@ -1250,7 +1250,7 @@ namespace GaldeFen
 			try
 			{
 				System.Threading.Thread.Sleep(2000);// timeout until fda was set
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "Execute IDtmApplication::StartApplication: " + invokeId);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Execute IDtmApplication::StartApplication: " + invokeId);
 				bool result;
 				if (this.DtmStatus_ConfiguredPlus)
 				{
@@ -1261,7 +1261,7 @@ namespace GaldeFen
 					result = this.objApplicationManager.IDtmApplication_StartApplication(ref invokeId, ref fcXmlDoc, ref windowTitle, ref activeview, true);
 					if (result == false)
 					{
-						this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtmApplication::StartApplication failed");
+						this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtmApplication::StartApplication failed");
 					}
 				}
 				else
@@ -1273,7 +1273,7 @@ namespace GaldeFen
 			}
 			catch(Exception objException)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, objException.Message + " " + objException.StackTrace);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, objException.Message + " " + objException.StackTrace);
 				return false;
 			}
 		}
@@ -1288,7 +1288,7 @@ namespace GaldeFen
 		/// </summary>
 		IFdtChannelCollection IDtmChannel.GetChannels()
 		{
-			this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "Execute IDtmChannel::GetChannels");
+			this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Execute IDtmChannel::GetChannels");
 			
 			try
 			{
@@ -1303,14 +1303,14 @@ namespace GaldeFen
 					ArrayList arrDataManagerChannel = this.objDataManager.IDtmChannel_GetChannels();
 					if (arrDataManagerChannel != null)
 					{
-						this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "privMgrData.IDtmChannel_GetChannels.Count = " + arrDataManagerChannel.Count);
+						this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "privMgrData.IDtmChannel_GetChannels.Count = " + arrDataManagerChannel.Count);
 						if (arrDataManagerChannel.Count > 0)
 						{
 							IChannelSet objFdtChannelSet = new DTGFDTCollection();
 							foreach (clsDataManagerChannel objDataManagerChannel in arrDataManagerChannel)
 							{
 								object objkey = objDataManagerChannel.Channel_Id;
-								this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "Adding channel to collection = " + objDataManagerChannel.Channel_Name);
+								this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Adding channel to collection = " + objDataManagerChannel.Channel_Name);
 								// Channels are keyed by their channel ID, so two channels with the
 								// same ID would collide in the collection.
 								objFdtChannelSet.Add(objDataManagerChannel, objkey);
@@ -1322,13 +1322,13 @@ namespace GaldeFen
 				}
 				else
 				{
-					this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmChannels::GetChannels - Data management has been already unloaded");
+					this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmChannels::GetChannels - Data management has been already unloaded");
 				}
 				return (objFdtChannelCollection);
 			}
 			catch(Exception objException)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, objException.Message + " " + objException.StackTrace);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, objException.Message + " " + objException.StackTrace);
 				return null;
 			}
 		}
@@ -1339,7 +1339,7 @@ namespace GaldeFen
 		{
 			try
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtmInformation::GetInformation");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtmInformation::GetInformation");
 				if (this.DtmStatus_EnabledPlus)
 				{
 					StringBuilder outputBuffer = new StringBuilder(this.objDeployment.Fetch_DtmInformationXml().OuterXml);
@@ -1355,7 +1355,7 @@ namespace GaldeFen
 			}
 			catch(Exception objException)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, objException.Message + " " + objException.StackTrace);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, objException.Message + " " + objException.StackTrace);
 				return String.Empty;
 			}
 		}
@@ -1394,7 +1394,7 @@ namespace GaldeFen
 						case DTGVariableProtocolGUID.cPROFIGLB:	
 							return this.objDeployment.Fetch_Protocol_Specific_DeviceIdentificationXml(productCode, deviceType, productRevision, protocolId );
 						default:// Unknown Protocol
-							this.objDebugging.TraceMessage(TraceLvl.TraceError,
+							this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR,
 								"IDtmInformation2.GetDeviceIdentificationInformation - \r\n                                    Requested Protocol not supported: " +
 								protocolId);
 							return null;
@@ -1402,7 +1402,7 @@ namespace GaldeFen
 				}
 				else
 				{
-					this.objDebugging.TraceMessage(TraceLvl.TraceError,
+					this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR,
 						"IDtmInformation2.GetDeviceIdentificationInformation - \r\n                                    The Device Type Information provided is faulty!");
 					return null;
 				}
@@ -1422,7 +1422,7 @@ namespace GaldeFen
 			System.Threading.Thread.Sleep(200);
 			try
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtmOnlineParameter::CancelAction");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtmOnlineParameter::CancelAction");
 				bool result = false;
 
 				if (this.DtmStatus_OnlineFunctionsAllowedWithoutLock)
@@ -1436,7 +1436,7 @@ namespace GaldeFen
 						if (this.objSequenceManager != null)
 							result = this.objSequenceManager.IDtmOnlineParameter_CancelAction(invokeId);
 						else
-							this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmOnlineParameter::CancelAction: No active sequence available");
+							this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmOnlineParameter::CancelAction: No active sequence available");
 					}
 				}
 				else
@@ -1447,7 +1447,7 @@ namespace GaldeFen
 			}
 			catch(Exception objException)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, objException.Message + " " + objException.StackTrace);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, objException.Message + " " + objException.StackTrace);
 				return false;
 			}
 		}
@@ -1461,7 +1461,7 @@ namespace GaldeFen
 		{
 			try
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtmOnlineParameter::DownloadRequest");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtmOnlineParameter::DownloadRequest");
 
 				bool result = false;
 				if (this.DtmStatus_OnlineFunctionsAllowedWithLock)
@@ -1481,12 +1481,12 @@ namespace GaldeFen
 						}
 						else
 						{
-							this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmOnlineParameter::DownloadRequest: Another sequence started by frame application is already running");
+							this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmOnlineParameter::DownloadRequest: Another sequence started by frame application is already running");
 						}
 					}
 					else
 					{
-						this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmOnlineParameter::DownloadRequest: - Not allowed with Easy Setup");
+						this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmOnlineParameter::DownloadRequest: - Not allowed with Easy Setup");
 					}
 				}
 				else
@@ -1497,7 +1497,7 @@ namespace GaldeFen
 			}
 			catch(Exception objException)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, objException.Message + " " + objException.StackTrace);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, objException.Message + " " + objException.StackTrace);
 				return false;
 			}
 		}
@@ -1510,7 +1510,7 @@ namespace GaldeFen
 		{
 			try
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtmOnlineParameter::UploadRequest");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtmOnlineParameter::UploadRequest");
 				bool result = false;			
 				if (this.DtmStatus_OnlineFunctionsAllowedWithoutLock)
 				{
@@ -1527,7 +1527,7 @@ namespace GaldeFen
 					}
 					else
 					{
-						this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmOnlineParameter::UploadRequest: - Not allowed with Easy Setup");
+						this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmOnlineParameter::UploadRequest: - Not allowed with Easy Setup");
 					}
 				}
 				else
@@ -1538,7 +1538,7 @@ namespace GaldeFen
 			}
 			catch(Exception objException)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, objException.Message + " " + objException.StackTrace);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, objException.Message + " " + objException.StackTrace);
 				return false;
 			}
 		}
@@ -1554,7 +1554,7 @@ namespace GaldeFen
 		{
 			try
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDTMPARAMETER::GETPARAMETERS");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDTMPARAMETER::GETPARAMETERS");
 				switch(enmDtmCurrentStatus)
 				{
 					case DtmStatus.DtmIsConfigured:
@@ -1568,7 +1568,7 @@ namespace GaldeFen
 						}
 						String outputBuffer = this.objDataManager.IDtmParameterExt_GetParameters(parameterPath).OuterXml;
 						//THIS IS REQUIRED COZ IT IS THE CONSTRAINT GIVEN IN FDT 1.1
-						this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "Repairing XML Data cache");
+						this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Repairing XML Data cache");
 						outputBuffer = outputBuffer.Replace(@"xmlns=""""", "");
 
 						outputBuffer = outputBuffer.Replace(
@@ -1590,7 +1590,7 @@ namespace GaldeFen
 			}
 			catch(Exception objException)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, objException.Message + " " + objException.StackTrace);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, objException.Message + " " + objException.StackTrace);
 				return String.Empty;
 			}
 		}
@@ -1604,7 +1604,7 @@ namespace GaldeFen
 		{
 			try
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtmParameter::SetParameters");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtmParameter::SetParameters");
 				bool result = false;
 				if (this.objPublics.enmFdtUserLevel == FdtUserLevel.UserObserve)
 					return result;
@@ -1615,8 +1615,8 @@ namespace GaldeFen
 					{
 						if (this.objEWAR.IncrementEWAR("IDtmParameter_SetParameters "))
 						{
-							this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtmParameter::SetParameters - parameterPath : " + parameterPath);
-							this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtmParameter::SetParameters - FdtXmlDocument : " + FdtXmlDocument);
+							this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtmParameter::SetParameters - parameterPath : " + parameterPath);
+							this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtmParameter::SetParameters - FdtXmlDocument : " + FdtXmlDocument);
 
 							XmlDocument xmlDoc = new XmlDocument();
 							xmlDoc.LoadXml(FdtXmlDocument);
@@ -1630,7 +1630,7 @@ namespace GaldeFen
 								if (this.objApplicationManager.Status_AllGUIsClosed == true)//Save into  The DB only if MDI is closed.
 								{
 									GeneralCodes retCde = this.objPublics.objApplet.SaveToDatabase("");
-									if (retCde == GeneralCodes.Success)
+									if (retCde == GeneralCodes.S_OK)
 									{
 										strParameterState = "validModified";
 									}
@@ -1650,16 +1650,16 @@ namespace GaldeFen
 						}
 						else
 						{
-							this.objDebugging.TraceMessage(TraceLvl.TraceError, "Error Dataset locked!");
+							this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Error Dataset locked!");
 						}
 					}
-					this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtmParameter::SetParameters result : " + result);
+					this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtmParameter::SetParameters result : " + result);
 				}
 				return result;
 			}
 			catch(Exception objException)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, objException.Message + " " + objException.StackTrace);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, objException.Message + " " + objException.StackTrace);
 				return false;
 			}
 		}
@@ -1713,13 +1713,13 @@ namespace GaldeFen
 		/// </summary>
 		void IFdtEvents.OnLockDataSet(string systemTag, string userName)
 		{
-			this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IFdtEvents_OnLockDataSet");
+			this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IFdtEvents_OnLockDataSet");
 			if (this.IFdtEventsHelper_CheckStatus("IFdtEvents::OnlockDataSet", systemTag))
 			{
 				this.objDataManager.IFdtEvents_OnLockDataSet(userName);
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "EWAR - OnLockDataset: locked already by " + userName);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "EWAR - OnLockDataset: locked already by " + userName);
 				this.strUserWhoHasLockedDataSet = userName;
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "clsTKDispatcher.IFdtEvents_OnLockDataSet.. Resetting EWAR flag to -1 ..");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "clsTKDispatcher.IFdtEvents_OnLockDataSet.. Resetting EWAR flag to -1 ..");
 				this.objEWAR.SetDTMWait();
 			}
 		}
@@ -1734,8 +1734,8 @@ namespace GaldeFen
 			{
 				if (this.IFdtEventsHelper_CheckStatus("IFdtEvents::OnParameterChanged", systemTag))
 				{
-					this.objDebugging.TraceMessage(TraceLvl.TraceVerbose, "IFdtEvents.OnParameterChanged input parameter;");
-					this.objDebugging.TraceMessage(TraceLvl.TraceVerbose, parameter.ToString());
+					this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IFdtEvents.OnParameterChanged input parameter;");
+					this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, parameter.ToString());
 					XmlDocument xmlDoc = new XmlDocument();
 					try
 					{
@@ -1743,7 +1743,7 @@ namespace GaldeFen
 					}
 					catch (Exception parameterReadEx)
 					{
-						this.objDebugging.TraceMessage(TraceLvl.TraceError, parameterReadEx.Message + " : " + parameterReadEx.StackTrace);
+						this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, parameterReadEx.Message + " : " + parameterReadEx.StackTrace);
 						return;
 					}
 					this.objDataManager.IFdtEvents_OnParameterChanged(xmlDoc);
@@ -1751,7 +1751,7 @@ namespace GaldeFen
 			}
 			catch (Exception objException)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, objException.Message + " : " + objException.StackTrace);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, objException.Message + " : " + objException.StackTrace);
 			}
 		}
 
@@ -1761,14 +1761,14 @@ namespace GaldeFen
 		/// </summary>
 		bool IFdtEvents.OnUnlockDataSet(string systemTag, string userName)
 		{
-			this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IFdtEvents_OnUnlockDataSet");
+			this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IFdtEvents_OnUnlockDataSet");
 			bool result = false;
 			if (this.IFdtEventsHelper_CheckStatus("IFdtEvents::OnUnlockDataSet", systemTag))
 			{
 				result = true;
 				this.objDataManager.IFdtEvents_OnUnlockDataSet(userName);
 				this.objEWAR.SetDTMReady();
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "clsTKDispatcher.IFdtEvents_OnUnLockDataSet.. Resetting EWAR flag to 0..");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "clsTKDispatcher.IFdtEvents_OnUnLockDataSet.. Resetting EWAR flag to 0..");
 			}
 			return result;
 		}
@@ -1787,10 +1787,10 @@ namespace GaldeFen
 			{
 				if (this.objPublics.enmFdtUserLevel != FdtUserLevel.UserPlanningEngineer)
 				{
-					this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtmImportExport.Export() - failed - Not allowed for " + this.objPublics.enmFdtUserLevel.ToString());
+					this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtmImportExport.Export() - failed - Not allowed for " + this.objPublics.enmFdtUserLevel.ToString());
 					return false;
 				}
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtmImportExport.Export() started ");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtmImportExport.Export() started ");
 
 				String strExportData = null;
 				if (!this.objDataManager.IDtmExport_Data(ref strExportData))
@@ -1811,18 +1811,18 @@ namespace GaldeFen
 				stream.Stat(out objStatistics, 0);
 				if (objStatistics.cbSize == arrBuffer.Length)
 				{
-					this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtmImportExport.Export() : Done");
+					this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtmImportExport.Export() : Done");
 				}
 				else
 				{
-					this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtmImportExport.Export() : Was not complete...");
+					this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtmImportExport.Export() : Was not complete...");
 				}
 				objWriter.Dispose();
 				return true;
 			}
 			catch (Exception objException)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmImportExport.Export() failed : " + objException.Message + " : " + objException.StackTrace);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmImportExport.Export() failed : " + objException.Message + " : " + objException.StackTrace);
 				return false;
 			}
 		}
@@ -1840,7 +1840,7 @@ namespace GaldeFen
 			{
 				if (this.objDTMInstance == null)
 				{
-					this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmDiagnosis.Compare : The another instance of DTM is not initialized.");
+					this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmDiagnosis.Compare : The another instance of DTM is not initialized.");
 					return false;
 				}
 
@@ -1862,8 +1862,8 @@ namespace GaldeFen
 				}
 				catch (Exception objException)
 				{
-					this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmDiagnosis.Compare : Unable to obtain Dataset from the referred StartAlwaysView.");
-					this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmDiagnosis.Compare : . " + objException.Message + " : " + objException.StackTrace);
+					this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmDiagnosis.Compare : Unable to obtain Dataset from the referred StartAlwaysView.");
+					this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmDiagnosis.Compare : . " + objException.Message + " : " + objException.StackTrace);
 					return false;
 				}
 
@@ -1893,12 +1893,12 @@ namespace GaldeFen
 					}
 					catch (Exception objException)
 					{
-						this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmDiagnosis.Compare :Error inside com helper loop.");
-						this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmDiagnosis.Compare : . " + objException.Message + " : " + objException.StackTrace);
+						this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmDiagnosis.Compare :Error inside com helper loop.");
+						this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmDiagnosis.Compare : . " + objException.Message + " : " + objException.StackTrace);
 						return false;
 					}
 
-					this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtmDiagnosis.Compare : Comparing Dataset from both DTMs.");
+					this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtmDiagnosis.Compare : Comparing Dataset from both DTMs.");
 					try
 					{
 						bool result = true;
@@ -1914,9 +1914,9 @@ namespace GaldeFen
 							{
 								if (!strOwnValue.Equals(strOtherValue))
 								{
-									this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmDiagnosis.Compare - inside not equal loop returning false");
-									this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmDiagnosis.Compare - Currrnt parameter value = " + strOwnValue + ":");
-									this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmDiagnosis.Compare - Other   parameter value = " + strOtherValue + ":");
+									this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmDiagnosis.Compare - inside not equal loop returning false");
+									this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmDiagnosis.Compare - Currrnt parameter value = " + strOwnValue + ":");
+									this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmDiagnosis.Compare - Other   parameter value = " + strOtherValue + ":");
 									result = false;
 									// Jumping the index to the upper bound ends the loop after the
 									// increment below.
@@ -1929,13 +1929,13 @@ namespace GaldeFen
 					}
 					catch (Exception objException)
 					{
-						this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmDiagnosis.Compare - Looping Error: " + objException.Message + objException.StackTrace);
+						this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmDiagnosis.Compare - Looping Error: " + objException.Message + objException.StackTrace);
 						return false;
 					}
 				}
 				else
 				{
-					this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmDiagnosis.Compare : Unable to obtain Dataset from the StartAlwaysView.");
+					this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmDiagnosis.Compare : Unable to obtain Dataset from the StartAlwaysView.");
 					return false;
 				}
 			}
@@ -1960,7 +1960,7 @@ namespace GaldeFen
 					this.strSystemtag = systemTag;
 					if (this.objDTMInstance != null)
 					{
-						this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmDiagnosis.InitCompare : Another Compare sequence is already in progress.");
+						this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmDiagnosis.InitCompare : Another Compare sequence is already in progress.");
 						return false;
 					}
 
@@ -1969,10 +1969,10 @@ namespace GaldeFen
 					{
 						if (this.StartAlwaysViewName.Equals(this.objDTMInstance.StartAlwaywsViewName()))
 							return true;
-						this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmDiagnosis.InitCompare : The DTM type does not match with current instance.");
+						this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmDiagnosis.InitCompare : The DTM type does not match with current instance.");
 						return false;
 					}
-					this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmDiagnosis.InitCompare : unable to obtain the DTM instance via FDTContainer.GetDtmForSystemTag(systemTag). ");
+					this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmDiagnosis.InitCompare : unable to obtain the DTM instance via FDTContainer.GetDtmForSystemTag(systemTag). ");
 					return false;
 				}
 				this.DtmStatus_Error("IDtmDiagnosis.InitCompare ");
@@ -1980,7 +1980,7 @@ namespace GaldeFen
 			}
 			catch (Exception objException)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, objException.Message + " : " + objException.StackTrace);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, objException.Message + " : " + objException.StackTrace);
 				this.objDTMInstance = null;
 				this.strSystemtag = null;
 				return false;
@@ -1997,17 +1997,17 @@ namespace GaldeFen
 			{
 				if (((IFdtTopology)this.objFdtContainer).ReleaseDtmForSystemTag(this.strSystemtag))
 				{
-					this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtmDiagnosis.ReleaseCompare : DTM instance released successfully via FDTContainer.ReleaseDtmForSystemTag(systemTag). ");
+					this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtmDiagnosis.ReleaseCompare : DTM instance released successfully via FDTContainer.ReleaseDtmForSystemTag(systemTag). ");
 					this.strSystemtag = null;
 					this.objDTMInstance = null;
 					return true;
 				}
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmDiagnosis.ReleaseCompare : unable to release the DTM instance via FDTContainer.ReleaseDtmForSystemTag(systemTag). ");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmDiagnosis.ReleaseCompare : unable to release the DTM instance via FDTContainer.ReleaseDtmForSystemTag(systemTag). ");
 				return false;
 			}
 			catch (Exception objException)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, objException.Message + " : " + objException.StackTrace);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, objException.Message + " : " + objException.StackTrace);
 				this.objDTMInstance = null;
 				this.strSystemtag = null;
 				return false;
@@ -2020,7 +2020,7 @@ namespace GaldeFen
 		/// </summary>
 		bool IDtmDiagnosis.Verify()
 		{
-			this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtmDiagnosis.Verify - Begin");
+			this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtmDiagnosis.Verify - Begin");
 			if (this.InitStartAlwaysView())
 			{
 				bool result = this.objStartAlwaysView.VerifyDataset();
@@ -2032,9 +2032,9 @@ namespace GaldeFen
 				{
 					this.objDataManager.IDtmParameterExt_SetParameterStates(this.objDataManager.IDtmParameterExt_StateStorage, "validModified");
 				}
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtmDiagnosis.Verify  - Sending OnParameterChanged ");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtmDiagnosis.Verify  - Sending OnParameterChanged ");
 				this.privAsyncHelper_IDtmEvents_OnParameterChanged();
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtmDiagnosis.Verify  - Done");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtmDiagnosis.Verify  - Done");
 				return result;
 			}
 			return false;
@@ -2063,14 +2063,14 @@ namespace GaldeFen
 			try
 			{
 				bool result = true;
-				DatasetComparisonStatusFlag enmComparisonStatus = DatasetComparisonStatusFlag.Equal;
+				DatasetComparisonStatusFlag enmComparisonStatus = DatasetComparisonStatusFlag.equal;
 				StatusInformation[] arrStatusInfo = new StatusInformation[10];
 
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "Resetting the error sent to Frame to check this after connect request");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Resetting the error sent to Frame to check this after connect request");
 				Thread.Sleep(4000);
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtmOnlineDiagnosis.Compare - DTM Status is ..." + this.enmDtmCurrentStatus.ToString());
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtmOnlineDiagnosis.Compare - " + strPreviousErrorToFrame);
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtmOnlineDiagnosis.Compare - " + this.enmDtmCurrentStatus.ToString());
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtmOnlineDiagnosis.Compare - DTM Status is ..." + this.enmDtmCurrentStatus.ToString());
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtmOnlineDiagnosis.Compare - " + strPreviousErrorToFrame);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtmOnlineDiagnosis.Compare - " + this.enmDtmCurrentStatus.ToString());
 
 				if (this.blnPreviousUploadSuccess
 					&& (this.enmDtmCurrentStatus == DtmStatus.DtmIsCommunicationSet
@@ -2079,10 +2079,10 @@ namespace GaldeFen
 						|| this.enmDtmCurrentStatus == DtmStatus.DtmIsGoingOnline)
 					&& String.IsNullOrEmpty(strPreviousErrorToFrame))
 				{
-					this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtmOnlineDiagnosis.Compare - Initilaizing StartAlwaysView");
+					this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtmOnlineDiagnosis.Compare - Initilaizing StartAlwaysView");
 					if (this.InitStartAlwaysView())
 					{
-						this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtmOnlineDiagnosis.Compare - InitStartAlwaysView");
+						this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtmOnlineDiagnosis.Compare - InitStartAlwaysView");
 						result = this.objStartAlwaysView.CompareOnlineDiagnosisDataset(ref enmComparisonStatus, ref arrStatusInfo);
 					}
 					else
@@ -2093,7 +2093,7 @@ namespace GaldeFen
 					result = false;
 				}
 
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "CompareOnlineDiagnosisDataset done");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "CompareOnlineDiagnosisDataset done");
 				XmlDocument xmlDoc = null;
 				XmlElement xmlRoot = null;
 				this.objXMLHelper.Create_XMLDom_Fdt(ref xmlDoc, ref xmlRoot);
@@ -2101,13 +2101,13 @@ namespace GaldeFen
 				this.objXMLHelper.Set_XmlNameSpace(ref xmlRoot, "fdt", "x-schema:FDTDataTypesSchema.xml");
 				XmlElement xmlResult = this.objXMLHelper.IDtmDiagnosis_OnlineCompare_Result(ref xmlDoc, result, enmComparisonStatus, arrStatusInfo, this.objDataManager.XML_DeviceTagName);
 				xmlRoot.AppendChild(xmlResult);
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtmOnlineDiagnosis.Compare - Returning Xml :" + xmlDoc.OuterXml);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtmOnlineDiagnosis.Compare - Returning Xml :" + xmlDoc.OuterXml);
 				this.objXMLHelper.XML_Trace(ref xmlDoc, "IDtmOnlineDiagnosis.Compare");
 				return xmlDoc.OuterXml;
 			}
 			catch (Exception objException)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceWarning, "Exception in online compare-" + objException.Message + "--" + objException.StackTrace);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_WARNING, "Exception in online compare-" + objException.Message + "--" + objException.StackTrace);
 				return String.Empty;
 			}
 		}
@@ -2134,12 +2134,12 @@ namespace GaldeFen
 				case DtmStatus.DtmIsOnline:
 					if (this.enmDtmCurrentStatus == DtmStatus.DtmIsCommunicationSet)
 					{
-						if (this.objFuncConnect.Connect() == GeneralCodes.Success)
-							this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtmOnlineDiagnosis.GetDeviceStatus - Connect request success");
+						if (this.objFuncConnect.Connect() == GeneralCodes.S_OK)
+							this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtmOnlineDiagnosis.GetDeviceStatus - Connect request success");
 						else
-							this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtmOnlineDiagnosis.GetDeviceStatus - Connect request failed...");
+							this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtmOnlineDiagnosis.GetDeviceStatus - Connect request failed...");
 					}
-					this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtmOnlineDiagnosis.GetDeviceStatus ");
+					this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtmOnlineDiagnosis.GetDeviceStatus ");
 					if (this.InitStartAlwaysView())
 						result = this.objStartAlwaysView.GetOnlineDeviceStatus(ref enmDeviceStatus, ref arrStatusInfo);
 					break;
@@ -2199,11 +2199,11 @@ namespace GaldeFen
 			bool result;
 			DatasetItem[] arrDataSet = new DatasetItem[1];
 
-			this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtmSingleInstanceDataAccess.Read ");
+			this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtmSingleInstanceDataAccess.Read ");
 
 			if (this.objXmlDocSingleInstanceAccessInfo == null)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmSingleInstanceDataAccess.Read: The internal SingleInstancexml Datacache is empty!! ");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmSingleInstanceDataAccess.Read: The internal SingleInstancexml Datacache is empty!! ");
 				return String.Empty;
 			}
 
@@ -2225,7 +2225,7 @@ namespace GaldeFen
 						                                                                      ref arrDataSet);
 						if (result == true)
 						{
-							result = this.objStartAlwaysView.FetchDatasetforSingleDataAccess(ref arrDataSet, SingleDataAccessType.InstanceTransient);
+							result = this.objStartAlwaysView.FetchDatasetforSingleDataAccess(ref arrDataSet, SingleDataAccessType.Instance_Read);
 							if (result == true)
 							{
 								StatusInformation[] arrStatus = new StatusInformation[1];
@@ -2243,22 +2243,22 @@ namespace GaldeFen
 								}
 								else
 								{
-									this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmSingleInstanceDataAccess.Read: Unable to write the Dataset to the output xml");
+									this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmSingleInstanceDataAccess.Read: Unable to write the Dataset to the output xml");
 								}
 							}
 							else
 							{
-								this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmSingleInstanceDataAccess.Read: Unable to fetch the Dataset from the StartAlwaysView ");
+								this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmSingleInstanceDataAccess.Read: Unable to fetch the Dataset from the StartAlwaysView ");
 							}
 						}
 						else
 						{
-							this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmSingleInstanceDataAccess.Read: Unable to read the Dataset from the input xml");
+							this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmSingleInstanceDataAccess.Read: Unable to read the Dataset from the input xml");
 						}
 					}
 					else
 					{
-						this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmSingleInstanceDataAccess.Read: Unable to fetch StartAlwaysView ");
+						this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmSingleInstanceDataAccess.Read: Unable to fetch StartAlwaysView ");
 					}
 					return (String.Empty);
 				default:
@@ -2279,11 +2279,11 @@ namespace GaldeFen
 			DatasetItem[] arrDataSet = new DatasetItem[1];
 			StatusInformation[] arrStatusInfo= new StatusInformation[1];
 
-			this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtmSingleInstanceDataAccess.Write ");
+			this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtmSingleInstanceDataAccess.Write ");
 
 			if (this.objXmlDocSingleInstanceAccessInfo == null)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmSingleInstanceDataAccess.Write: The internal SingleInstancexml Datacache is empty!! ");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmSingleInstanceDataAccess.Write: The internal SingleInstancexml Datacache is empty!! ");
 				return (String.Empty);
 			}
 			
@@ -2303,7 +2303,7 @@ namespace GaldeFen
 						{
 							if (this.objEWAR.CurrentEWARValue < 0)
 							{
-								this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmSingleInstanceDataAccess.Write - dataset already locked by other DTM");
+								this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmSingleInstanceDataAccess.Write - dataset already locked by other DTM");
 								result = this.objXMLHelper.Write_Dataset_to_DTMItemListXml(
 									this.objXmlDocSingleInstanceAccessInfo,
 									ref xmlDoc, 
@@ -2323,7 +2323,7 @@ namespace GaldeFen
 								}
 								else
 								{
-									this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmSingleInstanceDataAccess.Write: Unable to Write the Dataset to the output xml ");
+									this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmSingleInstanceDataAccess.Write: Unable to Write the Dataset to the output xml ");
 								}
 								this.Throw_ErrorMessage_to_FrameApp("IDtmSingleInstanceDataAccess.Write - dataset already locked by other DTM");
 								return xmlDoc.OuterXml;
@@ -2333,7 +2333,7 @@ namespace GaldeFen
 								if(this.objEWAR.IncrementEWAR("IDtmSingleInstanceDataAccess.Write"))
 								{
 									result = this.objStartAlwaysView.VerifyDatasetandUpdateforSingleDataAccess(ref arrDataSet,
-									                                                                           ref arrStatusInfo, SingleDataAccessType.InstancePersistent);
+									                                                                           ref arrStatusInfo, SingleDataAccessType.Instance_Write);
 									if (result == true)
 									{
 										result = this.objXMLHelper.Write_Dataset_to_DTMItemListXml(this.objXmlDocSingleInstanceAccessInfo, ref xmlDoc, arrDataSet, arrStatusInfo, SequenceResult.True);
@@ -2349,17 +2349,17 @@ namespace GaldeFen
 										}
 										else
 										{
-											this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmSingleInstanceDataAccess.Write: Unable to Write the Dataset to the output xml ");
+											this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmSingleInstanceDataAccess.Write: Unable to Write the Dataset to the output xml ");
 										}
 									}
 									else
 									{
-										this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmSingleInstanceDataAccess.Write: Unable to write the parameter to the Dataset in the StartAlwaysView ");
+										this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmSingleInstanceDataAccess.Write: Unable to write the parameter to the Dataset in the StartAlwaysView ");
 									}
 								}
 								else
 								{
-									this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmSingleInstanceDataAccess.Write: Unable to lock dataset ");
+									this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmSingleInstanceDataAccess.Write: Unable to lock dataset ");
 									result = this.objXMLHelper.Write_Dataset_to_DTMItemListXml(this.objXmlDocSingleInstanceAccessInfo, ref xmlDoc, arrDataSet, arrStatusInfo, SequenceResult.DatasetLock_Failed);
 									if (result == true)
 									{
@@ -2372,7 +2372,7 @@ namespace GaldeFen
 									}
 									else
 									{
-										this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmSingleInstanceDataAccess.Write: Unable to Write the Dataset to the output xml ");
+										this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmSingleInstanceDataAccess.Write: Unable to Write the Dataset to the output xml ");
 										return String.Empty;
 									}
 								}
@@ -2380,12 +2380,12 @@ namespace GaldeFen
 						}
 						else
 						{
-							this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmSingleInstanceDataAccess.Write: StartAlwaysView is unable to verify the Dataset and Update its data");
+							this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmSingleInstanceDataAccess.Write: StartAlwaysView is unable to verify the Dataset and Update its data");
 						}
 					}
 					else
 					{
-						this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmSingleInstanceDataAccess.Write: Unable to fetch StartAlwaysView ");
+						this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmSingleInstanceDataAccess.Write: Unable to fetch StartAlwaysView ");
 					}
 					// Every failure ends here with a decrement, including paths where
 					// IncrementEWAR was never called.
@@ -2414,17 +2414,17 @@ namespace GaldeFen
 			try
 			{
 				bool result = false;
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtmSingleDeviceDataAccess.CancelRequest(");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtmSingleDeviceDataAccess.CancelRequest(");
 				if (this.DtmStatus_OnlineFunctionsAllowedWithoutLock)
 				{
 					if (this.objPublics.objEventManager.CancelEvent(DelegateId.onSingleDeviceReadWriteFinishedDelegate, invokeId))
 					{
-						this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "Read Write Event was successfully cancelled from the Event Manager Queue.");
+						this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Read Write Event was successfully cancelled from the Event Manager Queue.");
 						result = true;// Event is not executed yet, removing event was successful --> no further effort!
 					}
 					else if (this.objPublics.objEventManager.CancelEvent(DelegateId.onSingleDeviceGetItemListFinishedDelegate, invokeId))
 					{
-						this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "GetItemList Event was successfully cancelled from the Event Manager Queue.");
+						this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "GetItemList Event was successfully cancelled from the Event Manager Queue.");
 						result = true;// Event is not executed yet, removing event was successful --> no further effort!
 					}
 					else
@@ -2432,7 +2432,7 @@ namespace GaldeFen
 						if (this.objSequenceManager != null)
 							result = this.objSequenceManager.IDtmOnlineParameter_CancelAction(invokeId);
 						else
-							this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmSingleDeviceDataAccess.CancelRequest(: No active service available");
+							this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmSingleDeviceDataAccess.CancelRequest(: No active service available");
 					}
 				}
 				else
@@ -2444,7 +2444,7 @@ namespace GaldeFen
 			}
 			catch(Exception objException)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, objException.Message + " " + objException.StackTrace);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, objException.Message + " " + objException.StackTrace);
 				return false;
 			}
 		}
@@ -2457,7 +2457,7 @@ namespace GaldeFen
 		{
 			try
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtmSingleDeviceDataAccess.ItemListRequest");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtmSingleDeviceDataAccess.ItemListRequest");
 
 				if (this.DtmStatus_PreOnlineFunctionsAllowed)
 				{
@@ -2475,7 +2475,7 @@ namespace GaldeFen
 			}
 			catch(Exception objException)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, objException.Message + " " + objException.StackTrace);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, objException.Message + " " + objException.StackTrace);
 			}
 		}
 
@@ -2487,7 +2487,7 @@ namespace GaldeFen
 		{
 			try
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtmSingleDeviceDataAccess.ReadRequest");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtmSingleDeviceDataAccess.ReadRequest");
 				if (this.DtmStatus_OnlineFunctionsAllowedWithoutLock)
 				{
 					if (this.objSequenceManager == null)
@@ -2506,7 +2506,7 @@ namespace GaldeFen
 					}
 					else
 					{
-						this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmSingleDeviceDataAccess.ReadRequest: Another sequence started by frame application is already running");
+						this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmSingleDeviceDataAccess.ReadRequest: Another sequence started by frame application is already running");
 					}
 				}
 				else
@@ -2516,7 +2516,7 @@ namespace GaldeFen
 			}
 			catch(Exception objException)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, objException.Message + " " + objException.StackTrace);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, objException.Message + " " + objException.StackTrace);
 			}
 		}
 
@@ -2529,7 +2529,7 @@ namespace GaldeFen
 		{
 			try
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtmSingleDeviceDataAccess.WriteRequest");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtmSingleDeviceDataAccess.WriteRequest");
 				
 				if (this.DtmStatus_OnlineFunctionsAllowedWithLock)
 				{
@@ -2558,12 +2558,12 @@ namespace GaldeFen
 						}
 						else
 						{
-							this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmSingleDeviceDataAccess.Write: StartAlwaysView is unable to verify the Dataset and Update its data");
+							this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmSingleDeviceDataAccess.Write: StartAlwaysView is unable to verify the Dataset and Update its data");
 						}
 					}
 					else
 					{
-						this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmSingleDeviceDataAccess.WriteRequest: Another sequence started by frame application is already running");
+						this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmSingleDeviceDataAccess.WriteRequest: Another sequence started by frame application is already running");
 					}
 				}
 				else
@@ -2573,7 +2573,7 @@ namespace GaldeFen
 			}
 			catch(Exception objException)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, objException.Message + " " + objException.StackTrace);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, objException.Message + " " + objException.StackTrace);
 			}
 		}
 		#endregion
@@ -2587,7 +2587,7 @@ namespace GaldeFen
 		{
 			try
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtmDocumentation::GetDocumentation()");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtmDocumentation::GetDocumentation()");
 				if (this.DtmStatus_ConfiguredPlus)
 				{
 					XmlDocument basexmlDoc = new XmlDocument();
@@ -2604,7 +2604,7 @@ namespace GaldeFen
 			}
 			catch(Exception objException)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, objException.Message + " " + objException.StackTrace);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, objException.Message + " " + objException.StackTrace);
 				return String.Empty;
 			}
 		}
@@ -2619,24 +2619,24 @@ namespace GaldeFen
 		{
 			try
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "InvokeSVAppletRegisterView for control name : " + sActiveXControlView.GetType().FullName);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "InvokeSVAppletRegisterView for control name : " + sActiveXControlView.GetType().FullName);
 				XmlDocument xmldoc = new XmlDocument();
 				xmldoc.LoadXml(functionCall);
 				if (this.objApplicationManager.IDtmActivexControl_Init(ref sActiveXControlView, InvokeId, xmldoc))
 				{
-					this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "DTM Control Registered.. : " + sActiveXControlView.GetType());
+					this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "DTM Control Registered.. : " + sActiveXControlView.GetType());
 					return true;
 				}
 				else
 				{
-					this.objDebugging.TraceMessage(TraceLvl.TraceWarning, "Unable to register DTM Control.. : " + sActiveXControlView.GetType());
+					this.objDebugging.TraceMessage(TraceLvl.TRC_WARNING, "Unable to register DTM Control.. : " + sActiveXControlView.GetType());
 					return false;
 				}
 			}
 			catch(Exception objException)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, objException.Source + ": " + objException.Message);
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, "Im done here");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, objException.Source + ": " + objException.Message);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Im done here");
 				return false;
 			}
 		}
@@ -2661,10 +2661,10 @@ namespace GaldeFen
 
 			switch (type)
 			{
-				case ItemListtype.SingleInstanceDataAccessType_Device:
+				case ItemListtype.DEVICE:
 					((IDtmSingleDeviceDataAccessEvents)this.objFdtContainer).OnDeviceItemListChanged(this.strFdtSystemTag);				
 					break;
-				case ItemListtype.SingleInstanceDataAccessType_Instance:
+				case ItemListtype.INSTANCE:
 					((IDtmSingleInstanceDataAccessEvents)this.objFdtContainer).OnInstanceItemListChanged(this.strFdtSystemTag);
 					break;
 				default:
@@ -2681,7 +2681,7 @@ namespace GaldeFen
 		{
 			if (this.objXmlDocAuditTrailParameterInfo.InnerXml.Length > 0)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceWarning, "Audit Trail Parameter document is not empty.. ");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_WARNING, "Audit Trail Parameter document is not empty.. ");
 			}
 			else
 			{
@@ -2733,7 +2733,7 @@ namespace GaldeFen
 		IDTMStartAlwaysCallback IFDTManagerCallback.FetchStartAlwaysView()
 		{
 			if (!InitStartAlwaysView())
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, "Unable to initialize StartAlwaysView");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Unable to initialize StartAlwaysView");
 			return objStartAlwaysView;
 		}
 
@@ -2770,7 +2770,7 @@ namespace GaldeFen
 			try
 			{
 				bool result = false;
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtmHardwareIdentification::CancelAction");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtmHardwareIdentification::CancelAction");
 				
 				if (this.DtmStatus_OnlineFunctionsAllowedWithoutLock)
 				{
@@ -2783,7 +2783,7 @@ namespace GaldeFen
 						if (this.objSequenceManager != null)
 							result = this.objSequenceManager.IDtmOnlineParameter_CancelAction(invokeId);
 						else
-							this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmHardwareIdentification::CancelAction: No active service available");
+							this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmHardwareIdentification::CancelAction: No active service available");
 					}
 				}
 				else
@@ -2794,7 +2794,7 @@ namespace GaldeFen
 			}
 			catch (Exception objException)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, objException.Message + " " + objException.StackTrace);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, objException.Message + " " + objException.StackTrace);
 				return false;
 			}
 		}
@@ -2809,7 +2809,7 @@ namespace GaldeFen
 		{
 			try
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtmHardwareIdentification.ScanHardwareRequest");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtmHardwareIdentification.ScanHardwareRequest");
 				switch(this.DtmStatus)
 				{
 					case DtmStatus.DtmIsCommunicationSet:
@@ -2829,7 +2829,7 @@ namespace GaldeFen
 						}
 						else
 						{
-							this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmHardwareIdentification.ScanHardwareRequest: Another sequence started by frame application is already running");
+							this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmHardwareIdentification.ScanHardwareRequest: Another sequence started by frame application is already running");
 							return false;
 						}
 					default:
@@ -2838,7 +2838,7 @@ namespace GaldeFen
 			}
 			catch(Exception ex)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmHardwareIdentification::ScanHardwareRequest:" + ex.Source + ", " + ex.Message);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmHardwareIdentification::ScanHardwareRequest:" + ex.Source + ", " + ex.Message);
 				return false;
 			}
 		}
@@ -2883,12 +2883,12 @@ namespace GaldeFen
 				{
 					if (arrDataset == null)
 					{
-						this.objDebugging.TraceMessage(TraceLvl.TraceError, "ITkDispatcher.GetDTMDataset ... objarrDataset is NULL");
+						this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "ITkDispatcher.GetDTMDataset ... objarrDataset is NULL");
 						return;
 					}
 
 					count = arrDataset.GetUpperBound(0);
-					this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "ITkDispatcher.GetDTMDataset ... Count : " + count);
+					this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "ITkDispatcher.GetDTMDataset ... Count : " + count);
 					arrDatasetParameterName = new String[count];
 					arrDatasetParameterValue = new String[count];
 
@@ -2900,13 +2900,13 @@ namespace GaldeFen
 				}
 				else
 				{
-					this.objDebugging.TraceMessage(TraceLvl.TraceError, "ITkDispatcher.GetDTMDataset ... returns false ");
+					this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "ITkDispatcher.GetDTMDataset ... returns false ");
 				}
 				return;
 			}
 			catch(Exception ex)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, "ITkDispatcher.GetDTMDataset ... " + ex.Message + " : " + ex.StackTrace);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "ITkDispatcher.GetDTMDataset ... " + ex.Message + " : " + ex.StackTrace);
 				return;
 			}
 		}
@@ -2914,7 +2914,7 @@ namespace GaldeFen
 
 		void ITkDispatcher.GetDummyDataset(ref String[] arrDatasetParameterName, ref String[] arrDatasetParameterValue, ref int count)
 		{
-			this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "ITkDispatcher.GetDummyDataset ... returning from function ");
+			this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "ITkDispatcher.GetDummyDataset ... returning from function ");
 		}
 
 		/// <summary>
@@ -2984,7 +2984,7 @@ namespace GaldeFen
 		// Load project data
 		void IPersistPropertyBag.Load(string strXmlParamData, int ChannelCount, ref string[] strXmlChannelData)
 		{
-			this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IPersistPropertyBag.Load() ... ");
+			this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IPersistPropertyBag.Load() ... ");
             try
             {
 				this.objDataBag = new clsDataBag();
@@ -3002,17 +3002,17 @@ namespace GaldeFen
 				}
 				catch(Exception parameterReadEx)
 				{
-					this.objDebugging.TraceMessage(TraceLvl.TraceError, "PROPERTY BAG Read from database .....FAILED ");
-					this.objDebugging.TraceMessage(TraceLvl.TraceError, parameterReadEx.Message + " : " + parameterReadEx.StackTrace);
+					this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "PROPERTY BAG Read from database .....FAILED ");
+					this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, parameterReadEx.Message + " : " + parameterReadEx.StackTrace);
 					return;
 				}
 
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IPersistPropertyBag.Load() - DTMPARAMETERS .....started ");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IPersistPropertyBag.Load() - DTMPARAMETERS .....started ");
 				if (outputBuffer.OuterXml.Length > 0)
 				{
-					this.objDebugging.TraceMessage(TraceLvl.TraceDetail, this.objDataBag.XMLParameterData.OuterXml);
+					this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, this.objDataBag.XMLParameterData.OuterXml);
 				}
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IPersistPropertyBag.Load() - DTMPARAMETERS .....complete ");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IPersistPropertyBag.Load() - DTMPARAMETERS .....complete ");
 
 				int blnchannelCount = 0;
 				
@@ -3042,16 +3042,16 @@ namespace GaldeFen
 					}
 					else
 					{
-						this.objDebugging.TraceMessage(TraceLvl.TraceError, "IPersistPropertyBag.Load(): Property bag contains no parameters");
+						this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IPersistPropertyBag.Load(): Property bag contains no parameters");
 						this.objDataBag = null;
 					}
 				}
 				outputBuffer = null;
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IPersistPropertyBag.Load(): ... Done!");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IPersistPropertyBag.Load(): ... Done!");
 			}
 			catch(Exception objException)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, objException.Message + " : " + objException.StackTrace);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, objException.Message + " : " + objException.StackTrace);
 			}
 		}
 		
@@ -3066,26 +3066,26 @@ namespace GaldeFen
 			clsDataBag objDataBag = null;
 			bool blnpreparetoRelease = false;;
 
-			this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IPersistPropertyBag.Save() : Begin ... ");
+			this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IPersistPropertyBag.Save() : Begin ... ");
 			try
 			{
 				// Case: Save Request comes from PrepareToRelease event
 				if (this.objPrepToReleaseDelegate != null)
 				{
 					blnpreparetoRelease = true;
-					this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IPersistPropertyBag.Save() : Need to fire PreparedtoRelease after Save ... ");
+					this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IPersistPropertyBag.Save() : Need to fire PreparedtoRelease after Save ... ");
 					this.objPrepToReleaseDelegate = null;
 				}
 
 				this.DtmEvent_OnProgress(100,"Waiting for Save from Frame Application...");
 				try
 				{
-					this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "TIMER DISPOSED - SAVEREQUEST");
+					this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "TIMER DISPOSED - SAVEREQUEST");
 					if (this.tmrSaveTicker != null)this.tmrSaveTicker.Dispose();
 				}
 				catch(Exception timerdisposalex)
 				{
-					this.objDebugging.TraceMessage(TraceLvl.TraceError, "Disposing timer exception : " + timerdisposalex.Source + " - " + timerdisposalex.Message + " : " + timerdisposalex.StackTrace);
+					this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Disposing timer exception : " + timerdisposalex.Source + " - " + timerdisposalex.Message + " : " + timerdisposalex.StackTrace);
 				}
 				finally
 				{
@@ -3100,18 +3100,18 @@ namespace GaldeFen
 					this.blnSemSaveFromFrameActive = true;
 					if (this.objDataManager == null)
 					{
-						this.objDebugging.TraceMessage(TraceLvl.TraceWarning, "IPersistPropertyBag.Save() : PrivprivMgrData is null ... ");
+						this.objDebugging.TraceMessage(TraceLvl.TRC_WARNING, "IPersistPropertyBag.Save() : PrivprivMgrData is null ... ");
 						return;
 					}
 
 					this.objDataManager.Save_To_PropertyBag(ref objDataBag);
 					strXmlParamData = objDataBag.XMLParameterData.OuterXml;
-					this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IPersistPropertyBag.Save() - DTMPARAMETERS .....started ");
+					this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IPersistPropertyBag.Save() - DTMPARAMETERS .....started ");
 					if (strXmlParamData.Length > 0)
 					{
-						this.objDebugging.TraceMessage(TraceLvl.TraceDetail, strXmlParamData);
+						this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, strXmlParamData);
 					}
-					this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IPersistPropertyBag.Save() - DTMPARAMETERS .....complete ");
+					this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IPersistPropertyBag.Save() - DTMPARAMETERS .....complete ");
 
 
 					int blnchannelCount = objDataBag.ChannelCount;
@@ -3126,12 +3126,12 @@ namespace GaldeFen
 					{
 						if (blnpreparetoRelease)
 						{
-							this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IPersistPropertyBag.Save() : Firing PrepareToRelease");
+							this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IPersistPropertyBag.Save() : Firing PrepareToRelease");
 							this.privAsyncHelper_IDtmEvents_OnPreparedToRelease();
 						}
 						else
 						{
-							this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IPersistPropertyBag.Save() : Init Notify other DTMs");
+							this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IPersistPropertyBag.Save() : Init Notify other DTMs");
 							this.privAsyncHelper_RequestAsyncOperation(FdtInterfaceFunctionIds.IDtmEventsOnParameterChanged);
 						}
 					}
@@ -3169,10 +3169,10 @@ namespace GaldeFen
 			}
 			catch(Exception objException)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, objException.Message + " : " + objException.StackTrace);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, objException.Message + " : " + objException.StackTrace);
 				this.objPublics.DisplayBusy(false);
 			}
-			this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IPersistPropertyBag.Save() : ... Done!");
+			this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IPersistPropertyBag.Save() : ... Done!");
 		}
 		#endregion
 
@@ -3194,10 +3194,10 @@ namespace GaldeFen
 		// Load project data
 		void UCOMIPersistPropertyBag.Load(UCOMIPropertyBag pPropBag, UCOMIErrorLog pErrorLog)
 		{
-			this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "UCOMIPersistPropertyBag.Load() ... ");
+			this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "UCOMIPersistPropertyBag.Load() ... ");
 			if (this.enmDtmCurrentStatus == DtmStatus.DtmIsNewCreated)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "Exiting IPersistStreamInit.Load() since\r\n                        DTM has been initialized already via IPersistStreamInit.InitNew() ");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Exiting IPersistStreamInit.Load() since\r\n                        DTM has been initialized already via IPersistStreamInit.InitNew() ");
 				return;
 			}
 
@@ -3220,17 +3220,17 @@ namespace GaldeFen
 				}
 				catch(Exception parameterReadEx)
 				{
-					this.objDebugging.TraceMessage(TraceLvl.TraceError, "PROPERTY BAG Read from database .....FAILED ");
-					this.objDebugging.TraceMessage(TraceLvl.TraceError, parameterReadEx.Message + " : " + parameterReadEx.StackTrace);
+					this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "PROPERTY BAG Read from database .....FAILED ");
+					this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, parameterReadEx.Message + " : " + parameterReadEx.StackTrace);
 					return;
 				}
 
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "UCOMIPersistPropertyBag.Load() - DTMPARAMETERS .....started ");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "UCOMIPersistPropertyBag.Load() - DTMPARAMETERS .....started ");
 				if (outputBuffer.OuterXml.Length > 0)
 				{
-					this.objDebugging.TraceMessage(TraceLvl.TraceDetail, this.objDataBag.XMLParameterData.OuterXml);
+					this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, this.objDataBag.XMLParameterData.OuterXml);
 				}
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "UCOMIPersistPropertyBag.Load() - DTMPARAMETERS .....complete ");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "UCOMIPersistPropertyBag.Load() - DTMPARAMETERS .....complete ");
 
 				int blnchannelCount = 0;
 				
@@ -3266,17 +3266,17 @@ namespace GaldeFen
 					}
 					else
 					{
-						this.objDebugging.TraceMessage(TraceLvl.TraceError, "UCOMIPersistPropertyBag.Load(): Property bag contains no parameters");
+						this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "UCOMIPersistPropertyBag.Load(): Property bag contains no parameters");
 						this.objDataBag = null;
 					}
 				}
 			}
 			catch(Exception objException)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, objException.Message + " : " + objException.StackTrace);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, objException.Message + " : " + objException.StackTrace);
 			}
 
-			this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "UCOMIPersistPropertyBag.Load(): ... Done!");
+			this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "UCOMIPersistPropertyBag.Load(): ... Done!");
 		}
 		
 		// Save project data
@@ -3285,26 +3285,26 @@ namespace GaldeFen
 			clsDataBag objDataBag = null;
 			bool blnpreparetoRelease = false;;
 
-			this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "UCOMIPersistPropertyBag.Save() : Begin ... ");
+			this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "UCOMIPersistPropertyBag.Save() : Begin ... ");
 			try
 			{
 				// Case: Save Request comes from PrepareToRelease event
 				if (this.objPrepToReleaseDelegate != null)
 				{
 					blnpreparetoRelease = true;
-					this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "UCOMIPersistPropertyBag.Save() : Need to fire PreparedtoRelease after Save ... ");
+					this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "UCOMIPersistPropertyBag.Save() : Need to fire PreparedtoRelease after Save ... ");
 					this.objPrepToReleaseDelegate = null;
 				}
 
 				this.DtmEvent_OnProgress(100,"Waiting for Save from Frame Application...");
 				try
 				{
-					this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "TIMER DISPOSED - SAVEREQUEST");
+					this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "TIMER DISPOSED - SAVEREQUEST");
 					if (this.tmrSaveTicker != null) this.tmrSaveTicker.Dispose();
 				}
 				catch(Exception timerdisposalex)
 				{
-					this.objDebugging.TraceMessage(TraceLvl.TraceError, "Disposing timer exception : " + timerdisposalex.Source + " - " + timerdisposalex.Message + " : " + timerdisposalex.StackTrace);
+					this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Disposing timer exception : " + timerdisposalex.Source + " - " + timerdisposalex.Message + " : " + timerdisposalex.StackTrace);
 				}
 				finally
 				{
@@ -3317,7 +3317,7 @@ namespace GaldeFen
 					this.blnSemSaveFromFrameActive = true;
 					if (this.objDataManager == null)
 					{
-						this.objDebugging.TraceMessage(TraceLvl.TraceWarning, "UCOMIPersistPropertyBag.Save() : PrivprivMgrData is null ... ");
+						this.objDebugging.TraceMessage(TraceLvl.TRC_WARNING, "UCOMIPersistPropertyBag.Save() : PrivprivMgrData is null ... ");
 						return;
 					}
 
@@ -3342,12 +3342,12 @@ namespace GaldeFen
 					{
 						if (blnpreparetoRelease)
 						{
-							this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "UCOMIPersistPropertyBag.Save() : Firing PrepareToRelease");
+							this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "UCOMIPersistPropertyBag.Save() : Firing PrepareToRelease");
 							this.privAsyncHelper_IDtmEvents_OnPreparedToRelease();
 						}
 						else
 						{
-							this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "UCOMIPersistPropertyBag.Save() : Init Notify other DTMs");
+							this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "UCOMIPersistPropertyBag.Save() : Init Notify other DTMs");
 							this.privAsyncHelper_RequestAsyncOperation(FdtInterfaceFunctionIds.IDtmEventsOnParameterChanged);
 						}
 					}
@@ -3380,10 +3380,10 @@ namespace GaldeFen
 			}
 			catch(Exception objException)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, objException.Message + " : " + objException.StackTrace);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, objException.Message + " : " + objException.StackTrace);
 				this.objPublics.DisplayBusy(false);
 			}
-			this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "UCOMIPersistPropertyBag.Save() : ... Done!");
+			this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "UCOMIPersistPropertyBag.Save() : ... Done!");
 		}
 		#endregion
 
@@ -3413,7 +3413,7 @@ namespace GaldeFen
 		/// </summary>
 		internal bool DtmLoad(String SvdFilePath)
 		{
-			this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "DtmLoad");
+			this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "DtmLoad");
 			if( !this.objPublics.ParseFdtSection(SvdFilePath) )
 			{
 				return false;
@@ -3429,16 +3429,16 @@ namespace GaldeFen
 			}
 			catch(Exception ac)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, " Source :" + ac.Source + " Message :" + ac.Message + ": " + ac.StackTrace);
-				this.objDebugging.TraceMessage(TraceLvl.TraceError,"DTGSVApplet not loaded");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, " Source :" + ac.Source + " Message :" + ac.Message + ": " + ac.StackTrace);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR,"DTGSVApplet not loaded");
 				this.objPublics.objApplet= null;
 				return false;
 			}
 			
 			GeneralCodes retCde = this.objPublics.objApplet.SetDBInstance(this.objDataManager);
-			if( retCde != GeneralCodes.Success )
+			if( retCde != GeneralCodes.S_OK )
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, "Execution fncSetDBInstance failed: 0x" + retCde);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Execution fncSetDBInstance failed: 0x" + retCde);
 				return false;
 			}
 
@@ -3448,17 +3448,17 @@ namespace GaldeFen
 			}
 			catch (Exception ap)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, " Source :" + ap.Source + " Message :" + ap.Message + "\n Stack Trace:" + ap.StackTrace);
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, "DTGSVApplet init failed!");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, " Source :" + ap.Source + " Message :" + ap.Message + "\n Stack Trace:" + ap.StackTrace);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "DTGSVApplet init failed!");
 				this.objPublics.objApplet.Destroy();
 				this.objPublics.objApplet = null;
 				return false;
 			}
-			if( retCde != GeneralCodes.Success )
+			if( retCde != GeneralCodes.S_OK )
 			{
 				this.objPublics.objApplet.Destroy();
 				this.objPublics.objApplet = null;
-				this.objDebugging.TraceMessage(TraceLvl.TraceError,"DTGSVApplet init failed reason code = " + retCde.ToString());
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR,"DTGSVApplet init failed reason code = " + retCde.ToString());
 				return false;
 			}
 
@@ -3481,7 +3481,7 @@ namespace GaldeFen
 				clsFunctionSequence objSequence= new clsFunctionSequence();
 				objSequence.TkDispatcher = this;
 				GeneralCodes retVal = this.objPublics.objApplet.AppletItemManagerInstance.fncRegisterView(objSequence);
-				if (retVal == GeneralCodes.Success)
+				if (retVal == GeneralCodes.S_OK)
 				{
 					objSequence.NoValidDataset = false;
 				}
@@ -3498,19 +3498,19 @@ namespace GaldeFen
 		{
 			try
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtmEvents::OnErrorMessage Msg = " + errorMessage + "----------");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtmEvents::OnErrorMessage Msg = " + errorMessage + "----------");
 			    if (this.objFdtContainer != null)
 				{
 					if(this.objFuncConnect != null &&this.objFuncConnect.SpeclPrevilege)
 						strPreviousErrorToFrame= errorMessage;
 					((IDtmEvents)this.objFdtContainer).OnErrorMessage(this.strFdtSystemTag, errorMessage);
-					this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "Sent IDtmEvents::OnErrorMessage " + this.strFdtSystemTag + "Msg = " + errorMessage);
-					this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "DtmEvent_OnErrorMessage-> strPreviousErrorToFrame--" + strPreviousErrorToFrame);
+					this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Sent IDtmEvents::OnErrorMessage " + this.strFdtSystemTag + "Msg = " + errorMessage);
+					this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "DtmEvent_OnErrorMessage-> strPreviousErrorToFrame--" + strPreviousErrorToFrame);
 			     }
 		    }
 		    catch (Exception ae)
 		    {
-			    this.objDebugging.TraceMessage(TraceLvl.TraceError, ae.Message + " : " + ae.StackTrace);
+			    this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, ae.Message + " : " + ae.StackTrace);
 		    }
 		}
 
@@ -3536,7 +3536,7 @@ namespace GaldeFen
 								((IDtmEvents)this.objFdtContainer).OnOnlineStateChanged(this.strFdtSystemTag, false);
 								break;
 						}
-						this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "Sent IDtmEvents::OnOnlineStateChanged ");
+						this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Sent IDtmEvents::OnOnlineStateChanged ");
 					}
 					else
 					{
@@ -3545,14 +3545,14 @@ namespace GaldeFen
 						                                                          this.objDataManager.XML_DeviceTagName,
 						                                                          this.objFuncConnect.ConnectionError);
 						((IDtmEvents2)this.objFdtContainer).OnStateChanged(this.strFdtSystemTag,xmlDoc.OuterXml);
-						this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "Sent IDtmEvents2::OnStateChanged ");
+						this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Sent IDtmEvents2::OnStateChanged ");
 					}
 				}
 				this.objApplicationManager.Update_FuncList();
 			}
 			catch (Exception ag)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, " Source :" + ag.Source + " Message :" + ag.Message + " IFdtEvents::OnOnlineStateChanged ");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, " Source :" + ag.Source + " Message :" + ag.Message + " IFdtEvents::OnOnlineStateChanged ");
 			}
 		}
 
@@ -3574,10 +3574,10 @@ namespace GaldeFen
 						case DtmStatus.DtmIsGoingOffline:
 						case DtmStatus.DtmIsOnline:
 							((IDtmEvents)this.objFdtContainer).OnParameterChanged(this.strFdtSystemTag, parameter.OuterXml);
-							this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "Sent IDtmEvents::OnParameterChanged " + this.strFdtSystemTag);
+							this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Sent IDtmEvents::OnParameterChanged " + this.strFdtSystemTag);
 							break;
 						default:
-							this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "Skipped sending IDtmEvents::OnParameterChanged since the dtm status is : "
+							this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Skipped sending IDtmEvents::OnParameterChanged since the dtm status is : "
 								+ this.DtmStatus);
 							break;
 					}
@@ -3585,7 +3585,7 @@ namespace GaldeFen
 			}
 			catch (Exception af)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, " Source :" + af.Source + " Message :" + af.Message + " IFdtEvents::OnParameterChanged " + this.strFdtSystemTag);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, " Source :" + af.Source + " Message :" + af.Message + " IFdtEvents::OnParameterChanged " + this.strFdtSystemTag);
 			}
 		}
 
@@ -3621,7 +3621,7 @@ namespace GaldeFen
 			}
 			catch(Exception ai)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError,
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR,
 					" Source :" + ai.Source + " Message :" + ai.Message + " IDtmEvents::OnProgress " + this.strFdtSystemTag + "Event = " + Title + " & Value = " + ProgressValue.ToString());
 				return false;
 			}
@@ -3640,7 +3640,7 @@ namespace GaldeFen
 				{
 					if (this.blnIsAuditTrailActive == false)
 					{
-						this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "Sent IDtmAuditTrailEvents::OnStartTransaction " + this.strFdtSystemTag);
+						this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Sent IDtmAuditTrailEvents::OnStartTransaction " + this.strFdtSystemTag);
 						if (((IDtmAuditTrailEvents)this.objFdtContainer).OnStartTransaction(this.strFdtSystemTag))
 						{
 							this.blnAuditTrailSupported = true;
@@ -3655,7 +3655,7 @@ namespace GaldeFen
 					}
 					else
 					{
-						this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "Audit Trail is already active.. returning without starting the audit trail. ");
+						this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Audit Trail is already active.. returning without starting the audit trail. ");
 						// FA supports audit trail and it is already active so return true and do not do endTransaction on it.
 						return (AuditTrailStatus.AlreadyActive);
 					}
@@ -3663,13 +3663,13 @@ namespace GaldeFen
 				else
 				{
 					this.blnAuditTrailSupported = false;
-					this.objDebugging.TraceMessage(TraceLvl.TraceDetail, " IDtmAuditTrailEvents::OnStartTransaction  - FA does not support Audit Trail");
+					this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, " IDtmAuditTrailEvents::OnStartTransaction  - FA does not support Audit Trail");
 					return (AuditTrailStatus.NotSupported);
 				}
 			}
 			catch (Exception ae)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, " Source :" + ae.Source + " Message :" + ae.Message + " IDtmAuditTrailEvents::OnStartTransaction");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, " Source :" + ae.Source + " Message :" + ae.Message + " IDtmAuditTrailEvents::OnStartTransaction");
 				return AuditTrailStatus.NotSupported;
 			}
 		}
@@ -3689,8 +3689,8 @@ namespace GaldeFen
 			}
 			catch (Exception af)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, " Source :" + af.Source + " Message :" + af.Message + " IDtmAuditTrailEvents::OnAuditTrailEvent");
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, AuditTrailEntry.OuterXml);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, " Source :" + af.Source + " Message :" + af.Message + " IDtmAuditTrailEvents::OnAuditTrailEvent");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, AuditTrailEntry.OuterXml);
 			}
 		}
 
@@ -3707,7 +3707,7 @@ namespace GaldeFen
 					//	 Disconnect from the audit trail transaction object if FA supports audit trail 
 					if (this.blnIsAuditTrailActive)
 					{
-						this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "Sent IDtmAuditTrailEvents::OnEndTransaction " + this.strFdtSystemTag);
+						this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Sent IDtmAuditTrailEvents::OnEndTransaction " + this.strFdtSystemTag);
 						this.blnIsAuditTrailActive = false;
 						return ((IDtmAuditTrailEvents)this.objFdtContainer).OnEndTransaction(this.strFdtSystemTag);
 					}
@@ -3715,7 +3715,7 @@ namespace GaldeFen
 			}
 			catch (Exception ae)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, " Source :" + ae.Source + " Message :" + ae.Message + " IDtmAuditTrailEvents::OnEndTransaction");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, " Source :" + ae.Source + " Message :" + ae.Message + " IDtmAuditTrailEvents::OnEndTransaction");
 			}
 			return false;
 		}
@@ -3738,35 +3738,35 @@ namespace GaldeFen
 			{
 				if (this.blnSemSaveFromFrameActive == false)// transaction is not started by user (FrameApp)
 				{
-					this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "FdtContainer_SaveRequest - Request submitted to frame");
+					this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "FdtContainer_SaveRequest - Request submitted to frame");
 
 					if(this.blnIsDatasetLocked == false)
 					{
 						retVal = this.objFdtContainer.SaveRequest(this.strFdtSystemTag);
-						this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "privFdtContainer.SaveRequest returns: " + retVal);
+						this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "privFdtContainer.SaveRequest returns: " + retVal);
 					}
 					else
-						this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "privFdtContainer.SaveRequest - Not possible coz Dataset is locked");
+						this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "privFdtContainer.SaveRequest - Not possible coz Dataset is locked");
 					// When the request is refused during an unlock, OnParameterChanged is still
 					// queued. That path also releases the lock, so the unlock does not hang
 					// waiting for a Save that will never come.
 					if (retVal == false)//Save Request will be submitted in case it returns false but saved for backup
 					{
-						this.objDebugging.TraceMessage(TraceLvl.TraceError, "privFdtContainer.SaveRequest failed");
+						this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "privFdtContainer.SaveRequest failed");
 						if (this.blnUnlockingActive)
 							this.privAsyncHelper_RequestAsyncOperation(FdtInterfaceFunctionIds.IDtmEventsOnParameterChanged);
 					}
 				}
 				else// transaction is started by frame app
 				{
-					this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "FdtContainer_SaveRequest - Data will be saved");
+					this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "FdtContainer_SaveRequest - Data will be saved");
 					retVal = true;
 				}
 			}
 			catch (Exception ae)
 			{
 				retVal = false;
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, "Error Source " + ae.Source + " (" + ae.Message + ") in procedure FdtContainer_SaveRequest of Class Module clsTkDispatcher");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Error Source " + ae.Source + " (" + ae.Message + ") in procedure FdtContainer_SaveRequest of Class Module clsTkDispatcher");
 			}
 			return retVal;
 		}
@@ -3778,7 +3778,7 @@ namespace GaldeFen
 		/// </summary>
 		internal bool FdtContainer_LockDataSet()
 		{
-			this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "FdtContainer_LockDataSet");
+			this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "FdtContainer_LockDataSet");
 			
 			try
 			{
@@ -3795,19 +3795,19 @@ namespace GaldeFen
 				}
 				if (blnRetCde)
 				{
-					this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "Dataset Lock obtained successfully.");
+					this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Dataset Lock obtained successfully.");
 					this.objDataManager.IFdtEvents_OnUnlockDataSet("");
 				}
 				else
 				{
-					this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "Dataset Lock is not obtained");
+					this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Dataset Lock is not obtained");
 					this.objDataManager.IFdtEvents_OnLockDataSet("");
 				}
 				return blnRetCde;
 			}
 			catch (Exception at)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, "Error Source " + at.Source + " (" + at.Message + ") in procedure FdtContainer_LockDataSet of Class Module clsTkDispatcher");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Error Source " + at.Source + " (" + at.Message + ") in procedure FdtContainer_LockDataSet of Class Module clsTkDispatcher");
 				return false;
 			}
 		}
@@ -3821,7 +3821,7 @@ namespace GaldeFen
 		internal bool FdtContainer_UnlockDataSet_Start()
 		{
 			bool retVal = false;
-			this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "EWAR - FdtContainer_UnlockDataSet_Start");
+			this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "EWAR - FdtContainer_UnlockDataSet_Start");
 			switch (this.objPublics.enmFdtUserLevel)
 			{
 				case FdtUserLevel.UserMaintenance:
@@ -3832,11 +3832,11 @@ namespace GaldeFen
 						this.blnUnlockingActive = true;
 						if (this.objFuncConnect != null)
 						{
-							if (this.objFuncConnect.ConnectState() != RecordState.Unconnected)
+							if (this.objFuncConnect.ConnectState() != RecordState.CONNECT_STATE_NOT_CONNECTED)
 							{
 								if (this.objPublics.objEventManager.QueueCount == 0 && this.objPublics.objEventManager.EventExecutionActive == false)
 								{
-									this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "EWAR: Disconnecting... Disconnect is Active");
+									this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "EWAR: Disconnecting... Disconnect is Active");
 									this.blnDisconnectActive = true;
 									this.objFuncConnect.Disconnect();
 								}
@@ -3845,7 +3845,7 @@ namespace GaldeFen
 								// reports completion.
 								if (this.objDataManager != null) // Await Disconnect done before we do the SaveRequest
 								{
-									this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "EWAR: Save Request...");
+									this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "EWAR: Save Request...");
 									this.FdtContainer_SaveRequest();
 								}
 							}
@@ -3853,7 +3853,7 @@ namespace GaldeFen
 							{
 								if (this.objDataManager != null)
 								{
-									this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "EWAR: Save Request...");
+									this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "EWAR: Save Request...");
 									this.FdtContainer_SaveRequest();
 								}
 							}
@@ -3862,7 +3862,7 @@ namespace GaldeFen
 						{
 							if (this.objDataManager != null)
 							{
-								this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "EWAR: Save Request...");
+								this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "EWAR: Save Request...");
 								// Without a connect object there is no disconnect to wait for. A
 								// 5000 ms watchdog guards the save instead, and
 								// privWatchdog_TimoutFdtSaveRequest continues the unlock if the
@@ -3878,7 +3878,7 @@ namespace GaldeFen
 									this.tmrSaveTicker.Dispose();
 									this.tmrSaveTicker = null;
 								}
-								this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "TIMER STARTED FOR UNLOCK DATASET- SAVEREQUEST");
+								this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "TIMER STARTED FOR UNLOCK DATASET- SAVEREQUEST");
 								// The progress ticker is started only when the frame accepted the
 								// request. A refused request reaches the OnParameterChanged path
 								// inside FdtContainer_SaveRequest instead.
@@ -3901,11 +3901,11 @@ namespace GaldeFen
 		{
 			if (this.objFuncConnect != null)
 			{
-				if (this.objFuncConnect.ConnectState() != RecordState.Unconnected)
+				if (this.objFuncConnect.ConnectState() != RecordState.CONNECT_STATE_NOT_CONNECTED)
 				{
 					if (this.objPublics.objEventManager.QueueCount == 0 && this.objPublics.objEventManager.EventExecutionActive == false)
 					{
-						this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "EWAR: Disconnecting... Disconnect is Active");
+						this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "EWAR: Disconnecting... Disconnect is Active");
 						this.blnDisconnectActive = true;
 						this.objFuncConnect.Disconnect();
 					}
@@ -3924,38 +3924,38 @@ namespace GaldeFen
 		private void privAsyncHelper_RequestAsyncOperation(FdtInterfaceFunctionIds FdtFunction)
 		{
 			this.objPublics.objEventManager.AddEvent(new AsyncHelperDelegate(this.privAsyncHelper_DoAsyncOperation), new AsyncCallback(this.privAsyncHelper_Callback), DelegateId.AsyncHelperDelegate, new object[] { (int)FdtFunction });
-			this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "privAsyncHelper_RequestAsyncOperation -> Invoked");
+			this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "privAsyncHelper_RequestAsyncOperation -> Invoked");
 			switch (FdtFunction)
 			{
 				case FdtInterfaceFunctionIds.IDtmPrepareToRelease:
-					this.objDebugging.TraceMessage(TraceLvl.TraceDetail, " Requested async function: IDtm_PrepareToRelease");
+					this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, " Requested async function: IDtm_PrepareToRelease");
 					break;
 				case FdtInterfaceFunctionIds.IDtmEventsOnParameterChanged:
-					this.objDebugging.TraceMessage(TraceLvl.TraceDetail, " Requested async function: IDtmEvents_OnParameterChanged");
+					this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, " Requested async function: IDtmEvents_OnParameterChanged");
 					break;
 				case FdtInterfaceFunctionIds.IDtmEventsOnPreparedToRelease:
-					this.objDebugging.TraceMessage(TraceLvl.TraceDetail, " Requested async function: IDtmEvents_OnPreparedToRelease");
+					this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, " Requested async function: IDtmEvents_OnPreparedToRelease");
 					break;
 				case FdtInterfaceFunctionIds.IDtmEventsOnPreparedToReleaseCommunication:
-					this.objDebugging.TraceMessage(TraceLvl.TraceDetail, " Requested async function: IDtmEvents_OnPreparedToReleaseCommunication");
+					this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, " Requested async function: IDtmEvents_OnPreparedToReleaseCommunication");
 					break;
 				case FdtInterfaceFunctionIds.IDtmEventsOnFunctionChanged:
-					this.objDebugging.TraceMessage(TraceLvl.TraceDetail, " Requested async function: DtmEvent_OnFunctionChanged");
+					this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, " Requested async function: DtmEvent_OnFunctionChanged");
 					break;
 				case FdtInterfaceFunctionIds.IDtmEventsOnOnlineStateChanged_Online:
-					this.objDebugging.TraceMessage(TraceLvl.TraceDetail, " Requested async function: DtmEvent_OnOnlineStateChanged(ISCONNECTED)");
+					this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, " Requested async function: DtmEvent_OnOnlineStateChanged(ISCONNECTED)");
 					break;
 				case FdtInterfaceFunctionIds.IDtmEventsOnOnlineStateChanged_CommunicationSet:
-					this.objDebugging.TraceMessage(TraceLvl.TraceDetail, " Requested async function: DtmEvent_OnOnlineStateChanged(IsCommunicationSet)");
+					this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, " Requested async function: DtmEvent_OnOnlineStateChanged(IsCommunicationSet)");
 					break;
 				case FdtInterfaceFunctionIds.IDtmEventsOnOnlineStateChanged_GoingOnline:
-					this.objDebugging.TraceMessage(TraceLvl.TraceDetail, " Requested async function: DtmEvent_OnOnlineStateChanged(IsGoingOnline)");
+					this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, " Requested async function: DtmEvent_OnOnlineStateChanged(IsGoingOnline)");
 					break;
 				case FdtInterfaceFunctionIds.IDtmEventsOnOnlineStateChanged_GoingOffline:
-					this.objDebugging.TraceMessage(TraceLvl.TraceDetail, " Requested async function: DtmEvent_OnOnlineStateChanged(IsGoingOffline)");
+					this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, " Requested async function: DtmEvent_OnOnlineStateChanged(IsGoingOffline)");
 					break;
 				default:
-					this.objDebugging.TraceMessage(TraceLvl.TraceDetail, " Unhandled Async function is requested !! (" + FdtFunction.ToString() + ")");
+					this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, " Unhandled Async function is requested !! (" + FdtFunction.ToString() + ")");
 					break;
 			}
 		}
@@ -4014,7 +4014,7 @@ namespace GaldeFen
 			}
 			catch(Exception objException)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, "Error inside Async CallBack method: " + objException.Message + " : " + objException.StackTrace);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Error inside Async CallBack method: " + objException.Message + " : " + objException.StackTrace);
 			}
 			try
 			{
@@ -4022,9 +4022,9 @@ namespace GaldeFen
 			}
 			catch(NullReferenceException objNullException)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, "Error inside Async CallBack method: " + objNullException.Message + " : " + objNullException.StackTrace);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Error inside Async CallBack method: " + objNullException.Message + " : " + objNullException.StackTrace);
 			}
-			this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "privAsyncHelper_Callback -> completed");
+			this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "privAsyncHelper_Callback -> completed");
 		}
 
 		/// <summary>
@@ -4036,11 +4036,11 @@ namespace GaldeFen
 		{
 			if (this.objDataManager == null)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "Skipped event OnParameterChanged since - DTM is being released");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Skipped event OnParameterChanged since - DTM is being released");
 				return;
 			}
 
-			this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "Postponed event OnParameterChanged");
+			this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Postponed event OnParameterChanged");
 			//Get datacache as response to that event
 			XmlDocument xmlDoc = this.objDataManager.IDtmMultiUser_Parameters_GetAll;
 			if (xmlDoc == null)
@@ -4050,7 +4050,7 @@ namespace GaldeFen
 
 			if (xmlDoc != null)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "Notify other DTMs");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Notify other DTMs");
 				this.DtmEvent_OnParameterChanged(xmlDoc);
 
 				// The unlock is completed only once no disconnect is in progress.
@@ -4058,7 +4058,7 @@ namespace GaldeFen
 				// and that leads back here.
 				if (this.blnUnlockingActive)
 				{
-					this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "in privAsyncHelper_IDtmEvents_OnParameterChanged EWAR value = " +
+					this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "in privAsyncHelper_IDtmEvents_OnParameterChanged EWAR value = " +
 						this.objEWAR.CurrentEWARValue);
 					if (this.blnDisconnectActive == false)
 					{
@@ -4070,11 +4070,11 @@ namespace GaldeFen
 						switch (this.objEWAR.CurrentEWARValue)
 						{
 							case 0:
-								this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "EWAR - Already set to 0. Now unlocking dataset.");
+								this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "EWAR - Already set to 0. Now unlocking dataset.");
 								this.objFdtContainer.UnlockDataSet(this.strFdtSystemTag);
 								break;
 							case 1:
-								this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "EWAR - UnlockDataSet");
+								this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "EWAR - UnlockDataSet");
 								if (this.objFdtContainer.UnlockDataSet(this.strFdtSystemTag))
 								{
 									this.objEWAR.SetDTMReady();
@@ -4092,7 +4092,7 @@ namespace GaldeFen
 						blnUnlockingActive = false;
 					}
 					else
-						this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "The Disconnect is still active.. so the privUnlocking is still active");
+						this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "The Disconnect is still active.. so the privUnlocking is still active");
 				}
 			}
 		}
@@ -4107,17 +4107,17 @@ namespace GaldeFen
 		{
 			try
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "privAsyncHelper_IDtmEvents_OnPreparedToRelease");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "privAsyncHelper_IDtmEvents_OnPreparedToRelease");
 				// A positive EWAR value means this DTM holds the dataset lock. The lock must be
 				// released before the frame is told the DTM is ready to go.
 				if (this.objEWAR.CurrentEWARValue > 0)
 				{
 					this.objFdtContainer.UnlockDataSet(this.strFdtSystemTag);
-					this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "Sent : FdtContainer::UnlockDataSet");
+					this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Sent : FdtContainer::UnlockDataSet");
 					this.objEWAR.DecrementEWAR("privAsyncHelper_IDtmEvents_OnPreparedToRelease");
 				}
 				else
-					this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "Dataset not locked by this DTM. ");
+					this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Dataset not locked by this DTM. ");
 
 				if (this.objDialogManager != null)
 				{
@@ -4140,7 +4140,7 @@ namespace GaldeFen
 				this.objPublics.objFdtFileParser = null;
 				
 				((IDtmEvents)this.objFdtContainer).OnPreparedToRelease(this.strFdtSystemTag);
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "Sent : IDtmEvents::OnPreparedToRelease");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Sent : IDtmEvents::OnPreparedToRelease");
 				
 				this.objPrepToReleaseDelegate = null;
                 // The container is cleared only after OnPreparedToRelease was sent through it. Any
@@ -4151,7 +4151,7 @@ namespace GaldeFen
 			}
 			catch (Exception e)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, e.Message + " " + e.StackTrace);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, e.Message + " " + e.StackTrace);
 			}
 		}
 
@@ -4189,7 +4189,7 @@ namespace GaldeFen
 		/// </summary>
 		private bool privAsyncHelper_IDtm_PrepareToReleaseSaveRequest()
 		{
-			this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "Watch PrepareToRelease / Save Request ");
+			this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Watch PrepareToRelease / Save Request ");
 			// A non-null objPrepToReleaseDelegate is the flag the Save methods test to know a save
 			// belongs to a release. It must be assigned before FdtContainer_SaveRequest is called.
 			this.objPrepToReleaseDelegate = new WatchdogDelegate(this.privWatchdog_Load);
@@ -4204,7 +4204,7 @@ namespace GaldeFen
 				this.tmrSaveTicker.Dispose();
 				this.tmrSaveTicker = null;
 			}
-			this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "TIMER STARTED FOR PREPARETORELEASE SAVEREQUEST");
+			this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "TIMER STARTED FOR PREPARETORELEASE SAVEREQUEST");
 			this.objSaveTimerDelegate = new TimerCallback(this.SendProgressWhileWaitingforSave);
 			// The ticker starts 1000 ms after creation and repeats every 2000 ms until Save or the
 			// watchdog disposes it.
@@ -4212,7 +4212,7 @@ namespace GaldeFen
 			bool result = this.FdtContainer_SaveRequest();
 			if (result == false)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, "Frame application refused to save changed Instance data!");					
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Frame application refused to save changed Instance data!");					
 			}
 			// False means the frame refused the save or the dataset is locked.
 			// privAsyncHelper_IDtm_PrepareToRelease then sends OnPreparedToRelease at once instead
@@ -4226,12 +4226,12 @@ namespace GaldeFen
 			try
 			{
 				((IDtmEvents)this.objFdtContainer).OnPreparedToReleaseCommunication(this.strFdtSystemTag);
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "Sent : IDtmEvents::OnPreparedToReleaseCommunication");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Sent : IDtmEvents::OnPreparedToReleaseCommunication");
 			}
 			catch(Exception ae)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, ae.Message + " " + ae.StackTrace);
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, "Calling IDtmEvents::OnPreparedToReleaseCommunication failed!");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, ae.Message + " " + ae.StackTrace);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Calling IDtmEvents::OnPreparedToReleaseCommunication failed!");
 			}
 		}
 		#endregion
@@ -4260,32 +4260,32 @@ namespace GaldeFen
 						((IDtmEvents)this.objFdtContainer).OnUploadFinished(invokeId, Success);
 					}
 					else
-						this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmEvents::OnUploadFinished:InvokeId is empty");
+						this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmEvents::OnUploadFinished:InvokeId is empty");
 				}
 			}
 			catch(Exception ex)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmEvents::OnUploadFinished: Runtime error " + ex.Source + ", " + ex.Message);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmEvents::OnUploadFinished: Runtime error " + ex.Source + ", " + ex.Message);
 			}
-			this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "privMgrSequence.OnUploadFinished with return value :" + Success);
+			this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "privMgrSequence.OnUploadFinished with return value :" + Success);
 			if (this.blnIsEasySetupActive == false)
 			{
 				if (Success)
 				{
 					this.objDataManager.IDtmParameterExt_SetModifiedinDeviceState(false);
 					
-					this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "Upload was successful so proceeding to SaveData..");
+					this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Upload was successful so proceeding to SaveData..");
 					this.objDataManager.IDtmParameterExt_SetParameterStates("transient", "allDataLoaded");
 					GeneralCodes ze = this.objPublics.objApplet.SaveToDatabase("");
-					if (ze != GeneralCodes.Success)
+					if (ze != GeneralCodes.S_OK)
 					{
-						this.objDebugging.TraceMessage(TraceLvl.TraceError, "DTGSVApplet::SaveToDatabase failed reason code: " + ze.ToString());
+						this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "DTGSVApplet::SaveToDatabase failed reason code: " + ze.ToString());
 						this.objDataManager.IDtmParameterExt_SetParameterStates("persistent", "validModified");
 					}
 				}
 				else
 				{
-					this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "Upload has failed .. so did not SaveData..");
+					this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Upload has failed .. so did not SaveData..");
 				}
 			}
 			// Decrements only when the counter is 0 or lower; a positive value held by the dataset
@@ -4316,7 +4316,7 @@ namespace GaldeFen
 						((IDtmEvents)this.objFdtContainer).OnDownloadFinished(invokeId, Success);
 					}
 					else
-						this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmEvents::OnUploadFinished:InvokeId is empty");
+						this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmEvents::OnUploadFinished:InvokeId is empty");
 				}
 				if (Success)
 				{
@@ -4325,9 +4325,9 @@ namespace GaldeFen
 			}
 			catch(Exception ex)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmEvents::OnDownloadFinished: Runtime error " + ex.Source + ", " + ex.Message);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmEvents::OnDownloadFinished: Runtime error " + ex.Source + ", " + ex.Message);
 			}
-			this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "Download finished....");
+			this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Download finished....");
 			this.objEWAR.DecrementEWAR("privMgrSequence.OnDownloadFinished");
 		}
 
@@ -4345,15 +4345,15 @@ namespace GaldeFen
 				}
 				else
 				{
-					this.objDebugging.TraceMessage(TraceLvl.TraceWarning,
+					this.objDebugging.TraceMessage(TraceLvl.TRC_WARNING,
 						"privMgrSequence_OnNormalSequenceFinished: \r\n                                    EasySetup instance is NULL");
 				}
 			}
 			catch(Exception ex)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, "privMgrSequence_OnNormalSequenceFinished: Runtime error " + ex.Source + ", " + ex.Message);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "privMgrSequence_OnNormalSequenceFinished: Runtime error " + ex.Source + ", " + ex.Message);
 			}
-			this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "Normal Sequence finished....");
+			this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Normal Sequence finished....");
 		}
 		
 		/// <summary>
@@ -4390,9 +4390,9 @@ namespace GaldeFen
 			}
 			catch(Exception ex)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, "privMgrSequence_OnHardwareIdentification: Runtime error " + ex.Source + ", " + ex.Message);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "privMgrSequence_OnHardwareIdentification: Runtime error " + ex.Source + ", " + ex.Message);
 			}
-			this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "OnHardwareIdentification finished....");
+			this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "OnHardwareIdentification finished....");
 		}
 
 		/// <summary>
@@ -4409,7 +4409,7 @@ namespace GaldeFen
 				{
 					XmlDocument xmlDoc = new XmlDocument();
 					xmlDoc.LoadXml(this.strDeviceWriteRequestItemList);
-					bool result = this.objStartAlwaysView.FetchDatasetforSingleDataAccess(ref this.arrDeviceWriteRequestDataSet, SingleDataAccessType.DevicePersistent);
+					bool result = this.objStartAlwaysView.FetchDatasetforSingleDataAccess(ref this.arrDeviceWriteRequestDataSet, SingleDataAccessType.Device_Write);
 					if (result)
 					{
 						result = this.objXMLHelper.Write_Dataset_to_DTMItemListXml(this.objXmlDocSingleInstanceAccessInfo, ref xmlDoc, this.arrDeviceWriteRequestDataSet, this.arrDeviceWriteRequestStatusInfo, Success);
@@ -4425,18 +4425,18 @@ namespace GaldeFen
 						}
 						else
 						{
-							this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmSingleDeviceDataAccess.WriteRequest: Unable to Write the Dataset to the output xml ");
+							this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmSingleDeviceDataAccess.WriteRequest: Unable to Write the Dataset to the output xml ");
 						}
 
 					}
 					else
 					{
-						this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmSingleDeviceDataAccess.WriteRequest: Unable to fetch the Dataset from the StartAlwaysView ");
+						this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmSingleDeviceDataAccess.WriteRequest: Unable to fetch the Dataset from the StartAlwaysView ");
 					}
 				}
 				else
 				{
-					this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmSingleDeviceDataAccess.WriteRequest: Unable to fetch StartAlwaysView ");
+					this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmSingleDeviceDataAccess.WriteRequest: Unable to fetch StartAlwaysView ");
 				}
 				this.objPublics.objApplet.ActiveSingleDataAccess = SingleDataAccessType.None;
 				this.objPublics.objEventManager.OnDone();
@@ -4458,9 +4458,9 @@ namespace GaldeFen
 			{
 				this.objPublics.objApplet.ActiveSingleDataAccess = SingleDataAccessType.None;
 				this.objPublics.objEventManager.OnDone();
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmSingleDeviceDataAccess::OnWriteResponse: Runtime error " + ex.Source + ", " + ex.Message);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmSingleDeviceDataAccess::OnWriteResponse: Runtime error " + ex.Source + ", " + ex.Message);
 			}
-			this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtmSingleDeviceDataAccess::OnWriteResponse finished....");
+			this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtmSingleDeviceDataAccess::OnWriteResponse finished....");
 			this.objEWAR.DecrementEWAR("privMgrSequence.OnWriteResponse");
 		}
 
@@ -4484,7 +4484,7 @@ namespace GaldeFen
 					                                                                           ref arrDataSet);
 					if (result)
 					{
-						result = this.objStartAlwaysView.FetchDatasetforSingleDataAccess(ref arrDataSet, SingleDataAccessType.DeviceTransient);
+						result = this.objStartAlwaysView.FetchDatasetforSingleDataAccess(ref arrDataSet, SingleDataAccessType.Device_Read);
 						if (result)
 						{
 							SequenceResult seqResult = (Success== true)?SequenceResult.True:SequenceResult.False;
@@ -4502,23 +4502,23 @@ namespace GaldeFen
 							}
 							else
 							{
-								this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmSingleDeviceDataAccess.ReadRequest: Unable to write the Dataset to the output xml");
+								this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmSingleDeviceDataAccess.ReadRequest: Unable to write the Dataset to the output xml");
 							}
 						
 						}
 						else
 						{
-							this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmSingleDeviceDataAccess.ReadRequest: Unable to fetch the Dataset from the StartAlwaysView ");
+							this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmSingleDeviceDataAccess.ReadRequest: Unable to fetch the Dataset from the StartAlwaysView ");
 						}
 					}
 					else
 					{
-						this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmSingleDeviceDataAccess.ReadRequest: Unable to read the Dataset from the input xml");
+						this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmSingleDeviceDataAccess.ReadRequest: Unable to read the Dataset from the input xml");
 					}
 				}
 				else
 				{
-					this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmSingleInstanceDataAccess.Read: Unable to fetch StartAlwaysView ");
+					this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmSingleInstanceDataAccess.Read: Unable to fetch StartAlwaysView ");
 				}
 				this.objPublics.objApplet.ActiveSingleDataAccess = SingleDataAccessType.None;
 				this.objPublics.objEventManager.OnDone();
@@ -4529,9 +4529,9 @@ namespace GaldeFen
 			{
 				this.objPublics.objApplet.ActiveSingleDataAccess = SingleDataAccessType.None;
 				this.objPublics.objEventManager.OnDone();
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, "privMgrSequence_OnSingleDeviceDataReadFinished: Runtime error " + ex.Source + ", " + ex.Message);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "privMgrSequence_OnSingleDeviceDataReadFinished: Runtime error " + ex.Source + ", " + ex.Message);
 			}
-			this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "SingleDeviceDataRead finished....");
+			this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "SingleDeviceDataRead finished....");
 		}
 
 		private void privMgrSequence_OnSingleDeviceGetItemlistFinished(IAsyncResult objResult)
@@ -4549,9 +4549,9 @@ namespace GaldeFen
 			}
 			catch(Exception ex)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtmSingleDeviceDataAccess::OnItemListResponse: Runtime error " + ex.Source + ", " + ex.Message);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtmSingleDeviceDataAccess::OnItemListResponse: Runtime error " + ex.Source + ", " + ex.Message);
 			}
-			this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IDtmSingleDeviceDataAccess::OnItemListResponse finished....");
+			this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IDtmSingleDeviceDataAccess::OnItemListResponse finished....");
 		}
 		#endregion
 
@@ -4577,10 +4577,10 @@ namespace GaldeFen
 
 			if (objPrepToReleaseDelegate == null && objSaveDelegate == null)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "Watchdog - TimeoutOccured - but it is not valid now..");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Watchdog - TimeoutOccured - but it is not valid now..");
 				return;
 			}
-			this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "Watchdog - TimeoutOccured : Operation not complete even after 5 seconds!!");
+			this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Watchdog - TimeoutOccured : Operation not complete even after 5 seconds!!");
 			FdtTimeouts TimeoutType = FdtTimeouts.fdtSaveRequest;
 			WatchdogDelegate TimeoutDelegate = (WatchdogDelegate) result.AsyncState;
 			// EndInvoke must be called on the same delegate that ran BeginInvoke; that delegate
@@ -4611,7 +4611,7 @@ namespace GaldeFen
 		/// </summary>
 		private void privWatchdog_TimoutFdtPrepareToRelease()
 		{
-			this.objDebugging.TraceMessage(TraceLvl.TraceError, " chain for function PrepareToRelease out of time!");
+			this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, " chain for function PrepareToRelease out of time!");
 			this.privAsyncHelper_IDtmEvents_OnPreparedToRelease();
 		}
 
@@ -4625,7 +4625,7 @@ namespace GaldeFen
 		{
 			try
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "TIMER DISPOSED - SAVEREQUEST");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "TIMER DISPOSED - SAVEREQUEST");
 				this.tmrSaveTicker.Dispose();
 			}
 			catch(System.Threading.ThreadAbortException)
@@ -4640,11 +4640,11 @@ namespace GaldeFen
 				// Sending event for unlockdataset here
 				if (blnUnlockingActive)
 				{
-					this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "privWatchdog_TimoutFdtSaveRequest: Init Notify other DTMs");
+					this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "privWatchdog_TimoutFdtSaveRequest: Init Notify other DTMs");
 					this.privAsyncHelper_RequestAsyncOperation(FdtInterfaceFunctionIds.IDtmEventsOnParameterChanged);
 				}
 			}
-			this.objDebugging.TraceMessage(TraceLvl.TraceError, "No response for save request! Saving data aborted.");
+			this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "No response for save request! Saving data aborted.");
 		}
 		#endregion
 
@@ -4693,12 +4693,12 @@ namespace GaldeFen
 					if (this.objFdtContainer != null)
 					{
 						((IDtmEvents)this.objFdtContainer).OnFunctionChanged(this.strFdtSystemTag);
-						this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "Sent IDtmEvents::OnFunctionChanged " + this.strFdtSystemTag);
+						this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Sent IDtmEvents::OnFunctionChanged " + this.strFdtSystemTag);
 					}
 				}
 				catch(Exception ae)
 				{
-					this.objDebugging.TraceMessage(TraceLvl.TraceError, " Source :" + ae.Source + " Message :" + ae.Message + " IFdtEvents::OnFunctionChanged ");
+					this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, " Source :" + ae.Source + " Message :" + ae.Message + " IFdtEvents::OnFunctionChanged ");
 				}
 			}
 			
@@ -4729,15 +4729,15 @@ namespace GaldeFen
 		{
 			try
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IFdtDialog::UserDialog: " + UserMessage.OuterXml);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IFdtDialog::UserDialog: " + UserMessage.OuterXml);
 				String tmpString = ((IFdtDialog)this.objFdtContainer).UserDialog(this.strFdtSystemTag.ToString(), UserMessage.OuterXml);
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "IFdtDialog::UserDialog: Result = " + tmpString);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "IFdtDialog::UserDialog: Result = " + tmpString);
 				userResult.LoadXml(tmpString);
 				return true;
 			}
 			catch(Exception e)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, "IFdtDialog::UserDialog: " + e.Message + ", " + e.Source);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IFdtDialog::UserDialog: " + e.Message + ", " + e.Source);
 				return false;
 			}
 		}
@@ -4756,8 +4756,8 @@ namespace GaldeFen
 				if (Datasource == 1)
 				{
 					GeneralCodes retCde= this.objPublics.objApplet.SaveToDatabase("");
-					if( retCde != GeneralCodes.Success )
-						this.objDebugging.TraceMessage(TraceLvl.TraceError, "DTGSVApplet::SaveToDatabase failed reason code: 0x" + retCde.ToString());
+					if( retCde != GeneralCodes.S_OK )
+						this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "DTGSVApplet::SaveToDatabase failed reason code: 0x" + retCde.ToString());
 				}
 			}
 			else
@@ -4775,7 +4775,7 @@ namespace GaldeFen
 			if(this.objDataManager == null)
 				return RetCde;
 			
-			this.objDebugging.TraceMessage(TraceLvl.TraceError,"Not displaying Save Message. Saving internally.");
+			this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR,"Not displaying Save Message. Saving internally.");
 			RetCde = DialogResult.Yes;
 			return RetCde;
 		}
@@ -4797,13 +4797,13 @@ namespace GaldeFen
 					{
 						if (bDialog == false)
 							((IFdtActiveX)this.objFdtContainer).OpenActiveXControlRequest(sFDTInvokeId, functionCall.OuterXml);
-						this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "Sent IFdtActiveX::OpenActiveXControlRequest  " + sFDTInvokeId);
+						this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Sent IFdtActiveX::OpenActiveXControlRequest  " + sFDTInvokeId);
 					}
 				}
 			}
 			catch(Exception ae)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, ae.Source + "," + ae.Message + " IFdtActiveX::OpenActiveXControlRequest " + sFDTInvokeId);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, ae.Source + "," + ae.Message + " IFdtActiveX::OpenActiveXControlRequest " + sFDTInvokeId);
 			}
 		}
 
@@ -4823,11 +4823,11 @@ namespace GaldeFen
 						if (((IFdtActiveX)this.objPublics.objMDIForm).CloseActiveXControlRequest(sFDTInvokeId))
 						{}
 						else
-							this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "FdtActiveX_CloseActiveXControlRequest => Unable to close ActiveX control ");
+							this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "FdtActiveX_CloseActiveXControlRequest => Unable to close ActiveX control ");
 					}
 					else
 					{
-						this.objDebugging.TraceMessage(TraceLvl.TraceError, "MDI not loaded properly. Unable to close activex");
+						this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "MDI not loaded properly. Unable to close activex");
 					}
 				}
 				else
@@ -4835,13 +4835,13 @@ namespace GaldeFen
 					if (this.objFdtContainer != null)
 					{
 						((IFdtActiveX)this.objFdtContainer).CloseActiveXControlRequest(sFDTInvokeId);
-						this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "Sent IFdtActiveX::CloseActiveXControlRequest  " + sFDTInvokeId);
+						this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Sent IFdtActiveX::CloseActiveXControlRequest  " + sFDTInvokeId);
 					}
 				}
 			}
 			catch(Exception ae)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, ae.Source + "," + ae.Message + " IFdtActiveX::CloseActiveXControlRequest " + sFDTInvokeId);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, ae.Source + "," + ae.Message + " IFdtActiveX::CloseActiveXControlRequest " + sFDTInvokeId);
 			}
 		}
 		#endregion
@@ -4861,7 +4861,7 @@ namespace GaldeFen
 			}
 			catch(Exception e)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, "Bulk data path not available : " + e.Message);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Bulk data path not available : " + e.Message);
 			}
 			finally
 			{
@@ -4885,7 +4885,7 @@ namespace GaldeFen
 			}
 			catch(Exception ae)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, " Message :" + ae.Message + "Source :" + ae.Source);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, " Message :" + ae.Message + "Source :" + ae.Source);
 				return null;
 			}
 
@@ -4926,7 +4926,7 @@ namespace GaldeFen
 			}
 			catch(Exception objException)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, objException.Message + " " + objException.StackTrace);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, objException.Message + " " + objException.StackTrace);
 				return false;
 			}
 		}
@@ -4956,12 +4956,12 @@ namespace GaldeFen
 		{
 			string strErrMsg = this.objPublics.Toolkit_LoadResString("DataSet_Locked") + this.UserWhoHasLockedDataset;
 			this.DtmEvent_OnErrorMessage(strErrMsg);
-			this.objDebugging.TraceMessage(TraceLvl.TraceError, CallingFrom + " -- " + strErrMsg);
+			this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, CallingFrom + " -- " + strErrMsg);
 		}
 
 		internal bool Perform_DirectSaveToDevice()
 		{
-			return this.objStartAlwaysView.VerifyDatasetandUpdateforSingleDataAccess(ref this.arrDeviceWriteRequestDataSet, ref this.arrDeviceWriteRequestStatusInfo, SingleDataAccessType.DevicePersistent);
+			return this.objStartAlwaysView.VerifyDatasetandUpdateforSingleDataAccess(ref this.arrDeviceWriteRequestDataSet, ref this.arrDeviceWriteRequestStatusInfo, SingleDataAccessType.Device_Write);
 		}
 
 		internal void UpdateAppFuncList()
@@ -4976,19 +4976,19 @@ namespace GaldeFen
 			if (this.objCServer != null)
 			{
 				xmlDoc = this.objCServer.GetFDTHardwareScanIdentDocument();
-				return GeneralCodes.Success;
+				return GeneralCodes.S_OK;
 			}
 			else
 			{
 				xmlDoc = String.Empty;
-				return GeneralCodes.NoDataAvailable;
+				return GeneralCodes.AIT_E_NO_DATA_AVAILABLE;
 			}
 		}
 
 		// Ensures that the dispatcher has an instance of data manager by initializing with startup data.
 		private void InitNew()
 		{
-			this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "UCOMIPersistPropertyBag.InitNew()");
+			this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "UCOMIPersistPropertyBag.InitNew()");
 			if(this.DtmStatus == DtmStatus.DtmIsUp)
 				this.DtmStatus = DtmStatus.DtmIsNewCreated;
 			else
@@ -5038,8 +5038,8 @@ namespace GaldeFen
 			}
 			catch (Exception f)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, f.Message + " " + f.StackTrace);
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, "Container does not support interface IDtmEvents");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, f.Message + " " + f.StackTrace);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Container does not support interface IDtmEvents");
 			}
 
 			try
@@ -5065,7 +5065,7 @@ namespace GaldeFen
 			}
 			catch(Exception e)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtm_Environment_Init failed! - " + e.Message + " : " + e.StackTrace);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtm_Environment_Init failed! - " + e.Message + " : " + e.StackTrace);
 				this.objFdtContainer = null;
 				this.strFdtSystemTag = "";
 			}
@@ -5102,7 +5102,7 @@ namespace GaldeFen
 					enmCortexObjCommType = Protocol.PROFIBUS;
 					break;
 				default:
-					this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtm_SetCommunication_LoadCServer - Communication protocol not supported (yet)");
+					this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtm_SetCommunication_LoadCServer - Communication protocol not supported (yet)");
 					break;
 			}
 
@@ -5122,9 +5122,9 @@ namespace GaldeFen
 						else
 							retCde = this.objCServer.fncInit(strPath, this.strFdtSystemTag, SupportedFDTVersion.FDT11);
 
-						if (retCde != GeneralCodes.Success)
+						if (retCde != GeneralCodes.S_OK)
 						{
-							this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtm_SetCommunication_LoadCServer - CServer init failed reason code: 0x" + retCde.ToString());
+							this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtm_SetCommunication_LoadCServer - CServer init failed reason code: 0x" + retCde.ToString());
 							// A failed init drops the server reference, so the
 							// IDtm.SetCommunication caller sees no half-initialised CServer.
 							this.objCServer = null;
@@ -5134,17 +5134,17 @@ namespace GaldeFen
 					}
 					else
 					{
-						this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtm_SetCommunication_LoadCServer - CServer instance is null !!!!");
+						this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtm_SetCommunication_LoadCServer - CServer instance is null !!!!");
 					}
 				}
 				catch(Exception e)
 				{
-					this.objDebugging.TraceMessage(TraceLvl.TraceError, e.Message + " " + e.StackTrace);
+					this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, e.Message + " " + e.StackTrace);
 				}
 			}
 			else
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, "IDtm_SetCommunication_LoadCServer - Unable to find CServer SVD file: " + strPath);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "IDtm_SetCommunication_LoadCServer - Unable to find CServer SVD file: " + strPath);
 			}
 
 			return result;
@@ -5166,14 +5166,14 @@ namespace GaldeFen
 						this.objStartAlwaysView.Initialize(this);
 						return true;
 					}
-					this.objDebugging.TraceMessage(TraceLvl.TraceError, "FetchStartAlwaysView : Unable to obtain the StartAlwaysView instance via gApplet.AppItemManager.fncGetStartAlwaysView. ");
+					this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "FetchStartAlwaysView : Unable to obtain the StartAlwaysView instance via gApplet.AppItemManager.fncGetStartAlwaysView. ");
 					return false;
 				}
 				return true;
 			}
 			catch(Exception objException)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, objException.Message + " : " + objException.StackTrace);
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, objException.Message + " : " + objException.StackTrace);
 				return false;
 			}
 		}
@@ -5195,14 +5195,14 @@ namespace GaldeFen
 					}
 					else
 					{
-						this.objDebugging.TraceMessage(TraceLvl.TraceError, FunctionName + ": Data management not installed!");
+						this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, FunctionName + ": Data management not installed!");
 					}
 				}
 				else
 				{
-					this.objDebugging.TraceMessage(TraceLvl.TraceError, FunctionName + ": System tag mismatch!");
-					this.objDebugging.TraceMessage(TraceLvl.TraceError, "Defined tag  : " + this.strFdtSystemTag);
-					this.objDebugging.TraceMessage(TraceLvl.TraceError, "Requested tag: " + systemTag);
+					this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, FunctionName + ": System tag mismatch!");
+					this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Defined tag  : " + this.strFdtSystemTag);
+					this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Requested tag: " + systemTag);
 				}
 			}
 			else
@@ -5234,13 +5234,13 @@ namespace GaldeFen
 				// only the release number decides.
 				if ((1 == this.objPublics.objFrameVersion.release) && (this.objPublics.objFrameVersion.build >= 0))
 				{
-					this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "FdtVersion = SupportedFDTVersion.FDT121");
+					this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "FdtVersion = SupportedFDTVersion.FDT121");
 					this.objPublics.objFrameVersion.FdtVersion = SupportedFDTVersion.FDT121;
 				}
 			}
 			else
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceError, "SetFrameInfo() - FdtVersion xmlelement is null");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "SetFrameInfo() - FdtVersion xmlelement is null");
 			}
 		}
 		
@@ -5254,7 +5254,7 @@ namespace GaldeFen
 		{
 			//If CServer is destroyed already. PRESSING Cancel Button on the FrameApp may cause this to happen in RuneThread
 			// Thus Raising Null Pointer exception			
-			this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "Execute clsTkDispatcher::privMgrConnectStatus_Done " + (LastError == GeneralCodes.Success ? "(+)" : "(-)"));
+			this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "Execute clsTkDispatcher::privMgrConnectStatus_Done " + (LastError == GeneralCodes.S_OK ? "(+)" : "(-)"));
 			// blnPrepareToReleaseCommunication is set only by IDtm.PrepareToReleaseCommunication,
 			// just before it starts the disconnect. FDT events are turned off again, so no further
 			// connect-state events reach the frame while communication is being released.
@@ -5266,14 +5266,14 @@ namespace GaldeFen
 
 			if (this.blnDisconnectActive)
 			{
-				this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "The Disconnect is complete now..");
+				this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "The Disconnect is complete now..");
 				this.blnDisconnectActive = false;
 			}
 			if(this.blnUnlockingActive)
 			{
 				if (this.objDataManager != null) // Await Disconnect done before we do the SaveRequest
 				{
-					this.objDebugging.TraceMessage(TraceLvl.TraceDetail, "EWAR: Save Request...");
+					this.objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "EWAR: Save Request...");
 					this.FdtContainer_SaveRequest();
 				}
 			}
@@ -5282,7 +5282,7 @@ namespace GaldeFen
 
 		private void DtmStatus_Error(String Message)
 		{
-			this.objDebugging.TraceMessage(TraceLvl.TraceError, Message + "Not allowed in Status:" + this.enmDtmCurrentStatus.ToString());
+			this.objDebugging.TraceMessage(TraceLvl.TRC_ERROR, Message + "Not allowed in Status:" + this.enmDtmCurrentStatus.ToString());
 		}
 		
 		/// <summary>

@@ -57,42 +57,42 @@ namespace GaldeFen
                 if (objXmlElement != null)
                 {
                     strValue = objXMLHelper.Fetch_XmlAttributeValue(objXmlElement, "userLevel");
-                    objDebugging.TraceMessage(TraceLvl.TraceInfo, "FDT User = " + strValue);
+                    objDebugging.TraceMessage(TraceLvl.TRC_INFO, "FDT User = " + strValue);
                     switch (strValue)
                     {
                         case FDT_USER_MAINTENANCE:
-                            enmUserLevel = SV4USER.User_Maintenance;
+                            enmUserLevel = SV4USER.MAINTENANCE;
                             objPublics.enmFdtUserLevel = FdtUserLevel.UserMaintenance;
-                            objDebugging.TraceMessage(TraceLvl.TraceInfo, "User mapped to: Maintenance");
+                            objDebugging.TraceMessage(TraceLvl.TRC_INFO, "User mapped to: Maintenance");
                             break;
                         case FDT_USER_OBSERVER:
-                            enmUserLevel = SV4USER.User_Observe;
+                            enmUserLevel = SV4USER.OBSERVER;
                             objPublics.enmFdtUserLevel = FdtUserLevel.UserObserve;
                             blnValue = true;
-                            objDebugging.TraceMessage(TraceLvl.TraceInfo, "User mapped to: Observer");
+                            objDebugging.TraceMessage(TraceLvl.TRC_INFO, "User mapped to: Observer");
                             break;
                         case FDT_USER_OPERATOR:
-                            enmUserLevel = SV4USER.User_Operate;
+                            enmUserLevel = SV4USER.OPERATOR;
                             objPublics.enmFdtUserLevel = FdtUserLevel.UserOperate;
-                            objDebugging.TraceMessage(TraceLvl.TraceInfo, "User mapped to: Operator");
+                            objDebugging.TraceMessage(TraceLvl.TRC_INFO, "User mapped to: Operator");
                             break;
                         case FDT_USER_PLANNINGENGINEER:
-                            enmUserLevel = SV4USER.User_Engineer;
+                            enmUserLevel = SV4USER.PLANNINGENGINEER;
                             objPublics.enmFdtUserLevel = FdtUserLevel.UserPlanningEngineer;
-                            objDebugging.TraceMessage(TraceLvl.TraceInfo, "User mapped to: PlanningEngineer");
+                            objDebugging.TraceMessage(TraceLvl.TRC_INFO, "User mapped to: PlanningEngineer");
                             break;
                         // Unknown user strings fall back to the most restricted observer level but
                         // still return false, because blnValue stays unset.
                         default:
                             objPublics.enmFdtUserLevel = FdtUserLevel.UserObserve;
-                            objDebugging.TraceMessage(TraceLvl.TraceError, "Attribute userLevel contains invalid data :" + strValue);
-                            enmUserLevel = SV4USER.User_Observe;
+                            objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Attribute userLevel contains invalid data :" + strValue);
+                            enmUserLevel = SV4USER.OBSERVER;
                             break;
                     }
 
                     // Observers skip the applet write, so the UserLevel and OEMService items keep
                     // their earlier values.
-                    if (enmUserLevel != SV4USER.User_Observe)
+                    if (enmUserLevel != SV4USER.OBSERVER)
                     {
                         enmOemService = OemStates.OEM_not_supported;
                         // Only the exact attribute text "1" asks for OEM login; a missing or other
@@ -101,16 +101,16 @@ namespace GaldeFen
                             enmOemService = OemStates.OEM_request_login;
                         objAppletItemManager = AppletInst.AppletItemManagerInstance;
                         GeneralCodes glRetVal = Update_UserLevel();
-                        if (glRetVal == GeneralCodes.General_OK)
+                        if (glRetVal == GeneralCodes.S_OK)
                             glRetVal = Update_OemService();
 
                         // The manager is held only for the two updates and released even if they
                         // fail.
                         objAppletItemManager = null;
-                        blnValue = glRetVal == GeneralCodes.General_OK;
+                        blnValue = glRetVal == GeneralCodes.S_OK;
                     }
                 }
-                else objDebugging.TraceMessage(TraceLvl.TraceError, "UserLevel.Instance_Setup() - Element FDTUserInformation not found!");
+                else objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "UserLevel.Instance_Setup() - Element FDTUserInformation not found!");
             }
 
             return blnValue;
@@ -132,26 +132,26 @@ namespace GaldeFen
         {
             int intOemServiceHdl = -1;
             GeneralCodes glRetVal = objAppletItemManager.GetItemHandle("&&private&&OEMService", out intOemServiceHdl);
-            if (GeneralCodes.General_OK == glRetVal)
+            if (GeneralCodes.S_OK == glRetVal)
             {
                 double dblValue = (double)0;
                 // Only a login request changes anything; otherwise the handle lookup alone decides
                 // the result.
                 if (enmOemService == OemStates.OEM_request_login)
                 {
-                    if (GeneralCodes.General_OK == objAppletItemManager.fncGetUIntValue(intOemServiceHdl, ref dblValue))
+                    if (GeneralCodes.S_OK == objAppletItemManager.fncGetUIntValue(intOemServiceHdl, ref dblValue))
                     {
                         // Automaton: it was set to 1(supported) --> set it to 2(request login)
                         if (Convert.ToInt32(dblValue) == (int)OemStates.OEM_suported)
-                            if (GeneralCodes.General_OK != objAppletItemManager.fncPutUIntValue(intOemServiceHdl, Convert.ToUInt32(OemStates.OEM_request_login)))
-                                objDebugging.TraceMessage(TraceLvl.TraceInfo, "Writing AppletItem &&private&&OEMService failed!");
+                            if (GeneralCodes.S_OK != objAppletItemManager.fncPutUIntValue(intOemServiceHdl, Convert.ToUInt32(OemStates.OEM_request_login)))
+                                objDebugging.TraceMessage(TraceLvl.TRC_INFO, "Writing AppletItem &&private&&OEMService failed!");
                     }
                     else
-                        objDebugging.TraceMessage(TraceLvl.TraceInfo, "Reading AppletItem &&private&&OEMService failed!");
+                        objDebugging.TraceMessage(TraceLvl.TRC_INFO, "Reading AppletItem &&private&&OEMService failed!");
                 }
             }
             else
-                objDebugging.TraceMessage(TraceLvl.TraceError, "GetItemHandle for AppletItem &&private&&OEMService failed!");
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "GetItemHandle for AppletItem &&private&&OEMService failed!");
             // Read and write failures are only traced; only the handle lookup affects the return
             // code.
             return glRetVal;
@@ -161,15 +161,15 @@ namespace GaldeFen
         {
             int intUserLevelHdl = -1;
             GeneralCodes glRetVal = objAppletItemManager.GetItemHandle("&&private&&UserLevel", out intUserLevelHdl);
-            if (GeneralCodes.General_OK == glRetVal)
+            if (GeneralCodes.S_OK == glRetVal)
             {
                 // The enum is stored as its numeric value, so SV4USER values must match what the
                 // applet item expects.
-                if (GeneralCodes.General_OK != objAppletItemManager.fncPutUIntValue(intUserLevelHdl, Convert.ToUInt32(enmUserLevel)))
-                    objDebugging.TraceMessage(TraceLvl.TraceError, "Writing AppletItem &&private&&UserLevel failed!");
+                if (GeneralCodes.S_OK != objAppletItemManager.fncPutUIntValue(intUserLevelHdl, Convert.ToUInt32(enmUserLevel)))
+                    objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Writing AppletItem &&private&&UserLevel failed!");
             }
             else
-                objDebugging.TraceMessage(TraceLvl.TraceError, "GetItemHandle for AppletItem &&private&&UserLevel failed!");
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "GetItemHandle for AppletItem &&private&&UserLevel failed!");
             // A failed write is traced but still returns General_OK when the handle was found.
             return glRetVal;
         }

@@ -48,31 +48,31 @@ namespace GaldeFen
             // Handles are resolved in order Address, Descriptor, TagName; the first failure stops
             // the chain, so later handles keep -1 and the method returns false.
             GeneralCodes glRetVal = objAppletItemManager.GetItemHandle("&&private_PM&&Address", out intAddressHdl);
-            if (glRetVal == GeneralCodes.General_OK)
+            if (glRetVal == GeneralCodes.S_OK)
             {
                 glRetVal = objAppletItemManager.GetItemHandle("&&private_PM&&Descriptor", out intDescriptorHdl);
-                if (glRetVal == GeneralCodes.General_OK)
+                if (glRetVal == GeneralCodes.S_OK)
                 {
                     glRetVal = objAppletItemManager.GetItemHandle("&&private_PM&&TagName", out intTagHdl);
-                    if (glRetVal != GeneralCodes.General_OK)
+                    if (glRetVal != GeneralCodes.S_OK)
                     { 
-                        objDebugging.TraceMessage(TraceLvl.TraceError, "GetItemHandle for AppletItem &&private_PM&&TagName failed!");
+                        objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "GetItemHandle for AppletItem &&private_PM&&TagName failed!");
                         intTagHdl = -1;
                     }
                 }
                 else
                 {
-                    objDebugging.TraceMessage(TraceLvl.TraceError, "GetItemHandle for AppletItem &&private_PM&&Descriptor failed!");
+                    objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "GetItemHandle for AppletItem &&private_PM&&Descriptor failed!");
                     intDescriptorHdl = -1;
                 }
             }
             else
             {
-                objDebugging.TraceMessage(TraceLvl.TraceError, "GetItemHandle for AppletItem &&private_PM&&Address failed!");
+                objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "GetItemHandle for AppletItem &&private_PM&&Address failed!");
                 intAddressHdl = -1;
             }
 
-            return glRetVal == GeneralCodes.General_OK;
+            return glRetVal == GeneralCodes.S_OK;
         }
 
         internal void Instance_Destroy()

@@ -728,7 +728,7 @@ namespace DRAVEVIO.DTM500.Library
             string strSVDName=string.Empty;
             // objAppManager must already be set, so this runs only from Register.
             IDDManager objDDManager = objAppManager.DDManagInst;
-            GeneralCodes retVal = GeneralCodes.FailTolock;
+            GeneralCodes retVal = GeneralCodes.E_FAIL;
             try
             {
                 // Looks for "Dev_Type" among the "Device" identification fields and binds
@@ -901,7 +901,7 @@ namespace DRAVEVIO.DTM500.Library
 
         DataState IRegUnregister.ControlDataChanged()
         {
-            return DataState.Unchanged;
+            return DataState.VALID_DATA_NOT_MODIFIED;
         }
 
         bool IRegUnregister.DiscardParameterChange()
@@ -930,7 +930,7 @@ namespace DRAVEVIO.DTM500.Library
             // manager is stored and the view is not registered with the host. Labels and menu
             // texts are not loaded, so the designer placeholders remain.
             if (this.Tag != null && this.Tag.Equals("2"))
-                return GeneralCodes.OK;
+                return GeneralCodes.S_OK;
 
             objDlg.AppletItemMngRef = clsAppletItemManager;
 
@@ -951,7 +951,7 @@ namespace DRAVEVIO.DTM500.Library
 
                     
                     
-                    retval = GeneralCodes.OK;
+                    retval = GeneralCodes.S_OK;
                 }
                 catch (NullReferenceException ex)
                 {
@@ -960,11 +960,11 @@ namespace DRAVEVIO.DTM500.Library
                     // exception thrown from InitializeLabels or LoadMenufromResource leaves
                     // Register.
                     objDlg.DTGErrorMsg(this.Name, SeverityLevel.Error, ex.Message + " " + ex.StackTrace);
-                    retval = GeneralCodes.FailTolock;
+                    retval = GeneralCodes.E_FAIL;
                 }
             }
             else
-                return GeneralCodes.FailTolock;
+                return GeneralCodes.E_FAIL;
 
             return retval;
         }
@@ -979,7 +979,7 @@ namespace DRAVEVIO.DTM500.Library
                 {
                     objResourceParent = null;
                     objDlg = null;
-                    return GeneralCodes.OK;
+                    return GeneralCodes.S_OK;
                 }
 
                 // objAppManager is null after a Tag "2" Register, and in that case the host is not
@@ -996,9 +996,9 @@ namespace DRAVEVIO.DTM500.Library
             catch (NullReferenceException ex)
             {
                 Trace.WriteLine(ex.Message+"  "+ex.StackTrace);
-                return GeneralCodes.Fail;
+                return GeneralCodes.E_FAIL;
             }
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
 
         #endregion
@@ -3132,17 +3132,17 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         ViewResult IView.Destroy()
         {
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         ViewResult IView.Hide()
         {
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         ViewResult IView.NotifyChanged(int lAppletItemHandle, bool bShadowValue, int lStateInfo, int lUserlong)
         {
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         ViewResult IView.SetAppletItemManagRef(int lViewHandle, IAppletItemManager clsAppletItemManager)
@@ -3154,18 +3154,18 @@ namespace DRAVEVIO.DTM500.Library
             // must run before this call. The language is read only when the handle lookup returns
             // OK. Otherwise the resource server keeps its current culture.
             GeneralCodes retval = objAppManager.GetItemHandle("&&private&&CountryCode", out intLanguageCodehdl);
-            if (retval == GeneralCodes.OK)
+            if (retval == GeneralCodes.S_OK)
             {
                 GetLanguage();
                 
             }
             
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         ViewResult IView.Show()
         {
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
         #endregion
 

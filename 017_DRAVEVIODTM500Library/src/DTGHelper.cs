@@ -167,11 +167,11 @@ namespace DRAVEVIO.DTM500.Library
                     // 2 and 3.5 -> 4.
                     iOutputVal = Convert.ToUInt32(dblInputVal);
                 }
-                status = GeneralCodes.OK;
+                status = GeneralCodes.S_OK;
             }
             else
             {
-                status = GeneralCodes.InvalidParameter;
+                status = GeneralCodes.E_INVALIDARG;
             }
             return status;
         }
@@ -192,7 +192,7 @@ namespace DRAVEVIO.DTM500.Library
             dblOutputValue = 0;
             // Zero or a negative input never enters the loop, so the status stays
             // OverFlowConversionError with an output of 0.
-            GeneralCodes status = GeneralCodes.OverFlowConversionError;
+            GeneralCodes status = GeneralCodes.AIT_E_OUT_OF_RANGE;
             try
             {
                 while (intInputValue > 0)
@@ -221,7 +221,7 @@ namespace DRAVEVIO.DTM500.Library
                         }
                         else
                         {
-                            status = GeneralCodes.OK;
+                            status = GeneralCodes.S_OK;
                         }
                     }
                     else
@@ -229,22 +229,22 @@ namespace DRAVEVIO.DTM500.Library
                         // A nibble of 10..15 is not a decimal digit. It ends the loop and leaves a
                         // partial sum in the output.
                         intInputValue = 0;
-                        status = GeneralCodes.InvalidParameter;
+                        status = GeneralCodes.E_INVALIDARG;
                     }
                 }
                 return status;
             }
             catch (ArgumentException)
             {
-                return GeneralCodes.InvalidParameter;
+                return GeneralCodes.E_INVALIDARG;
             }
             catch (FormatException)
             {
-                return GeneralCodes.InvalidParameter;
+                return GeneralCodes.E_INVALIDARG;
             }
             catch (OverflowException)
             {
-                return GeneralCodes.InvalidParameter;
+                return GeneralCodes.E_INVALIDARG;
             }
         }
         #endregion
@@ -265,7 +265,7 @@ namespace DRAVEVIO.DTM500.Library
             // bits.
             if ((iInputValue < 0) || (iInputValue > 2576980377))
             {
-                return GeneralCodes.ValueOutOfRange;
+                return GeneralCodes.AIT_E_OUT_OF_RANGE;
             }
 
             uint iExp = 1;
@@ -279,7 +279,7 @@ namespace DRAVEVIO.DTM500.Library
 
                 iExp = iExp * 22;
             }
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
         #endregion
 
@@ -305,13 +305,13 @@ namespace DRAVEVIO.DTM500.Library
                 // range test. A value past Int32 range throws OverflowException and returns
                 // InvalidParameter.
                 Int32 intVal = Convert.ToInt32(dblInputValue);
-                GeneralCodes status = GeneralCodes.OverFlowConversionError;
+                GeneralCodes status = GeneralCodes.AIT_E_OUT_OF_RANGE;
 
                 // At most 8 decimal digits, so the packed result fits in 32 bits at 4 bits per
                 // digit.
                 if ((dblInputValue < 0) || (dblInputValue > 99999999))
                 {
-                    status = GeneralCodes.ValueOutOfRange;
+                    status = GeneralCodes.AIT_E_OUT_OF_RANGE;
                 }
                 else
                 {
@@ -333,21 +333,21 @@ namespace DRAVEVIO.DTM500.Library
                         }
                     } while (intVal > 0);
 
-                    status = GeneralCodes.OK;
+                    status = GeneralCodes.S_OK;
                 }
                 return status;
             }
             catch (ArgumentException)
             {
-                return GeneralCodes.InvalidParameter;
+                return GeneralCodes.E_INVALIDARG;
             }
             catch (FormatException)
             {
-                return GeneralCodes.InvalidParameter;
+                return GeneralCodes.E_INVALIDARG;
             }
             catch (OverflowException)
             {
-                return GeneralCodes.InvalidParameter;
+                return GeneralCodes.E_INVALIDARG;
             }
         }
         #endregion
@@ -367,7 +367,7 @@ namespace DRAVEVIO.DTM500.Library
             // Values above 99999999 are rejected before any nibble is read.
             if ((iInputValue < 0) || (iInputValue > 99999999))
             {
-                return GeneralCodes.ValueOutOfRange;
+                return GeneralCodes.AIT_E_OUT_OF_RANGE;
             }
 
             uint iExp = 1;
@@ -390,10 +390,10 @@ namespace DRAVEVIO.DTM500.Library
                 }
                 else
                 {
-                    return GeneralCodes.InvalidParameter;
+                    return GeneralCodes.E_INVALIDARG;
                 }
             }
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
         #endregion
 
@@ -407,7 +407,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns>returns long converted value</returns>
         public static GeneralCodes ConvertStringToLong(string sInputValue, ref Int32 iOutputValue)
         {
-            GeneralCodes status = GeneralCodes.InvalidParameter;
+            GeneralCodes status = GeneralCodes.E_INVALIDARG;
 
             try
             {
@@ -420,7 +420,7 @@ namespace DRAVEVIO.DTM500.Library
                                 out byt))
                 {
                     iOutputValue = byt;
-                    status = GeneralCodes.OK;
+                    status = GeneralCodes.S_OK;
                 }
                 else
                 {
@@ -449,7 +449,7 @@ namespace DRAVEVIO.DTM500.Library
                                       out byt))
                             {
                                 iOutputValue = byt;
-                                status = GeneralCodes.OK;
+                                status = GeneralCodes.S_OK;
                             }
                         }
                         else
@@ -464,11 +464,11 @@ namespace DRAVEVIO.DTM500.Library
                                     sInputValue = sInputValue.Remove(0, 2);
                                     byt = Convert.ToInt32(sInputValue, 2);
                                     iOutputValue = byt;
-                                    status = GeneralCodes.OK;
+                                    status = GeneralCodes.S_OK;
                                 }
                                 catch (Exception)
                                 {
-                                    status = GeneralCodes.InvalidParameter;
+                                    status = GeneralCodes.E_INVALIDARG;
                                 }
                             }
                         }
@@ -477,23 +477,23 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (ArgumentNullException)
             {
-                return GeneralCodes.InvalidParameter;
+                return GeneralCodes.E_INVALIDARG;
             }
             catch (ArgumentOutOfRangeException)
             {
-                return GeneralCodes.InvalidParameter;
+                return GeneralCodes.E_INVALIDARG;
             }
             catch (ArgumentException)
             {
-                return GeneralCodes.InvalidParameter;
+                return GeneralCodes.E_INVALIDARG;
             }
             catch (FormatException)
             {
-                return GeneralCodes.InvalidParameter;
+                return GeneralCodes.E_INVALIDARG;
             }
             catch (OverflowException)
             {
-                return GeneralCodes.InvalidParameter;
+                return GeneralCodes.E_INVALIDARG;
             }
             return status;
         }
@@ -512,7 +512,7 @@ namespace DRAVEVIO.DTM500.Library
         public static GeneralCodes ConvertStringToLong(string sInputValue, CultureInfo objCulture,
                                                        ref Int32 iOutputValue)
         {
-            GeneralCodes status = GeneralCodes.InvalidParameter;
+            GeneralCodes status = GeneralCodes.E_INVALIDARG;
 
             try
             {
@@ -525,7 +525,7 @@ namespace DRAVEVIO.DTM500.Library
                                    out byt))
                 {
                     iOutputValue = byt;
-                    status = GeneralCodes.OK;
+                    status = GeneralCodes.S_OK;
                 }
                 else
                 {
@@ -548,7 +548,7 @@ namespace DRAVEVIO.DTM500.Library
                                                out byt))
                             {
                                 iOutputValue = byt;
-                                status = GeneralCodes.OK;
+                                status = GeneralCodes.S_OK;
                             }
                         }
                         else
@@ -562,11 +562,11 @@ namespace DRAVEVIO.DTM500.Library
                                     sInputValue = sInputValue.Remove(0, 2);
                                     byt = Convert.ToInt32(sInputValue, 2);
                                     iOutputValue = byt;
-                                    status = GeneralCodes.OK;
+                                    status = GeneralCodes.S_OK;
                                 }
                                 catch (Exception)
                                 {
-                                    status = GeneralCodes.InvalidParameter;
+                                    status = GeneralCodes.E_INVALIDARG;
                                 }
                             }
                         }
@@ -575,23 +575,23 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (ArgumentNullException)
             {
-                return GeneralCodes.InvalidParameter;
+                return GeneralCodes.E_INVALIDARG;
             }
             catch (ArgumentOutOfRangeException)
             {
-                return GeneralCodes.InvalidParameter;
+                return GeneralCodes.E_INVALIDARG;
             }
             catch (ArgumentException)
             {
-                return GeneralCodes.InvalidParameter;
+                return GeneralCodes.E_INVALIDARG;
             }
             catch (FormatException)
             {
-                return GeneralCodes.InvalidParameter;
+                return GeneralCodes.E_INVALIDARG;
             }
             catch (OverflowException)
             {
-                return GeneralCodes.InvalidParameter;
+                return GeneralCodes.E_INVALIDARG;
             }
             return status;
         }
@@ -615,7 +615,7 @@ namespace DRAVEVIO.DTM500.Library
             try
             {
                 Int32 intPos = 0;
-                GeneralCodes status = GeneralCodes.OK;
+                GeneralCodes status = GeneralCodes.S_OK;
                 string strTemp = String.Empty;
                 Int32 intByt = 0;
                 do
@@ -651,7 +651,7 @@ namespace DRAVEVIO.DTM500.Library
                             {
                                 // Setting the position past the end ends the do/while.
                                 intPos = 1 + sInput.Length;
-                                status = GeneralCodes.FormatError;
+                                status = GeneralCodes.AIT_E_INVALID_TYPE;
                             }
                         }
                     }
@@ -665,7 +665,7 @@ namespace DRAVEVIO.DTM500.Library
 
                 // sOutput is only assigned on success. On any error the caller's value is left as
                 // it was.
-                if (status == GeneralCodes.OK)
+                if (status == GeneralCodes.S_OK)
                 {
                     sOutput = strTemp;
                 }
@@ -673,23 +673,23 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (ArgumentNullException)
             {
-                return GeneralCodes.FormatError;
+                return GeneralCodes.AIT_E_INVALID_TYPE;
             }
             catch (ArgumentOutOfRangeException)
             {
-                return GeneralCodes.InvalidParameter;
+                return GeneralCodes.E_INVALIDARG;
             }
             catch (ArgumentException)
             {
-                return GeneralCodes.FormatError;
+                return GeneralCodes.AIT_E_INVALID_TYPE;
             }
             catch (FormatException)
             {
-                return GeneralCodes.FormatError;
+                return GeneralCodes.AIT_E_INVALID_TYPE;
             }
             catch (OverflowException)
             {
-                return GeneralCodes.FormatError;
+                return GeneralCodes.AIT_E_INVALID_TYPE;
             }
         }
 
@@ -710,7 +710,7 @@ namespace DRAVEVIO.DTM500.Library
             try
             {
                 Int32 intPos = 0;
-                GeneralCodes status = GeneralCodes.OK;
+                GeneralCodes status = GeneralCodes.S_OK;
                 string strTemp = String.Empty;
                 do
                 {
@@ -736,7 +736,7 @@ namespace DRAVEVIO.DTM500.Library
                             else
                             {
                                 intPos = 1 + sInput.Length;
-                                status = GeneralCodes.FormatError;
+                                status = GeneralCodes.AIT_E_INVALID_TYPE;
                             }
                         }
                     }
@@ -747,7 +747,7 @@ namespace DRAVEVIO.DTM500.Library
                     }
                 }
                 while (intPos <= sInput.Length);
-                if (status == GeneralCodes.OK)
+                if (status == GeneralCodes.S_OK)
                 {
                     // Each character is truncated to a byte. Characters above 255 copied as they
                     // are keep only their low 8 bits.
@@ -763,23 +763,23 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (ArgumentNullException)
             {
-                return GeneralCodes.FormatError;
+                return GeneralCodes.AIT_E_INVALID_TYPE;
             }
             catch (ArgumentOutOfRangeException)
             {
-                return GeneralCodes.InvalidParameter;
+                return GeneralCodes.E_INVALIDARG;
             }
             catch (ArgumentException)
             {
-                return GeneralCodes.FormatError;
+                return GeneralCodes.AIT_E_INVALID_TYPE;
             }
             catch (FormatException)
             {
-                return GeneralCodes.FormatError;
+                return GeneralCodes.AIT_E_INVALID_TYPE;
             }
             catch (OverflowException)
             {
-                return GeneralCodes.FormatError;
+                return GeneralCodes.AIT_E_INVALID_TYPE;
             }
         }
         #endregion
@@ -798,7 +798,7 @@ namespace DRAVEVIO.DTM500.Library
             // first.
             if (sInput == null)
             {
-                return GeneralCodes.OK;
+                return GeneralCodes.S_OK;
             }
             sOutput = String.Empty;
             Int32 byt = Char.ConvertToUtf32(@"\", 0);
@@ -826,7 +826,7 @@ namespace DRAVEVIO.DTM500.Library
                 }
             }
 
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
         #endregion
 
@@ -862,19 +862,19 @@ namespace DRAVEVIO.DTM500.Library
                         sOutput = sOutput + Char.ConvertFromUtf32(bByt);
                     }
                 }
-                return GeneralCodes.OK;
+                return GeneralCodes.S_OK;
             }
             catch (ArgumentNullException)
             {
-                return GeneralCodes.InvalidParameter;
+                return GeneralCodes.E_INVALIDARG;
             }
             catch (ArgumentOutOfRangeException)
             {
-                return GeneralCodes.InvalidParameter;
+                return GeneralCodes.E_INVALIDARG;
             }
             catch (ArgumentException)
             {
-                return GeneralCodes.InvalidParameter;
+                return GeneralCodes.E_INVALIDARG;
             }
         }
         #endregion
@@ -897,7 +897,7 @@ namespace DRAVEVIO.DTM500.Library
             // bytes 0..255. Destination bits outside the range are meant to be kept.
             if (iArrSource == null)
             {
-                return GeneralCodes.FormatError;
+                return GeneralCodes.AIT_E_INVALID_TYPE;
             }
             try
             {
@@ -992,19 +992,19 @@ namespace DRAVEVIO.DTM500.Library
                 }
                 // Out-of-range indexes in either array are caught below and reported as
                 // FormatError. Parts of the destination may already have been written by then.
-                return GeneralCodes.OK;
+                return GeneralCodes.S_OK;
             }
             catch (ArgumentOutOfRangeException)
             {
-                return GeneralCodes.FormatError;
+                return GeneralCodes.AIT_E_INVALID_TYPE;
             }
             catch (IndexOutOfRangeException)
             {
-                return GeneralCodes.FormatError;
+                return GeneralCodes.AIT_E_INVALID_TYPE;
             }
             catch (FormatException)
             {
-                return GeneralCodes.FormatError;
+                return GeneralCodes.AIT_E_INVALID_TYPE;
             }
         }
         #endregion
@@ -1125,10 +1125,10 @@ namespace DRAVEVIO.DTM500.Library
             // big-endian double.
             if (Double.TryParse(ByteToDouble(ref iArrTel), out fltValue))
             {
-                return GeneralCodes.OK;
+                return GeneralCodes.S_OK;
             }
             fltValue = 0;
-            return GeneralCodes.FormatError;
+            return GeneralCodes.AIT_E_INVALID_TYPE;
         }
 
         #region Private Function GetValueFromResponse
@@ -1201,7 +1201,7 @@ namespace DRAVEVIO.DTM500.Library
             // the buffer.
             Int32[] iArrTelSrc = new Int32[(iBitLenChars + 7) / 8];
             GeneralCodes status = BitsCopy(iArrTel, iBitLenChars, ref iArrTelSrc, iTelBitOffset, 0);
-            if (status == GeneralCodes.OK)
+            if (status == GeneralCodes.S_OK)
             {
                 StringBuilder temp = new StringBuilder();
                 foreach (Int32 ivalue in iArrTelSrc)
@@ -1225,7 +1225,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             try
             {
-                GeneralCodes status = GeneralCodes.FormatError;
+                GeneralCodes status = GeneralCodes.AIT_E_INVALID_TYPE;
                 // Each character takes 8 bits in the telegram, starting at iTelBitOffset. Only the
                 // low 8 bits of each character are kept by the copy.
                 Int32[] iArrTelSrc = new Int32[sValue.Length];
@@ -1239,11 +1239,11 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (IndexOutOfRangeException)
             {
-                return GeneralCodes.FormatError;
+                return GeneralCodes.AIT_E_INVALID_TYPE;
             }
             catch (InvalidCastException)
             {
-                return GeneralCodes.FormatError;
+                return GeneralCodes.AIT_E_INVALID_TYPE;
             }
         }
         #endregion
@@ -1259,7 +1259,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             if (string.IsNullOrEmpty(sVal))
             {
-                return GeneralCodes.FormatError;
+                return GeneralCodes.AIT_E_INVALID_TYPE;
             }
 
             GeneralCodes status;
@@ -1268,12 +1268,12 @@ namespace DRAVEVIO.DTM500.Library
             bool bLeft = false;
             try
             {
-                status = GeneralCodes.InvalidParameter;
+                status = GeneralCodes.E_INVALIDARG;
 
                 //Try to parse value with the regional settings
                 if (Int32.TryParse(sVal, out lRet))
                 {
-                    status = GeneralCodes.OK;
+                    status = GeneralCodes.S_OK;
                 }
 
                 else
@@ -1298,7 +1298,7 @@ namespace DRAVEVIO.DTM500.Library
                             {
                                 lRet = Convert.ToInt32(sVal, CultureInfo.CurrentCulture);
                             }
-                            status = GeneralCodes.OK;
+                            status = GeneralCodes.S_OK;
                         }
                         else
                         {
@@ -1333,7 +1333,7 @@ namespace DRAVEVIO.DTM500.Library
                                     lRet = lRet | Convert.ToInt32(2147483648);
                                 }
 
-                                status = GeneralCodes.OK;
+                                status = GeneralCodes.S_OK;
                             }
                         }
                     }
@@ -1343,15 +1343,15 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (InvalidCastException)
             {
-                status = GeneralCodes.InvalidParameter;
+                status = GeneralCodes.E_INVALIDARG;
             }
             catch (NullReferenceException)
             {
-                status = GeneralCodes.InvalidParameter;
+                status = GeneralCodes.E_INVALIDARG;
             }
             catch (IndexOutOfRangeException)
             {
-                status = GeneralCodes.InvalidParameter;
+                status = GeneralCodes.E_INVALIDARG;
             }
             return status;
         }
@@ -1378,7 +1378,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns></returns>
         public static GeneralCodes FncFloatFromOctets(ref float sng, bool bLH, Byte[] octets, int bytPos)
         {
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
 
         /// <summary>
@@ -1391,7 +1391,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns></returns>
         public static GeneralCodes FncFloatToOctets(float sng, bool bLH, Byte[] octets, int bytPos)
         {
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
 
         /// <summary>
@@ -1405,7 +1405,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns></returns>
         public static GeneralCodes LongFromOctets(ref Int32 lVal, byte lBitLen, bool bLH, Byte[] octets, Int32 telBitOffset)
         {
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
 
         #endregion
@@ -1424,7 +1424,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             Int64 lVal = 0;
             GeneralCodes status = LongFromTel(ref lVal, FLOAT_BIT_SIZE, bLH, ref iArrTel, iTelBitPos);
-            if (status == GeneralCodes.OK)
+            if (status == GeneralCodes.S_OK)
             {
             // GetBytes(long) is little-endian on these platforms. ToSingle reads the low 4 bytes,
             // so the 32 copied bits are reinterpreted as an IEEE single with no numeric
@@ -1447,7 +1447,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             // Working buffer of 4 bytes, which holds up to 32 bits.
             Int32[] iArrTelSrc = new Int32[4];
-            GeneralCodes status = GeneralCodes.OK;
+            GeneralCodes status = GeneralCodes.S_OK;
             if (bLH)
             {
                 //LH contents, special format: 24+1bit only
@@ -1502,7 +1502,7 @@ namespace DRAVEVIO.DTM500.Library
         public static GeneralCodes LongToTel(Int32 iValue, Int32 iBitLen, bool bLH, ref Int32[] iArrTel, Int32 iTelBitOffset)
         {
             Int32[] iArrTelSrc = new Int32[4];
-            GeneralCodes status = GeneralCodes.OK;
+            GeneralCodes status = GeneralCodes.S_OK;
 
             if (bLH)
             {
@@ -1573,7 +1573,7 @@ namespace DRAVEVIO.DTM500.Library
             // Takes integer bits as they are. Callers pass whatever 64-bit pattern the telegram
             // should hold.
             long lVal = Convert.ToInt64(lValue);
-            GeneralCodes status = GeneralCodes.OK;
+            GeneralCodes status = GeneralCodes.S_OK;
             if (bLH)
             {
                 //LH : LLLLLLLLHHHHHHHH
@@ -1873,7 +1873,7 @@ namespace DRAVEVIO.DTM500.Library
             string sGeneral = string.Empty;
 
             GeneralCodes enumReturn = ddm.GetEnumerationData(sEnm, out sGeneral, out htEnum);
-            if (GeneralCodes.OK == enumReturn)
+            if (GeneralCodes.S_OK == enumReturn)
             {
                 // Position is an index into the dictionary's key enumeration order. A position
                 // outside the key count throws IndexOutOfRangeException.
@@ -1899,7 +1899,7 @@ namespace DRAVEVIO.DTM500.Library
             string sGeneral = string.Empty;
 
             GeneralCodes enumReturn = ddm.GetEnumerationData(sEnm, out sGeneral, out htEnum);
-            if (GeneralCodes.OK == enumReturn)
+            if (GeneralCodes.S_OK == enumReturn)
             {
                 string[] strArray = new string[htEnum.Keys.Count];
 
@@ -1964,7 +1964,7 @@ namespace DRAVEVIO.DTM500.Library
             Dictionary<Int32, string> htEnum = null;
             string sGeneral = string.Empty;
             StringBuilder arrBuilder = new StringBuilder();
-            if (GeneralCodes.OK == ddm.GetEnumerationData(enumName, out sGeneral, out htEnum))
+            if (GeneralCodes.S_OK == ddm.GetEnumerationData(enumName, out sGeneral, out htEnum))
             {
                 // iterate through the enumeration dictionary
                 foreach (KeyValuePair<Int32, string> enumeratedValue in htEnum)

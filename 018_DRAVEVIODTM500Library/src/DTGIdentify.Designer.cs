@@ -220,7 +220,7 @@ namespace DRAVEVIO.DTM500.Library
       this.dtgLTUlongTag.RegisterStatusText = false;
       this.dtgLTUlongTag.RegisterStatusUnit = false;
       this.dtgLTUlongTag.ScrollBars = System.Windows.Forms.ScrollBars.None;
-      this.dtgLTUlongTag.SetIcon = ParameterIcon.Invisible;
+      this.dtgLTUlongTag.SetIcon = ParameterIcon.None;
       this.dtgLTUlongTag.SetPrecision = 0;
       this.dtgLTUlongTag.ShowIcon = true;
       this.dtgLTUlongTag.Size = new System.Drawing.Size(372, 20);
@@ -273,7 +273,7 @@ namespace DRAVEVIO.DTM500.Library
       this.dtgLabelTextUnitFinalAssem.RegisterStatusText = false;
       this.dtgLabelTextUnitFinalAssem.RegisterStatusUnit = false;
       this.dtgLabelTextUnitFinalAssem.ScrollBars = System.Windows.Forms.ScrollBars.None;
-      this.dtgLabelTextUnitFinalAssem.SetIcon = ParameterIcon.Invisible;
+      this.dtgLabelTextUnitFinalAssem.SetIcon = ParameterIcon.None;
       this.dtgLabelTextUnitFinalAssem.SetPrecision = 0;
       this.dtgLabelTextUnitFinalAssem.ShowIcon = true;
       this.dtgLabelTextUnitFinalAssem.Size = new System.Drawing.Size(119, 20);
@@ -411,7 +411,7 @@ namespace DRAVEVIO.DTM500.Library
       this.dtgLabelTextUnitDate.RegisterStatusText = false;
       this.dtgLabelTextUnitDate.RegisterStatusUnit = false;
       this.dtgLabelTextUnitDate.ScrollBars = System.Windows.Forms.ScrollBars.None;
-      this.dtgLabelTextUnitDate.SetIcon = ParameterIcon.Invisible;
+      this.dtgLabelTextUnitDate.SetIcon = ParameterIcon.None;
       this.dtgLabelTextUnitDate.SetPrecision = 0;
       this.dtgLabelTextUnitDate.ShowIcon = true;
       this.dtgLabelTextUnitDate.Size = new System.Drawing.Size(119, 20);
@@ -464,7 +464,7 @@ namespace DRAVEVIO.DTM500.Library
       this.dtgLabelTextUnitCommTag.RegisterStatusText = false;
       this.dtgLabelTextUnitCommTag.RegisterStatusUnit = false;
       this.dtgLabelTextUnitCommTag.ScrollBars = System.Windows.Forms.ScrollBars.None;
-      this.dtgLabelTextUnitCommTag.SetIcon = ParameterIcon.Invisible;
+      this.dtgLabelTextUnitCommTag.SetIcon = ParameterIcon.None;
       this.dtgLabelTextUnitCommTag.SetPrecision = 0;
       this.dtgLabelTextUnitCommTag.ShowIcon = true;
       this.dtgLabelTextUnitCommTag.Size = new System.Drawing.Size(119, 20);
@@ -517,7 +517,7 @@ namespace DRAVEVIO.DTM500.Library
       this.dtgLabelTextUnitDesc.RegisterStatusText = false;
       this.dtgLabelTextUnitDesc.RegisterStatusUnit = false;
       this.dtgLabelTextUnitDesc.ScrollBars = System.Windows.Forms.ScrollBars.None;
-      this.dtgLabelTextUnitDesc.SetIcon = ParameterIcon.Invisible;
+      this.dtgLabelTextUnitDesc.SetIcon = ParameterIcon.None;
       this.dtgLabelTextUnitDesc.SetPrecision = 0;
       this.dtgLabelTextUnitDesc.ShowIcon = true;
       this.dtgLabelTextUnitDesc.Size = new System.Drawing.Size(372, 20);
@@ -570,7 +570,7 @@ namespace DRAVEVIO.DTM500.Library
       this.dtgLabelTextUnitMesg.RegisterStatusText = false;
       this.dtgLabelTextUnitMesg.RegisterStatusUnit = false;
       this.dtgLabelTextUnitMesg.ScrollBars = System.Windows.Forms.ScrollBars.None;
-      this.dtgLabelTextUnitMesg.SetIcon = ParameterIcon.Invisible;
+      this.dtgLabelTextUnitMesg.SetIcon = ParameterIcon.None;
       this.dtgLabelTextUnitMesg.SetPrecision = 0;
       this.dtgLabelTextUnitMesg.ShowIcon = true;
       this.dtgLabelTextUnitMesg.Size = new System.Drawing.Size(372, 20);
@@ -1016,13 +1016,13 @@ namespace DRAVEVIO.DTM500.Library
       this.dtgStatusBar1.ChangeDirectOnDevice = false;
       this.dtgStatusBar1.CommunicationActive = false;
       this.dtgStatusBar1.CommunicationInProgress = false;
-      this.dtgStatusBar1.ConnectionState = ConnectionState.Undefined;
+      this.dtgStatusBar1.ConnectionState = ConnectionState.Unknown;
       this.dtgStatusBar1.CustomSequenceRegiser = false;
-      this.dtgStatusBar1.DataSetSource = DataSource.Undefined;
-      this.dtgStatusBar1.DeviceDiagnosisStatus = DeviceDiagnosisStatus.Good;
+      this.dtgStatusBar1.DataSetSource = DataSource.InitialDataSet;
+      this.dtgStatusBar1.DeviceDiagnosisStatus = DeviceDiagnosisStatus.OutputSignaValid;
       this.dtgStatusBar1.DirectMode = false;
       this.dtgStatusBar1.Dock = System.Windows.Forms.DockStyle.Fill;
-      this.dtgStatusBar1.InstanceDataSet = InstanceDataSet.Undefined;
+      this.dtgStatusBar1.InstanceDataSet = InstanceDataSet.InitialDataSet;
       this.dtgStatusBar1.IsCommunicationSet = false;
       this.dtgStatusBar1.Location = new System.Drawing.Point(0, 0);
       this.dtgStatusBar1.Margin = new System.Windows.Forms.Padding(0);

@@ -115,7 +115,7 @@ namespace DRAVEVIO.DTM500.Library
 
     private int intCountryCode = 0;
 
-    private SV4USER enmSV4User = SV4USER.USER_UNDEFINED;
+    private SV4USER enmSV4User = SV4USER.OBSERVER;
 
     // Current locate info
     private System.Globalization.CultureInfo objCurrentFrameCulture = null;
@@ -312,31 +312,31 @@ namespace DRAVEVIO.DTM500.Library
     private void dTMAboutToolStripMenuItem_Click(object sender, EventArgs e)
     {
       GeneralCodes FDTInvokeIdHdl_update = objAppManager.fncPutStringValue(this.FDTInvokeIdHdl, strInvokeId);
-      if(FDTInvokeIdHdl_update != GeneralCodes.AM_OK)
+      if(FDTInvokeIdHdl_update != GeneralCodes.S_OK)
       {
-        objDebugging.DTGTraceMessage(this.Name, Severity.ERROR, "Updating AppletItems in ActiveX - FDTInvokeIdHdl FAILED");
+        objDebugging.DTGTraceMessage(this.Name, Severity.Error, "Updating AppletItems in ActiveX - FDTInvokeIdHdl FAILED");
       }
 
       GeneralCodes FDTActiveXViewNameHdl_update = objAppManager.fncPutStringValue(this.FDTActiveXViewNameHdl, "DRAVEVIO.DTM500.Library.DTGAbout");
-      if (FDTActiveXViewNameHdl_update != GeneralCodes.AM_OK)
+      if (FDTActiveXViewNameHdl_update != GeneralCodes.S_OK)
       {
-        objDebugging.DTGTraceMessage(this.Name, Severity.ERROR, "Updating AppletItems in ActiveX - FDTActiveXViewNameHdl FAILED");
+        objDebugging.DTGTraceMessage(this.Name, Severity.Error, "Updating AppletItems in ActiveX - FDTActiveXViewNameHdl FAILED");
       }
       // The operation is written last, after the invoke id and view name it refers to; a failed
       // write is only traced, and the later writes still run.
       GeneralCodes FDTOperationHdl_update = objAppManager.fncPutStringValue(this.FDTOperationHdl, "IFdtActiveX::OpenActiveXControlRequest");
-      if (FDTOperationHdl_update != GeneralCodes.AM_OK)
+      if (FDTOperationHdl_update != GeneralCodes.S_OK)
       {
-        objDebugging.DTGTraceMessage(this.Name, Severity.ERROR, "Updating AppletItems in ActiveX - FDTOperationHdl FAILED");
+        objDebugging.DTGTraceMessage(this.Name, Severity.Error, "Updating AppletItems in ActiveX - FDTOperationHdl FAILED");
       }
     }
     private void dtgHeaderBar1_PrintButtonClick(object sender, EventArgs e)
     {
-      GeneralCodes genCodes = GeneralCodes.AM_NOT_OK;
+      GeneralCodes genCodes = GeneralCodes.E_FAIL;
       // The print view is shown only when the applet manager accepts its registration.
       IView objView = new DTMPrintView();
       genCodes = objAppManager.fncRegisterView(objView);
-      if (genCodes == GeneralCodes.AM_OK)
+      if (genCodes == GeneralCodes.S_OK)
       {
         objView.Show();
       }      
@@ -349,7 +349,7 @@ namespace DRAVEVIO.DTM500.Library
         objDlg = Dlg.GetInstance;
         objDlg.AppletItemMngRef = objAppManager;
       }
-      if (enmConnectionState == ConnectionState.Online)
+      if (enmConnectionState == ConnectionState.Connected)
       {
         // A sequence name equal to its resource key counts as no sequence, and nothing is sent.
         if (strIdentifyDownloadSeq != IDENTIFY_DOWNLOAD_SEQUENCE)
@@ -379,7 +379,7 @@ namespace DRAVEVIO.DTM500.Library
       }
 
       // Offline, or without an upload sequence, an error is shown instead.
-      if (enmConnectionState == ConnectionState.Online && strIdentifyUploadSeq != IDENTIFY_UPLOAD_SEQUENCE)
+      if (enmConnectionState == ConnectionState.Connected && strIdentifyUploadSeq != IDENTIFY_UPLOAD_SEQUENCE)
       {
         bool result = false;
         result = objFDTManagerCallback.NormalSequenceRequest(System.Guid.NewGuid().ToString(), strIdentifyUploadSeq);
@@ -470,11 +470,11 @@ namespace DRAVEVIO.DTM500.Library
       DataState Control_DataState = dtgCtrlItemHandler1.ControlDataModifiedStatus();
 
       // UnAltered: there is nothing to save.
-      if (Control_DataState == DataState.UnAltered)
+      if (Control_DataState == DataState.VALID_DATA_NOT_MODIFIED)
       {
         //do nothing
       }
-      else if (Control_DataState == DataState.Altered_Invalid)
+      else if (Control_DataState == DataState.INVALID_DATA_MODIFIED)
       {
         if (objDlg == null)
         {
@@ -491,7 +491,7 @@ namespace DRAVEVIO.DTM500.Library
           dtgCtrlItemHandler1.DiscardDataChanges();
         }
       }
-      else if (Control_DataState == DataState.Altered_Valid)
+      else if (Control_DataState == DataState.VALID_DATA_MODIFIED)
       {
         if (objDlg == null)
         {
@@ -507,15 +507,15 @@ namespace DRAVEVIO.DTM500.Library
         // this view.
         if (dblDataSet == 2.0 && !blnLaunchedfromEasySetup)
         {
-          if (enmConnectionState == ConnectionState.Online)
+          if (enmConnectionState == ConnectionState.Connected)
           {
             if (strIdentifyDownloadSeq != IDENTIFY_DOWNLOAD_SEQUENCE)
             {
-              GeneralCodes genCodes = GeneralCodes.AM_NOT_OK;
+              GeneralCodes genCodes = GeneralCodes.E_FAIL;
               // Apply and OK start the download through the applet, while the To Device button
               // goes through NormalSequenceRequest on the FDT callback.
               genCodes = objAppManager.prpApplet.StartSequence(strIdentifyDownloadSeq);
-              if (genCodes != GeneralCodes.AM_OK)
+              if (genCodes != GeneralCodes.S_OK)
               {
                 objDlg.DTGErrorMsg("DTGIdentify ", SeverityLevel.Error, "Data Save failed in Identify");
                 return;
@@ -707,7 +707,7 @@ namespace DRAVEVIO.DTM500.Library
     bool IDtmActiveXControl.Init(string invokeId, string functionCall, IDtm dtm)
     {
       IDTMStartAlwaysCallback objSVCallback;
-      GeneralCodes szReturnCode = GeneralCodes.AM_NOT_OK;
+      GeneralCodes szReturnCode = GeneralCodes.E_FAIL;
       string strInterfaceParent = string.Empty;
       MethodInvoker mi;
       if (dtm == null)
@@ -733,7 +733,7 @@ namespace DRAVEVIO.DTM500.Library
         //     
         if (!objFDTManagerCallback.InvokeSVAppletRegisterView(ref objView, invokeId, functionCall))
         {
-          objDebugging.DTGTraceMessage(this.Name, Severity.ERROR, "IntialiZation Failed");
+          objDebugging.DTGTraceMessage(this.Name, Severity.Error, "IntialiZation Failed");
           return (false);
         }
 
@@ -748,7 +748,7 @@ namespace DRAVEVIO.DTM500.Library
         //     
         szReturnCode = objAppManager.fncStartFormbyRef(ref objView, "DRAVEVIO.DTM500.Library.DTGIdentify");
 
-        if (szReturnCode != GeneralCodes.AM_OK)
+        if (szReturnCode != GeneralCodes.S_OK)
         {
           return (false);
         }
@@ -785,7 +785,7 @@ namespace DRAVEVIO.DTM500.Library
         }
         else
         {
-          objDebugging.DTGTraceMessage(this.Name, Severity.ERROR, "Could not initialize Communication Manager for Identify sequence: " + strIdentifyUploadSeq);
+          objDebugging.DTGTraceMessage(this.Name, Severity.Error, "Could not initialize Communication Manager for Identify sequence: " + strIdentifyUploadSeq);
         }
 
         //warning message handling
@@ -859,7 +859,7 @@ namespace DRAVEVIO.DTM500.Library
           SetCaption();
         }
 
-        objDebugging.DTGTraceMessage(this.Name, Severity.CATEGORY_SEQUENCE, "IDtmActiveXControl.Init - Done");
+        objDebugging.DTGTraceMessage(this.Name, Severity.Informational, "IDtmActiveXControl.Init - Done");
 
         return (true);
       }
@@ -867,7 +867,7 @@ namespace DRAVEVIO.DTM500.Library
       {
         if (objDlg != null)
         {
-          objDebugging.DTGTraceMessage(this.Name, Severity.ERROR, objEx.Message);
+          objDebugging.DTGTraceMessage(this.Name, Severity.Error, objEx.Message);
         }
         else
         {
@@ -886,13 +886,13 @@ namespace DRAVEVIO.DTM500.Library
         if (!blnLaunchedfromEasySetup)
         {
           
-          DataState eventCtrldtValStatus = DataState.UnAltered;
+          DataState eventCtrldtValStatus = DataState.VALID_DATA_NOT_MODIFIED;
           eventCtrldtValStatus = dtgCtrlItemHandler1.ControlDataModifiedStatus();
-          if (eventCtrldtValStatus == DataState.Altered_Valid)
+          if (eventCtrldtValStatus == DataState.VALID_DATA_MODIFIED)
           {
             // Without edit rights, or while the FDT lock is set, valid edits are dropped without
             // asking.
-            if (blnFDTLocked || enmSV4User == SV4USER.USER_UNDEFINED || enmSV4User == SV4USER.USER_NONE)
+            if (blnFDTLocked || enmSV4User == SV4USER.OBSERVER || enmSV4User == SV4USER.OPERATOR)
             {
               dtgCtrlItemHandler1.DiscardDataChanges();
             }
@@ -933,7 +933,7 @@ namespace DRAVEVIO.DTM500.Library
       {
         // On a NullReferenceException the method returns false, and any references not yet cleared
         // stay set.
-        objDebugging.DTGTraceMessage(this.Name, Severity.ERROR, "Error Occured :" + objEx.Message + objEx.StackTrace);
+        objDebugging.DTGTraceMessage(this.Name, Severity.Error, "Error Occured :" + objEx.Message + objEx.StackTrace);
         return (false);
       }
     }
@@ -945,7 +945,7 @@ namespace DRAVEVIO.DTM500.Library
     {
       int menuHandle = 0;
       string strIdentifier = string.Empty;
-      Flags flagsVal = Flags.NONE;
+      Flags flagsVal = Flags.Flags_None;
       string helpText = string.Empty;
       string updateEventCallBack = string.Empty;
       string contextID = string.Empty; 
@@ -963,11 +963,11 @@ namespace DRAVEVIO.DTM500.Library
       dtgLabelAddLb.Text = objResource.GetTextFromResource("DTGIdentfy_Address");
       dtgLabelTextUnitDate.BringToFront();
 
-      if (enmConnectionState == ConnectionState.Online)
+      if (enmConnectionState == ConnectionState.Connected)
       {
         // To Device is enabled only for basic and expert users while unlocked; other levels keep
         // the state set by UpdateGUIForUserLevel.
-        if (enmSV4User == SV4USER.USER_BASIC || enmSV4User == SV4USER.USER_EXPERT)
+        if (enmSV4User == SV4USER.MAINTENANCE || enmSV4User == SV4USER.PLANNINGENGINEER)
         {
           if (blnFDTLocked)
           {
@@ -1027,11 +1027,11 @@ namespace DRAVEVIO.DTM500.Library
         {
           this.Release();
         }
-        return (ViewResult.VIEW_OK);
+        return (ViewResult.S_OK);
     }
     ViewResult IView.Hide()
     {
-      return (ViewResult.VIEW_OK);
+      return (ViewResult.S_OK);
     }
     /// <summary>
     /// 
@@ -1044,7 +1044,7 @@ namespace DRAVEVIO.DTM500.Library
     ViewResult IView.NotifyChanged(int lAppletItemHandle, bool bShadowValue, int lStateInfo, int lUserlong)
     {
       double uvalue = 0.0;
-      GeneralCodes genCodes = GeneralCodes.AM_NOT_OK;
+      GeneralCodes genCodes = GeneralCodes.E_FAIL;
       bool bvalue = false;
       MethodInvoker mi0  =null;
       MethodInvoker mi2 = null;
@@ -1056,7 +1056,7 @@ namespace DRAVEVIO.DTM500.Library
         case USR_CONNECT:
 
           genCodes = objAppManager.fncGetUInt(lAppletItemHandle, ref uvalue, false);
-          if (genCodes == GeneralCodes.AM_OK)
+          if (genCodes == GeneralCodes.S_OK)
           {
             // fncGetUInt yields a double, which is cast to the enum; the caption is refreshed even
             // when the read failed.
@@ -1074,7 +1074,7 @@ namespace DRAVEVIO.DTM500.Library
           break;
         case USR_EASYSETUP_STARTUPGUI:
           genCodes = objAppManager.fncGetUInt(lAppletItemHandle, ref uvalue, false);
-          if (genCodes == GeneralCodes.AM_OK)
+          if (genCodes == GeneralCodes.S_OK)
           {
             sEasySetGUI = Convert.ToInt16(uvalue);
           }
@@ -1082,7 +1082,7 @@ namespace DRAVEVIO.DTM500.Library
         
         case USR_DATA_SOURCE:
           genCodes = objAppManager.fncGetUInt(lAppletItemHandle, ref uvalue, false);
-          if (genCodes == GeneralCodes.AM_OK)
+          if (genCodes == GeneralCodes.S_OK)
           {
             dblDataSet = uvalue;
             // Only 2.0 counts as device. Any other value marks the database in the header and
@@ -1111,7 +1111,7 @@ namespace DRAVEVIO.DTM500.Library
         case USR_PREPARED_TO_RELEASE:
           bvalue = false;
           genCodes = objAppManager.fncGetBooleanValue(lAppletItemHandle, ref bvalue);
-          if (genCodes == GeneralCodes.AM_OK)
+          if (genCodes == GeneralCodes.S_OK)
           {
             if (bvalue)
             {
@@ -1122,7 +1122,7 @@ namespace DRAVEVIO.DTM500.Library
           break;
         case USR_LANGUAGE_CODE:
           genCodes = objAppManager.fncGetUInt(lAppletItemHandle, ref uvalue, false);
-          if (genCodes == GeneralCodes.AM_OK)
+          if (genCodes == GeneralCodes.S_OK)
           {
             intCountryCode = Convert.ToInt32(uvalue);
             // The language code is used as a culture identifier; the culture then drives the
@@ -1132,7 +1132,7 @@ namespace DRAVEVIO.DTM500.Library
           break;
         case USR_USER_LEVEL:
           genCodes = objAppManager.fncGetUInt(lAppletItemHandle, ref uvalue, false);
-          if (genCodes == GeneralCodes.AM_OK)
+          if (genCodes == GeneralCodes.S_OK)
           {
             enmSV4User = (SV4USER)uvalue;
             if (this.InvokeRequired)
@@ -1152,7 +1152,7 @@ namespace DRAVEVIO.DTM500.Library
         case USR_FDT_LOCKED:
           // The lock flag is read straight into blnFDTLocked; UpdateGUIForUserLevel then applies
           // it on top of the user level.
-          if (objAppManager.fncGetBooleanValue(lAppletItemHandle, ref blnFDTLocked) == GeneralCodes.AM_OK)
+          if (objAppManager.fncGetBooleanValue(lAppletItemHandle, ref blnFDTLocked) == GeneralCodes.S_OK)
           {
             if (this.InvokeRequired)
             {
@@ -1170,7 +1170,7 @@ namespace DRAVEVIO.DTM500.Library
           break;
       }
       #endregion // To be Verified....
-      return (ViewResult.VIEW_OK);
+      return (ViewResult.S_OK);
     }
     /// <summary>
     /// 
@@ -1196,7 +1196,7 @@ namespace DRAVEVIO.DTM500.Library
         // next. The CurrentSource registration writes into intDataSourceHdl instead, because
         // OnDBClicked and OnDVCClicked write the new source through that handle later.
         int lProgramID = -1;
-        GeneralCodes genCodes = GeneralCodes.AM_NOT_OK;
+        GeneralCodes genCodes = GeneralCodes.E_FAIL;
 
         // These three handles stay -1 until looked up here; the About and Release writes use them.
         genCodes = objAppManager.GetItemHandle("&&private_FDT&&FDT_InvokeId", out FDTInvokeIdHdl);
@@ -1251,12 +1251,12 @@ namespace DRAVEVIO.DTM500.Library
         catch (System.NullReferenceException)
         {
         }
-        return (ViewResult.VIEW_OK);
+        return (ViewResult.S_OK);
       }
       catch (System.NullReferenceException objEx)
       {
-        objDebugging.DTGTraceMessage(this.Name, Severity.ERROR, objEx.Message);
-        return (ViewResult.VIEW_NOT_OK);
+        objDebugging.DTGTraceMessage(this.Name, Severity.Error, objEx.Message);
+        return (ViewResult.E_FAIL);
       }
     }
 
@@ -1266,7 +1266,7 @@ namespace DRAVEVIO.DTM500.Library
     /// <returns></returns>
     ViewResult IView.Show()
     {
-      return (ViewResult.VIEW_OK);
+      return (ViewResult.S_OK);
     }
     #endregion
 
@@ -1276,8 +1276,8 @@ namespace DRAVEVIO.DTM500.Library
       // lock check below overrides any user level in the same way.
       switch (enmSV4User)
       {
-        case SV4USER.USER_UNDEFINED:
-        case SV4USER.USER_NONE:
+        case SV4USER.OBSERVER:
+        case SV4USER.OPERATOR:
           dtgButtonControl1.ShowButton1 = false ;
           dtgButtonControl1.ShowButton2 = false ;
           dtgButtonControl1.ShowButton3 = false ;
@@ -1292,14 +1292,14 @@ namespace DRAVEVIO.DTM500.Library
           this.dtgHeaderBar1.HeaderBarToolStripPrintButton.Visible = false;
           }
           break;
-        case SV4USER.USER_BASIC:
-        case SV4USER.USER_EXPERT:
+        case SV4USER.MAINTENANCE:
+        case SV4USER.PLANNINGENGINEER:
           dtgButtonControl1.ShowButton1 = true;
           dtgButtonControl1.ShowButton2 = true;
           dtgButtonControl1.ShowButton3 = true;
           dtgButtonControl1.ShowButton4 = false;
           // Offline, the To Device state stays as SetCaption set it, which is disabled.
-          if (enmConnectionState == ConnectionState.Online)
+          if (enmConnectionState == ConnectionState.Connected)
           {
             dtgHeaderBar1.EnableToDeviceButton = true;
           }
@@ -1444,7 +1444,7 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (System.NullReferenceException objEx)
             {
-              objDebugging.DTGTraceMessage(this.Name, Severity.ERROR, objEx.Message + objEx.StackTrace);
+              objDebugging.DTGTraceMessage(this.Name, Severity.Error, objEx.Message + objEx.StackTrace);
             }
           }
           else if (strShortName.Equals("Dev_ID"))
@@ -1809,17 +1809,17 @@ namespace DRAVEVIO.DTM500.Library
     /// </summary>
     private void CheckLongTagSupport(string strHartRevObject)
     {
-      GeneralCodes genCode = GeneralCodes.AM_NOT_OK;
+      GeneralCodes genCode = GeneralCodes.E_FAIL;
       int appServerHandle;
 
       genCode = objAppManager.GetItemHandle(strHartRevObject, out appServerHandle);
 
-      if (genCode == GeneralCodes.AM_OK)
+      if (genCode == GeneralCodes.S_OK)
       {
         double dHartRev = 0;
         genCode = objAppManager.fncGetUInt(appServerHandle, ref dHartRev, false);
 
-        if (genCode == GeneralCodes.AM_OK)
+        if (genCode == GeneralCodes.S_OK)
         {
           // Long tag is offered only from HART revision 6.0 up; a revision of 5 leaves it hidden
           // and the Measuring Point box 28 px shorter.
@@ -1830,12 +1830,12 @@ namespace DRAVEVIO.DTM500.Library
         }
         else
         {
-          objDebugging.DTGTraceMessage(this.Name, Severity.ERROR, "Error in CheckLongTagSupport()");
+          objDebugging.DTGTraceMessage(this.Name, Severity.Error, "Error in CheckLongTagSupport()");
         }
       }
       else
       {
-        objDebugging.DTGTraceMessage(this.Name, Severity.ERROR, "Error in CheckLongTagSupport()");
+        objDebugging.DTGTraceMessage(this.Name, Severity.Error, "Error in CheckLongTagSupport()");
       }
 
       if (!blnLongTagSupported)
@@ -1864,7 +1864,7 @@ namespace DRAVEVIO.DTM500.Library
       int lDDItemHdl = 0;
       GeneralCodes eRetCode =  objDDM.GetEntryHandleByName("OBJECT", strSvdObject, out lDDItemHdl);
 
-      if (GeneralCodes.AM_OK == eRetCode)
+      if (GeneralCodes.S_OK == eRetCode)
       {
           Flags ntEHFlags;
           double eaDevVar;
@@ -1907,9 +1907,9 @@ namespace DRAVEVIO.DTM500.Library
           // If the lookup fails, the binding is still set, with an empty tooltip.
           GeneralCodes genCode = objDDM.GetEntryHandleByName("OBJECT", strSvdObject, out intVarHandle);
 
-          if (genCode == GeneralCodes.AM_OK)
+          if (genCode == GeneralCodes.S_OK)
           {
-            Flags ntEHFlags = Flags.NONE;
+            Flags ntEHFlags = Flags.Flags_None;
             double dDevVar = 0;
             double dRefresh = 0;
             string[] lSubElements = new string[1];
@@ -1923,7 +1923,7 @@ namespace DRAVEVIO.DTM500.Library
                                                       out lSubElements,
                                                       out szUpdate);
 
-            if (genCode == GeneralCodes.AM_OK)
+            if (genCode == GeneralCodes.S_OK)
             {
               strTemp = strToolTip;
             }
@@ -1976,10 +1976,10 @@ namespace DRAVEVIO.DTM500.Library
       {
         int intVarHandle = 0;
         int iSize = 0;
-        FormatId eFormat = FormatId.NF_UNKNOWN;
+        FormatId eFormat = FormatId.FormatId_None;
 
 
-        DataTypeId eDT = DataTypeId.DT_UNKNOWN;
+        DataTypeId eDT = DataTypeId.DataTypeId_None;
         string TypeInfo = "";
         string strToolTipID = "";
 
@@ -1987,7 +1987,7 @@ namespace DRAVEVIO.DTM500.Library
         genCode|= objDDM.GetObjectDataTypeInfo(intVarHandle, out TypeInfo, out eDT, out iSize, out eFormat, out strToolTipID);
 
         // If the type lookups fail, eFormat keeps NF_UNKNOWN and a text box is built.
-        if (eFormat == FormatId.NF_LOOKUP_TABLE)
+        if (eFormat == FormatId.FormatID_Enum)
         {
           DTGLblCmbUnit dtgLCU = new DTGLblCmbUnit();
 
@@ -2027,7 +2027,7 @@ namespace DRAVEVIO.DTM500.Library
           dtgLCU.SelectedIndex = -1;
           dtgLCU.SelectedItem = null;
           dtgLCU.SelectedValue = null;
-          dtgLCU.SetIcon = ComboParameterIcon.Invisible;
+          dtgLCU.SetIcon = ComboParameterIcon.None;
           dtgLCU.Size = new System.Drawing.Size(555, 21);
           dtgLCU.Sorted = false;
           dtgLCU.SuppressResize = true;
@@ -2075,7 +2075,7 @@ namespace DRAVEVIO.DTM500.Library
           dtgLTU.RegisterStatusText = false;
           dtgLTU.RegisterStatusUnit = false;
           dtgLTU.ScrollBars = ScrollBars.None;
-          dtgLTU.SetIcon = ParameterIcon.Invisible;
+          dtgLTU.SetIcon = ParameterIcon.None;
           dtgLTU.Size = new System.Drawing.Size(512, 20);
           dtgLTU.SuppressResize = true;
           dtgLTU.TextAlign = HorizontalAlignment.Left;
@@ -2111,27 +2111,27 @@ namespace DRAVEVIO.DTM500.Library
         {
           GeneralCodes genCode = objAppManager.fncPutStringValue(FDTInvokeIdHdl, strInvokeId);
 
-          if (genCode != GeneralCodes.AM_OK)
+          if (genCode != GeneralCodes.S_OK)
           {
-            objDebugging.DTGTraceMessage(this.Name, Severity.ERROR, "Updating AppletItems in ActiveX - FDTInvokeIdHdl FAILED");
+            objDebugging.DTGTraceMessage(this.Name, Severity.Error, "Updating AppletItems in ActiveX - FDTInvokeIdHdl FAILED");
           }
 
           // Written after the invoke id, so the request refers to this view's invoke id.
           genCode = objAppManager.fncPutStringValue(FDTOperationHdl, "IFdtActiveX::CloseActiveXControlRequest");
 
-          if (genCode != GeneralCodes.AM_OK)
+          if (genCode != GeneralCodes.S_OK)
           {
-            objDebugging.DTGTraceMessage(this.Name, Severity.ERROR, "Updating AppletItems in ActiveX - FDTOperationHdl FAILED");
+            objDebugging.DTGTraceMessage(this.Name, Severity.Error, "Updating AppletItems in ActiveX - FDTOperationHdl FAILED");
           }          
         }
         else
         {
-          objDebugging.DTGTraceMessage(this.Name, Severity.ERROR, "myAppleytitem manger is nothing ");
+          objDebugging.DTGTraceMessage(this.Name, Severity.Error, "myAppleytitem manger is nothing ");
         }
       }
       catch (System.NullReferenceException objEx)
       {
-        objDebugging.DTGTraceMessage(this.Name, Severity.ERROR, objEx.Message);
+        objDebugging.DTGTraceMessage(this.Name, Severity.Error, objEx.Message);
       }
     }
 
@@ -2142,14 +2142,14 @@ namespace DRAVEVIO.DTM500.Library
     /// <param name="e"></param>
     private void OnDBClicked(object sender, EventArgs e)
     {
-      GeneralCodes genCodes = GeneralCodes.AM_NOT_OK;
+      GeneralCodes genCodes = GeneralCodes.E_FAIL;
       if (dblDataSet == 1.0)
       {
         return;
       }
 
       // LOAD DATABASE
-      if (objAppManager.prpApplet.LoadFromDatabase("") != GeneralCodes.AM_OK)
+      if (objAppManager.prpApplet.LoadFromDatabase("") != GeneralCodes.S_OK)
       {
         // The source switches only after a successful load; a failed load leaves the source and
         // header state as they were.
@@ -2159,14 +2159,14 @@ namespace DRAVEVIO.DTM500.Library
       // Source codes are 1.0 for the database and 2.0 for the device. dblDataSet is not changed
       // here; it follows in NotifyChanged when the data-source item reports the new value.
       genCodes = objAppManager.fncPutUIntValue(intDataSourceHdl, 1.0);
-      if (genCodes == GeneralCodes.AM_OK)
+      if (genCodes == GeneralCodes.S_OK)
       {
         this.dtgHeaderBar1.CheckDevice = false;
         this.dtgHeaderBar1.CheckDataBase = true;
       }
       else
       {
-        objDebugging.DTGTraceMessage(this.Name, Severity.ERROR, "Failure in changing data-source to DB");
+        objDebugging.DTGTraceMessage(this.Name, Severity.Error, "Failure in changing data-source to DB");
       }
     }
 
@@ -2177,26 +2177,26 @@ namespace DRAVEVIO.DTM500.Library
     /// <param name="e"></param>
     private void OnDVCClicked(object sender, EventArgs e)
     {
-      GeneralCodes genCodes = GeneralCodes.AM_NOT_OK;
+      GeneralCodes genCodes = GeneralCodes.E_FAIL;
       if (dblDataSet == 2.0)
       {
         return;
       }
       // LOAD DEVICE    
-      if (objAppManager.prpApplet.LoadFromDevice() != GeneralCodes.AM_OK)
+      if (objAppManager.prpApplet.LoadFromDevice() != GeneralCodes.S_OK)
       {
         // As for the database: a failed device load leaves the source unchanged.
         return;
       }
       genCodes = objAppManager.fncPutUIntValue(intDataSourceHdl, 2.0);
-      if (genCodes == GeneralCodes.AM_OK)
+      if (genCodes == GeneralCodes.S_OK)
       {
         this.dtgHeaderBar1.CheckDevice = true;
         this.dtgHeaderBar1.CheckDataBase = false;
       }
       else
       {
-        objDebugging.DTGTraceMessage(this.Name, Severity.ERROR, "Failure in changing data-source to Device");
+        objDebugging.DTGTraceMessage(this.Name, Severity.Error, "Failure in changing data-source to Device");
       }
     }
     #endregion 
@@ -2213,14 +2213,14 @@ namespace DRAVEVIO.DTM500.Library
         }
         catch (NullReferenceException objEx)
         {
-          objDebugging.DTGTraceMessage(this.Name, Severity.CATEGORY_INFORMATION, "Missing resource string entry for help file - IDENTIFY_HELPID");
-          objDebugging.DTGTraceMessage(this.Name, Severity.CATEGORY_INFORMATION, objEx.Source + ":" + objEx.StackTrace);
+          objDebugging.DTGTraceMessage(this.Name, Severity.Informational, "Missing resource string entry for help file - IDENTIFY_HELPID");
+          objDebugging.DTGTraceMessage(this.Name, Severity.Informational, objEx.Source + ":" + objEx.StackTrace);
           return (0);
         }
         catch (InvalidCastException objEx)
         {
-          objDebugging.DTGTraceMessage(this.Name, Severity.CATEGORY_INFORMATION, "Missing resource string entry for help file - IDENTIFY_HELPID");
-          objDebugging.DTGTraceMessage(this.Name, Severity.CATEGORY_INFORMATION, objEx.Source + ":" + objEx.StackTrace);
+          objDebugging.DTGTraceMessage(this.Name, Severity.Informational, "Missing resource string entry for help file - IDENTIFY_HELPID");
+          objDebugging.DTGTraceMessage(this.Name, Severity.Informational, objEx.Source + ":" + objEx.StackTrace);
           return (0);
         }
       }

@@ -292,7 +292,8 @@ namespace DRAVEVIO.DTM500.Library
         OBSERVER = 0,
         OPERATOR = 1,
         MAINTENANCE = 2,
-        PLANNINGENGINEER = 3
+        PLANNINGENGINEER = 3,
+        ADMINISTRATOR = 4,
     }
     [Guid("42520025-E88E-4B37-BA09-3EE01745E109")]
     public enum SV4COLOR
@@ -595,7 +596,9 @@ namespace DRAVEVIO.DTM500.Library
         SEQUENCE_ACTION_DO_NOTHING = 0,
         SEQUENCE_ACTION_START = 1,
         SEQUENCE_ACTION_ABORT = 2,
-        SEQUENCE_ACTION_SUSPEND = 4
+        SEQUENCE_ACTION_SUSPEND = 4,
+        SEQUENCE_STATE_CONNECT_SUSPEND = 0x4000,
+        SEQUENCE_STATE_NONE = 0x8000,
     }
 
     [Guid("334611FE-BDEA-4025-ABF1-F4F640BC1A0D")]
@@ -630,7 +633,9 @@ namespace DRAVEVIO.DTM500.Library
         /// <summary>
         /// This communication is used is fdt 1.2.1 version
         /// </summary>
-        FDT121 = 3
+        FDT121 = 3,
+        FDT11 = 0,
+        FDT121SR2 = 4,
     };
 
 

@@ -61,6 +61,7 @@ namespace DRAVEVIO.DTM500.Library
         /// The applet shoul be put to the file.
         /// </summary>
         APPLETITEM_STATE_DIRTY_TO_FILE = 0x200,
+        APPLETITEM_STATE_SHADOW = 0x2,
     }
 
     /// <summary>
@@ -267,7 +268,9 @@ namespace DRAVEVIO.DTM500.Library
         /// <summary>
         /// A disconnect from a device is pending.
         /// </summary>
-        DisConnecting 
+        DisConnecting,
+        ERROR = 4,
+        NOT_INITIALIZED = 5,
     }
 
     /// <summary>
@@ -328,6 +331,9 @@ namespace DRAVEVIO.DTM500.Library
         /// Access requires OEM Service Parameterize Data Level.
         /// </summary>
         Flags_ParameterizeData = 0x0800,
+        Flags_ParOutOfRange = 0x2000,
+        Flags_PrivateAsync = 0x1000,
+        Flags_ReadInternProtected = 0x4000,
     }
 
     /// <summary>
@@ -384,6 +390,7 @@ namespace DRAVEVIO.DTM500.Library
         /// Represents value where data are valid and modified.
         /// </summary>
         VALID_DATA_MODIFIED = 0x4,
+        DS_REMOVED = 0x400,
     }
 
 /// <summary>
@@ -836,6 +843,13 @@ namespace DRAVEVIO.DTM500.Library
         FDT_S_DATA_LOCKED = 274433,
 
         FDT_S_DATA_PROTECTED = 274434,
+        E_HANDLE = unchecked((int)0x80070006),
+        E_POINTER = unchecked((int)0x80004003),
+        E_UNEXPECTED = unchecked((int)0x8000FFFF),
+        FDT_E_COMM_NO_CONNECTION = unchecked((int)0x80470008),
+        FDT_E_COMM_REF_NOT_FOUND = unchecked((int)0x80470007),
+        FDT_E_COMM_REQ_QUEUE_FULL = unchecked((int)0x80470009),
+        FDT_E_PROTOCOL = unchecked((int)0x80470006),
     }
 
 
@@ -927,6 +941,9 @@ namespace DRAVEVIO.DTM500.Library
         FDT_CALIBRATION             = 0x00004000,
         FDT_MAIN_OPERATION          = 0x00008000,
         FDT_NETWORK_MANAGEMENT      = 0x00010000,
+        App_FDT_ENGINEERING = 0x40000,
+        App_FDT_OFFLINE_EXECUTE = 0x80000,
+        App_FDT_ONLINE_EXECUTE = 0x20000,
     }
 
     /// <summary>

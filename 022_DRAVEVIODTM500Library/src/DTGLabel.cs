@@ -221,7 +221,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <param name="Parent">Reference to parent.</param>
         GeneralCodes IRegUnregister.Register(IAppletItemManager clsAppletItemManager, IResource Parent)
         {
-            GeneralCodes enmReturn = GeneralCodes.Good;
+            GeneralCodes enmReturn = GeneralCodes.S_OK;
             try
             {
                 // check reregister
@@ -242,12 +242,12 @@ namespace DRAVEVIO.DTM500.Library
                 // With no ObjectNameLabel the view is created but never registered, so no
                 // parameter updates arrive and the caption stays as set at design time.
                 if (string.IsNullOrEmpty(ObjectNameLabel))
-                { return GeneralCodes.Good; }
+                { return GeneralCodes.S_OK; }
 
                 enmReturn = objClass.RegisterControlItem(clsAppletItemManager);
                 // A failed item registration is only traced; the captions below are still written
                 // and the code is passed back to the caller.
-                if (enmReturn != GeneralCodes.Good)
+                if (enmReturn != GeneralCodes.S_OK)
                 {
                     objDebugger.DTGTraceMessage(this.Name, Severity.Warning, "Error in registering" + enmReturn.ToString());
                 }
@@ -261,7 +261,7 @@ namespace DRAVEVIO.DTM500.Library
             catch (Exception ex)
             {
                 // catch any inner exceptions and display it
-                objDebugger.DTGTraceMessage(this.Name, Severity.High, ex.Message + "\t" + ex.StackTrace);
+                objDebugger.DTGTraceMessage(this.Name, Severity.Error, ex.Message + "\t" + ex.StackTrace);
                 // Only the inner exception is rethrown; if it is null the throw itself fails with
                 // a NullReferenceException and the trace above is the only record of the original
                 // error.
@@ -279,7 +279,7 @@ namespace DRAVEVIO.DTM500.Library
             {
                 // culture info isnt available until register is done.
                 GeneralCodes enmResult = objClass.objAppletItemManager.GetUIntValue(objClass.intPrivCountryCodeHdl, ref objClass.intCountryCode);
-                if (enmResult == GeneralCodes.Good)
+                if (enmResult == GeneralCodes.S_OK)
                 {
                     // On a bad read the previous culture is kept, so numbers go on being formatted
                     // with the last known locale.
@@ -305,7 +305,7 @@ namespace DRAVEVIO.DTM500.Library
         DataState IRegUnregister.ControlDataChanged()
         {
             // Always reports a change, because a label has no editable value of its own.
-            return DataState.Changed;
+            return DataState.VALID_DATA_MODIFIED;
         }
 
         /// <summary>
@@ -317,7 +317,7 @@ namespace DRAVEVIO.DTM500.Library
             // With no ObjectNameLabel nothing was registered with the manager, so Good is returned
             // without teardown.
             if (string.IsNullOrEmpty(ObjectNameLabel))
-            { return GeneralCodes.Good; }
+            { return GeneralCodes.S_OK; }
             return UnRegister();
         }
 
@@ -350,7 +350,7 @@ namespace DRAVEVIO.DTM500.Library
             try
             {
                 // Returned when there is no view to unregister, e.g. UnRegister called twice.
-                GeneralCodes enmReturn = GeneralCodes.ParameterInconsistent;
+                GeneralCodes enmReturn = GeneralCodes.E_FAIL;
 
                 if (objClass != null)
                 {
@@ -363,7 +363,7 @@ namespace DRAVEVIO.DTM500.Library
             catch (NullReferenceException ex)
             {
                 objDebugger.DTGTraceMessage(this.Name, Severity.Critical, ex.Message + "\t" + ex.StackTrace);
-                return GeneralCodes.ParameterInconsistent;
+                return GeneralCodes.E_FAIL;
             }
         }
         #endregion UNREGISTER_DISPOSE

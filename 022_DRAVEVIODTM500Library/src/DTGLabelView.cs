@@ -14,7 +14,7 @@ namespace DRAVEVIO.DTM500.Library
         //Items
         FormatId enmFormatLabel;
         string strFormatData = string.Empty;
-        DataTypeId enmDataTypeText = DataTypeId.None;
+        DataTypeId enmDataTypeText = DataTypeId.DataTypeId_None;
         /// <summary>
         /// 1033 is the default until the host's CountryCode item is read; CultureInfo(1033) is
         /// en-US.
@@ -44,7 +44,7 @@ namespace DRAVEVIO.DTM500.Library
             objControl = null;
             objCurrentCultureInfo = null;
             objAppletItemManager = null;
-            return ViewResult.NoError;
+            return ViewResult.S_OK;
         }
 
         ///<summary>
@@ -52,7 +52,7 @@ namespace DRAVEVIO.DTM500.Library
         ///</summary>
         ViewResult IView.Hide()
         {
-            return ViewResult.NoError;
+            return ViewResult.S_OK;
         }
 
         ///<summary>
@@ -60,7 +60,7 @@ namespace DRAVEVIO.DTM500.Library
         ///</summary>
         ViewResult IView.NotifyChanged(int iAppletItemHandle, bool bShadowValue, int iStateInfo, int iUserlong)
         {
-            GeneralCodes enmReturn = GeneralCodes.ParameterInconsistent;
+            GeneralCodes enmReturn = GeneralCodes.E_FAIL;
 
             Dictionary<Int32, String> dicEnumerationMembers = new Dictionary<Int32, String>();
             try
@@ -78,12 +78,12 @@ namespace DRAVEVIO.DTM500.Library
                     // transfor Enumeration object
                     switch (enmFormatLabel)
                     {
-                        case FormatId.Enumeration:
+                        case FormatId.FormatID_Enum:
                             string strRefName = string.Empty;
                             // OR-ing the codes means a failed string read or a failed enumeration
                             // lookup leaves the value untranslated.
                             enmReturn |= objDDMgr.GetEnumerationData(strFormatData, out strRefName, out dicEnumerationMembers);
-                            if (enmReturn == GeneralCodes.Good)
+                            if (enmReturn == GeneralCodes.S_OK)
                             {
                                 // A non-integer value throws FormatException, which is caught
                                 // below and returns InternalError before the caption changes.
@@ -96,9 +96,9 @@ namespace DRAVEVIO.DTM500.Library
                                 }
                             }
                             break;
-                        case FormatId.Printf:
+                        case FormatId.FormatId_VB:
                             // Perform the formatting change
-                            if (enmReturn == GeneralCodes.Good)
+                            if (enmReturn == GeneralCodes.S_OK)
                             {
                                 // The value is passed as a string, so a format item such as {0:F2}
                                 // leaves it unchanged; only the surrounding text of the format
@@ -111,10 +111,10 @@ namespace DRAVEVIO.DTM500.Library
 
                     switch (enmDataTypeText)
                     {
-                        case DataTypeId.Int4:
-                        case DataTypeId.Int2:
-                        case DataTypeId.Double8:
-                        case DataTypeId.Unsigned4:
+                        case DataTypeId.DataTypeId_Int:
+                        case DataTypeId.DataTypeId_Int:
+                        case DataTypeId.DataTypeId_Double:
+                        case DataTypeId.DataTypeId_UInt:
                             {
                                 {
                                     // Runs after the Printf step, so a value already formatted by
@@ -152,22 +152,22 @@ namespace DRAVEVIO.DTM500.Library
                     objAppletItemManager.fncGetBooleanValue(intFDTLockHandle, ref blnFDTLock);
                     UpdateControl();
                 }
-                return ViewResult.NoError;
+                return ViewResult.S_OK;
 
             }
             catch (NullReferenceException ex)
             {
                 objControl.objDebugger.DTGTraceMessage(objControl.Name
-                    , Severity.Medium
+                    , Severity.Warning
                     , "Exception: " + ex.Message + "  " + ex.StackTrace);
-                return ViewResult.InternalError;
+                return ViewResult.E_FAIL;
             }
             catch (FormatException ex)
             {
                 objControl.objDebugger.DTGTraceMessage(objControl.Name
-                    , Severity.Medium
+                    , Severity.Warning
                     , "Exception: " + ex.Message + "  " + ex.StackTrace);
-                return ViewResult.InternalError;
+                return ViewResult.E_FAIL;
             }
         }
 
@@ -185,22 +185,22 @@ namespace DRAVEVIO.DTM500.Library
         ///</summary>
         ViewResult IView.SetAppletItemManagRef(int iViewHandle, IAppletItemManager clsAppletItemManager)
         {
-            GeneralCodes enmResult = GeneralCodes.ParameterInconsistent;
+            GeneralCodes enmResult = GeneralCodes.E_FAIL;
             intMylViewHandle = iViewHandle;
             // The result of the culture registration is overwritten, so a missing CountryCode
             // never stops registration; the culture then stays null.
             enmResult = RegisterForCultureInfo();
             // Only a failed lock registration stops the label item from being registered.
             enmResult = RegisterForFDTLock(); // Disable control depending on FDT lock state
-            if (enmResult == GeneralCodes.Good)
+            if (enmResult == GeneralCodes.S_OK)
             {
                 enmResult = RegisterItemLabel();
             }
-            if (enmResult == GeneralCodes.Good)
+            if (enmResult == GeneralCodes.S_OK)
             {
-                return ViewResult.NoError;
+                return ViewResult.S_OK;
             }
-            return ViewResult.InternalError;
+            return ViewResult.E_FAIL;
         }
 
         ///<summary>
@@ -208,7 +208,7 @@ namespace DRAVEVIO.DTM500.Library
         ///</summary>
         ViewResult IView.Show()
         {
-            return ViewResult.NoError;
+            return ViewResult.S_OK;
         }
 
         ///<summary>
@@ -240,7 +240,7 @@ namespace DRAVEVIO.DTM500.Library
         ///<returns>GeneralCodes</returns>
         private GeneralCodes UnRegisterItemLabel()
         {
-            GeneralCodes enmReturn = GeneralCodes.ParameterInconsistent;
+            GeneralCodes enmReturn = GeneralCodes.E_FAIL;
             try
             {
                 if (objAppletItemManager != null)
@@ -253,7 +253,7 @@ namespace DRAVEVIO.DTM500.Library
                 objControl.objDebugger.DTGTraceMessage(objControl.Name
                     , Severity.Warning
                     , "Exception: " + ex.Message + "  " + ex.StackTrace);
-                return GeneralCodes.ParameterInconsistent;
+                return GeneralCodes.E_FAIL;
             }
             return enmReturn;
         }
@@ -270,7 +270,7 @@ namespace DRAVEVIO.DTM500.Library
             //Get the CountryCode
             enmReturn = objAppletItemManager.GetUIntValue(intPrivCountryCodeHdl, ref intCountryCode);
 
-            if (enmReturn == GeneralCodes.Good)
+            if (enmReturn == GeneralCodes.S_OK)
             {
                 objCurrentCultureInfo = new CultureInfo(intCountryCode);
             }
@@ -291,7 +291,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             // Registering for the item makes lock changes arrive through NotifyChanged.
             GeneralCodes enmReturn = objAppletItemManager.fncRegisterViewAtAppletItem("&&private_Fdt&&Locked", false, intMylViewHandle, ref intFDTLockHandle, 0, 0);
-            if (enmReturn != GeneralCodes.Good)
+            if (enmReturn != GeneralCodes.S_OK)
             {
                 objControl.objDebugger.DTGTraceMessage(objControl.Name
                     , Severity.Critical
@@ -307,7 +307,7 @@ namespace DRAVEVIO.DTM500.Library
         ///<returns>GeneralCodes</returns>
         private GeneralCodes RegisterItemLabel()
         {
-            GeneralCodes enmReturn = GeneralCodes.ParameterInconsistent;
+            GeneralCodes enmReturn = GeneralCodes.E_FAIL;
             string strTypeName = string.Empty;
             int intSize = 0;
             try
@@ -324,7 +324,7 @@ namespace DRAVEVIO.DTM500.Library
                 objControl.objDebugger.DTGTraceMessage(objControl.Name
                     , Severity.Warning
                     , "Exception: " + ex.Message + "  " + ex.StackTrace);
-                return GeneralCodes.ParameterInconsistent;
+                return GeneralCodes.E_FAIL;
             }
             return enmReturn;
         }
@@ -337,7 +337,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <param name="clsAppletItemManager">Reference to AppletItemManager.</param>
         internal GeneralCodes RegisterControlItem(IAppletItemManager clsAppletItemManager)
         {
-            GeneralCodes enmResult = GeneralCodes.ParameterInconsistent;
+            GeneralCodes enmResult = GeneralCodes.E_FAIL;
             objAppletItemManager = clsAppletItemManager;
 
             try
@@ -349,7 +349,7 @@ namespace DRAVEVIO.DTM500.Library
                 objControl.objDebugger.DTGTraceMessage(objControl.Name
                     , Severity.Warning
                     , "Exception: " + ex.Message + "  " + ex.StackTrace);
-                return GeneralCodes.ParameterInconsistent;
+                return GeneralCodes.E_FAIL;
             }
             return enmResult;
         }
@@ -359,7 +359,7 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         internal GeneralCodes UnRegisterControlItem()
         {
-            GeneralCodes enmResult = GeneralCodes.ParameterInconsistent;
+            GeneralCodes enmResult = GeneralCodes.E_FAIL;
             try
             {
                 // The item is unregistered before the view, because it needs the manager reference
@@ -378,9 +378,9 @@ namespace DRAVEVIO.DTM500.Library
                 // objControl is cleared only after the calls that could throw, so it is still set
                 // when this handler runs.
                 objControl.objDebugger.DTGTraceMessage(objControl.Name
-                    , Severity.Medium
+                    , Severity.Warning
                     , "Exception: " + ex.Message + "  " + ex.StackTrace);
-                return GeneralCodes.ParameterInconsistent;
+                return GeneralCodes.E_FAIL;
             }
             return enmResult;
         }

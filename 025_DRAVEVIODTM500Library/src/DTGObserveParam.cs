@@ -288,7 +288,7 @@ namespace DRAVEVIO.DTM500.Library
             this.dtgLblCmbUnit1.SelectedIndex = -1;
             this.dtgLblCmbUnit1.SelectedItem = null;
             this.dtgLblCmbUnit1.SelectedValue = null;
-            this.dtgLblCmbUnit1.SetIcon = ComboParameterIcon.Output2;
+            this.dtgLblCmbUnit1.SetIcon = ComboParameterIcon.None;
             this.dtgLblCmbUnit1.ShowIcon = true;
             this.dtgLblCmbUnit1.Size = new System.Drawing.Size(274, 21);
             this.dtgLblCmbUnit1.Sorted = false;
@@ -318,7 +318,7 @@ namespace DRAVEVIO.DTM500.Library
             this.dtgCheckBox1.Name = "dtgCheckBox1";
             this.dtgCheckBox1.ObjectNameCheck = "";
             this.dtgCheckBox1.RegisterStatus = false;
-            this.dtgCheckBox1.SetIcon = ChkParameterIcon.Output2;
+            this.dtgCheckBox1.SetIcon = ParameterIcon.None;
             this.dtgCheckBox1.ShowIcon = true;
             this.dtgCheckBox1.Size = new System.Drawing.Size(38, 14);
             this.dtgCheckBox1.TabIndex = 0;

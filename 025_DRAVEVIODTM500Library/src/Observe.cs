@@ -296,7 +296,7 @@ namespace DRAVEVIO.DTM500.Library
             this.dtgLblCmbUnit2.SelectedIndex = -1;
             this.dtgLblCmbUnit2.SelectedItem = null;
             this.dtgLblCmbUnit2.SelectedValue = null;
-            this.dtgLblCmbUnit2.SetIcon = ComboParameterIcon.NONE;
+            this.dtgLblCmbUnit2.SetIcon = ComboParameterIcon.None;
             this.dtgLblCmbUnit2.ShowIcon = true;
             this.dtgLblCmbUnit2.Size = new Size(94, 21);
             this.dtgLblCmbUnit2.Sorted = false;
@@ -787,10 +787,10 @@ namespace DRAVEVIO.DTM500.Library
         /// A method to check whether data has been changed.
         /// This method has not been called or implemented here.
         /// </summary>
-        /// <returns>Returns Enum DataState.UNCHANGED</returns>
+        /// <returns>Returns Enum DataState.VALID_DATA_NOT_MODIFIED</returns>
         DataState IRegUnregister.ControlDataChanged()
         {
-            return DataState.UNCHANGED;
+            return DataState.VALID_DATA_NOT_MODIFIED;
         }
 
         /// <summary>
@@ -851,7 +851,7 @@ namespace DRAVEVIO.DTM500.Library
             // second redraw.
             blnLoaded = true;
             Refresh();
-            return GeneralCodes.CONTROL_SUCCESS;
+            return GeneralCodes.S_OK;
         }
 
         /// <summary>
@@ -869,7 +869,7 @@ namespace DRAVEVIO.DTM500.Library
             }
             DiscardParamterChangesOfControls();
             UnregisterControls();
-            return GeneralCodes.CONTROL_SUCCESS;
+            return GeneralCodes.S_OK;
         }
         #endregion
 
@@ -993,13 +993,13 @@ namespace DRAVEVIO.DTM500.Library
         ViewResult IView.Destroy()
         {
             //Free all allocations that are related to the view handle
-            return ViewResult.FCT_ERROR_SUCCESS;
+            return ViewResult.S_OK;
         }
 
         ViewResult IView.Hide()
         {
             //Need to hide this view
-            return ViewResult.FCT_ERROR_SUCCESS;
+            return ViewResult.S_OK;
         }
 
 
@@ -1011,7 +1011,7 @@ namespace DRAVEVIO.DTM500.Library
             if (lAppletItemHandle == intViewSettingsHdl)
             {
                 GeneralCodes successCode = objAppletItemManager.fncGetBooleanValue(intViewSettingsHdl, ref blnDefaultSettings);
-                if (successCode == GeneralCodes.CONTROL_SUCCESS)
+                if (successCode == GeneralCodes.S_OK)
                 {
                     if (!blnDefaultSettings)
                     {
@@ -1019,7 +1019,7 @@ namespace DRAVEVIO.DTM500.Library
                     }
                 }
             }
-            return ViewResult.FCT_ERROR_SUCCESS;
+            return ViewResult.S_OK;
         }
 
         ViewResult IView.SetAppletItemManagRef(Int32 lViewHandle, IAppletItemManager clsAppletItemManager)
@@ -1030,18 +1030,18 @@ namespace DRAVEVIO.DTM500.Library
                 // registered successfully. With an empty name, or if registration fails, both
                 // handles stay -1.
                 GeneralCodes successCode = objAppletItemManager.fncRegisterViewAtAppletItem(strObjectNameObserve, false, lViewHandle, ref intObserveDataHdl, 0, 0);
-                if (successCode == GeneralCodes.CONTROL_SUCCESS)
+                if (successCode == GeneralCodes.S_OK)
                 {
                     successCode = objAppletItemManager.fncRegisterViewAtAppletItem("&&private&&UseDefaultSettings", false, lViewHandle, ref intViewSettingsHdl, 0, 0);
                 }
             }
-            return ViewResult.FCT_ERROR_SUCCESS;
+            return ViewResult.S_OK;
         }
 
         ViewResult IView.Show()
         {
             //Need to Show this view
-            return ViewResult.FCT_ERROR_SUCCESS;
+            return ViewResult.S_OK;
         }
 
         #endregion

@@ -117,7 +117,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             Trace.WriteLine("DTGPrintView  IView.Destroy()");
             CloseAll();
-            return ViewResult.VIEW_OK;
+            return ViewResult.S_OK;
         }
 
         /// <summary>
@@ -126,7 +126,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns></returns>
         ViewResult IView.Hide()
         {
-            return ViewResult.VIEW_OK;
+            return ViewResult.S_OK;
         }
 
         /// <summary>
@@ -153,7 +153,7 @@ namespace DRAVEVIO.DTM500.Library
                     GeneralCodes gcStatus = objPrViewAppletItemManager.GetUIntValue(lCurrentSource, ref intDataSet);
 
 
-                    if (gcStatus == GeneralCodes.OK)
+                    if (gcStatus == GeneralCodes.S_OK)
                     {
                         if (intDataSet == 2)
                         {
@@ -166,7 +166,7 @@ namespace DRAVEVIO.DTM500.Library
                             // Database data must be loaded before the file name item can be read.
                             // Otherwise sDatabaseName keeps its previous value.
                             gcStatus = objPrViewAppletItemManager.prpApplet.LoadFromDatabase();
-                            if (gcStatus == GeneralCodes.OK)
+                            if (gcStatus == GeneralCodes.S_OK)
                             {
                                 // The index result is discarded. The database name comes back from
                                 // the default path of ReadObjValue.
@@ -177,12 +177,12 @@ namespace DRAVEVIO.DTM500.Library
 
                     }
                 }
-                return ViewResult.VIEW_OK;
+                return ViewResult.S_OK;
             }
             catch (NullReferenceException objExp)
             {
                 Trace.WriteLine("Print" + objExp.Message + objExp.StackTrace);
-                return ViewResult.VIEW_ERROR;
+                return ViewResult.E_FAIL;
             }
         }
 
@@ -218,12 +218,12 @@ namespace DRAVEVIO.DTM500.Library
                     objPrViewAppletItemManager.DDManagInst.GetGeneralString("ResourceNameSpace", out strResourceNamespace);
                 }
 
-                return ViewResult.VIEW_OK;
+                return ViewResult.S_OK;
             }
             catch (NullReferenceException objExp)
             {
                 Trace.WriteLine("Print" + objExp.Message + objExp.StackTrace);
-                return ViewResult.VIEW_ERROR;
+                return ViewResult.E_FAIL;
             }
         }
 
@@ -233,7 +233,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns></returns>
         ViewResult IView.Show()
         {
-            return ViewResult.VIEW_OK;
+            return ViewResult.S_OK;
         }
 
         #endregion
@@ -253,21 +253,21 @@ namespace DRAVEVIO.DTM500.Library
         {
             try
             {
-                GeneralCodes gc = GeneralCodes.E_FAILED;
+                GeneralCodes gc = GeneralCodes.E_FAIL;
                 gc = objPrViewAppletItemManager.fncRegisterViewAtAppletItem(sObjectName, bShadow, lViewHandle,
                     ref lAppletHandle, (Int16)lUserLong, (Int16)lUpdateInterVal);
-                if (gc != GeneralCodes.OK)
+                if (gc != GeneralCodes.S_OK)
                 {
                     //Raise an error Executing.
-                    objDlg.DTGErrorMsg("DTGPrint", SeverityLevel.ERROR_ERROR, "Registration for " + sObjectName + " failed " );
+                    objDlg.DTGErrorMsg("DTGPrint", SeverityLevel.Error, "Registration for " + sObjectName + " failed " );
                 }
                 else
                 {
-                    objDlg.DTGErrorMsg("DTGPrint", SeverityLevel.ERROR_INFORMATION, "Registration for " + sObjectName + " success ");
+                    objDlg.DTGErrorMsg("DTGPrint", SeverityLevel.Informational, "Registration for " + sObjectName + " success ");
                 }
                 // The result is always OK once the call returns. A failed registration is only
                 // reported through the dialog and does not reach the caller.
-                return GeneralCodes.OK;
+                return GeneralCodes.S_OK;
             }
             catch (NullReferenceException objExp)
             {
@@ -434,11 +434,11 @@ namespace DRAVEVIO.DTM500.Library
             {
                 string sResult = string.Empty;
                 int IPointer = 0;
-                GeneralCodes gc = GeneralCodes.E_FAILED;
-                DataTypeId iDataTypeId = DataTypeId.enUnknownType;
+                GeneralCodes gc = GeneralCodes.E_FAIL;
+                DataTypeId iDataTypeId = DataTypeId.DataTypeId_None;
                 int iSize = 0;
                 string sTypeIdentifier = string.Empty;
-                FormatId iFormat = FormatId.enEnumFormat;
+                FormatId iFormat = FormatId.FormatID_Enum;
                 string sTextConst = string.Empty;
                 string oldName = string.Empty;
                 oldName = objName;
@@ -492,42 +492,42 @@ namespace DRAVEVIO.DTM500.Library
                         break;
                     case "DEFAULTTAG":
                         gc = m_objIDDManag.GetGeneralString("DEFAULTTAG", out sResult);
-                        if (gc != GeneralCodes.OK)
+                        if (gc != GeneralCodes.S_OK)
                         {
                             sResult = oldName;
                         }
                         break;
                     case "DEVICETYPETEXT":
                         gc = m_objIDDManag.GetGeneralString("DEVTYPETEXT", out sResult);
-                        if (gc != GeneralCodes.OK)
+                        if (gc != GeneralCodes.S_OK)
                         {
                             sResult = oldName;
                         }
                         break;
                     case "DEVICEID":
                         gc = m_objIDDManag.GetGeneralString("DEVICEID", out sResult);
-                        if (gc != GeneralCodes.OK)
+                        if (gc != GeneralCodes.S_OK)
                         {
                             sResult = oldName;
                         }
                         break;
                     case "DEVDESCLONG":
                         gc = m_objIDDManag.GetGeneralString("DEVDESCLONG", out sResult);
-                        if (gc != GeneralCodes.OK)
+                        if (gc != GeneralCodes.S_OK)
                         {
                             sResult = oldName;
                         }
                         break;
                     case "VENDORID":
                         gc = m_objIDDManag.GetGeneralString("VENDORID", out sResult);
-                        if (gc != GeneralCodes.OK)
+                        if (gc != GeneralCodes.S_OK)
                         {
                             sResult = oldName;
                         }
                         break;
                     case "VENDOR":
                         gc = m_objIDDManag.GetGeneralString("VENDOR", out sResult);
-                        if (gc != GeneralCodes.OK)
+                        if (gc != GeneralCodes.S_OK)
                         {
                             sResult = oldName;
                         }
@@ -541,7 +541,7 @@ namespace DRAVEVIO.DTM500.Library
                         // If the first registration fails, the item is retried as a non-shadow
                         // value. blnValue is switched to true, and that change persists for all
                         // later reads on this instance.
-                        if (gc != GeneralCodes.OK)
+                        if (gc != GeneralCodes.S_OK)
                         {
                             blnValue = true;
                             gc = objPrViewAppletItemManager.fncRegisterViewAtAppletItem(objName,
@@ -549,7 +549,7 @@ namespace DRAVEVIO.DTM500.Library
                            ref IPointer, 0, 0);
                         }
 
-                        if (gc == GeneralCodes.OK)
+                        if (gc == GeneralCodes.S_OK)
                         {
                             gc = objPrViewAppletItemManager.fncGetAsString(IPointer, ref sResult, blnValue);
 
@@ -567,7 +567,7 @@ namespace DRAVEVIO.DTM500.Library
                             {
                                 sResult = sResult.Substring(0, terminatingZeroPos);
                             }
-                            if (gc == GeneralCodes.OK)
+                            if (gc == GeneralCodes.S_OK)
                             {
                                 gc = m_objIDDManag.GetObjectDataTypeInfo(objName, out sTypeIdentifier,
                                     out iDataTypeId, out iSize, out iFormat, out sTextConst);
@@ -576,7 +576,7 @@ namespace DRAVEVIO.DTM500.Library
                             // value is also passed out through index so that SearchAndReplace can
                             // pair it with the next placeholder. If parsing fails, index becomes
                             // 0.
-                            if (iFormat == FormatId.enEnumFormat)
+                            if (iFormat == FormatId.FormatID_Enum)
                             {
                                 Int32.TryParse(sResult, NumberStyles.Any,
                                     CultureInfo.CurrentCulture, out index);
@@ -694,7 +694,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns></returns>
         DataState IRegUnregister.ControlDataChanged()
         {
-            return DataState.DATASTATE_CHANGED;
+            return DataState.VALID_DATA_MODIFIED;
         }
 
         /// <summary>
@@ -733,7 +733,7 @@ namespace DRAVEVIO.DTM500.Library
                 objResource = Parent;
                 objPrViewAppletItemManager = clsAppletItemManager;
                 objPrViewAppletItemManager.fncRegisterView(this);
-                return GeneralCodes.OK;
+                return GeneralCodes.S_OK;
             }
             catch (NullReferenceException objExp)
             {

@@ -64,7 +64,7 @@ namespace DRAVEVIO.DTM500.Library
             string strEnumName;
             Dictionary<int, string> dicValues;
             GeneralCodes objRes = objAppManger.DDManagInst.GetEnumerationData(sEnumName, out strEnumName, out dicValues);
-            if (objRes != GeneralCodes.success)
+            if (objRes != GeneralCodes.S_OK)
             {
                 return string.Empty;
             }
@@ -130,13 +130,13 @@ namespace DRAVEVIO.DTM500.Library
                 this.objPrintView.CloseAll();
             }
             this.objManger = null;
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         ViewResult IView.Hide()
         {
 
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         /// <summary>
@@ -178,12 +178,12 @@ namespace DRAVEVIO.DTM500.Library
                         Trace.WriteLine("DTMPrintView:::   Unregistering");
                     }
                 }
-                return ViewResult.OK;
+                return ViewResult.S_OK;
             }
             catch (NullReferenceException NRe)
             {
                 Trace.WriteLine("DTM500: Print-Component Method is  'NotifyChanged' and exception is: " + NRe.Message + " : " + NRe.StackTrace);
-                return ViewResult.OK;
+                return ViewResult.S_OK;
             }
         }
 
@@ -195,7 +195,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             try
             {
-                GeneralCodes enmResult = GeneralCodes.success;
+                GeneralCodes enmResult = GeneralCodes.S_OK;
                 IDDManager clsDDManger;
                 double dblConnectState;
                 if (this.objDLg == null)
@@ -215,14 +215,14 @@ namespace DRAVEVIO.DTM500.Library
                                                                        ref this.intConnectHdl,
                                                                        0, (short)0);
 
-                if (enmResult == GeneralCodes.success)
+                if (enmResult == GeneralCodes.S_OK)
                 {
                     // Initializing the connect state
                     enmConnectState = ConnectState.Unknown;
                     dblConnectState = 0;
 
                     enmResult = objManger.fncGetUIntValue(this.intConnectHdl, ref dblConnectState);
-                    if (enmResult == GeneralCodes.success)
+                    if (enmResult == GeneralCodes.S_OK)
                     {
                         // The host delivers the state as a double, so it is cast through the
                         // numeric value.
@@ -237,13 +237,13 @@ namespace DRAVEVIO.DTM500.Library
                                                                        ref intMenuStateConnectHdl,
                                                                        0, (short)0);
 
-                if (enmResult == GeneralCodes.success)
+                if (enmResult == GeneralCodes.S_OK)
                 {
                     double dblConnState;
                     //val is a double, so need to get a double value first
                     dblConnState = 0.0;
                     enmResult = objManger.fncGetUIntValue(this.intMenuStateConnectHdl, ref dblConnState);
-                    if (enmResult == GeneralCodes.success)
+                    if (enmResult == GeneralCodes.S_OK)
                     {
                         // Bit 0x02 of this value is tested below to choose the online template.
                         this.intConnectMenuState = (int)dblConnState;
@@ -255,7 +255,7 @@ namespace DRAVEVIO.DTM500.Library
                 enmResult = clsAppletItemManager.fncRegisterViewAtAppletItem(
                                                                 "&&private&&PRINT_FILE",
                                                                 false, this.intHandle, ref intOfflineHandle, 0, (short)0);
-                if (enmResult == GeneralCodes.success)
+                if (enmResult == GeneralCodes.S_OK)
                 {
                     // A template configured here takes precedence over the general
                     // PrintTemplateFile entry.
@@ -274,13 +274,13 @@ namespace DRAVEVIO.DTM500.Library
                 {
                     enmResult = clsDDManger.GetGeneralFilename("PrintTemplateFile", out this.strDTMDocfile);
 
-                    if (enmResult != GeneralCodes.success)
+                    if (enmResult != GeneralCodes.S_OK)
                     {
                         this.objDLg.DTGErrorMsg("DTMPrintView",
-                                                SeverityLevel.High,
+                                                SeverityLevel.Error,
                                                 "Unable to get the locationfor the XML for Print-function");
                         // Without a template name the view cannot be shown, so it closes.
-                        return ViewResult.DefaultAndClosed;
+                        return ViewResult.E_FAIL;
                     }
 
 
@@ -315,7 +315,7 @@ namespace DRAVEVIO.DTM500.Library
                                                                 "&&private&&CountryCode",
                                                                 false, this.intHandle,
                                                                 ref this.intCountryCodeHdl, 0, (short)0);
-                if (enmResult == GeneralCodes.success)
+                if (enmResult == GeneralCodes.S_OK)
                 {
                     // Reset first so a failed read leaves 0 and not a stale value.
                     this.dblCountryCode = 0;
@@ -327,12 +327,12 @@ namespace DRAVEVIO.DTM500.Library
                                                                 false, this.intHandle,
                                                                 ref this.intPrepareToReleaseHdl, 0, (short)0);
 
-                return ViewResult.OK;
+                return ViewResult.S_OK;
             }
             catch (NullReferenceException NRe)
             {
                 Trace.WriteLine("DTM500: Print-Component Method is  'SetAppletItemManager' and exception is: " + NRe.Message + " : " + NRe.StackTrace);
-                return ViewResult.OK;
+                return ViewResult.S_OK;
             }
         }
 
@@ -349,33 +349,33 @@ namespace DRAVEVIO.DTM500.Library
                 catch (NullReferenceException f1)
                 {
 
-                    objDLg.DTGErrorMsg("Print Constrcutor   ", SeverityLevel.Medium, f1.Message + f1.StackTrace);
-                    objDLg.DTGErrorMsg("DTMPrintView", SeverityLevel.High, "Input file is not in correct format.");
-                    return ViewResult.DefaultAndClosed;
+                    objDLg.DTGErrorMsg("Print Constrcutor   ", SeverityLevel.Warning, f1.Message + f1.StackTrace);
+                    objDLg.DTGErrorMsg("DTMPrintView", SeverityLevel.Error, "Input file is not in correct format.");
+                    return ViewResult.E_FAIL;
                 }
                 catch (XmlException f2)
                 {
-                    objDLg.DTGErrorMsg("Print Constrcutor   ", SeverityLevel.Medium, f2.Message + f2.StackTrace);
-                    objDLg.DTGErrorMsg("DTMPrintView", SeverityLevel.High, "Input file is not in correct format.");
-                    return ViewResult.DefaultAndClosed;
+                    objDLg.DTGErrorMsg("Print Constrcutor   ", SeverityLevel.Warning, f2.Message + f2.StackTrace);
+                    objDLg.DTGErrorMsg("DTMPrintView", SeverityLevel.Error, "Input file is not in correct format.");
+                    return ViewResult.E_FAIL;
                 }
                 catch (ArgumentException f3)
                 {
-                    objDLg.DTGErrorMsg("Print Constrcutor   ", SeverityLevel.Medium, f3.Message + f3.StackTrace);
-                    objDLg.DTGErrorMsg("DTMPrintView", SeverityLevel.High, "Input file is not in correct format.");
-                    return ViewResult.DefaultAndClosed;
+                    objDLg.DTGErrorMsg("Print Constrcutor   ", SeverityLevel.Warning, f3.Message + f3.StackTrace);
+                    objDLg.DTGErrorMsg("DTMPrintView", SeverityLevel.Error, "Input file is not in correct format.");
+                    return ViewResult.E_FAIL;
                 }
                 catch (PathTooLongException f4)
                 {
-                    objDLg.DTGErrorMsg("Print Constrcutor   ", SeverityLevel.Medium, f4.Message + f4.StackTrace);
-                    objDLg.DTGErrorMsg("DTMPrintView", SeverityLevel.High, "Input file is not in correct format.");
-                    return ViewResult.DefaultAndClosed;
+                    objDLg.DTGErrorMsg("Print Constrcutor   ", SeverityLevel.Warning, f4.Message + f4.StackTrace);
+                    objDLg.DTGErrorMsg("DTMPrintView", SeverityLevel.Error, "Input file is not in correct format.");
+                    return ViewResult.E_FAIL;
                 }
                 catch (IOException f5)
                 {
-                    objDLg.DTGErrorMsg("Print Constrcutor   ", SeverityLevel.Medium, f5.Message + f5.StackTrace);
-                    objDLg.DTGErrorMsg("DTMPrintView", SeverityLevel.High, "Input file is not in correct format.");
-                    return ViewResult.DefaultAndClosed;
+                    objDLg.DTGErrorMsg("Print Constrcutor   ", SeverityLevel.Warning, f5.Message + f5.StackTrace);
+                    objDLg.DTGErrorMsg("DTMPrintView", SeverityLevel.Error, "Input file is not in correct format.");
+                    return ViewResult.E_FAIL;
                 }
 
                 // Gives the print window a reference back to this view.
@@ -390,7 +390,7 @@ namespace DRAVEVIO.DTM500.Library
                 }
                 else
                 {
-                    this.objDLg.DTGErrorMsg("DTMPrintView", SeverityLevel.High, "Unable to Validate the XML");
+                    this.objDLg.DTGErrorMsg("DTMPrintView", SeverityLevel.Error, "Unable to Validate the XML");
                 }
 
 
@@ -399,7 +399,7 @@ namespace DRAVEVIO.DTM500.Library
             {
                 this.objPrintView.Show();
             }
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         /// <summary>

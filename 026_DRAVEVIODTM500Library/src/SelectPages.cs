@@ -257,7 +257,7 @@ namespace DRAVEVIO.DTM500.Library
                         arrList.Add(((TreeNode)ienum.Current).Tag);
                     }
                 }
-                objDlg.DTGErrorMsg("DTGPrint", (SeverityLevel.DTGERR_LMP_PRC_OP), "Starting to Process");
+                objDlg.DTGErrorMsg("DTGPrint", (SeverityLevel.Informational), "Starting to Process");
                 xmlProcess xmlProc = new xmlProcess(strXmlFileName, strXslFileName, arrList, true,
                     strXmlDocument,intHandle, intCurrentSource,strDataBase,blnValue);
                 xmlProc.AppMangerInstance = objAppManager;

@@ -412,31 +412,31 @@ namespace DRAVEVIO.DTM500.Library
 
             catch (NullReferenceException nullErr)
             {
-                objDlg.DTGErrorMsg("DTGPrint-XMlProcess", SeverityLevel.HighWarning, "Error Ocured in Start " + nullErr.Message + nullErr.StackTrace);
+                objDlg.DTGErrorMsg("DTGPrint-XMlProcess", SeverityLevel.Warning, "Error Ocured in Start " + nullErr.Message + nullErr.StackTrace);
             }
             catch (ArgumentNullException nullErr)
             {
-                objDlg.DTGErrorMsg("DTGPrint-XMlProcess", SeverityLevel.HighWarning, "Error Ocured in Start " + nullErr.Message + nullErr.StackTrace);
+                objDlg.DTGErrorMsg("DTGPrint-XMlProcess", SeverityLevel.Warning, "Error Ocured in Start " + nullErr.Message + nullErr.StackTrace);
             }
             catch (ArgumentOutOfRangeException argsErr)
             {
-                objDlg.DTGErrorMsg("DTGPrint-XMlProcess", SeverityLevel.HighWarning, "Error Ocured in Start "+ argsErr.Message + argsErr.StackTrace);
+                objDlg.DTGErrorMsg("DTGPrint-XMlProcess", SeverityLevel.Warning, "Error Ocured in Start "+ argsErr.Message + argsErr.StackTrace);
             }
             catch (FileNotFoundException fnfErr)
             {
-                objDlg.DTGErrorMsg("DTGPrint-XMlProcess", SeverityLevel.HighWarning, "Error Ocured in Start " + fnfErr.Message + fnfErr.StackTrace);
+                objDlg.DTGErrorMsg("DTGPrint-XMlProcess", SeverityLevel.Warning, "Error Ocured in Start " + fnfErr.Message + fnfErr.StackTrace);
             }
             catch (DirectoryNotFoundException dnfErr)
             {
-                objDlg.DTGErrorMsg("DTGPrint-XMlProcess", SeverityLevel.HighWarning, "Error Ocured in Start " + dnfErr.Message + dnfErr.StackTrace);
+                objDlg.DTGErrorMsg("DTGPrint-XMlProcess", SeverityLevel.Warning, "Error Ocured in Start " + dnfErr.Message + dnfErr.StackTrace);
             }
             catch (OutOfMemoryException oomErr)
             {
-                objDlg.DTGErrorMsg("DTGPrint-XMlProcess", SeverityLevel.HighWarning, "Error Ocured in Start " + oomErr.Message + oomErr.StackTrace);
+                objDlg.DTGErrorMsg("DTGPrint-XMlProcess", SeverityLevel.Warning, "Error Ocured in Start " + oomErr.Message + oomErr.StackTrace);
             }
             catch (IOException ioErr)
             {
-                objDlg.DTGErrorMsg("DTGPrint-XMlProcess", SeverityLevel.HighWarning, "Error Ocured in Start " + ioErr.Message + ioErr.StackTrace);
+                objDlg.DTGErrorMsg("DTGPrint-XMlProcess", SeverityLevel.Warning, "Error Ocured in Start " + ioErr.Message + ioErr.StackTrace);
             }
             // Any handled failure yields an empty string once it has been reported through objDlg.
             return string.Empty;
@@ -788,15 +788,15 @@ namespace DRAVEVIO.DTM500.Library
             {
                 string DataValue = string.Empty;
                 int ManagHandle = 0;
-                GeneralCodes retVal = GeneralCodes.ErrorInternal;
+                GeneralCodes retVal = GeneralCodes.E_FAIL;
 
-                DataTypeId eType =(DataTypeId)(DataTypeId.Undefined1);
+                DataTypeId eType =(DataTypeId)(DataTypeId.DataTypeId_None);
                 int iNumberOfItems = 0;
                 string dummy = string.Empty;
-                FormatId eFormat = (FormatId)(FormatId.kEnum);
+                FormatId eFormat = (FormatId)(FormatId.FormatID_Enum);
                 string sItemStr = string.Empty;
 
-                GeneralCodes retVal1 = GeneralCodes.ErrorInternal;
+                GeneralCodes retVal1 = GeneralCodes.E_FAIL;
                 string sChannelName = string.Empty;
                 string sWrhandle = string.Empty;
                 
@@ -938,7 +938,7 @@ namespace DRAVEVIO.DTM500.Library
                             blnFlag = true;
                             retVal = objAppManager.fncRegisterViewAtAppletItem(Objname, false, intPrintHandle, ref ManagHandle, 0, 0);
                         }
-                        if (retVal == GeneralCodes.OK)//End of if
+                        if (retVal == GeneralCodes.S_OK)//End of if
                         {
                             if (blnFlag == true)
                             {
@@ -964,11 +964,11 @@ namespace DRAVEVIO.DTM500.Library
                             {
                                 DataValue = DataValue.Substring(0, i);
                             }
-                            if (retVal == GeneralCodes.OK)
+                            if (retVal == GeneralCodes.S_OK)
                             {
                                 retVal = ddManagement.GetObjectDataTypeInfo(Objname, out dummy, out eType, out iNumberOfItems, out eFormat, out sItemStr);
                             }
-                            if (eFormat == FormatId.kEnum)
+                            if (eFormat == FormatId.FormatID_Enum)
                             {
                                
                                 // For enum objects DataValue must be a decimal integer. Otherwise

@@ -687,7 +687,7 @@ namespace DRAVEVIO.DTM500.Library
 
         Library.DataState IRegUnregister.ControlDataChanged()
         {
-            DataState retVal = DataState.NOTCHANGED;
+            DataState retVal = DataState.VALID_DATA_NOT_MODIFIED;
 
             return retVal;
         }
@@ -702,12 +702,12 @@ namespace DRAVEVIO.DTM500.Library
             // The parent is kept only for resource lookups in LoadResString. The applet item
             // manager is not stored.
             objParent = parent;
-            return GeneralCodes.SUCCESS;
+            return GeneralCodes.S_OK;
         }
 
         Library.GeneralCodes IRegUnregister.UnRegister()
         {
-            GeneralCodes retVal = GeneralCodes.SUCCESS;
+            GeneralCodes retVal = GeneralCodes.S_OK;
             return retVal;
         }
 

@@ -49,7 +49,7 @@ namespace DRAVEVIO.DTM500.Library
 
         public Applet()
         {
-            objActiveSingleDataAccess = SingleDataAccessType.ReadWrite;
+            objActiveSingleDataAccess = SingleDataAccessType.None;
         }
 
         /// <summary>
@@ -95,17 +95,17 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         internal void subNotifyProgress(string sEntryName, int intPercentOld)
         {
-            AppletProgress ProgressType = AppletProgress.ProgressIsRandom;
+            AppletProgress ProgressType = AppletProgress.EVENT_TYPE_OBJECTS;
             switch (sEntryName)
             {
                 case "OBJECT":
-                    ProgressType = AppletProgress.ProgressIsRandom;
+                    ProgressType = AppletProgress.EVENT_TYPE_OBJECTS;
                     break;
                 case "RECORD":
-                    ProgressType = AppletProgress.ProgressInitRecords;
+                    ProgressType = AppletProgress.EVENT_TYPE_RECORDS;
                     break;
                 case "SEQUENCE":
-                    ProgressType = AppletProgress.ProgressInitSequences;
+                    ProgressType = AppletProgress.EVENT_TYPE_SEQUENCES;
                     break;
             }
             if (eventProgress != null)
@@ -191,7 +191,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             if (blnInitialized)
             {
-                return GeneralCodes.OK;
+                return GeneralCodes.S_OK;
             }
             // Read the SVD object directory. Only if that succeeded we will go on
             IDDManager objDDManager = new SVDParser();
@@ -223,7 +223,7 @@ namespace DRAVEVIO.DTM500.Library
                 ((AppletItemManager)objAppItemManagerInst).objCulture = new CultureInfo(iCountryCode);
             }
             // parse the DD
-            iResult = objDDManager.ReadSVDFile(ParseMethod.ChannelDRAVEVIO, sSVDFileName, out sParameter);
+            iResult = objDDManager.ReadSVDFile(ParseMethod.ParseMethod_LongApplet, sSVDFileName, out sParameter);
             // Options are separated by ';' and compared case-insensitively. For example,
             // "a;loadingforresourcefiles" sets resource-file mode, which skips the start view.
             if (LoadOptions.Length > 0)
@@ -245,28 +245,28 @@ namespace DRAVEVIO.DTM500.Library
             Manager objManag;
             // Each stage runs only if every earlier one returned OK. The records are initialized
             // before the sequences, and both are initialized before their SecondInit passes.
-            if (iResult == GeneralCodes.OK)
+            if (iResult == GeneralCodes.S_OK)
             {
                 // Load all items
                 iResult = ((AppletItemManager)objAppItemManagerInst).fncInitFromDDM();
             }
-            if (iResult == GeneralCodes.OK)
+            if (iResult == GeneralCodes.S_OK)
             {
                 // load all records
                 iResult = objRecordManag.InitFromDDM();
             }
-            if (iResult == GeneralCodes.OK)
+            if (iResult == GeneralCodes.S_OK)
             {
                 iResult = objSequenceManager.InitFromDDM();
             }
             // second init. Only if all is OK
             objManag = objRecordManag;
-            if (iResult == GeneralCodes.OK)
+            if (iResult == GeneralCodes.S_OK)
             {
                 iResult = objManag.SecondInit();
             }
             objManag = objSequenceManager;
-            if (iResult == GeneralCodes.OK)
+            if (iResult == GeneralCodes.S_OK)
             {
                 iResult = objManag.SecondInit();
             }
@@ -301,7 +301,7 @@ namespace DRAVEVIO.DTM500.Library
                 // When the description defines "StartAlwaysView", that view opens as soon as the
                 // applet initializes.
                 iResult = objDDManager.GetGeneralString("StartAlwaysView", out strViewName);
-                if (iResult == GeneralCodes.OK)
+                if (iResult == GeneralCodes.S_OK)
                 {
                     iResult = StartView(strViewName);
                 }
@@ -495,7 +495,7 @@ namespace DRAVEVIO.DTM500.Library
                     ((AppletItemManager)objAppItemManagerInst).Destroy();
                 }
                 this.objFbInstanceData = null;
-                return GeneralCodes.OK;
+                return GeneralCodes.S_OK;
             }
             catch (NullReferenceException)
             {
@@ -519,7 +519,7 @@ namespace DRAVEVIO.DTM500.Library
         GeneralCodes IApplet.SetDBInstance(IFbInstanceData objDBInstance)
         {
             objFbInstanceData = objDBInstance;
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
 
         /// <summary>

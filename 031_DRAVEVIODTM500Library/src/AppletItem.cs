@@ -145,7 +145,7 @@ namespace DRAVEVIO.DTM500.Library
             byte[] bytArrValueHart = new byte[0];
             int intLastArrayIdx = 0;
 
-            GeneralCodes result = GeneralCodes.OK;
+            GeneralCodes result = GeneralCodes.S_OK;
             #endregion
 
             #region store identification.
@@ -161,20 +161,20 @@ namespace DRAVEVIO.DTM500.Library
             intFlags = (int)objDdmObjectFlags;
 
             result = objAppletItemManager.DDManagInstance.GetObjectDataTypeInfo(intHandle, out strBasicType, out enmDataTypeId, out intDataLength, out enmFormatId, out strConsistentDb);
-            if (result != GeneralCodes.OK)
+            if (result != GeneralCodes.S_OK)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
 
             // Check if the item is outside the assigned range of a complex variable. If this is the case it becomes read-only.
             if ((strBasicType.Length > 2) && (string.Compare("&&", strBasicType.Substring(0, 2)) == 0))
             {
                 //It is a complex variable.
-                intFlags |= (int)Flags.PAR_OUT_OF_RANGE;
+                intFlags |= (int)Flags.Flags_ParOutOfRange;
             }
 
             // shadow storage is only reasonable for variables with possibly write access.
-            if ((intFlags & (int)Flags.PAR_OUT_OF_RANGE) > 0 || ((intFlags & (int)Flags.READ_ACCESS) == 0))
+            if ((intFlags & (int)Flags.Flags_ParOutOfRange) > 0 || ((intFlags & (int)Flags.Flags_Read) == 0))
             {
                 intAdditionalInfo = 1; //variable is not readable or 'out of range'
             }
@@ -190,7 +190,7 @@ namespace DRAVEVIO.DTM500.Library
             #region number representation: additional limit info is evaluated if needed
             // Limit info is read only when the earlier calls succeeded. Otherwise
             // objHelpInfoForAppletItem stays null, and SecondInit returns OK early for that case.
-            if (result == GeneralCodes.OK)
+            if (result == GeneralCodes.S_OK)
             {
                 //get general limit info
                 result = objAppletItemManager.DDManagInstance.GetObjectDataLimits(intHandle, out enmCurrentLimits, out dblVarOperational, out dblVarDefault, out dblAdjustConstant, out intVarDispCh, out intVarDispCl, out intVarDispLl, out arrVarEnums, out arrVarIndices, out blnVarOperational);
@@ -201,14 +201,14 @@ namespace DRAVEVIO.DTM500.Library
                 // Until SecondInit runs, intCurrentMinIdx holds the limit kind as an int.
                 // SecondInit then replaces it with the index of the current-limit item when the
                 // kind is CURRENT_LIMITED.
-                if ((intAdditionalInfo == 0) || (strDdmDisplayFormat.Length > 0) || (enmCurrentLimits != Limit.NO_LIMITS))
+                if ((intAdditionalInfo == 0) || (strDdmDisplayFormat.Length > 0) || (enmCurrentLimits != Limit.Limit_None))
                 {
                     objHelpInfoForAppletItem.intCurrentMinIdx = (int)enmCurrentLimits;
                 }
 
                 // Enumerations keep a DDM handle to the enumeration data. Other formats keep the
                 // display format string for user-formatted output.
-                if (enmFormatId == FormatId.FT_ENUMERATION_1)
+                if (enmFormatId == FormatId.FormatID_Enum)
                 {
                     result = objAppletItemManager.DDManagInstance.GetEntryHandleByName("ENUMERATION", strConsistentDb, out objHelpInfoForAppletItem.intEnumDdmHandle);
                 }
@@ -224,20 +224,20 @@ namespace DRAVEVIO.DTM500.Library
             }
             #endregion
 
-            if (result == GeneralCodes.OK)
+            if (result == GeneralCodes.S_OK)
             {
                 result = objAppletItemManager.DDManagInstance.GetObjectDataDefault(intHandle, out intVarDefault, out strVarDefault, out dblReal, out bytArrValue, out blnBoolean, out bytArrValueHart);
-                if (result == GeneralCodes.OK)
+                if (result == GeneralCodes.S_OK)
                 {
                     // Each data type allocates only its own value array, so the arrays of the
                     // other types stay null for this item.
                     switch (enmDataTypeId)
                     {
-                        case DataTypeId.DATA_FLOAT_8:
+                        case DataTypeId.DataTypeId_Double:
                             {
                                 switch (enmCurrentLimits)
                                 {
-                                    case Limit.ENUMERATED:
+                                    case Limit.Limit_Set:
                                         intLastArrayIdx = arrVarIndices.Length;
                                         // Sizes the float array for the set values. With n set
                                         // values the last one sits at n - 1 + 4. For n = 2 that is
@@ -273,7 +273,7 @@ namespace DRAVEVIO.DTM500.Library
                                             --intLastArrayIdx;
                                         }
                                         break;
-                                    case Limit.CURRENT_LIMITED:
+                                    case Limit.Limit_MinMax:
                                         // With a current limit the array ends at the step slot, so
                                         // its upper bound equals FLOAT_STEP_VAL_IDX. PutFloat and
                                         // PutDouble use this to tell the step case apart.
@@ -296,11 +296,11 @@ namespace DRAVEVIO.DTM500.Library
                                 }
                             }
                             break;
-                        case DataTypeId.DATA_FLOAT_4:
+                        case DataTypeId.DataTypeID_Float:
                             {
                                 switch (enmCurrentLimits)
                                 {
-                                    case Limit.ENUMERATED:
+                                    case Limit.Limit_Set:
                                         intLastArrayIdx = arrVarIndices.Length;
                                         // Same sizing rule as the double case: fewer than four set
                                         // values still give an array of 8, padded with the first
@@ -331,7 +331,7 @@ namespace DRAVEVIO.DTM500.Library
                                             --intLastArrayIdx;
                                         }
                                         break;
-                                    case Limit.CURRENT_LIMITED:
+                                    case Limit.Limit_MinMax:
                                         fltArrValues = new double[FLOAT_STEP_VAL_IDX + 1];
                                         // The step is also rounded to single precision before it
                                         // is stored.
@@ -349,7 +349,7 @@ namespace DRAVEVIO.DTM500.Library
                                 }
                             }
                             break;
-                        case DataTypeId.DATA_STRING:
+                        case DataTypeId.DataTypeId_String:
                             strArrValues = new string[4];
                             // The first two non-shadow writes fill the previous and operational
                             // slots with the default, because each write moves slot 2 into slot 1
@@ -361,12 +361,12 @@ namespace DRAVEVIO.DTM500.Library
                             strArrValues[3] = strArrValues[2];
                             //No CURRENT_LIMITED_MIN_IDX!!!
                             break;
-                        case DataTypeId.DATA_INTEGER_1:
+                        case DataTypeId.DataTypeId_Int:
                             {
                                 Int16 shtDisplayMax = 0, shtDisplayMin = 0, shtCtr = 0;
                                 switch (enmCurrentLimits)
                                 {
-                                    case Limit.ENUMERATED:
+                                    case Limit.Limit_Set:
                                         intLastArrayIdx = arrVarEnums.Length;
                                         // For integer types the set values start at index 6, after
                                         // the limits at 4 and 5. Fewer than two set values give an
@@ -411,7 +411,7 @@ namespace DRAVEVIO.DTM500.Library
                                             --intLastArrayIdx;
                                         }
                                         break;
-                                    case Limit.CURRENT_LIMITED:
+                                    case Limit.Limit_MinMax:
                                         shortArrValues = new short[LONG_STEP_VAL_IDX + 1];
                                         shortArrValues[LONG_STEP_VAL_IDX] = (short)intVarDispLl;
                                         // Lengths above 16 bits are clamped to the full short
@@ -455,7 +455,7 @@ namespace DRAVEVIO.DTM500.Library
                                 }
                             }
                             break;
-                        case DataTypeId.DATA_INTEGER_2:
+                        case DataTypeId.DataTypeId_UInt:
                             {
                                 // Starts the display maximum from intVarDispCl and the minimum
                                 // from intVarDispCh, as passed from GetObjectDataLimits. The
@@ -463,7 +463,7 @@ namespace DRAVEVIO.DTM500.Library
                                 int intDisplayMax = intVarDispCl, intDisplayMin = intVarDispCh, intCtr = 0;
                                 switch (enmCurrentLimits)
                                 {
-                                    case Limit.ENUMERATED:
+                                    case Limit.Limit_Set:
                                         intLastArrayIdx = arrVarEnums.Length;
                                         intCurrentInfo = intLastArrayIdx - 1 + FIRST_LONG_SET_VAL_IDX;
                                         if (intCurrentInfo < 7)
@@ -504,7 +504,7 @@ namespace DRAVEVIO.DTM500.Library
                                             --intLastArrayIdx;
                                         }
                                         break;
-                                    case Limit.CURRENT_LIMITED:
+                                    case Limit.Limit_MinMax:
                                         intArrValues = new int[LONG_STEP_VAL_IDX + 1];
                                         intArrValues[LONG_STEP_VAL_IDX] = intVarDispLl;
                                         intDisplayMin = 0;
@@ -541,12 +541,12 @@ namespace DRAVEVIO.DTM500.Library
                                 }
                             }
                             break;
-                        case DataTypeId.DATA_INTEGER_4:
+                        case DataTypeId.DataTypeId_BCD:
                             {
                                 uint uintDisplayMin = 0, uintDisplayMax = 0;
                                 switch (enmCurrentLimits)
                                 {
-                                    case Limit.ENUMERATED:
+                                    case Limit.Limit_Set:
                                         intLastArrayIdx = arrVarEnums.Length;
                                         intCurrentInfo = intLastArrayIdx - 1 + FIRST_LONG_SET_VAL_IDX;
                                         if (intCurrentInfo < 7)
@@ -598,7 +598,7 @@ namespace DRAVEVIO.DTM500.Library
                                         DTGHelper.DTGHelper.ConvertUIntToBcd(uintData2, out uintDisplayMin);
                                         DTGHelper.DTGHelper.ConvertUIntToBcd(uintBcdMax, out uintDisplayMax);
                                         break;
-                                    case Limit.CURRENT_LIMITED:
+                                    case Limit.Limit_MinMax:
                                         uintArrValues = new uint[LONG_STEP_VAL_IDX + 1];
                                         uintArrValues[LONG_STEP_VAL_IDX] = (uint)intVarDispLl;
                                         uintDisplayMin = 0;
@@ -621,7 +621,7 @@ namespace DRAVEVIO.DTM500.Library
                                 }
                             }
                             break;
-                        case DataTypeId.DATA_FIXED_ASCII:
+                        case DataTypeId.DataTypeId_PCA:
                             // Fixed ASCII packs six bits per character. For a data length of 8
                             // this gives (48 + 7) / 8 = 6 octets per row.
                             intLastArrayIdx = (intDataLength * 6 + 7) / 8;
@@ -634,7 +634,7 @@ namespace DRAVEVIO.DTM500.Library
                             //write default value to all fields of the cache
                             PutPCA(bytArrValue, true, true, false);
                             break;
-                        case DataTypeId.DATA_HART_DATE_4:
+                        case DataTypeId.DataTypeId_HartDate:
                             // A Hart date is three octets per row: the year offset from 1900, the
                             // month and the day.
                             objbytArrValues = new byte[4, 3];
@@ -642,7 +642,7 @@ namespace DRAVEVIO.DTM500.Library
                             PutHartDate(bytArrValueHart, false, true, true);
                             PutHartDate(bytArrValueHart, true, true, false);
                             break;
-                        case DataTypeId.DATA_BOOLEAN:
+                        case DataTypeId.DataTypeId_Boolean:
                             blnArrValues = new bool[4];
                             PutBoolean(blnBoolean, false, true);
                             PutBoolean(blnBoolean, false, true);
@@ -650,7 +650,7 @@ namespace DRAVEVIO.DTM500.Library
                             blnArrValues[3] = blnArrValues[2];
                             //No CURRENT_LIMITED_MIN_IDX!!!
                             break;
-                        case DataTypeId.DATA_UNSIGNED:
+                        case DataTypeId.DataTypeId_Octets:
                             //array of unsigned integer
                             objbytArrValues = new byte[4, intDataLength];
                             // Same order as for fixed ASCII: the second operational write commits
@@ -692,7 +692,7 @@ namespace DRAVEVIO.DTM500.Library
             // Filled in by FindItemByName. Its value is not checked here.
             bool blnItemFound = false; //< Item found in the assembler list.
 
-            GeneralCodes result = GeneralCodes.DDM_INVALID_HANDLE;
+            GeneralCodes result = GeneralCodes.E_HANDLE;
 
             if (objApplet.AppletItemManagerInstance != null)
             {
@@ -701,10 +701,10 @@ namespace DRAVEVIO.DTM500.Library
                     // Items that got no help info during InitFromDDM have no limits to resolve.
                     if(objHelpInfoForAppletItem == null)
                     {
-                        return GeneralCodes.OK;
+                        return GeneralCodes.S_OK;
                     }
                     //min- and max limits of the current variable are stored within additional objects
-                    if ((objHelpInfoForAppletItem.intCurrentMinIdx == (int)Limit.CURRENT_LIMITED))
+                    if ((objHelpInfoForAppletItem.intCurrentMinIdx == (int)Limit.Limit_MinMax))
                     {
                         // Overwrites the limit kind stored in intCurrentMinIdx with the index of
                         // the min item. From here on it is an item index.
@@ -714,16 +714,16 @@ namespace DRAVEVIO.DTM500.Library
                 }
                 catch (InvalidCastException)
                 {
-                    return GeneralCodes.DDM_INVALID_HANDLE;
+                    return GeneralCodes.E_HANDLE;
                 }
                 catch (NullReferenceException)
                 {
-                    return GeneralCodes.DDM_INVALID_HANDLE;
+                    return GeneralCodes.E_HANDLE;
                 }
                 // Returns OK even when the lookups above failed. Their results are not evaluated.
-                return GeneralCodes.OK;
+                return GeneralCodes.S_OK;
             }
-            return GeneralCodes.DDM_INVALID_HANDLE;
+            return GeneralCodes.E_HANDLE;
         }
 
         internal AppletItemManager AppItemManager
@@ -808,10 +808,10 @@ namespace DRAVEVIO.DTM500.Library
             // A view can be registered when the item is readable, or when the request is for the
             // operational side, or when the shadow is writeable. Otherwise the result is
             // UNDEFINED_ERROR.
-            GeneralCodes result = GeneralCodes.DDM_INVALID_HANDLE;
+            GeneralCodes result = GeneralCodes.E_HANDLE;
 
             // Make sure, the item is readable, writebel (the item could be a dummy entry without value) and the task is consistent.
-            if ((IsReadable(enmDataTypeId, bShadow, false) == GeneralCodes.OK) || !bShadow || (IsWriteable(enmDataTypeId, bShadow, false) == GeneralCodes.OK))
+            if ((IsReadable(enmDataTypeId, bShadow, false) == GeneralCodes.S_OK) || !bShadow || (IsWriteable(enmDataTypeId, bShadow, false) == GeneralCodes.S_OK))
             {
                 if (bShadow)
                 {
@@ -829,7 +829,7 @@ namespace DRAVEVIO.DTM500.Library
             }
             else
             {
-                result = GeneralCodes.UNDEFINED_ERROR;
+                result = GeneralCodes.E_FAIL;
             }
             return result;
         }
@@ -843,7 +843,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns>ID of the command: ID_Op_UnRegisterViewForValue.</returns>
         internal GeneralCodes UnRegisterView(int iView, bool bShadow)
         {
-            GeneralCodes result = GeneralCodes.DDM_INVALID_HANDLE;
+            GeneralCodes result = GeneralCodes.E_HANDLE;
             if (bShadow)
             {
                 // The list is taken out and stored back so that the ref helper can work on the
@@ -867,7 +867,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns>Function result: Actual error or success code.</returns>
         internal GeneralCodes GetViewsToNotify(ref List<ViewEntryData> lstViewEntryData, bool bShadow)
         {
-            GeneralCodes result = GeneralCodes.OK;
+            GeneralCodes result = GeneralCodes.S_OK;
             if (bShadow)
             {
                 // Hands out the list that is stored in the item, not a copy, so changes by the
@@ -906,8 +906,8 @@ namespace DRAVEVIO.DTM500.Library
             // single precision through IsSngNearby.
             try
             {
-                GeneralCodes result = IsWriteable(DataTypeId.DATA_FLOAT_4, bShadow, bOverride);
-                if (result == GeneralCodes.OK)
+                GeneralCodes result = IsWriteable(DataTypeId.DataTypeID_Float, bShadow, bOverride);
+                if (result == GeneralCodes.S_OK)
                 {
                     if (bShadow)
                     {
@@ -920,7 +920,7 @@ namespace DRAVEVIO.DTM500.Library
                     {
                         // Starts with VALUE_LIMITED. Only a match with a set value, a value inside
                         // the limits, or bIgnoreLimits turns it into OK.
-                        result = GeneralCodes.VALUE_LIMITED;
+                        result = GeneralCodes.AIT_E_OUT_OF_RANGE;
                         int intLastArrayIdx = fltArrValues.GetUpperBound(0);
                         // An upper bound of INDICATE_SET_VAL_IDX or more means the array holds set
                         // values. The value is then replaced by the set value it is close to.
@@ -931,7 +931,7 @@ namespace DRAVEVIO.DTM500.Library
                                 if (IsSngNearby(Convert.ToSingle(dblValue), fltArrValues[intLastArrayIdx]))
                                 {
                                     dblValue = fltArrValues[intLastArrayIdx];
-                                    result = GeneralCodes.OK;
+                                    result = GeneralCodes.S_OK;
                                     // Setting the index to 2 ends the loop after the decrement,
                                     // because the loop runs only while the index is above
                                     // FIRST_FLOAT_SET_VAL_IDX.
@@ -943,16 +943,16 @@ namespace DRAVEVIO.DTM500.Library
                         else if (intLastArrayIdx == FLOAT_STEP_VAL_IDX)
                         {
                             float fltLowLimit = 0, fltHighLimit = 0;
-                            GeneralCodes result2 = GeneralCodes.DDM_INVALID_HANDLE;
+                            GeneralCodes result2 = GeneralCodes.E_HANDLE;
                             result2 = objAppletItemManager.GetFloatIntern(objHelpInfoForAppletItem.intCurrentMinIdx, ref fltLowLimit, AccessIdx.VALUE_IDX, false);
                             // If a limit item cannot be read, that side is treated as unbounded by
                             // using the float extreme.
-                            if (result2 != GeneralCodes.OK)
+                            if (result2 != GeneralCodes.S_OK)
                             {
                                 fltLowLimit = float.MinValue;
                             }
                             result2 = objAppletItemManager.GetFloatIntern(objHelpInfoForAppletItem.intCurrentMaxIdx, ref fltHighLimit, AccessIdx.VALUE_IDX, false);
-                            if (result2 != GeneralCodes.OK)
+                            if (result2 != GeneralCodes.S_OK)
                             {
                                 fltHighLimit = float.MaxValue;
                             }
@@ -966,7 +966,7 @@ namespace DRAVEVIO.DTM500.Library
                                 // limits is accepted.
                                 if (fltArrValues[FLOAT_STEP_VAL_IDX] == 0)
                                 {
-                                    result = GeneralCodes.OK;
+                                    result = GeneralCodes.S_OK;
                                 }
                                 else
                                 {
@@ -978,7 +978,7 @@ namespace DRAVEVIO.DTM500.Library
                                     {
                                         dblValue = (Math.Round(dblStep) * fltArrValues[FLOAT_STEP_VAL_IDX]) + fltLowLimit;
                                     }
-                                    result = GeneralCodes.OK;
+                                    result = GeneralCodes.S_OK;
                                 }
                             }
                             else
@@ -989,12 +989,12 @@ namespace DRAVEVIO.DTM500.Library
                                 if (IsSngNearby(fltValue, fltLowLimit))
                                 {
                                     dblValue = fltLowLimit;
-                                    result = GeneralCodes.OK;
+                                    result = GeneralCodes.S_OK;
                                 }
                                 else if (IsSngNearby(fltValue, fltHighLimit))
                                 {
                                     dblValue = fltHighLimit;
-                                    result = GeneralCodes.OK;
+                                    result = GeneralCodes.S_OK;
                                 }
                             }
                         }
@@ -1002,17 +1002,17 @@ namespace DRAVEVIO.DTM500.Library
                         {
                             // Without set values and without a current limit there is nothing to
                             // check.
-                            result = GeneralCodes.OK;
+                            result = GeneralCodes.S_OK;
                         }
 
                         // bIgnoreLimits accepts the value, but any snapping to a set value, step
                         // or limit done above still applies.
                         if (bIgnoreLimits)
                         {
-                            result = GeneralCodes.OK;
+                            result = GeneralCodes.S_OK;
                         }
 
-                        if (result == GeneralCodes.OK) // Check for newly received value which is different from the last one.
+                        if (result == GeneralCodes.S_OK) // Check for newly received value which is different from the last one.
                         {
                             // The previous slot is updated on every accepted write, even when the
                             // value is unchanged.
@@ -1031,23 +1031,23 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (NullReferenceException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (InvalidCastException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (ArgumentOutOfRangeException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (ArgumentException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (OverflowException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
         }
 
@@ -1071,8 +1071,8 @@ namespace DRAVEVIO.DTM500.Library
         {
             try
             {
-                GeneralCodes result = IsWriteable(DataTypeId.DATA_FLOAT_8, bShadow, bOverride);
-                if (result == GeneralCodes.OK)
+                GeneralCodes result = IsWriteable(DataTypeId.DataTypeId_Double, bShadow, bOverride);
+                if (result == GeneralCodes.S_OK)
                 {
                     if (bShadow)
                     {
@@ -1081,7 +1081,7 @@ namespace DRAVEVIO.DTM500.Library
                     }
                     else
                     {
-                        result = GeneralCodes.VALUE_LIMITED;
+                        result = GeneralCodes.AIT_E_OUT_OF_RANGE;
                         int intLastArrayIdx = dblArrValues.GetUpperBound(0);
                         // Same set-value, step and limit rules as PutFloat, applied to the double
                         // array. The closeness tests still compare in single precision.
@@ -1092,7 +1092,7 @@ namespace DRAVEVIO.DTM500.Library
                                 if (IsSngNearby(Convert.ToSingle(dblValue), dblArrValues[intLastArrayIdx]))
                                 {
                                     dblValue = dblArrValues[intLastArrayIdx];
-                                    result = GeneralCodes.OK;
+                                    result = GeneralCodes.S_OK;
                                     // Ends the loop after the decrement, as in PutFloat.
                                     intLastArrayIdx = 2;
                                 }
@@ -1102,16 +1102,16 @@ namespace DRAVEVIO.DTM500.Library
                         else if (intLastArrayIdx == FLOAT_STEP_VAL_IDX)
                         {
                             double dblLowLimit = 0, dblHighLimit = 0;
-                            GeneralCodes result2 = GeneralCodes.DDM_INVALID_HANDLE;
+                            GeneralCodes result2 = GeneralCodes.E_HANDLE;
                             result2 = objAppletItemManager.GetDoubleIntern(objHelpInfoForAppletItem.intCurrentMinIdx, ref dblLowLimit, AccessIdx.VALUE_IDX, false);
-                            if (result2 != GeneralCodes.OK)
+                            if (result2 != GeneralCodes.S_OK)
                             {
                                 // Missing limit items make that side unbounded, using the double
                                 // extreme.
                                 dblLowLimit = double.MinValue;
                             }
                             result2 = objAppletItemManager.GetDoubleIntern(objHelpInfoForAppletItem.intCurrentMaxIdx, ref dblHighLimit, AccessIdx.VALUE_IDX, false);
-                            if (result2 != GeneralCodes.OK)
+                            if (result2 != GeneralCodes.S_OK)
                             {
                                 dblHighLimit = double.MaxValue;
                             }
@@ -1120,7 +1120,7 @@ namespace DRAVEVIO.DTM500.Library
                             {
                                 if (dblArrValues[FLOAT_STEP_VAL_IDX] == 0)
                                 {
-                                    result = GeneralCodes.OK;
+                                    result = GeneralCodes.S_OK;
                                 }
                                 else
                                 {
@@ -1134,7 +1134,7 @@ namespace DRAVEVIO.DTM500.Library
                                     {
                                         dblValue = (Math.Round(dblStep) * dblArrValues[FLOAT_STEP_VAL_IDX]) + dblLowLimit;
                                     }
-                                    result = GeneralCodes.OK;
+                                    result = GeneralCodes.S_OK;
                                 }
                             }
                             else
@@ -1144,26 +1144,26 @@ namespace DRAVEVIO.DTM500.Library
                                 if (IsSngNearby(Convert.ToSingle(dblValue), dblLowLimit))
                                 {
                                     dblValue = dblLowLimit;
-                                    result = GeneralCodes.OK;
+                                    result = GeneralCodes.S_OK;
                                 }
                                 else if (IsSngNearby(Convert.ToSingle(dblValue), dblHighLimit))
                                 {
                                     dblValue = dblHighLimit;
-                                    result = GeneralCodes.OK;
+                                    result = GeneralCodes.S_OK;
                                 }
                             }
                         }
                         else
                         {
-                            result = GeneralCodes.OK;
+                            result = GeneralCodes.S_OK;
                         }
 
                         if (bIgnoreLimits)
                         {
-                            result = GeneralCodes.OK;
+                            result = GeneralCodes.S_OK;
                         }
 
-                        if (result == GeneralCodes.OK) // Check for newly received value which is different from the last one.
+                        if (result == GeneralCodes.S_OK) // Check for newly received value which is different from the last one.
                         {
                             dblArrValues[1] = dblArrValues[2]; // Store the old operational value
                             if (dblArrValues[2] != dblValue)
@@ -1178,23 +1178,23 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (NullReferenceException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (InvalidCastException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (ArgumentOutOfRangeException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (ArgumentException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (OverflowException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
         }
 
@@ -1219,12 +1219,12 @@ namespace DRAVEVIO.DTM500.Library
                 // The writeable result is checked only after the null and NUL handling below. A
                 // null value therefore returns ILLEGAL_ARGUMENT even when the item is not
                 // writeable.
-                GeneralCodes result = IsWriteable(DataTypeId.DATA_STRING, bShadow, bOverride);
+                GeneralCodes result = IsWriteable(DataTypeId.DataTypeId_String, bShadow, bOverride);
                 // A case-insensitive compare with null returns 0 only for a null string. This
                 // rejects a null value before IndexOf would throw.
                 if (0 == string.Compare(sValue, null, true, objAppletItemManager.objCulture))
                 {
-                    return GeneralCodes.ILLEGAL_ARGUMENT;
+                    return GeneralCodes.E_INVALIDARG;
                 }
                 // Cuts the text at the first NUL character. A NUL at position 0 gives index 0 and
                 // is not cut here.
@@ -1234,7 +1234,7 @@ namespace DRAVEVIO.DTM500.Library
                     sValue = sValue.Substring(0, intCounter);
                 }
 
-                if (result == GeneralCodes.OK)
+                if (result == GeneralCodes.S_OK)
                 {
                     // Convert the string to a fixed ascii string with padding.
                     intCounter = sValue.Length;
@@ -1268,7 +1268,7 @@ namespace DRAVEVIO.DTM500.Library
                     }
                     else
                     {
-                        result = GeneralCodes.VALUE_OUT_OF_RANGE;
+                        result = GeneralCodes.AIT_E_INVALID_DATA_SIZE;
                     }
                 }
 
@@ -1276,7 +1276,7 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (InvalidCastException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
         }
 
@@ -1300,10 +1300,10 @@ namespace DRAVEVIO.DTM500.Library
         {
             int intCounter;
             bool diff = false;
-            GeneralCodes result = IsWriteable(DataTypeId.DATA_UNSIGNED, bShadow, bOverride);
+            GeneralCodes result = IsWriteable(DataTypeId.DataTypeId_Octets, bShadow, bOverride);
             try
             {
-                if (result == GeneralCodes.OK)
+                if (result == GeneralCodes.S_OK)
                 {
                     // A null array throws a NullReferenceException here, which none of the catches
                     // below handles.
@@ -1356,7 +1356,7 @@ namespace DRAVEVIO.DTM500.Library
                         //Update the states.
                         if (bShadow)
                         {
-                            if (result == GeneralCodes.OK)
+                            if (result == GeneralCodes.S_OK)
                             {
                                 intStates = (intStates | 0x02) & ~0x01; // Mark as not yet committed and define that the states are mutually different.
                             }
@@ -1384,18 +1384,18 @@ namespace DRAVEVIO.DTM500.Library
                     }
                     else
                     {
-                        result = GeneralCodes.VALUE_OUT_OF_RANGE;
+                        result = GeneralCodes.AIT_E_INVALID_DATA_SIZE;
                     }
                 }
             }
 
             catch (IndexOutOfRangeException)
             {
-                result = GeneralCodes.ILLEGAL_OPERATION;
+                result = GeneralCodes.E_FAIL;
             }
             catch (InvalidCastException)
             {
-                result = GeneralCodes.ILLEGAL_OPERATION;
+                result = GeneralCodes.E_FAIL;
             }
 
             return result;
@@ -1417,8 +1417,8 @@ namespace DRAVEVIO.DTM500.Library
         /// </returns>
         internal GeneralCodes PutBoolean(bool bValue, bool bShadow, bool bOverride)
         {
-            GeneralCodes result = IsWriteable(DataTypeId.DATA_BOOLEAN, bShadow, bOverride);
-            if (result == GeneralCodes.OK)
+            GeneralCodes result = IsWriteable(DataTypeId.DataTypeId_Boolean, bShadow, bOverride);
+            if (result == GeneralCodes.S_OK)
             {
                 if (bShadow)
                 {
@@ -1457,10 +1457,10 @@ namespace DRAVEVIO.DTM500.Library
             int intLengthSrc;
             int intUpperArrayIdx = 0;
             bool diff = false;
-            GeneralCodes result = IsWriteable(DataTypeId.DATA_FIXED_ASCII, bShadow, bOverride);
+            GeneralCodes result = IsWriteable(DataTypeId.DataTypeId_PCA, bShadow, bOverride);
             try
             {
-                if (result == GeneralCodes.OK)
+                if (result == GeneralCodes.S_OK)
                 {
                     // Compares upper bounds, not lengths. Equal bounds mean the packed input has
                     // exactly the stored size.
@@ -1515,13 +1515,13 @@ namespace DRAVEVIO.DTM500.Library
                     else
                     {
                         // Inputs longer than the stored row are rejected.
-                        result = GeneralCodes.VALUE_OUT_OF_RANGE;
+                        result = GeneralCodes.AIT_E_INVALID_DATA_SIZE;
                     }
 
                     if (bShadow)
                     {
                         // A shadow write here sets 0x02 but leaves 0x01 as it is.
-                        if (result == GeneralCodes.OK)
+                        if (result == GeneralCodes.S_OK)
                         {
                             intStates = intStates | 0x02;
                         }
@@ -1547,11 +1547,11 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (InvalidCastException)
             {
-                result = GeneralCodes.HANDLE_NOT_FOUND;
+                result = GeneralCodes.E_HANDLE;
             }
             catch (IndexOutOfRangeException)
             {
-                result = GeneralCodes.HANDLE_NOT_FOUND;
+                result = GeneralCodes.E_HANDLE;
             }
 
             return result;
@@ -1575,10 +1575,10 @@ namespace DRAVEVIO.DTM500.Library
         /// </returns>
         internal GeneralCodes PutHartDate(byte[] bytArr, bool bShadow, bool bOverride, bool bCommit)
         {
-            GeneralCodes result = IsWriteable(DataTypeId.DATA_HART_DATE_4, bShadow, bOverride);
+            GeneralCodes result = IsWriteable(DataTypeId.DataTypeId_HartDate, bShadow, bOverride);
             try
             {
-                if (result == GeneralCodes.OK)
+                if (result == GeneralCodes.S_OK)
                 {
                     // Only a three-octet date is accepted. Other sizes give NONE_SPECIFIED.
                     if (3 == bytArr.Length)
@@ -1624,27 +1624,27 @@ namespace DRAVEVIO.DTM500.Library
                                 {
                                     intStates &= ~0x1C; // Mark as differing from the shadow and as written to op side.
                                 }
-                                result = GeneralCodes.OK;
+                                result = GeneralCodes.S_OK;
                             }
                             else
                             {
-                                result = GeneralCodes.ILLEGAL_ARGUMENT;
+                                result = GeneralCodes.E_INVALIDARG;
                             }
                         }
                     }
                     else
                     {
-                        result = GeneralCodes.NONE_SPECIFIED;
+                        result = GeneralCodes.AIT_E_INVALID_DATA_SIZE;
                     }
                 }
             }
             catch (IndexOutOfRangeException)
             {
-                result = GeneralCodes.HANDLE_NOT_FOUND;
+                result = GeneralCodes.E_HANDLE;
             }
             catch (InvalidCastException)
             {
-                result = GeneralCodes.HANDLE_NOT_FOUND;
+                result = GeneralCodes.E_HANDLE;
             }
 
             return result;
@@ -1674,8 +1674,8 @@ namespace DRAVEVIO.DTM500.Library
             {
                 // This type is checked against DATA_INTEGER_2. The value arrays for it are the int
                 // arrays.
-                GeneralCodes result = IsWriteable(DataTypeId.DATA_INTEGER_2, bShadow, bOverride);
-                if (result == GeneralCodes.OK)
+                GeneralCodes result = IsWriteable(DataTypeId.DataTypeId_UInt, bShadow, bOverride);
+                if (result == GeneralCodes.S_OK)
                 {
                     if (bShadow)
                     {
@@ -1691,7 +1691,7 @@ namespace DRAVEVIO.DTM500.Library
                             result = CheckLimitsForInt(iValue);
                         }
 
-                        if (result == GeneralCodes.OK) // Check for newly received value which is different from the last one.
+                        if (result == GeneralCodes.S_OK) // Check for newly received value which is different from the last one.
                         {
                             // As with the other types, the previous slot is updated on every
                             // accepted write.
@@ -1708,23 +1708,23 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (IndexOutOfRangeException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (InvalidCastException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (ArgumentException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (FormatException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (OverflowException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
         }
 
@@ -1750,8 +1750,8 @@ namespace DRAVEVIO.DTM500.Library
         {
             try
             {
-                GeneralCodes result = IsWriteable(DataTypeId.DATA_INTEGER_1, bShadow, bOverride);
-                if (result == GeneralCodes.OK)
+                GeneralCodes result = IsWriteable(DataTypeId.DataTypeId_Int, bShadow, bOverride);
+                if (result == GeneralCodes.S_OK)
                 {
                     if (bShadow)
                     {
@@ -1767,7 +1767,7 @@ namespace DRAVEVIO.DTM500.Library
                             result = CheckLimitsForShort(iValue);
                         }
 
-                        if (result == GeneralCodes.OK) // Check for newly received value which is different from the last one.
+                        if (result == GeneralCodes.S_OK) // Check for newly received value which is different from the last one.
                         {
                             shortArrValues[1] = shortArrValues[2]; // Store the old operational value
                             if (shortArrValues[2] != iValue)
@@ -1783,23 +1783,23 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (IndexOutOfRangeException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (InvalidCastException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (ArgumentException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (FormatException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (OverflowException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
         }
 
@@ -1812,11 +1812,11 @@ namespace DRAVEVIO.DTM500.Library
             try
             {
                 uint uintData;
-                GeneralCodes result = IsWriteable(DataTypeId.DATA_INTEGER_4, bShadow, bOverride);
-                if (result == GeneralCodes.OK)
+                GeneralCodes result = IsWriteable(DataTypeId.DataTypeId_BCD, bShadow, bOverride);
+                if (result == GeneralCodes.S_OK)
                 {
                     result = DTGHelper.DTGHelper.ConvertBcdToUInt(iValue, out uintData);
-                    if (result == GeneralCodes.OK)
+                    if (result == GeneralCodes.S_OK)
                     {
                         if (bShadow)
                         {
@@ -1832,7 +1832,7 @@ namespace DRAVEVIO.DTM500.Library
                                 result = CheckLimitsForUInt(iValue);
                             }
 
-                            if (result == GeneralCodes.OK) // Check for newly received value which is different from the last one.
+                            if (result == GeneralCodes.S_OK) // Check for newly received value which is different from the last one.
                             {
                                 uintArrValues[1] = uintArrValues[2]; // Store the old operational value
                                 if (uintArrValues[2] != iValue)
@@ -1849,23 +1849,23 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (IndexOutOfRangeException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (InvalidCastException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (ArgumentException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (FormatException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (OverflowException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
         }
 
@@ -1891,7 +1891,7 @@ namespace DRAVEVIO.DTM500.Library
             string sData = "";
             int intCounter;
             byte[] bytArr = new byte[0];
-            GeneralCodes result = GeneralCodes.DDM_INVALID_HANDLE;
+            GeneralCodes result = GeneralCodes.E_HANDLE;
             double dblReal, dblData;
             uint uintBCDData, uintAsciiData;
 
@@ -1899,7 +1899,7 @@ namespace DRAVEVIO.DTM500.Library
             {
                 switch (enmDataTypeId)
                 {
-                    case DataTypeId.DATA_FLOAT_4:
+                    case DataTypeId.DataTypeID_Float:
                         // Database text is always in US format. Text for display uses the
                         // manager's culture and any number style.
                         if (bDataBase)
@@ -1919,11 +1919,11 @@ namespace DRAVEVIO.DTM500.Library
                             {
                                 // Text that cannot be parsed in the display culture returns
                                 // WRONG_DATATYPE rather than an exception code.
-                                result = GeneralCodes.WRONG_DATATYPE;
+                                result = GeneralCodes.AIT_E_INVALID_TYPE;
                             }
                         }
                         break;
-                    case DataTypeId.DATA_FLOAT_8:
+                    case DataTypeId.DataTypeId_Double:
                         if (bDataBase)
                         {
                             dblReal = Double.Parse(sValue, objUsCulture);
@@ -1937,18 +1937,18 @@ namespace DRAVEVIO.DTM500.Library
                             }
                             else
                             {
-                                result = GeneralCodes.WRONG_DATATYPE;
+                                result = GeneralCodes.AIT_E_INVALID_TYPE;
                             }
                         }
                         break;
 
-                    case DataTypeId.DATA_STRING:
+                    case DataTypeId.DataTypeId_String:
                         if (bDataBase)
                         {
                             // Database text for strings is first converted by
                             // ConvertAsciiToStringIntern. Display text is written as it is.
                             result = DTGHelper.DTGHelper.ConvertAsciiToStringIntern(sValue, ref sData);
-                            if (result == GeneralCodes.OK)
+                            if (result == GeneralCodes.S_OK)
                             {
                                 result = PutString(sData, bShadow, bIntern);
                             }
@@ -1959,18 +1959,18 @@ namespace DRAVEVIO.DTM500.Library
                         }
                         break;
 
-                    case DataTypeId.DATA_INTEGER_1:
+                    case DataTypeId.DataTypeId_Int:
                         result = DTGHelper.DTGHelper.ConvertStringToLong(sValue, objAppletItemManager.objCulture, ref intData);
-                        if (result == GeneralCodes.OK)
+                        if (result == GeneralCodes.S_OK)
                         {
                             result = PutInt((short)intData, bShadow, bIntern, bIgnoreLimits);
                         }
                         break;
 
-                    case DataTypeId.DATA_INTEGER_2:
+                    case DataTypeId.DataTypeId_UInt:
                         // Hex-formatted items parse the text as base 16. For example "ff" gives
                         // 255.
-                        if (enmFormatId == FormatId.FT_HEX)
+                        if (enmFormatId == FormatId.FormatID_Hex)
                         {
                             intData = Convert.ToInt32(sValue, 16);
                             result = PutUInt(intData, bShadow, bIntern, bIgnoreLimits);
@@ -1986,7 +1986,7 @@ namespace DRAVEVIO.DTM500.Library
                             else
                             {
                                 result = DTGHelper.DTGHelper.ConvertStringToLong(sValue, objAppletItemManager.objCulture, ref intData);
-                                if (result == GeneralCodes.OK)
+                                if (result == GeneralCodes.S_OK)
                                 {
                                     result = PutUInt(intData, bShadow, bIntern, bIgnoreLimits);
                                 }
@@ -1994,7 +1994,7 @@ namespace DRAVEVIO.DTM500.Library
                         }
                         break;
 
-                    case DataTypeId.DATA_INTEGER_4:
+                    case DataTypeId.DataTypeId_BCD:
                         uintBCDData = 0;
                         uintAsciiData = 0;
                         // The text is decimal. It is converted to BCD before being written, so
@@ -2003,14 +2003,14 @@ namespace DRAVEVIO.DTM500.Library
                         if (UInt32.TryParse(sValue, out uintBCDData))
                         {
                             result = DTGHelper.DTGHelper.ConvertUIntToBcd(uintBCDData, out uintAsciiData);
-                            if (result == GeneralCodes.OK)
+                            if (result == GeneralCodes.S_OK)
                             {
                                 result = PutBCD(uintAsciiData, bShadow, bIntern, bIgnoreLimits);
                             }
                         }
                         break;
 
-                    case DataTypeId.DATA_FIXED_ASCII:
+                    case DataTypeId.DataTypeId_PCA:
                         // The whole text is packed. PutPCA rejects it if the packed result is
                         // longer than the stored row, and pads it if it is shorter.
                         bytArr = DTGHelper.DTGHelper.ConvertStringToPCA(sValue);
@@ -2018,7 +2018,7 @@ namespace DRAVEVIO.DTM500.Library
                         result = PutPCA(bytArr, bShadow, bIntern, false);
                         break;
 
-                    case DataTypeId.DATA_HART_DATE_4:
+                    case DataTypeId.DataTypeId_HartDate:
                         bytArr = new byte[3];
                         if (bDataBase)
                         {
@@ -2032,7 +2032,7 @@ namespace DRAVEVIO.DTM500.Library
 
                             if (arrSplittedText.Length != 3)
                             {
-                                return GeneralCodes.HANDLE_NOT_FOUND;
+                                return GeneralCodes.E_HANDLE;
                             }
 
                             try
@@ -2061,23 +2061,23 @@ namespace DRAVEVIO.DTM500.Library
                             }
                             catch (ArgumentNullException)
                             {
-                                return GeneralCodes.HANDLE_NOT_FOUND;
+                                return GeneralCodes.E_HANDLE;
                             }
                             catch (FormatException)
                             {
-                                return GeneralCodes.HANDLE_NOT_FOUND;
+                                return GeneralCodes.E_HANDLE;
                             }
                             catch (OverflowException)
                             {
-                                return GeneralCodes.HANDLE_NOT_FOUND;
+                                return GeneralCodes.E_HANDLE;
                             }
                             catch (ArgumentOutOfRangeException)
                             {
-                                return GeneralCodes.HANDLE_NOT_FOUND;
+                                return GeneralCodes.E_HANDLE;
                             }
                             catch (ArgumentException)
                             {
-                                return GeneralCodes.HANDLE_NOT_FOUND;
+                                return GeneralCodes.E_HANDLE;
                             }
                         }
                         else
@@ -2094,14 +2094,14 @@ namespace DRAVEVIO.DTM500.Library
                         }
                         break;
 
-                    case DataTypeId.DATA_BOOLEAN:
+                    case DataTypeId.DataTypeId_Boolean:
                         // Convert.ToBoolean accepts only "True" or "False", in any case. Other
                         // text throws a FormatException, which returns DDM_INVALID_HANDLE.
                         result = PutBoolean(Convert.ToBoolean(sValue, objAppletItemManager.objCulture), bShadow, bIntern);
                         break;
 
-                    case DataTypeId.DATA_UNSIGNED:
-                        if (enmFormatId == FormatId.FT_ASCII)
+                    case DataTypeId.DataTypeId_Octets:
+                        if (enmFormatId == FormatId.FormatID_String)
                         {
                             if (bDataBase)
                             {
@@ -2114,7 +2114,7 @@ namespace DRAVEVIO.DTM500.Library
                             {
                                 bytArr = Encoding.ASCII.GetBytes(sValue);
                             }
-                            result = GeneralCodes.OK;
+                            result = GeneralCodes.S_OK;
                         }
                         else
                         {
@@ -2127,56 +2127,56 @@ namespace DRAVEVIO.DTM500.Library
                             foreach (string strVal in arrSubStr)
                             {
                                 result = DTGHelper.DTGHelper.ConvertStringToLong(strVal, ref intData);
-                                if ((result == GeneralCodes.OK) && (intData < 256) && (intData >= 0))
+                                if ((result == GeneralCodes.S_OK) && (intData < 256) && (intData >= 0))
                                 {
                                     bytArr[intCounter++] = Convert.ToByte(intData);
                                 }
                                 else
                                 {
                                     sValue = string.Empty;
-                                    result = GeneralCodes.HANDLE_NOT_FOUND;
+                                    result = GeneralCodes.E_HANDLE;
                                     break;
                                 }
                             }//end foreach
 
                             // Trims the array to the number of tokens actually converted.
-                            if (result == GeneralCodes.OK)
+                            if (result == GeneralCodes.S_OK)
                             {
                                 byte[] tmp = (byte[])bytArr.Clone();
                                 bytArr = new byte[intCounter];
                                 tmp.CopyTo(bytArr, 0);
                             }
                         }
-                        if (result == GeneralCodes.OK)
+                        if (result == GeneralCodes.S_OK)
                         {
                             result = PutOctets(bytArr, bShadow, bIntern, false);
                         }
                         break;
 
                     default:
-                        result = GeneralCodes.WRONG_DATATYPE;
+                        result = GeneralCodes.AIT_E_INVALID_TYPE;
                         break;
                 }
             }
             catch (IndexOutOfRangeException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (InvalidCastException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (ArgumentException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (FormatException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (OverflowException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             return result;
         }
@@ -2192,7 +2192,7 @@ namespace DRAVEVIO.DTM500.Library
         /// </returns>
         internal GeneralCodes GetValueAsString(ref string sValue, AccessIdx enmIdx, bool bDataBase)
         {
-            GeneralCodes result = GeneralCodes.DDM_INVALID_HANDLE;
+            GeneralCodes result = GeneralCodes.E_HANDLE;
             int intCounter, intData;
             string strValue;
             bool blnData;
@@ -2213,16 +2213,16 @@ namespace DRAVEVIO.DTM500.Library
                 // manager's culture and, for FT_USERFORMAT, the stored format string.
                 switch (enmDataTypeId)
                 {
-                    case DataTypeId.DATA_FLOAT_4:
+                    case DataTypeId.DataTypeID_Float:
                         dblReal = 0;
                         result = GetFloat(ref dblReal, enmIdx, false);
-                        if (result == GeneralCodes.OK)
+                        if (result == GeneralCodes.S_OK)
                         {
                             if (bDataBase)
                             {
                                 sValue = dblReal.ToString(objUsCulture);
                             }
-                            else if (enmFormatId == FormatId.FT_USERFORMAT)
+                            else if (enmFormatId == FormatId.FormatId_VB)
                             {
                                 sValue = dblReal.ToString(objHelpInfoForAppletItem.strFormatData, objAppletItemManager.objCulture);
                             }
@@ -2233,16 +2233,16 @@ namespace DRAVEVIO.DTM500.Library
                         }
                         break;
 
-                    case DataTypeId.DATA_FLOAT_8:
+                    case DataTypeId.DataTypeId_Double:
                         dblReal = 0;
                         result = GetDouble(ref dblReal, enmIdx, false);
-                        if (result == GeneralCodes.OK)
+                        if (result == GeneralCodes.S_OK)
                         {
                             if (bDataBase)
                             {
                                 sValue = dblReal.ToString(objUsCulture);
                             }
-                            else if (enmFormatId == FormatId.FT_USERFORMAT)
+                            else if (enmFormatId == FormatId.FormatId_VB)
                             {
                                 sValue = dblReal.ToString(objHelpInfoForAppletItem.strFormatData, objAppletItemManager.objCulture);
                             }
@@ -2253,15 +2253,15 @@ namespace DRAVEVIO.DTM500.Library
                         }
                         break;
 
-                    case DataTypeId.DATA_STRING:
+                    case DataTypeId.DataTypeId_String:
                         result = GetString(ref strValue, enmIdx, false);
-                        if (result == GeneralCodes.OK)
+                        if (result == GeneralCodes.S_OK)
                         {
                             if (bDataBase)
                             {
                                 result = DTGHelper.DTGHelper.ConvertStringToAsciiIntern(strValue, ref sValue);
                             }
-                            else if (enmFormatId == FormatId.FT_USERFORMAT)
+                            else if (enmFormatId == FormatId.FormatId_VB)
                             {
                                 sValue = strValue.ToString();
                             }
@@ -2272,14 +2272,14 @@ namespace DRAVEVIO.DTM500.Library
                         }
                         break;
 
-                    case DataTypeId.DATA_INTEGER_1:
+                    case DataTypeId.DataTypeId_Int:
                         dispReal = 0;
                         result = GetInt(ref dispReal, enmIdx, false);
-                        if (result == GeneralCodes.OK)
+                        if (result == GeneralCodes.S_OK)
                         {
                             switch (enmFormatId)
                             {
-                                case FormatId.FT_BINARY:
+                                case FormatId.FormatID_Bin:
                                     // Binary output gets the "0b" prefix only for values other
                                     // than 0 and 1. Those two are written as plain digits.
                                     if ((dispReal & 0xFFFFFFFE) > 0)
@@ -2292,12 +2292,12 @@ namespace DRAVEVIO.DTM500.Library
                                     }
                                     break;
 
-                                case FormatId.FT_HEX:
+                                case FormatId.FormatID_Hex:
                                     // Hex output has no prefix and uses lowercase digits.
                                     sValue = Convert.ToString(dispReal, 16);
                                     break;
 
-                                case FormatId.FT_USERFORMAT:
+                                case FormatId.FormatId_VB:
                                     if (bDataBase)
                                     {
                                         sValue = dispReal.ToString(objAppletItemManager.objCulture);
@@ -2315,13 +2315,13 @@ namespace DRAVEVIO.DTM500.Library
                         }
                         break;
 
-                    case DataTypeId.DATA_INTEGER_2:
+                    case DataTypeId.DataTypeId_UInt:
                         result = GetUInt(ref intData, enmIdx, false);
-                        if (result == GeneralCodes.OK)
+                        if (result == GeneralCodes.S_OK)
                         {
                             switch (enmFormatId)
                             {
-                                case FormatId.FT_BINARY:
+                                case FormatId.FormatID_Bin:
                                     if ((intData & 0xFFFFFFFE) > 0)
                                     {
                                         sValue = "0b" + DTGHelper.DTGHelper.FncLongToBinString(intData);
@@ -2332,11 +2332,11 @@ namespace DRAVEVIO.DTM500.Library
                                     }
                                     break;
 
-                                case FormatId.FT_HEX:
+                                case FormatId.FormatID_Hex:
                                     sValue = Convert.ToString(intData, 16);
                                     break;
 
-                                case FormatId.FT_USERFORMAT:
+                                case FormatId.FormatId_VB:
                                     if (bDataBase)
                                     {
                                         sValue = intData.ToString(objAppletItemManager.objCulture);
@@ -2354,47 +2354,47 @@ namespace DRAVEVIO.DTM500.Library
                         }
                         break;
 
-                    case DataTypeId.DATA_INTEGER_4:
+                    case DataTypeId.DataTypeId_BCD:
                         uintUnsigned = 0;
                         uintAsciiData = 0;
                         result = GetBCD(ref uintUnsigned, enmIdx, false);
-                        if (result == GeneralCodes.OK)
+                        if (result == GeneralCodes.S_OK)
                         {
                             // The slot holds a BCD code. It is decoded before it is shown as a
                             // decimal number.
                             result = DTGHelper.DTGHelper.ConvertBcdToUInt(uintUnsigned, out uintAsciiData);
-                            if (result == GeneralCodes.OK)
+                            if (result == GeneralCodes.S_OK)
                             {
                                 sValue = uintAsciiData.ToString(objAppletItemManager.objCulture);
                             }
                         }
                         break;
 
-                    case DataTypeId.DATA_FIXED_ASCII:
+                    case DataTypeId.DataTypeId_PCA:
                         result = GetPCA(ref bytArr, enmIdx, false);
-                        if (result == GeneralCodes.OK)
+                        if (result == GeneralCodes.S_OK)
                         {
                             sValue = DTGHelper.DTGHelper.ConvertPCAToString(bytArr);
                         }
                         break;
 
-                    case DataTypeId.DATA_HART_DATE_4:
+                    case DataTypeId.DataTypeId_HartDate:
                         result = GetHartDate(ref bytArr, enmIdx, false);
-                        if (result == GeneralCodes.OK)
+                        if (result == GeneralCodes.S_OK)
                         {
                             sValue = DTGHelper.DTGHelper.HartDateToBasicDate(bytArr, bDataBase, objAppletItemManager.objCulture);
                         }
                         break;
 
-                    case DataTypeId.DATA_BOOLEAN:
+                    case DataTypeId.DataTypeId_Boolean:
                         result = GetBoolean(ref blnData, enmIdx, false);
-                        if (result == GeneralCodes.OK)
+                        if (result == GeneralCodes.S_OK)
                         {
                             if (bDataBase)
                             {
                                 sValue = blnData.ToString(objAppletItemManager.objCulture);
                             }
-                            else if (enmFormatId == FormatId.FT_USERFORMAT)
+                            else if (enmFormatId == FormatId.FormatId_VB)
                             {
                                 sValue = blnData.ToString(objAppletItemManager.objCulture);
                             }
@@ -2405,13 +2405,13 @@ namespace DRAVEVIO.DTM500.Library
                         }
                         break;
 
-                    case DataTypeId.DATA_UNSIGNED:
+                    case DataTypeId.DataTypeId_Octets:
                         result = GetOctets(ref bytArr, enmIdx, false);
-                        if (result == GeneralCodes.OK)
+                        if (result == GeneralCodes.S_OK)
                         {
                             switch (enmFormatId)
                             {
-                                case FormatId.FT_BINARY:
+                                case FormatId.FormatID_Bin:
                                     intCounter = 0;
                                     while (intCounter < bytArr.Length)
                                     {
@@ -2431,7 +2431,7 @@ namespace DRAVEVIO.DTM500.Library
                                     }
                                     sValue = sValue.TrimEnd();
                                     break;
-                                case FormatId.FT_HEX:
+                                case FormatId.FormatID_Hex:
                                     intCounter = 0;
                                     while (intCounter < bytArr.Length)
                                     {
@@ -2451,7 +2451,7 @@ namespace DRAVEVIO.DTM500.Library
                                     }
                                     sValue = sValue.TrimEnd();
                                     break;
-                                case FormatId.FT_DECIMAL:
+                                case FormatId.FormatID_Dec:
                                     intCounter = 0;
                                     while (intCounter < bytArr.Length)
                                     {
@@ -2460,7 +2460,7 @@ namespace DRAVEVIO.DTM500.Library
                                     }
                                     sValue = sValue.TrimEnd();
                                     break;
-                                case FormatId.FT_ASCII:
+                                case FormatId.FormatID_String:
                                     if (bDataBase)
                                     {
                                         result = DTGHelper.DTGHelper.ConvertOctetsToAsciiIntern(bytArr, ref sValue);
@@ -2484,29 +2484,29 @@ namespace DRAVEVIO.DTM500.Library
                         break;
 
                     default:
-                        result = GeneralCodes.DDM_INVALID_HANDLE;
+                        result = GeneralCodes.E_HANDLE;
                         break;
                 }
             }
             catch (IndexOutOfRangeException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (InvalidCastException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (ArgumentException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (FormatException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (OverflowException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             return result;
         }
@@ -2524,13 +2524,13 @@ namespace DRAVEVIO.DTM500.Library
         /// </returns>
         internal GeneralCodes GetHartDate(ref byte[] bytAr, AccessIdx enmIndex, bool bOverride)
         {
-            GeneralCodes result = GeneralCodes.DDM_INVALID_HANDLE;
+            GeneralCodes result = GeneralCodes.E_HANDLE;
             try
             {
                 // Slot 0 is the shadow. All other slots are checked with the rules for the
                 // operational side.
-                result = IsReadable(DataTypeId.DATA_HART_DATE_4, (enmIndex == 0), bOverride);
-                if (result == GeneralCodes.OK)
+                result = IsReadable(DataTypeId.DataTypeId_HartDate, (enmIndex == 0), bOverride);
+                if (result == GeneralCodes.S_OK)
                 {
                     bytAr = new byte[3];
                     // The slot index selects the row: 0 shadow, 1 previous, 2 operational, 3
@@ -2543,7 +2543,7 @@ namespace DRAVEVIO.DTM500.Library
             catch (IndexOutOfRangeException)
             {
                 bytAr = new byte[3];
-                result = GeneralCodes.DDM_INVALID_HANDLE;
+                result = GeneralCodes.E_HANDLE;
             }
             return result;
         }
@@ -2563,8 +2563,8 @@ namespace DRAVEVIO.DTM500.Library
         {
             try
             {
-                GeneralCodes status = IsReadable(DataTypeId.DATA_INTEGER_2, (Idx == 0), bOverride);
-                if (status == GeneralCodes.OK)
+                GeneralCodes status = IsReadable(DataTypeId.DataTypeId_UInt, (Idx == 0), bOverride);
+                if (status == GeneralCodes.S_OK)
                 {
                     dblValue = intArrValues[(int)Idx];
                 }
@@ -2573,23 +2573,23 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (InvalidCastException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (ArgumentException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (FormatException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (OverflowException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (IndexOutOfRangeException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
         }
 
@@ -2608,14 +2608,14 @@ namespace DRAVEVIO.DTM500.Library
         {
             // Readability is checked outside the try block. Only the copy below can fall into the
             // catches.
-            GeneralCodes status = IsReadable(DataTypeId.DATA_UNSIGNED, (Idx == 0), bOverride);
+            GeneralCodes status = IsReadable(DataTypeId.DataTypeId_Octets, (Idx == 0), bOverride);
 
             try
             {
                 // strB collects a tab-separated text of the octets, which is not used after the
                 // loop.
                 StringBuilder strB = new StringBuilder();
-                if (status == GeneralCodes.OK)
+                if (status == GeneralCodes.S_OK)
                 {
                     // Always returns intDataLength octets, including any zero padding added on
                     // write.
@@ -2631,22 +2631,22 @@ namespace DRAVEVIO.DTM500.Library
             catch (ArgumentOutOfRangeException)
             {
                 bytAr = new byte[intDataLength];
-                status = GeneralCodes.DDM_INVALID_HANDLE;
+                status = GeneralCodes.E_HANDLE;
             }
             catch (ArgumentException)
             {
                 bytAr = new byte[intDataLength];
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (IndexOutOfRangeException)
             {
                 bytAr = new byte[intDataLength];
-                status = GeneralCodes.DDM_INVALID_HANDLE;
+                status = GeneralCodes.E_HANDLE;
             }
             catch (InvalidCastException)
             {
                 bytAr = new byte[intDataLength];
-                status = GeneralCodes.DDM_INVALID_HANDLE;
+                status = GeneralCodes.E_HANDLE;
             }
             return status;
         }
@@ -2666,8 +2666,8 @@ namespace DRAVEVIO.DTM500.Library
         {
             try
             {
-                GeneralCodes status = IsReadable(DataTypeId.DATA_BOOLEAN, (Idx == 0), bOverride);
-                if (status == GeneralCodes.OK)
+                GeneralCodes status = IsReadable(DataTypeId.DataTypeId_Boolean, (Idx == 0), bOverride);
+                if (status == GeneralCodes.S_OK)
                 {
                     // An INTEGER_2 item may also be read as a Boolean, because IsReadable accepts
                     // the pair. The value then comes from the int array, where any non-zero value
@@ -2681,11 +2681,11 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (InvalidCastException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (IndexOutOfRangeException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
         }
 
@@ -2702,10 +2702,10 @@ namespace DRAVEVIO.DTM500.Library
         /// </returns>
         internal GeneralCodes GetPCA(ref byte[] bytAr, AccessIdx Idx, bool bOverride)
         {
-            GeneralCodes status = IsReadable(DataTypeId.DATA_FIXED_ASCII, (Idx == 0), bOverride);
+            GeneralCodes status = IsReadable(DataTypeId.DataTypeId_PCA, (Idx == 0), bOverride);
             try
             {
-                if (status == GeneralCodes.OK)
+                if (status == GeneralCodes.S_OK)
                 {
                     // Returns the whole packed row for the given slot.
                     int i = objbytArrValues.GetUpperBound(1);
@@ -2720,7 +2720,7 @@ namespace DRAVEVIO.DTM500.Library
             catch (NullReferenceException)
             {
                 bytAr = new byte[0];
-                status = GeneralCodes.HANDLE_NOT_FOUND;
+                status = GeneralCodes.E_HANDLE;
             }
             return status;
         }
@@ -2740,8 +2740,8 @@ namespace DRAVEVIO.DTM500.Library
         {
             try
             {
-                GeneralCodes status = IsReadable(DataTypeId.DATA_INTEGER_4, (Idx == 0), bOverride);
-                if (status == GeneralCodes.OK)
+                GeneralCodes status = IsReadable(DataTypeId.DataTypeId_BCD, (Idx == 0), bOverride);
+                if (status == GeneralCodes.S_OK)
                 {
                     // Returns the stored BCD code, not a decoded number.
                     iValue = uintArrValues[(int)Idx];
@@ -2751,23 +2751,23 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (InvalidCastException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (ArgumentException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (FormatException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (OverflowException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (IndexOutOfRangeException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
         }
 
@@ -2786,8 +2786,8 @@ namespace DRAVEVIO.DTM500.Library
         {
             try
             {
-                GeneralCodes status = IsReadable(DataTypeId.DATA_INTEGER_1, (Idx == 0), bOverride);
-                if (status == GeneralCodes.OK)
+                GeneralCodes status = IsReadable(DataTypeId.DataTypeId_Int, (Idx == 0), bOverride);
+                if (status == GeneralCodes.S_OK)
                 {
                     iValue = shortArrValues[(int)Idx];
                 }
@@ -2796,23 +2796,23 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (IndexOutOfRangeException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (InvalidCastException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (ArgumentException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (FormatException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (OverflowException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
         }
 
@@ -2831,8 +2831,8 @@ namespace DRAVEVIO.DTM500.Library
         {
             try
             {
-                GeneralCodes status = IsReadable(DataTypeId.DATA_STRING, (Idx == 0), bOverride);
-                if (status == GeneralCodes.OK)
+                GeneralCodes status = IsReadable(DataTypeId.DataTypeId_String, (Idx == 0), bOverride);
+                if (status == GeneralCodes.S_OK)
                 {
                     sValue = strArrValues[(int)Idx];
                 }
@@ -2841,11 +2841,11 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (IndexOutOfRangeException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (ArgumentException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
         }
 
@@ -2864,8 +2864,8 @@ namespace DRAVEVIO.DTM500.Library
         {
             try
             {
-                GeneralCodes status = IsReadable(DataTypeId.DATA_FLOAT_4, (Idx == 0), bOverride);
-                if (status == GeneralCodes.OK)
+                GeneralCodes status = IsReadable(DataTypeId.DataTypeID_Float, (Idx == 0), bOverride);
+                if (status == GeneralCodes.S_OK)
                 {
                     sngValue = fltArrValues[(int)Idx];
                 }
@@ -2873,11 +2873,11 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (IndexOutOfRangeException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (InvalidCastException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
         }
 
@@ -2896,8 +2896,8 @@ namespace DRAVEVIO.DTM500.Library
         {
             try
             {
-                GeneralCodes status = IsReadable(DataTypeId.DATA_FLOAT_8, (Idx == 0), bOverride);
-                if (status == GeneralCodes.OK)
+                GeneralCodes status = IsReadable(DataTypeId.DataTypeId_Double, (Idx == 0), bOverride);
+                if (status == GeneralCodes.S_OK)
                 {
                     sngValue = dblArrValues[(int)Idx];
                 }
@@ -2905,11 +2905,11 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (IndexOutOfRangeException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (InvalidCastException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
         }
 
@@ -2972,7 +2972,7 @@ namespace DRAVEVIO.DTM500.Library
             {
                 lstViewEntryData[intIndex] = objViewEntryData;
             }
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
 
         /// <summary>
@@ -2992,15 +2992,15 @@ namespace DRAVEVIO.DTM500.Library
                 }
                 catch (ArgumentOutOfRangeException)
                 {
-                    return GeneralCodes.DDM_INVALID_HANDLE;
+                    return GeneralCodes.E_HANDLE;
                 }
             }
             else
             {
                 // Unknown view handles return HANDLE_NOT_FOUND and leave the list unchanged.
-                return GeneralCodes.HANDLE_NOT_FOUND;
+                return GeneralCodes.E_HANDLE;
             }
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
 
         /// <summary>
@@ -3012,10 +3012,10 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns></returns>
         private GeneralCodes IsReadable(DataTypeId enmTypeId, bool bShadow, bool bOverride)
         {
-            GeneralCodes result = GeneralCodes.DDM_INVALID_HANDLE;
+            GeneralCodes result = GeneralCodes.E_HANDLE;
 
             // check the type
-            if ((enmTypeId == enmDataTypeId) || ((enmTypeId == DataTypeId.DATA_BOOLEAN) && (enmDataTypeId == DataTypeId.DATA_INTEGER_2)) || ((enmDataTypeId == DataTypeId.DATA_BOOLEAN) && (enmTypeId == DataTypeId.DATA_INTEGER_2)))
+            if ((enmTypeId == enmDataTypeId) || ((enmTypeId == DataTypeId.DataTypeId_Boolean) && (enmDataTypeId == DataTypeId.DataTypeId_UInt)) || ((enmDataTypeId == DataTypeId.DataTypeId_Boolean) && (enmTypeId == DataTypeId.DataTypeId_UInt)))
             {
                 // The shadow side needs READ_ACCESS. The operational side needs
                 // READ_INTERN_PROTECTED. bOverride skips both flag checks but not the type check.
@@ -3023,25 +3023,25 @@ namespace DRAVEVIO.DTM500.Library
                 {
                     if (bOverride)
                     {
-                        result = GeneralCodes.OK;
+                        result = GeneralCodes.S_OK;
                     }
-                    else if ((intFlags & (int)Flags.READ_ACCESS) > 0)
+                    else if ((intFlags & (int)Flags.Flags_Read) > 0)
                     {
-                        result = GeneralCodes.OK;
+                        result = GeneralCodes.S_OK;
                     }
                 }
                 else if (bOverride)
                 {
-                    result = GeneralCodes.OK;
+                    result = GeneralCodes.S_OK;
                 }
-                else if ((intFlags & (int)Flags.READ_INTERN_PROTECTED) > 0)
+                else if ((intFlags & (int)Flags.Flags_ReadInternProtected) > 0)
                 {
-                    result = GeneralCodes.OK;
+                    result = GeneralCodes.S_OK;
                 }
             }
             else
             {
-                result = GeneralCodes.WRONG_DATATYPE;
+                result = GeneralCodes.AIT_E_INVALID_TYPE;
             }
 
             return result;
@@ -3056,7 +3056,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             int intIndex = 0;
             bool bCheckArray = false;
-            GeneralCodes result = GeneralCodes.VALUE_LIMITED;
+            GeneralCodes result = GeneralCodes.AIT_E_OUT_OF_RANGE;
             try
             {
                 // A normal range accepts lower limit <= value <= upper limit. When the lower limit
@@ -3088,7 +3088,7 @@ namespace DRAVEVIO.DTM500.Library
                                 // Setting the index to LO_LIMIT_IDX ends the loop, which runs only
                                 // while the index is at least FIRST_LONG_SET_VAL_IDX.
                                 intIndex = LO_LIMIT_IDX;
-                                result = GeneralCodes.OK;
+                                result = GeneralCodes.S_OK;
                             }
                             else
                             {
@@ -3099,7 +3099,7 @@ namespace DRAVEVIO.DTM500.Library
                     else if (intIndex == LONG_STEP_VAL_IDX)
                     {
                         HelpInfoForAppletItem objAdditionalInfo = objHelpInfoForAppletItem;
-                        if (enmDataTypeId == DataTypeId.DATA_INTEGER_2)
+                        if (enmDataTypeId == DataTypeId.DataTypeId_UInt)
                         {
                             int intMax = 0, intMin = 0;
                             result = objAppletItemManager.GetUIntIntern(objAdditionalInfo.intCurrentMaxIdx, ref intMax, AccessIdx.VALUE_IDX, false);
@@ -3112,17 +3112,17 @@ namespace DRAVEVIO.DTM500.Library
                                     // 4) % 3 = 0, and 11 fails.
                                     if (((iValue - intMin) % intArrValues[LONG_STEP_VAL_IDX]) == 0)
                                     {
-                                        result = GeneralCodes.OK;
+                                        result = GeneralCodes.S_OK;
                                     }
                                 }
                                 else
                                 {
-                                    result = GeneralCodes.OK;
+                                    result = GeneralCodes.S_OK;
                                 }
                             }
                             else
                             {
-                                return GeneralCodes.VALUE_LIMITED;
+                                return GeneralCodes.AIT_E_OUT_OF_RANGE;
                             }
                         }
                     }
@@ -3130,21 +3130,21 @@ namespace DRAVEVIO.DTM500.Library
                     {
                         // Without set values and without a current limit, the lower and upper
                         // limits are the only check.
-                        result = GeneralCodes.OK;
+                        result = GeneralCodes.S_OK;
                     }
                 }
 
-                if (result == GeneralCodes.OK)
+                if (result == GeneralCodes.S_OK)
                 {
                     // Enumerations also need the entry to be enabled in the "&&ObjectLimit&&"
                     // item. The value stays VALUE_LIMITED if that item is not found or the key is
                     // not in the enumeration.
-                    if (FormatId.FT_ENUMERATION_1 == enmFormatId)
+                    if (FormatId.FormatID_Enum == enmFormatId)
                     {
                         bool bItemFound = false;
                         string strConsistentDb = string.Empty;
                         byte[] bytEnumValue = new byte[0];
-                        result = GeneralCodes.VALUE_LIMITED;
+                        result = GeneralCodes.AIT_E_OUT_OF_RANGE;
                         objAppletItemManager.FindItemByName("&&ObjectLimit&&" + strPrpName, out intIndex, ref bItemFound);
                         if (bItemFound)
                         {
@@ -3157,7 +3157,7 @@ namespace DRAVEVIO.DTM500.Library
                             {
                                 if (key == iValue)
                                 {
-                                    result = bytEnumValue[intIndex] > 0 ? GeneralCodes.OK : GeneralCodes.VALUE_LIMITED;
+                                    result = bytEnumValue[intIndex] > 0 ? GeneralCodes.S_OK : GeneralCodes.AIT_E_OUT_OF_RANGE;
                                     break;
                                 }
                                 else
@@ -3172,27 +3172,27 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (NullReferenceException)
             {
-                result = GeneralCodes.DDM_INVALID_HANDLE;
+                result = GeneralCodes.E_HANDLE;
             }
             catch (IndexOutOfRangeException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (InvalidCastException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (ArgumentException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (FormatException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (OverflowException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             return result;
         }
@@ -3201,7 +3201,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             int intIndex = 0;
             bool bCheckArray = false;
-            GeneralCodes result = GeneralCodes.VALUE_LIMITED;
+            GeneralCodes result = GeneralCodes.AIT_E_OUT_OF_RANGE;
             try
             {
                 // Same limit, set-value and step rules as CheckLimitsForInt, applied to the short
@@ -3229,7 +3229,7 @@ namespace DRAVEVIO.DTM500.Library
                             {
                                 // Ends the set-value loop, as in the int case.
                                 intIndex = LO_LIMIT_IDX;
-                                result = GeneralCodes.OK;
+                                result = GeneralCodes.S_OK;
                             }
                             else
                             {
@@ -3240,7 +3240,7 @@ namespace DRAVEVIO.DTM500.Library
                     else if (intIndex == LONG_STEP_VAL_IDX)
                     {
                         HelpInfoForAppletItem objAdditionalInfo = objHelpInfoForAppletItem;
-                        if (enmDataTypeId == DataTypeId.DATA_INTEGER_1)
+                        if (enmDataTypeId == DataTypeId.DataTypeId_Int)
                         {
                             int intMax = 0, intMin = 0;
                             result = objAppletItemManager.GetIntIntern(objAdditionalInfo.intCurrentMaxIdx, ref intMax, AccessIdx.VALUE_IDX, false);
@@ -3252,49 +3252,49 @@ namespace DRAVEVIO.DTM500.Library
                                     // The step is counted from the value of the current min item.
                                     if (((iValue - intMin) % shortArrValues[LONG_STEP_VAL_IDX]) == 0)
                                     {
-                                        result = GeneralCodes.OK;
+                                        result = GeneralCodes.S_OK;
                                     }
                                 }
                                 else
                                 {
-                                    result = GeneralCodes.OK;
+                                    result = GeneralCodes.S_OK;
                                 }
                             }
                             else
                             {
-                                return GeneralCodes.VALUE_LIMITED;
+                                return GeneralCodes.AIT_E_OUT_OF_RANGE;
                             }
                         }
                     }
                     else
                     {
-                        result = GeneralCodes.OK;
+                        result = GeneralCodes.S_OK;
                     }
                 }
             }
             catch (NullReferenceException)
             {
-                result = GeneralCodes.DDM_INVALID_HANDLE;
+                result = GeneralCodes.E_HANDLE;
             }
             catch (IndexOutOfRangeException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (InvalidCastException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (ArgumentException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (FormatException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (OverflowException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             return result;
         }
@@ -3303,7 +3303,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             int intIndex = 0;
             bool bCheckArray = false;
-            GeneralCodes result = GeneralCodes.VALUE_LIMITED;
+            GeneralCodes result = GeneralCodes.AIT_E_OUT_OF_RANGE;
             try
             {
                 // The value and the limits are BCD codes. Limits and set values are compared as
@@ -3333,7 +3333,7 @@ namespace DRAVEVIO.DTM500.Library
                             if (iValue == Convert.ToInt32((uintArrValues[intIndex]), objAppletItemManager.objCulture))
                             {
                                 intIndex = LO_LIMIT_IDX;
-                                result = GeneralCodes.OK;
+                                result = GeneralCodes.S_OK;
                             }
                             else
                             {
@@ -3344,7 +3344,7 @@ namespace DRAVEVIO.DTM500.Library
                     else if (intIndex == LONG_STEP_VAL_IDX)
                     {
                         HelpInfoForAppletItem objAdditionalInfo = objHelpInfoForAppletItem;
-                        if (enmDataTypeId == DataTypeId.DATA_INTEGER_4)
+                        if (enmDataTypeId == DataTypeId.DataTypeId_BCD)
                         {
                             uint intMax = 0;
                             result = objAppletItemManager.GetBCDIntern(objAdditionalInfo.intCurrentMaxIdx, ref intMax, AccessIdx.VALUE_IDX, false);
@@ -3367,49 +3367,49 @@ namespace DRAVEVIO.DTM500.Library
                                 {
                                     if (((intHexVal - intHexMin) % uintArrValues[LONG_STEP_VAL_IDX]) == 0)
                                     {
-                                        result = GeneralCodes.OK;
+                                        result = GeneralCodes.S_OK;
                                     }
                                 }
                                 else
                                 {
-                                    result = GeneralCodes.OK;
+                                    result = GeneralCodes.S_OK;
                                 }
                             }
                             else
                             {
-                                return GeneralCodes.VALUE_LIMITED;
+                                return GeneralCodes.AIT_E_OUT_OF_RANGE;
                             }
                         }
                     }
                     else
                     {
-                        result = GeneralCodes.OK;
+                        result = GeneralCodes.S_OK;
                     }
                 }
             }
             catch (NullReferenceException)
             {
-                result = GeneralCodes.DDM_INVALID_HANDLE;
+                result = GeneralCodes.E_HANDLE;
             }
             catch (IndexOutOfRangeException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (InvalidCastException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (ArgumentException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (FormatException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             catch (OverflowException)
             {
-                return GeneralCodes.DDM_INVALID_HANDLE;
+                return GeneralCodes.E_HANDLE;
             }
             return result;
         }
@@ -3437,7 +3437,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns></returns>
         private GeneralCodes IsWriteable(DataTypeId dataTypeId, bool bShadow, bool bOverride)
         {
-            GeneralCodes result = GeneralCodes.DDM_INVALID_HANDLE;
+            GeneralCodes result = GeneralCodes.E_HANDLE;
 
             // check the type
             if (dataTypeId == enmDataTypeId)
@@ -3448,24 +3448,24 @@ namespace DRAVEVIO.DTM500.Library
                 {
                     if (bOverride)
                     {
-                        result = GeneralCodes.OK;
+                        result = GeneralCodes.S_OK;
                     }
                 }
                 else if (intProtectCounter == 0)
                 {
                     if (bOverride)
                     {
-                        result = GeneralCodes.OK;
+                        result = GeneralCodes.S_OK;
                     }
-                    else if ((intFlags & (int)Flags.WRITE_ACCESS) > 0)
+                    else if ((intFlags & (int)Flags.Flags_Write) > 0)
                     {
-                        result = GeneralCodes.OK;
+                        result = GeneralCodes.S_OK;
                     }
                 }
             }
             else
             {
-                result = GeneralCodes.ILLEGAL_ARGUMENT;
+                result = GeneralCodes.E_INVALIDARG;
             }
 
             return result;

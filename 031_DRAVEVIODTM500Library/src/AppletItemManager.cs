@@ -121,9 +121,9 @@ namespace DRAVEVIO.DTM500.Library
                 iC = -1;
             }
             iIndex = iC;
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
             }catch(ArgumentNullException){
-                return GeneralCodes.NullPointer;
+                return GeneralCodes.E_POINTER;
             }
         }
 
@@ -148,10 +148,10 @@ namespace DRAVEVIO.DTM500.Library
                 this.objDictHandleNameCol.Add(objItem.ItemName.ToUpper(),objAppletItemCollection.lstAppletItems.Count-1);
                 return objRetCode;
             }
-            catch (NullReferenceException) { return GeneralCodes.NullPointer; }
-            catch (ArgumentNullException) { return GeneralCodes.NullPointer; }
-            catch (ArgumentOutOfRangeException) { return GeneralCodes.NullPointer; }
-            catch (ArgumentException) { return GeneralCodes.NullPointer; };
+            catch (NullReferenceException) { return GeneralCodes.E_POINTER; }
+            catch (ArgumentNullException) { return GeneralCodes.E_POINTER; }
+            catch (ArgumentOutOfRangeException) { return GeneralCodes.E_POINTER; }
+            catch (ArgumentException) { return GeneralCodes.E_POINTER; };
         }
 
         internal override IItem this[Int32 iIndex]
@@ -180,13 +180,13 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         internal override GeneralCodes SecondInit()
         {
-            GeneralCodes returncode = GeneralCodes.OK;
+            GeneralCodes returncode = GeneralCodes.S_OK;
             this.objAppletItemCollection.intArrOldValueStates = new Int32[objAppletItemCollection.lstAppletItems.Count];
             for (Int32 i = 0; i < objAppletItemCollection.lstAppletItems.Count; i++)
             {
                 AppletItem objTemp = objAppletItemCollection.lstAppletItems[i];
                 returncode = ((IItem)objTemp).SecondInit(i, 0, objAppletReference);
-                if (returncode != GeneralCodes.OK)
+                if (returncode != GeneralCodes.S_OK)
                     break;
                 // COMPARISIONFLAG is 2055, 0x807, so bits 0, 1, 2 and 11 must all be set. Example:
                 // flags 0x80F qualify, flags 0x803 do not.
@@ -234,8 +234,8 @@ namespace DRAVEVIO.DTM500.Library
             // read.
             if (iAppletItemHandle > 0 && iAppletItemHandle < objAppletItemCollection.lstAppletItems.Count)
                 return objAppletItemCollection.lstAppletItems[iAppletItemHandle].GetBCD(ref uiReturnValue,
-                  (bShadow) ? AccessIdx.SHADOW_IDX : AccessIdx.DEV_IDX, false);
-            return GeneralCodes.UnknownItemHandle;
+                  (bShadow) ? AccessIdx.SHADOW_IDX : AccessIdx.VALUE_IDX, false);
+            return GeneralCodes.AIM_E_ITEM_NOT_EXIST;
         }
 
         GeneralCodes IAppletItemManager.GetBCDOldValue(Int32 iAppletItemHandle, ref UInt32 uiReturnValue)
@@ -243,7 +243,7 @@ namespace DRAVEVIO.DTM500.Library
             if (iAppletItemHandle > 0 && iAppletItemHandle < objAppletItemCollection.lstAppletItems.Count)
                 return objAppletItemCollection.lstAppletItems[iAppletItemHandle].GetBCD(ref uiReturnValue,
                     AccessIdx.OLD_VALUE_IDX, false);
-            return GeneralCodes.UnknownItemHandle;
+            return GeneralCodes.AIM_E_ITEM_NOT_EXIST;
         }
 
         GeneralCodes IAppletItemManager.GetBCDValue(Int32 iAppletItemHandle, ref UInt32 uiReturnValue)
@@ -251,7 +251,7 @@ namespace DRAVEVIO.DTM500.Library
             if (iAppletItemHandle > 0 && iAppletItemHandle < objAppletItemCollection.lstAppletItems.Count)
                 return objAppletItemCollection.lstAppletItems[iAppletItemHandle].GetBCD(ref uiReturnValue,
                     AccessIdx.VALUE_IDX, false);
-            return GeneralCodes.UnknownItemHandle;
+            return GeneralCodes.AIM_E_ITEM_NOT_EXIST;
         }
 
         GeneralCodes IAppletItemManager.GetBCDDBValue(Int32 iAppletItemHandle, ref UInt32 uiReturnValue)
@@ -259,7 +259,7 @@ namespace DRAVEVIO.DTM500.Library
             if (iAppletItemHandle > 0 && iAppletItemHandle < objAppletItemCollection.lstAppletItems.Count)
                 return objAppletItemCollection.lstAppletItems[iAppletItemHandle].GetBCD(ref uiReturnValue,
                     AccessIdx.DB_IDX, false);
-            return GeneralCodes.UnknownItemHandle;
+            return GeneralCodes.AIM_E_ITEM_NOT_EXIST;
         }
 
         /// <summary>
@@ -275,8 +275,8 @@ namespace DRAVEVIO.DTM500.Library
         {
             if (iAppletItemHandle > 0 && iAppletItemHandle < objAppletItemCollection.lstAppletItems.Count)
                 return objAppletItemCollection.lstAppletItems[iAppletItemHandle].GetUInt(ref iReturnValue,
-                (bShadow) ? AccessIdx.SHADOW_IDX : AccessIdx.DEV_IDX, false);
-            return GeneralCodes.UnknownItemHandle;
+                (bShadow) ? AccessIdx.SHADOW_IDX : AccessIdx.VALUE_IDX, false);
+            return GeneralCodes.AIM_E_ITEM_NOT_EXIST;
 
         }
 
@@ -286,7 +286,7 @@ namespace DRAVEVIO.DTM500.Library
                 return objAppletItemCollection.lstAppletItems[iAppletItemHandle].GetUInt(ref iReturnValue,
                     AccessIdx.OLD_VALUE_IDX, false);
 
-            return GeneralCodes.UnknownItemHandle;
+            return GeneralCodes.AIM_E_ITEM_NOT_EXIST;
         }
         GeneralCodes IAppletItemManager.GetUIntValue(Int32 iAppletItemHandle, ref Int32 iReturnValue)
         {
@@ -294,7 +294,7 @@ namespace DRAVEVIO.DTM500.Library
                 return objAppletItemCollection.lstAppletItems[iAppletItemHandle].GetUInt(ref iReturnValue,
                     AccessIdx.VALUE_IDX, false);
 
-            return GeneralCodes.UnknownItemHandle;
+            return GeneralCodes.AIM_E_ITEM_NOT_EXIST;
         }
 
         GeneralCodes IAppletItemManager.GetUIntDBValue(Int32 iAppletItemHandle, ref Int32 iReturnValue)
@@ -303,7 +303,7 @@ namespace DRAVEVIO.DTM500.Library
                 return objAppletItemCollection.lstAppletItems[iAppletItemHandle].GetUInt(ref iReturnValue,
                     AccessIdx.DB_IDX, false);
 
-            return GeneralCodes.UnknownItemHandle;
+            return GeneralCodes.AIM_E_ITEM_NOT_EXIST;
         }
         GeneralCodes IAppletItemManager.PutUIntValue(Int32 iAppletItemHandle, Int32 iValue, bool bCommit)
         {
@@ -314,8 +314,8 @@ namespace DRAVEVIO.DTM500.Library
         {
             if (iAppletItemHandle > 0 && iAppletItemHandle < objAppletItemCollection.lstAppletItems.Count)
                 return objAppletItemCollection.lstAppletItems[iAppletItemHandle].GetInt(ref shReturnValue,
-                (bShadow) ? AccessIdx.SHADOW_IDX : AccessIdx.DEV_IDX, false);
-            return GeneralCodes.UnknownItemHandle;
+                (bShadow) ? AccessIdx.SHADOW_IDX : AccessIdx.VALUE_IDX, false);
+            return GeneralCodes.AIM_E_ITEM_NOT_EXIST;
         }
 
         GeneralCodes IAppletItemManager.GetIntOldValue(Int32 iAppletItemHandle, ref Int16 shReturnValue)
@@ -324,7 +324,7 @@ namespace DRAVEVIO.DTM500.Library
                 return objAppletItemCollection.lstAppletItems[iAppletItemHandle].GetInt(ref shReturnValue,
                     AccessIdx.OLD_VALUE_IDX, false);
 
-            return GeneralCodes.UnknownItemHandle;
+            return GeneralCodes.AIM_E_ITEM_NOT_EXIST;
         }
         GeneralCodes IAppletItemManager.GetIntValue(Int32 iAppletItemHandle, ref Int16 shReturnValue)
         {
@@ -332,7 +332,7 @@ namespace DRAVEVIO.DTM500.Library
                 return objAppletItemCollection.lstAppletItems[iAppletItemHandle].GetInt(ref shReturnValue,
                     AccessIdx.VALUE_IDX, false);
 
-            return GeneralCodes.UnknownItemHandle;
+            return GeneralCodes.AIM_E_ITEM_NOT_EXIST;
         }
 
         GeneralCodes IAppletItemManager.GetIntDBValue(Int32 iAppletItemHandle, ref Int16 shReturnValue)
@@ -341,7 +341,7 @@ namespace DRAVEVIO.DTM500.Library
                 return objAppletItemCollection.lstAppletItems[iAppletItemHandle].GetInt(ref shReturnValue,
                     AccessIdx.DB_IDX, false);
 
-            return GeneralCodes.UnknownItemHandle;
+            return GeneralCodes.AIM_E_ITEM_NOT_EXIST;
         }
         GeneralCodes IAppletItemManager.PutIntValue(Int32 iAppletItemHandle, Int16 shValue, bool bCommit)
         {
@@ -351,8 +351,8 @@ namespace DRAVEVIO.DTM500.Library
         {
             if (iAppletItemHandle > 0 && iAppletItemHandle < objAppletItemCollection.lstAppletItems.Count)
                 return objAppletItemCollection.lstAppletItems[iAppletItemHandle].GetDouble(ref dReturnValue,
-                (bShadow) ? AccessIdx.SHADOW_IDX : AccessIdx.DEV_IDX, false);
-            return GeneralCodes.UnknownItemHandle;
+                (bShadow) ? AccessIdx.SHADOW_IDX : AccessIdx.VALUE_IDX, false);
+            return GeneralCodes.AIM_E_ITEM_NOT_EXIST;
         }
 
         GeneralCodes IAppletItemManager.GetDoubleOldValue(Int32 iAppletItemHandle, ref Double dReturnValue)
@@ -361,7 +361,7 @@ namespace DRAVEVIO.DTM500.Library
                 return objAppletItemCollection.lstAppletItems[iAppletItemHandle].GetDouble(ref dReturnValue,
                     AccessIdx.OLD_VALUE_IDX, false);
 
-            return GeneralCodes.UnknownItemHandle;
+            return GeneralCodes.AIM_E_ITEM_NOT_EXIST;
         }
         GeneralCodes IAppletItemManager.GetDoubleValue(Int32 iAppletItemHandle, ref Double dReturnValue)
         {
@@ -369,7 +369,7 @@ namespace DRAVEVIO.DTM500.Library
                 return objAppletItemCollection.lstAppletItems[iAppletItemHandle].GetDouble(ref dReturnValue,
                     AccessIdx.VALUE_IDX, false);
 
-            return GeneralCodes.UnknownItemHandle;
+            return GeneralCodes.AIM_E_ITEM_NOT_EXIST;
         }
         GeneralCodes IAppletItemManager.GetDoubleDBValue(Int32 iAppletItemHandle, ref Double dReturnValue)
         {
@@ -377,7 +377,7 @@ namespace DRAVEVIO.DTM500.Library
                 return objAppletItemCollection.lstAppletItems[iAppletItemHandle].GetDouble(ref dReturnValue,
                     AccessIdx.DB_IDX, false);
 
-            return GeneralCodes.UnknownItemHandle;
+            return GeneralCodes.AIM_E_ITEM_NOT_EXIST;
         }
         /// <summary>
         /// The Int32 argument is widened to Double before PutDouble.
@@ -392,12 +392,12 @@ namespace DRAVEVIO.DTM500.Library
             {
                 Double dblReturnValue = 0;
                 GeneralCodes code = objAppletItemCollection.lstAppletItems[iAppletItemHandle].GetFloat(ref dblReturnValue,
-                 (bShadow) ? AccessIdx.SHADOW_IDX : AccessIdx.DEV_IDX, false);
+                 (bShadow) ? AccessIdx.SHADOW_IDX : AccessIdx.VALUE_IDX, false);
                 // The item returns a Double, so precision beyond Single is lost in the conversion.
                 fReturnValue = Convert.ToSingle(dblReturnValue);
                 return code;
             }
-            return GeneralCodes.UnknownItemHandle;
+            return GeneralCodes.AIM_E_ITEM_NOT_EXIST;
         }
 
         GeneralCodes IAppletItemManager.GetFloatOldValue(Int32 iAppletItemHandle, ref Single fReturnValue)
@@ -410,7 +410,7 @@ namespace DRAVEVIO.DTM500.Library
                 fReturnValue = Convert.ToSingle(dblReturnValue);
                 return code;
             }
-            return GeneralCodes.UnknownItemHandle;
+            return GeneralCodes.AIM_E_ITEM_NOT_EXIST;
         }
         GeneralCodes IAppletItemManager.GetFloatValue(Int32 iAppletItemHandle, ref Single fReturnValue)
         {
@@ -423,7 +423,7 @@ namespace DRAVEVIO.DTM500.Library
                 return code;
             }
 
-            return GeneralCodes.UnknownItemHandle;
+            return GeneralCodes.AIM_E_ITEM_NOT_EXIST;
         }
         GeneralCodes IAppletItemManager.GetFloatDBValue(Int32 iAppletItemHandle, ref Single fReturnValue)
         {
@@ -435,7 +435,7 @@ namespace DRAVEVIO.DTM500.Library
                 fReturnValue = Convert.ToSingle(dblReturnValue);
                 return code;
             }
-            return GeneralCodes.UnknownItemHandle;
+            return GeneralCodes.AIM_E_ITEM_NOT_EXIST;
         }
         GeneralCodes IAppletItemManager.PutFloatValue(Int32 iAppletItemHandle, Int32 fValue, bool bCommit)
         {
@@ -492,18 +492,18 @@ namespace DRAVEVIO.DTM500.Library
             if (founded)
             {
                 code = this.objAppletItemCollection.lstAppletItems[handle].GetValueAsString(ref strValue, AccessIdx.SHADOW_IDX, true);
-                if (code == GeneralCodes.OK)
+                if (code == GeneralCodes.S_OK)
                 {
                     code = this.objAppletItemCollection.lstAppletItems[handle].PutValAsString(strValue, false, true, true, true);
-                    if (code == GeneralCodes.OK && ((Int32)AppletItemState.Shadow & this.objAppletItemCollection.lstAppletItems[handle].State) > 0)
-                        code = this.SetItemStateIntern(handle, ((Byte)(AppletItemState.UpToDate)), 0, (Int32)AppletItemState.Member4, false);
+                    if (code == GeneralCodes.S_OK && ((Int32)AppletItemState.APPLETITEM_STATE_SHADOW & this.objAppletItemCollection.lstAppletItems[handle].State) > 0)
+                        code = this.SetItemStateIntern(handle, ((Byte)(AppletItemState.APPLETITEM_STATE_FIRST_NOTIFY)), 0, (Int32)AppletItemState.APPLETITEM_STATE_SUPPRESS_BUSINESS_RULE, false);
                 }
             }
             return code;
         }
         Int32 IAppletItemManager.fncAscii2Octets(String sIn, ref Int32[] intAr)
         {
-            GeneralCodes code = GeneralCodes.NullPointer;
+            GeneralCodes code = GeneralCodes.E_POINTER;
             Byte[] bytArr = null;
             code = DTGHelper.ConvertAsciiToOctetsIntern(sIn, ref bytArr);
             intAr = DTGHelper.ByteArrToIntArr(bytArr);
@@ -520,7 +520,7 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         GeneralCodes IAppletItemManager.fncDecrementIntValue(Int32 lAppletItemHandle, ref Int32 lReturnValue)
         {
-            GeneralCodes code = GeneralCodes.NullPointer;
+            GeneralCodes code = GeneralCodes.E_POINTER;
             code = this.GetUIntIntern(lAppletItemHandle, ref lReturnValue, AccessIdx.VALUE_IDX, false);
             lReturnValue--;
             code = this.PutUInt(lAppletItemHandle, lReturnValue, false, false, false);
@@ -539,8 +539,8 @@ namespace DRAVEVIO.DTM500.Library
         {
             if (lAppletItemHandle > 0 && lAppletItemHandle < objAppletItemCollection.lstAppletItems.Count)
                 return objAppletItemCollection.lstAppletItems[lAppletItemHandle].GetValueAsString(ref sRetValue,
-                    (bShadow) ? AccessIdx.SHADOW_IDX : AccessIdx.DEV_IDX, false);
-            return GeneralCodes.UnknownItemHandle;
+                    (bShadow) ? AccessIdx.SHADOW_IDX : AccessIdx.VALUE_IDX, false);
+            return GeneralCodes.AIM_E_ITEM_NOT_EXIST;
         }
 
 
@@ -550,14 +550,14 @@ namespace DRAVEVIO.DTM500.Library
                 return objAppletItemCollection.lstAppletItems[lAppletItemHandle].GetValueAsString(ref sRetValue,
                     AccessIdx.OLD_VALUE_IDX, false);
 
-            return GeneralCodes.UnknownItemHandle;
+            return GeneralCodes.AIM_E_ITEM_NOT_EXIST;
         }
 
         GeneralCodes IAppletItemManager.fncGetBCD(Int32 lAppletItemHandle, ref Int32 lReturnValue, Boolean bShadow)
         {
             UInt32 uiReturnValue = 0;
             GeneralCodes returncode = this.GetBCDIntern(lAppletItemHandle, ref uiReturnValue,
-                (bShadow) ? AccessIdx.SHADOW_IDX : AccessIdx.DEV_IDX, false);
+                (bShadow) ? AccessIdx.SHADOW_IDX : AccessIdx.VALUE_IDX, false);
             lReturnValue = (Int32)uiReturnValue;
             return returncode;
         }
@@ -582,7 +582,7 @@ namespace DRAVEVIO.DTM500.Library
         GeneralCodes IAppletItemManager.fncGetBoolean(Int32 lAppletItemHandle, ref bool bValue, Boolean bShadow)
         {
             return this.GetBooleanIntern(lAppletItemHandle, ref bValue, (bShadow) ? AccessIdx.SHADOW_IDX
-                : AccessIdx.DEV_IDX, false);
+                : AccessIdx.VALUE_IDX, false);
         }
         GeneralCodes IAppletItemManager.fncGetBooleanOldValue(Int32 lAppletItemHandle, ref bool bValue)
         {
@@ -596,7 +596,7 @@ namespace DRAVEVIO.DTM500.Library
         GeneralCodes IAppletItemManager.fncGetFloat(Int32 lAppletItemHandle, ref Single sngReturnValue, Boolean bShadow)
         {
             return this.GetFloatIntern(lAppletItemHandle, ref sngReturnValue, (bShadow) ?
-                AccessIdx.SHADOW_IDX : AccessIdx.DEV_IDX, false);
+                AccessIdx.SHADOW_IDX : AccessIdx.VALUE_IDX, false);
         }
 
         GeneralCodes IAppletItemManager.fncGetFloatOldValue(Int32 lAppletItemHandle, ref Single sngReturnValue)
@@ -611,7 +611,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             Byte[] bytReturnValue = null;
             GeneralCodes returncode = this.GetHartDateIntern(lAppletItemHandle, ref bytReturnValue,
-                (bShadow) ? AccessIdx.SHADOW_IDX : AccessIdx.DEV_IDX, false);
+                (bShadow) ? AccessIdx.SHADOW_IDX : AccessIdx.VALUE_IDX, false);
             intReturnArrayValue = DTGHelper.ByteArrToIntArr(bytReturnValue);
             return returncode;
         }
@@ -636,7 +636,7 @@ namespace DRAVEVIO.DTM500.Library
         GeneralCodes IAppletItemManager.fncGetInt(Int32 lAppletItemHandle, ref Int32 lReturnValue, Boolean bShadow)
         {
             return this.GetIntIntern(lAppletItemHandle, ref lReturnValue,
-                (bShadow) ? AccessIdx.SHADOW_IDX : AccessIdx.DEV_IDX, false);
+                (bShadow) ? AccessIdx.SHADOW_IDX : AccessIdx.VALUE_IDX, false);
         }
 
         GeneralCodes IAppletItemManager.fncGetIntOldValue(Int32 lAppletItemHandle, ref Int32 lReturnValue)
@@ -651,7 +651,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             Byte[] bytReturnValue = null;
             GeneralCodes returncode = this.GetOctetsIntern(lAppletItemHandle, ref bytReturnValue,
-                (bShadow) ? AccessIdx.SHADOW_IDX : AccessIdx.DEV_IDX, false);
+                (bShadow) ? AccessIdx.SHADOW_IDX : AccessIdx.VALUE_IDX, false);
             intReturnArrayValue = DTGHelper.ByteArrToIntArr(bytReturnValue);
             return returncode;
         }
@@ -674,7 +674,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             Byte[] bytReturnValue = null;
             GeneralCodes returncode = this.GetPCAIntern(lAppletItemHandle, ref bytReturnValue,
-                (bShadow) ? AccessIdx.SHADOW_IDX : AccessIdx.DEV_IDX, false);
+                (bShadow) ? AccessIdx.SHADOW_IDX : AccessIdx.VALUE_IDX, false);
             intReturnArrayValue = DTGHelper.ByteArrToIntArr(bytReturnValue);
             return returncode;
         }
@@ -717,7 +717,7 @@ namespace DRAVEVIO.DTM500.Library
         GeneralCodes IAppletItemManager.fncGetString(Int32 lAppletItemHandle, ref String sValue, Boolean bShadow)
         {
             return this.GetStringIntern(lAppletItemHandle, ref sValue, (bShadow) ? AccessIdx.SHADOW_IDX
-                : AccessIdx.DEV_IDX, false);
+                : AccessIdx.VALUE_IDX, false);
         }
         GeneralCodes IAppletItemManager.fncGetStringOldValue(Int32 lAppletItemHandle, ref String sValue)
         {
@@ -732,7 +732,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             Int32 iReturnValue = 0;
             GeneralCodes result = GetUIntIntern(lAppletItemHandle, ref iReturnValue,
-                (bShadow) ? AccessIdx.SHADOW_IDX : AccessIdx.DEV_IDX, false);
+                (bShadow) ? AccessIdx.SHADOW_IDX : AccessIdx.VALUE_IDX, false);
             dblReturnValue = iReturnValue;
             return result;
         }
@@ -824,10 +824,10 @@ namespace DRAVEVIO.DTM500.Library
         GeneralCodes IAppletItemManager.fncPutValueAsString(Int32 lAppletItemHandle, String sNewValue)
         {
             GeneralCodes code = this.CheckForPut(lAppletItemHandle, false);
-            if (code == GeneralCodes.OK)
+            if (code == GeneralCodes.S_OK)
             {
                 code = this.objAppletItemCollection.lstAppletItems[lAppletItemHandle].PutValAsString(sNewValue, false, false, false, false);
-                if (code == GeneralCodes.OK)
+                if (code == GeneralCodes.S_OK)
                     this.NotifyViews(lAppletItemHandle, false, 0, false, -1, 0, false);
             }
             return code;
@@ -881,20 +881,20 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         GeneralCodes IAppletItemManager.fncSetAppletItemState(Int32 lAppletItemHandle, AppletItemState State, bool bNewValue)
         {
-            GeneralCodes code = GeneralCodes.NullPointer;
+            GeneralCodes code = GeneralCodes.E_POINTER;
             switch (State)
             {
-                case AppletItemState.Modified:
+                case AppletItemState.APPLETITEM_STATE_DIRTY:
                     if (bNewValue)
-                        code = SetItemStateIntern(lAppletItemHandle, (Byte)AppletItemState.Member5, 0, 0, true);
+                        code = SetItemStateIntern(lAppletItemHandle, (Byte)AppletItemState.APPLETITEM_STATE_PUT_ENABLED, 0, 0, true);
                     else
-                        code = SetItemStateIntern(lAppletItemHandle, 0, (Byte)AppletItemState.Member5, 0, true);
+                        code = SetItemStateIntern(lAppletItemHandle, 0, (Byte)AppletItemState.APPLETITEM_STATE_PUT_ENABLED, 0, true);
                     break;
-                case AppletItemState.ProtectAims:
+                case AppletItemState.APPLETITEM_STATE_PROTECT:
                     code = this.ProtectAims(lAppletItemHandle, bNewValue);
                     break;
                 default:
-                    code = GeneralCodes.InvalidAppletItemStateTransition;
+                    code = GeneralCodes.E_INVALIDARG;
                     break;
             }
             return code;
@@ -947,7 +947,7 @@ namespace DRAVEVIO.DTM500.Library
                     IItem objItem = this.objAppletItemCollection.lstAppletItems[i];
                     if (objItem.ItemName.Equals(sItemName, StringComparison.InvariantCultureIgnoreCase))
                     {
-                        iAppletHandle = i; return GeneralCodes.OK;
+                        iAppletHandle = i; return GeneralCodes.S_OK;
                     }
                    
 
@@ -955,12 +955,12 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (NullReferenceException)
             {
-                return GeneralCodes.NullPointer;
+                return GeneralCodes.E_POINTER;
             }
-            catch (ArgumentOutOfRangeException) { return GeneralCodes.NullPointer; }
-            catch (InvalidCastException) { return GeneralCodes.NullPointer; };
+            catch (ArgumentOutOfRangeException) { return GeneralCodes.E_POINTER; }
+            catch (InvalidCastException) { return GeneralCodes.E_POINTER; };
 
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
 
         /// <summary>
@@ -977,12 +977,12 @@ namespace DRAVEVIO.DTM500.Library
                     sItemName = objItem.ItemName;
                 }
                 else
-                    return GeneralCodes.InvalidArgument;
+                    return GeneralCodes.E_INVALIDARG;
             }
-            catch (NullReferenceException) { return GeneralCodes.NullPointer; }
-            catch (ArgumentOutOfRangeException) { return GeneralCodes.NullPointer; }
-            catch (InvalidCastException) { return GeneralCodes.NullPointer; };
-            return GeneralCodes.OK;
+            catch (NullReferenceException) { return GeneralCodes.E_POINTER; }
+            catch (ArgumentOutOfRangeException) { return GeneralCodes.E_POINTER; }
+            catch (InvalidCastException) { return GeneralCodes.E_POINTER; };
+            return GeneralCodes.S_OK;
         }
 
         #endregion
@@ -1014,10 +1014,10 @@ namespace DRAVEVIO.DTM500.Library
                     objView.SetAppletItemManagRef(iIndex, (IAppletItemManager)this);
                 }
                 catch (NullReferenceException) { 
-                    return GeneralCodes.NullPointer; 
+                    return GeneralCodes.E_POINTER; 
                 }
             }
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
 
         /// <summary>
@@ -1027,7 +1027,7 @@ namespace DRAVEVIO.DTM500.Library
         private Int32 UnRegisterViewAtAppletItem(Int32 iViewHandle, Int32 iAppletItemHandle, Boolean bShadowValue)
         {
             Int32 iIntViewHandle = (Int32)iViewHandle;
-            GeneralCodes code = GeneralCodes.NullPointer;
+            GeneralCodes code = GeneralCodes.E_POINTER;
 
             if (iAppletItemHandle > 0 && iAppletItemHandle < this.objAppletItemCollection.lstAppletItems.Count)
             {
@@ -1039,7 +1039,7 @@ namespace DRAVEVIO.DTM500.Library
                     if (vhData.lstRegisteredAppletItems.Contains(idx))
                         vhData.lstRegisteredAppletItems.Remove(idx);
                 }
-                if (code == GeneralCodes.OK && bShadowValue && !(this.objAppletReference == null))
+                if (code == GeneralCodes.S_OK && bShadowValue && !(this.objAppletReference == null))
                 {
                     IItem objItem = this.objAppletItemCollection.lstAppletItems[iAppletItemHandle];
                     if (this.objAppletReference.RecordManagerInstance != null)
@@ -1047,7 +1047,7 @@ namespace DRAVEVIO.DTM500.Library
                 }
             }
             else
-                code = GeneralCodes.UnknownItemHandle;
+                code = GeneralCodes.AIM_E_ITEM_NOT_EXIST;
 
             return (Int32)code;
         }
@@ -1057,11 +1057,11 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         private GeneralCodes StartViewbyRef(ref IView objView)
         {
-            GeneralCodes returncode = GeneralCodes.NullPointer;
+            GeneralCodes returncode = GeneralCodes.E_POINTER;
             try
             {
                 if (objView == null)
-                    returncode = GeneralCodes.NullPointer;
+                    returncode = GeneralCodes.E_POINTER;
                 else
                 {
                     returncode = this.RegisterViewbyRef(ref objView);
@@ -1070,9 +1070,9 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (NullReferenceException)
             {
-                returncode = GeneralCodes.NullPointer;
+                returncode = GeneralCodes.E_POINTER;
             }
-            catch (InvalidCastException) { returncode = GeneralCodes.NullPointer; }
+            catch (InvalidCastException) { returncode = GeneralCodes.E_POINTER; }
             return returncode;
         }
 
@@ -1126,7 +1126,7 @@ namespace DRAVEVIO.DTM500.Library
                         // per entry. Example: two entries give 2.
                         idx = this.strActiveForms.Length - this.strActiveForms.Replace("\t", String.Empty).Length;
                         code = this.PutUInt(intActiveFormsHandle, idx, false, true, false);
-                        if (code != GeneralCodes.OK)
+                        if (code != GeneralCodes.S_OK)
                             return code;
 
                         this.SetPrivateMessage(strSubString);
@@ -1156,11 +1156,11 @@ namespace DRAVEVIO.DTM500.Library
                     }
                 }
             }
-            catch (ArgumentNullException) { return GeneralCodes.NullPointer; }
-            catch (ArgumentOutOfRangeException) { return GeneralCodes.NullPointer; }
-            catch (ArgumentException) { return GeneralCodes.NullPointer; }
-            catch (NullReferenceException) { return GeneralCodes.NullPointer; };
-            return GeneralCodes.OK;
+            catch (ArgumentNullException) { return GeneralCodes.E_POINTER; }
+            catch (ArgumentOutOfRangeException) { return GeneralCodes.E_POINTER; }
+            catch (ArgumentException) { return GeneralCodes.E_POINTER; }
+            catch (NullReferenceException) { return GeneralCodes.E_POINTER; };
+            return GeneralCodes.S_OK;
         }
         /// <summary>
         /// The message is queued and the queue is drained at once. Each message is written in order
@@ -1183,7 +1183,7 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         private GeneralCodes StartView(String sViewClass, ref IView objView)
         {
-            GeneralCodes returncode = GeneralCodes.NullPointer;
+            GeneralCodes returncode = GeneralCodes.E_POINTER;
             try
             {
                 Type objType = Type.GetTypeFromProgID(sViewClass);
@@ -1193,11 +1193,11 @@ namespace DRAVEVIO.DTM500.Library
                     objView = (IView)objInstance;
                   
                     if (objView == null)
-                        returncode = GeneralCodes.NullPointer;
+                        returncode = GeneralCodes.E_POINTER;
                     else
                     {
                         returncode = this.RegisterView(objView);
-                        if (returncode == GeneralCodes.OK)
+                        if (returncode == GeneralCodes.S_OK)
                         {                           
                             objView.Show();
                         }
@@ -1208,17 +1208,17 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (ArgumentException)
             {
-                returncode = GeneralCodes.NullPointer;
+                returncode = GeneralCodes.E_POINTER;
             }
             catch (System.Runtime.InteropServices.COMException)
             {
-                returncode = GeneralCodes.NullPointer;
+                returncode = GeneralCodes.E_POINTER;
             }
             catch (NullReferenceException)
             {
-                returncode = GeneralCodes.NullPointer;
+                returncode = GeneralCodes.E_POINTER;
             }            
-            catch (InvalidCastException) { returncode = GeneralCodes.NullPointer; }
+            catch (InvalidCastException) { returncode = GeneralCodes.E_POINTER; }
             return returncode;
         }
 
@@ -1229,14 +1229,14 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         private GeneralCodes StartFormbyRef(ref IView objViewClass, string sViewname)
         {
-            GeneralCodes code = GeneralCodes.NullPointer;
+            GeneralCodes code = GeneralCodes.E_POINTER;
             Int32 iViewHandle = GetActiveFormsViewHandleForName(sViewname);
             if (0 <= iViewHandle && iViewHandle < this.objViewCollection.Count)
                 this.objViewCollection[iViewHandle].objView.Show();
             else
             {
                 code = this.StartViewbyRef(ref objViewClass);
-                if (code == GeneralCodes.OK)
+                if (code == GeneralCodes.S_OK)
                 {
                     iViewHandle = this.FindView(objViewClass);
                     if (0 <= iViewHandle)
@@ -1249,7 +1249,7 @@ namespace DRAVEVIO.DTM500.Library
                         iCountTAB = (Int32)this.PutUInt(intActiveFormsHandle, iCountTAB, false, true, false);
                     }
                     else
-                        code = GeneralCodes.NullPointer;
+                        code = GeneralCodes.E_POINTER;
                 }
             }
             return code;
@@ -1348,10 +1348,10 @@ namespace DRAVEVIO.DTM500.Library
         {
             Int32 iOwnAppletItemHandle = 0;
             Boolean bFounded = false;
-            GeneralCodes returncode = GeneralCodes.NullPointer;
+            GeneralCodes returncode = GeneralCodes.E_POINTER;
             iAppletItemHandle = -1;
             returncode = this.FindItemByName(sAppletItemName, out iOwnAppletItemHandle, ref bFounded);
-            if (returncode == GeneralCodes.OK)
+            if (returncode == GeneralCodes.S_OK)
             {
                 if (bFounded)
                 {
@@ -1361,7 +1361,7 @@ namespace DRAVEVIO.DTM500.Library
                     vdData.iUpdateInterval = iUpdateInterval;
                     vdData.intPriority = 10;
                     returncode = this.objAppletItemCollection.lstAppletItems[iOwnAppletItemHandle].RegisterView(vdData, bShadow);
-                    if (returncode == GeneralCodes.OK)
+                    if (returncode == GeneralCodes.S_OK)
                     {
                         iAppletItemHandle = iOwnAppletItemHandle;
                         if (0 < iViewHandle && iViewHandle < this.objViewCollection.Count)
@@ -1380,7 +1380,7 @@ namespace DRAVEVIO.DTM500.Library
                     }
                 }
                 else
-                    returncode = GeneralCodes.UnknownItemHandle;
+                    returncode = GeneralCodes.AIM_E_ITEM_NOT_EXIST;
             }
             return returncode;
         }
@@ -1393,10 +1393,10 @@ namespace DRAVEVIO.DTM500.Library
         {
             Int32 iOwnAppletItemHandle = 0;
             Boolean bFounded = false;
-            GeneralCodes returncode = GeneralCodes.NullPointer;
+            GeneralCodes returncode = GeneralCodes.E_POINTER;
             iAppletItemHandle = -1;
             returncode = this.FindItemByName(sAppletItemName, out iOwnAppletItemHandle, ref bFounded);
-            if (returncode == GeneralCodes.OK)
+            if (returncode == GeneralCodes.S_OK)
             {
                 if (bFounded)
                 {
@@ -1406,7 +1406,7 @@ namespace DRAVEVIO.DTM500.Library
                     vdData.iUpdateInterval = iUpdateInterval;
                     vdData.intPriority = (Int32)priority;
                     returncode = this.objAppletItemCollection.lstAppletItems[iOwnAppletItemHandle].RegisterView(vdData, bShadow);
-                    if (returncode == GeneralCodes.OK)
+                    if (returncode == GeneralCodes.S_OK)
                     {
                         iAppletItemHandle = iOwnAppletItemHandle;
                         if (0 < iViewHandle && iViewHandle < this.objViewCollection.Count)
@@ -1423,7 +1423,7 @@ namespace DRAVEVIO.DTM500.Library
 
                 }
                 else
-                    returncode = GeneralCodes.UnknownItemHandle;
+                    returncode = GeneralCodes.AIM_E_ITEM_NOT_EXIST;
             }
             return returncode;
         }
@@ -1458,7 +1458,7 @@ namespace DRAVEVIO.DTM500.Library
                     Int32 iIndex = this.intLastViewHandle;
                     this.intLastViewHandle = -1;
                     this.NotifyViews(this.intLastAppletItemHandle, this.blnLastAppletItemIsShadow, 
-                        (Int32)AppletItemState.UpToDate, false, iIndex, this.intLastUserLong, this.blnLastIsExRegistered);
+                        (Int32)AppletItemState.APPLETITEM_STATE_FIRST_NOTIFY, false, iIndex, this.intLastUserLong, this.blnLastIsExRegistered);
                 }
                 this.intLastViewHandle = iViewHandle;
                 this.intLastAppletItemHandle = iApItmHdl;
@@ -1520,61 +1520,61 @@ namespace DRAVEVIO.DTM500.Library
                 Int32 iAppFlags = objAppletItemCollection.lstAppletItems[iAppletItemHandle].AppletItemFlags;
                 switch (this.enmCurrentSource)
                 {
-                    case AppletItemState.Device:
-                        nIntState = ((iAppState & (Int32)AppletItemState.UpToDate) > 0) ? 0 : (Int32)AppletItemState.Member0;
+                    case AppletItemState.CURRENT_SOURCE_STATE_DEVICE:
+                        nIntState = ((iAppState & (Int32)AppletItemState.APPLETITEM_STATE_FIRST_NOTIFY) > 0) ? 0 : (Int32)AppletItemState.APPLETITEM_STATE_DIRTY;
                         break;
-                    case AppletItemState.Plant:
-                        nIntState = ((iAppState & (Int32)AppletItemState.Member4) > 0) ? 0 : (Int32)AppletItemState.Member0;
+                    case AppletItemState.CURRENT_SOURCE_STATE_FILE:
+                        nIntState = ((iAppState & (Int32)AppletItemState.APPLETITEM_STATE_SUPPRESS_BUSINESS_RULE) > 0) ? 0 : (Int32)AppletItemState.APPLETITEM_STATE_DIRTY;
                         break;
                     default: nIntState = 0;
                         break;
                 }
-                nIntState |= ((iAppState & (Int32)AppletItemState.Member4) > 0) ? 0 : (Int32)AppletItemState.Member9;
-                nIntState |= ((iAppState & (Int32)AppletItemState.UpToDate) > 0) ? 0 : (Int32)AppletItemState.Member8;
-                nIntState |= ((iAppState & (Int32)AppletItemState.Member5) > 0) ? (Int32)AppletItemState.Member6 : 0;
-                nIntState |= ((iAppState & (Int32)AppletItemState.Member7) > 0) ? (Int32)AppletItemState.Member7 : 0;
-                if ((iAppFlags & (Int32)AppletItemFlags.Read) != 0 || (iAppFlags & (Int32)AppletItemFlags.Write) != 0)
+                nIntState |= ((iAppState & (Int32)AppletItemState.APPLETITEM_STATE_SUPPRESS_BUSINESS_RULE) > 0) ? 0 : (Int32)AppletItemState.APPLETITEM_STATE_DIRTY_TO_FILE;
+                nIntState |= ((iAppState & (Int32)AppletItemState.APPLETITEM_STATE_FIRST_NOTIFY) > 0) ? 0 : (Int32)AppletItemState.APPLETITEM_STATE_DIRTY_TO_DEVICE;
+                nIntState |= ((iAppState & (Int32)AppletItemState.APPLETITEM_STATE_PUT_ENABLED) > 0) ? (Int32)AppletItemState.APPLETITEM_STATE_INVALID : 0;
+                nIntState |= ((iAppState & (Int32)AppletItemState.APPLETITEM_STATE_PROTECT) > 0) ? (Int32)AppletItemState.APPLETITEM_STATE_PROTECT : 0;
+                if ((iAppFlags & (Int32)Flags.Flags_Read) != 0 || (iAppFlags & (Int32)Flags.Flags_Write) != 0)
                 {
                     if ((iAppFlags & 0x01) == 0
-                        && (iAppState & (Int32)AppletItemState.Member7) == 0
+                        && (iAppState & (Int32)AppletItemState.APPLETITEM_STATE_PROTECT) == 0
                         && !this.blnFdtLocked)
                     {
-                        if (SV4USER.UL_SERVICE == this.enmUserLevel)
+                        if (SV4USER.PLANNINGENGINEER == this.enmUserLevel)
                         {
-                            if (OEMService.Enable == this.enmOEMService)
+                            if (OEMService.OEMSERVICE_STATE_ACCEPTED == this.enmOEMService)
                             {
                                 if ((iAppFlags & 0x400) > 0)
-                                    nIntState |= (Int32)AppletItemState.Member5;
+                                    nIntState |= (Int32)AppletItemState.APPLETITEM_STATE_PUT_ENABLED;
                             }
                             else if ((iAppFlags & 0x80) == 0 && (iAppFlags & 0x400) != 0)
-                                nIntState |= (Int32)AppletItemState.Member5;
+                                nIntState |= (Int32)AppletItemState.APPLETITEM_STATE_PUT_ENABLED;
                         }
-                        else if (SV4USER.UL_MAINTENANCE == this.enmUserLevel)
+                        else if (SV4USER.MAINTENANCE == this.enmUserLevel)
                         {
-                            if (OEMService.Enable == this.enmOEMService)
+                            if (OEMService.OEMSERVICE_STATE_ACCEPTED == this.enmOEMService)
                             {
                                 if ((iAppFlags & 0x40) > 0)
-                                    nIntState |= (Int32)AppletItemState.Member5;
+                                    nIntState |= (Int32)AppletItemState.APPLETITEM_STATE_PUT_ENABLED;
                             }
                             else if ((iAppFlags & 0x80) == 0 && (iAppFlags & 0x40) != 0)
-                                nIntState |= (Int32)AppletItemState.Member5;
+                                nIntState |= (Int32)AppletItemState.APPLETITEM_STATE_PUT_ENABLED;
                         }
                     }
                 }
                 // A writable item that reports Member9 marks the whole applet dirty. The private
                 // Dirty item is written only when it is still false, so repeated state reads do
                 // not trigger repeated notifications.
-                if ((iAppFlags & (Int32)AppletItemFlags.Write) > 0 && (nIntState & (Int32)AppletItemState.Member9) > 0)
+                if ((iAppFlags & (Int32)Flags.Flags_Write) > 0 && (nIntState & (Int32)AppletItemState.APPLETITEM_STATE_DIRTY_TO_FILE) > 0)
                 {
                     Boolean blnDirty = false;
                     GeneralCodes code = this.GetBooleanIntern(intPrivateDirtyHandle, ref blnDirty, AccessIdx.VALUE_IDX, false);
-                    if (code == GeneralCodes.OK && !blnDirty)
+                    if (code == GeneralCodes.S_OK && !blnDirty)
                         code = this.PutBoolean(intPrivateDirtyHandle, true, false, true);
                 }
                 iState = nIntState;
-                return GeneralCodes.OK;
+                return GeneralCodes.S_OK;
             }
-            return GeneralCodes.UnknownItemHandle;
+            return GeneralCodes.AIM_E_ITEM_NOT_EXIST;
         }
         /// <summary>
         /// Central fan-out for value and state changes. It runs only while no single-data access is
@@ -1589,24 +1589,24 @@ namespace DRAVEVIO.DTM500.Library
             List<ViewEntryData> vedData = new List<ViewEntryData>();
             Int32 idx = 0;
             Int32 iAppState = 0;
-            GeneralCodes code = GeneralCodes.NullPointer;
+            GeneralCodes code = GeneralCodes.E_POINTER;
             try
             {
-                if (this.objAppletReference.objActiveSingleDataAccess == SingleDataAccessType.NONE)
+                if (this.objAppletReference.objActiveSingleDataAccess == SingleDataAccessType.None)
                 {
                     code = this.objAppletItemCollection.lstAppletItems[iAppletItemHandle].GetViewsToNotify(ref vedData, bShadow);
-                    if (code == GeneralCodes.OK)
+                    if (code == GeneralCodes.S_OK)
                     {
                         if (bShadow)
                         {
                             // On the shadow side the state is derived only from the item's Shadow
                             // bit. When the bit is set, Member0 and Member8 are cleared from the
                             // outgoing state; when it is clear, they are set.
-                            idx = (Byte)this.objAppletItemCollection.lstAppletItems[iAppletItemHandle].State & (Int32)AppletItemState.Shadow;
+                            idx = (Byte)this.objAppletItemCollection.lstAppletItems[iAppletItemHandle].State & (Int32)AppletItemState.APPLETITEM_STATE_SHADOW;
                             if (idx > 0)
-                                iStateOpt = iStateOpt & ~((Int32)AppletItemState.Member0 | (Int32)AppletItemState.Member8);
+                                iStateOpt = iStateOpt & ~((Int32)AppletItemState.APPLETITEM_STATE_DIRTY | (Int32)AppletItemState.APPLETITEM_STATE_DIRTY_TO_DEVICE);
                             else
-                                iStateOpt = iStateOpt | ((Int32)AppletItemState.Member0 | (Int32)AppletItemState.Member8);
+                                iStateOpt = iStateOpt | ((Int32)AppletItemState.APPLETITEM_STATE_DIRTY | (Int32)AppletItemState.APPLETITEM_STATE_DIRTY_TO_DEVICE);
                         }
                         else
                         {
@@ -1723,29 +1723,29 @@ namespace DRAVEVIO.DTM500.Library
             catch (InvalidCastException ex)
             {
                 AppletHelper.objDTGDebuggerHelper.DTGTraceMessage(this.strComponentName,
-                    Severity.LogAlways, ex.Message + "\n" + ex.StackTrace);
-                return GeneralCodes.NullPointer;
+                    Severity.Alert, ex.Message + "\n" + ex.StackTrace);
+                return GeneralCodes.E_POINTER;
             }
             catch (IndexOutOfRangeException ex)
             {
                 AppletHelper.objDTGDebuggerHelper.DTGTraceMessage(this.strComponentName,
-                    Severity.LogAlways, ex.Message + "\n" + ex.StackTrace);
-                return GeneralCodes.NullPointer;
+                    Severity.Alert, ex.Message + "\n" + ex.StackTrace);
+                return GeneralCodes.E_POINTER;
             }
             catch (NullReferenceException ex)
             {
                 AppletHelper.objDTGDebuggerHelper.DTGTraceMessage(this.strComponentName,
-                    Severity.LogAlways, ex.Message + "\n" + ex.StackTrace);
-                return GeneralCodes.NullPointer;
+                    Severity.Alert, ex.Message + "\n" + ex.StackTrace);
+                return GeneralCodes.E_POINTER;
             }
             catch (Exception ex)
             {
                 AppletHelper.objDTGDebuggerHelper.DTGTraceMessage(this.strComponentName,
-                    Severity.DebugNormal, "This is exception from Telerik Tree, we have to continue");
+                    Severity.Debug, "This is exception from Telerik Tree, we have to continue");
 
                 AppletHelper.objDTGDebuggerHelper.DTGTraceMessage(this.strComponentName,
-                    Severity.LogAlways, ex.Message + "\n" + ex.StackTrace);
-                return GeneralCodes.OK;
+                    Severity.Alert, ex.Message + "\n" + ex.StackTrace);
+                return GeneralCodes.S_OK;
             }
             return code;
         }
@@ -1756,17 +1756,17 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         private GeneralCodes CheckForPut(Int32 iAppletItemHandle, Boolean bShadow)
         {
-            GeneralCodes code = GeneralCodes.NullPointer;
+            GeneralCodes code = GeneralCodes.E_POINTER;
             if (iAppletItemHandle > 0 && iAppletItemHandle < objAppletItemCollection.lstAppletItems.Count)
             {
                 if (bShadow)
-                    code = GeneralCodes.OK;
+                    code = GeneralCodes.S_OK;
                 else
                     code = (objAppletItemCollection.lstAppletItems[iAppletItemHandle].intCountCallStack > 33)
-                        ? GeneralCodes.RecursivePutOperation : GeneralCodes.OK;
+                        ? GeneralCodes.E_FAIL : GeneralCodes.S_OK;
             }
             else
-                code = GeneralCodes.UnknownItemHandle;
+                code = GeneralCodes.AIM_E_ITEM_NOT_EXIST;
             return code;
         }
 
@@ -1792,12 +1792,12 @@ namespace DRAVEVIO.DTM500.Library
         {
             Int32 i = 0;
             List<ViewEntryData> vedData = new List<ViewEntryData>();
-            GeneralCodes code = GeneralCodes.NullPointer;
+            GeneralCodes code = GeneralCodes.E_POINTER;
 
             if (iAppletItemHandle > 0 && iAppletItemHandle < objAppletItemCollection.lstAppletItems.Count)
             {
                 code = objAppletItemCollection.lstAppletItems[iAppletItemHandle].GetViewsToNotify(ref vedData,bShadow);
-                if (code == GeneralCodes.OK)
+                if (code == GeneralCodes.S_OK)
                 {
                     Int32 iRequested = 0;
                     if (0 < objViewCollection.Count)
@@ -1826,7 +1826,7 @@ namespace DRAVEVIO.DTM500.Library
                 }
             }
             else
-                code = GeneralCodes.UnknownItemHandle;
+                code = GeneralCodes.AIM_E_ITEM_NOT_EXIST;
             return code;
         }
 
@@ -1838,7 +1838,7 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         private GeneralCodes ProtectAims(Int32 iAppletItemHandle, Boolean bProtect)
         {
-            GeneralCodes code = GeneralCodes.NullPointer;
+            GeneralCodes code = GeneralCodes.E_POINTER;
             try
             {
                 if (iAppletItemHandle > 0 && iAppletItemHandle < this.objAppletItemCollection.lstAppletItems.Count)
@@ -1851,14 +1851,14 @@ namespace DRAVEVIO.DTM500.Library
                     {
                         this.objAppletItemCollection.lstAppletItems[iAppletItemHandle].Protect = intProtCnt + 1;
                         if (intProtCnt == 0)
-                            code = this.NotifyViews(iAppletItemHandle, false, (Int32)AppletItemState.Member4, true, -1, 0, false);
+                            code = this.NotifyViews(iAppletItemHandle, false, (Int32)AppletItemState.APPLETITEM_STATE_SUPPRESS_BUSINESS_RULE, true, -1, 0, false);
                     }
                     else
                         if (intProtCnt > 0)
                         {
                             this.objAppletItemCollection.lstAppletItems[iAppletItemHandle].Protect = intProtCnt - 1;
                             if (1 == intProtCnt)
-                                code = this.NotifyViews(iAppletItemHandle, false, (Int32)AppletItemState.Member4, true, -1, 0, false);
+                                code = this.NotifyViews(iAppletItemHandle, false, (Int32)AppletItemState.APPLETITEM_STATE_SUPPRESS_BUSINESS_RULE, true, -1, 0, false);
                         }
                     while (iCount > 0)
                     {
@@ -1867,15 +1867,15 @@ namespace DRAVEVIO.DTM500.Library
                         // iAppletItemHandle is reused for the looked-up item. The current item's
                         // handle is not needed after this point.
                         code = this.FindItemByName(strHlpArr[iCount], out iAppletItemHandle, ref blFounded);
-                        if (GeneralCodes.OK == code && blFounded)
+                        if (GeneralCodes.S_OK == code && blFounded)
                             code = this.ProtectAims(iAppletItemHandle, bProtect);
                     }
                 }
                 else
-                    code = GeneralCodes.UnknownItemHandle;
+                    code = GeneralCodes.AIM_E_ITEM_NOT_EXIST;
             }
-            catch (IndexOutOfRangeException) { return GeneralCodes.NullPointer; }
-            catch (NullReferenceException) { return GeneralCodes.NullPointer; }
+            catch (IndexOutOfRangeException) { return GeneralCodes.E_POINTER; }
+            catch (NullReferenceException) { return GeneralCodes.E_POINTER; }
             return code;
         }
         /// <summary>
@@ -1901,7 +1901,7 @@ namespace DRAVEVIO.DTM500.Library
                 }
                 objView.SetAppletItemManagRef(iIndex, (IAppletItemManager)this);
             }
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
         /// <summary>
         /// The applet counts as dirty when any writable item lacks state bit Member4. The list is
@@ -1912,8 +1912,8 @@ namespace DRAVEVIO.DTM500.Library
             Boolean blnDirty = false;
             for (Int32 i = this.objAppletItemCollection.lstAppletItems.Count - 1; 0 <= i; i--)
             {
-                if ((((Int32)AppletItemFlags.Write & this.objAppletItemCollection.lstAppletItems[i].AppletItemFlags) > 0)
-                    && (((Int32)(byte)this.objAppletItemCollection.lstAppletItems[i].State & (Int32)AppletItemState.Member4) <= 0))
+                if ((((Int32)Flags.Flags_Write & this.objAppletItemCollection.lstAppletItems[i].AppletItemFlags) > 0)
+                    && (((Int32)(byte)this.objAppletItemCollection.lstAppletItems[i].State & (Int32)AppletItemState.APPLETITEM_STATE_SUPPRESS_BUSINESS_RULE) <= 0))
                 {
                     blnDirty = true;
                     break;
@@ -1984,10 +1984,10 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         internal GeneralCodes fncInitFromDDM()
         {
-            GeneralCodes result = GeneralCodes.OK;
+            GeneralCodes result = GeneralCodes.S_OK;
             // Prepare up the value item collection.
             result = this.InitFromDDM("OBJECT", this.objAppletReference);
-            if (result == GeneralCodes.OK)
+            if (result == GeneralCodes.S_OK)
             {
                 // Do some second time initialization for the items.
                 result = this.SecondInit();
@@ -1999,22 +1999,22 @@ namespace DRAVEVIO.DTM500.Library
         {
             if (iAppletItemHandle > 0 && iAppletItemHandle < this.objAppletItemCollection.lstAppletItems.Count)
                 return this.objAppletItemCollection.lstAppletItems[iAppletItemHandle].GetHartDate(ref bytReturnValue, enmIdx, bIntern);
-            return GeneralCodes.UnknownItemHandle;
+            return GeneralCodes.AIM_E_ITEM_NOT_EXIST;
         }
 
         internal GeneralCodes GetBooleanIntern(Int32 iAppletItemHandle, ref bool bValue, AccessIdx enmIdx, Boolean bIntern)
         {
             if (iAppletItemHandle > 0 && iAppletItemHandle < this.objAppletItemCollection.lstAppletItems.Count)
                 return this.objAppletItemCollection.lstAppletItems[iAppletItemHandle].GetBoolean(ref bValue, enmIdx, bIntern);
-            return GeneralCodes.UnknownItemHandle;
+            return GeneralCodes.AIM_E_ITEM_NOT_EXIST;
         }
         internal GeneralCodes PutBoolean(Int32 iAppletItemHandle, Boolean bValue, Boolean bShadow, Boolean bIntern)
         {
             GeneralCodes code = this.CheckForPut(iAppletItemHandle, bShadow);
-            if (code == GeneralCodes.OK)
+            if (code == GeneralCodes.S_OK)
             {
                 code = objAppletItemCollection.lstAppletItems[iAppletItemHandle].PutBoolean(bValue, bShadow, bIntern);
-                if (code == GeneralCodes.OK)
+                if (code == GeneralCodes.S_OK)
                     this.NotifyViews(iAppletItemHandle, bShadow, 0, false,-1, 0, false);
             }
             return code;
@@ -2023,10 +2023,10 @@ namespace DRAVEVIO.DTM500.Library
         internal GeneralCodes PutInt(Int32 iAppletItemHandle, Int16 iValue, Boolean bShadow, Boolean bIntern,Boolean bIgnore)
         {
             GeneralCodes code = this.CheckForPut(iAppletItemHandle, bShadow);
-            if (code == GeneralCodes.OK)
+            if (code == GeneralCodes.S_OK)
             {
                 code = this.objAppletItemCollection.lstAppletItems[iAppletItemHandle].PutInt(iValue, bShadow, bIntern,bIgnore);
-                if (code == GeneralCodes.OK)
+                if (code == GeneralCodes.S_OK)
                     this.NotifyViews(iAppletItemHandle, bShadow, 0, false, -1, 0, false);
             }
             return code;
@@ -2036,10 +2036,10 @@ namespace DRAVEVIO.DTM500.Library
         {
 
             GeneralCodes returncode = this.CheckForPut(iAppletItemHandle, bShadow);
-            if (returncode == GeneralCodes.OK)
+            if (returncode == GeneralCodes.S_OK)
             {
                 returncode = this.objAppletItemCollection.lstAppletItems[iAppletItemHandle].PutFloat(fltValue, bShadow, bIntern,bIgnore);
-                if (returncode == GeneralCodes.OK)
+                if (returncode == GeneralCodes.S_OK)
                     this.NotifyViews(iAppletItemHandle, bShadow, 0, false, -1, 0, false);
             }
             return returncode;
@@ -2048,10 +2048,10 @@ namespace DRAVEVIO.DTM500.Library
         {
 
             GeneralCodes returncode = this.CheckForPut(iAppletItemHandle, bShadow);
-            if (returncode == GeneralCodes.OK)
+            if (returncode == GeneralCodes.S_OK)
             {
                 returncode = this.objAppletItemCollection.lstAppletItems[iAppletItemHandle].PutDouble(fltValue, bShadow, bIntern,bIgnore);
-                if (returncode == GeneralCodes.OK)
+                if (returncode == GeneralCodes.S_OK)
                     this.NotifyViews(iAppletItemHandle, bShadow, 0, false, -1, 0, false);
             }
             return returncode;
@@ -2059,10 +2059,10 @@ namespace DRAVEVIO.DTM500.Library
         internal GeneralCodes PutBCD(Int32 iAppletItemHandle, UInt32 iValue, Boolean bShadow, Boolean bIntern, Boolean bIgnoreLimits)
         {
             GeneralCodes code = this.CheckForPut(iAppletItemHandle, bShadow);
-            if (code == GeneralCodes.OK)
+            if (code == GeneralCodes.S_OK)
             {
                 code = this.objAppletItemCollection.lstAppletItems[iAppletItemHandle].PutBCD(iValue, bShadow, bIntern, bIgnoreLimits);
-                if (code == GeneralCodes.OK)
+                if (code == GeneralCodes.S_OK)
                     this.NotifyViews(iAppletItemHandle, bShadow, 0, false, -1, 0, false);
             }
             return code;
@@ -2071,10 +2071,10 @@ namespace DRAVEVIO.DTM500.Library
         internal GeneralCodes PutHartDate(Int32 iAppletItemHandle, Byte[] bytArrValue, Boolean bShadow, Boolean bIntern)
         {
             GeneralCodes code = this.CheckForPut(iAppletItemHandle, bShadow);
-            if (code == GeneralCodes.OK)
+            if (code == GeneralCodes.S_OK)
             {
                 code = this.objAppletItemCollection.lstAppletItems[iAppletItemHandle].PutHartDate(bytArrValue, bShadow, bIntern,false);
-                if (code == GeneralCodes.OK)
+                if (code == GeneralCodes.S_OK)
                     this.NotifyViews(iAppletItemHandle, bShadow, 0, false, -1, 0, false);
             }
             return code;
@@ -2083,10 +2083,10 @@ namespace DRAVEVIO.DTM500.Library
         internal GeneralCodes PutOctets(Int32 iAppletItemHandle, Byte[] bytArrValue, Boolean bShadow, Boolean bIntern)
         {
             GeneralCodes code = this.CheckForPut(iAppletItemHandle, bShadow);
-            if (code == GeneralCodes.OK)
+            if (code == GeneralCodes.S_OK)
             {
                 code = this.objAppletItemCollection.lstAppletItems[iAppletItemHandle].PutOctets(bytArrValue, bShadow, bIntern,false);
-                if (code == GeneralCodes.OK)
+                if (code == GeneralCodes.S_OK)
                     this.NotifyViews(iAppletItemHandle, bShadow, 0, false, -1, 0, false);
             }
             return code;
@@ -2095,10 +2095,10 @@ namespace DRAVEVIO.DTM500.Library
         internal GeneralCodes PutPCA(Int32 iAppletItemHandle, Byte[] bytArrValue, Boolean bShadow, Boolean bIntern)
         {
             GeneralCodes code = this.CheckForPut(iAppletItemHandle, bShadow);
-            if (code == GeneralCodes.OK)
+            if (code == GeneralCodes.S_OK)
             {
                 code = this.objAppletItemCollection.lstAppletItems[iAppletItemHandle].PutPCA(bytArrValue, bShadow, bIntern,false);
-                if (code == GeneralCodes.OK)
+                if (code == GeneralCodes.S_OK)
                     this.NotifyViews(iAppletItemHandle, bShadow, 0, false, -1, 0, false);
             }
             return code;
@@ -2115,7 +2115,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             Byte bytActState = 0;
             Byte bytOldState = 0;
-            GeneralCodes returnValue = GeneralCodes.OK;
+            GeneralCodes returnValue = GeneralCodes.S_OK;
             if (iAppletItemHandle > 0 && iAppletItemHandle < this.objAppletItemCollection.lstAppletItems.Count)
             {
                 bytActState = (byte)this.objAppletItemCollection.lstAppletItems[iAppletItemHandle].State;
@@ -2138,7 +2138,7 @@ namespace DRAVEVIO.DTM500.Library
                 }
             }
             else
-                returnValue = GeneralCodes.UnknownItemHandle;
+                returnValue = GeneralCodes.AIM_E_ITEM_NOT_EXIST;
             return returnValue;
         }
 
@@ -2153,7 +2153,7 @@ namespace DRAVEVIO.DTM500.Library
             Int32 i = 0;
             bIsOtherInterested = false;
             GeneralCodes result = this.WhoIsInterested(iAppletItemHandle, ref objViewArray, bShadow);
-            if (result == GeneralCodes.OK)
+            if (result == GeneralCodes.S_OK)
             {
                 if (objViewArray == null || objViewArray.Length == 0)
                 {
@@ -2179,12 +2179,12 @@ namespace DRAVEVIO.DTM500.Library
                 catch (NullReferenceException)
                 {
                     bIsOtherInterested = false;
-                    return GeneralCodes.NullPointer;
+                    return GeneralCodes.E_POINTER;
                 }
                 catch (ArgumentOutOfRangeException)
                 {
                     bIsOtherInterested = false;
-                    return GeneralCodes.NullPointer;
+                    return GeneralCodes.E_POINTER;
                 }
                 for (i = 0; i <= objViewArray.GetUpperBound(0); i++)
                 {// Loop through the array
@@ -2202,10 +2202,10 @@ namespace DRAVEVIO.DTM500.Library
         internal GeneralCodes PutString(Int32 iAppletItemHandle, String sValue, Boolean bShadow, Boolean bIntern)
         {
             GeneralCodes returncode = this.CheckForPut(iAppletItemHandle, bShadow);
-            if (returncode == GeneralCodes.OK)
+            if (returncode == GeneralCodes.S_OK)
             {
                 returncode = this.objAppletItemCollection.lstAppletItems[iAppletItemHandle].PutString(sValue, bShadow, bIntern);
-                if (returncode == GeneralCodes.OK)
+                if (returncode == GeneralCodes.S_OK)
                     this.NotifyViews(iAppletItemHandle, bShadow, 0, false, -1, 0, false);
             }
             return returncode;
@@ -2214,10 +2214,10 @@ namespace DRAVEVIO.DTM500.Library
         internal GeneralCodes PutUInt(Int32 iAppletItemHandle, Int32 dblValue, Boolean bShadow, Boolean bIntern, Boolean bIgnoreLimits)
         {
             GeneralCodes code = this.CheckForPut(iAppletItemHandle, bShadow);
-            if (code == GeneralCodes.OK)
+            if (code == GeneralCodes.S_OK)
             {
                 code = this.objAppletItemCollection.lstAppletItems[iAppletItemHandle].PutUInt(dblValue, bShadow, bIntern, bIgnoreLimits);
-                if (code == GeneralCodes.OK)
+                if (code == GeneralCodes.S_OK)
                     NotifyViews(iAppletItemHandle, bShadow, 0, false, -1, 0, false);
             }
             return code;
@@ -2226,10 +2226,10 @@ namespace DRAVEVIO.DTM500.Library
         internal GeneralCodes PutAsString(Int32 iAppletItemHandle, String sValue, Boolean bShadow, Boolean bIntern)
         {
             GeneralCodes returncode = this.CheckForPut(iAppletItemHandle, bShadow);
-            if (returncode == GeneralCodes.OK)
+            if (returncode == GeneralCodes.S_OK)
             {
                 returncode = this.objAppletItemCollection.lstAppletItems[iAppletItemHandle].PutValAsString(sValue, bShadow, false, bIntern, false);
-                if (returncode == GeneralCodes.OK)
+                if (returncode == GeneralCodes.S_OK)
                     this.NotifyViews(iAppletItemHandle, bShadow, 0, false, 0, 0, false);
             }
             return returncode;
@@ -2251,12 +2251,12 @@ namespace DRAVEVIO.DTM500.Library
             try
             {               
                 objIFbInstanceData.OpenInstance((IFdtContext)null, "r", ref fileName);
-                if (code == GeneralCodes.OK)
+                if (code == GeneralCodes.S_OK)
                 {
                     code = this.PutString(iAppletItemHandle, fileName, false, true);
                     for (Int32 i = 0; i < this.objAppletItemCollection.lstAppletItems.Count; i++)
                     {
-                        if ((((Int32)AppletItemFlags.ConsiderForSave) & this.objAppletItemCollection.lstAppletItems[i].AppletItemFlags) > 0)
+                        if ((((Int32)Flags.Flags_Save) & this.objAppletItemCollection.lstAppletItems[i].AppletItemFlags) > 0)
                         {
                             String strValue = String.Empty; ;
                             IItem item = this.objAppletItemCollection.lstAppletItems[i];
@@ -2267,17 +2267,17 @@ namespace DRAVEVIO.DTM500.Library
                             {
                                 // A missing or unreadable entry clears Member4, so the item counts
                                 // as not saved and can make the applet dirty.
-                                code = this.SetItemStateIntern(i, 0, (Byte)AppletItemState.Member4, (Int32)AppletItemState.Member4, false);
+                                code = this.SetItemStateIntern(i, 0, (Byte)AppletItemState.APPLETITEM_STATE_SUPPRESS_BUSINESS_RULE, (Int32)AppletItemState.APPLETITEM_STATE_SUPPRESS_BUSINESS_RULE, false);
                                 blnErrorResult = true;
                             }
                             catch (NullReferenceException)
                             {
-                                code = this.SetItemStateIntern(i, 0, (Byte)AppletItemState.Member4, (Int32)AppletItemState.Member4, false);
+                                code = this.SetItemStateIntern(i, 0, (Byte)AppletItemState.APPLETITEM_STATE_SUPPRESS_BUSINESS_RULE, (Int32)AppletItemState.APPLETITEM_STATE_SUPPRESS_BUSINESS_RULE, false);
                                 blnErrorResult = true;
                             }
                             catch (System.IO.IOException)
                             {
-                                code = this.SetItemStateIntern(i, 0, (Byte)AppletItemState.Member4, (Int32)AppletItemState.Member4, false);
+                                code = this.SetItemStateIntern(i, 0, (Byte)AppletItemState.APPLETITEM_STATE_SUPPRESS_BUSINESS_RULE, (Int32)AppletItemState.APPLETITEM_STATE_SUPPRESS_BUSINESS_RULE, false);
                                 blnErrorResult = true;
                             }
                             if (!blnErrorResult)
@@ -2339,18 +2339,18 @@ namespace DRAVEVIO.DTM500.Library
                                     }
                                 }
                                 if (blnValid)
-                                    iValidSet = (Int32)AppletItemState.Member5;
+                                    iValidSet = (Int32)AppletItemState.APPLETITEM_STATE_PUT_ENABLED;
                                 else
-                                    iInvalid = (Int32)AppletItemState.Member5;
+                                    iInvalid = (Int32)AppletItemState.APPLETITEM_STATE_PUT_ENABLED;
 
                                 // Only the part before the first tab is the value; the Valid and
                                 // ProtCnt fields are not part of it.
                                 code = this.objAppletItemCollection.lstAppletItems[i].PutValAsString(splitString[0], false, true, false, true);
-                                if (code == GeneralCodes.OK)
+                                if (code == GeneralCodes.S_OK)
                                 {
                                     this.objAppletItemCollection.lstAppletItems[i].Protect = iProtCnt;
-                                    code = this.SetItemStateIntern(i, (Byte)((Int32)AppletItemState.Member4 | iInvalid), (Byte)iValidSet,
-                                      (Int32)AppletItemState.Member4, false);
+                                    code = this.SetItemStateIntern(i, (Byte)((Int32)AppletItemState.APPLETITEM_STATE_SUPPRESS_BUSINESS_RULE | iInvalid), (Byte)iValidSet,
+                                      (Int32)AppletItemState.APPLETITEM_STATE_SUPPRESS_BUSINESS_RULE, false);
                                 }
                             }
                         }
@@ -2362,13 +2362,13 @@ namespace DRAVEVIO.DTM500.Library
                     // When the file name could not be read, the stored name is cleared and a read
                     // error is reported.
                     code = this.PutString(iAppletItemHandle, String.Empty, false, true);
-                    code = GeneralCodes.ItemSaveReadError;
+                    code = GeneralCodes.AIM_E_LOADFROMDB;
                 }
                 objIFbInstanceData.CloseInstance((IFdtContext)null, String.Empty);
             }
-            catch (System.IO.IOException) { return GeneralCodes.NullPointer; }
-            catch (NullReferenceException) { return GeneralCodes.NullPointer; }
-            catch (ArgumentOutOfRangeException) { return GeneralCodes.NullPointer; }
+            catch (System.IO.IOException) { return GeneralCodes.E_POINTER; }
+            catch (NullReferenceException) { return GeneralCodes.E_POINTER; }
+            catch (ArgumentOutOfRangeException) { return GeneralCodes.E_POINTER; }
             return code;
         }
 
@@ -2381,11 +2381,11 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         internal GeneralCodes CompareDeviceAndInstanceDatasetStatus(IFbInstanceData objIFbInstanceData)
         {
-            GeneralCodes code = GeneralCodes.NullPointer;
+            GeneralCodes code = GeneralCodes.E_POINTER;
             Boolean bFounded = false;
             if (this.IsFdtLocked)
             {
-                code =  GeneralCodes.DeviceComException;
+                code =  GeneralCodes.FDT_E_DATA_LOCKED;
             } else
             {
                 Int32 iAppletItemHandle = 0;
@@ -2414,8 +2414,8 @@ namespace DRAVEVIO.DTM500.Library
                             {
                                 strInstValue = strInstValue.Replace("\\0000", String.Empty);
                                 if (strFileValue != strInstValue)
-                                    if ((DataTypeId.REAL == i.enmDataTypeId) ||
-                                        (DataTypeId.FLOAT == i.enmDataTypeId))
+                                    if ((DataTypeId.DataTypeID_Float == i.enmDataTypeId) ||
+                                        (DataTypeId.DataTypeID_Float == i.enmDataTypeId))
                                     {
                                         double dblDiff = 0; double dblFileValue = Double.Parse(strFileValue, this.objCulture);
                                         double dblInstValue = Double.Parse(strInstValue, this.objCulture);
@@ -2425,13 +2425,13 @@ namespace DRAVEVIO.DTM500.Library
                                             dblDiff = dblInstValue - dblFileValue;
                                         if (dblDiff > 0.0001)
                                         {
-                                            code = GeneralCodes.InstanceAndDeviceParamsDiffer;
+                                            code = GeneralCodes.S_FALSE;
                                             bFounded = true;
                                         }
                                     }
                                     else
                                     {
-                                        code = GeneralCodes.InstanceAndDeviceParamsDiffer;
+                                        code = GeneralCodes.S_FALSE;
                                         bFounded = true;
                                     }
                             }
@@ -2442,11 +2442,11 @@ namespace DRAVEVIO.DTM500.Library
                             //so we can stop comparison
                             break;
                         }
-                        catch (NullReferenceException) { code = GeneralCodes.NullPointer; break; }
-                        catch (FormatException) { code = GeneralCodes.NullPointer; break; }
-                        catch (ArgumentException) { code = GeneralCodes.NullPointer; break; }
-                        catch (OverflowException) { code = GeneralCodes.NullPointer; break; }
-                        catch (System.IO.IOException) { code = GeneralCodes.NullPointer; break; }
+                        catch (NullReferenceException) { code = GeneralCodes.E_POINTER; break; }
+                        catch (FormatException) { code = GeneralCodes.E_POINTER; break; }
+                        catch (ArgumentException) { code = GeneralCodes.E_POINTER; break; }
+                        catch (OverflowException) { code = GeneralCodes.E_POINTER; break; }
+                        catch (System.IO.IOException) { code = GeneralCodes.E_POINTER; break; }
                     }
                     objIFbInstanceData.CloseInstance((IFdtContext)null, String.Empty);
                 }
@@ -2473,7 +2473,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             try
             {
-                GeneralCodes returncode = GeneralCodes.NullPointer;
+                GeneralCodes returncode = GeneralCodes.E_POINTER;
                 if (sViewClass.Length == 0)
                 {
                     // The "\0" is prepended so that element 0 of the split is always empty and is
@@ -2497,11 +2497,11 @@ namespace DRAVEVIO.DTM500.Library
                 }
                 return returncode;
             }
-            catch (ArgumentOutOfRangeException) { return GeneralCodes.NullPointer; }
-            catch (ArgumentNullException) { return GeneralCodes.NullPointer; }
-            catch (ArgumentException) { return GeneralCodes.NullPointer; }
-            catch (FormatException) { return GeneralCodes.NullPointer; }
-            catch (OverflowException) { return GeneralCodes.NullPointer; }
+            catch (ArgumentOutOfRangeException) { return GeneralCodes.E_POINTER; }
+            catch (ArgumentNullException) { return GeneralCodes.E_POINTER; }
+            catch (ArgumentException) { return GeneralCodes.E_POINTER; }
+            catch (FormatException) { return GeneralCodes.E_POINTER; }
+            catch (OverflowException) { return GeneralCodes.E_POINTER; }
         }
         private delegate GeneralCodes CloseFormHandler(Int32 intViewHandle);
         /// <summary>
@@ -2514,13 +2514,13 @@ namespace DRAVEVIO.DTM500.Library
             {
                 IView objView = this.objViewCollection[iViewHandle].objView;
                 objView.Destroy();
-                return GeneralCodes.OK;
+                return GeneralCodes.S_OK;
             }
             catch (NullReferenceException)
             {
-                return GeneralCodes.NullPointer;
+                return GeneralCodes.E_POINTER;
             }
-            catch (IndexOutOfRangeException) { return GeneralCodes.NullPointer; }
+            catch (IndexOutOfRangeException) { return GeneralCodes.E_POINTER; }
         }
 
         /// <summary>
@@ -2530,7 +2530,7 @@ namespace DRAVEVIO.DTM500.Library
         internal GeneralCodes StartForm(string sViewClass)
         {
             IView objView = null;
-            GeneralCodes code = GeneralCodes.NullPointer;
+            GeneralCodes code = GeneralCodes.E_POINTER;
             Int32 iIntViewHandle = this.GetActiveFormsViewHandleForName(sViewClass);
             if (0 <= iIntViewHandle && iIntViewHandle < this.objViewCollection.Count)
             {
@@ -2541,17 +2541,17 @@ namespace DRAVEVIO.DTM500.Library
                 }
                 catch (IndexOutOfRangeException)
                 {
-                    code = GeneralCodes.NullPointer;
+                    code = GeneralCodes.E_POINTER;
                 }
                 catch (NullReferenceException)
                 {
-                    code = GeneralCodes.NullPointer;
+                    code = GeneralCodes.E_POINTER;
                 }
             }
             else
             {
                 code = this.StartView(sViewClass, ref objView);
-                if (code == GeneralCodes.OK)
+                if (code == GeneralCodes.S_OK)
                 {
                     iIntViewHandle = this.FindView(objView);
                     if (0 <= iIntViewHandle)
@@ -2564,7 +2564,7 @@ namespace DRAVEVIO.DTM500.Library
                         code = this.PutUInt(intActiveFormsHandle, iCountTAB, false, true, false);
                     }
                     else
-                        code = GeneralCodes.NullPointer;
+                        code = GeneralCodes.E_POINTER;
                 }
             }
             return code;
@@ -2582,10 +2582,10 @@ namespace DRAVEVIO.DTM500.Library
             Int32 iAppletItemHandle = 0;
             String fileName = String.Empty;
             Int32 iState = 0;
-            GeneralCodes code = GeneralCodes.NullPointer;
+            GeneralCodes code = GeneralCodes.E_POINTER;
             if (this.IsFdtLocked)
             {
-                code = GeneralCodes.DeviceComException;
+                code = GeneralCodes.FDT_E_DATA_LOCKED;
             }
             else
             {
@@ -2597,20 +2597,20 @@ namespace DRAVEVIO.DTM500.Library
                 try
                 {
                     try { this.objAppletReference.objFbInstanceData.OpenInstance((IFdtContext)null, "w", ref fileName); }
-                    catch (NullReferenceException) { return GeneralCodes.NullPointer; }
-                    catch (System.IO.IOException) { return GeneralCodes.NullPointer; }
-                    if (code == GeneralCodes.OK)
+                    catch (NullReferenceException) { return GeneralCodes.E_POINTER; }
+                    catch (System.IO.IOException) { return GeneralCodes.E_POINTER; }
+                    if (code == GeneralCodes.S_OK)
                     {
                         code = PutString(iAppletItemHandle, fileName, false, true);
                         // Results up to this point are discarded so that only failures inside the
                         // item loop decide the outcome.
-                        code = GeneralCodes.OK;
+                        code = GeneralCodes.S_OK;
                         Int32 i = 0;
                         iState = 0;
                         code = this.GetUIntIntern(this.intCurrentSourceHandle, ref iState, AccessIdx.VALUE_IDX, false);
                         for (; i < this.objAppletItemCollection.lstAppletItems.Count; i++)
                         {
-                            if ((((Int32)AppletItemFlags.ConsiderForSave) & this.objAppletItemCollection.lstAppletItems[i].AppletItemFlags) > 0)
+                            if ((((Int32)Flags.Flags_Save) & this.objAppletItemCollection.lstAppletItems[i].AppletItemFlags) > 0)
                             {
                                 try
                                 {
@@ -2621,29 +2621,29 @@ namespace DRAVEVIO.DTM500.Library
                                     code = ((AppletItem)item).GetValueAsString(ref strValue, AccessIdx.VALUE_IDX, true);
                                     Int32 iitmState = 0;
                                     code = this.GetAppletItemState(i, ref iitmState);
-                                    if ((((Int32)AppletItemState.Member6) & iitmState) >0) // Invalid
+                                    if ((((Int32)AppletItemState.APPLETITEM_STATE_INVALID) & iitmState) >0) // Invalid
                                         strValue = strValue + "\t" + "Valid:" + "false";
-                                    if ((((Int32)AppletItemState.Member7) & iitmState) >0) // Protected
+                                    if ((((Int32)AppletItemState.APPLETITEM_STATE_PROTECT) & iitmState) >0) // Protected
                                         strValue = strValue + "\t" + "ProtCnt:" + this.objAppletItemCollection.lstAppletItems[i].Protect.ToString(this.objCulture);
                                     fdtParamInfo.mValue = strValue;
                                     objFbInstanceDataInstance.WriteParameterInfo((IFdtContext)null, (String)null, fdtParamInfo);
                                 }
-                                catch (NullReferenceException) { code = GeneralCodes.NullPointer; break; }
-                                catch (System.IO.IOException) { code = GeneralCodes.NullPointer; break; }
+                                catch (NullReferenceException) { code = GeneralCodes.E_POINTER; break; }
+                                catch (System.IO.IOException) { code = GeneralCodes.E_POINTER; break; }
                                 // Member4 is set only after the write succeeded; a failed write
                                 // leaves the loop first.
-                                code = this.SetItemStateIntern(i, (Byte)AppletItemState.Member4, 0, (Int32)AppletItemState.Member4, false);
+                                code = this.SetItemStateIntern(i, (Byte)AppletItemState.APPLETITEM_STATE_SUPPRESS_BUSINESS_RULE, 0, (Int32)AppletItemState.APPLETITEM_STATE_SUPPRESS_BUSINESS_RULE, false);
                             }
                         }
                         objFbInstanceDataInstance.CloseInstance((IFdtContext)null, (String)null);
                     }
                 }
-                catch (NullReferenceException) { code = GeneralCodes.NullPointer; }
-                catch (System.IO.IOException) { code = GeneralCodes.NullPointer; }
-                if (code != GeneralCodes.OK)
+                catch (NullReferenceException) { code = GeneralCodes.E_POINTER; }
+                catch (System.IO.IOException) { code = GeneralCodes.E_POINTER; }
+                if (code != GeneralCodes.S_OK)
                 {
                     code = PutString(iAppletItemHandle, (String)null, false, true);
-                    code = GeneralCodes.ItemSaveWriteError;
+                    code = GeneralCodes.AIM_E_SAVE2DB;
                 }
                 else
                     code = this.CheckSetPrivateDirty();
@@ -2660,16 +2660,16 @@ namespace DRAVEVIO.DTM500.Library
         {
             if (iObjectHandle < 0)
             {
-                AppletHelper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.DebugNormal, "Can not perform SaveParameterToDataBase operation as the handle is not correct ");
-                return GeneralCodes.OK;
+                AppletHelper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Debug, "Can not perform SaveParameterToDataBase operation as the handle is not correct ");
+                return GeneralCodes.S_OK;
             }
-            GeneralCodes code = GeneralCodes.NullPointer;
+            GeneralCodes code = GeneralCodes.E_POINTER;
             Int32 iAppletItemHandle = 0;
             try
             {
                 if (this.blnFdtLocked)
                 {
-                    code = GeneralCodes.DeviceComException;
+                    code = GeneralCodes.FDT_E_DATA_LOCKED;
                 }
                 else
                 {
@@ -2683,8 +2683,8 @@ namespace DRAVEVIO.DTM500.Library
                     {
                         this.objAppletReference.objFbInstanceData.OpenInstance((IFdtContext)null, "w", ref strFileName);
                     }
-                    catch (NullReferenceException) { return GeneralCodes.NullPointer; }
-                    catch (System.IO.IOException) { return GeneralCodes.NullPointer; }
+                    catch (NullReferenceException) { return GeneralCodes.E_POINTER; }
+                    catch (System.IO.IOException) { return GeneralCodes.E_POINTER; }
 
                     // This sequence must always performed, to be sure, that there is already an valid "current state" 
                     // in the private Item.
@@ -2692,10 +2692,10 @@ namespace DRAVEVIO.DTM500.Library
                     code = this.PutString(iAppletItemHandle, strFileName, false, true);
                     Int32 iCurrSrc = 0;
                     code = this.GetUIntIntern(this.intCurrentSourceHandle, ref iCurrSrc, AccessIdx.VALUE_IDX, false);
-                    if ((((Int32)AppletItemFlags.ConsiderForSave) & this.objAppletItemCollection.lstAppletItems[iObjectHandle].AppletItemFlags) > 0)
+                    if ((((Int32)Flags.Flags_Save) & this.objAppletItemCollection.lstAppletItems[iObjectHandle].AppletItemFlags) > 0)
                     {
                         // parameter type items are not written while the current source is 2
-                        if ((((Int32)AppletItemFlags.ParameterType) & this.objAppletItemCollection.lstAppletItems[iObjectHandle].AppletItemFlags) <= 0 || iCurrSrc != 2)
+                        if ((((Int32)Flags.Flags_ParameterizeData) & this.objAppletItemCollection.lstAppletItems[iObjectHandle].AppletItemFlags) <= 0 || iCurrSrc != 2)
                         {
                             FdtParameter fdtParamInfo = new FdtParameter();
                             IItem item = this.objAppletItemCollection.lstAppletItems[iObjectHandle];
@@ -2704,27 +2704,27 @@ namespace DRAVEVIO.DTM500.Library
                             code = this.objAppletItemCollection.lstAppletItems[iObjectHandle].GetValueAsString(ref strValue, AccessIdx.VALUE_IDX, true);
                             Int32 iitmState = 0;
                             code = this.GetAppletItemState(iObjectHandle, ref iitmState);
-                            if ((((Int32)AppletItemState.Member6) & iitmState) > 0) // Invalid
+                            if ((((Int32)AppletItemState.APPLETITEM_STATE_INVALID) & iitmState) > 0) // Invalid
                                 strValue = strValue + "\t" + "Valid:" + "false";
 
-                            if ((((Int32)AppletItemState.Member7) & iitmState) > 0) // Protected
+                            if ((((Int32)AppletItemState.APPLETITEM_STATE_PROTECT) & iitmState) > 0) // Protected
                                 strValue = strValue + "\t" + "ProtCnt:" + this.objAppletItemCollection.lstAppletItems[iObjectHandle].Protect.ToString((IFormatProvider)this.objCulture);
                             fdtParamInfo.mValue = strValue;
                             try
                             {
                                 this.objAppletReference.objFbInstanceData.WriteParameterInfo((IFdtContext)null, String.Empty, (FdtParameter)fdtParamInfo);
-                                code = this.SetItemStateIntern(iObjectHandle, (byte)AppletItemState.Member4, 0, (Int32)AppletItemState.Member4, false);
+                                code = this.SetItemStateIntern(iObjectHandle, (byte)AppletItemState.APPLETITEM_STATE_SUPPRESS_BUSINESS_RULE, 0, (Int32)AppletItemState.APPLETITEM_STATE_SUPPRESS_BUSINESS_RULE, false);
                             }
-                            catch (NullReferenceException) { code = GeneralCodes.NullPointer; }
-                            catch (System.IO.IOException) { code = GeneralCodes.NullPointer; }
+                            catch (NullReferenceException) { code = GeneralCodes.E_POINTER; }
+                            catch (System.IO.IOException) { code = GeneralCodes.E_POINTER; }
                         }
                     }
                     this.objAppletReference.objFbInstanceData.CloseInstance((IFdtContext)null, String.Empty);
                 }
-                if (code != GeneralCodes.OK)
+                if (code != GeneralCodes.S_OK)
                 {
                     code = this.PutString(iAppletItemHandle, String.Empty, false, true);
-                    code = GeneralCodes.ItemSaveWriteError;
+                    code = GeneralCodes.AIM_E_SAVE2DB;
                 }
             }
             catch (NullReferenceException)
@@ -2741,7 +2741,7 @@ namespace DRAVEVIO.DTM500.Library
                 GeneralCodes code = this.objAppletItemCollection.lstAppletItems[iAppletItemHandle].GetFloat(ref dblReturnValue, enmIdx, bIntern);
                 sngReturnValue = Convert.ToSingle(dblReturnValue); return code;
             }
-            return GeneralCodes.UnknownItemHandle;
+            return GeneralCodes.AIM_E_ITEM_NOT_EXIST;
         }
         internal GeneralCodes GetDoubleIntern(Int32 iAppletItemHandle, ref Double sngReturnValue, AccessIdx enmIdx, Boolean bIntern)
         {
@@ -2749,14 +2749,14 @@ namespace DRAVEVIO.DTM500.Library
             {
                 return this.objAppletItemCollection.lstAppletItems[iAppletItemHandle].GetDouble(ref sngReturnValue, enmIdx, bIntern);
             }
-            return GeneralCodes.UnknownItemHandle;
+            return GeneralCodes.AIM_E_ITEM_NOT_EXIST;
         }
 
         internal GeneralCodes GetBCDIntern(Int32 iAppletItemHandle, ref UInt32 uiReturnValue, AccessIdx enmIdx, Boolean bInternal)
         {
             if (iAppletItemHandle > 0 && iAppletItemHandle < objAppletItemCollection.lstAppletItems.Count)
                 return this.objAppletItemCollection.lstAppletItems[iAppletItemHandle].GetBCD(ref uiReturnValue, enmIdx, bInternal);
-            return GeneralCodes.UnknownItemHandle;
+            return GeneralCodes.AIM_E_ITEM_NOT_EXIST;
         }
 
         internal GeneralCodes GetUIntIntern(Int32 iAppletItemHandle, ref Int32 dblReturnValue, AccessIdx enmIdx, Boolean bIntern)
@@ -2768,7 +2768,7 @@ namespace DRAVEVIO.DTM500.Library
                 dblReturnValue = iReturnValue;
                 return code;
             }
-            return GeneralCodes.UnknownItemHandle;
+            return GeneralCodes.AIM_E_ITEM_NOT_EXIST;
         }
 
         internal GeneralCodes GetIntIntern(Int32 iAppletItemHandle, ref Int32 iReturnValue, AccessIdx enmIdx, Boolean bIntern)
@@ -2779,7 +2779,7 @@ namespace DRAVEVIO.DTM500.Library
                 GeneralCodes code = this.objAppletItemCollection.lstAppletItems[iAppletItemHandle].GetInt(ref iIntReturnValue, enmIdx, bIntern);
                 iReturnValue = iIntReturnValue; return code;
             }
-            return GeneralCodes.UnknownItemHandle;
+            return GeneralCodes.AIM_E_ITEM_NOT_EXIST;
         }
         internal GeneralCodes GetStringIntern(Int32 iAppletItemHandle, ref String sValue, AccessIdx enmIdx, Boolean bIntern)
         {
@@ -2787,7 +2787,7 @@ namespace DRAVEVIO.DTM500.Library
             {
                 return this.objAppletItemCollection.lstAppletItems[iAppletItemHandle].GetString(ref sValue, enmIdx, bIntern);
             }
-            return GeneralCodes.UnknownItemHandle;
+            return GeneralCodes.AIM_E_ITEM_NOT_EXIST;
         }
 
         internal GeneralCodes GetOctetsIntern(Int32 iAppletItemHandle, ref Byte[] bArrValue, AccessIdx enmIdx, Boolean bIntern)
@@ -2796,7 +2796,7 @@ namespace DRAVEVIO.DTM500.Library
             {
                 return this.objAppletItemCollection.lstAppletItems[iAppletItemHandle].GetOctets(ref bArrValue, enmIdx, bIntern);
             }
-            return GeneralCodes.UnknownItemHandle;
+            return GeneralCodes.AIM_E_ITEM_NOT_EXIST;
         }
 
         internal GeneralCodes GetPCAIntern(Int32 iAppletItemHandle, ref Byte[] bArrValue, AccessIdx enmIdx, Boolean bIntern)
@@ -2805,7 +2805,7 @@ namespace DRAVEVIO.DTM500.Library
             {
                 return objAppletItemCollection.lstAppletItems[iAppletItemHandle].GetPCA(ref bArrValue, enmIdx, bIntern);
             }
-            return GeneralCodes.UnknownItemHandle;
+            return GeneralCodes.AIM_E_ITEM_NOT_EXIST;
         }
 
         #endregion
@@ -2814,18 +2814,18 @@ namespace DRAVEVIO.DTM500.Library
 
         ViewResult IView.Destroy()
         {
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         ViewResult IView.Hide()
         {
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         ViewResult IView.NotifyChanged(Int32 lAppletItemHandle, Boolean bShadowValue, Int32 lStateInfo, Int32 lUserlong)
         {
             Int32 i = 0; Int32 iOldValue = 0;
-            GeneralCodes returncode = GeneralCodes.NullPointer;
+            GeneralCodes returncode = GeneralCodes.E_POINTER;
             Int32 iCount = 0;
             Boolean blnValue = false;
             Boolean blnOldValue = false;
@@ -2834,26 +2834,26 @@ namespace DRAVEVIO.DTM500.Library
                 case UL_PRIVATE_CURRENT_SOURCE:
                     returncode = this.GetUIntIntern(lAppletItemHandle, ref i, AccessIdx.VALUE_IDX, false);
                     this.enmCurrentSource = (AppletItemState)i;
-                    if ((((Int32)AppletItemState.UpToDate | (Int32)AppletItemState.ToDo) & lStateInfo) == 0)
+                    if ((((Int32)AppletItemState.APPLETITEM_STATE_FIRST_NOTIFY | (Int32)AppletItemState.APPLETITEM_STATE_CHANGE_CURRENT_SOURCE) & lStateInfo) == 0)
                     {
                         returncode = this.GetUIntIntern(lAppletItemHandle, ref iOldValue, AccessIdx.OLD_VALUE_IDX, false);
                         if (i != iOldValue)
                         {
                             for (iCount = 1; iCount < this.objAppletItemCollection.lstAppletItems.Count; iCount++)
-                                returncode = this.NotifyViews(iCount, false, (Int32)AppletItemState.ToDo, false, 0, 0, false);
+                                returncode = this.NotifyViews(iCount, false, (Int32)AppletItemState.APPLETITEM_STATE_CHANGE_CURRENT_SOURCE, false, 0, 0, false);
                         }
                     }
                     break;
                 case UL_PRIVATE_FDT_LOCK:
                     returncode = this.GetBooleanIntern(lAppletItemHandle, ref blnValue, AccessIdx.VALUE_IDX, false);
                     this.blnFdtLocked = blnValue;
-                    if ((((Int32)AppletItemState.UpToDate | (Int32)AppletItemState.ToDo) & lStateInfo) == 0)
+                    if ((((Int32)AppletItemState.APPLETITEM_STATE_FIRST_NOTIFY | (Int32)AppletItemState.APPLETITEM_STATE_CHANGE_CURRENT_SOURCE) & lStateInfo) == 0)
                     {
                         returncode = this.GetBooleanIntern(lAppletItemHandle, ref blnOldValue, AccessIdx.OLD_VALUE_IDX, false);
                         if (blnValue != blnOldValue)
                         {
                             for (iCount = 1; iCount < this.objAppletItemCollection.lstAppletItems.Count; iCount++)
-                                returncode = this.NotifyViews(iCount, false, (Int32)AppletItemState.Member4, true, 0, 0, false);
+                                returncode = this.NotifyViews(iCount, false, (Int32)AppletItemState.APPLETITEM_STATE_SUPPRESS_BUSINESS_RULE, true, 0, 0, false);
                         }
                     }
                     break;
@@ -2870,28 +2870,28 @@ namespace DRAVEVIO.DTM500.Library
                             String strPwd = String.Empty;
                             Int32 iHandle = 0; Boolean bnFounded = false;
                             returncode = FindItemByName("&&private&&Pwd", out iHandle, ref bnFounded);
-                            if (returncode == GeneralCodes.OK && bnFounded)
+                            if (returncode == GeneralCodes.S_OK && bnFounded)
                             {
                                 returncode = GetStringIntern(iHandle, ref strPwd, AccessIdx.VALUE_IDX, false);
-                                if (returncode == GeneralCodes.OK)
+                                if (returncode == GeneralCodes.S_OK)
                                 {
                                     ICPwdDlg objDlg = (ICPwdDlg)new PwdDlg();
-                                    returncode = objDlg.EnterPassword(ref strPwd, (Int32)SV4USER.UL_SERVICE);
-                                    if (returncode == GeneralCodes.OK)
-                                        returncode = this.PutUInt(lAppletItemHandle, (Int32)SV4USER.UL_SERVICE, false, true, false);
+                                    returncode = objDlg.EnterPassword(ref strPwd, (Int32)SV4USER.PLANNINGENGINEER);
+                                    if (returncode == GeneralCodes.S_OK)
+                                        returncode = this.PutUInt(lAppletItemHandle, (Int32)SV4USER.PLANNINGENGINEER, false, true, false);
                                 }
                             }
                         }
                         {
                             returncode = GetUIntIntern(lAppletItemHandle, ref i, AccessIdx.VALUE_IDX, false);
                             this.enmOEMService = (OEMService)i;
-                            if ((((Int32)AppletItemState.UpToDate | (Int32)AppletItemState.ToDo) & lStateInfo) == 0)
+                            if ((((Int32)AppletItemState.APPLETITEM_STATE_FIRST_NOTIFY | (Int32)AppletItemState.APPLETITEM_STATE_CHANGE_CURRENT_SOURCE) & lStateInfo) == 0)
                             {
                                 returncode = this.GetUIntIntern(lAppletItemHandle, ref iOldValue, AccessIdx.OLD_VALUE_IDX, false);
                                 if (i != iOldValue)
                                 {
                                     for (iCount = 1; iCount < this.objAppletItemCollection.lstAppletItems.Count; iCount++)
-                                        returncode = this.NotifyViews(iCount, false, (Int32)AppletItemState.Member4, true, 0, 0, false);
+                                        returncode = this.NotifyViews(iCount, false, (Int32)AppletItemState.APPLETITEM_STATE_SUPPRESS_BUSINESS_RULE, true, 0, 0, false);
                                 }
                             }
                         }
@@ -2900,13 +2900,13 @@ namespace DRAVEVIO.DTM500.Library
                 case UL_PRIVATE_USERLEVEL:
                     returncode = this.GetUIntIntern(lAppletItemHandle, ref i, AccessIdx.VALUE_IDX, false);
                     this.enmUserLevel = (SV4USER)i;
-                    if ((((Int32)AppletItemState.UpToDate | (Int32)AppletItemState.ToDo) & lStateInfo) == 0)
+                    if ((((Int32)AppletItemState.APPLETITEM_STATE_FIRST_NOTIFY | (Int32)AppletItemState.APPLETITEM_STATE_CHANGE_CURRENT_SOURCE) & lStateInfo) == 0)
                     {
                         returncode = this.GetUIntIntern(lAppletItemHandle, ref iOldValue, AccessIdx.OLD_VALUE_IDX, false);
                         if (i != iOldValue)
                         {
                             for (iCount = 1; iCount < this.objAppletItemCollection.lstAppletItems.Count; iCount++)
-                                returncode = this.NotifyViews(iCount, false, (Int32)AppletItemState.Member4, true, 0, 0, false);
+                                returncode = this.NotifyViews(iCount, false, (Int32)AppletItemState.APPLETITEM_STATE_SUPPRESS_BUSINESS_RULE, true, 0, 0, false);
                         }
                     }
                     break;
@@ -2923,10 +2923,10 @@ namespace DRAVEVIO.DTM500.Library
                     break;
             }
 
-            if (returncode == GeneralCodes.OK)
-                return ViewResult.OK;
+            if (returncode == GeneralCodes.S_OK)
+                return ViewResult.S_OK;
 
-            return ViewResult.NotOK;
+            return ViewResult.E_FAIL;
         }
 
         /// <summary>
@@ -2968,15 +2968,15 @@ namespace DRAVEVIO.DTM500.Library
             if (bFounded)
                 returncode = this.PutUInt(iAppletItemHandlePrivOEMService, 1, false, true, false);
 
-            if (returncode == GeneralCodes.OK)
-                return ViewResult.OK;
+            if (returncode == GeneralCodes.S_OK)
+                return ViewResult.S_OK;
             else
-                return ViewResult.NotOK;
+                return ViewResult.E_FAIL;
         }
 
         ViewResult IView.Show()
         {
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         #endregion

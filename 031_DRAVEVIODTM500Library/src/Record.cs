@@ -229,7 +229,7 @@ namespace DRAVEVIO.DTM500.Library
                         List<ViewEntryData> objViewList = null;
                         iRet = objApItmRef.GetViewsToNotify(ref objViewList, true);
 
-                        if (iRet == (GeneralCodes)GeneralCodes.Ok && objViewList.Count > 0)
+                        if (iRet == (GeneralCodes)GeneralCodes.S_OK && objViewList.Count > 0)
                         {
                             for (iFieldLoop = objViewList.Count - 1; iFieldLoop >= 0; iFieldLoop--)
                             {
@@ -267,7 +267,7 @@ namespace DRAVEVIO.DTM500.Library
                 this.intUpdateInterval = iNewUpdateTimeOut;
             }
 
-            return (GeneralCodes)GeneralCodes.Ok;
+            return (GeneralCodes)GeneralCodes.S_OK;
         }
 
         /// <summary>
@@ -282,7 +282,7 @@ namespace DRAVEVIO.DTM500.Library
         {
 
             bool bIsVarInList = false;
-            GeneralCodes iRet = (GeneralCodes)GeneralCodes.Ok; //Default
+            GeneralCodes iRet = (GeneralCodes)GeneralCodes.S_OK; //Default
 
             // bForce always makes the write needed.
             bIsNeeded = bForce;
@@ -423,85 +423,85 @@ namespace DRAVEVIO.DTM500.Library
 
                             switch (iter.enmDataTypeId)
                             {
-                                case DataTypeId.FloatingPoint:
+                                case DataTypeId.DataTypeID_Float:
                                     iRet = objAppletItemManager.GetFloatIntern(iter.iApItmOrConst, ref fTemp, AccessIdx.SHADOW_IDX, true);
-                                    if (iRet == (GeneralCodes)GeneralCodes.Ok)
+                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutFloat(iter.iApItmOrConst, fTemp, false, true, true);
                                     }
                                     break;
 
-                                case DataTypeId.Double:
+                                case DataTypeId.DataTypeId_Double:
                                     iRet = objAppletItemManager.GetDoubleIntern(iter.iApItmOrConst, ref dTemp, AccessIdx.SHADOW_IDX, true);
-                                    if (iRet == (GeneralCodes)GeneralCodes.Ok)
+                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutDouble(iter.iApItmOrConst, dTemp, false, true, true);
                                     }
                                     break;
 
-                                case DataTypeId.Visible_String:
+                                case DataTypeId.DataTypeId_String:
                                     iRet = objAppletItemManager.GetStringIntern(iter.iApItmOrConst, ref sTemp, AccessIdx.SHADOW_IDX, true);
-                                    if (iRet == (GeneralCodes)GeneralCodes.Ok)
+                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutString(iter.iApItmOrConst, sTemp, false, true);
                                     }
                                     break;
 
-                                case DataTypeId.Integer:
+                                case DataTypeId.DataTypeId_Int:
                                     iRet = objAppletItemManager.GetIntIntern(iter.iApItmOrConst, ref iTemp, AccessIdx.SHADOW_IDX, true);
-                                    if (iRet == (GeneralCodes)GeneralCodes.Ok)
+                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutInt(iter.iApItmOrConst, (short)iTemp, false, true, true);
                                     }
                                     break;
 
-                                case DataTypeId.Unsigned:
+                                case DataTypeId.DataTypeId_UInt:
                                     iRet = objAppletItemManager.GetUIntIntern(iter.iApItmOrConst, ref iTemp, AccessIdx.SHADOW_IDX, true);
-                                    if (iRet == (GeneralCodes)GeneralCodes.Ok)
+                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutUInt(iter.iApItmOrConst, iTemp, false, true, true);
                                     }
                                     break;
 
-                                case DataTypeId.BCD:
+                                case DataTypeId.DataTypeId_BCD:
                                     uint iBCDTmp = 0;
                                     iRet = objAppletItemManager.GetBCDIntern(iter.iApItmOrConst, ref iBCDTmp, AccessIdx.SHADOW_IDX, true);
-                                    if (iRet == (GeneralCodes)GeneralCodes.Ok)
+                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutBCD(iter.iApItmOrConst, iBCDTmp, false, true, true);
                                     }
                                     break;
 
-                                case DataTypeId.PackedAscii:
+                                case DataTypeId.DataTypeId_PCA:
                                     bytArrTemp = null;
                                     iRet = objAppletItemManager.GetPCAIntern(iter.iApItmOrConst, ref bytArrTemp, AccessIdx.SHADOW_IDX, true);
-                                    if (iRet == (GeneralCodes)GeneralCodes.Ok)
+                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutPCA(iter.iApItmOrConst, bytArrTemp, false, true);
                                     }
                                     break;
 
-                                case DataTypeId.HartDate:
+                                case DataTypeId.DataTypeId_HartDate:
                                     bytArrTemp = null;
                                     iRet = objAppletItemManager.GetHartDateIntern(iter.iApItmOrConst, ref bytArrTemp, AccessIdx.SHADOW_IDX, true);
-                                    if (iRet == (GeneralCodes)GeneralCodes.Ok)
+                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutHartDate(iter.iApItmOrConst, bytArrTemp, false, true);
                                     }
                                     break;
 
-                                case DataTypeId.Boolean:
+                                case DataTypeId.DataTypeId_Boolean:
                                     iRet = objAppletItemManager.GetBooleanIntern(iter.iApItmOrConst, ref bTemp, AccessIdx.SHADOW_IDX, true);
-                                    if (iRet == (GeneralCodes)GeneralCodes.Ok)
+                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutBoolean(iter.iApItmOrConst, bTemp, false, true);
                                     }
                                     break;
 
-                                case DataTypeId.Blob:
+                                case DataTypeId.DataTypeId_Octets:
                                     bytArrTemp = null;
                                     iRet = objAppletItemManager.GetOctetsIntern(iter.iApItmOrConst, ref bytArrTemp, AccessIdx.SHADOW_IDX, true);
-                                    if (iRet == (GeneralCodes)GeneralCodes.Ok)
+                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutOctets(iter.iApItmOrConst, bytArrTemp, false, true);
                                     }
@@ -509,7 +509,7 @@ namespace DRAVEVIO.DTM500.Library
 
                             }
 
-                            if (iRet == (GeneralCodes)GeneralCodes.Ok)
+                            if (iRet == (GeneralCodes)GeneralCodes.S_OK)
                             {
                                 AppletItem objApItmRef = (AppletItem)objAppletItemManager[iter.iApItmOrConst];
                                 if ((objApItmRef.State & (int)ItemStateBits.RemoteChange) > 0)
@@ -524,7 +524,7 @@ namespace DRAVEVIO.DTM500.Library
                         }
                     }
 
-                    iRet = (GeneralCodes)GeneralCodes.Ok;
+                    iRet = (GeneralCodes)GeneralCodes.S_OK;
                 }
             }
             catch (NullReferenceException)
@@ -546,7 +546,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns> An error code. (See import/export file)</returns>
         internal GeneralCodes SetAppletItemsState(int iSetState, int iResetState, int iStateOpt)
         {
-            GeneralCodes iRet = GeneralCodes.Ok;
+            GeneralCodes iRet = GeneralCodes.S_OK;
             if ((this.intBitMask & (CONST_BIT_HAVE_READ_FIELDSIN | CONST_BIT_HAVE_READ_FIELDSOUT | CONST_BIT_HAVE_WRITE_FIELDSIN | CONST_BIT_HAVE_WRITE_FIELDSOUT)) > 0)
             {
                 foreach (Fields iter in lstFields)
@@ -572,7 +572,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns> An error code. (See import/export file)</returns>
         internal GeneralCodes ReadResponse(int iResult, int iRespLen, ref int[] iArrRespData, byte bytDataLen, ref int[] iArrData)
         {
-            GeneralCodes iRetCode = GeneralCodes.Ok;
+            GeneralCodes iRetCode = GeneralCodes.S_OK;
 
             bool bIsDataToShort = false;
 
@@ -612,11 +612,11 @@ namespace DRAVEVIO.DTM500.Library
             // past the received data. Any other result is stored as the error code.
             if (iResult == 0)
             {
-                iRetCode = SetState(bIsDataToShort ? RecordState.Data_To_Short_Error : RecordState.Ok, (GeneralCodes)GeneralCodes.Ok);
+                iRetCode = SetState(bIsDataToShort ? RecordState.RECORD_STATE_READ_DECODE_PROBLEM : RecordState.RECORD_STATE_READY, (GeneralCodes)GeneralCodes.S_OK);
             }
             else
             {
-                iRetCode = SetState(RecordState.Response_Data_Changed_Notify, (GeneralCodes)iResult);
+                iRetCode = SetState(RecordState.RECORD_STATE_RESPONSE_RECEIVE_READ, (GeneralCodes)iResult);
             }
             return iRetCode;
         }
@@ -630,7 +630,7 @@ namespace DRAVEVIO.DTM500.Library
         internal GeneralCodes WriteResponse(int iResult, byte bytRespLen, int[] iArrRespData)
         {
             int[] intOctets = new int[0];
-            GeneralCodes iRetCode = GeneralCodes.Ok;
+            GeneralCodes iRetCode = GeneralCodes.S_OK;
 
             //First get the length
             iRetCode = ((IAppletItemManager)objAppletItemManager).fncGetOctets(intResponseHandle, ref intOctets, false);
@@ -650,7 +650,7 @@ namespace DRAVEVIO.DTM500.Library
 
                 iRetCode = (GeneralCodes)DecodeResponseForFieldsIn(iResult);
 
-                iRetCode = SetState(iResult == 0 ? RecordState.Ok : RecordState.Data_Error, GeneralCodes.Ok);
+                iRetCode = SetState(iResult == 0 ? RecordState.RECORD_STATE_READY : RecordState.RECORD_ACTION_ERROR_RESP, GeneralCodes.S_OK);
             }
             catch (Exception)
             {
@@ -675,11 +675,11 @@ namespace DRAVEVIO.DTM500.Library
 
             //get state of record
             GeneralCodes iRetCode = objAppletRef.AppletItemManagerInstance.GetUIntValue(intStateHandle, ref iRecordState);
-            enmCurrentRecordState = RecordState.Ok;
+            enmCurrentRecordState = RecordState.RECORD_STATE_READY;
 
             switch ((RecordState)iRecordState)
             {
-                case RecordState.Ok:
+                case RecordState.RECORD_STATE_READY:
                     {
                         // In the Ok state, handles -1 and -2 are turned into record states 1 and 2
                         // when the value is a shadow value.
@@ -689,9 +689,9 @@ namespace DRAVEVIO.DTM500.Library
                         }
                         break;
                     }
-                case RecordState.Response_Data_Changed_Notify:
-                case RecordState.Read_Data_Not_Actual_Error:
-                case RecordState.Data_To_Short_Error:
+                case RecordState.RECORD_STATE_RESPONSE_RECEIVE_READ:
+                case RecordState.RECORD_STATE_READ_REQUEST_FAIL:
+                case RecordState.RECORD_STATE_READ_DECODE_PROBLEM:
                     {
                         // A response control notification decides the next state: Read_Data_Ready
                         // is passed up, Data_Ok takes values over and sets Ok, and Data_Error
@@ -703,12 +703,12 @@ namespace DRAVEVIO.DTM500.Library
 
                             switch ((RecordState)uiRespControl)
                             {
-                                case RecordState.Read_Data_Ready:
+                                case RecordState.RECORD_ACTION_REPEAT_RESPONSE:
                                     {
-                                        enmCurrentRecordState = RecordState.Read_Data_Ready;
+                                        enmCurrentRecordState = RecordState.RECORD_ACTION_REPEAT_RESPONSE;
                                         break;
                                     }
-                                case RecordState.Data_Ok:
+                                case RecordState.RECORD_ACTION_IGNORE:
                                     {
                                         if ((this.intBitMask & CONST_BIT_HAVE_READ_FIELDSIN) > 0)
                                         {
@@ -728,15 +728,15 @@ namespace DRAVEVIO.DTM500.Library
                                             }
                                         }
 
-                                        iRetCode = SetState(RecordState.Ok, (GeneralCodes)GeneralCodes.Ok);
+                                        iRetCode = SetState(RecordState.RECORD_STATE_READY, (GeneralCodes)GeneralCodes.S_OK);
 
                                         break;
                                     }
-                                case RecordState.Data_Error:
+                                case RecordState.RECORD_ACTION_ERROR_RESP:
                                     {
                                         iRetCode = SetAppletItemsState(0, (int)ItemStateBits.RemoteChange | (int)ItemStateBits.Note, 0);
 
-                                        iRetCode = SetState(RecordState.Ok, (GeneralCodes)GeneralCodes.Ok);
+                                        iRetCode = SetState(RecordState.RECORD_STATE_READY, (GeneralCodes)GeneralCodes.S_OK);
 
                                         break;
                                     }
@@ -756,7 +756,7 @@ namespace DRAVEVIO.DTM500.Library
                             // than the record and sequence managers watches the response control
                             // item.
                             iRetCode = objAppletItemManager.IsOtherInterested(intResponseControlHandle, ref bIsInterested, objViewArr, false);
-                            if (iRetCode == GeneralCodes.Ok && !bIsInterested)
+                            if (iRetCode == GeneralCodes.S_OK && !bIsInterested)
                             {
                                 if ((this.intBitMask & CONST_BIT_HAVE_READ_FIELDSIN) > 0)
                                 {
@@ -776,17 +776,17 @@ namespace DRAVEVIO.DTM500.Library
                                     }
                                 }
 
-                                iRetCode = SetState(RecordState.Ok, (GeneralCodes)GeneralCodes.Ok);
+                                iRetCode = SetState(RecordState.RECORD_STATE_READY, (GeneralCodes)GeneralCodes.S_OK);
                             }
 
                         }
                         break;
                     }
 
-                case RecordState.Read_Data_Ready: //pApItm->Notify RecordState = Response_Data_Changed_Notify
-                case RecordState.Write_Data_Ready: //pApItm->Notify RecordState = Data_Ok
-                case RecordState.Write_Data_Error: //pApItm->Notify RecordState = Data_Error 
-                case RecordState.Read_Firsttime: //Intialisation State of a Record
+                case RecordState.RECORD_ACTION_REPEAT_RESPONSE: //pApItm->Notify RecordState = Response_Data_Changed_Notify
+                case RecordState.RECORD_STATE_RESPONSE_RECEIVE_WRITE: //pApItm->Notify RecordState = Data_Ok
+                case RecordState.RECORD_STATE_WRITE_DECODE_PROBLEM: //pApItm->Notify RecordState = Data_Error 
+                case RecordState.RECORD_STATE_READING: //Intialisation State of a Record
                     {
                         if (iItemHandle == intResponseControlHandle)
                         {
@@ -794,23 +794,23 @@ namespace DRAVEVIO.DTM500.Library
 
                             switch ((RecordState)uiRespControl)
                             {
-                                case RecordState.Read_Data_Ready:
+                                case RecordState.RECORD_ACTION_REPEAT_RESPONSE:
                                     {
-                                        enmCurrentRecordState = RecordState.Response_Data_Changed_Notify;
+                                        enmCurrentRecordState = RecordState.RECORD_STATE_RESPONSE_RECEIVE_READ;
                                         break;
                                     }
-                                case RecordState.Data_Ok: //Data_Ok only write record allow this response 
+                                case RecordState.RECORD_ACTION_IGNORE: //Data_Ok only write record allow this response 
                                     {
                                         // Here Data_Ok takes values over without the Read-fields
                                         // check used in the states above.
                                         enmCurrentRecordState = DecodeResponseForFieldsIn(0);
-                                        iRetCode = SetState(RecordState.Ok, (GeneralCodes)GeneralCodes.Ok);
+                                        iRetCode = SetState(RecordState.RECORD_STATE_READY, (GeneralCodes)GeneralCodes.S_OK);
                                         break;
                                     }
-                                case RecordState.Data_Error: //ReadRecord
+                                case RecordState.RECORD_ACTION_ERROR_RESP: //ReadRecord
                                     {
                                         iRetCode = SetAppletItemsState(0, (int)ItemStateBits.RemoteChange | (int)ItemStateBits.Note, 0);
-                                        iRetCode = SetState(RecordState.Ok, (GeneralCodes)GeneralCodes.Ok);
+                                        iRetCode = SetState(RecordState.RECORD_STATE_READY, (GeneralCodes)GeneralCodes.S_OK);
                                         break;
                                     }
                                 default:
@@ -825,10 +825,10 @@ namespace DRAVEVIO.DTM500.Library
                             objViewArr[1] = objAppletRef.SequenceManagerInstance;
 
                             iRetCode = objAppletItemManager.IsOtherInterested(intResponseControlHandle, ref bIsInterested, objViewArr, false);
-                            if (iRetCode == (GeneralCodes)GeneralCodes.Ok && !bIsInterested)
+                            if (iRetCode == (GeneralCodes)GeneralCodes.S_OK && !bIsInterested)
                             {
                                 enmCurrentRecordState = DecodeResponseForFieldsIn(0);
-                                iRetCode = SetState(RecordState.Ok, GeneralCodes.Ok);
+                                iRetCode = SetState(RecordState.RECORD_STATE_READY, GeneralCodes.S_OK);
                             }
                         }
                         break;
@@ -839,11 +839,11 @@ namespace DRAVEVIO.DTM500.Library
                     }
             }
 
-            if (iRetCode != GeneralCodes.Ok)
+            if (iRetCode != GeneralCodes.S_OK)
             {
                 // Only the result of the last call is traced. Errors from earlier steps that a
                 // later call overwrites are not traced.
-                AppletHelper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.severity_error, "Return value from the Method notify is: " + iRetCode);
+                AppletHelper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Error, "Return value from the Method notify is: " + iRetCode);
             }
 
             return iRetCode;
@@ -855,7 +855,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns> An error code. (See import/export file)</returns>
         internal GeneralCodes ReadRequest(ref int[] iArrTelegram)
         {
-            GeneralCodes iRetCode = GeneralCodes.Ok;
+            GeneralCodes iRetCode = GeneralCodes.S_OK;
 
             try
             {
@@ -888,14 +888,14 @@ namespace DRAVEVIO.DTM500.Library
             {
                 // A non-Ok code replaces the response item with just the 4-octet code before the
                 // state is written.
-                if (enmErrorCode != GeneralCodes.Ok)
+                if (enmErrorCode != GeneralCodes.S_OK)
                 {
                     //First get the length
                     int[] iOctets = new int[4];
                     GeneralCodes iRetCode = DTGHelper.LongToTel((int)enmErrorCode, 32, true, ref iOctets, 0);
 
                     iRetCode = objAppletItemManager.PutOctets(intResponseHandle, DTGHelper.IntArrToByteArr(iOctets), false, true);
-                    if (iRetCode != GeneralCodes.Ok)
+                    if (iRetCode != GeneralCodes.S_OK)
                     {
                         return iRetCode;
                     }
@@ -918,7 +918,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns> An error code. (See import/export file)</returns>
         internal GeneralCodes WriteRequest(ref int[] iArrTelegram)
         {
-            GeneralCodes iRet = GeneralCodes.Ok;
+            GeneralCodes iRet = GeneralCodes.S_OK;
 
             try
             {
@@ -975,7 +975,7 @@ namespace DRAVEVIO.DTM500.Library
                     {
                         switch (iter.enmDataTypeId)
                         {
-                            case DataTypeId.Unsigned:
+                            case DataTypeId.DataTypeId_UInt:
                                 // The field end is compared against the received length in bits.
                                 // Example: 5 octets = 40 bits, so a 16-bit field at offset 32 is
                                 // too short.
@@ -986,14 +986,14 @@ namespace DRAVEVIO.DTM500.Library
                                 else
                                 {
                                     iRet = DTGHelper.LongFromTel(ref lTemp, iter.iBitLen, (0 < (iter.iBitMask & CONST_BIT_ENDIAN_LH)), ref iArrData, iter.iBitOffsetFromDataStart);
-                                    if (iRet == (GeneralCodes)GeneralCodes.Ok)
+                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutUInt(iter.iApItmOrConst, (int)lTemp, true, true, false);
                                     }
                                 }
                                 break;
 
-                            case DataTypeId.Integer:
+                            case DataTypeId.DataTypeId_Int:
                                 if (iter.iBitLen + iter.iBitOffsetFromDataStart > 8 * bytDataLen)
                                 {
                                     bDataToShort = true;
@@ -1001,14 +1001,14 @@ namespace DRAVEVIO.DTM500.Library
                                 else
                                 {
                                     iRet = DTGHelper.LongFromTel(ref lTemp, iter.iBitLen, (0 < (iter.iBitMask & CONST_BIT_ENDIAN_LH)), ref iArrData, iter.iBitOffsetFromDataStart);
-                                    if (iRet == (GeneralCodes)GeneralCodes.Ok)
+                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutInt(iter.iApItmOrConst, (short)lTemp, true, true, false);
                                     }
                                 }
                                 break;
 
-                            case DataTypeId.FloatingPoint:
+                            case DataTypeId.DataTypeID_Float:
                                 if (iter.iBitLen + iter.iBitOffsetFromDataStart > 8 * bytDataLen)
                                 {
                                     bDataToShort = true;
@@ -1016,14 +1016,14 @@ namespace DRAVEVIO.DTM500.Library
                                 else
                                 {
                                     iRet = DTGHelper.FloatFromTel(ref fTemp, (0 < (iter.iBitMask & CONST_BIT_ENDIAN_LH)), ref iArrData, iter.iBitOffsetFromDataStart);
-                                    if (iRet == (GeneralCodes)GeneralCodes.Ok)
+                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutFloat(iter.iApItmOrConst, fTemp, true, true, false);
                                     }
                                 }
                                 break;
 
-                            case DataTypeId.Double:
+                            case DataTypeId.DataTypeId_Double:
                                 if (iter.iBitLen + iter.iBitOffsetFromDataStart > 8 * bytDataLen)
                                 {
                                     bDataToShort = true;
@@ -1031,14 +1031,14 @@ namespace DRAVEVIO.DTM500.Library
                                 else
                                 {
                                     iRet = DTGHelper.DoubleFromTel(ref dTemp, (0 < (iter.iBitMask & CONST_BIT_ENDIAN_LH)), ref iArrData, iter.iBitOffsetFromDataStart);
-                                    if (iRet == (GeneralCodes)GeneralCodes.Ok)
+                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutDouble(iter.iApItmOrConst, dTemp, true, true, false);
                                     }
                                 }
                                 break;
 
-                            case DataTypeId.Blob:
+                            case DataTypeId.DataTypeId_Octets:
                                 intTmpArr = new int[(iter.iBitLen + 7) / 8];
                                 // Blobs, strings and packed ASCII are cut to the bits that were
                                 // received rather than skipped. They are still flagged as short
@@ -1048,7 +1048,7 @@ namespace DRAVEVIO.DTM500.Library
                                 {
                                     lTemp = (iter.iBitLen > lTemp) ? lTemp : iter.iBitLen;
                                     iRet = DTGHelper.BitsCopy(iArrData, (int)lTemp, ref intTmpArr, iter.iBitOffsetFromDataStart, 0);
-                                    if (iRet == (GeneralCodes)GeneralCodes.Ok)
+                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutOctets(iter.iApItmOrConst, DTGHelper.IntArrToByteArr(intTmpArr), true, true);
 
@@ -1060,13 +1060,13 @@ namespace DRAVEVIO.DTM500.Library
                                 }
                                 break;
 
-                            case DataTypeId.Visible_String:
+                            case DataTypeId.DataTypeId_String:
                                 lTemp = 8 * bytDataLen - iter.iBitOffsetFromDataStart;
                                 if (lTemp > 0) //check if we have already read data and shorter the len if not enogh respn data exists
                                 {
                                     lTemp = (iter.iBitLen > lTemp) ? lTemp : iter.iBitLen;
                                     iRet = DTGHelper.StringFromTel(ref sTemp, (int)lTemp, ref iArrData, iter.iBitOffsetFromDataStart);
-                                    if (iRet == (GeneralCodes)GeneralCodes.Ok)
+                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutString(iter.iApItmOrConst, sTemp, true, true);
 
@@ -1078,7 +1078,7 @@ namespace DRAVEVIO.DTM500.Library
                                 }
                                 break;
 
-                            case DataTypeId.BCD:
+                            case DataTypeId.DataTypeId_BCD:
                                 if (iter.iBitLen + iter.iBitOffsetFromDataStart > 8 * bytDataLen)
                                 {
                                     bDataToShort = true;
@@ -1087,7 +1087,7 @@ namespace DRAVEVIO.DTM500.Library
                                 else
                                 {
                                     iRet = DTGHelper.LongFromTel(ref lTemp, iter.iBitLen, (0 < (iter.iBitMask & CONST_BIT_ENDIAN_LH)), ref iArrData, iter.iBitOffsetFromDataStart);
-                                    if (iRet == (GeneralCodes)GeneralCodes.Ok)
+                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutBCD(iter.iApItmOrConst, (uint)lTemp, true, true, false);
                                     }
@@ -1098,14 +1098,14 @@ namespace DRAVEVIO.DTM500.Library
                                 }
 
 
-                            case DataTypeId.PackedAscii:
+                            case DataTypeId.DataTypeId_PCA:
                                 intTmpArr = new int[(iter.iBitLen + 7) / 8];
                                 lTemp = 8 * bytDataLen - iter.iBitOffsetFromDataStart;
                                 if (lTemp > 0) //check if we have already read data and shorter the len if not enogh respn data exists
                                 {
                                     lTemp = (iter.iBitLen > lTemp) ? lTemp : iter.iBitLen;
                                     iRet = DTGHelper.BitsCopy(iArrData, (int)lTemp, ref intTmpArr, iter.iBitOffsetFromDataStart, 0);
-                                    if (iRet == (GeneralCodes)GeneralCodes.Ok)
+                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutPCA(iter.iApItmOrConst, DTGHelper.IntArrToByteArr(intTmpArr), true, true);
                                     }
@@ -1117,7 +1117,7 @@ namespace DRAVEVIO.DTM500.Library
                                 }
                                 break;
 
-                            case DataTypeId.HartDate:
+                            case DataTypeId.DataTypeId_HartDate:
                                 if (iter.iBitLen + iter.iBitOffsetFromDataStart > 8 * bytDataLen)
                                 {
                                     bDataToShort = true;
@@ -1130,13 +1130,13 @@ namespace DRAVEVIO.DTM500.Library
                                 // its earlier size and contents.
                                 iRet = DTGHelper.BitsCopy(iArrData, iter.iBitLen, ref intTmpArr, iter.iBitOffsetFromDataStart, 0);
                                 Array.Reverse(intTmpArr);
-                                if (iRet == (GeneralCodes)GeneralCodes.Ok)
+                                if (iRet == (GeneralCodes)GeneralCodes.S_OK)
                                 {
                                     iRet = objAppletItemManager.PutHartDate(iter.iApItmOrConst, DTGHelper.IntArrToByteArr(intTmpArr), true, true);
                                 }
                                 break;
 
-                            case DataTypeId.Boolean:
+                            case DataTypeId.DataTypeId_Boolean:
                                 if (iter.iBitLen + iter.iBitOffsetFromDataStart > 8 * bytDataLen)
                                 {
                                     bDataToShort = true;
@@ -1144,7 +1144,7 @@ namespace DRAVEVIO.DTM500.Library
                                 else
                                 {
                                     iRet = DTGHelper.LongFromTel(ref lTemp, iter.iBitLen, (0 < (iter.iBitMask & CONST_BIT_ENDIAN_LH)), ref iArrData, iter.iBitOffsetFromDataStart);
-                                    if (iRet == (GeneralCodes)GeneralCodes.Ok)
+                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutBoolean(iter.iApItmOrConst, ((lTemp == 0) ? false : true), true, true);
                                     }
@@ -1193,61 +1193,61 @@ namespace DRAVEVIO.DTM500.Library
                         {
                             switch (iter.enmDataTypeId)
                             {
-                                case DataTypeId.Unsigned:
+                                case DataTypeId.DataTypeId_UInt:
                                     iRet = ((IAppletItemManager)objAppletItemManager).GetUIntValue(iter.iApItmOrConst, ref iIntTmp);
-                                    if (iRet == (GeneralCodes)GeneralCodes.Ok)
+                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutUInt(iter.iApItmOrConst, iIntTmp, true, true, false);
                                     }
                                     break;
 
-                                case DataTypeId.Integer:
+                                case DataTypeId.DataTypeId_Int:
                                     iRet = ((IAppletItemManager)objAppletItemManager).fncGetIntValue(iter.iApItmOrConst, ref iIntTmp);
-                                    if (iRet == (GeneralCodes)GeneralCodes.Ok)
+                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutInt(iter.iApItmOrConst, (short)iIntTmp, true, true, false);
                                     }
                                     break;
 
-                                case DataTypeId.FloatingPoint:
+                                case DataTypeId.DataTypeID_Float:
                                     iRet = ((IAppletItemManager)objAppletItemManager).fncGetFloatValue(iter.iApItmOrConst, ref fTemp);
-                                    if (iRet == (GeneralCodes)GeneralCodes.Ok)
+                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutFloat(iter.iApItmOrConst, fTemp, true, true, false);
                                     }
                                     break;
 
 
-                                case DataTypeId.Double:
+                                case DataTypeId.DataTypeId_Double:
                                     iRet = ((IAppletItemManager)objAppletItemManager).GetDoubleValue(iter.iApItmOrConst, ref dTemp);
-                                    if (iRet == (GeneralCodes)GeneralCodes.Ok)
+                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutDouble(iter.iApItmOrConst, dTemp, true, true, false);
                                     }
                                     break;
 
-                                case DataTypeId.Blob:
+                                case DataTypeId.DataTypeId_Octets:
                                     iRet = ((IAppletItemManager)objAppletItemManager).fncGetOctetsValue(iter.iApItmOrConst, ref intTmpArr);
-                                    if (iRet == (GeneralCodes)GeneralCodes.Ok)
+                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
                                     {
                                         //Convert int into binary
                                         iRet = objAppletItemManager.PutOctets(iter.iApItmOrConst, DTGHelper.IntArrToByteArr(intTmpArr), true, true);
                                     }
                                     break;
 
-                                case DataTypeId.Visible_String:
+                                case DataTypeId.DataTypeId_String:
                                     iRet = ((IAppletItemManager)objAppletItemManager).fncGetStringValue(iter.iApItmOrConst, ref sTemp);
 
-                                    if (iRet == (GeneralCodes)GeneralCodes.Ok)
+                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutString(iter.iApItmOrConst, sTemp, true, true);
                                     }
                                     break;
 
-                                case DataTypeId.BCD:
+                                case DataTypeId.DataTypeId_BCD:
                                     iRet = ((IAppletItemManager)objAppletItemManager).fncGetBCDValue(iter.iApItmOrConst, ref iIntTmp);
 
-                                    if (iRet == (GeneralCodes)GeneralCodes.Ok)
+                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
                                     {
                                         // BCD values are written back with PutUInt here, while
                                         // other paths use PutBCD.
@@ -1255,34 +1255,34 @@ namespace DRAVEVIO.DTM500.Library
                                     }
                                     break;
 
-                                case DataTypeId.PackedAscii:
+                                case DataTypeId.DataTypeId_PCA:
                                     iRet = ((IAppletItemManager)objAppletItemManager).fncGetPCAValue(iter.iApItmOrConst, ref intTmpArr);
-                                    if (iRet == (GeneralCodes)GeneralCodes.Ok)
+                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutPCA(iter.iApItmOrConst, DTGHelper.IntArrToByteArr(intTmpArr), true, true);
                                     }
                                     break;
 
-                                case DataTypeId.HartDate:
+                                case DataTypeId.DataTypeId_HartDate:
                                     iRet = ((IAppletItemManager)objAppletItemManager).fncGetHartDateValue(iter.iApItmOrConst, ref intTmpArr);
-                                    if (iRet == (GeneralCodes)GeneralCodes.Ok)
+                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutHartDate(iter.iApItmOrConst, DTGHelper.IntArrToByteArr(intTmpArr), true, true);
                                     }
                                     break;
 
-                                case DataTypeId.Boolean:
+                                case DataTypeId.DataTypeId_Boolean:
                                     iRet = ((IAppletItemManager)objAppletItemManager).fncGetBooleanValue(iter.iApItmOrConst, ref bTemp);
 
 
-                                    if (iRet == (GeneralCodes)GeneralCodes.Ok)
+                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutBoolean(iter.iApItmOrConst, bTemp, true, true);
                                     }
                                     break;
                             }
 
-                            if (iRet == (GeneralCodes)GeneralCodes.Ok)
+                            if (iRet == (GeneralCodes)GeneralCodes.S_OK)
                             {
                                 // Each item that was taken over gets both RemoteChange and Note
                                 // set.
@@ -1293,11 +1293,11 @@ namespace DRAVEVIO.DTM500.Library
                     }
                 }
 
-                return RecordState.Ok;
+                return RecordState.RECORD_STATE_READY;
             }
             catch (Exception)
             {
-                return RecordState.Ok;
+                return RecordState.RECORD_STATE_READY;
             }
 
         }
@@ -1329,9 +1329,9 @@ namespace DRAVEVIO.DTM500.Library
                 // Copies the template only up to the data start, so the fields written below land
                 // in a zeroed area and not on top of template bits.
                 iRet = DTGHelper.BitsCopy(iArrInReqTelegram, intRequestTelegramStartDataBitIdx, ref iArrBuildReqTelegram, 0, 0);
-                if (iRet != GeneralCodes.Ok)
+                if (iRet != GeneralCodes.S_OK)
                 {
-                    AppletHelper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.severity_warning, "Not able to do the BitCopy in BuildRequestWithFields method");
+                    AppletHelper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Warning, "Not able to do the BitCopy in BuildRequestWithFields method");
                     return (GeneralCodes)CONST_E_FAIL;
                 }
 
@@ -1347,39 +1347,39 @@ namespace DRAVEVIO.DTM500.Library
                             int iTemp = 0;
                             switch (iter.enmDataTypeId)
                             {
-                                case DataTypeId.FloatingPoint:
+                                case DataTypeId.DataTypeID_Float:
                                     iRet = objAppletItemManager.GetFloatIntern(iter.iApItmOrConst, ref fTemp, AccessIdx.VALUE_IDX, true);
                                     // Reinterprets the float's IEEE bits as an int, so LongToTel
                                     // writes the raw bit pattern and not a rounded number.
                                     iTemp = System.BitConverter.ToInt32(System.BitConverter.GetBytes(fTemp),0);
-                                    if (iRet != (GeneralCodes)GeneralCodes.Ok)
+                                    if (iRet != (GeneralCodes)GeneralCodes.S_OK)
                                     {
                                         continue;
                                     }
                                     iRet = DTGHelper.LongToTel(iTemp, iter.iBitLen, (0 < (iter.iBitMask & CONST_BIT_ENDIAN_LH)), ref iArrBuildReqTelegram, intRequestTelegramStartDataBitIdx + iter.iBitOffsetFromDataStart);
                                     break;
 
-                                case DataTypeId.Double:
+                                case DataTypeId.DataTypeId_Double:
                                     iRet = objAppletItemManager.GetDoubleIntern(iter.iApItmOrConst, ref dTemp, AccessIdx.VALUE_IDX, true);
                                     Int64 iTmp = System.BitConverter.ToInt64(System.BitConverter.GetBytes(dTemp), 0);
-                                    if (iRet != (GeneralCodes)GeneralCodes.Ok)
+                                    if (iRet != (GeneralCodes)GeneralCodes.S_OK)
                                     {
                                         continue;
                                     }
                                     iRet = DTGHelper.DoubleToTel(iTmp, iter.iBitLen, (0 < (iter.iBitMask & CONST_BIT_ENDIAN_LH)), ref iArrBuildReqTelegram, intRequestTelegramStartDataBitIdx + iter.iBitOffsetFromDataStart);
                                     break;
 
-                                case DataTypeId.Visible_String:
+                                case DataTypeId.DataTypeId_String:
                                     iRet = objAppletItemManager.GetStringIntern(iter.iApItmOrConst, ref sTemp, AccessIdx.VALUE_IDX, true);
-                                    if (iRet != (GeneralCodes)GeneralCodes.Ok)
+                                    if (iRet != (GeneralCodes)GeneralCodes.S_OK)
                                     {
                                         continue;
                                     }
                                     iRet = DTGHelper.StringToTel(sTemp, ref iArrBuildReqTelegram, intRequestTelegramStartDataBitIdx + iter.iBitOffsetFromDataStart);
                                     break;
-                                case DataTypeId.Integer:
+                                case DataTypeId.DataTypeId_Int:
                                     iRet = objAppletItemManager.GetIntIntern(iter.iApItmOrConst, ref iTemp, AccessIdx.VALUE_IDX, true);
-                                    if (iRet != (GeneralCodes)GeneralCodes.Ok)
+                                    if (iRet != (GeneralCodes)GeneralCodes.S_OK)
                                     {
                                         continue;
                                     }
@@ -1387,19 +1387,19 @@ namespace DRAVEVIO.DTM500.Library
                                     break;
 
 
-                                case DataTypeId.Unsigned:
+                                case DataTypeId.DataTypeId_UInt:
                                     iRet = objAppletItemManager.GetUIntIntern(iter.iApItmOrConst, ref iTemp, AccessIdx.VALUE_IDX, true);
-                                    if (iRet != (GeneralCodes)GeneralCodes.Ok)
+                                    if (iRet != (GeneralCodes)GeneralCodes.S_OK)
                                     {
                                         continue;
                                     }
                                     iRet = DTGHelper.LongToTel((int)iTemp, iter.iBitLen, (0 < (iter.iBitMask & CONST_BIT_ENDIAN_LH)), ref iArrBuildReqTelegram, intRequestTelegramStartDataBitIdx + iter.iBitOffsetFromDataStart);
                                     break;
-                                case DataTypeId.BCD:
+                                case DataTypeId.DataTypeId_BCD:
                                     uint uiBCDTmp = 0;
                                     iRet = objAppletItemManager.GetBCDIntern(iter.iApItmOrConst, ref uiBCDTmp, AccessIdx.VALUE_IDX, true);
                                     iTemp = System.BitConverter.ToInt32(System.BitConverter.GetBytes(uiBCDTmp), 0);
-                                    if (iRet != (GeneralCodes)GeneralCodes.Ok)
+                                    if (iRet != (GeneralCodes)GeneralCodes.S_OK)
                                     {
                                         continue;
                                     }
@@ -1407,10 +1407,10 @@ namespace DRAVEVIO.DTM500.Library
                                     break;
 
 
-                                case DataTypeId.PackedAscii:
+                                case DataTypeId.DataTypeId_PCA:
                                     bytArrTemp = null;
                                     iRet = objAppletItemManager.GetPCAIntern(iter.iApItmOrConst, ref bytArrTemp, AccessIdx.VALUE_IDX, true);
-                                    if (iRet != (GeneralCodes)GeneralCodes.Ok)
+                                    if (iRet != (GeneralCodes)GeneralCodes.S_OK)
                                     {
                                         continue;
                                     }
@@ -1421,10 +1421,10 @@ namespace DRAVEVIO.DTM500.Library
                                     // example 8 characters take 48 bits, or 6 octets.
                                     iRet = DTGHelper.BitsCopy(intArrTemp, iter.iBitLen, ref iArrBuildReqTelegram, 0, intRequestTelegramStartDataBitIdx + iter.iBitOffsetFromDataStart);
                                     break;
-                                case DataTypeId.HartDate:
+                                case DataTypeId.DataTypeId_HartDate:
                                     bytArrTemp = null;
                                     iRet = objAppletItemManager.GetHartDateIntern(iter.iApItmOrConst, ref bytArrTemp, AccessIdx.VALUE_IDX, true);
-                                    if (iRet != (GeneralCodes)GeneralCodes.Ok)
+                                    if (iRet != (GeneralCodes)GeneralCodes.S_OK)
                                     {
                                         continue;
                                     }
@@ -1436,9 +1436,9 @@ namespace DRAVEVIO.DTM500.Library
                                     Array.Reverse(intArrTemp);
                                     iRet = DTGHelper.BitsCopy(intArrTemp, iter.iBitLen, ref iArrBuildReqTelegram, 0, intRequestTelegramStartDataBitIdx + iter.iBitOffsetFromDataStart);
                                     break;
-                                case DataTypeId.Boolean:
+                                case DataTypeId.DataTypeId_Boolean:
                                     iRet = objAppletItemManager.GetBooleanIntern(iter.iApItmOrConst, ref bTemp, AccessIdx.VALUE_IDX, true);
-                                    if (iRet != (GeneralCodes)GeneralCodes.Ok)
+                                    if (iRet != (GeneralCodes)GeneralCodes.S_OK)
                                     {
                                         continue;
                                     }
@@ -1448,10 +1448,10 @@ namespace DRAVEVIO.DTM500.Library
                                     iTemp = bTemp ? -1 : 0;
                                     iRet = DTGHelper.LongToTel(iTemp, iter.iBitLen, (0 < (iter.iBitMask & CONST_BIT_ENDIAN_LH)), ref iArrBuildReqTelegram, intRequestTelegramStartDataBitIdx + iter.iBitOffsetFromDataStart);
                                     break;
-                                case DataTypeId.Blob:
+                                case DataTypeId.DataTypeId_Octets:
                                     bytArrTemp = null;
                                     iRet = objAppletItemManager.GetOctetsIntern(iter.iApItmOrConst, ref bytArrTemp, AccessIdx.VALUE_IDX, true);
-                                    if (iRet != (GeneralCodes)GeneralCodes.Ok)
+                                    if (iRet != (GeneralCodes)GeneralCodes.S_OK)
                                     {
                                         continue;
                                     }
@@ -1481,25 +1481,25 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (NullReferenceException E)
             {
-                AppletHelper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.severity_warning, E.Message + "\n" + E.StackTrace);
+                AppletHelper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Warning, E.Message + "\n" + E.StackTrace);
 
                 return (GeneralCodes)CONST_E_FAIL;
             }
             catch (IndexOutOfRangeException E)
             {
-                AppletHelper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.severity_warning, E.Message + "\n" + E.StackTrace);
+                AppletHelper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Warning, E.Message + "\n" + E.StackTrace);
 
                 return (GeneralCodes)CONST_E_FAIL;
             }
             catch (FormatException E)
             {
-                AppletHelper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.severity_warning, E.Message + "\n" + E.StackTrace);
+                AppletHelper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Warning, E.Message + "\n" + E.StackTrace);
 
                 return (GeneralCodes)CONST_E_FAIL;
             }
             catch (OverflowException E)
             {
-                AppletHelper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.severity_warning, E.Message + "\n" + E.StackTrace);
+                AppletHelper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Warning, E.Message + "\n" + E.StackTrace);
 
                 return (GeneralCodes)CONST_E_FAIL;
             }
@@ -1567,8 +1567,8 @@ namespace DRAVEVIO.DTM500.Library
 
             switch (enumRecordType)
             {
-                case RecordTypeId.Read_Only_Record:
-                case RecordTypeId.Read_Write_Record:
+                case RecordTypeId.RecordTypeId_DynaRead:
+                case RecordTypeId.RecordTypeId_DynaWrite:
                     bReqFlds = true;
                     break;
             }
@@ -1672,7 +1672,7 @@ namespace DRAVEVIO.DTM500.Library
                             //search Item
                             iRet = objAppletItemManager.FindItemByName(lstRecordReadStructField[i].strObjectIdentifier, out iDdmHandle, ref bIsMsg);
 
-                            if (iRet != (GeneralCodes)GeneralCodes.Ok)
+                            if (iRet != (GeneralCodes)GeneralCodes.S_OK)
                             {
                                 return (GeneralCodes)CONST_E_FAIL;
                             }
@@ -1687,46 +1687,46 @@ namespace DRAVEVIO.DTM500.Library
                                 AppletItem objItem = (AppletItem)objAppletItemManager[iDdmHandle];
                                 iDdmHandle = objItem.AppletItemHandle;
 
-                                if (iRet == (GeneralCodes)GeneralCodes.Ok)
+                                if (iRet == (GeneralCodes)GeneralCodes.S_OK)
                                 {
                                     FormatId enmStrFormatTmp = (FormatId)intLength;
                                     iRet = objAppletItemManager.DDManagInstance.GetObjectDataTypeInfo(iDdmHandle, out sTmpStr, out objFlds.enmDataTypeId, out iDataLengt, out enmStrFormatTmp, out sTmpStr);
 
-                                    if (iRet != (GeneralCodes)GeneralCodes.Ok)
+                                    if (iRet != (GeneralCodes)GeneralCodes.S_OK)
                                     {
                                         return (GeneralCodes)CONST_E_FAIL;
                                     }
 
                                     switch (objFlds.enmDataTypeId)
                                     {
-                                        case DataTypeId.FloatingPoint:
+                                        case DataTypeId.DataTypeID_Float:
                                             objFlds.iBitLen = FLOAT_BIT_SIZE;
                                             break;
-                                        case DataTypeId.Double:
+                                        case DataTypeId.DataTypeId_Double:
                                             objFlds.iBitLen = DOUBLE_BIT_SIZE;
                                             break;
-                                        case DataTypeId.Visible_String:
+                                        case DataTypeId.DataTypeId_String:
                                             // String and blob lengths come in octets and are
                                             // converted to bits. Integer, unsigned and BCD lengths
                                             // are used as they come.
                                             objFlds.iBitLen = (iDataLengt * 8);
                                             break;
-                                        case DataTypeId.Integer:
-                                        case DataTypeId.Unsigned:
-                                        case DataTypeId.BCD:
+                                        case DataTypeId.DataTypeId_Int:
+                                        case DataTypeId.DataTypeId_UInt:
+                                        case DataTypeId.DataTypeId_BCD:
                                             objFlds.iBitLen = iDataLengt;
                                             break;
-                                        case DataTypeId.PackedAscii:
+                                        case DataTypeId.DataTypeId_PCA:
                                             objFlds.iBitLen = (iDataLengt * 6);
                                             break;
 
-                                        case DataTypeId.HartDate:
+                                        case DataTypeId.DataTypeId_HartDate:
                                             objFlds.iBitLen = HART_DATE_BIT_SIZE;
                                             break;
-                                        case DataTypeId.Boolean:
+                                        case DataTypeId.DataTypeId_Boolean:
                                             objFlds.iBitLen = 8;
                                             break;
-                                        case DataTypeId.Blob:
+                                        case DataTypeId.DataTypeId_Octets:
                                             objFlds.iBitLen = (iDataLengt * 8);
                                             break;
                                     }
@@ -1867,7 +1867,7 @@ namespace DRAVEVIO.DTM500.Library
             }
 
 
-            return GeneralCodes.Ok;
+            return GeneralCodes.S_OK;
 
         }
 
@@ -1884,7 +1884,7 @@ namespace DRAVEVIO.DTM500.Library
         {
 
             bool bIsMsg = false;
-            GeneralCodes iRet = GeneralCodes.Ok;
+            GeneralCodes iRet = GeneralCodes.S_OK;
 
             /* Adds the applet item names to the record for the usage of applet item manager*/
             if ((intBitMask & CONST_BIT_HAVE_READ_FIELDSOUT) > 0)
@@ -1914,21 +1914,21 @@ namespace DRAVEVIO.DTM500.Library
                 // falls through with iRet unchanged.
                 if (objAppletItemManager == null)
                 {
-                    return GeneralCodes.Ok;
+                    return GeneralCodes.S_OK;
                 }
             }
 
-            if (iRet == (GeneralCodes)GeneralCodes.Ok)
+            if (iRet == (GeneralCodes)GeneralCodes.S_OK)
             {
 
                 // The state and control views are registered only when the response item is a
                 // message item.
                 if (bIsMsg)
                 {
-                    if (bIsMsg && iRet == (GeneralCodes)GeneralCodes.Ok)
+                    if (bIsMsg && iRet == (GeneralCodes)GeneralCodes.S_OK)
                     {
                         iRet = objApplet.AppletItemManagerInstance.fncRegisterViewAtAppletItem("&&Record_State&&" + strRecordName, false, iViewHandle, ref this.intStateHandle, iIndex, 0);
-                        if (iRet == (GeneralCodes)GeneralCodes.Ok)
+                        if (iRet == (GeneralCodes)GeneralCodes.S_OK)
                         {
                             iRet = objApplet.AppletItemManagerInstance.fncRegisterViewAtAppletItem("&&Record_Response_Control&&" + strRecordName, false, iViewHandle, ref this.intResponseControlHandle, iIndex, 0);
                         }

@@ -237,11 +237,11 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
                 iIndex = -1;
             }
 
-            return (GeneralCodes)DeviceManager.RETURN_OK;
+            return (GeneralCodes)GeneralCodes.S_OK;
         }
         catch (ArgumentNullException)
         {
-            return (GeneralCodes)unchecked(DeviceManager.RETURN_NOK);
+            return (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
         }
     }
 
@@ -338,15 +338,15 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
         }
         catch (NullReferenceException)
         {
-            return (GeneralCodes)unchecked(DeviceManager.RETURN_NOK);
+            return (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
         }
         catch (ArgumentNullException)
         {
-            return (GeneralCodes)unchecked(DeviceManager.RETURN_NOK);
+            return (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
         }
         catch (ArgumentException)
         {
-            return (GeneralCodes)unchecked(DeviceManager.RETURN_NOK);
+            return (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
         }
     }
 
@@ -356,7 +356,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
     internal override GeneralCodes SecondInit()
     {
         bool bFlagVariable = false;
-        GeneralCodes msgCode = (GeneralCodes)unchecked(DeviceManager.RETURN_NOK);
+        GeneralCodes msgCode = (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
         int iArrayPos = 0;
 
         foreach (Record item in this.lstRecords)
@@ -373,22 +373,22 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
             {
             }
 
-            if (msgCode != (GeneralCodes)DeviceManager.RETURN_OK)
+            if (msgCode != (GeneralCodes)GeneralCodes.S_OK)
             {
-                return (GeneralCodes)unchecked(DeviceManager.RETURN_NOK);
+                return (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
             }
         }
 
         msgCode = objAppItemManger.FindItemByName("&&private&&Connect", out intConnectStateApplItmHandle, ref bFlagVariable);
-        if (msgCode != (GeneralCodes)DeviceManager.RETURN_OK)
+        if (msgCode != (GeneralCodes)GeneralCodes.S_OK)
         {
-            return (GeneralCodes)unchecked(DeviceManager.RETURN_NOK);
+            return (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
         }
 
         msgCode = objAppItemManger.FindItemByName("&&private&&CommErrorCause", out intCommErrorApplItmHandle, ref bFlagVariable);
-        if (msgCode != (GeneralCodes)DeviceManager.RETURN_OK)
+        if (msgCode != (GeneralCodes)GeneralCodes.S_OK)
         {
-            return (GeneralCodes)unchecked(DeviceManager.RETURN_NOK);
+            return (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
         }
 
         return msgCode;
@@ -401,20 +401,20 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
     /// </summary>
     internal GeneralCodes InitFromDDM()
     {
-        GeneralCodes msgCode = GeneralCodes.OK;
+        GeneralCodes msgCode = GeneralCodes.S_OK;
         msgCode = this.InitFromDDM("RECORD", objAppletRef);
-        if (msgCode != (GeneralCodes)DeviceManager.RETURN_OK)
+        if (msgCode != (GeneralCodes)GeneralCodes.S_OK)
         {
-            return (GeneralCodes)unchecked(DeviceManager.RETURN_NOK);
+            return (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
         }
 
-        if (msgCode == (GeneralCodes)DeviceManager.RETURN_OK)
+        if (msgCode == (GeneralCodes)GeneralCodes.S_OK)
         {
             msgCode = SecondInit();
         }
-        if (msgCode != (GeneralCodes)DeviceManager.RETURN_OK)
+        if (msgCode != (GeneralCodes)GeneralCodes.S_OK)
         {
-            return (GeneralCodes)unchecked(DeviceManager.RETURN_NOK);
+            return (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
         }
         return msgCode;
     }
@@ -446,7 +446,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
                 if (true == bFlag)
                 {
                     objAppletRef.AppletItemManagerInstance.GetUIntValue(intConnectStateApplItmHandle, ref iFlag);
-                    bFlag = (iFlag == (int)RecordState.ONLINE ? true : false);
+                    bFlag = (iFlag == (int)RecordState.CONNECT_STATE_CONNECTED ? true : false);
                     if (bFlag == true)
                     {
                         bFlag = (0 >= objAppletRef.SequenceManagerInstance.SearchActiveSequenceHandle(true));
@@ -489,7 +489,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
         }
         else
         {
-            return (GeneralCodes)unchecked(DeviceManager.RETURN_NOK);
+            return (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
         }
     }
 
@@ -500,14 +500,14 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
     /// <returns>GeneralCodes message</returns>
     internal GeneralCodes SetCServer(ICServerRequest objCServer)
     {
-        GeneralCodes msgCode = (GeneralCodes)unchecked(DeviceManager.RETURN_NOK);
+        GeneralCodes msgCode = (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
 
         // A client never sets itself as its own server, so the connection swap is skipped when the
         // stored request interface is this object.
         if ((object)this.objICServerRequest != (object)this)
         {
             // Disconnect
-            SetConnectState(RecordState.OFFLINE);
+            SetConnectState(RecordState.CONNECT_STATE_NOT_CONNECTED);
 
             // Delete current connection
             if (this.objICServerRequest != null)
@@ -538,9 +538,9 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
     /// <returns>GeneralCodes message</returns>
     internal GeneralCodes Disconnect()
     {
-        SetConnectState(RecordState.PENDING_OFFLINE);
+        SetConnectState(RecordState.CONNECT_STATE_DISCONNECTING);
 
-        GeneralCodes msgCode = (GeneralCodes)unchecked(DeviceManager.RETURN_NOK);
+        GeneralCodes msgCode = (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
         msgCode = objAppItemManger.PutString(
             intCommErrorApplItmHandle,
             "",
@@ -558,9 +558,9 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
 
         // If the disconnect request was not accepted, no DisConnectResponse is expected, so the
         // pending state is cleared here.
-        if (msgCode != (GeneralCodes)DeviceManager.RETURN_OK)
+        if (msgCode != (GeneralCodes)GeneralCodes.S_OK)
         {
-            SetConnectState(RecordState.OFFLINE);
+            SetConnectState(RecordState.CONNECT_STATE_NOT_CONNECTED);
         }
         int iCurrentSourceItemHandle = 0;
         ((IAppletItemManager)objAppItemManger).GetItemHandle("&&private&&CurrentSource", out iCurrentSourceItemHandle);
@@ -570,9 +570,9 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
             objAppItemManger.GetUIntIntern(iCurrentSourceItemHandle, ref iDataSource, AccessIdx.VALUE_IDX, true);
             // After a disconnect the value source is forced back to the device, so shown values
             // come from the device again.
-            if (iDataSource != (int)Applet.VALUESOURCE.VALUESOURCE_DEVICE)
+            if (iDataSource != (int)DataSource.Device)
             {
-                objAppItemManger.PutUInt(iCurrentSourceItemHandle, (int)Applet.VALUESOURCE.VALUESOURCE_DEVICE, false, true, true);
+                objAppItemManger.PutUInt(iCurrentSourceItemHandle, (int)DataSource.Device, false, true, true);
             }
         }
         return msgCode;
@@ -599,7 +599,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
             false,
             true);
 
-        SetConnectState(RecordState.PENDING_ONLINE);
+        SetConnectState(RecordState.CONNECT_STATE_CONNECTING);
 
         if (null != this.objICServerRequest)
         {
@@ -614,7 +614,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
             {
                 string sBusAddress = string.Empty;
                 msgCode = this.objAppletRef.AppletItemManagerInstance.fncGetStringValue(iConnetStateHandle, ref sBusAddress);
-                if (msgCode == (GeneralCodes)DeviceManager.RETURN_OK)
+                if (msgCode == (GeneralCodes)GeneralCodes.S_OK)
                 {
                     // One value is built per key parameter the server asked for, in the same
                     // order, and ConnectRequest relies on that order.
@@ -637,9 +637,9 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
 
         // Any failure leaves the PENDING_ONLINE state set above, so the state drops back to
         // OFFLINE.
-        if (msgCode != (GeneralCodes)DeviceManager.RETURN_OK)
+        if (msgCode != (GeneralCodes)GeneralCodes.S_OK)
         {
-            SetConnectState(RecordState.OFFLINE);
+            SetConnectState(RecordState.CONNECT_STATE_NOT_CONNECTED);
         }
         return msgCode;
     }
@@ -834,7 +834,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
             {
                 int iReading = 0;
                 int iMaximum = 0;
-                GeneralCodes msgCode = (GeneralCodes)unchecked(DeviceManager.RETURN_NOK);
+                GeneralCodes msgCode = (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
                 int iArrStr = 0;
 
                 if (objTimer != null)
@@ -860,7 +860,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
                     return 0;
                 }
 
-                if (msgCode != (GeneralCodes)DeviceManager.RETURN_OK)
+                if (msgCode != (GeneralCodes)GeneralCodes.S_OK)
                 {
                     return -1;
                 }
@@ -895,7 +895,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
             {
                 objReadRecordForAppletItem.Add(sAppletItemName, iRecordIndex);
             }
-            return (GeneralCodes)unchecked(DeviceManager.RETURN_OK);
+            return (GeneralCodes)unchecked(GeneralCodes.S_OK);
         }
         catch (ArgumentNullException)
         {
@@ -932,7 +932,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
                 // Reset state if needed
                 for (int index = 0; index < this.lstRecords.Count; index++)
                 {
-                    this.lstRecords[index].SetAppletItemsState((int)RecordState.OFFLINE, RecordManager.DEFAULT_PRIORITY, 0);
+                    this.lstRecords[index].SetAppletItemsState((int)RecordState.CONNECT_STATE_NOT_CONNECTED, RecordManager.DEFAULT_PRIORITY, 0);
                 }
 
                 // Store State 
@@ -945,14 +945,14 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
             }
 
             // Enable cyclic data acces if any
-            bool bFlag = ((enmState == RecordState.ONLINE) ? true : false);
+            bool bFlag = ((enmState == RecordState.CONNECT_STATE_CONNECTED) ? true : false);
             this.CyclicEnable = bFlag;
 
             return msgCode;
         }
         catch (NullReferenceException)
         {
-            return (GeneralCodes)unchecked(DeviceManager.RETURN_NOK);
+            return (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
         }
     }
 
@@ -965,14 +965,14 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
             if (objDictRunningRequests.TryGetValue(ikey, out iHandle))
             {
                 objDictRunningRequests.Remove(ikey);
-                return (GeneralCodes)DeviceManager.RETURN_OK;
+                return (GeneralCodes)GeneralCodes.S_OK;
             }
 
             return unchecked((GeneralCodes)RETURN_INVALID_ARG);
         }
         catch (ArgumentNullException)
         {
-            return (GeneralCodes)unchecked(DeviceManager.RETURN_NOK);
+            return (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
         }
     }
 
@@ -1247,9 +1247,9 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
     {
         try
         {
-            RecordState enmState = RecordState.OFFLINE;
+            RecordState enmState = RecordState.CONNECT_STATE_NOT_CONNECTED;
             GeneralCodes msgCode =
-                (GeneralCodes)unchecked(DeviceManager.RETURN_NOK);
+                (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
             int iReqHandle = 0;
             DateTime timeNull = DateTime.Now;
 
@@ -1266,11 +1266,11 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
                     iAppletItemHandle,
                     bShadowValue,
                     ref enmState);
-                if (msgCode == (GeneralCodes)DeviceManager.RETURN_OK)
+                if (msgCode == (GeneralCodes)GeneralCodes.S_OK)
                 {
                     switch (enmState)
                     {
-                        case RecordState.PENDING_READ:
+                        case RecordState.RECORD_ACTION_READ_REQ:
                             msgCode = lstRecords[iUserlong].ReadRequest(ref iArrReqData);
                             if (this.objICServerRequest != null)
                             {
@@ -1278,7 +1278,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
                                 {
                                     timeNull = DateTime.Now;
                                     msgCode = this.objICServerRequest.ReadIORequest(ref iArrReqData, ref iReqHandle);
-                                    if (msgCode == (GeneralCodes)DeviceManager.RETURN_OK)
+                                    if (msgCode == (GeneralCodes)GeneralCodes.S_OK)
                                     {
 
                                         // A response can arrive before ReadIORequest returns its
@@ -1296,20 +1296,20 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
                                                 // ArgumentException, which is turned into RETURN_NOK
                                                 // so the record does not enter the waiting state.
                                                 this.objDictRunningRequests.Add(iReqHandle, iUserlong);
-                                                msgCode = (GeneralCodes)DeviceManager.RETURN_OK;
+                                                msgCode = (GeneralCodes)GeneralCodes.S_OK;
                                             }
                                             catch (System.ArgumentNullException)
                                             {
-                                                msgCode = (GeneralCodes)unchecked(DeviceManager.RETURN_NOK);
+                                                msgCode = (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
                                             }
                                             catch (System.ArgumentException)
                                             {
-                                                msgCode = (GeneralCodes)unchecked(DeviceManager.RETURN_NOK);
+                                                msgCode = (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
                                             }
-                                            if (msgCode == (GeneralCodes)DeviceManager.RETURN_OK)
+                                            if (msgCode == (GeneralCodes)GeneralCodes.S_OK)
                                             {
-                                                msgCode = lstRecords[iUserlong].SetState(RecordState.WAITING,
-                                                        (GeneralCodes)(DeviceManager.RETURN_OK));
+                                                msgCode = lstRecords[iUserlong].SetState(RecordState.RECORD_STATE_READING,
+                                                        (GeneralCodes)(GeneralCodes.S_OK));
                                             }
                                         }
                                         else if (this.objResponseType.iTransActionNumber == iReqHandle &&
@@ -1317,8 +1317,8 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
                                             this.objResponseType.bytRespType == RecordManager.CONST_READ_RESP)
                                         {
                                             this.objResponseType.bytRespType = RecordManager.CONST_NO_RESP;
-                                            msgCode = lstRecords[iUserlong].SetState(RecordState.WAITING,
-                                                (GeneralCodes)(DeviceManager.RETURN_OK));
+                                            msgCode = lstRecords[iUserlong].SetState(RecordState.RECORD_STATE_READING,
+                                                (GeneralCodes)(GeneralCodes.S_OK));
                                             msgCode = lstRecords[iUserlong].ReadResponse(
                                                 this.objResponseType.iResult,
                                                 this.objResponseType.bytRespLen,
@@ -1328,27 +1328,27 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
                                         }
                                         else
                                         {
-                                            msgCode = lstRecords[iUserlong].SetState(RecordState.READ_FAILED,
-                                                (GeneralCodes)unchecked(DeviceManager.RETURN_NOK));
+                                            msgCode = lstRecords[iUserlong].SetState(RecordState.RECORD_STATE_READ_REQUEST_FAIL,
+                                                (GeneralCodes)unchecked(GeneralCodes.E_FAIL));
                                         }
                                     }
                                     else
                                     {
-                                        msgCode = lstRecords[iUserlong].SetState(RecordState.READ_FAILED, msgCode);
+                                        msgCode = lstRecords[iUserlong].SetState(RecordState.RECORD_STATE_READ_REQUEST_FAIL, msgCode);
                                     }
                                 }
                                 catch (COMException)
                                 {
-                                    msgCode = lstRecords[iUserlong].SetState(RecordState.READ_FAILED, msgCode);
+                                    msgCode = lstRecords[iUserlong].SetState(RecordState.RECORD_STATE_READ_REQUEST_FAIL, msgCode);
                                 }
                             }
                             else
                             {
-                                msgCode = lstRecords[iUserlong].SetState(RecordState.READ_FAILED,
+                                msgCode = lstRecords[iUserlong].SetState(RecordState.RECORD_STATE_READ_REQUEST_FAIL,
                                     unchecked((GeneralCodes)RETURN_NO_CSERVER));
                             }
                             break;
-                        case RecordState.PENDING_WRITE:
+                        case RecordState.RECORD_ACTION_WRITE_REQ:
                             int[] iArrData = null;
                             msgCode = lstRecords[iUserlong].WriteRequest(ref iArrData);
                             if (this.objICServerRequest != null)
@@ -1357,7 +1357,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
                                 if (this.objAppItemManger.IsFdtLocked == true)
                                 {
                                     msgCode = lstRecords[iUserlong].SetState(
-                                        RecordState.WRITE_FAILED, unchecked((GeneralCodes)RETURN_RECORD_FDT_LOCK));
+                                        RecordState.RECORD_STATE_WRITE_REQUEST_FAIL, unchecked((GeneralCodes)RETURN_RECORD_FDT_LOCK));
                                 }
                                 else
                                 {
@@ -1365,7 +1365,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
                                     {
                                         timeNull = DateTime.Now;
                                         msgCode = this.objICServerRequest.WriteIORequest(ref iArrData, ref iReqHandle);
-                                        if (msgCode == (GeneralCodes)DeviceManager.RETURN_OK)
+                                        if (msgCode == (GeneralCodes)GeneralCodes.S_OK)
                                         {
 
                                             // This follows the same early-response rule as the
@@ -1378,20 +1378,20 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
                                                 try
                                                 {
                                                     this.objDictRunningRequests.Add(iReqHandle, iUserlong);
-                                                    msgCode = (GeneralCodes)DeviceManager.RETURN_OK;
+                                                    msgCode = (GeneralCodes)GeneralCodes.S_OK;
                                                 }
                                                 catch (System.ArgumentNullException)
                                                 {
-                                                    msgCode = (GeneralCodes)unchecked(DeviceManager.RETURN_NOK);
+                                                    msgCode = (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
                                                 }
                                                 catch (System.ArgumentException)
                                                 {
-                                                    msgCode = (GeneralCodes)unchecked(DeviceManager.RETURN_NOK);
+                                                    msgCode = (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
                                                 }
-                                                if (msgCode == (GeneralCodes)DeviceManager.RETURN_OK)
+                                                if (msgCode == (GeneralCodes)GeneralCodes.S_OK)
                                                 {
-                                                    msgCode = lstRecords[iUserlong].SetState(RecordState.WRITING,
-                                                        (GeneralCodes)(DeviceManager.RETURN_OK));
+                                                    msgCode = lstRecords[iUserlong].SetState(RecordState.RECORD_STATE_WRITING,
+                                                        (GeneralCodes)(GeneralCodes.S_OK));
                                                 }
                                             }
                                             else if (this.objResponseType.iTransActionNumber == iReqHandle &&
@@ -1399,8 +1399,8 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
                                                 this.objResponseType.bytRespType == RecordManager.CONST_WRITE_RESP)
                                             {
                                                 this.objResponseType.bytRespType = RecordManager.CONST_NO_RESP;
-                                                msgCode = lstRecords[iUserlong].SetState(RecordState.WRITING,
-                                                    (GeneralCodes)(DeviceManager.RETURN_OK));
+                                                msgCode = lstRecords[iUserlong].SetState(RecordState.RECORD_STATE_WRITING,
+                                                    (GeneralCodes)(GeneralCodes.S_OK));
                                                 msgCode = lstRecords[iUserlong].WriteResponse(
                                                     this.objResponseType.iResult,
                                                     this.objResponseType.bytRespLen,
@@ -1408,18 +1408,18 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
                                             }
                                             else
                                             {
-                                                msgCode = lstRecords[iUserlong].SetState(RecordState.WRITE_FAILED,
-                                                    (GeneralCodes)unchecked(DeviceManager.RETURN_NOK));
+                                                msgCode = lstRecords[iUserlong].SetState(RecordState.RECORD_STATE_WRITE_REQUEST_FAIL,
+                                                    (GeneralCodes)unchecked(GeneralCodes.E_FAIL));
                                             }
                                         }
                                         else
                                         {
-                                            msgCode = lstRecords[iUserlong].SetState(RecordState.WRITE_FAILED, msgCode);
+                                            msgCode = lstRecords[iUserlong].SetState(RecordState.RECORD_STATE_WRITE_REQUEST_FAIL, msgCode);
                                         }
                                     }
                                     catch (COMException)
                                     {
-                                        msgCode = lstRecords[iUserlong].SetState(RecordState.WRITE_FAILED, msgCode);
+                                        msgCode = lstRecords[iUserlong].SetState(RecordState.RECORD_STATE_WRITE_REQUEST_FAIL, msgCode);
                                     }
                                     catch (Exception)
                                     {
@@ -1428,7 +1428,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
                             }
                             else
                             {
-                                msgCode = lstRecords[iUserlong].SetState(RecordState.WRITE_FAILED,
+                                msgCode = lstRecords[iUserlong].SetState(RecordState.RECORD_STATE_WRITE_REQUEST_FAIL,
                                     unchecked((GeneralCodes)RETURN_NO_CSERVER));
                             }
                             break;
@@ -1436,7 +1436,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
                 }
             }
 
-            return (ViewResult)DeviceManager.RETURN_OK;
+            return (ViewResult)GeneralCodes.S_OK;
         }
         catch (Exception)
         {
@@ -1464,7 +1464,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
         int hResult)
     {
 
-        GeneralCodes msgCode = (GeneralCodes)unchecked(DeviceManager.RETURN_NOK);
+        GeneralCodes msgCode = (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
         int iHandleData = 0;
         int iParameterNumb = 0;
         bool bItemFound = false;
@@ -1525,13 +1525,13 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
 
         // The connect state is set last, so the address and identification items are already
         // filled in when the state turns ONLINE and cyclic polling starts.
-        if (hResult == DeviceManager.RETURN_OK)
+        if (hResult == GeneralCodes.S_OK)
         {
-            msgCode = SetConnectState(RecordState.ONLINE);
+            msgCode = SetConnectState(RecordState.CONNECT_STATE_CONNECTED);
         }
         else
         {
-            msgCode = SetConnectState(RecordState.OFFLINE);
+            msgCode = SetConnectState(RecordState.CONNECT_STATE_NOT_CONNECTED);
         }
         return msgCode;
     }
@@ -1548,7 +1548,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
     /// <returns></returns>
     GeneralCodes ICServerResponse.DataExchangeResponse(int TransActionNumber, int iResult, byte bytRespLen, ref int[] intRespArrayData, byte bytDataLen, ref int[] intDataArray)
     {
-        return (GeneralCodes)DeviceManager.RETURN_OK;
+        return (GeneralCodes)GeneralCodes.S_OK;
     }
 
     /// <summary>
@@ -1565,7 +1565,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
         byte bytReason,
         int iDetail)
     {
-        GeneralCodes msgCode = (GeneralCodes)DeviceManager.RETURN_OK;
+        GeneralCodes msgCode = (GeneralCodes)GeneralCodes.S_OK;
         bool bDisc = false;
         // Only timeout and communication failure record an error cause. These reasons force a
         // state reset even when the state is already OFFLINE.
@@ -1582,18 +1582,18 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
 
         if (bDisc)
         {
-            return SetConnectState(RecordState.OFFLINE, true);
+            return SetConnectState(RecordState.CONNECT_STATE_NOT_CONNECTED, true);
         }
         else
         {
-            return SetConnectState(RecordState.OFFLINE);
+            return SetConnectState(RecordState.CONNECT_STATE_NOT_CONNECTED);
         }
     }
 
     /// <summary>CServer calls this function to indicate reception of a response on the DisconnectRequest request.</summary>
     GeneralCodes ICServerResponse.DisConnectResponse()
     {
-        return SetConnectState(RecordState.OFFLINE);
+        return SetConnectState(RecordState.CONNECT_STATE_NOT_CONNECTED);
     }
 
     /// <summary>CServer calls this function to indicate the reception of a response on the request ReadIORequest.</summary>
@@ -1607,11 +1607,11 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
     GeneralCodes ICServerResponse.ReadResponse(int TransActionNumber, int iResult, byte bytRespLen, ref int[] intRespArrayData, byte bytDataLen, ref int[] intDataArray)
     {
         int intHandle = 0;
-        GeneralCodes msgCode = (GeneralCodes)unchecked(DeviceManager.RETURN_NOK);
+        GeneralCodes msgCode = (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
         // Take the transaction out of the running table whether or not the record handles it. An
         // unknown transaction means the request call has not registered it yet.
         msgCode = this.GetAndRemoveResponseHandle(TransActionNumber, ref intHandle);
-        if (msgCode == (GeneralCodes)DeviceManager.RETURN_OK)
+        if (msgCode == (GeneralCodes)GeneralCodes.S_OK)
         {
             msgCode = lstRecords[intHandle].ReadResponse(
                 iResult,
@@ -1633,7 +1633,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
             this.objResponseType.iArrData = intDataArray;
             this.objResponseType.bytDataLen = bytDataLen;
             this.objResponseType.iTransActionNumber = TransActionNumber;
-            msgCode = (GeneralCodes)DeviceManager.RETURN_OK;
+            msgCode = (GeneralCodes)GeneralCodes.S_OK;
         }
         return msgCode;
     }
@@ -1667,9 +1667,9 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
     GeneralCodes ICServerResponse.WriteResponse(int TransActionNumber, int hResult, byte RespLen, ref int[] intRespArrayData)
     {
         int intHandle = 0;
-        GeneralCodes msgCode = (GeneralCodes)unchecked(DeviceManager.RETURN_NOK);
+        GeneralCodes msgCode = (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
         msgCode = this.GetAndRemoveResponseHandle(TransActionNumber, ref intHandle);
-        if (msgCode == (GeneralCodes)DeviceManager.RETURN_OK)
+        if (msgCode == (GeneralCodes)GeneralCodes.S_OK)
         {
             msgCode = lstRecords[intHandle].WriteResponse(
                 hResult,
@@ -1688,7 +1688,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
             this.objResponseType.iArrData = null;
             this.objResponseType.bytDataLen = 0;
             this.objResponseType.iTransActionNumber = TransActionNumber;
-            msgCode = (GeneralCodes)DeviceManager.RETURN_OK;
+            msgCode = (GeneralCodes)GeneralCodes.S_OK;
         }
         return msgCode;
     }
@@ -1699,12 +1699,12 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
 
     ViewResult IView.Destroy()
     {
-        return (ViewResult)DeviceManager.RETURN_OK;
+        return (ViewResult)GeneralCodes.S_OK;
     }
 
     ViewResult IView.Hide()
     {
-        return (ViewResult)DeviceManager.RETURN_OK;
+        return (ViewResult)GeneralCodes.S_OK;
     }
 
     /// <summary>Notifies the value change.</summary>
@@ -1718,12 +1718,12 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
     ViewResult IView.SetAppletItemManagRef(int lViewHandle, IAppletItemManager clsAppletIItemManager)
     {
         this.intViewHandle = lViewHandle;
-        return (ViewResult)DeviceManager.RETURN_OK;
+        return (ViewResult)GeneralCodes.S_OK;
     }
 
     ViewResult IView.Show()
     {
-        return (ViewResult)DeviceManager.RETURN_OK;
+        return (ViewResult)GeneralCodes.S_OK;
     }
 
     #endregion

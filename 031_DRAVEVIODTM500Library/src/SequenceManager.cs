@@ -48,9 +48,9 @@ namespace DRAVEVIO.DTM500.Library
                 if (!objDictHandleNameCol.TryGetValue(sItemName.ToUpper(), out iIndex))
                 {
                     iIndex = -1;
-                    return GeneralCodes.OK;
+                    return GeneralCodes.S_OK;
                 }
-                return GeneralCodes.OK;
+                return GeneralCodes.S_OK;
             }
             catch (ArgumentNullException)
             {
@@ -122,7 +122,7 @@ namespace DRAVEVIO.DTM500.Library
                 {
                     objItem = this.lstSequenceItems[iCnt];
                     iResult = objItem.SecondInit(iCnt, this.intViewHandle, this.objAppletReference);
-                    if (iResult != GeneralCodes.OK)
+                    if (iResult != GeneralCodes.S_OK)
                     {
                         return iResult;
                     }
@@ -239,12 +239,12 @@ namespace DRAVEVIO.DTM500.Library
 
         ViewResult IView.Destroy()
         {
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         ViewResult IView.Hide()
         {
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         /// <summary>
@@ -254,7 +254,7 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         ViewResult IView.NotifyChanged(int lAppletItemHandle, bool bShadowValue, int lStateInfo, int lUserlong)
         {
-            GeneralCodes iResult = GeneralCodes.OK;
+            GeneralCodes iResult = GeneralCodes.S_OK;
             if (((lStateInfo & 0x0C)==0))
             {
                 switch ((Int32)(lUserlong & (Int32)(0xFF << 24)))
@@ -273,7 +273,7 @@ namespace DRAVEVIO.DTM500.Library
                                 iResult = this.lstSequenceItems[intActiveSequenceIdx].Notify(this.objAppletReference, lAppletItemHandle, lUserlong);
                                 // When the active sequence goes idle, the search looks for any
                                 // other sequence still running.
-                                if (lstSequenceItems[idx].GetSequenceState() == (Int32)RecordState.StateIdle)
+                                if (lstSequenceItems[idx].GetSequenceState() == (Int32)RecordState.Sequence)
                                 {
                                     intActiveSequenceIdx = SearchActiveSequenceHandle(false);
                                 }
@@ -285,20 +285,20 @@ namespace DRAVEVIO.DTM500.Library
             // Only E_UNEXPECTED is reported as OutOfMemory. Every other result becomes OK.
             if (iResult == GeneralCodes.E_UNEXPECTED)
             {
-                return ViewResult.OutOfMemory;
+                return ViewResult.E_FAIL;
             }
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         ViewResult IView.SetAppletItemManagRef(int lViewHandle, IAppletItemManager clsAppletIItemManager)
         {
             intViewHandle = lViewHandle;
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         ViewResult IView.Show()
         {
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         #endregion
@@ -335,21 +335,21 @@ namespace DRAVEVIO.DTM500.Library
                     iSeqState = ((SequenceManager)ObjMan).lstSequenceItems[i].GetSequenceState();
                     switch (iSeqState)
                     {
-                        case ((Int32)DRAVEVIO.DTM500.Library.RecordState.StateIdle):
+                        case ((Int32)DRAVEVIO.DTM500.Library.RecordState.Sequence):
                             break;
-                        case ((Int32)DRAVEVIO.DTM500.Library.RecordState.StateSuspendedForConnect):
+                        case ((Int32)DRAVEVIO.DTM500.Library.RecordState.NEW):
                             if (bWithSuspended)
                             {
                                 iRetrunIdx = i;
                             }
                             break;
-                        case ((Int32)DRAVEVIO.DTM500.Library.RecordState.StateSuspendedForSend):
+                        case ((Int32)DRAVEVIO.DTM500.Library.RecordState.Sequence):
                             if (bWithSuspended)
                             {
                                 iRetrunIdx = i;
                             }
                             break;
-                        case ((Int32)DRAVEVIO.DTM500.Library.RecordState.StateSuspendedForReceived):
+                        case ((Int32)DRAVEVIO.DTM500.Library.RecordState.Sequence):
                             if (bWithSuspended)
                             {
                                 iRetrunIdx = i;
@@ -404,7 +404,7 @@ namespace DRAVEVIO.DTM500.Library
                 if (iSeqHandleInProgress > 0)
                 {
                     // Another sequence is in progress
-                    return GeneralCodes.E_SEQUENCEINPROGRESS;
+                    return GeneralCodes.SQM_E_BUSY;
                 }
                 else
                 {
@@ -427,7 +427,7 @@ namespace DRAVEVIO.DTM500.Library
             else
             {
                 // sequence not found
-                iResult = GeneralCodes.E_SEQUENCENOTFOUND;
+                iResult = GeneralCodes.SQM_E_ITEM_NOT_EXIST;
             }
             return iResult;
         }

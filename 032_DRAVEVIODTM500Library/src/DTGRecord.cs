@@ -120,7 +120,7 @@ namespace DRAVEVIO.DTM500.Library
             IDDManager ddManager = appItemManager.DDManagInst;
             // The lookup uses the current identifier, so Identifier must be set before this call.
             GeneralCodes retValue = ddManager.GetEntryHandleByName("RECORD", identifier, out handle);
-            if (retValue != GeneralCodes.OK)
+            if (retValue != GeneralCodes.S_OK)
             {
                 return retValue;
             }
@@ -359,9 +359,9 @@ namespace DRAVEVIO.DTM500.Library
             double stateValue = 0;
             // Any read failure is reported as IDLE, so callers cannot tell a failed read from a
             // record that is really idle.
-            if (appItemManager.fncGetUIntValue(this.handleState, ref stateValue) != GeneralCodes.OK)
+            if (appItemManager.fncGetUIntValue(this.handleState, ref stateValue) != GeneralCodes.S_OK)
             {
-                return RecordState.IDLE;
+                return RecordState.RECORD_STATE_READY;
             }
             return (RecordState)stateValue;
         }
@@ -375,7 +375,7 @@ namespace DRAVEVIO.DTM500.Library
             int[] responseCodes = null;
             // Returns null when the read fails, so callers must check for null before using the
             // codes.
-            if (appItemManager.fncGetOctetsValue(this.handleResponseCode, ref responseCodes) != GeneralCodes.OK)
+            if (appItemManager.fncGetOctetsValue(this.handleResponseCode, ref responseCodes) != GeneralCodes.S_OK)
             {
                 return null;
             }
@@ -387,7 +387,7 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         public GeneralCodes DoAction(RecordState action)
         {
-            GeneralCodes errCode = GeneralCodes.DTM_EINVALPARA;
+            GeneralCodes errCode = GeneralCodes.E_INVALIDARG;
             string strRespContrlItem = "&&Record_Response_Control&&" + this.identifier;
 
             // The control item is registered lazily on the first action and reused afterwards by
@@ -398,10 +398,10 @@ namespace DRAVEVIO.DTM500.Library
             {
                 // The control item is registered with an update interval of 0, unlike the sequence
                 // control item, which uses UpdateInterval.
-                svItemInstance = this.svItems.Register(DataTypeId.UINT, "&&Record_Response_Control&&" + this.identifier, false, 0, 0, DTGSVItemType.RECORD);
+                svItemInstance = this.svItems.Register(DataTypeId.DataTypeId_UInt, "&&Record_Response_Control&&" + this.identifier, false, 0, 0, DTGSVItemType.RECORD);
                 if (svItemInstance == null)
                 {
-                    return GeneralCodes.DTM_EINVALPARA;
+                    return GeneralCodes.E_INVALIDARG;
                 }
             }
 
@@ -415,8 +415,8 @@ namespace DRAVEVIO.DTM500.Library
 
             // Failures are logged as minorError, which passes the severity filter in DebugTrace,
             // and the code is still returned to the caller.
-            if (errCode != GeneralCodes.OK)
-                DebugTrace.LogError("SVItemManager ", Severity.minorError, "Failed to set the record state");
+            if (errCode != GeneralCodes.S_OK)
+                DebugTrace.LogError("SVItemManager ", Severity.Error, "Failed to set the record state");
 
             return errCode;
         }

@@ -58,7 +58,7 @@ namespace DRAVEVIO.DTM500.Library
             // DD.
             if (this.isRegistered)
             {
-                return ViewResult.VIEW_SUCCESS;
+                return ViewResult.S_OK;
             }
 
             int noOfEntries = 0;
@@ -70,7 +70,7 @@ namespace DRAVEVIO.DTM500.Library
             // With no entries the flag stays false, so the next call scans again.
             if (noOfEntries == 0)
             {
-                return ViewResult.VIEW_SUCCESS;
+                return ViewResult.S_OK;
             }
 
             // Assumes record handles are consecutive, starting from the first handle; for example,
@@ -83,11 +83,11 @@ namespace DRAVEVIO.DTM500.Library
                 if (RegisterRecord(recordName) == null)
                 {
                     // A failure leaves the records registered so far in place and the flag false.
-                    return ViewResult.VIEW_FAILURE;
+                    return ViewResult.E_FAIL;
                 }
             }
             this.isRegistered = true;
-            return ViewResult.VIEW_SUCCESS;
+            return ViewResult.S_OK;
         }
 
         /// <summary>
@@ -125,12 +125,12 @@ namespace DRAVEVIO.DTM500.Library
             record.Identifier = recordIdentifier;
             // The record is not added to the collections, so a failed load leaves no trace in this
             // manager.
-            if (record.LoadRecord() != GeneralCodes.OK)
+            if (record.LoadRecord() != GeneralCodes.S_OK)
             {
                 return null;
             }
             DTGSVItem svItemInstance = null;
-            if ((svItemInstance = svItems.Register(DataTypeId.UINT, "&&Record_State&&" + recordIdentifier, false, 0, 0, DTGSVItemType.RECORD)) == null)
+            if ((svItemInstance = svItems.Register(DataTypeId.DataTypeId_UInt, "&&Record_State&&" + recordIdentifier, false, 0, 0, DTGSVItemType.RECORD)) == null)
             {
                 // Returns a record that is not null but is unregistered and not tracked, so
                 // callers that only test for null treat it as a success.
@@ -141,7 +141,7 @@ namespace DRAVEVIO.DTM500.Library
                 record.HandleState = svItemInstance.ItemHandle;
             }
 
-            if ((svItemInstance = svItems.Register(DataTypeId.OCT_STR, "&&Record_Response&&" + recordIdentifier, false, 0, 0, DTGSVItemType.RECORD)) == null)
+            if ((svItemInstance = svItems.Register(DataTypeId.DataTypeId_Octets, "&&Record_Response&&" + recordIdentifier, false, 0, 0, DTGSVItemType.RECORD)) == null)
             {
                 return record;
             }
@@ -174,26 +174,26 @@ namespace DRAVEVIO.DTM500.Library
         {
             if (!this.isRegistered)
             {
-                return ViewResult.VIEW_SUCCESS;
+                return ViewResult.S_OK;
             }
 
             if (this.records.Count == 0)
             {
-                return ViewResult.VIEW_SUCCESS;
+                return ViewResult.S_OK;
             }
 
             // A copy is iterated because UnRegisterRecord removes entries from records.
             foreach (DTGRecord record in new List<DTGRecord>(this.records))
             {
-                if (UnRegisterRecord(record.Identifier) != ViewResult.VIEW_SUCCESS)
+                if (UnRegisterRecord(record.Identifier) != ViewResult.S_OK)
                 {
-                    return ViewResult.VIEW_FAILURE;
+                    return ViewResult.E_FAIL;
                 }
             }
             // On failure the flag stays true, so the call can be retried for the remaining
             // records.
             this.isRegistered = false;
-            return ViewResult.VIEW_SUCCESS;
+            return ViewResult.S_OK;
         }
 
         /// <summary>
@@ -206,7 +206,7 @@ namespace DRAVEVIO.DTM500.Library
             // Unknown or already unregistered identifiers count as success.
             if (record == null || !record.IsRegistered)
             {
-                return ViewResult.VIEW_SUCCESS;
+                return ViewResult.S_OK;
             }
 
             // All three items are looked up by name, because the control item exists only after
@@ -232,7 +232,7 @@ namespace DRAVEVIO.DTM500.Library
             this.records.Remove(record);
             this.objDict.Remove(recordIdentifier);
             record.IsRegistered = false;
-            return ViewResult.VIEW_SUCCESS;
+            return ViewResult.S_OK;
         }
 
         /// <summary>

@@ -30,7 +30,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <summary>
         /// Defaults to MED. Only the five-argument constructor sets a different priority.
         /// </summary>
-        private CommunicationPriority enmCommunicationPriority = CommunicationPriority.MED;
+        private CommunicationPriority enmCommunicationPriority = CommunicationPriority.OTHER_DATA;
 
         #endregion
 

@@ -151,7 +151,7 @@ namespace DRAVEVIO.DTM500.Library
 
             iRetVal = this.appletItemManager.fncRegisterViewAtAppletItem(itemName, shadow, intViewHandle, ref outItemHandle, 0, 0);
 
-            if (iRetVal != GeneralCodes.Success)
+            if (iRetVal != GeneralCodes.S_OK)
             {
                 DebugTrace.LogError(strComponentName, Severity.Critical, "Registration Failure for item " + itemName);
                 return null;
@@ -160,7 +160,7 @@ namespace DRAVEVIO.DTM500.Library
             {
                 // Success is logged through LogError at High severity, so the error log also lists
                 // every successful registration.
-                DebugTrace.LogError(strComponentName, Severity.High, "Registration Success for item " + itemName);
+                DebugTrace.LogError(strComponentName, Severity.Error, "Registration Success for item " + itemName);
             }
 
             retVal = new DTGSVItem(itemName, shadow);
@@ -223,14 +223,14 @@ namespace DRAVEVIO.DTM500.Library
             iRetVal = this.appletItemManager.fncRegisterViewAtAppletItemWithPriority(itemName, shadow,
                 intViewHandle, ref outItemHandle, 0, 0, enmCommunicationPriority);
 
-            if (iRetVal != GeneralCodes.Success)
+            if (iRetVal != GeneralCodes.S_OK)
             {
                 DebugTrace.LogError(strComponentName, Severity.Critical, "Registration Failure for item " + itemName);
                 return null;
             }
             else
             {
-                DebugTrace.LogError(strComponentName, Severity.High, "Registration Success for item " + itemName);
+                DebugTrace.LogError(strComponentName, Severity.Error, "Registration Success for item " + itemName);
             }
 
             retVal = new DTGSVItem(itemName, shadow);
@@ -277,7 +277,7 @@ namespace DRAVEVIO.DTM500.Library
             // the stored item and the cached entry always carry STRING for it.
             if (itemName.Equals("&&private_PM&&TagName", StringComparison.InvariantCultureIgnoreCase))
             {
-                dataType = DataTypeId.STRING;
+                dataType = DataTypeId.DataTypeId_String;
             }
 
             DTGSVItem retVal = this.GetItemByName(itemName, shadow);
@@ -295,14 +295,14 @@ namespace DRAVEVIO.DTM500.Library
             iRetVal = this.appletItemManager.fncRegisterViewAtAppletItem(itemName, shadow,
                 intViewHandle, ref outItemHandle, groupHandle, 0);
 
-            if (iRetVal != GeneralCodes.Success)
+            if (iRetVal != GeneralCodes.S_OK)
             {
                 DebugTrace.LogError(strComponentName, Severity.Critical, "Registration Failure for item " + itemName);
                 return null;
             }
             else
             {
-                DebugTrace.LogError(strComponentName, Severity.High, "Registration Success for item " + itemName);
+                DebugTrace.LogError(strComponentName, Severity.Error, "Registration Success for item " + itemName);
             }
 
             retVal = new DTGSVItem(itemName, shadow);
@@ -361,14 +361,14 @@ namespace DRAVEVIO.DTM500.Library
             iRetVal = this.appletItemManager.fncRegisterViewAtAppletItem(itemName, shadow,
                 intViewHandle, ref outItemHandle, groupHandle, updateInterval);
 
-            if (iRetVal != GeneralCodes.Success)
+            if (iRetVal != GeneralCodes.S_OK)
             {
                 DebugTrace.LogError(strComponentName, Severity.Critical, "Registration Failure for item " + itemName);
                 return null;
             }
             else
             {
-                DebugTrace.LogError(strComponentName, Severity.High, "Registration Success for item " + itemName);
+                DebugTrace.LogError(strComponentName, Severity.Error, "Registration Success for item " + itemName);
             }
 
             retVal = new DTGSVItem(itemName, shadow);
@@ -426,14 +426,14 @@ namespace DRAVEVIO.DTM500.Library
             iRetVal = this.appletItemManager.fncRegisterViewAtAppletItemWithPriority(itemName, shadow,
                 intViewHandle, ref outItemHandle, groupHandle, 0, enmCommunicationPriority);
 
-            if (iRetVal != GeneralCodes.Success)
+            if (iRetVal != GeneralCodes.S_OK)
             {
                 DebugTrace.LogError(strComponentName, Severity.Critical, "Registration Failure for item " + itemName);
                 return null;
             }
             else
             {
-                DebugTrace.LogError(strComponentName, Severity.High, "Registration Success for item " + itemName);
+                DebugTrace.LogError(strComponentName, Severity.Error, "Registration Success for item " + itemName);
             }
 
             retVal = new DTGSVItem(itemName, shadow);
@@ -492,14 +492,14 @@ namespace DRAVEVIO.DTM500.Library
             iRetVal = this.appletItemManager.fncRegisterViewAtAppletItemWithPriority(itemName, shadow,
                 intViewHandle, ref outItemHandle, groupHandle, updateInterval, enmCommunicationPriority);
 
-            if (iRetVal != GeneralCodes.Success)
+            if (iRetVal != GeneralCodes.S_OK)
             {
                 DebugTrace.LogError(strComponentName, Severity.Critical, "Registration Failure for item " + itemName);
                 return null;
             }
             else
             {
-                DebugTrace.LogError(strComponentName, Severity.High, "Registration Success for item " + itemName);
+                DebugTrace.LogError(strComponentName, Severity.Error, "Registration Success for item " + itemName);
             }
 
             retVal = new DTGSVItem(itemName, shadow);
@@ -704,7 +704,7 @@ namespace DRAVEVIO.DTM500.Library
         public object GetItemCurrentValue(string name, bool blnShadow)
         {
             object retVal = null;
-            GeneralCodes result = GeneralCodes.Unknow;
+            GeneralCodes result = GeneralCodes.E_FAIL;
 
             // The item is looked up without the shadow flag, so it is the value item when one
             // exists. blnShadow only chooses which side the applet reads. The item's own Shadow
@@ -719,93 +719,93 @@ namespace DRAVEVIO.DTM500.Library
             // null, the same result as a failed read.
             switch (item.DataType)
             {
-                case DataTypeId.BCD:
+                case DataTypeId.DataTypeId_BCD:
                     int intValue = 0;
                     result = this.appletItemManager.fncGetBCD(item.ItemHandle, ref intValue, blnShadow);
                     // Only Unknow is treated as a failure. Any other non-success code still
                     // returns the local value, which may be the initial 0, false, empty string or
                     // null array.
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
 
                     retVal = intValue;
                     break;
-                case DataTypeId.BOOLEAN:
+                case DataTypeId.DataTypeId_Boolean:
                     bool blnValue = false;
                     result = this.appletItemManager.fncGetBoolean(item.ItemHandle, ref blnValue, blnShadow);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
 
                     retVal = blnValue;
                     break;
-                case DataTypeId.FLOAT:
+                case DataTypeId.DataTypeID_Float:
                     float fltValue = 0;
                     result = this.appletItemManager.fncGetFloat(item.ItemHandle, ref fltValue, blnShadow);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
 
                     retVal = fltValue;
                     break;
-                case DataTypeId.HARTDATE:
+                case DataTypeId.DataTypeId_HartDate:
                     int[] bytArrValue1 = null;
                     result = this.appletItemManager.fncGetHartDate(item.ItemHandle, ref bytArrValue1, blnShadow);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
 
                     retVal = bytArrValue1;
                     break;
-                case DataTypeId.INTEGER:
+                case DataTypeId.DataTypeId_Int:
                     int intValue1 = 0;
                     result = this.appletItemManager.fncGetInt(item.ItemHandle, ref intValue1, blnShadow);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
 
                     retVal = intValue1;
                     break;
-                case DataTypeId.OCTETS:
+                case DataTypeId.DataTypeId_Octets:
                     int[] bytArrValue2 = null;
                     result = this.appletItemManager.fncGetOctets(item.ItemHandle, ref bytArrValue2, blnShadow);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
 
                     retVal = bytArrValue2;
                     break;
-                case DataTypeId.PACKEDASCII:
+                case DataTypeId.DataTypeId_PCA:
                     int[] bytArrValue3 = null;
                     result = this.appletItemManager.fncGetPCA(item.ItemHandle, ref bytArrValue3, blnShadow);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
 
                     retVal = bytArrValue3;
                     break;
-                case DataTypeId.STRING:
+                case DataTypeId.DataTypeId_String:
                     string strValue = string.Empty;
                     result = this.appletItemManager.fncGetString(item.ItemHandle, ref strValue, blnShadow);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
 
                     retVal = strValue;
                     break;
-                case DataTypeId.UNSIGNEDINTEGER:
+                case DataTypeId.DataTypeId_UInt:
                     double dblValue = 0;
                     result = this.appletItemManager.fncGetUInt(item.ItemHandle, ref dblValue, blnShadow);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
@@ -825,7 +825,7 @@ namespace DRAVEVIO.DTM500.Library
         public object GetItemCurrentValue(string name)
         {
             object retVal = null;
-            GeneralCodes result = GeneralCodes.Unknow;
+            GeneralCodes result = GeneralCodes.E_FAIL;
 
             DTGSVItem item = this.GetItemByName(name);
             if (item == null)
@@ -839,90 +839,90 @@ namespace DRAVEVIO.DTM500.Library
 
             switch (item.DataType)
             {
-                case DataTypeId.BCD:
+                case DataTypeId.DataTypeId_BCD:
                     int intValue = 0;
                     result = this.appletItemManager.fncGetBCD(item.ItemHandle, ref intValue, bShadow);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
 
                     retVal = intValue;
                     break;
-                case DataTypeId.BOOLEAN:
+                case DataTypeId.DataTypeId_Boolean:
                     bool blnValue = false;
                     result = this.appletItemManager.fncGetBoolean(item.ItemHandle, ref blnValue, bShadow);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
 
                     retVal = blnValue;
                     break;
-                case DataTypeId.FLOAT:
+                case DataTypeId.DataTypeID_Float:
                     float fltValue = 0;
                     result = this.appletItemManager.fncGetFloat(item.ItemHandle, ref fltValue, bShadow);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
 
                     retVal = fltValue;
                     break;
-                case DataTypeId.HARTDATE:
+                case DataTypeId.DataTypeId_HartDate:
                     int[] bytArrValue1 = null;
                     result = this.appletItemManager.fncGetHartDate(item.ItemHandle, ref bytArrValue1, bShadow);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
 
                     retVal = bytArrValue1;
                     break;
-                case DataTypeId.INTEGER:
+                case DataTypeId.DataTypeId_Int:
                     int intValue1 = 0;
                     result = this.appletItemManager.fncGetInt(item.ItemHandle, ref intValue1, bShadow);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
 
                     retVal = intValue1;
                     break;
-                case DataTypeId.OCTETS:
+                case DataTypeId.DataTypeId_Octets:
                     int[] bytArrValue2 = null;
                     result = this.appletItemManager.fncGetOctets(item.ItemHandle, ref bytArrValue2, bShadow);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
 
                     retVal = bytArrValue2;
                     break;
-                case DataTypeId.PACKEDASCII:
+                case DataTypeId.DataTypeId_PCA:
                     int[] bytArrValue3 = null;
                     result = this.appletItemManager.fncGetPCA(item.ItemHandle, ref bytArrValue3, bShadow);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
 
                     retVal = bytArrValue3;
                     break;
-                case DataTypeId.STRING:
+                case DataTypeId.DataTypeId_String:
                     string strValue = string.Empty;
                     result = this.appletItemManager.fncGetString(item.ItemHandle, ref strValue, bShadow);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
 
                     retVal = strValue;
                     break;
-                case DataTypeId.UNSIGNEDINTEGER:
+                case DataTypeId.DataTypeId_UInt:
                     double dblValue = 0;
                     result = this.appletItemManager.fncGetUInt(item.ItemHandle, ref dblValue, bShadow);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
@@ -942,7 +942,7 @@ namespace DRAVEVIO.DTM500.Library
         public object GetItemOldValue(string name)
         {
             object retVal = null;
-            GeneralCodes result = GeneralCodes.Unknow;
+            GeneralCodes result = GeneralCodes.E_FAIL;
 
             DTGSVItem item = this.GetItemByName(name);
             if (item == null)
@@ -952,90 +952,90 @@ namespace DRAVEVIO.DTM500.Library
 
             switch (item.DataType)
             {
-                case DataTypeId.BCD:
+                case DataTypeId.DataTypeId_BCD:
                     int intValue = 0;
                     result = this.appletItemManager.fncGetBCDOldValue(item.ItemHandle, ref intValue);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
 
                     retVal = intValue;
                     break;
-                case DataTypeId.BOOLEAN:
+                case DataTypeId.DataTypeId_Boolean:
                     bool blnValue = false;
                     result = this.appletItemManager.fncGetBooleanOldValue(item.ItemHandle, ref blnValue);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
 
                     retVal = blnValue;
                     break;
-                case DataTypeId.FLOAT:
+                case DataTypeId.DataTypeID_Float:
                     float fltValue = 0;
                     result = this.appletItemManager.fncGetFloatOldValue(item.ItemHandle, ref fltValue);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
 
                     retVal = fltValue;
                     break;
-                case DataTypeId.HARTDATE:
+                case DataTypeId.DataTypeId_HartDate:
                     int[] bytArrValue1 = null;
                     result = this.appletItemManager.fncGetHartDateOldValue(item.ItemHandle, ref bytArrValue1);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
 
                     retVal = bytArrValue1;
                     break;
-                case DataTypeId.INTEGER:
+                case DataTypeId.DataTypeId_Int:
                     int intValue1 = 0;
                     result = this.appletItemManager.fncGetIntOldValue(item.ItemHandle, ref intValue1);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
 
                     retVal = intValue1;
                     break;
-                case DataTypeId.OCTETS:
+                case DataTypeId.DataTypeId_Octets:
                     int[] bytArrValue2 = null;
                     result = this.appletItemManager.fncGetOctetsOldValue(item.ItemHandle, ref bytArrValue2);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
 
                     retVal = bytArrValue2;
                     break;
-                case DataTypeId.PACKEDASCII:
+                case DataTypeId.DataTypeId_PCA:
                     int[] bytArrValue3 = null;
                     result = this.appletItemManager.fncGetPCAOldValue(item.ItemHandle, ref bytArrValue3);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
 
                     retVal = bytArrValue3;
                     break;
-                case DataTypeId.STRING:
+                case DataTypeId.DataTypeId_String:
                     string strValue = string.Empty;
                     result = this.appletItemManager.fncGetStringOldValue(item.ItemHandle, ref strValue);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
 
                     retVal = strValue;
                     break;
-                case DataTypeId.UNSIGNEDINTEGER:
+                case DataTypeId.DataTypeId_UInt:
                     double dblValue = 0;
                     result = this.appletItemManager.fncGetUIntOldValue(item.ItemHandle, ref dblValue);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
@@ -1059,14 +1059,14 @@ namespace DRAVEVIO.DTM500.Library
             // the caller which one happened.
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
             // BCD items are read through the integer call here, while the object-returning readers
             // use the BCD call for them.
-            if ((item.DataType == DataTypeId.INTEGER) || (item.DataType == DataTypeId.BCD))
+            if ((item.DataType == DataTypeId.DataTypeId_Int) || (item.DataType == DataTypeId.DataTypeId_BCD))
             {
                 rVal = this.appletItemManager.fncGetInt(item.ItemHandle, ref intReturnValue, item.Shadow);
             }
@@ -1085,12 +1085,12 @@ namespace DRAVEVIO.DTM500.Library
         {
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
-            if (item.DataType == DataTypeId.UNSIGNEDINTEGER)
+            if (item.DataType == DataTypeId.DataTypeId_UInt)
             {
                 // Unsigned items are read into an int through GetUInt, while the double overloads
                 // read them through fncGetUInt.
@@ -1111,12 +1111,12 @@ namespace DRAVEVIO.DTM500.Library
             DTGSVItem item = this.GetItemByName(sName);
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
-            if (item.DataType == DataTypeId.UNSIGNEDINTEGER)
+            if (item.DataType == DataTypeId.DataTypeId_UInt)
             {
                 rVal = this.appletItemManager.GetUInt(item.ItemHandle, ref intReturnValue, item.Shadow);
             }
@@ -1135,12 +1135,12 @@ namespace DRAVEVIO.DTM500.Library
             DTGSVItem item = this.GetItemByName(sName);
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
-            if ((item.DataType == DataTypeId.INTEGER) || (item.DataType == DataTypeId.BCD))
+            if ((item.DataType == DataTypeId.DataTypeId_Int) || (item.DataType == DataTypeId.DataTypeId_BCD))
             {
                 rVal = this.appletItemManager.fncGetInt(item.ItemHandle, ref intReturnValue, item.Shadow);
             }
@@ -1158,12 +1158,12 @@ namespace DRAVEVIO.DTM500.Library
         {
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
-            if (item.DataType == DataTypeId.STRING)
+            if (item.DataType == DataTypeId.DataTypeId_String)
             {
                 rVal = this.appletItemManager.fncGetString(item.ItemHandle, ref strReturnValue, item.Shadow);
             }
@@ -1182,12 +1182,12 @@ namespace DRAVEVIO.DTM500.Library
             DTGSVItem item = this.GetItemByName(sName);
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
-            if (item.DataType == DataTypeId.STRING)
+            if (item.DataType == DataTypeId.DataTypeId_String)
             {
                 rVal = this.appletItemManager.fncGetString(item.ItemHandle, ref strReturnValue, item.Shadow);
             }
@@ -1205,12 +1205,12 @@ namespace DRAVEVIO.DTM500.Library
         {
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
-            if (item.DataType == DataTypeId.BOOLEAN)
+            if (item.DataType == DataTypeId.DataTypeId_Boolean)
             {
                 rVal = this.appletItemManager.fncGetBoolean(item.ItemHandle, ref blnReturnValue, item.Shadow);
             }
@@ -1229,12 +1229,12 @@ namespace DRAVEVIO.DTM500.Library
             DTGSVItem item = this.GetItemByName(sName);
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
-            if (item.DataType == DataTypeId.BOOLEAN)
+            if (item.DataType == DataTypeId.DataTypeId_Boolean)
             {
                 rVal = this.appletItemManager.fncGetBoolean(item.ItemHandle, ref blnReturnValue, item.Shadow);
             }
@@ -1252,14 +1252,14 @@ namespace DRAVEVIO.DTM500.Library
         {
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
             // F_32 and UNSIGNEDINTEGER both go through the unsigned-integer call into a double.
             // FLOAT items use the float overloads instead.
-            if ((item.DataType == DataTypeId.F_32) || (item.DataType == DataTypeId.UNSIGNEDINTEGER))
+            if ((item.DataType == DataTypeId.DataTypeId_UInt) || (item.DataType == DataTypeId.DataTypeId_UInt))
             {
                 rVal = this.appletItemManager.fncGetUInt(item.ItemHandle, ref dblReturnValue, item.Shadow);
             }
@@ -1279,12 +1279,12 @@ namespace DRAVEVIO.DTM500.Library
             DTGSVItem item = this.GetItemByName(sName);
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
-            if ((item.DataType == DataTypeId.F_32) || (item.DataType == DataTypeId.UNSIGNEDINTEGER))
+            if ((item.DataType == DataTypeId.DataTypeId_UInt) || (item.DataType == DataTypeId.DataTypeId_UInt))
             {
                 rVal = this.appletItemManager.fncGetUInt(item.ItemHandle, ref dblReturnValue, item.Shadow);
             }
@@ -1302,12 +1302,12 @@ namespace DRAVEVIO.DTM500.Library
         {
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
-            if (item.DataType == DataTypeId.FLOAT)
+            if (item.DataType == DataTypeId.DataTypeID_Float)
             {
                 rVal = this.appletItemManager.fncGetFloat(item.ItemHandle, ref fltReturnValue, item.Shadow);
             }
@@ -1326,12 +1326,12 @@ namespace DRAVEVIO.DTM500.Library
             DTGSVItem item = this.GetItemByName(sName);
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
-            if (item.DataType == DataTypeId.FLOAT)
+            if (item.DataType == DataTypeId.DataTypeID_Float)
             {
                 rVal = this.appletItemManager.fncGetFloat(item.ItemHandle, ref fltReturnValue, item.Shadow);
             }
@@ -1349,22 +1349,22 @@ namespace DRAVEVIO.DTM500.Library
         {
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
             // Only HARTDATE, OCTETS and PACKEDASCII are served. Other types return Unknow and
             // leave the array unchanged.
-            if (item.DataType == DataTypeId.HARTDATE)
+            if (item.DataType == DataTypeId.DataTypeId_HartDate)
             {
                 rVal = this.appletItemManager.fncGetHartDate(item.ItemHandle, ref bytArrReturnValue, item.Shadow);
             }
-            else if (item.DataType == DataTypeId.OCTETS)
+            else if (item.DataType == DataTypeId.DataTypeId_Octets)
             {
                 rVal = this.appletItemManager.fncGetOctets(item.ItemHandle, ref bytArrReturnValue, item.Shadow);
             }
-            else if (item.DataType == DataTypeId.PACKEDASCII)
+            else if (item.DataType == DataTypeId.DataTypeId_PCA)
             {
                 rVal = this.appletItemManager.fncGetPCA(item.ItemHandle, ref bytArrReturnValue, item.Shadow);
             }
@@ -1383,20 +1383,20 @@ namespace DRAVEVIO.DTM500.Library
             DTGSVItem item = this.GetItemByName(sName);
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
-            if (item.DataType == DataTypeId.HARTDATE)
+            if (item.DataType == DataTypeId.DataTypeId_HartDate)
             {
                 rVal = this.appletItemManager.fncGetHartDate(item.ItemHandle, ref bytArrReturnValue, item.Shadow);
             }
-            else if (item.DataType == DataTypeId.OCTETS)
+            else if (item.DataType == DataTypeId.DataTypeId_Octets)
             {
                 rVal = this.appletItemManager.fncGetOctets(item.ItemHandle, ref bytArrReturnValue, item.Shadow);
             }
-            else if (item.DataType == DataTypeId.PACKEDASCII)
+            else if (item.DataType == DataTypeId.DataTypeId_PCA)
             {
                 rVal = this.appletItemManager.fncGetPCA(item.ItemHandle, ref bytArrReturnValue, item.Shadow);
             }
@@ -1414,12 +1414,12 @@ namespace DRAVEVIO.DTM500.Library
         {
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
-            if ((item.DataType == DataTypeId.INTEGER) || (item.DataType == DataTypeId.BCD))
+            if ((item.DataType == DataTypeId.DataTypeId_Int) || (item.DataType == DataTypeId.DataTypeId_BCD))
             {
                 // The *Value readers take no shadow flag, while the *Current* readers pass the
                 // item's Shadow. The two families can return different data for the same item.
@@ -1440,12 +1440,12 @@ namespace DRAVEVIO.DTM500.Library
             DTGSVItem item = this.GetItemByName(sName);
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
-            if ((item.DataType == DataTypeId.INTEGER) || (item.DataType == DataTypeId.BCD))
+            if ((item.DataType == DataTypeId.DataTypeId_Int) || (item.DataType == DataTypeId.DataTypeId_BCD))
             {
                 rVal = this.appletItemManager.fncGetIntValue(item.ItemHandle, ref intReturnValue);
             }
@@ -1463,12 +1463,12 @@ namespace DRAVEVIO.DTM500.Library
         {
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
-            if (item.DataType == DataTypeId.STRING)
+            if (item.DataType == DataTypeId.DataTypeId_String)
             {
                 rVal = this.appletItemManager.fncGetStringValue(item.ItemHandle, ref strReturnValue);
             }
@@ -1487,12 +1487,12 @@ namespace DRAVEVIO.DTM500.Library
             DTGSVItem item = this.GetItemByName(sName);
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
-            if (item.DataType == DataTypeId.STRING)
+            if (item.DataType == DataTypeId.DataTypeId_String)
             {
                 rVal = this.appletItemManager.fncGetStringValue(item.ItemHandle, ref strReturnValue);
             }
@@ -1510,12 +1510,12 @@ namespace DRAVEVIO.DTM500.Library
         {
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
-            if (item.DataType == DataTypeId.BOOLEAN)
+            if (item.DataType == DataTypeId.DataTypeId_Boolean)
             {
                 rVal = this.appletItemManager.fncGetBooleanValue(item.ItemHandle, ref blnReturnValue);
             }
@@ -1534,12 +1534,12 @@ namespace DRAVEVIO.DTM500.Library
             DTGSVItem item = this.GetItemByName(sName);
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
-            if (item.DataType == DataTypeId.BOOLEAN)
+            if (item.DataType == DataTypeId.DataTypeId_Boolean)
             {
                 rVal = this.appletItemManager.fncGetBooleanValue(item.ItemHandle, ref blnReturnValue);
             }
@@ -1557,12 +1557,12 @@ namespace DRAVEVIO.DTM500.Library
         {
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
-            if ((item.DataType == DataTypeId.F_32) || (item.DataType == DataTypeId.UNSIGNEDINTEGER))
+            if ((item.DataType == DataTypeId.DataTypeId_UInt) || (item.DataType == DataTypeId.DataTypeId_UInt))
             {
                 rVal = this.appletItemManager.fncGetUIntValue(item.ItemHandle, ref dblReturnValue);
             }
@@ -1582,12 +1582,12 @@ namespace DRAVEVIO.DTM500.Library
             DTGSVItem item = this.GetItemByName(sName);
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
-            if ((item.DataType == DataTypeId.F_32) || (item.DataType == DataTypeId.UNSIGNEDINTEGER))
+            if ((item.DataType == DataTypeId.DataTypeId_UInt) || (item.DataType == DataTypeId.DataTypeId_UInt))
             {
                 rVal = this.appletItemManager.fncGetUIntValue(item.ItemHandle, ref dblReturnValue);
             }
@@ -1605,12 +1605,12 @@ namespace DRAVEVIO.DTM500.Library
         {
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
-            if (item.DataType == DataTypeId.FLOAT)
+            if (item.DataType == DataTypeId.DataTypeID_Float)
             {
                 rVal = this.appletItemManager.fncGetFloatValue(item.ItemHandle, ref fltReturnValue);
             }
@@ -1629,12 +1629,12 @@ namespace DRAVEVIO.DTM500.Library
             DTGSVItem item = this.GetItemByName(sName);
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
-            if (item.DataType == DataTypeId.FLOAT)
+            if (item.DataType == DataTypeId.DataTypeID_Float)
             {
                 rVal = this.appletItemManager.fncGetFloatValue(item.ItemHandle, ref fltReturnValue);
             }
@@ -1652,20 +1652,20 @@ namespace DRAVEVIO.DTM500.Library
         {
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
-            if (item.DataType == DataTypeId.HARTDATE)
+            if (item.DataType == DataTypeId.DataTypeId_HartDate)
             {
                 rVal = this.appletItemManager.fncGetHartDateValue(item.ItemHandle, ref bytArrReturnValue);
             }
-            else if (item.DataType == DataTypeId.OCTETS)
+            else if (item.DataType == DataTypeId.DataTypeId_Octets)
             {
                 rVal = this.appletItemManager.fncGetOctetsValue(item.ItemHandle, ref bytArrReturnValue);
             }
-            else if (item.DataType == DataTypeId.PACKEDASCII)
+            else if (item.DataType == DataTypeId.DataTypeId_PCA)
             {
                 rVal = this.appletItemManager.fncGetPCAValue(item.ItemHandle, ref bytArrReturnValue);
             }
@@ -1684,20 +1684,20 @@ namespace DRAVEVIO.DTM500.Library
             DTGSVItem item = this.GetItemByName(sName);
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
-            if (item.DataType == DataTypeId.HARTDATE)
+            if (item.DataType == DataTypeId.DataTypeId_HartDate)
             {
                 rVal = this.appletItemManager.fncGetHartDateValue(item.ItemHandle, ref bytArrReturnValue);
             }
-            else if (item.DataType == DataTypeId.OCTETS)
+            else if (item.DataType == DataTypeId.DataTypeId_Octets)
             {
                 rVal = this.appletItemManager.fncGetOctetsValue(item.ItemHandle, ref bytArrReturnValue);
             }
-            else if (item.DataType == DataTypeId.PACKEDASCII)
+            else if (item.DataType == DataTypeId.DataTypeId_PCA)
             {
                 rVal = this.appletItemManager.fncGetPCAValue(item.ItemHandle, ref bytArrReturnValue);
             }
@@ -1715,12 +1715,12 @@ namespace DRAVEVIO.DTM500.Library
         {
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
-            if ((item.DataType == DataTypeId.INTEGER) || (item.DataType == DataTypeId.BCD))
+            if ((item.DataType == DataTypeId.DataTypeId_Int) || (item.DataType == DataTypeId.DataTypeId_BCD))
             {
                 rVal = this.appletItemManager.fncGetIntOldValue(item.ItemHandle, ref intReturnValue);
             }
@@ -1739,12 +1739,12 @@ namespace DRAVEVIO.DTM500.Library
             DTGSVItem item = this.GetItemByName(sName);
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
-            if ((item.DataType == DataTypeId.INTEGER) || (item.DataType == DataTypeId.BCD))
+            if ((item.DataType == DataTypeId.DataTypeId_Int) || (item.DataType == DataTypeId.DataTypeId_BCD))
             {
                 rVal = this.appletItemManager.fncGetIntOldValue(item.ItemHandle, ref intReturnValue);
             }
@@ -1763,12 +1763,12 @@ namespace DRAVEVIO.DTM500.Library
         {
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
-            if ((item.DataType == DataTypeId.UNSIGNEDINTEGER))
+            if ((item.DataType == DataTypeId.DataTypeId_UInt))
             {
                 rVal = this.appletItemManager.GetUIntOldValue(item.ItemHandle, ref intReturnValue);
             }
@@ -1787,12 +1787,12 @@ namespace DRAVEVIO.DTM500.Library
             DTGSVItem item = this.GetItemByName(sName);
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
-            if ((item.DataType == DataTypeId.UNSIGNEDINTEGER))
+            if ((item.DataType == DataTypeId.DataTypeId_UInt))
             {
                 rVal = this.appletItemManager.GetUIntOldValue(item.ItemHandle, ref intReturnValue);
             }
@@ -1810,12 +1810,12 @@ namespace DRAVEVIO.DTM500.Library
         {
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
-            if (item.DataType == DataTypeId.STRING)
+            if (item.DataType == DataTypeId.DataTypeId_String)
             {
                 rVal = this.appletItemManager.fncGetStringOldValue(item.ItemHandle, ref strReturnValue);
             }
@@ -1834,12 +1834,12 @@ namespace DRAVEVIO.DTM500.Library
             DTGSVItem item = this.GetItemByName(sName);
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
-            if (item.DataType == DataTypeId.STRING)
+            if (item.DataType == DataTypeId.DataTypeId_String)
             {
                 rVal = this.appletItemManager.fncGetStringOldValue(item.ItemHandle, ref strReturnValue);
             }
@@ -1857,12 +1857,12 @@ namespace DRAVEVIO.DTM500.Library
         {
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
-            if (item.DataType == DataTypeId.BOOLEAN)
+            if (item.DataType == DataTypeId.DataTypeId_Boolean)
             {
                 rVal = this.appletItemManager.fncGetBooleanOldValue(item.ItemHandle, ref blnReturnValue);
             }
@@ -1881,12 +1881,12 @@ namespace DRAVEVIO.DTM500.Library
             DTGSVItem item = this.GetItemByName(sName);
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
-            if (item.DataType == DataTypeId.BOOLEAN)
+            if (item.DataType == DataTypeId.DataTypeId_Boolean)
             {
                 rVal = this.appletItemManager.fncGetBooleanOldValue(item.ItemHandle, ref blnReturnValue);
             }
@@ -1904,12 +1904,12 @@ namespace DRAVEVIO.DTM500.Library
         {
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
-            if ((item.DataType == DataTypeId.F_32) || (item.DataType == DataTypeId.UNSIGNEDINTEGER))
+            if ((item.DataType == DataTypeId.DataTypeId_UInt) || (item.DataType == DataTypeId.DataTypeId_UInt))
             {
                 rVal = this.appletItemManager.fncGetUIntOldValue(item.ItemHandle, ref dblReturnValue);
             }
@@ -1928,12 +1928,12 @@ namespace DRAVEVIO.DTM500.Library
             DTGSVItem item = this.GetItemByName(sName);
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
-            if ((item.DataType == DataTypeId.F_32) || (item.DataType == DataTypeId.UNSIGNEDINTEGER))
+            if ((item.DataType == DataTypeId.DataTypeId_UInt) || (item.DataType == DataTypeId.DataTypeId_UInt))
             {
                 rVal = this.appletItemManager.fncGetUIntOldValue(item.ItemHandle, ref dblReturnValue);
             }
@@ -1951,12 +1951,12 @@ namespace DRAVEVIO.DTM500.Library
         {
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
-            if (item.DataType == DataTypeId.FLOAT)
+            if (item.DataType == DataTypeId.DataTypeID_Float)
             {
                 rVal = this.appletItemManager.fncGetFloatOldValue(item.ItemHandle, ref fltReturnValue);
             }
@@ -1975,12 +1975,12 @@ namespace DRAVEVIO.DTM500.Library
             DTGSVItem item = this.GetItemByName(sName);
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
-            if (item.DataType == DataTypeId.FLOAT)
+            if (item.DataType == DataTypeId.DataTypeID_Float)
             {
                 rVal = this.appletItemManager.fncGetFloatOldValue(item.ItemHandle, ref fltReturnValue);
             }
@@ -1999,20 +1999,20 @@ namespace DRAVEVIO.DTM500.Library
         {
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
-            if (item.DataType == DataTypeId.HARTDATE)
+            if (item.DataType == DataTypeId.DataTypeId_HartDate)
             {
                 rVal = this.appletItemManager.fncGetHartDateOldValue(item.ItemHandle, ref bytArrReturnValue);
             }
-            else if (item.DataType == DataTypeId.OCTETS)
+            else if (item.DataType == DataTypeId.DataTypeId_Octets)
             {
                 rVal = this.appletItemManager.fncGetOctetsOldValue(item.ItemHandle, ref bytArrReturnValue);
             }
-            else if (item.DataType == DataTypeId.PACKEDASCII)
+            else if (item.DataType == DataTypeId.DataTypeId_PCA)
             {
                 rVal = this.appletItemManager.fncGetPCAOldValue(item.ItemHandle, ref bytArrReturnValue);
             }
@@ -2031,20 +2031,20 @@ namespace DRAVEVIO.DTM500.Library
             DTGSVItem item = this.GetItemByName(sName);
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
-            if (item.DataType == DataTypeId.HARTDATE)
+            if (item.DataType == DataTypeId.DataTypeId_HartDate)
             {
                 rVal = this.appletItemManager.fncGetHartDateOldValue(item.ItemHandle, ref bytArrReturnValue);
             }
-            else if (item.DataType == DataTypeId.OCTETS)
+            else if (item.DataType == DataTypeId.DataTypeId_Octets)
             {
                 rVal = this.appletItemManager.fncGetOctetsOldValue(item.ItemHandle, ref bytArrReturnValue);
             }
-            else if (item.DataType == DataTypeId.PACKEDASCII)
+            else if (item.DataType == DataTypeId.DataTypeId_PCA)
             {
                 rVal = this.appletItemManager.fncGetPCAOldValue(item.ItemHandle, ref bytArrReturnValue);
             }
@@ -2062,12 +2062,12 @@ namespace DRAVEVIO.DTM500.Library
         {
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
-            if ((item.DataType == DataTypeId.INTEGER) || (item.DataType == DataTypeId.BCD))
+            if ((item.DataType == DataTypeId.DataTypeId_Int) || (item.DataType == DataTypeId.DataTypeId_BCD))
             {
                 // Type checks happen before the write. A mismatched item gives Unknow and nothing
                 // is sent to the applet.
@@ -2088,12 +2088,12 @@ namespace DRAVEVIO.DTM500.Library
             DTGSVItem item = this.GetItemByName(sName);
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
-            if ((item.DataType == DataTypeId.INTEGER) || (item.DataType == DataTypeId.BCD))
+            if ((item.DataType == DataTypeId.DataTypeId_Int) || (item.DataType == DataTypeId.DataTypeId_BCD))
             {
                 rVal = this.appletItemManager.fncPutIntValue(item.ItemHandle, intValue);
             }
@@ -2111,12 +2111,12 @@ namespace DRAVEVIO.DTM500.Library
         {
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
-            if (item.DataType == DataTypeId.STRING)
+            if (item.DataType == DataTypeId.DataTypeId_String)
             {
                 rVal = this.appletItemManager.fncPutStringValue(item.ItemHandle, strValue);
             }
@@ -2135,12 +2135,12 @@ namespace DRAVEVIO.DTM500.Library
             DTGSVItem item = this.GetItemByName(sName);
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
-            if (item.DataType == DataTypeId.STRING)
+            if (item.DataType == DataTypeId.DataTypeId_String)
             {
                 rVal = this.appletItemManager.fncPutStringValue(item.ItemHandle, strValue);
             }
@@ -2158,12 +2158,12 @@ namespace DRAVEVIO.DTM500.Library
         {
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
-            if (item.DataType == DataTypeId.BOOLEAN)
+            if (item.DataType == DataTypeId.DataTypeId_Boolean)
             {
                 rVal = this.appletItemManager.fncPutBooleanValue(item.ItemHandle, blnValue);
             }
@@ -2182,12 +2182,12 @@ namespace DRAVEVIO.DTM500.Library
             DTGSVItem item = this.GetItemByName(sName);
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
-            if (item.DataType == DataTypeId.BOOLEAN)
+            if (item.DataType == DataTypeId.DataTypeId_Boolean)
             {
                 rVal = this.appletItemManager.fncPutBooleanValue(item.ItemHandle, blnValue);
             }
@@ -2205,12 +2205,12 @@ namespace DRAVEVIO.DTM500.Library
         {
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
-            if ((item.DataType == DataTypeId.F_32) || (item.DataType == DataTypeId.UNSIGNEDINTEGER))
+            if ((item.DataType == DataTypeId.DataTypeId_UInt) || (item.DataType == DataTypeId.DataTypeId_UInt))
             {
                 rVal = this.appletItemManager.fncPutUIntValue(item.ItemHandle, dblValue);
             }
@@ -2229,12 +2229,12 @@ namespace DRAVEVIO.DTM500.Library
             DTGSVItem item = this.GetItemByName(sName);
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
-            if ((item.DataType == DataTypeId.F_32) || (item.DataType == DataTypeId.UNSIGNEDINTEGER))
+            if ((item.DataType == DataTypeId.DataTypeId_UInt) || (item.DataType == DataTypeId.DataTypeId_UInt))
             {
                 rVal = this.appletItemManager.fncPutUIntValue(item.ItemHandle, dblValue);
             }
@@ -2253,12 +2253,12 @@ namespace DRAVEVIO.DTM500.Library
         {
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
-            if (item.DataType == DataTypeId.FLOAT)
+            if (item.DataType == DataTypeId.DataTypeID_Float)
             {
                 rVal = this.appletItemManager.fncPutFloatValue(item.ItemHandle, fltValue);
             }
@@ -2277,12 +2277,12 @@ namespace DRAVEVIO.DTM500.Library
             DTGSVItem item = this.GetItemByName(sName);
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
-            if (item.DataType == DataTypeId.FLOAT)
+            if (item.DataType == DataTypeId.DataTypeID_Float)
             {
                 rVal = this.appletItemManager.fncPutFloatValue(item.ItemHandle, fltValue);
             }
@@ -2301,23 +2301,23 @@ namespace DRAVEVIO.DTM500.Library
         {
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
-            if (item.DataType == DataTypeId.HARTDATE)
+            if (item.DataType == DataTypeId.DataTypeId_HartDate)
             {
                 // The array is passed by ref, so the applet may replace the caller's local
                 // reference. The caller's own variable is not affected because the parameter is
                 // not ref.
                 rVal = this.appletItemManager.fncPutHartDateValue(item.ItemHandle, ref bytArrValue);
             }
-            else if (item.DataType == DataTypeId.OCTETS)
+            else if (item.DataType == DataTypeId.DataTypeId_Octets)
             {
                 rVal = this.appletItemManager.fncPutOctetsValue(item.ItemHandle, ref bytArrValue);
             }
-            else if (item.DataType == DataTypeId.PACKEDASCII)
+            else if (item.DataType == DataTypeId.DataTypeId_PCA)
             {
                 rVal = this.appletItemManager.fncPutPCAValue(item.ItemHandle, ref bytArrValue);
             }
@@ -2336,20 +2336,20 @@ namespace DRAVEVIO.DTM500.Library
             DTGSVItem item = this.GetItemByName(sName);
             if (item == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
-            GeneralCodes rVal = GeneralCodes.Unknow;
+            GeneralCodes rVal = GeneralCodes.E_FAIL;
 
-            if (item.DataType == DataTypeId.HARTDATE)
+            if (item.DataType == DataTypeId.DataTypeId_HartDate)
             {
                 rVal = this.appletItemManager.fncPutHartDateValue(item.ItemHandle, ref bytArrValue);
             }
-            else if (item.DataType == DataTypeId.OCTETS)
+            else if (item.DataType == DataTypeId.DataTypeId_Octets)
             {
                 rVal = this.appletItemManager.fncPutOctetsValue(item.ItemHandle, ref bytArrValue);
             }
-            else if (item.DataType == DataTypeId.PACKEDASCII)
+            else if (item.DataType == DataTypeId.DataTypeId_PCA)
             {
                 rVal = this.appletItemManager.fncPutPCAValue(item.ItemHandle, ref bytArrValue);
             }
@@ -2370,7 +2370,7 @@ namespace DRAVEVIO.DTM500.Library
             }
 
             object retVal = null;
-            GeneralCodes result = GeneralCodes.Unknow;
+            GeneralCodes result = GeneralCodes.E_FAIL;
 
             // The read follows the item's Shadow flag, so passing a shadow instance reads the
             // shadow side.
@@ -2378,90 +2378,90 @@ namespace DRAVEVIO.DTM500.Library
 
             switch (item.DataType)
             {
-                case DataTypeId.BCD:
+                case DataTypeId.DataTypeId_BCD:
                     int intValue = 0;
                     result = this.appletItemManager.fncGetBCD(item.ItemHandle, ref intValue, bShadow);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
 
                     retVal = intValue;
                     break;
-                case DataTypeId.BOOLEAN:
+                case DataTypeId.DataTypeId_Boolean:
                     bool blnValue = false;
                     result = this.appletItemManager.fncGetBoolean(item.ItemHandle, ref blnValue, bShadow);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
 
                     retVal = blnValue;
                     break;
-                case DataTypeId.FLOAT:
+                case DataTypeId.DataTypeID_Float:
                     float fltValue = 0;
                     result = this.appletItemManager.fncGetFloat(item.ItemHandle, ref fltValue, bShadow);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
 
                     retVal = fltValue;
                     break;
-                case DataTypeId.HARTDATE:
+                case DataTypeId.DataTypeId_HartDate:
                     int[] bytArrValue = null;
                     result = this.appletItemManager.fncGetHartDate(item.ItemHandle, ref bytArrValue, bShadow);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
 
                     retVal = bytArrValue;
                     break;
-                case DataTypeId.INTEGER:
+                case DataTypeId.DataTypeId_Int:
                     int intValue1 = 0;
                     result = this.appletItemManager.fncGetInt(item.ItemHandle, ref intValue1, bShadow);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
 
                     retVal = intValue1;
                     break;
-                case DataTypeId.OCTETS:
+                case DataTypeId.DataTypeId_Octets:
                     int[] bytArrValue1 = null;
                     result = this.appletItemManager.fncGetOctets(item.ItemHandle, ref bytArrValue1, bShadow);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
 
                     retVal = bytArrValue1;
                     break;
-                case DataTypeId.PACKEDASCII:
+                case DataTypeId.DataTypeId_PCA:
                     int[] bytArrValue2 = null;
                     result = this.appletItemManager.fncGetPCA(item.ItemHandle, ref bytArrValue2, bShadow);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
 
                     retVal = bytArrValue2;
                     break;
-                case DataTypeId.STRING:
+                case DataTypeId.DataTypeId_String:
                     string strValue = string.Empty;
                     result = this.appletItemManager.fncGetString(item.ItemHandle, ref strValue, bShadow);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
 
                     retVal = strValue;
                     break;
-                case DataTypeId.UNSIGNEDINTEGER:
+                case DataTypeId.DataTypeId_UInt:
                     double dblValue = 0;
                     result = this.appletItemManager.fncGetUInt(item.ItemHandle, ref dblValue, bShadow);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
@@ -2486,96 +2486,96 @@ namespace DRAVEVIO.DTM500.Library
             }
 
             object retVal = null;
-            GeneralCodes result = GeneralCodes.Unknow;
+            GeneralCodes result = GeneralCodes.E_FAIL;
 
             // Old-value calls take no shadow flag, so value and shadow items of one name return
             // the same previous value.
             switch (item.DataType)
             {
-                case DataTypeId.BCD:
+                case DataTypeId.DataTypeId_BCD:
                     int intValue = 0;
                     result = this.appletItemManager.fncGetBCDOldValue(item.ItemHandle, ref intValue);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
 
                     retVal = intValue;
                     break;
-                case DataTypeId.BOOLEAN:
+                case DataTypeId.DataTypeId_Boolean:
                     bool blnValue = false;
                     result = this.appletItemManager.fncGetBooleanOldValue(item.ItemHandle, ref blnValue);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
 
                     retVal = blnValue;
                     break;
-                case DataTypeId.FLOAT:
+                case DataTypeId.DataTypeID_Float:
                     float fltValue = 0;
                     result = this.appletItemManager.fncGetFloatOldValue(item.ItemHandle, ref fltValue);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
 
                     retVal = fltValue;
                     break;
-                case DataTypeId.HARTDATE:
+                case DataTypeId.DataTypeId_HartDate:
                     int[] bytArrValue = null;
                     result = this.appletItemManager.fncGetHartDateOldValue(item.ItemHandle, ref bytArrValue);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
 
                     retVal = bytArrValue;
                     break;
-                case DataTypeId.INTEGER:
+                case DataTypeId.DataTypeId_Int:
                     int intValue1 = 0;
                     result = this.appletItemManager.fncGetIntOldValue(item.ItemHandle, ref intValue1);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
 
                     retVal = intValue1;
                     break;
-                case DataTypeId.OCTETS:
+                case DataTypeId.DataTypeId_Octets:
                     int[] bytArrValue1 = null;
                     result = this.appletItemManager.fncGetOctetsOldValue(item.ItemHandle, ref bytArrValue1);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
 
                     retVal = bytArrValue1;
                     break;
-                case DataTypeId.PACKEDASCII:
+                case DataTypeId.DataTypeId_PCA:
                     int[] bytArrValue2 = null;
                     result = this.appletItemManager.fncGetPCAOldValue(item.ItemHandle, ref bytArrValue2);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
 
                     retVal = bytArrValue2;
                     break;
-                case DataTypeId.STRING:
+                case DataTypeId.DataTypeId_String:
                     string strValue = string.Empty;
                     result = this.appletItemManager.fncGetStringOldValue(item.ItemHandle, ref strValue);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
 
                     retVal = strValue;
                     break;
-                case DataTypeId.UNSIGNEDINTEGER:
+                case DataTypeId.DataTypeId_UInt:
                     double dblValue = 0;
                     result = this.appletItemManager.fncGetUIntOldValue(item.ItemHandle, ref dblValue);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
@@ -2600,96 +2600,96 @@ namespace DRAVEVIO.DTM500.Library
             }
 
             object retVal = null;
-            GeneralCodes result = GeneralCodes.Unknow;
+            GeneralCodes result = GeneralCodes.E_FAIL;
 
             // These calls take no shadow flag, unlike GetItemCurrentValue, which passes
             // item.Shadow.
             switch (item.DataType)
             {
-                case DataTypeId.BCD:
+                case DataTypeId.DataTypeId_BCD:
                     int intValue = 0;
                     result = this.appletItemManager.fncGetBCDValue(item.ItemHandle, ref intValue);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
 
                     retVal = intValue;
                     break;
-                case DataTypeId.BOOLEAN:
+                case DataTypeId.DataTypeId_Boolean:
                     bool blnValue = false;
                     result = this.appletItemManager.fncGetBooleanValue(item.ItemHandle, ref blnValue);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
 
                     retVal = blnValue;
                     break;
-                case DataTypeId.FLOAT:
+                case DataTypeId.DataTypeID_Float:
                     float fltValue = 0;
                     result = this.appletItemManager.fncGetFloatValue(item.ItemHandle, ref fltValue);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
 
                     retVal = fltValue;
                     break;
-                case DataTypeId.HARTDATE:
+                case DataTypeId.DataTypeId_HartDate:
                     int[] bytArrValue = null;
                     result = this.appletItemManager.fncGetHartDateValue(item.ItemHandle, ref bytArrValue);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
 
                     retVal = bytArrValue;
                     break;
-                case DataTypeId.INTEGER:
+                case DataTypeId.DataTypeId_Int:
                     int intValue1 = 0;
                     result = this.appletItemManager.fncGetIntValue(item.ItemHandle, ref intValue1);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
 
                     retVal = intValue1;
                     break;
-                case DataTypeId.OCTETS:
+                case DataTypeId.DataTypeId_Octets:
                     int[] bytArrValue1 = null;
                     result = this.appletItemManager.fncGetOctetsValue(item.ItemHandle, ref bytArrValue1);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
 
                     retVal = bytArrValue1;
                     break;
-                case DataTypeId.PACKEDASCII:
+                case DataTypeId.DataTypeId_PCA:
                     int[] bytArrValue2 = null;
                     result = this.appletItemManager.fncGetPCAValue(item.ItemHandle, ref bytArrValue2);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
 
                     retVal = bytArrValue2;
                     break;
-                case DataTypeId.STRING:
+                case DataTypeId.DataTypeId_String:
                     string strValue = string.Empty;
                     result = this.appletItemManager.fncGetStringValue(item.ItemHandle, ref strValue);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
 
                     retVal = strValue;
                     break;
-                case DataTypeId.UNSIGNEDINTEGER:
+                case DataTypeId.DataTypeId_UInt:
                     double dblValue = 0;
                     result = this.appletItemManager.fncGetUIntValue(item.ItemHandle, ref dblValue);
-                    if (result == GeneralCodes.Unknow)
+                    if (result == GeneralCodes.E_FAIL)
                     {
                         return null;
                     }
@@ -2712,12 +2712,12 @@ namespace DRAVEVIO.DTM500.Library
             // Null or empty names and a null value are rejected before any lookup.
             if (string.IsNullOrEmpty(name))
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
             if (value == null)
             {
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
 
             try
@@ -2727,10 +2727,10 @@ namespace DRAVEVIO.DTM500.Library
                 {
                     // Only this path returns ItemNotFound. The null and empty checks above return
                     // Unknow, so callers can tell a missing item apart from a bad argument.
-                    return GeneralCodes.ItemNotFound;
+                    return GeneralCodes.AIM_E_ITEM_NOT_EXIST;
                 }
 
-                GeneralCodes result = GeneralCodes.Unknow;
+                GeneralCodes result = GeneralCodes.E_FAIL;
 
                 // as gives null when value is not an int[], so the array cases below pass a null
                 // reference to the applet instead of failing the cast.
@@ -2740,45 +2740,45 @@ namespace DRAVEVIO.DTM500.Library
                 // the write had failed.
                 switch (item.DataType)
                 {
-                    case DataTypeId.BCD:
+                    case DataTypeId.DataTypeId_BCD:
                         // Convert.ToInt16 accepts only -32768 to 32767. For example, 40000 throws
                         // OverflowException, and a non-numeric string such as "abc" throws
                         // FormatException. Neither is caught below, so both reach the caller.
                         short shortValue = Convert.ToInt16(value, System.Globalization.CultureInfo.CurrentCulture);
                         result = this.appletItemManager.fncPutBCDValue(item.ItemHandle, shortValue);
                         break;
-                    case DataTypeId.BOOLEAN:
+                    case DataTypeId.DataTypeId_Boolean:
                         // Convert.ToBoolean with a string only accepts "True" or "False" in any
                         // case. Numbers convert as nonzero to true.
                         bool blnValue = Convert.ToBoolean(value, System.Globalization.CultureInfo.CurrentCulture);
                         result = this.appletItemManager.fncPutBooleanValue(item.ItemHandle, blnValue);
                         break;
-                    case DataTypeId.FLOAT:
+                    case DataTypeId.DataTypeID_Float:
                         float fltValue = Convert.ToSingle(value, System.Globalization.CultureInfo.CurrentCulture);
                         result = this.appletItemManager.fncPutFloatValue(item.ItemHandle, fltValue);
                         break;
-                    case DataTypeId.HARTDATE:
+                    case DataTypeId.DataTypeId_HartDate:
                         result = this.appletItemManager.fncPutHartDateValue(item.ItemHandle, ref bytArrValue);
                         break;
-                    case DataTypeId.INTEGER:
+                    case DataTypeId.DataTypeId_Int:
                         // INTEGER writes are narrowed to short as well, so an int value such as
                         // 70000 overflows here even though PutItemIntValue accepts a full int.
                         shortValue = Convert.ToInt16(value, System.Globalization.CultureInfo.CurrentCulture);
                         result = this.appletItemManager.fncPutIntValue(item.ItemHandle, shortValue);
                         break;
-                    case DataTypeId.OCTETS:
+                    case DataTypeId.DataTypeId_Octets:
                         result = this.appletItemManager.fncPutOctetsValue(item.ItemHandle, ref bytArrValue);
                         break;
-                    case DataTypeId.PACKEDASCII:
+                    case DataTypeId.DataTypeId_PCA:
                         result = this.appletItemManager.fncPutPCAValue(item.ItemHandle, ref bytArrValue);
                         break;
-                    case DataTypeId.STRING:
+                    case DataTypeId.DataTypeId_String:
                         // Any object is accepted for STRING through ToString, so a wrong value
                         // type is never rejected for string items.
                         string strValue = value.ToString();
                         result = this.appletItemManager.fncPutStringValue(item.ItemHandle, strValue);
                         break;
-                    case DataTypeId.UNSIGNEDINTEGER:
+                    case DataTypeId.DataTypeId_UInt:
                         // UNSIGNEDINTEGER is converted to int, so 3000000000 throws
                         // OverflowException. The typed PutItemDoubleValue path takes a double
                         // instead.
@@ -2792,12 +2792,12 @@ namespace DRAVEVIO.DTM500.Library
             catch (NullReferenceException nullEx)
             {
                 DebugTrace.LogError(strComponentName, Severity.Critical, "Exeption ocuured in PutItemValue for " + name + " " + nullEx.Message + " " + nullEx.StackTrace);
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
             catch (InvalidCastException invalidCastEx)
             {
                 DebugTrace.LogError(strComponentName, Severity.Critical, "Exeption ocuured in PutItemValue for " + name + " " + invalidCastEx.Message + " " + invalidCastEx.StackTrace);
-                return GeneralCodes.Unknow;
+                return GeneralCodes.E_FAIL;
             }
         }
 
@@ -2820,7 +2820,7 @@ namespace DRAVEVIO.DTM500.Library
             // This relies on RegisterFDTItems having registered the item. Otherwise PutItemValue
             // returns ItemNotFound and only a log entry records it.
             GeneralCodes result = this.PutItemValue("&&private_FDT&&FDT_InvokeId", invokeID);
-            if (result != GeneralCodes.Success)
+            if (result != GeneralCodes.S_OK)
             {
                 DebugTrace.LogError(strComponentName, "Failed to Update FDTInvoke ID");
             }
@@ -2829,7 +2829,7 @@ namespace DRAVEVIO.DTM500.Library
             // when the first write fails. The close request can therefore go out with a stale or
             // empty invoke ID.
             result = this.PutItemValue("&&private_FDT&&FDT_Operation", "IFdtActiveX::CloseActiveXControlRequest");
-            if (result != GeneralCodes.Success)
+            if (result != GeneralCodes.S_OK)
             {
                 DebugTrace.LogError(strComponentName, "Failed to Update FDT Operation State");
             }
@@ -2844,21 +2844,21 @@ namespace DRAVEVIO.DTM500.Library
             bool rVal = false;
             // Registration stops at the first failure and returns false. Items registered before
             // that point stay registered and are not rolled back.
-            if (this.Register(DataTypeId.UNSIGNEDINTEGER,
+            if (this.Register(DataTypeId.DataTypeId_UInt,
                     "&&private&&CurrentSource",
                     false, DTGSVItemType.OBJECT) == null)
             {
                 return rVal;
             }
 
-            if (this.Register(DataTypeId.STRING,
+            if (this.Register(DataTypeId.DataTypeId_String,
                     "&&private_FDT&&FDT_InvokeId",
                     false, DTGSVItemType.OBJECT) == null)
             {
                 return rVal;
             }
 
-            if (this.Register(DataTypeId.STRING,
+            if (this.Register(DataTypeId.DataTypeId_String,
                     "&&private_FDT&&FDT_Operation",
                     false, DTGSVItemType.OBJECT) == null)
             {
@@ -2896,14 +2896,14 @@ namespace DRAVEVIO.DTM500.Library
                 iRetVal = this.appletItemManager.fncRegisterViewAtAppletItem(item.ItemName, item.Shadow,
                     intViewHandle, ref outItemHandle, item.GroupHandle, item.UpdateInterval);
 
-                if (iRetVal != GeneralCodes.Success)
+                if (iRetVal != GeneralCodes.S_OK)
                 {
                     DebugTrace.LogError(strComponentName, Severity.Critical, "Registration Failure for item " + item.ItemName);
                     return false;
                 }
                 else
                 {
-                    DebugTrace.LogError(strComponentName, Severity.High, "Registration Success for item " + item.ItemName);
+                    DebugTrace.LogError(strComponentName, Severity.Error, "Registration Success for item " + item.ItemName);
                 }
 
 
@@ -2969,14 +2969,14 @@ namespace DRAVEVIO.DTM500.Library
                     item.Shadow, intViewHandle, ref outItemHandle, item.GroupHandle,
                     item.UpdateInterval, enmCommunicationPriority);
 
-                if (iRetVal != GeneralCodes.Success)
+                if (iRetVal != GeneralCodes.S_OK)
                 {
                     DebugTrace.LogError(strComponentName, Severity.Critical, "Registration Failure for item " + item.ItemName);
                     return false;
                 }
                 else
                 {
-                    DebugTrace.LogError(strComponentName, Severity.High, "Registration Success for item " + item.ItemName);
+                    DebugTrace.LogError(strComponentName, Severity.Error, "Registration Success for item " + item.ItemName);
                 }
 
                 item.ItemHandle = outItemHandle;
@@ -3040,8 +3040,8 @@ namespace DRAVEVIO.DTM500.Library
         {
             Hashtable objSvdObjParam = new Hashtable();
             int iLength = 0;
-            DataTypeId enmT_VT = DataTypeId.INTEGER;
-            FormatId enmFormat = FormatId.DEFAULT;
+            DataTypeId enmT_VT = DataTypeId.DataTypeId_Int;
+            FormatId enmFormat = FormatId.FormatId_None;
             string strDataFormat = string.Empty;
             // sIdentifer is passed as the out target, so the parameter is overwritten and the
             // local copy of the caller's string is lost.
@@ -3066,7 +3066,7 @@ namespace DRAVEVIO.DTM500.Library
             // asked.
             if (string.IsNullOrEmpty(sequence))
             {
-                return GeneralCodes.Error;
+                return GeneralCodes.E_FAIL;
             }
 
             return this.appletItemManager.prpApplet.StartSequence(sequence);
@@ -3081,7 +3081,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             if (string.IsNullOrEmpty(sequence))
             {
-                return GeneralCodes.Error;
+                return GeneralCodes.E_FAIL;
             }
 
             return this.appletItemManager.prpApplet.StartAdjust(sequence);
@@ -3095,7 +3095,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             if (string.IsNullOrEmpty(sequence))
             {
-                return GeneralCodes.Error;
+                return GeneralCodes.E_FAIL;
             }
 
             return this.appletItemManager.prpApplet.ForceSequence(sequence);
@@ -3157,7 +3157,7 @@ namespace DRAVEVIO.DTM500.Library
             // sequence methods, which also reject empty strings.
             if (sIdentifer == null)
             {
-                return GeneralCodes.Error;
+                return GeneralCodes.E_FAIL;
             }
 
             return this.appletItemManager.prpApplet.SaveToDatabase(sIdentifer);
@@ -3172,7 +3172,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             if (sIdentifer == null)
             {
-                return GeneralCodes.Error;
+                return GeneralCodes.E_FAIL;
             }
 
             return this.appletItemManager.prpApplet.LoadFromDatabase(sIdentifer);
@@ -3187,7 +3187,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             if (sIdentifer == null)
             {
-                return GeneralCodes.Error;
+                return GeneralCodes.E_FAIL;
             }
 
             // The identifier is only checked for null and is not passed on. Any non-null string,
@@ -3204,7 +3204,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             if (sIdentifer == null)
             {
-                return GeneralCodes.Error;
+                return GeneralCodes.E_FAIL;
             }
 
             // The identifier only gates the call, as in LoadFromDevice. Connect takes no argument.
@@ -3220,7 +3220,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             if (sIdentifer == null)
             {
-                return GeneralCodes.Error;
+                return GeneralCodes.E_FAIL;
             }
 
             // Same rule as Connect: any non-null identifier leads to a disconnect.

@@ -109,7 +109,7 @@ namespace DRAVEVIO.DTM500.Library
             IDDManager ddManager = appItemManager.DDManagInst;
             // Identifier must be set before loading, since the lookup is done by name.
             GeneralCodes retValue = ddManager.GetEntryHandleByName("SEQUENCE", identifier, out handle);
-            if (retValue != GeneralCodes.OK)
+            if (retValue != GeneralCodes.S_OK)
             {
                 return retValue;
             }
@@ -347,23 +347,23 @@ namespace DRAVEVIO.DTM500.Library
             {
                 // Unlike the record control item, this one is registered with the sequence's
                 // UpdateInterval.
-                svItemInstance = this.svItems.Register(DataTypeId.UINT, "&&Sequence_Control&&" + this.identifier, false, 0, this.updateInterval, DTGSVItemType.SEQUENCE);
+                svItemInstance = this.svItems.Register(DataTypeId.DataTypeId_UInt, "&&Sequence_Control&&" + this.identifier, false, 0, this.updateInterval, DTGSVItemType.SEQUENCE);
                 if (svItemInstance == null)
                 {
-                    return GeneralCodes.DTM_EINVALPARA;
+                    return GeneralCodes.E_INVALIDARG;
                 }
             }
 
             this.handleControl = svItemInstance.ItemHandle;
 
             // update the control handle
-            if (appItemManager.fncPutUIntValue(this.handleControl, (double)action) != GeneralCodes.OK)
+            if (appItemManager.fncPutUIntValue(this.handleControl, (double)action) != GeneralCodes.S_OK)
             {
                 // Every write failure is reported as DTM_EINVALPARA, so the original error code is
                 // lost here.
-                return GeneralCodes.DTM_EINVALPARA;
+                return GeneralCodes.E_INVALIDARG;
             }
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
 
         /// <summary>
@@ -374,9 +374,9 @@ namespace DRAVEVIO.DTM500.Library
         {
             double stateValue = 0;
             // A failed read is reported as IDLE, the same as a sequence that is really idle.
-            if (appItemManager.fncGetUIntValue(this.handleState, ref stateValue) != GeneralCodes.OK)
+            if (appItemManager.fncGetUIntValue(this.handleState, ref stateValue) != GeneralCodes.S_OK)
             {
-                return Sequence.IDLE;
+                return Sequence.SEQUENCE_STATE_READY;
             }
             return (Sequence)stateValue;
         }
@@ -390,7 +390,7 @@ namespace DRAVEVIO.DTM500.Library
             int handle = 0;
             // The local named handle actually holds the progress value; 0 is returned both on
             // failure and for real zero progress.
-            if (appItemManager.fncGetIntValue(this.handleProgress, ref handle) != GeneralCodes.OK)
+            if (appItemManager.fncGetIntValue(this.handleProgress, ref handle) != GeneralCodes.S_OK)
             {
                 return 0;
             }
@@ -415,10 +415,10 @@ namespace DRAVEVIO.DTM500.Library
                 {
                     // Stops at the first failure, and records registered before it stay
                     // registered.
-                    return GeneralCodes.DTM_EINVALPARA;
+                    return GeneralCodes.E_INVALIDARG;
                 }
             }
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
         #endregion Public Methods
     }

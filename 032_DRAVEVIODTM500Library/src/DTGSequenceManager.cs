@@ -38,7 +38,7 @@ namespace DRAVEVIO.DTM500.Library
             // querying the controller again.
             if (isRegistered)
             {
-                return ViewResult.Success;
+                return ViewResult.S_OK;
             }
 
             int numDDEntry = 0, handleDDEntry = 0;
@@ -53,7 +53,7 @@ namespace DRAVEVIO.DTM500.Library
             // again.
             if (numDDEntry == 0)
             {
-                return ViewResult.Success;
+                return ViewResult.S_OK;
             }
 
             // Stops at the first failed registration. Sequences registered before it stay
@@ -68,12 +68,12 @@ namespace DRAVEVIO.DTM500.Library
                 }
                 else
                 {
-                    return ViewResult.Unknown;
+                    return ViewResult.E_FAIL;
                 }
             }
             isRegistered = true;
 
-            return ViewResult.Success;
+            return ViewResult.S_OK;
         }
         /// <summary>
         /// Registers a single Sequence with the given identifier
@@ -108,7 +108,7 @@ namespace DRAVEVIO.DTM500.Library
             DTGSVItem svItem = null;
 
             // Sequence State
-            if ((svItem = svItems.Register(DataTypeId.INT, "&&Sequence_State&&" + sequenceIdentifier, false, 0,updateInterval,DTGSVItemType.SEQUENCE)) != null)
+            if ((svItem = svItems.Register(DataTypeId.DataTypeId_Int, "&&Sequence_State&&" + sequenceIdentifier, false, 0,updateInterval,DTGSVItemType.SEQUENCE)) != null)
             {
                 seq.HandleState = svItem.ItemHandle;
             }
@@ -120,7 +120,7 @@ namespace DRAVEVIO.DTM500.Library
             }
 
             // Sequence Progress
-            if ((svItem = svItems.Register(DataTypeId.FLOAT, "&&Sequence_Progress&&" + sequenceIdentifier, false, 0,updateInterval,DTGSVItemType.SEQUENCE)) != null)
+            if ((svItem = svItems.Register(DataTypeId.DataTypeID_Float, "&&Sequence_Progress&&" + sequenceIdentifier, false, 0,updateInterval,DTGSVItemType.SEQUENCE)) != null)
             {
                 seq.HandleProgress = svItem.ItemHandle;
             }
@@ -160,21 +160,21 @@ namespace DRAVEVIO.DTM500.Library
         {
             if (!isRegistered)
             {
-                return ViewResult.Success;
+                return ViewResult.S_OK;
             }
 
             if (sequences.Count == 0)
             {
-                return ViewResult.Success;
+                return ViewResult.S_OK;
             }
 
             // Iterates over a snapshot because UnRegisterSequence removes entries from sequences,
             // which would break enumeration of the original list.
             foreach (DTGSequence seq in new List<DTGSequence>(sequences))
             {
-                if (UnRegisterSequence(seq.Identifier) != ViewResult.Success)
+                if (UnRegisterSequence(seq.Identifier) != ViewResult.S_OK)
                 {
-                    return ViewResult.Unknown;
+                    return ViewResult.E_FAIL;
                 }
             }
 
@@ -182,7 +182,7 @@ namespace DRAVEVIO.DTM500.Library
             isRegistered = false;
 
             // Return
-            return ViewResult.Success;
+            return ViewResult.S_OK;
         }
 
         /// <summary>
@@ -199,7 +199,7 @@ namespace DRAVEVIO.DTM500.Library
             {
                 // An unknown or already unregistered identifier counts as success, so repeated
                 // calls are harmless.
-                return ViewResult.Success;
+                return ViewResult.S_OK;
             }
 
             // Unregister the item from DDManager
@@ -216,7 +216,7 @@ namespace DRAVEVIO.DTM500.Library
             objDictColl.Remove(sequenceIdentifier);
 
             // Return
-            return ViewResult.Success;
+            return ViewResult.S_OK;
         }
 
         /// <summary>

@@ -35,7 +35,7 @@ namespace DRAVEVIO.DTM500.Library
         public static void LogError(string componentName, string str)
         {
             // Messages logged without an explicit severity are always traced as highError.
-            LogComponentError(componentName, str, Severity.highError);
+            LogComponentError(componentName, str, Severity.Critical);
         }
 
         /// <summary>
@@ -61,7 +61,7 @@ namespace DRAVEVIO.DTM500.Library
             // This may be because of user behaviour like communication failure, so it is 
             // not required to log in the debug trace as DBG_FATAL.
             //
-            if (enmSeverityLevel > Severity.majorError)
+            if (enmSeverityLevel > Severity.Error)
             {
                 // Only severities that compare at or below majorError reach the trace, so anything
                 // ranked after it in the enum is dropped silently.

@@ -105,7 +105,7 @@ namespace DRAVEVIO.DTM500.Library
                return GeneralCodes.E_FAIL;
            }
 
-           return GeneralCodes.OK;
+           return GeneralCodes.S_OK;
         }
 
         /// <summary>
@@ -121,23 +121,23 @@ namespace DRAVEVIO.DTM500.Library
 
             switch (enmSection)
             {
-                case Section.VIEW:
+                case Section.SecViews:
                     iCount = objFdtNodeData.lstView.Count;
                     break;
 
-                case Section.PARAMETER:
+                case Section.SecParameters:
                     iCount = objFdtNodeData.lstParameter.Count;
                     break;
 
-                case Section.FDTPARAMETER:
+                case Section.SecFdtParameters:
                     iCount = objFdtNodeData.lstFdtParameter.Count;
                     break;
 
-                case Section.CHANNEL:
+                case Section.SecChannels:
                     iCount = objFdtNodeData.lstChannel.Count;
                     break;
 
-                case Section.MODULE:
+                case Section.SecModuls:
                     iCount = objFdtNodeData.lstModule.Count;
                     break;
 
@@ -145,7 +145,7 @@ namespace DRAVEVIO.DTM500.Library
                     return GeneralCodes.E_INVALIDARG;
             }
 
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
 
         /// <summary>
@@ -160,7 +160,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             sIdentifier = string.Empty;
             sAccess = string.Empty;
-            enmFdtApplicationIDs = FdtApplicationIDs.FDT_NONE;
+            enmFdtApplicationIDs = FdtApplicationIDs.None;
 
             // With an empty list Count - 1 is -1, so every index is rejected. Valid range is 0 to
             // Count - 1.
@@ -170,7 +170,7 @@ namespace DRAVEVIO.DTM500.Library
             sAccess = objFdtNodeData.lstView[iIndex].strAccess;
             enmFdtApplicationIDs = objFdtNodeData.lstView[iIndex].enmFdtApplicationIDs;
 
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
 
         /// <summary>
@@ -191,7 +191,7 @@ namespace DRAVEVIO.DTM500.Library
             sIdentifier = objFdtNodeData.lstParameter[iIndex].strIdentifier;
             objParamData = objFdtNodeData.lstParameter[iIndex];
 
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
 
         /// <summary>
@@ -211,7 +211,7 @@ namespace DRAVEVIO.DTM500.Library
             sIdentifier = objFdtNodeData.lstFdtParameter[iIndex].strIdentifier;
             objFdtParamData = objFdtNodeData.lstFdtParameter[iIndex];
 
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
 
         /// <summary>
@@ -232,7 +232,7 @@ namespace DRAVEVIO.DTM500.Library
             sIdentifier = objFdtNodeData.lstModule[iIndex].strIdentifier;
             sModuleData = objFdtNodeData.lstModule[iIndex].strArrValues;
 
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
 
         /// <summary>
@@ -253,7 +253,7 @@ namespace DRAVEVIO.DTM500.Library
             sIdentifier = objFdtNodeData.lstChannel[iIndex].strIdentifier;
             sChannelData = objFdtNodeData.lstChannel[iIndex].strArrValues;
 
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
 
         #endregion
@@ -313,7 +313,7 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (XmlException ex)
             {
-                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Exception, ex.Message + "\n" + ex.Source);
+                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Error, ex.Message + "\n" + ex.Source);
                 return (false);
             }
         }
@@ -505,7 +505,7 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (XmlException ex)
             {
-                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Exception, ex.Message + "\n" + ex.Source);
+                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Error, ex.Message + "\n" + ex.Source);
                 return (false);
             }
         }
@@ -557,7 +557,7 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (XmlException ex)
             {
-                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Exception, ex.Message + "\n" + ex.Source);
+                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Error, ex.Message + "\n" + ex.Source);
                 return (false);
             }
         }
@@ -612,7 +612,7 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (XmlException ex)
             {
-                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Exception, ex.Message + "\n" + ex.Source);
+                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Error, ex.Message + "\n" + ex.Source);
                 return (false);
             }
         }
@@ -688,7 +688,7 @@ namespace DRAVEVIO.DTM500.Library
             switch (sApplicationId)
             {
                 case "FDT_ADJUSTSETVALUE":
-                    return FdtApplicationIDs.FDT_ADJUST_SET_VALUE;
+                    return FdtApplicationIDs.FDT_ADJUST_SETVALUE;
                 
                 case "FDT_ASSETMANAGEMENT":
                     return FdtApplicationIDs.FDT_ASSET_MANAGEMENT;

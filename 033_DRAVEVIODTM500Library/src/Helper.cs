@@ -104,7 +104,7 @@ namespace DRAVEVIO.DTM500.Library
                 catch (XmlException ex)
                 {
                     blnXmlException = true;                        
-                    objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Exception, ex.Message + "\n" + ex.Source);
+                    objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Error, ex.Message + "\n" + ex.Source);
                 }
                 objXmlReader.Close();
 

@@ -20,7 +20,7 @@ namespace DRAVEVIO.DTM500.Library{
             iNumberOfEntries = -1;
             // Every public lookup checks this first. Until the file has been read successfully,
             // each one returns ER_LIBRARY_CODE_ERROR and leaves its outputs at their defaults.
-            if (!blnReadSVDFileOK)return GeneralCodes.ER_LIBRARY_CODE_ERROR; 
+            if (!blnReadSVDFileOK)return GeneralCodes.DDM_E_NOINIT; 
             switch (sValue)
             {
                 case "MENU":
@@ -42,9 +42,9 @@ namespace DRAVEVIO.DTM500.Library{
                     iNumberOfEntries = objSequencesNodeData.Count;
                     break;
                 default:
-                    return GeneralCodes.ER_INVALID_ARGUMENT; 
+                    return GeneralCodes.E_INVALIDARG; 
             }
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
 
         /// <summary>
@@ -56,7 +56,7 @@ namespace DRAVEVIO.DTM500.Library{
         GeneralCodes IDDManager.GetFirstEntryHandle(string sValue, out int iHandle)
         {
             iHandle = -1;
-            if (!blnReadSVDFileOK)return GeneralCodes.ER_LIBRARY_CODE_ERROR; //The SVD File is not ok
+            if (!blnReadSVDFileOK)return GeneralCodes.DDM_E_NOINIT; //The SVD File is not ok
            
             switch (sValue)//What do we want
             {
@@ -66,43 +66,43 @@ namespace DRAVEVIO.DTM500.Library{
                         if (objMainMenuData.Count > 0)
                             iHandle = 1000;
                         else
-                            return GeneralCodes.ER_NO_ENTRY_FOUND;
+                            return GeneralCodes.DDM_E_OPT_NA;
                     break;
                 case "MENUITEM":
                     if (objMenuItemsData.Count > 0)
                         iHandle = 2000;
                     else
-                         return GeneralCodes.ER_NO_ENTRY_FOUND;
+                         return GeneralCodes.DDM_E_OPT_NA;
                     break;
                 case "OBJECT":
                     if (objSVDObjectsData.Count > 0)
                         iHandle = 8000;
                     else
-                        return GeneralCodes.ER_NO_ENTRY_FOUND;
+                        return GeneralCodes.DDM_E_OPT_NA;
                     break;
                 case "ENUMERATION":
                     if (objEnumerationData.Count > 0)
                         iHandle = 3000;
                     else
-                        return GeneralCodes.ER_NO_ENTRY_FOUND;
+                        return GeneralCodes.DDM_E_OPT_NA;
                     break;
                 case "RECORD":
                     if (objRecordsNodeData.Count > 0)
                         iHandle = 5000;
                     else
-                        return GeneralCodes.ER_NO_ENTRY_FOUND;
+                        return GeneralCodes.DDM_E_OPT_NA;
                     break;
                 case "SEQUENCE":
                     if (objSequencesNodeData.Count > 0)
                         iHandle = 6000;
                     else
-                        return GeneralCodes.ER_NO_ENTRY_FOUND;
+                        return GeneralCodes.DDM_E_OPT_NA;
                     break;
                 default:
-                    return GeneralCodes.ER_INVALID_ARGUMENT;
+                    return GeneralCodes.E_INVALIDARG;
 
             }
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
         GeneralCodes IDDManager.GetEntryHandleByName(string sEntryType, string sName, out int iHandle)
         {
@@ -118,57 +118,57 @@ namespace DRAVEVIO.DTM500.Library{
         GeneralCodes IDDManager.GetEntryName(int iHandle, out string sValue)
         {
             sValue = string.Empty;
-            if (!blnReadSVDFileOK)return GeneralCodes.ER_LIBRARY_CODE_ERROR; 
+            if (!blnReadSVDFileOK)return GeneralCodes.DDM_E_NOINIT; 
             // The range test picks the list. The inner test rejects handles past the last entry of
             // that list. For example, with 3 menus, handles 1000 to 1002 are accepted and 1003 is
             // refused.
             if (1000 <= iHandle && iHandle < 2000)
             {
                 if (iHandle > 1000 + objMainMenuData.Count - 1)
-                    return GeneralCodes.ER_INVALID_ARGUMENT;
+                    return GeneralCodes.E_INVALIDARG;
                 sValue = objMainMenuData[iHandle - 1000].strIdentifer;
-                return GeneralCodes.OK;
+                return GeneralCodes.S_OK;
             }
             if (2000 <= iHandle && iHandle < 3000)
             {
                 if (iHandle > 2000 + objMenuItemsData.Count - 1)
-                    return GeneralCodes.ER_INVALID_ARGUMENT;
+                    return GeneralCodes.E_INVALIDARG;
                 sValue = objMenuItemsData[iHandle - 2000].strIdentifier;
-                return GeneralCodes.OK;
+                return GeneralCodes.S_OK;
             }
 
             // Enumerations own the whole 3000 to 4999 block, because the next base is 5000.
             if (3000 <= iHandle && iHandle < 5000)
             {
                 if (iHandle > 3000 + objEnumerationData.Count - 1)
-                    return GeneralCodes.ER_INVALID_ARGUMENT;
+                    return GeneralCodes.E_INVALIDARG;
                 sValue = objEnumerationData[iHandle - 3000].strIdentifer;
-                return GeneralCodes.OK;
+                return GeneralCodes.S_OK;
             }
             if (5000 <= iHandle && iHandle < 6000)
             {
                 if (iHandle > 5000 + objRecordsNodeData.Count - 1)
-                    return GeneralCodes.ER_INVALID_ARGUMENT;
+                    return GeneralCodes.E_INVALIDARG;
                 sValue = objRecordsNodeData[iHandle - 5000].strIdentifier;
-                return GeneralCodes.OK;
+                return GeneralCodes.S_OK;
             }
             if (6000 <= iHandle && iHandle < 8000)
             {
                 if (iHandle > 6000 + objSequencesNodeData.Count - 1)
-                    return GeneralCodes.ER_INVALID_ARGUMENT;
+                    return GeneralCodes.E_INVALIDARG;
                 sValue = objSequencesNodeData[iHandle - 6000].strIdentifier;
-                return GeneralCodes.OK;
+                return GeneralCodes.S_OK;
             }
             // Every handle from 8000 upward is treated as an object handle. This makes OBJECT the
             // last base: any new kind would need a base below 8000.
             if (8000 <= iHandle && iHandle>=8000  )
             {
                 if (iHandle > 8000 + objSVDObjectsData.Count - 1)
-                    return GeneralCodes.ER_INVALID_ARGUMENT;
+                    return GeneralCodes.E_INVALIDARG;
                 sValue = objSVDObjectsData[iHandle - 8000].strIdentifier;
-                return GeneralCodes.OK;
+                return GeneralCodes.S_OK;
             }
-              return GeneralCodes.ER_INVALID_ARGUMENT;
+              return GeneralCodes.E_INVALIDARG;
         }
 
         /// <summary>
@@ -178,52 +178,52 @@ namespace DRAVEVIO.DTM500.Library{
         /// </summary>
         GeneralCodes IDDManager.GetNextEntryHandle(ref int iHandle)
         {
-            if (!blnReadSVDFileOK)return GeneralCodes.ER_LIBRARY_CODE_ERROR;
+            if (!blnReadSVDFileOK)return GeneralCodes.DDM_E_NOINIT;
             if (1000 <= iHandle && iHandle < 2000 )
             {
                 // With 3 menus, the last handle is 1002. From 1002 the call fails; from 1001 it
                 // advances to 1002.
                 if (iHandle >= (1000 + objMainMenuData.Count - 1))
-                    return GeneralCodes.ER_INVALID_ARGUMENT;
+                    return GeneralCodes.E_INVALIDARG;
                 iHandle++;
-                return GeneralCodes.OK;
+                return GeneralCodes.S_OK;
             }
             if (2000 <= iHandle && iHandle < 3000)
             {
                 if (iHandle >= 2000 + objMenuItemsData.Count - 1)
-                    return GeneralCodes.ER_INVALID_ARGUMENT;
+                    return GeneralCodes.E_INVALIDARG;
                 iHandle++;
-                return GeneralCodes.OK;
+                return GeneralCodes.S_OK;
             }
             if (3000 <= iHandle && iHandle < 5000)
             {
                 if (iHandle >= 3000 + objEnumerationData.Count - 1)
-                    return GeneralCodes.ER_INVALID_ARGUMENT;
+                    return GeneralCodes.E_INVALIDARG;
                 iHandle++;
-                return GeneralCodes.OK;
+                return GeneralCodes.S_OK;
             }
             if (5000 <= iHandle && iHandle < 6000)
             {
                 if (iHandle >= 5000 + objRecordsNodeData.Count - 1)
-                    return GeneralCodes.ER_INVALID_ARGUMENT;
+                    return GeneralCodes.E_INVALIDARG;
                 iHandle++;
-                return GeneralCodes.OK;
+                return GeneralCodes.S_OK;
             }
             if (6000 <= iHandle && iHandle < 8000 )
             {
                 if (iHandle >= 6000 + objSequencesNodeData.Count - 1)
-                    return GeneralCodes.ER_INVALID_ARGUMENT;
+                    return GeneralCodes.E_INVALIDARG;
                 iHandle++;
-                return GeneralCodes.OK;
+                return GeneralCodes.S_OK;
             }
             if (8000 <= iHandle && iHandle >= 8000)
             {
                 if (iHandle >= 8000 + objSVDObjectsData.Count - 1 )
-                    return GeneralCodes.ER_INVALID_ARGUMENT;
+                    return GeneralCodes.E_INVALIDARG;
                 iHandle++;
-                return GeneralCodes.OK;
+                return GeneralCodes.S_OK;
             }
-            return GeneralCodes.ER_INVALID_ARGUMENT;
+            return GeneralCodes.E_INVALIDARG;
         }
 
 
@@ -236,9 +236,9 @@ namespace DRAVEVIO.DTM500.Library{
             // All outputs are set before any early return, so callers get empty, non-null values
             // on every failure path.
             sIdentifier = string.Empty;
-            enmDirectionType = DirectionTypeId.ERROR;
+            enmDirectionType = DirectionTypeId.DirectionTypeId_None;
             sArrRecords = new string[0];
-            if (!blnReadSVDFileOK)return GeneralCodes.ER_LIBRARY_CODE_ERROR;
+            if (!blnReadSVDFileOK)return GeneralCodes.DDM_E_NOINIT;
             Int32 iHandle;
             GetEntryHandleByName("SEQUENCE", sSeqName, out iHandle, false);
             // The upper bound is base plus count, which excludes one past the last entry. For
@@ -248,9 +248,9 @@ namespace DRAVEVIO.DTM500.Library{
                 sIdentifier = objSequencesNodeData[iHandle - 6000].strIdentifier;
                 enmDirectionType = objSequencesNodeData[iHandle - 6000].enmDirectionTypeId;
                 sArrRecords = objSequencesNodeData[iHandle - 6000].strArrObject;
-                return GeneralCodes.OK;
+                return GeneralCodes.S_OK;
             }
-            return GeneralCodes.ER_INVALID_ARGUMENT;
+            return GeneralCodes.E_INVALIDARG;
         }
         /// <summary>
         /// Returns the stored fields of one menu item. Caption, Statustext, FunctionName and Flags
@@ -262,9 +262,9 @@ namespace DRAVEVIO.DTM500.Library{
             sCaption = string.Empty;
             sStatusText = string.Empty;
             sFunctionName = string.Empty;
-            enmFlags = Flags.NONE;
+            enmFlags = Flags.Flags_None;
             sSections = string.Empty;
-            if (!blnReadSVDFileOK)return GeneralCodes.ER_LIBRARY_CODE_ERROR;
+            if (!blnReadSVDFileOK)return GeneralCodes.DDM_E_NOINIT;
             int iHandle;
             GetEntryHandleByName("MENUITEM", sMenuName, out iHandle, false);
             if (iHandle >= 2000 && iHandle < 2000 + objMenuItemsData.Count)
@@ -287,9 +287,9 @@ namespace DRAVEVIO.DTM500.Library{
                 // The flag letters are turned into a Flags value. Unknown letters add nothing.
                 enmFlags = SVDParser.GetFlags(objMenuItemsData[iLocalHandle].objDictMenuItem["Flags"]);
                 
-                return GeneralCodes.OK;
+                return GeneralCodes.S_OK;
             }          
-            return GeneralCodes.ER_INVALID_ARGUMENT;
+            return GeneralCodes.E_INVALIDARG;
         }
         /// <summary>
         /// The menu is found by name and its level and item field list are handed back.
@@ -297,9 +297,9 @@ namespace DRAVEVIO.DTM500.Library{
         GeneralCodes IDDManager.GetMenuData(string sMenuName, out string sIdentifier, out MenuLevel enmType, out List<MainMenuItemField> lstMainMenuItemField)
         {
             sIdentifier = string.Empty;
-            enmType = MenuLevel.MAIN;
+            enmType = MenuLevel.Root;
             lstMainMenuItemField = new List<MainMenuItemField>();
-            if (!blnReadSVDFileOK)return GeneralCodes.ER_LIBRARY_CODE_ERROR;
+            if (!blnReadSVDFileOK)return GeneralCodes.DDM_E_NOINIT;
             int iHandle;
             GetEntryHandleByName("MENU", sMenuName, out iHandle, false);
             if (iHandle >= 1000 && iHandle < 1000 + objMainMenuData.Count)
@@ -308,19 +308,19 @@ namespace DRAVEVIO.DTM500.Library{
                 sIdentifier = objMainMenuData[iLocalHandle].strIdentifer;
                 enmType = objMainMenuData[iLocalHandle].enmMenuLevel;
                 lstMainMenuItemField = objMainMenuData[iLocalHandle].lstMainMenuItemField;
-                return GeneralCodes.OK;
+                return GeneralCodes.S_OK;
             }
-            return GeneralCodes.ER_INVALID_ARGUMENT;
+            return GeneralCodes.E_INVALIDARG;
         }
 
         GeneralCodes IDDManager.GetObjectDataTypeInfo(string sObjectName, out string sIdentifier, out DataTypeId enmTypeID, out int iTypeData, out FormatId enmFormatID, out string sFormatData)
         {
             sIdentifier = string.Empty;
             iTypeData = -1;
-            enmTypeID = DataTypeId.UK;
-            enmFormatID = FormatId.DEFAULT;
+            enmTypeID = DataTypeId.DataTypeId_None;
+            enmFormatID = FormatId.FormatId_None;
             sFormatData = string.Empty;
-            if (!blnReadSVDFileOK) return GeneralCodes.ER_LIBRARY_CODE_ERROR;
+            if (!blnReadSVDFileOK) return GeneralCodes.DDM_E_NOINIT;
             int iHandle;
             GetEntryHandleByName("OBJECT", sObjectName, out iHandle, false);
 
@@ -332,9 +332,9 @@ namespace DRAVEVIO.DTM500.Library{
                 iTypeData = objSVDObjectsData[iLocalHandle].intDataLength;
                 enmFormatID = objSVDObjectsData[iLocalHandle].enmFormatId;
                 sFormatData = objSVDObjectsData[iLocalHandle].strFormatData;
-                return GeneralCodes.OK;
+                return GeneralCodes.S_OK;
             }
-            return GeneralCodes.ER_INVALID_ARGUMENT;
+            return GeneralCodes.E_INVALIDARG;
         }
 
 
@@ -345,7 +345,7 @@ namespace DRAVEVIO.DTM500.Library{
         /// </summary>
         GeneralCodes IDDManager.GetObjectDataLimits(string sObjectName, out Limit enmLimit, out double dblLimitMinDouble, out double dblLimitMaxDouble, out double dblLimitIncrementDouble, out int iLimitMinInt, out int iLimitMaxInt, out int iLimitIncrementInt, out int[] iArrLimitSetInt, out double[] dblArrLimitSetDouble)
         {
-            enmLimit = Limit.NONE;
+            enmLimit = Limit.Limit_None;
             iLimitIncrementInt = -1;
             dblLimitIncrementDouble = -1;
             iLimitMaxInt = -1;
@@ -354,7 +354,7 @@ namespace DRAVEVIO.DTM500.Library{
             dblLimitMinDouble = -1;
             iArrLimitSetInt = new int[0];
             dblArrLimitSetDouble = new double[0];
-            if (!blnReadSVDFileOK)return GeneralCodes.ER_LIBRARY_CODE_ERROR;
+            if (!blnReadSVDFileOK)return GeneralCodes.DDM_E_NOINIT;
             int iHandle;
             GetEntryHandleByName("OBJECT", sObjectName, out iHandle, false);
             if (iHandle >= 8000 && iHandle < 8000 + objSVDObjectsData.Count)
@@ -364,18 +364,18 @@ namespace DRAVEVIO.DTM500.Library{
                 // A limit kind other than RANGE or LIST returns OK with only enmLimit set.
                 switch (enmLimit)
                 {
-                    case Limit.RANGE:
+                    case Limit.Limit_MinMax:
                         switch (objSVDObjectsData[iLocalHandle].enmDataTypeId)
                         {
-                            case DataTypeId.SINT:
-                            case DataTypeId.UINT:
-                            case DataTypeId.RAV:
+                            case DataTypeId.DataTypeId_Int:
+                            case DataTypeId.DataTypeId_UInt:
+                            case DataTypeId.DataTypeId_UInt:
                                 iLimitMaxInt = objSVDObjectsData[iLocalHandle].intMaxLimit;
                                 iLimitMinInt = objSVDObjectsData[iLocalHandle].intMinLimit;
                                 iLimitIncrementInt = objSVDObjectsData[iLocalHandle].intLimitIncrement;
                                 break;
-                            case DataTypeId.FLOAT:
-                            case DataTypeId.DOUBLE:
+                            case DataTypeId.DataTypeID_Float:
+                            case DataTypeId.DataTypeId_Double:
                                 dblLimitMaxDouble = objSVDObjectsData[iLocalHandle].dblMaxLimit;
                                 dblLimitMinDouble = objSVDObjectsData[iLocalHandle].dblMinLimit;
                                 dblLimitIncrementDouble = objSVDObjectsData[iLocalHandle].dblLimitIncrement;
@@ -383,29 +383,29 @@ namespace DRAVEVIO.DTM500.Library{
                             default:
                                 // enmLimit has already been set when this error is returned, so
                                 // callers should check the return code before using it.
-                                return GeneralCodes.ER_IDD_NO_PARAM;
+                                return GeneralCodes.DDM_E_WRONG_TYPE;
                         }
                         break;
-                    case Limit.LIST:
+                    case Limit.Limit_Set:
                         switch (objSVDObjectsData[iLocalHandle].enmDataTypeId)
                         {
-                            case DataTypeId.SINT:
-                            case DataTypeId.UINT:
-                            case DataTypeId.RAV:
+                            case DataTypeId.DataTypeId_Int:
+                            case DataTypeId.DataTypeId_UInt:
+                            case DataTypeId.DataTypeId_UInt:
                                 iArrLimitSetInt = objSVDObjectsData[iLocalHandle].intArrLimitSet;
                                 break;
-                            case DataTypeId.FLOAT:
-                            case DataTypeId.DOUBLE:
+                            case DataTypeId.DataTypeID_Float:
+                            case DataTypeId.DataTypeId_Double:
                                 dblArrLimitSetDouble = objSVDObjectsData[iLocalHandle].dblArrLimitSet;
                                 break;
                             default:
-                                return GeneralCodes.ER_IDD_NO_PARAM;
+                                return GeneralCodes.DDM_E_WRONG_TYPE;
                         }
                         break;
                 }
-                return GeneralCodes.OK;
+                return GeneralCodes.S_OK;
             }
-            return GeneralCodes.ER_INVALID_ARGUMENT;
+            return GeneralCodes.E_INVALIDARG;
         }
         /// <summary>
         /// Only the output that matches the object's data type is filled. For example, a BOOLEAN
@@ -420,7 +420,7 @@ namespace DRAVEVIO.DTM500.Library{
             bytArrDefaultByteList = new byte[ 0 ];
             blnDefaultBoolean = false;
             bytArrDefaultHartDate = new byte[0];
-            if (!blnReadSVDFileOK)return GeneralCodes.ER_LIBRARY_CODE_ERROR;
+            if (!blnReadSVDFileOK)return GeneralCodes.DDM_E_NOINIT;
             int iHandle;
             GetEntryHandleByName("OBJECT", sObjectName, out iHandle, false);
             if (iHandle >= 8000 && iHandle < 8000 + objSVDObjectsData.Count)
@@ -429,39 +429,39 @@ namespace DRAVEVIO.DTM500.Library{
                 switch (objSVDObjectsData[iLocalHandle].enmDataTypeId)
                 {
                     // ASCII and BYTE defaults are both returned as a raw byte list.
-                    case DataTypeId.ASCII:
-                    case DataTypeId.BYTE:
+                    case DataTypeId.DataTypeId_String:
+                    case DataTypeId.DataTypeId_Octets:
                         bytArrDefaultByteList = objSVDObjectsData[iLocalHandle].bytArrDefaultByteList;
                         break;
-                    case DataTypeId.BOOLEAN:
+                    case DataTypeId.DataTypeId_Boolean:
                         blnDefaultBoolean = objSVDObjectsData[iLocalHandle].blnDefault;
                         break;
-                    case DataTypeId.SINT:
-                    case DataTypeId.UINT:
-                    case DataTypeId.RAV:
+                    case DataTypeId.DataTypeId_Int:
+                    case DataTypeId.DataTypeId_UInt:
+                    case DataTypeId.DataTypeId_UInt:
                         iDefaultInt = objSVDObjectsData[iLocalHandle].intDefault;
                         break;
-                    case DataTypeId.FLOAT:
+                    case DataTypeId.DataTypeID_Float:
                         dblDefaultDouble = objSVDObjectsData[iLocalHandle].dblDefault;
                         break;
-                    case DataTypeId.DOUBLE:
+                    case DataTypeId.DataTypeId_Double:
                         dblDefaultDouble = objSVDObjectsData[iLocalHandle].dblDefault;
                         break;
                     // An ENUM default comes back as a string, not as a number.
-                    case DataTypeId.ENUM:
+                    case DataTypeId.DataTypeId_UInt:
                         sDefaultString = objSVDObjectsData[iLocalHandle].strDefault;
                         break;
-                    case DataTypeId.TIME:
+                    case DataTypeId.DataTypeId_HartDate:
                         bytArrDefaultHartDate = objSVDObjectsData[iLocalHandle].bytArrDefaultHartDate;
                         break;
                     default:
                         // An object whose type has no default mapping returns ER_IDD_INVALID_TYPE,
                         // with all outputs at their defaults.
-                        return GeneralCodes.ER_IDD_INVALID_TYPE;
+                        return GeneralCodes.DDM_E_WRONG_TYPE;
                 }
-                return GeneralCodes.OK;
+                return GeneralCodes.S_OK;
             }
-            return GeneralCodes.ER_INVALID_ARGUMENT;
+            return GeneralCodes.E_INVALIDARG;
         }
 
         /// <summary>
@@ -470,13 +470,13 @@ namespace DRAVEVIO.DTM500.Library{
         /// </summary>
         GeneralCodes IDDManager.GetObjectDataRest(string sObjectName, out Flags enmFlags, out double dblConvertOffset, out double dblConvertFactor, out string sHelpIndex, out string[] sArrReRead, out string sUnitObject)
         {
-            enmFlags = Flags.NONE;
+            enmFlags = Flags.Flags_None;
             dblConvertFactor = -1;
             dblConvertOffset = -1;
             sHelpIndex = string.Empty;
             sArrReRead = new string[0];
             sUnitObject = string.Empty;
-            if (!blnReadSVDFileOK)return GeneralCodes.ER_LIBRARY_CODE_ERROR;
+            if (!blnReadSVDFileOK)return GeneralCodes.DDM_E_NOINIT;
             int iHandle;
             GetEntryHandleByName("OBJECT", sObjectName, out iHandle, false);
             if (iHandle >= 8000 && iHandle < 8000 + objSVDObjectsData.Count)
@@ -490,39 +490,39 @@ namespace DRAVEVIO.DTM500.Library{
                 sArrReRead = objSVDObjectsData[iLocalHandle].strArrReRead;
                 sUnitObject = objSVDObjectsData[iLocalHandle].strUnitObject;
 
-                return GeneralCodes.OK;
+                return GeneralCodes.S_OK;
             }
-            return GeneralCodes.ER_INVALID_ARGUMENT;
+            return GeneralCodes.E_INVALIDARG;
         }
         GeneralCodes IDDManager.GetObjectDataLabel(string sObjectName, out string sLabel)
         {
             sLabel = string.Empty;
-            if (!blnReadSVDFileOK)return GeneralCodes.ER_LIBRARY_CODE_ERROR;
+            if (!blnReadSVDFileOK)return GeneralCodes.DDM_E_NOINIT;
             int iHandle;
             GetEntryHandleByName("OBJECT", sObjectName, out iHandle, false);
             if (iHandle >= 8000 && iHandle < 8000 + objSVDObjectsData.Count)
             {
                 int iLocalHandle = iHandle - 8000;
                 sLabel = objSVDObjectsData[iLocalHandle].strLabel;
-                return GeneralCodes.OK;
+                return GeneralCodes.S_OK;
             }
-            return GeneralCodes.ER_INVALID_ARGUMENT;
+            return GeneralCodes.E_INVALIDARG;
         }
 
 
         GeneralCodes IDDManager.GetObjectProtectItems(string sObjectName, out string[] sArrProtItems)
         {
             sArrProtItems = new string[0] ;
-            if (!blnReadSVDFileOK)return GeneralCodes.ER_LIBRARY_CODE_ERROR;
+            if (!blnReadSVDFileOK)return GeneralCodes.DDM_E_NOINIT;
             int iHandle;
             GetEntryHandleByName("OBJECT", sObjectName, out iHandle, false);
             if (iHandle >= 8000 && iHandle < 8000 + objSVDObjectsData.Count)
             {
                 int iLocalhandle = iHandle - 8000;
                 sArrProtItems = objSVDObjectsData[iLocalhandle].strArrProtectItems;
-                return GeneralCodes.OK;
+                return GeneralCodes.S_OK;
             }
-            return GeneralCodes.ER_INVALID_ARGUMENT;
+            return GeneralCodes.E_INVALIDARG;
         }
         /// <summary>
         /// On success, Entry holds the value-to-label pairs stored for the enumeration.
@@ -531,7 +531,7 @@ namespace DRAVEVIO.DTM500.Library{
         {
             sIdentifier = string.Empty;
             Entry = new Dictionary<int, string>();
-            if (!blnReadSVDFileOK)return GeneralCodes.ER_LIBRARY_CODE_ERROR;
+            if (!blnReadSVDFileOK)return GeneralCodes.DDM_E_NOINIT;
             int iHandle;
             GetEntryHandleByName("ENUMERATION", sEnumName, out iHandle, false);
             if (iHandle >= 3000 && iHandle < 3000 + objEnumerationData.Count)
@@ -539,9 +539,9 @@ namespace DRAVEVIO.DTM500.Library{
                 int iLocalHandle = iHandle - 3000;
                 sIdentifier = objEnumerationData[iLocalHandle].strIdentifer;
                 Entry = objEnumerationData[iLocalHandle].objDictEnumeration;
-                return GeneralCodes.OK;
+                return GeneralCodes.S_OK;
             }
-            return GeneralCodes.ER_INVALID_ARGUMENT;
+            return GeneralCodes.E_INVALIDARG;
         }
 
 
@@ -557,7 +557,7 @@ namespace DRAVEVIO.DTM500.Library{
             iArrWriteRequestBeforeField = new int[0];
             iArrWriteRequestAfterField = new int[0];
             lstRecordStructureField = new List<RecordStructureField>();
-            if (!blnReadSVDFileOK)return GeneralCodes.ER_LIBRARY_CODE_ERROR;
+            if (!blnReadSVDFileOK)return GeneralCodes.DDM_E_NOINIT;
             int iHandle;
             GetEntryHandleByName("RECORD", sRecordName, out iHandle, false);
             if (iHandle >= 5000 && iHandle < 5000 + objRecordsNodeData.Count)
@@ -565,8 +565,8 @@ namespace DRAVEVIO.DTM500.Library{
                 int iLocalHandle = iHandle - 5000;
                 // The type check comes before any output is filled, so a wrong-type record gives
                 // out no partial data.
-                if (objRecordsNodeData[iLocalHandle].enmRecordTypeId != RecordTypeId.ITEM_ID)
-                    return GeneralCodes.ER_IDD_WRONG_TYPE;
+                if (objRecordsNodeData[iLocalHandle].enmRecordTypeId != RecordTypeId.RecordTypeId_Static)
+                    return GeneralCodes.DDM_E_WRONG_TYPE;
 
                 sIdentifier = objRecordsNodeData[iLocalHandle].strIdentifier;
                 iDataLength = objRecordsNodeData[iLocalHandle].intDataLength;
@@ -574,9 +574,9 @@ namespace DRAVEVIO.DTM500.Library{
                 iArrWriteRequestBeforeField = objRecordsNodeData[iLocalHandle].intArrWriteRequestBeforeField;
                 iArrWriteRequestAfterField = objRecordsNodeData[iLocalHandle].intArrWriteRequestAfterField;
                 lstRecordStructureField = objRecordsNodeData[iLocalHandle].lstFields;
-                return GeneralCodes.OK;
+                return GeneralCodes.S_OK;
             }
-            return GeneralCodes.ER_INVALID_ARGUMENT;
+            return GeneralCodes.E_INVALIDARG;
         }
 
         /// <summary>
@@ -585,7 +585,7 @@ namespace DRAVEVIO.DTM500.Library{
         /// </summary>
         GeneralCodes IDDManager.GetRecordData(string sRecordName, out RecordTypeId enmRecrordTypeId, out string sIdentifier, out int iDataLength, out int[] iArrReadRequest, out int[] iArrReadRequestBeforeField, out int[] iArrReadRequestAfterField, out int[] iArrWriteRequest, out int[] iArrWriteRequestBeforeField, out int[] iArrWriteRequestAfterField, out List<RecordStructureField> lstRecordStructureField, out List<RecordStructureField> lstRecordStructureFieldIn, out List<RecordStructureField> lstRecordStructureFieldOut)
         {
-            enmRecrordTypeId = RecordTypeId.ITEM_ID;
+            enmRecrordTypeId = RecordTypeId.RecordTypeId_Static;
             sIdentifier = string.Empty;
             iDataLength = -1;
             iArrReadRequest = new int[0];
@@ -597,7 +597,7 @@ namespace DRAVEVIO.DTM500.Library{
             lstRecordStructureField = new List<RecordStructureField>();
             lstRecordStructureFieldIn = new List<RecordStructureField>();
             lstRecordStructureFieldOut = new List<RecordStructureField>();
-            if (!blnReadSVDFileOK)return GeneralCodes.ER_LIBRARY_CODE_ERROR;
+            if (!blnReadSVDFileOK)return GeneralCodes.DDM_E_NOINIT;
             int iHandle;
             GetEntryHandleByName("RECORD", sRecordName, out iHandle, false);
             if (iHandle >= 5000 && iHandle < 5000 + objRecordsNodeData.Count)
@@ -617,9 +617,9 @@ namespace DRAVEVIO.DTM500.Library{
                 lstRecordStructureFieldIn = objRecordsNodeData[iLocalHandle].lstFieldsIn;
                 lstRecordStructureFieldOut = objRecordsNodeData[iLocalHandle].lstFieldsOut;
 
-                return GeneralCodes.OK;
+                return GeneralCodes.S_OK;
             }
-            return GeneralCodes.ER_INVALID_ARGUMENT;
+            return GeneralCodes.E_INVALIDARG;
         }
         #endregion
 
@@ -638,10 +638,10 @@ namespace DRAVEVIO.DTM500.Library{
             iHandle = -1;
             // A null or empty name is rejected before any other check, and without tracing.
             if (string.IsNullOrEmpty(sName))
-                return GeneralCodes.ER_INVALID_ARGUMENT;
+                return GeneralCodes.E_INVALIDARG;
             // Internal calls pass bIntern so they can resolve handles before the file is marked as
             // read.
-            if (!blnReadSVDFileOK && !bIntern)return GeneralCodes.ER_LIBRARY_CODE_ERROR;
+            if (!blnReadSVDFileOK && !bIntern)return GeneralCodes.DDM_E_NOINIT;
 
             GeneralCodes iRetVal;
             try
@@ -651,7 +651,7 @@ namespace DRAVEVIO.DTM500.Library{
                     case "MENU":
                         // A MENU request resolves through the MENUITEM key.
                         if (objDictHandleNameColl.TryGetValue("MENUITEM" + "_" + sName, out iHandle))
-                            iRetVal = GeneralCodes.OK;
+                            iRetVal = GeneralCodes.S_OK;
                         else
                         {
                             iHandle = -1;
@@ -663,7 +663,7 @@ namespace DRAVEVIO.DTM500.Library{
                         break;
                     case "MENUITEM":
                         if (objDictHandleNameColl.TryGetValue("MENUITEM" + "_" + sName, out iHandle))
-                            iRetVal = GeneralCodes.OK;
+                            iRetVal = GeneralCodes.S_OK;
                         else
                         {
                             iHandle = -1;
@@ -672,7 +672,7 @@ namespace DRAVEVIO.DTM500.Library{
                         break;
                     case "OBJECT":
                         if (objDictHandleNameColl.TryGetValue("OBJECT" + "_" + sName, out iHandle))
-                            iRetVal = GeneralCodes.OK;
+                            iRetVal = GeneralCodes.S_OK;
                         else
                         {
                             #region County code string
@@ -682,7 +682,7 @@ namespace DRAVEVIO.DTM500.Library{
                             {
                                 sName = "measuringTask";
                                 if (objDictHandleNameColl.TryGetValue("OBJECT" + "_" + sName, out iHandle))
-                                    iRetVal = GeneralCodes.OK;
+                                    iRetVal = GeneralCodes.S_OK;
                                 else
                                 {
                                     iHandle = -1;
@@ -699,7 +699,7 @@ namespace DRAVEVIO.DTM500.Library{
                         break;
                     case "ENUMERATION":
                         if (objDictHandleNameColl.TryGetValue("ENUMERATION" + "_" + sName, out iHandle))
-                            iRetVal = GeneralCodes.OK;
+                            iRetVal = GeneralCodes.S_OK;
                         else
                         {
                             #region County code string
@@ -710,7 +710,7 @@ namespace DRAVEVIO.DTM500.Library{
                             {
                                 sName = "enmActuatorType";
                                 if (objDictHandleNameColl.TryGetValue("ENUMERATION" + "_" + sName, out iHandle))
-                                    iRetVal = GeneralCodes.OK;
+                                    iRetVal = GeneralCodes.S_OK;
                                 else
                                 {
                                     iHandle = -1;
@@ -721,7 +721,7 @@ namespace DRAVEVIO.DTM500.Library{
                             {
                                 sName = "E_Range";
                                 if (objDictHandleNameColl.TryGetValue("ENUMERATION" + "_" + sName, out iHandle))
-                                    iRetVal = GeneralCodes.OK;
+                                    iRetVal = GeneralCodes.S_OK;
                                 else
                                 {
                                     iHandle = -1;
@@ -739,7 +739,7 @@ namespace DRAVEVIO.DTM500.Library{
                         break;
                     case "RECORD":
                         if (objDictHandleNameColl.TryGetValue("RECORD" + "_" + sName, out iHandle))
-                            iRetVal = GeneralCodes.OK;
+                            iRetVal = GeneralCodes.S_OK;
                         else
                         {
                             iHandle = -1;
@@ -748,7 +748,7 @@ namespace DRAVEVIO.DTM500.Library{
                         break;
                     case "SEQUENCE":
                         if (objDictHandleNameColl.TryGetValue("SEQUENCE" + "_" + sName, out iHandle))
-                            iRetVal = GeneralCodes.OK;
+                            iRetVal = GeneralCodes.S_OK;
                         else
                         {
                             iHandle = -1;
@@ -758,7 +758,7 @@ namespace DRAVEVIO.DTM500.Library{
                     default:
                         // An unknown kind returns ER_INVALID_ARGUMENT without an exception, so it
                         // is not traced.
-                        iRetVal = GeneralCodes.ER_INVALID_ARGUMENT;
+                        iRetVal = GeneralCodes.E_INVALIDARG;
                         break;
                 }
             }
@@ -766,8 +766,8 @@ namespace DRAVEVIO.DTM500.Library{
             {
                 // A missing name is logged only as INFORMATION. Callers are expected to handle the
                 // error code rather than treat a miss as a fault.
-                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.INFORMATION, ("The " + sEntryType + " " + sName + " is not found in the dictionary. PLEASE NOTE THAT THIS IS CASE SENSITIVE SEARCH! " + "\n" + e.Message + "\n" + e.StackTrace));
-                iRetVal = GeneralCodes.ER_INVALID_ARGUMENT; 
+                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Informational, ("The " + sEntryType + " " + sName + " is not found in the dictionary. PLEASE NOTE THAT THIS IS CASE SENSITIVE SEARCH! " + "\n" + e.Message + "\n" + e.StackTrace));
+                iRetVal = GeneralCodes.E_INVALIDARG; 
             }
 
             return iRetVal;
@@ -780,20 +780,20 @@ namespace DRAVEVIO.DTM500.Library{
         /// <param name="sValue">The reference to the string being return</param>
         private GeneralCodes GetGeneralString(string sEntry, ref string sValue)
         {
-            if (!blnReadSVDFileOK)return GeneralCodes.ER_LIBRARY_CODE_ERROR; 
+            if (!blnReadSVDFileOK)return GeneralCodes.DDM_E_NOINIT; 
             // The key is checked first so that a missing entry returns an error and sValue keeps
             // the caller's value.
-            if (!objGeneralNodeData.ContainsKey(sEntry))return GeneralCodes.ER_INVALID_ARGUMENT;
+            if (!objGeneralNodeData.ContainsKey(sEntry))return GeneralCodes.E_INVALIDARG;
             try
             {
                 objGeneralNodeData.TryGetValue(sEntry, out sValue);
             }
             catch (ArgumentNullException ex)
             {
-                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.INFORMATION, "Input to GetGeneralString is invalid " + ex.Message + "\n" + ex.StackTrace);
-                return GeneralCodes.ER_INVALID_ARGUMENT;
+                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Informational, "Input to GetGeneralString is invalid " + ex.Message + "\n" + ex.StackTrace);
+                return GeneralCodes.E_INVALIDARG;
             }
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
         /// <summary>
         /// Builds a flag set from a string of single-letter codes, one flag per letter. For
@@ -802,46 +802,46 @@ namespace DRAVEVIO.DTM500.Library{
         /// </summary>
         private static Flags GetFlags(string sValue)
         {
-            Flags enmTmpFlag = Flags.NONE;
+            Flags enmTmpFlag = Flags.Flags_None;
             foreach (char c in sValue.ToCharArray())
             {
                 switch (c)
                 {
                     case 'R':
-                        enmTmpFlag |= Flags.READ;
+                        enmTmpFlag |= Flags.Flags_Read;
                         break;
                     case 'W':
-                        enmTmpFlag |= Flags.WRITE;
+                        enmTmpFlag |= Flags.Flags_Write;
                         break;
                     case 'S':
-                        enmTmpFlag |= Flags.X_SECTION;
+                        enmTmpFlag |= Flags.Flags_Save;
                         break;
                     case 'P':
-                        enmTmpFlag |= Flags.ACTUATOR;
+                        enmTmpFlag |= Flags.Flags_Print;
                         break;
                     case 'D':
-                        enmTmpFlag |= Flags.X_8M1_PAGE;
+                        enmTmpFlag |= Flags.Flags_Data;
                         break;
                     case 'L':
-                        enmTmpFlag |= Flags.LIST;
+                        enmTmpFlag |= Flags.Flags_ReLoad;
                         break;
                     case 'M':
-                        enmTmpFlag |= Flags.MANAGEABLE;
+                        enmTmpFlag |= Flags.Flags_Maintenance;
                         break;
                     case 'O':
-                        enmTmpFlag |= Flags.LOCAL;
+                        enmTmpFlag |= Flags.Flags_OemService;
                         break;
                     case 'B':
-                        enmTmpFlag |= Flags.X_8M1_BIT;
+                        enmTmpFlag |= Flags.Flags_Observer;
                         break;
                     case 'T':
-                        enmTmpFlag |= Flags.SECONDARY;
+                        enmTmpFlag |= Flags.Flags_Operator;
                         break;
                     case 'E':
-                        enmTmpFlag |= Flags.ELECTRONIC;
+                        enmTmpFlag |= Flags.Flags_PlanningEngineer;
                         break;
                     case 'Z':
-                        enmTmpFlag |= Flags.AVERAGE;
+                        enmTmpFlag |= Flags.Flags_ParameterizeData;
                         break;
                     default:
                         break;

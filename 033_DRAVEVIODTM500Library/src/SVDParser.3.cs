@@ -52,7 +52,7 @@ namespace DRAVEVIO.DTM500.Library
                         objRecordStructureField.intByteOffset = Int32.Parse(objStructFields.Attributes["ByteOffset"].Value, this.objCulture);
                         objRecordStructureField.intBitOffset = Int32.Parse(objStructFields.Attributes["BitOffset"].Value, this.objCulture);
                         // The comparison is exact and case-sensitive: only "LH" and "HL" are
-                        // recognised, and any other text, "lh" included, becomes Endian.NONE
+                        // recognised, and any other text, "lh" included, becomes Endian.None
                         // rather than an error.
                         if (objStructFields.Attributes["Endian"].Value.Equals("LH"))
                         {
@@ -64,7 +64,7 @@ namespace DRAVEVIO.DTM500.Library
                         }
                         else
                         {
-                            objRecordStructureField.enmEndian = Endian.NONE;
+                            objRecordStructureField.enmEndian = Endian.None;
                         }
                         objRecordNode.lstFieldsOut.Add(objRecordStructureField);
                     }
@@ -73,28 +73,28 @@ namespace DRAVEVIO.DTM500.Library
             catch (XmlException XMLException)
             {
                 Helper.objDTGDebuggerHelper.DTGTraceMessage
-                    (this.strComponentName, Severity.ERROR,
+                    (this.strComponentName, Severity.Error,
                     XMLException.Message + "\n" + XMLException.Source);
                 return false;
             }
             catch (ArgumentException ARGException)
             {
                 Helper.objDTGDebuggerHelper.DTGTraceMessage
-                    (this.strComponentName, Severity.ERROR,
+                    (this.strComponentName, Severity.Error,
                     ARGException.Message + "\n" + ARGException.Source);
                 return false;
             }
             catch (FormatException FMTException)
             {
                 Helper.objDTGDebuggerHelper.DTGTraceMessage
-                    (this.strComponentName, Severity.ERROR,
+                    (this.strComponentName, Severity.Error,
                     FMTException.Message + "\n" + FMTException.Source);
                 return false;
             }
             catch (OverflowException OEXException)
             {
                 Helper.objDTGDebuggerHelper.DTGTraceMessage
-                    (this.strComponentName, Severity.ERROR,
+                    (this.strComponentName, Severity.Error,
                     OEXException.Message + "\n" + OEXException.Source);
                 return false;
             }
@@ -139,7 +139,7 @@ namespace DRAVEVIO.DTM500.Library
                         }
                         else
                         {
-                            objRecordStructureField.enmEndian = Endian.NONE;
+                            objRecordStructureField.enmEndian = Endian.None;
                         }
                         objRecordNode.lstFieldsIn.Add(objRecordStructureField);
                     }
@@ -148,28 +148,28 @@ namespace DRAVEVIO.DTM500.Library
             catch (XmlException XMLException)
             {
                 Helper.objDTGDebuggerHelper.DTGTraceMessage
-                    (this.strComponentName, Severity.ERROR,
+                    (this.strComponentName, Severity.Error,
                     XMLException.Message + "\n" + XMLException.Source);
                 return false;
             }
             catch (ArgumentException ARGException)
             {
                 Helper.objDTGDebuggerHelper.DTGTraceMessage
-                    (this.strComponentName, Severity.ERROR,
+                    (this.strComponentName, Severity.Error,
                     ARGException.Message + "\n" + ARGException.Source);
                 return false;
             }
             catch (FormatException FMTException)
             {
                 Helper.objDTGDebuggerHelper.DTGTraceMessage
-                    (this.strComponentName, Severity.ERROR,
+                    (this.strComponentName, Severity.Error,
                     FMTException.Message + "\n" + FMTException.Source);
                 return false;
             }
             catch (OverflowException OEXException)
             {
                 Helper.objDTGDebuggerHelper.DTGTraceMessage
-                    (this.strComponentName, Severity.ERROR,
+                    (this.strComponentName, Severity.Error,
                     OEXException.Message + "\n" + OEXException.Source);
                 return false;
             }
@@ -192,7 +192,7 @@ namespace DRAVEVIO.DTM500.Library
             int iLength;
             try
             {
-                objRecordNode.enmRecordTypeId = RecordTypeId.SEND;
+                objRecordNode.enmRecordTypeId = RecordTypeId.RecordTypeId_DynaWrite;
                 if (blnWriteInFound)
                 {
                     iFieldsPosition = sData.Trim().IndexOf("Fields_In");
@@ -236,28 +236,28 @@ namespace DRAVEVIO.DTM500.Library
             catch (ArgumentOutOfRangeException AOORException)
             {
                 Helper.objDTGDebuggerHelper.DTGTraceMessage
-                    (this.strComponentName, Severity.ERROR,
+                    (this.strComponentName, Severity.Error,
                     AOORException.Message + "\n" + AOORException.Source);
                 return false;
             }
             catch (ArgumentException ARGException)
             {
                 Helper.objDTGDebuggerHelper.DTGTraceMessage
-                    (this.strComponentName, Severity.ERROR,
+                    (this.strComponentName, Severity.Error,
                     ARGException.Message + "\n" + ARGException.Source);
                 return false;
             }
             catch (FormatException FMTException)
             {
                 Helper.objDTGDebuggerHelper.DTGTraceMessage
-                    (this.strComponentName, Severity.ERROR,
+                    (this.strComponentName, Severity.Error,
                     FMTException.Message + "\n" + FMTException.Source);
                 return false;
             }
             catch (OverflowException OEXException)
             {
                 Helper.objDTGDebuggerHelper.DTGTraceMessage
-                    (this.strComponentName, Severity.ERROR,
+                    (this.strComponentName, Severity.Error,
                     OEXException.Message + "\n" + OEXException.Source);
                 return false;
             }
@@ -278,7 +278,7 @@ namespace DRAVEVIO.DTM500.Library
             int iLength;
             try
             {
-                objRecordNode.enmRecordTypeId = RecordTypeId.RECEIVE;
+                objRecordNode.enmRecordTypeId = RecordTypeId.RecordTypeId_DynaRead;
                 if (blnReadInFound)
                 {
                     // The marker must appear after position 0 of the trimmed text; otherwise
@@ -317,28 +317,28 @@ namespace DRAVEVIO.DTM500.Library
             catch (ArgumentOutOfRangeException AOORException)
             {
                 Helper.objDTGDebuggerHelper.DTGTraceMessage
-                    (this.strComponentName, Severity.ERROR,
+                    (this.strComponentName, Severity.Error,
                     AOORException.Message + "\n" + AOORException.Source);
                 return false;
             }
             catch (ArgumentException ARGException)
             {
                 Helper.objDTGDebuggerHelper.DTGTraceMessage
-                    (this.strComponentName, Severity.ERROR,
+                    (this.strComponentName, Severity.Error,
                     ARGException.Message + "\n" + ARGException.Source);
                 return false;
             }
             catch (FormatException FMTException)
             {
                 Helper.objDTGDebuggerHelper.DTGTraceMessage
-                    (this.strComponentName, Severity.ERROR,
+                    (this.strComponentName, Severity.Error,
                     FMTException.Message + "\n" + FMTException.Source);
                 return false;
             }
             catch (OverflowException OEXException)
             {
                 Helper.objDTGDebuggerHelper.DTGTraceMessage
-                    (this.strComponentName, Severity.ERROR,
+                    (this.strComponentName, Severity.Error,
                     OEXException.Message + "\n" + OEXException.Source);
                 return false;
             }
@@ -373,21 +373,21 @@ namespace DRAVEVIO.DTM500.Library
             catch (ArgumentException ARGException)
             {
                 Helper.objDTGDebuggerHelper.DTGTraceMessage
-                    (this.strComponentName, Severity.ERROR,
+                    (this.strComponentName, Severity.Error,
                     ARGException.Message + "\n" + ARGException.Source);
                 return false;
             }
             catch (FormatException FMTException)
             {
                 Helper.objDTGDebuggerHelper.DTGTraceMessage
-                    (this.strComponentName, Severity.ERROR,
+                    (this.strComponentName, Severity.Error,
                     FMTException.Message + "\n" + FMTException.Source);
                 return false;
             }
             catch (OverflowException OEXException)
             {
                 Helper.objDTGDebuggerHelper.DTGTraceMessage
-                    (this.strComponentName, Severity.ERROR,
+                    (this.strComponentName, Severity.Error,
                     OEXException.Message + "\n" + OEXException.Source);
                 return false;
             }
@@ -422,21 +422,21 @@ namespace DRAVEVIO.DTM500.Library
             catch (ArgumentException ARGException)
             {
                 Helper.objDTGDebuggerHelper.DTGTraceMessage
-                    (this.strComponentName, Severity.ERROR,
+                    (this.strComponentName, Severity.Error,
                     ARGException.Message + "\n" + ARGException.Source);
                 return false;
             }
             catch (FormatException FMTException)
             {
                 Helper.objDTGDebuggerHelper.DTGTraceMessage
-                    (this.strComponentName, Severity.ERROR,
+                    (this.strComponentName, Severity.Error,
                     FMTException.Message + "\n" + FMTException.Source);
                 return false;
             }
             catch (OverflowException OEXException)
             {
                 Helper.objDTGDebuggerHelper.DTGTraceMessage
-                    (this.strComponentName, Severity.ERROR,
+                    (this.strComponentName, Severity.Error,
                     OEXException.Message + "\n" + OEXException.Source);
                 return false;
             }
@@ -480,21 +480,21 @@ namespace DRAVEVIO.DTM500.Library
             catch (ArgumentException ARGException)
             {
                 Helper.objDTGDebuggerHelper.DTGTraceMessage
-                    (this.strComponentName, Severity.ERROR,
+                    (this.strComponentName, Severity.Error,
                     ARGException.Message + "\n" + ARGException.Source);
                 return false;
             }
             catch (FormatException FMTException)
             {
                 Helper.objDTGDebuggerHelper.DTGTraceMessage
-                    (this.strComponentName, Severity.ERROR,
+                    (this.strComponentName, Severity.Error,
                     FMTException.Message + "\n" + FMTException.Source);
                 return false;
             }
             catch (OverflowException OEXException)
             {
                 Helper.objDTGDebuggerHelper.DTGTraceMessage
-                    (this.strComponentName, Severity.ERROR,
+                    (this.strComponentName, Severity.Error,
                     OEXException.Message + "\n" + OEXException.Source);
                 return false;
             }
@@ -529,21 +529,21 @@ namespace DRAVEVIO.DTM500.Library
             catch (ArgumentException ARGException)
             {
                 Helper.objDTGDebuggerHelper.DTGTraceMessage
-                    (this.strComponentName, Severity.ERROR,
+                    (this.strComponentName, Severity.Error,
                     ARGException.Message + "\n" + ARGException.Source);
                 return false;
             }
             catch (FormatException FMTException)
             {
                 Helper.objDTGDebuggerHelper.DTGTraceMessage
-                    (this.strComponentName, Severity.ERROR,
+                    (this.strComponentName, Severity.Error,
                     FMTException.Message + "\n" + FMTException.Source);
                 return false;
             }
             catch (OverflowException OEXException)
             {
                 Helper.objDTGDebuggerHelper.DTGTraceMessage
-                    (this.strComponentName, Severity.ERROR,
+                    (this.strComponentName, Severity.Error,
                     OEXException.Message + "\n" + OEXException.Source);
                 return false;
             }
@@ -578,21 +578,21 @@ namespace DRAVEVIO.DTM500.Library
             catch (ArgumentException ARGException)
             {
                 Helper.objDTGDebuggerHelper.DTGTraceMessage
-                    (this.strComponentName, Severity.ERROR,
+                    (this.strComponentName, Severity.Error,
                     ARGException.Message + "\n" + ARGException.Source);
                 return false;
             }
             catch (FormatException FMTException)
             {
                 Helper.objDTGDebuggerHelper.DTGTraceMessage
-                    (this.strComponentName, Severity.ERROR,
+                    (this.strComponentName, Severity.Error,
                     FMTException.Message + "\n" + FMTException.Source);
                 return false;
             }
             catch (OverflowException OEXException)
             {
                 Helper.objDTGDebuggerHelper.DTGTraceMessage
-                    (this.strComponentName, Severity.ERROR,
+                    (this.strComponentName, Severity.Error,
                     OEXException.Message + "\n" + OEXException.Source);
                 return false;
             }
@@ -628,21 +628,21 @@ namespace DRAVEVIO.DTM500.Library
             catch (ArgumentException ARGException)
             {
                 Helper.objDTGDebuggerHelper.DTGTraceMessage
-                    (this.strComponentName, Severity.ERROR,
+                    (this.strComponentName, Severity.Error,
                     ARGException.Message + "\n" + ARGException.Source);
                 return false;
             }
             catch (FormatException FMTException)
             {
                 Helper.objDTGDebuggerHelper.DTGTraceMessage
-                    (this.strComponentName, Severity.ERROR,
+                    (this.strComponentName, Severity.Error,
                     FMTException.Message + "\n" + FMTException.Source);
                 return false;
             }
             catch (OverflowException OEXException)
             {
                 Helper.objDTGDebuggerHelper.DTGTraceMessage
-                    (this.strComponentName, Severity.ERROR,
+                    (this.strComponentName, Severity.Error,
                     OEXException.Message + "\n" + OEXException.Source);
                 return false;
             }
@@ -691,7 +691,7 @@ namespace DRAVEVIO.DTM500.Library
                         }
                         else
                         {
-                            objRecordStructureField.enmEndian = Endian.NONE;
+                            objRecordStructureField.enmEndian = Endian.None;
                         }
                         objRecordNode.lstFields.Add(objRecordStructureField);
                     }
@@ -700,28 +700,28 @@ namespace DRAVEVIO.DTM500.Library
             catch (XmlException XMLException)
             {
                 Helper.objDTGDebuggerHelper.DTGTraceMessage
-                    (this.strComponentName, Severity.ERROR,
+                    (this.strComponentName, Severity.Error,
                     XMLException.Message + "\n" + XMLException.Source);
                 return false;
             }
             catch (ArgumentException ARGException)
             {
                 Helper.objDTGDebuggerHelper.DTGTraceMessage
-                    (this.strComponentName, Severity.ERROR,
+                    (this.strComponentName, Severity.Error,
                     ARGException.Message + "\n" + ARGException.Source);
                 return false;
             }
             catch (FormatException FMTException)
             {
                 Helper.objDTGDebuggerHelper.DTGTraceMessage
-                    (this.strComponentName, Severity.ERROR,
+                    (this.strComponentName, Severity.Error,
                     FMTException.Message + "\n" + FMTException.Source);
                 return false;
             }
             catch (OverflowException OEXException)
             {
                 Helper.objDTGDebuggerHelper.DTGTraceMessage
-                    (this.strComponentName, Severity.ERROR,
+                    (this.strComponentName, Severity.Error,
                     OEXException.Message + "\n" + OEXException.Source);
                 return false;
             }
@@ -749,7 +749,7 @@ namespace DRAVEVIO.DTM500.Library
                 else
                 {
                     Helper.objDTGDebuggerHelper.DTGTraceMessage
-                        (this.strComponentName, Severity.FATAL_ERROR,
+                        (this.strComponentName, Severity.Critical,
                         "ParseRecordsNode: Validation Failed DataLength should be either Numeric or 'DYNAMIC' only");
                 }
             }
@@ -783,21 +783,21 @@ namespace DRAVEVIO.DTM500.Library
             catch (ArgumentException ARGException)
             {
                 Helper.objDTGDebuggerHelper.DTGTraceMessage
-                    (this.strComponentName, Severity.ERROR,
+                    (this.strComponentName, Severity.Error,
                     ARGException.Message + "\n" + ARGException.Source);
                 return false;
             }
             catch (FormatException FMTException)
             {
                 Helper.objDTGDebuggerHelper.DTGTraceMessage
-                    (this.strComponentName, Severity.ERROR,
+                    (this.strComponentName, Severity.Error,
                     FMTException.Message + "\n" + FMTException.Source);
                 return false;
             }
             catch (OverflowException OEXException)
             {
                 Helper.objDTGDebuggerHelper.DTGTraceMessage
-                    (this.strComponentName, Severity.ERROR,
+                    (this.strComponentName, Severity.Error,
                     OEXException.Message + "\n" + OEXException.Source);
                 return false;
             }
@@ -818,15 +818,15 @@ namespace DRAVEVIO.DTM500.Library
         {
             try
             {
-                objObjectNode.enmLimit = Limit.NONE;
+                objObjectNode.enmLimit = Limit.Limit_None;
                 // A node with no attributes implies a SET limit for an INT or UINT that is
                 // displayed as ENUM, without filling intArrLimitSet. Every other type stays NONE.
                 if (objXMLNode.Attributes.Count == 0)
                 {
-                    if ((objObjectNode.enmDataTypeId == DataTypeId.INT || objObjectNode.enmDataTypeId == DataTypeId.UINT) &&
-                     objObjectNode.enmFormatId == FormatId.ENUM)
+                    if ((objObjectNode.enmDataTypeId == DataTypeId.DataTypeId_Int || objObjectNode.enmDataTypeId == DataTypeId.DataTypeId_UInt) &&
+                     objObjectNode.enmFormatId == FormatId.FormatID_Enum)
                     {
-                        objObjectNode.enmLimit = Limit.SET;
+                        objObjectNode.enmLimit = Limit.Limit_Set;
                     }
                     return true;
                 }
@@ -835,13 +835,13 @@ namespace DRAVEVIO.DTM500.Library
                 // normally the field default.
                 if (objXMLNode.Attributes["ValueMin"] != null || objXMLNode.Attributes["ValueMax"] != null)
                 {
-                    objObjectNode.enmLimit = Limit.RANGE;
+                    objObjectNode.enmLimit = Limit.Limit_MinMax;
                     // The numeric type decides which fields receive the limits. For types other
                     // than INT, UINT, BCD, FLOAT and DOUBLE, enmLimit is still RANGE, but no limit
                     // values are stored.
-                    if (objObjectNode.enmDataTypeId == DataTypeId.INT ||
-                    objObjectNode.enmDataTypeId == DataTypeId.UINT ||
-                    objObjectNode.enmDataTypeId == DataTypeId.BCD)
+                    if (objObjectNode.enmDataTypeId == DataTypeId.DataTypeId_Int ||
+                    objObjectNode.enmDataTypeId == DataTypeId.DataTypeId_UInt ||
+                    objObjectNode.enmDataTypeId == DataTypeId.DataTypeId_BCD)
                     {
                         if (objXMLNode.Attributes["ValueMin"] != null)
                         {
@@ -852,8 +852,8 @@ namespace DRAVEVIO.DTM500.Library
                             objObjectNode.intMaxLimit = Int32.Parse(objXMLNode.Attributes["ValueMax"].InnerText, this.objCulture);
                         }
                     }
-                    else if (objObjectNode.enmDataTypeId == DataTypeId.FLOAT ||
-                        objObjectNode.enmDataTypeId == DataTypeId.DOUBLE)
+                    else if (objObjectNode.enmDataTypeId == DataTypeId.DataTypeID_Float ||
+                        objObjectNode.enmDataTypeId == DataTypeId.DataTypeId_Double)
                     {
                         if (objXMLNode.Attributes["ValueMin"] != null)
                         {
@@ -868,10 +868,10 @@ namespace DRAVEVIO.DTM500.Library
                 else if (objXMLNode.Attributes["Set"] != null)
                 {
                     string sData = objXMLNode.Attributes["Set"].InnerText;
-                    objObjectNode.enmLimit = Limit.SET;
-                    if (objObjectNode.enmDataTypeId == DataTypeId.INT ||
-                    objObjectNode.enmDataTypeId == DataTypeId.UINT ||
-                    objObjectNode.enmDataTypeId == DataTypeId.BCD)
+                    objObjectNode.enmLimit = Limit.Limit_Set;
+                    if (objObjectNode.enmDataTypeId == DataTypeId.DataTypeId_Int ||
+                    objObjectNode.enmDataTypeId == DataTypeId.DataTypeId_UInt ||
+                    objObjectNode.enmDataTypeId == DataTypeId.DataTypeId_BCD)
                     {
                         string[] sTempMsgs = sData.Trim().Split(new char[] { ' ', }, StringSplitOptions.RemoveEmptyEntries);
 
@@ -883,8 +883,8 @@ namespace DRAVEVIO.DTM500.Library
                             objObjectNode.intArrLimitSet[iCount] = Int32.Parse(sTempMsgs[iCount], this.objCulture);
                         }
                     }
-                    else if (objObjectNode.enmDataTypeId == DataTypeId.FLOAT ||
-                        objObjectNode.enmDataTypeId == DataTypeId.DOUBLE)
+                    else if (objObjectNode.enmDataTypeId == DataTypeId.DataTypeID_Float ||
+                        objObjectNode.enmDataTypeId == DataTypeId.DataTypeId_Double)
                     {
                         string[] sTempMsgs = sData.Trim().Split(new char[] { ' ', }, StringSplitOptions.RemoveEmptyEntries);
 
@@ -901,28 +901,28 @@ namespace DRAVEVIO.DTM500.Library
             catch (XmlException XMLException)
             {
                 Helper.objDTGDebuggerHelper.DTGTraceMessage
-                    (this.strComponentName, Severity.ERROR,
+                    (this.strComponentName, Severity.Error,
                     XMLException.Message + "\n" + XMLException.Source);
                 return false;
             }
             catch (ArgumentException ARGException)
             {
                 Helper.objDTGDebuggerHelper.DTGTraceMessage
-                    (this.strComponentName, Severity.ERROR,
+                    (this.strComponentName, Severity.Error,
                     ARGException.Message + "\n" + ARGException.Source);
                 return false;
             }
             catch (FormatException FMTException)
             {
                 Helper.objDTGDebuggerHelper.DTGTraceMessage
-                    (this.strComponentName, Severity.ERROR,
+                    (this.strComponentName, Severity.Error,
                     FMTException.Message + "\n" + FMTException.Source);
                 return false;
             }
             catch (OverflowException OEXException)
             {
                 Helper.objDTGDebuggerHelper.DTGTraceMessage
-                    (this.strComponentName, Severity.ERROR,
+                    (this.strComponentName, Severity.Error,
                     OEXException.Message + "\n" + OEXException.Source);
                 return false;
             }
@@ -960,10 +960,10 @@ namespace DRAVEVIO.DTM500.Library
             {
                 switch (objObjectNode.enmDataTypeId)
                 {
-                    case DataTypeId.PCA:
+                    case DataTypeId.DataTypeId_PCA:
                         objObjectNode.bytArrDefaultByteList = DTGHelper.ConvertStringToPCA(sData);
                         break;
-                    case DataTypeId.OCTET:
+                    case DataTypeId.DataTypeId_Octets:
                         // Each space-separated token must be a decimal value from 0 to 255. For
                         // example, "1 255" gives {1, 255}, while "256" raises OverflowException,
                         // which makes this method return false.
@@ -977,7 +977,7 @@ namespace DRAVEVIO.DTM500.Library
                             objObjectNode.bytArrDefaultByteList[iCount] = Convert.ToByte(sTempMsgs[iCount], this.objCulture);
                         }
                         break;
-                    case DataTypeId.HARTDATE:
+                    case DataTypeId.DataTypeId_HartDate:
                         // The date is stored as three bytes: the year minus 1900, the month, and
                         // the day. For example, 2005-03-15 gives {105, 3, 15}. A year before 1900
                         // or after 2155 overflows a byte, and that OverflowException is not caught
@@ -1005,7 +1005,7 @@ namespace DRAVEVIO.DTM500.Library
                             objObjectNode.bytArrDefaultHartDate[2] = 0;
                         }
                         break;
-                    case DataTypeId.BOOLEAN:
+                    case DataTypeId.DataTypeId_Boolean:
                         bool blnValue = false;
                         // Accepts "true" or "false" in any case, or an integer where any positive
                         // value means true. Zero, negative values and other text all give false.
@@ -1020,9 +1020,9 @@ namespace DRAVEVIO.DTM500.Library
                         }
                         objObjectNode.blnDefault = Convert.ToBoolean(blnValue, this.objCulture);
                         break;
-                    case DataTypeId.INT:
-                    case DataTypeId.UINT:
-                    case DataTypeId.BCD:
+                    case DataTypeId.DataTypeId_Int:
+                    case DataTypeId.DataTypeId_UInt:
+                    case DataTypeId.DataTypeId_BCD:
                         try
                         {
                             // Text that is not a number gives 0 instead of failing. A number
@@ -1035,8 +1035,8 @@ namespace DRAVEVIO.DTM500.Library
                             objObjectNode.intDefault = 0;
                         }
                         break;
-                    case DataTypeId.FLOAT:
-                    case DataTypeId.DOUBLE:
+                    case DataTypeId.DataTypeID_Float:
+                    case DataTypeId.DataTypeId_Double:
                         try
                         {
                             // Text that is not a number gives 0. A value too large for a double is
@@ -1049,7 +1049,7 @@ namespace DRAVEVIO.DTM500.Library
                             objObjectNode.dblDefault = 0;
                         }
                         break;
-                    case DataTypeId.ASCII:
+                    case DataTypeId.DataTypeId_String:
                         objObjectNode.strDefault = sData;
                         break;
                 }
@@ -1057,21 +1057,21 @@ namespace DRAVEVIO.DTM500.Library
             catch (ArgumentException ARGException)
             {
                 Helper.objDTGDebuggerHelper.DTGTraceMessage
-                    (this.strComponentName, Severity.ERROR,
+                    (this.strComponentName, Severity.Error,
                     ARGException.Message + "\n" + ARGException.Source);
                 return false;
             }
             catch (FormatException FMTException)
             {
                 Helper.objDTGDebuggerHelper.DTGTraceMessage
-                    (this.strComponentName, Severity.ERROR,
+                    (this.strComponentName, Severity.Error,
                     FMTException.Message + "\n" + FMTException.Source);
                 return false;
             }
             catch (OverflowException OEXException)
             {
                 Helper.objDTGDebuggerHelper.DTGTraceMessage
-                    (this.strComponentName, Severity.ERROR,
+                    (this.strComponentName, Severity.Error,
                     OEXException.Message + "\n" + OEXException.Source);
                 return false;
             }
@@ -1087,17 +1087,17 @@ namespace DRAVEVIO.DTM500.Library
             switch (sDataType)
             {
                 case "Bin":
-                    return FormatId.BIN;
+                    return FormatId.FormatID_Bin;
                 case "Dec":
-                    return FormatId.DEC;
+                    return FormatId.FormatID_Dec;
                 case "Enum":
-                    return FormatId.ENUM;
+                    return FormatId.FormatID_Enum;
                 case "Hex":
-                    return FormatId.HEX;
+                    return FormatId.FormatID_Hex;
                 case "String":
-                    return FormatId.STRING;
+                    return FormatId.FormatID_String;
             }
-            return FormatId.STRING;
+            return FormatId.FormatID_String;
         }
 
         /// <summary>
@@ -1109,27 +1109,27 @@ namespace DRAVEVIO.DTM500.Library
             switch (sDataType)
             {
                 case "BCD":
-                    return DataTypeId.BCD;
+                    return DataTypeId.DataTypeId_BCD;
                 case "Boolean":
-                    return DataTypeId.BOOLEAN;
+                    return DataTypeId.DataTypeId_Boolean;
                 case "Double":
-                    return DataTypeId.DOUBLE;
+                    return DataTypeId.DataTypeId_Double;
                 case "Float":
-                    return DataTypeId.FLOAT;
+                    return DataTypeId.DataTypeID_Float;
                 case "HartDate":
-                    return DataTypeId.HARTDATE;
+                    return DataTypeId.DataTypeId_HartDate;
                 case "Int":
-                    return DataTypeId.INT;
+                    return DataTypeId.DataTypeId_Int;
                 case "Octets":
-                    return DataTypeId.OCTET;
+                    return DataTypeId.DataTypeId_Octets;
                 case "PCA":
-                    return DataTypeId.PCA;
+                    return DataTypeId.DataTypeId_PCA;
                 case "String":
-                    return DataTypeId.ASCII;
+                    return DataTypeId.DataTypeId_String;
                 case "UInt":
-                    return DataTypeId.UINT;
+                    return DataTypeId.DataTypeId_UInt;
             }
-            return DataTypeId.INT;
+            return DataTypeId.DataTypeId_Int;
         }
 
         #endregion

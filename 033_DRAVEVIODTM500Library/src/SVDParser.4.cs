@@ -97,13 +97,13 @@ namespace DRAVEVIO.DTM500.Library
                     ObjectNode objObject = objSVDObjectsData[intObjCounter];
                     // Only enumerated objects with a limit get a private, narrowed copy of their
                     // list.
-                    if (objObject.enmFormatId == FormatId.Enumerated && objObject.enmLimit != Limit.None)
+                    if (objObject.enmFormatId == FormatId.FormatID_Enum && objObject.enmLimit != Limit.Limit_None)
                     {
                         objEnumeration = new EnumRefNode(0);
                         // The name joins the source list name and the object name, so two objects
                         // sharing one list get separate copies.
                         objEnumeration.strIdentifer = "&&Enum" + "&&" + objObject.strFormatData + "&&" + objObject.strIdentifier;
-                        if (objObject.enmLimit == Limit.RangeLimit)
+                        if (objObject.enmLimit == Limit.Limit_MinMax)
                         {
                             // A zero increment would divide by zero below; it is forced to 1 and
                             // written back to the object copy saved at the end of this branch.
@@ -140,7 +140,7 @@ namespace DRAVEVIO.DTM500.Library
                                 }
                             }
                         }
-                        else if (objObject.enmLimit == Limit.ArrayLimit)
+                        else if (objObject.enmLimit == Limit.Limit_Set)
                         {
                             if (!objObject.blnOrder)
                             {
@@ -210,9 +210,9 @@ namespace DRAVEVIO.DTM500.Library
                 }
                 objVoid = new ObjectNode();
                 objVoid.strIdentifier = "&&private&&Void";
-                objVoid.enmDataTypeId = DataTypeId.Enum;
+                objVoid.enmDataTypeId = DataTypeId.DataTypeId_UInt;
                 objVoid.blnDefault = false;
-                objVoid.enmFormatId = FormatId.Integer;
+                objVoid.enmFormatId = FormatId.FormatID_Dec;
                 objVoid.enmFlags = 0;
                 // Private objects are added after all file objects, so their handles follow the
                 // file objects' indexes.
@@ -222,11 +222,11 @@ namespace DRAVEVIO.DTM500.Library
                 objDictHandleNameColl.Add("OBJECT_" + objVoid.strIdentifier, objSVDObjectsData.Count - 1 + 8000 + 8000);
                 objVoid = new ObjectNode();
                 objVoid.strIdentifier = "&&private_PM&&FileName";
-                objVoid.enmDataTypeId = DataTypeId.Variant;
+                objVoid.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objVoid.intDataLength = 512;
                 objVoid.strDefault = string.Empty;
-                objVoid.enmFormatId = FormatId.Integer;
-                objVoid.enmFlags = Flags.Uploadable;
+                objVoid.enmFormatId = FormatId.FormatID_Dec;
+                objVoid.enmFlags = Flags.Flags_Save;
                 objSVDObjectsData.Add(objVoid);
                 objDictHandleNameColl.Add("OBJECT_" + objVoid.strIdentifier, objSVDObjectsData.Count - 1 + 8000);
                 for (int intMainMenuCount = objMainMenuData.Count, intMainMenuCounter = 0; intMainMenuCounter < intMainMenuCount; intMainMenuCounter++)
@@ -234,11 +234,11 @@ namespace DRAVEVIO.DTM500.Library
                     objVoid = new ObjectNode();
                     // One state object per main menu, named after the menu identifier.
                     objVoid.strIdentifier = "&&Menu_State&&" + objMainMenuData[intMainMenuCounter].strIdentifer;
-                    objVoid.enmDataTypeId = DataTypeId.Integer;
+                    objVoid.enmDataTypeId = DataTypeId.DataTypeId_Int;
                     objVoid.intDataLength = 4;
                     objVoid.intDefault = 0;
-                    objVoid.enmFormatId = FormatId.Unsigned;
-                    objVoid.enmFlags = Flags.Local | Flags.Uploadable;
+                    objVoid.enmFormatId = FormatId.FormatID_Dec;
+                    objVoid.enmFlags = Flags.Flags_Data | Flags.Flags_Save;
                     objSVDObjectsData.Add(objVoid);
                     objDictHandleNameColl.Add("OBJECT_" + objVoid.strIdentifier, objSVDObjectsData.Count - 1 + 8000);
                 }
@@ -250,11 +250,11 @@ namespace DRAVEVIO.DTM500.Library
                 intEnumCount = objEnumerationData.Count;
                 for (intLocalCounter = 0; intLocalCounter < intObjectCount; intLocalCounter++)
                 {
-                    if (objSVDObjectsData[intLocalCounter].enmFormatId == FormatId.Enumerated)
+                    if (objSVDObjectsData[intLocalCounter].enmFormatId == FormatId.FormatID_Enum)
                     {
                         objVoid = new ObjectNode();
                         objVoid.strIdentifier = "&&ObjectLimit&&" + objSVDObjectsData[intLocalCounter].strIdentifier;
-                        objVoid.enmDataTypeId = DataTypeId.Boolean;
+                        objVoid.enmDataTypeId = DataTypeId.DataTypeId_Boolean;
                         for (intLocalCounter2 = 0; intLocalCounter2 < intEnumCount; intLocalCounter2++)
                         {
                             // If no list matches, the counter ends at intEnumCount and the index
@@ -269,13 +269,13 @@ namespace DRAVEVIO.DTM500.Library
                         // bytes, e.g. index 12 gives "12" and 253 spaces.
                         byte[] bValue = new ASCIIEncoding().GetBytes(intLocalCounter2.ToString(objCulture).PadRight(255));
                         objVoid.bytArrDefaultByteList = bValue;
-                        objVoid.enmFormatId = FormatId.BitEnumerated;
-                        objVoid.enmFlags = Flags.Local | Flags.Uploadable;
+                        objVoid.enmFormatId = FormatId.FormatID_Bin;
+                        objVoid.enmFlags = Flags.Flags_Data | Flags.Flags_Save;
                         // The Initialisable flag of the source object is carried over; every other
                         // flag is fixed at Local and Uploadable.
-                        if ((objSVDObjectsData[intLocalCounter].enmFlags & Flags.Initialisable) > 0)
+                        if ((objSVDObjectsData[intLocalCounter].enmFlags & Flags.Flags_ReLoad) > 0)
                         {
-                            objVoid.enmFlags |= Flags.Initialisable;
+                            objVoid.enmFlags |= Flags.Flags_ReLoad;
                         }
                         objSVDObjectsData.Add(objVoid);
                         objDictHandleNameColl.Add("OBJECT_" + objVoid.strIdentifier, objSVDObjectsData.Count - 1 + 8000);
@@ -286,7 +286,7 @@ namespace DRAVEVIO.DTM500.Library
                 intObjectCount = objSVDObjectsData.Count;
                 for (intLocalCounter = 0; intLocalCounter < intObjectCount; intLocalCounter++)
                 {
-                    if (objSVDObjectsData[intLocalCounter].enmLimit == Limit.RangeLimit)
+                    if (objSVDObjectsData[intLocalCounter].enmLimit == Limit.Limit_MinMax)
                     {
                         objVoid = new ObjectNode();
                         objVoid.strIdentifier = "&&CurrentLimitMin" + "&&" + objSVDObjectsData[intLocalCounter].strIdentifier;
@@ -294,23 +294,23 @@ namespace DRAVEVIO.DTM500.Library
                         objVoid.intDataLength = objSVDObjectsData[intLocalCounter].intDataLength;
                         // Only Unsigned and BitEnumerated formats are kept; any other format
                         // becomes Decimal for the limit object.
-                        if (objSVDObjectsData[intLocalCounter].enmFormatId == FormatId.Unsigned ||
-                            objSVDObjectsData[intLocalCounter].enmFormatId == FormatId.BitEnumerated)
+                        if (objSVDObjectsData[intLocalCounter].enmFormatId == FormatId.FormatID_Dec ||
+                            objSVDObjectsData[intLocalCounter].enmFormatId == FormatId.FormatID_Bin)
                             objVoid.enmFormatId = objSVDObjectsData[intLocalCounter].enmFormatId;
                         else
-                            objVoid.enmFormatId = FormatId.Decimal;
+                            objVoid.enmFormatId = FormatId.FormatID_Dec;
 
                         // Floating and double types take the limit from the double field, all
                         // others from the integer field.
-                        if (objSVDObjectsData[intLocalCounter].enmDataTypeId == DataTypeId.FloatingPoint ||
-                                objSVDObjectsData[intLocalCounter].enmDataTypeId == DataTypeId.Double)
+                        if (objSVDObjectsData[intLocalCounter].enmDataTypeId == DataTypeId.DataTypeID_Float ||
+                                objSVDObjectsData[intLocalCounter].enmDataTypeId == DataTypeId.DataTypeId_Double)
                             objVoid.dblDefault = objSVDObjectsData[intLocalCounter].dblMinLimit;
                         else
                             objVoid.intDefault = objSVDObjectsData[intLocalCounter].intMinLimit;
 
-                        objVoid.enmFlags = Flags.Local | Flags.Uploadable;
-                        if ((objSVDObjectsData[intLocalCounter].enmFlags & Flags.Initialisable) > 0)
-                            objVoid.enmFlags |= Flags.Initialisable;
+                        objVoid.enmFlags = Flags.Flags_Data | Flags.Flags_Save;
+                        if ((objSVDObjectsData[intLocalCounter].enmFlags & Flags.Flags_ReLoad) > 0)
+                            objVoid.enmFlags |= Flags.Flags_ReLoad;
                         objSVDObjectsData.Add(objVoid);
                         objDictHandleNameColl.Add("OBJECT_" + objVoid.strIdentifier, objSVDObjectsData.Count - 1 + 8000);
                     }
@@ -320,27 +320,27 @@ namespace DRAVEVIO.DTM500.Library
                 intObjectCount = objSVDObjectsData.Count;
                 for (intLocalCounter = 0; intLocalCounter < intObjectCount; intLocalCounter++)
                 {
-                    if (objSVDObjectsData[intLocalCounter].enmLimit == Limit.RangeLimit)
+                    if (objSVDObjectsData[intLocalCounter].enmLimit == Limit.Limit_MinMax)
                     {
                         objVoid = new ObjectNode();
                         objVoid.strIdentifier = "&&CurrentLimitMax" + "&&" + objSVDObjectsData[intLocalCounter].strIdentifier;
                         objVoid.enmDataTypeId = objSVDObjectsData[intLocalCounter].enmDataTypeId;
                         objVoid.intDataLength = objSVDObjectsData[intLocalCounter].intDataLength;
-                        if (objSVDObjectsData[intLocalCounter].enmFormatId == FormatId.Unsigned ||
-                            objSVDObjectsData[intLocalCounter].enmFormatId == FormatId.BitEnumerated)
+                        if (objSVDObjectsData[intLocalCounter].enmFormatId == FormatId.FormatID_Dec ||
+                            objSVDObjectsData[intLocalCounter].enmFormatId == FormatId.FormatID_Bin)
                             objVoid.enmFormatId = objSVDObjectsData[intLocalCounter].enmFormatId;
                         else
-                            objVoid.enmFormatId = FormatId.Decimal;
+                            objVoid.enmFormatId = FormatId.FormatID_Dec;
 
-                        if (objSVDObjectsData[intLocalCounter].enmDataTypeId == DataTypeId.FloatingPoint ||
-                                objSVDObjectsData[intLocalCounter].enmDataTypeId == DataTypeId.Double)
+                        if (objSVDObjectsData[intLocalCounter].enmDataTypeId == DataTypeId.DataTypeID_Float ||
+                                objSVDObjectsData[intLocalCounter].enmDataTypeId == DataTypeId.DataTypeId_Double)
                             objVoid.dblDefault = objSVDObjectsData[intLocalCounter].dblMaxLimit;
                         else
                             objVoid.intDefault = objSVDObjectsData[intLocalCounter].intMaxLimit;
 
-                        objVoid.enmFlags = Flags.Local | Flags.Uploadable;
-                        if ((objSVDObjectsData[intLocalCounter].enmFlags & Flags.Initialisable) > 0)
-                            objVoid.enmFlags |= Flags.Initialisable;
+                        objVoid.enmFlags = Flags.Flags_Data | Flags.Flags_Save;
+                        if ((objSVDObjectsData[intLocalCounter].enmFlags & Flags.Flags_ReLoad) > 0)
+                            objVoid.enmFlags |= Flags.Flags_ReLoad;
                         objSVDObjectsData.Add(objVoid);
                         objDictHandleNameColl.Add("OBJECT_" + objVoid.strIdentifier, objSVDObjectsData.Count - 1 + 8000);
                     }
@@ -348,11 +348,11 @@ namespace DRAVEVIO.DTM500.Library
                 // Added last, so its handle is the highest object index plus 8000.
                 objVoid = new ObjectNode();
                 objVoid.strIdentifier = "&&private_PM&&Address";
-                objVoid.enmDataTypeId = DataTypeId.Variant;
+                objVoid.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objVoid.intDataLength = 100;
                 objVoid.strDefault = string.Empty;
-                objVoid.enmFormatId = FormatId.Integer;
-                objVoid.enmFlags = Flags.Uploadable;
+                objVoid.enmFormatId = FormatId.FormatID_Dec;
+                objVoid.enmFlags = Flags.Flags_Save;
                 objSVDObjectsData.Add(objVoid);
                 objDictHandleNameColl.Add("OBJECT_" + objVoid.strIdentifier, objSVDObjectsData.Count - 1 + 8000);
             }

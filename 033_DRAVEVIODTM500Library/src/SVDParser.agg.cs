@@ -32,7 +32,7 @@ namespace DRAVEVIO.DTM500.Library
                 objXmlNodeObject = objXMLdoc.SelectSingleNode("//SVD:OBJECTS", this.objXmlNamespaceManager);                
                 if (objXmlNodeObject == null)
                 {
-                    Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.DTGWARN, "Not able to find the Object section in the SVD-XML file");
+                    Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Warning, "Not able to find the Object section in the SVD-XML file");
                     return false;
                 }
                 else
@@ -58,7 +58,7 @@ namespace DRAVEVIO.DTM500.Library
                                                     break;
                                                 case "Format":
                                                     objTempObjectDataRow.enmFormatId = GetFormatType(objXmlObjItem.Attributes["Name"].InnerText);
-                                                    if (objTempObjectDataRow.enmFormatId == FormatId.ENUM)
+                                                    if (objTempObjectDataRow.enmFormatId == FormatId.FormatID_Enum)
                                                     {
                                                         objTempObjectDataRow.strFormatData = objXmlObjItem.Attributes["EnumRef"].InnerText;
                                                     }
@@ -113,11 +113,11 @@ namespace DRAVEVIO.DTM500.Library
                                     }
                                     catch (ArgumentNullException)
                                     {
-                                        Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.DTGERROR, strDictionaryKey + " occurs more than once in SVD");
+                                        Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Error, strDictionaryKey + " occurs more than once in SVD");
                                     }
                                     catch (ArgumentException)
                                     {
-                                        Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.DTGERROR, strDictionaryKey + " occurs more than once in SVD");
+                                        Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Error, strDictionaryKey + " occurs more than once in SVD");
                                     }
                                     break;
                                 case "EnumRef":
@@ -133,27 +133,27 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (System.Xml.XmlException XmlException)
             {
-                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.DTGFATALERROR, XmlException.Message + "\n" + XmlException.Source);
+                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Critical, XmlException.Message + "\n" + XmlException.Source);
                 return false;
             }
             catch (InvalidCastException InvalidCastException)
             {
-                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.DTGFATALERROR, InvalidCastException.Message + "\n" + InvalidCastException.Source);
+                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Critical, InvalidCastException.Message + "\n" + InvalidCastException.Source);
                 return false;
             }
             catch (ArgumentException ArgumentException)
             {
-                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.DTGFATALERROR, ArgumentException.Message + "\n" + ArgumentException.Source);
+                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Critical, ArgumentException.Message + "\n" + ArgumentException.Source);
                 return false;
             }
             catch (FormatException FormatException)
             {
-                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.DTGFATALERROR, FormatException.Message + "\n" + FormatException.Source);
+                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Critical, FormatException.Message + "\n" + FormatException.Source);
                 return false;
             }
             catch (OverflowException OverflowException)
             {
-                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.DTGFATALERROR, OverflowException.Message + "\n" + OverflowException.Source);
+                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Critical, OverflowException.Message + "\n" + OverflowException.Source);
                 return false;
             }
             
@@ -170,7 +170,7 @@ namespace DRAVEVIO.DTM500.Library
                 xmlNodeSequenceParentNode = objXMLdoc.SelectSingleNode("//SVD:SEQUENCES", this.objXmlNamespaceManager);
                 if (xmlNodeSequenceParentNode == null)
                 {
-                    Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.DTGWARN, "Not able to find the Sequences section in the SVD-XML file");
+                    Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Warning, "Not able to find the Sequences section in the SVD-XML file");
                     return false;
                 }
                 else
@@ -184,7 +184,7 @@ namespace DRAVEVIO.DTM500.Library
                             switch (objXmlNodeSequences.Name)
                             {
                                 case "DynaSequence":
-                                    objTempSequenceItem.enmDirectionTypeId = DirectionTypeId.READWRITE;
+                                    objTempSequenceItem.enmDirectionTypeId = DirectionTypeId.DirectionTypeId_Dyna;
                                     foreach (XmlNode xmlNodeItem in objXmlNodeSequences.ChildNodes)
                                     {
                                         if (xmlNodeItem.NodeType == XmlNodeType.Element && xmlNodeItem.Name.Equals("Records"))
@@ -202,11 +202,11 @@ namespace DRAVEVIO.DTM500.Library
                                             {
                                                 if (xmlNodeItem.InnerText.Equals("READ"))
                                                 {
-                                                    objTempSequenceItem.enmDirectionTypeId = DirectionTypeId.READ;
+                                                    objTempSequenceItem.enmDirectionTypeId = DirectionTypeId.DirectionTypeId_Read;
                                                 }
                                                 else if (xmlNodeItem.InnerText.Equals("WRITE"))
                                                 {
-                                                    objTempSequenceItem.enmDirectionTypeId = DirectionTypeId.WRITE;
+                                                    objTempSequenceItem.enmDirectionTypeId = DirectionTypeId.DirectionTypeId_Write;
                                                 }
                                             }
                                             else if (xmlNodeItem.Name.Equals("Records"))
@@ -228,7 +228,7 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (System.Xml.XmlException XmlException)
             {
-                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.DTGFATALERROR, XmlException.Message + "\n" + XmlException.Source);
+                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Critical, XmlException.Message + "\n" + XmlException.Source);
                 return false;
             }
             
@@ -250,7 +250,7 @@ namespace DRAVEVIO.DTM500.Library
                 xmlNodeRecordsParentNode = objXMLdoc.SelectSingleNode("//SVD:RECORDS", this.objXmlNamespaceManager);
                 if (xmlNodeRecordsParentNode == null)
                 {
-                    Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.DTGWARN, "Not able to find the Records section in the SVD-XML file");
+                    Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Warning, "Not able to find the Records section in the SVD-XML file");
                     return false;
                 }
                 else
@@ -266,7 +266,7 @@ namespace DRAVEVIO.DTM500.Library
                             
                             if (xmlNodeRecords.Name.Equals("Record"))
                             {
-                                objTempRecordItem.enmRecordTypeId = RecordTypeId.REGULAR;
+                                objTempRecordItem.enmRecordTypeId = RecordTypeId.RecordTypeId_Static;
                                 objTempRecordItem.strIdentifier = xmlNodeRecords.Attributes["Identifier"].Value;
                                 
                                 foreach (XmlNode xmlNodeChild in xmlNodeRecords.ChildNodes)
@@ -404,7 +404,7 @@ namespace DRAVEVIO.DTM500.Library
                             }
                             catch(ArgumentException ex)
                             {
-                                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.DTGINFO, "Duplicate Record -> " + objTempRecordItem.strIdentifier + "\n" + ex.Message + "\n" + ex.Source);
+                                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Informational, "Duplicate Record -> " + objTempRecordItem.strIdentifier + "\n" + ex.Message + "\n" + ex.Source);
                             }
                         }
                     }
@@ -412,7 +412,7 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (System.Xml.XmlException XmlException)
             {
-                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.DTGFATALERROR, XmlException.Message + "\n" + XmlException.Source);
+                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Critical, XmlException.Message + "\n" + XmlException.Source);
                 return false;
             }
             
@@ -442,7 +442,7 @@ namespace DRAVEVIO.DTM500.Library
                 xmlMenusParentNode = objXMLdoc.SelectSingleNode("//SVD:MENUS", this.objXmlNamespaceManager);
                 if (xmlMenusParentNode == null)
                 {
-                    Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.DTGWARN, "Not able to find the Menus section in the SVD-XML file");
+                    Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Warning, "Not able to find the Menus section in the SVD-XML file");
                     return false;
                 }
                 else
@@ -492,15 +492,15 @@ namespace DRAVEVIO.DTM500.Library
                                                 strMenuLevel = xmlTempMainMenuNode.InnerText;
                                                 if (String.Compare(strMenuLevel, "Root", true, this.objCulture) == 0)
                                                 {
-                                                    objTempMenuNode.enmMenuLevel = MenuLevel.ROOT;
+                                                    objTempMenuNode.enmMenuLevel = MenuLevel.Root;
                                                 }
                                                 else if (String.Compare(strMenuLevel, "Sub", true, this.objCulture) == 0)
                                                 {
-                                                    objTempMenuNode.enmMenuLevel = MenuLevel.SUB;
+                                                    objTempMenuNode.enmMenuLevel = MenuLevel.Sub;
                                                 }
                                                 else
                                                 {
-                                                    objTempMenuNode.enmMenuLevel = MenuLevel.NONE;
+                                                    objTempMenuNode.enmMenuLevel = MenuLevel.None;
                                                 }
                                             }
                                             
@@ -528,7 +528,7 @@ namespace DRAVEVIO.DTM500.Library
                         }
                         catch (ArgumentException ArgumentException)
                         {
-                            Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.DTGFATALERROR, ArgumentException.Message + " - " + xmlTempMenusNode.Name + "\n" + ArgumentException.Source);
+                            Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Critical, ArgumentException.Message + " - " + xmlTempMenusNode.Name + "\n" + ArgumentException.Source);
                             return false;
                         }
                     }
@@ -537,7 +537,7 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (System.Xml.XmlException XmlException)
             {
-                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.DTGFATALERROR, XmlException.Message + "\n" + XmlException.Source);
+                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Critical, XmlException.Message + "\n" + XmlException.Source);
                 return false;
             }
             
@@ -556,7 +556,7 @@ namespace DRAVEVIO.DTM500.Library
 
                 if (xmlObserveObjectsParentNode == null)
                 {
-                    Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.DTGWARN, "Not able to find the ObserveObjects section in the SVD-XML file");
+                    Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Warning, "Not able to find the ObserveObjects section in the SVD-XML file");
                     return false;
                 }
                 else
@@ -581,7 +581,7 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (System.Xml.XmlException XmlException)
             {
-                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.DTGFATALERROR, XmlException.Message + "\n" + XmlException.Source);
+                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Critical, XmlException.Message + "\n" + XmlException.Source);
                 return false;
             }
 
@@ -597,7 +597,7 @@ namespace DRAVEVIO.DTM500.Library
                 xmlEasySetupParentNode = objXMLdoc.SelectSingleNode("//SVD:EasySetup", this.objXmlNamespaceManager);
                 if (xmlEasySetupParentNode == null)
                 {
-                    Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.DTGERROR, "Not able to find the EasySetup section in the SVD-XML file");
+                    Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Error, "Not able to find the EasySetup section in the SVD-XML file");
                     return true;
                 }
                 
@@ -622,7 +622,7 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (System.Xml.XmlException XmlException)
             {
-                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.DTGFATALERROR, XmlException.Message + "\n" + XmlException.Source);
+                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Critical, XmlException.Message + "\n" + XmlException.Source);
                 return false;
             }
             
@@ -641,7 +641,7 @@ namespace DRAVEVIO.DTM500.Library
                 xmlIdentifyParentNode = objXMLdoc.SelectSingleNode("//SVD:IdentifyObjects", this.objXmlNamespaceManager);
                 if (xmlIdentifyParentNode == null)
                 {
-                    Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.DTGWARN, "Not able to find the Identify section in the SVD-XML file");
+                    Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Warning, "Not able to find the Identify section in the SVD-XML file");
                     return false;
                 }
                 else
@@ -676,7 +676,7 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (System.Xml.XmlException XmlException)
             {
-                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.DTGFATALERROR, XmlException.Message + "\n" + XmlException.Source);
+                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Critical, XmlException.Message + "\n" + XmlException.Source);
                 return false;
             }
             
@@ -692,7 +692,7 @@ namespace DRAVEVIO.DTM500.Library
                 xmlNodeGeneralParentNode = objXMLdoc.SelectSingleNode("//SVD:GENERAL", this.objXmlNamespaceManager);
                 if (xmlNodeGeneralParentNode == null)
                 {
-                    Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.DTGWARN, "Not able to find the General section in the SVD-XML file");
+                    Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Warning, "Not able to find the General section in the SVD-XML file");
                     return false;
                 }
                 else
@@ -718,7 +718,7 @@ namespace DRAVEVIO.DTM500.Library
                             }
                             catch (ArgumentException ArgumentException)
                             {
-                                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.DTGFATALERROR, ArgumentException.Message + " - " + xmlTempGeneralNode.Name + "\n" + ArgumentException.Source);
+                                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Critical, ArgumentException.Message + " - " + xmlTempGeneralNode.Name + "\n" + ArgumentException.Source);
                                 return false;
                             }
                         }
@@ -727,7 +727,7 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (System.Xml.XmlException XmlException)
             {
-                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.DTGFATALERROR, XmlException.Message + "\n" + XmlException.Source);
+                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Critical, XmlException.Message + "\n" + XmlException.Source);
                 return false;
             }
             

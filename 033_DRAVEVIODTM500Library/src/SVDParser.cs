@@ -185,7 +185,7 @@ namespace DRAVEVIO.DTM500.Library
             // after validation succeeds.
             if (!objHelper.ValidateXML(sFileName))
             {
-                return GeneralCodes.FILE_LOAD_ERROR;
+                return GeneralCodes.DDM_E_PARSER;
             }
             else
             {
@@ -204,52 +204,52 @@ namespace DRAVEVIO.DTM500.Library
             // returns E_UNEXPECTED.
             if (!ParseGeneralNode())
             {
-                return GeneralCodes.FILE_LOAD_ERROR;
+                return GeneralCodes.DDM_E_PARSER;
             }
 
             if (!ParseIdentifyNode())
             {
-                return GeneralCodes.FILE_LOAD_ERROR;
+                return GeneralCodes.DDM_E_PARSER;
             }
 
             if (!ParseEasySetupNode())
             {
-                return GeneralCodes.FILE_LOAD_ERROR;
+                return GeneralCodes.DDM_E_PARSER;
             }
 
             if (!ParseObserveObjectsNode())
             {
-                return GeneralCodes.FILE_LOAD_ERROR;
+                return GeneralCodes.DDM_E_PARSER;
             }
 
             if (!ParseMenusNode())
             {
-                return GeneralCodes.FILE_LOAD_ERROR;
+                return GeneralCodes.DDM_E_PARSER;
             }
 
             // Objects are parsed for both eParseAll and eParseObjectsOnly. Records and sequences
             // are parsed only for eParseAll, so with eParseObjectsOnly the record and sequence
             // handle ranges stay empty.
-            if ((enmParseMethod == ParseMethod.eParseAll) ||
-                (enmParseMethod == ParseMethod.eParseObjectsOnly))
+            if ((enmParseMethod == ParseMethod.ParseMethod_LongApplet) ||
+                (enmParseMethod == ParseMethod.ParseMethod_ShortApplet))
             {
                 if (!ParseObjects())
                 {
-                    return GeneralCodes.FILE_LOAD_ERROR;
+                    return GeneralCodes.DDM_E_PARSER;
                 }
             }
 
-            if (enmParseMethod == ParseMethod.eParseAll)
+            if (enmParseMethod == ParseMethod.ParseMethod_LongApplet)
             {
 
                 if (!ParseRecords())
                 {
-                    return GeneralCodes.FILE_LOAD_ERROR;
+                    return GeneralCodes.DDM_E_PARSER;
                 }
 
                 if (!ParseSequences())
                 {
-                    return GeneralCodes.FILE_LOAD_ERROR;
+                    return GeneralCodes.DDM_E_PARSER;
                 }
 
             }
@@ -258,16 +258,16 @@ namespace DRAVEVIO.DTM500.Library
             // keeps their handles after the ones read from the file.
             if (!AddPrivateObject())
             {
-                return GeneralCodes.FILE_LOAD_ERROR;
+                return GeneralCodes.DDM_E_PARSER;
             }
 
             // The additional private objects are added only in objects-only mode.
             if (enmParseMethod ==
-                ParseMethod.eParseObjectsOnly)
+                ParseMethod.ParseMethod_ShortApplet)
             {
                 if (!AddAdditionalPrivateObject())
                 {
-                    return GeneralCodes.FILE_LOAD_ERROR;
+                    return GeneralCodes.DDM_E_PARSER;
                 }
             }
 
@@ -278,7 +278,7 @@ namespace DRAVEVIO.DTM500.Library
             // The XML document is released once parsing is done. All queries are then answered
             // from the cached lists and dictionaries alone.
             objXMLdoc = null;
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
 
         /// <summary>
@@ -295,7 +295,7 @@ namespace DRAVEVIO.DTM500.Library
         {
 
             sIdentifier = String.Empty ;
-            enmDirectionType = DirectionTypeId.eDirectionTypeUnknown;
+            enmDirectionType = DirectionTypeId.DirectionTypeId_None;
             sArrRecords = new String[0];
 
             // Unlike the other queries, this method checks the read flag before the handle range.
@@ -310,11 +310,11 @@ namespace DRAVEVIO.DTM500.Library
                     sIdentifier = objSequencesNodeData[iHandle - 6000].strIdentifier;
                     enmDirectionType = objSequencesNodeData[iHandle - 6000].enmDirectionTypeId;
                     sArrRecords = objSequencesNodeData[iHandle - 6000].strArrObject;
-                    return GeneralCodes.OK;
+                    return GeneralCodes.S_OK;
                 }
                 else
                 {
-                    return GeneralCodes.E_BADPARAM;
+                    return GeneralCodes.E_INVALIDARG;
                 }
 
             }
@@ -331,7 +331,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <param name="sEntry">Entry or item in General Section Node to be queried.</param>
         /// <param name="sValue">This holds the value. Value is in quotation marks. If there is no value,
         /// empty quotation marks are given.</param>
-        /// <returns>This returns GeneralCodes.OK if the General Section Node data has been read successfully.
+        /// <returns>This returns GeneralCodes.S_OK if the General Section Node data has been read successfully.
         /// GeneralCodes.eUnexpected if an aborting SVD error has occurred that the SVD file was not read successfully.</returns>
         GeneralCodes IDDManager.GetGeneralString(string sEntry, out string sValue)
         {
@@ -345,7 +345,7 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         /// <param name="sEntry">Entry or item in General Section Node to be queried.</param>
         /// <param name="sValue">This holds the value. Value contais a filename.</param>
-        /// <returns>This returns GeneralCodes.OK if the General Section Node data has stored succesfully.
+        /// <returns>This returns GeneralCodes.S_OK if the General Section Node data has stored succesfully.
         /// GeneralCodes.eUnexpected if an aborting SVD error has occurred that the SVD file was not read successfully.</returns>
         GeneralCodes IDDManager.GetGeneralFilename(string sEntry, out string sValue)
         {
@@ -361,7 +361,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <param name="bValue">This holds the boolean value.
         /// true if the entry exists and its value is greater than 0.
         /// false otherwise.</param>
-        /// <returns>This returns GeneralCodes.OK if the General Section Node data has been read successfully.
+        /// <returns>This returns GeneralCodes.S_OK if the General Section Node data has been read successfully.
         /// GeneralCodes.eUnexpected if an aborting SVD error has occurred that the SVD file was not read successfully.
         /// GeneralCodes.eBadParameter if no valid entry was found in the General section.</returns>
         GeneralCodes IDDManager.GetGeneralBoolean(string sEntry, out bool bValue)
@@ -387,19 +387,19 @@ namespace DRAVEVIO.DTM500.Library
 
                 if (String.IsNullOrEmpty(sValue))
                 {
-                    return GeneralCodes.E_NOTSUPPORTED;
+                    return GeneralCodes.DDM_E_OPT_NA;
                 }
 
                 if (String.Compare(sValue, "COM_DPV1", true, objCulture) != 0)
                 {
-                    return GeneralCodes.E_NOTSUPPORTED;
+                    return GeneralCodes.DDM_E_OPT_NA;
                 }
 
                 GetGeneralString("InterfaceParent_SetAddressSupport", ref sValue);
 
                 if (String.IsNullOrEmpty(sValue))
                 {
-                    return GeneralCodes.FILE_LOAD_ERROR;
+                    return GeneralCodes.DDM_E_PARSER;
                 }
 
             }
@@ -410,13 +410,13 @@ namespace DRAVEVIO.DTM500.Library
 
                 if (String.IsNullOrEmpty(sValue))
                 {
-                    return GeneralCodes.FILE_LOAD_ERROR;
+                    return GeneralCodes.DDM_E_PARSER;
                 }
 
             }
             else
             {
-                return GeneralCodes.E_BADPARAM;
+                return GeneralCodes.E_INVALIDARG;
             }
 
             try
@@ -428,20 +428,20 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (ArgumentNullException objArgNullEx)
             {
-                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.eSeverityError, " Error while parsing the value in GetGeneralBoolean " + objArgNullEx.Message + "\n" + objArgNullEx.StackTrace);
-                return GeneralCodes.FILE_LOAD_ERROR;
+                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Error, " Error while parsing the value in GetGeneralBoolean " + objArgNullEx.Message + "\n" + objArgNullEx.StackTrace);
+                return GeneralCodes.DDM_E_PARSER;
             }
             catch (FormatException objFormatEx)
             {
-                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.eSeverityError, " Error while parsing the value in GetGeneralBoolean " + objFormatEx.Message + "\n" + objFormatEx.StackTrace);
-                return GeneralCodes.FILE_LOAD_ERROR;
+                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Error, " Error while parsing the value in GetGeneralBoolean " + objFormatEx.Message + "\n" + objFormatEx.StackTrace);
+                return GeneralCodes.DDM_E_PARSER;
             }
 
             // Any positive integer counts as true. For example, "2" gives true, while "0" and "-1"
             // give false.
             bValue = iValue > 0;
 
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
 
         /// <summary>
@@ -487,7 +487,7 @@ namespace DRAVEVIO.DTM500.Library
 
                     if (String.IsNullOrEmpty(sValue))
                     {
-                        return GeneralCodes.E_NOTSUPPORTED;
+                        return GeneralCodes.DDM_E_OPT_NA;
                     }
 
                     GetGeneralString("InterfaceChild_MaxConnect", ref sValue);
@@ -500,14 +500,14 @@ namespace DRAVEVIO.DTM500.Library
 
                     if (String.IsNullOrEmpty(sValue))
                     {
-                        return GeneralCodes.E_NOTSUPPORTED;
+                        return GeneralCodes.DDM_E_OPT_NA;
                     }
 
                     // The COM_DPV1 tests in this method are case-sensitive, unlike the one in
                     // GetGeneralBoolean.
                     if (String.Compare(sValue, "COM_DPV1") != 0)
                     {
-                        return GeneralCodes.E_NOTSUPPORTED;
+                        return GeneralCodes.DDM_E_OPT_NA;
                     }
 
                     GetGeneralString("InterfaceParent_MaxPDULength", ref sValue);
@@ -520,12 +520,12 @@ namespace DRAVEVIO.DTM500.Library
 
                     if (String.IsNullOrEmpty(sValue))
                     {
-                        return GeneralCodes.E_NOTSUPPORTED;
+                        return GeneralCodes.DDM_E_OPT_NA;
                     }
 
                     if (String.Compare(sValue, "COM_DPV1") != 0)
                     {
-                        return GeneralCodes.E_NOTSUPPORTED;
+                        return GeneralCodes.DDM_E_OPT_NA;
                     }
 
                     GetGeneralString("InterfaceParent_SendTimeOut", ref sValue);
@@ -537,7 +537,7 @@ namespace DRAVEVIO.DTM500.Library
             // For the simple entries, this check is also what turns a missing key into E_BADPARAM.
             if (String.IsNullOrEmpty(sValue))
             {
-                return GeneralCodes.E_BADPARAM;
+                return GeneralCodes.E_INVALIDARG;
             }
 
             try
@@ -548,21 +548,21 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (ArgumentNullException objArgNullEx)
             {
-                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.eSeverityError, "Error While parsing the string in GetGeneralUInt" +  objArgNullEx.Message + "\n" + objArgNullEx.StackTrace);
-                return GeneralCodes.FILE_LOAD_ERROR;
+                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Error, "Error While parsing the string in GetGeneralUInt" +  objArgNullEx.Message + "\n" + objArgNullEx.StackTrace);
+                return GeneralCodes.DDM_E_PARSER;
             }
             catch (FormatException objFormatEx)
             {
-                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.eSeverityError, "Error While parsing the string in GetGeneralUInt" + objFormatEx.Message + "\n" + objFormatEx.StackTrace);
-                return GeneralCodes.FILE_LOAD_ERROR;
+                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Error, "Error While parsing the string in GetGeneralUInt" + objFormatEx.Message + "\n" + objFormatEx.StackTrace);
+                return GeneralCodes.DDM_E_PARSER;
             }
             catch (OverflowException objOverflowEx)
             {
-                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.eSeverityError, "Error While parsing the string in GetGeneralUInt" + objOverflowEx.Message + "\n" + objOverflowEx.StackTrace);
-                return GeneralCodes.FILE_LOAD_ERROR;
+                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Error, "Error While parsing the string in GetGeneralUInt" + objOverflowEx.Message + "\n" + objOverflowEx.StackTrace);
+                return GeneralCodes.DDM_E_PARSER;
             }
 
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
 
         /// <summary>
@@ -572,7 +572,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <param name="sEntry">Entry or item in General Section Node to be queried.</param>
         /// <param name="iArrValue">This holds the integer array of values. Values are available in the
         /// specified order. Values are separated by blanks.</param>
-        /// <returns>This returns GeneralCodes.OK if the General Section Node data has been read successfully.
+        /// <returns>This returns GeneralCodes.S_OK if the General Section Node data has been read successfully.
         /// GeneralCodes.eUnexpected if an aborting SVD error has occurred that the SVD file was not read successfully.
         /// GeneralCodes.eBadParameter if no valid entry was found in the General Section.</returns>
         GeneralCodes IDDManager.GetGeneralUIntList(string sEntry, out int[] iArrValue)
@@ -596,19 +596,19 @@ namespace DRAVEVIO.DTM500.Library
 
                 if (String.IsNullOrEmpty(sValue))
                 {
-                    return GeneralCodes.E_NOTSUPPORTED;
+                    return GeneralCodes.DDM_E_OPT_NA;
                 }
 
                 if (String.Compare(sValue, "COM_DPV1") != 0)
                 {
-                    return GeneralCodes.E_NOTSUPPORTED;
+                    return GeneralCodes.DDM_E_OPT_NA;
                 }
 
                 GetGeneralString("InterfaceParent_SupportedBaudrates", ref sValue);
 
                 if (String.IsNullOrEmpty(sValue))
                 {
-                    return GeneralCodes.FILE_LOAD_ERROR;
+                    return GeneralCodes.DDM_E_PARSER;
                 }
 
                 // Values are split on single spaces and empty pieces are dropped. For example,
@@ -631,26 +631,26 @@ namespace DRAVEVIO.DTM500.Library
                 }
                 catch (ArgumentNullException objArgNullEx)
                 {
-                    Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.eSeverityError, "Error While parsing the string in GetGeneralUIntList" + objArgNullEx.Message + "\n" + objArgNullEx.StackTrace);
-                    return GeneralCodes.FILE_LOAD_ERROR;
+                    Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Error, "Error While parsing the string in GetGeneralUIntList" + objArgNullEx.Message + "\n" + objArgNullEx.StackTrace);
+                    return GeneralCodes.DDM_E_PARSER;
                 }
                 catch (FormatException objFormatEx)
                 {
-                    Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.eSeverityError, "Error While parsing the string in GetGeneralUIntList" + objFormatEx.Message + "\n" + objFormatEx.StackTrace);
-                    return GeneralCodes.FILE_LOAD_ERROR;
+                    Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Error, "Error While parsing the string in GetGeneralUIntList" + objFormatEx.Message + "\n" + objFormatEx.StackTrace);
+                    return GeneralCodes.DDM_E_PARSER;
                 }
                 catch (OverflowException objOverflowEx)
                 {
-                    Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.eSeverityError, "Error While parsing the string in GetGeneralUIntList" + objOverflowEx.Message + "\n" + objOverflowEx.StackTrace);
-                    return GeneralCodes.FILE_LOAD_ERROR;
+                    Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Error, "Error While parsing the string in GetGeneralUIntList" + objOverflowEx.Message + "\n" + objOverflowEx.StackTrace);
+                    return GeneralCodes.DDM_E_PARSER;
                 }
 
             }
             else
             {
-                return GeneralCodes.E_BADPARAM;
+                return GeneralCodes.E_INVALIDARG;
             }
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
 
         /// <summary>
@@ -662,7 +662,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <param name="bValue">This holds the boolean value.
         /// true if the "InterfaceChild_Name" entry is not empty.
         /// false otherwise.</param>
-        /// <returns>This returns GeneralCodes.OK if the General Section Node data has been read successfully.
+        /// <returns>This returns GeneralCodes.S_OK if the General Section Node data has been read successfully.
         /// GeneralCodes.eUnexpected if an aborting SVD error has occurred
         /// that the SVD file was not read successfully.</returns>
         GeneralCodes IDDManager.IsCServer(out bool bValue)
@@ -689,7 +689,7 @@ namespace DRAVEVIO.DTM500.Library
                 bValue = true;
             }
 
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
 
         /// <summary>
@@ -727,7 +727,7 @@ namespace DRAVEVIO.DTM500.Library
                 bValue = false;
             }
 
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
 
         /// <summary>
@@ -768,7 +768,7 @@ namespace DRAVEVIO.DTM500.Library
             // can throw.
             if (iHandle < 2000 || iHandle >= 2000 + objMenuItemsData.Count)
             {
-                return GeneralCodes.E_BADPARAM;
+                return GeneralCodes.E_INVALIDARG;
             }
 
             int iIndex = iHandle - 2000;
@@ -793,7 +793,7 @@ namespace DRAVEVIO.DTM500.Library
             // cached.
             enmFlags = GetFlags(objMenuItemsData[iIndex].objDictMenuItem["Flags"]);
 
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
 
         /// <summary>
@@ -823,7 +823,7 @@ namespace DRAVEVIO.DTM500.Library
             // are 1000 to 1003, and handle 1002 reads index 2.
             if (iHandle < 1000 || iHandle >= 1000 + objMainMenuData.Count)
             {
-                return GeneralCodes.E_BADPARAM;
+                return GeneralCodes.E_INVALIDARG;
             }
 
             int iIndex = iHandle - 1000;
@@ -835,7 +835,7 @@ namespace DRAVEVIO.DTM500.Library
             // other getters.
             lstMainMenuItemField = objMainMenuData[iIndex].lstMainMenuItemField;
 
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
 
         /// <summary>
@@ -859,8 +859,8 @@ namespace DRAVEVIO.DTM500.Library
 
             sIdentifier = String.Empty;
             iTypeData = -1;
-            enmTypeID = DataTypeId.eDataTypeUnknown;
-            enmFormatID = FormatId.eFormatNone;
+            enmTypeID = DataTypeId.DataTypeId_None;
+            enmFormatID = FormatId.FormatId_None;
             sFormatData = String.Empty;
 
             if (!blnReadSVDFileOK)
@@ -873,7 +873,7 @@ namespace DRAVEVIO.DTM500.Library
             // step everywhere.
             if (iHandle < 8000 || iHandle >= 8000 + objSVDObjectsData.Count)
             {
-                return GeneralCodes.E_BADPARAM;
+                return GeneralCodes.E_INVALIDARG;
             }
 
             int iIndex = iHandle - 8000;
@@ -884,7 +884,7 @@ namespace DRAVEVIO.DTM500.Library
             enmFormatID = objSVDObjectsData[iIndex].enmFormatId;
             sFormatData = objSVDObjectsData[iIndex].strFormatData;
 
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
 
         /// <summary>
@@ -926,7 +926,7 @@ namespace DRAVEVIO.DTM500.Library
 
             if (iHandle < 8000 || iHandle >= 8000 + objSVDObjectsData.Count)
             {
-                return GeneralCodes.E_BADPARAM;
+                return GeneralCodes.E_INVALIDARG;
             }
 
             int iIndex = iHandle - 8000;
@@ -937,23 +937,23 @@ namespace DRAVEVIO.DTM500.Library
             // returns OK with all outputs still at -1 or empty.
             switch (enmLimit)
             {
-                case Limit.eLimitTypeLimit:
+                case Limit.Limit_MinMax:
 
                     DataTypeId enmDataTypeId = objSVDObjectsData[iIndex].enmDataTypeId;
 
                     switch (enmDataTypeId)
                     {
-                        case DataTypeId.eDataTypeInt:
-                        case DataTypeId.eDataTypeUInt:
-                        case DataTypeId.eDataTypeEnum:
+                        case DataTypeId.DataTypeId_Int:
+                        case DataTypeId.DataTypeId_UInt:
+                        case DataTypeId.DataTypeId_UInt:
 
                             iLimitMaxInt = objSVDObjectsData[iIndex].intMaxLimit;
                             iLimitMinInt = objSVDObjectsData[iIndex].intMinLimit;
                             iLimitIncrementInt = objSVDObjectsData[iIndex].intLimitIncrement;
                             break;
 
-                        case DataTypeId.eDataTypeFloat:
-                        case DataTypeId.eDataTypeDouble:
+                        case DataTypeId.DataTypeID_Float:
+                        case DataTypeId.DataTypeId_Double:
 
                             dblLimitMaxDouble = objSVDObjectsData[iIndex].dblMaxLimit;
                             dblLimitMinDouble = objSVDObjectsData[iIndex].dblMinLimit;
@@ -963,11 +963,11 @@ namespace DRAVEVIO.DTM500.Library
                         default:
                             // A type limit on a data type that is neither numeric integer nor
                             // floating point is reported as a load error.
-                            return GeneralCodes.FILE_LOAD_ERROR;
+                            return GeneralCodes.DDM_E_PARSER;
                     }
                     break;
 
-                case Limit.eLimitAllowedValues:
+                case Limit.Limit_Set:
 
                     enmDataTypeId = objSVDObjectsData[iIndex].enmDataTypeId;
                     // The sort-order flag is meaningful only for allowed-value sets and stays
@@ -976,28 +976,28 @@ namespace DRAVEVIO.DTM500.Library
 
                     switch (enmDataTypeId)
                     {
-                        case DataTypeId.eDataTypeInt:
-                        case DataTypeId.eDataTypeUInt:
-                        case DataTypeId.eDataTypeEnum:
+                        case DataTypeId.DataTypeId_Int:
+                        case DataTypeId.DataTypeId_UInt:
+                        case DataTypeId.DataTypeId_UInt:
 
                             iArrLimitSetInt = objSVDObjectsData[iIndex].intArrLimitSet;
                             break;
 
-                        case DataTypeId.eDataTypeFloat:
-                        case DataTypeId.eDataTypeDouble:
+                        case DataTypeId.DataTypeID_Float:
+                        case DataTypeId.DataTypeId_Double:
 
                             dblArrLimitSetDouble = objSVDObjectsData[iIndex].dblArrLimitSet;
                             break;
 
                         default:
-                            return GeneralCodes.FILE_LOAD_ERROR;
+                            return GeneralCodes.DDM_E_PARSER;
                     }
                     break;
                 default:
                     break;
             }
 
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
 
         }
 
@@ -1034,7 +1034,7 @@ namespace DRAVEVIO.DTM500.Library
 
             if (iHandle < 8000 || iHandle >= 8000 + objSVDObjectsData.Count)
             {
-                return GeneralCodes.E_BADPARAM;
+                return GeneralCodes.E_INVALIDARG;
             }
 
             int iIndex = iHandle - 8000;
@@ -1045,49 +1045,49 @@ namespace DRAVEVIO.DTM500.Library
             switch (objSVDObjectsData[iIndex].enmDataTypeId)
             {
 
-                case DataTypeId.eDataTypeOctetString:
-                case DataTypeId.eDataTypeHartTime:
+                case DataTypeId.DataTypeId_Octets:
+                case DataTypeId.DataTypeId_Octets:
 
                     bytArrDefaultByteList = objSVDObjectsData[iIndex].bytArrDefaultByteList;
                     break;
 
-                case DataTypeId.eDataTypeBoolean:
+                case DataTypeId.DataTypeId_Boolean:
 
                     blnDefaultBoolean = objSVDObjectsData[iIndex].blnDefault;
                     break;
 
-                case DataTypeId.eDataTypeInt:
-                case DataTypeId.eDataTypeUInt:
-                case DataTypeId.eDataTypeEnum:
+                case DataTypeId.DataTypeId_Int:
+                case DataTypeId.DataTypeId_UInt:
+                case DataTypeId.DataTypeId_UInt:
 
                     iDefaultInt = objSVDObjectsData[iIndex].intDefault;
                     break;
 
-                case DataTypeId.eDataTypeFloat:
+                case DataTypeId.DataTypeID_Float:
 
                     dblDefaultDouble = objSVDObjectsData[iIndex].dblDefault;
                     break;
 
-                case DataTypeId.eDataTypeDouble:
+                case DataTypeId.DataTypeId_Double:
 
                     dblDefaultDouble = objSVDObjectsData[iIndex].dblDefault;
                     break;
 
-                case DataTypeId.eDataTypeString:
+                case DataTypeId.DataTypeId_String:
 
                     sDefaultString = objSVDObjectsData[iIndex].strDefault;
                     break;
 
-                case DataTypeId.eDataTypeHartDate:
+                case DataTypeId.DataTypeId_HartDate:
 
                     bytArrDefaultHartDate = objSVDObjectsData[iIndex].bytArrDefaultHartDate;
                     break;
 
                 default:
-                    return GeneralCodes.E_INVALIDTYPE;
+                    return GeneralCodes.DDM_E_WRONG_TYPE;
             }
 
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
 
         /// <summary>
@@ -1122,7 +1122,7 @@ namespace DRAVEVIO.DTM500.Library
 
             if (iHandle < 8000 || iHandle >= 8000 + objSVDObjectsData.Count)
             {
-                return GeneralCodes.E_BADPARAM;
+                return GeneralCodes.E_INVALIDARG;
             }
 
             int iIndex = iHandle - 8000;
@@ -1134,7 +1134,7 @@ namespace DRAVEVIO.DTM500.Library
             sArrReRead = objSVDObjectsData[iIndex].strArrReRead;
             sUnitObject = objSVDObjectsData[iIndex].strUnitObject;
 
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
 
 
@@ -1157,14 +1157,14 @@ namespace DRAVEVIO.DTM500.Library
 
             if (iHandle < 8000 || iHandle >= 8000 + objSVDObjectsData.Count)
             {
-                return GeneralCodes.E_BADPARAM;
+                return GeneralCodes.E_INVALIDARG;
             }
 
             int iIndex = iHandle - 8000;
 
             sLabel = objSVDObjectsData[iIndex].strLabel;
 
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
 
         /// <summary>
@@ -1186,14 +1186,14 @@ namespace DRAVEVIO.DTM500.Library
 
             if (iHandle < 8000 || iHandle >= 8000 + objSVDObjectsData.Count)
             {
-                return GeneralCodes.E_BADPARAM;
+                return GeneralCodes.E_INVALIDARG;
             }
 
             int iIndex = iHandle - 8000;
 
             sArrProtItems = objSVDObjectsData[iIndex].strArrProtectItems;
 
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
 
         /// <summary>
@@ -1223,7 +1223,7 @@ namespace DRAVEVIO.DTM500.Library
             // objEnumerationData when at least 6 enumerations were parsed.
             if (iHandle < 3000 || iHandle >= 3000 + objEnumerationData.Count)
             {
-                return GeneralCodes.E_BADPARAM;
+                return GeneralCodes.E_INVALIDARG;
             }
 
             int iIndex = iHandle - 3000;
@@ -1231,7 +1231,7 @@ namespace DRAVEVIO.DTM500.Library
             sIdentifier = objEnumerationData[iIndex].strIdentifer;
             Entry = objEnumerationData[iIndex].objDictEnumeration;
 
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
 
         /// <summary>
@@ -1284,10 +1284,10 @@ namespace DRAVEVIO.DTM500.Library
                     break;
 
                 default:
-                    return GeneralCodes.E_INVALIDTYPE;
+                    return GeneralCodes.DDM_E_WRONG_TYPE;
             }
 
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
 
         /// <summary>
@@ -1314,7 +1314,7 @@ namespace DRAVEVIO.DTM500.Library
             sUpload = objEasySetupNodeData.strUpload;
             sDownload = objEasySetupNodeData.strDownload;
 
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
 
         /// <summary>
@@ -1338,7 +1338,7 @@ namespace DRAVEVIO.DTM500.Library
             // lists the observe objects.
             lstObserveObjects = objObserveObjectsNodeData;
 
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
 
         /// <summary>
@@ -1386,14 +1386,14 @@ namespace DRAVEVIO.DTM500.Library
             // records. This method additionally rejects any record that is not static.
             if (iHandle < 5000 || iHandle >= 5000 + objRecordsNodeData.Count)
             {
-                return GeneralCodes.E_BADPARAM;
+                return GeneralCodes.E_INVALIDARG;
             }
 
             int iIndex = iHandle - 5000;
 
-            if (objRecordsNodeData[iIndex].enmRecordTypeId != RecordTypeId.eStaticRecord)
+            if (objRecordsNodeData[iIndex].enmRecordTypeId != RecordTypeId.RecordTypeId_Static)
             {
-                return GeneralCodes.E_INVALIDTYPE;
+                return GeneralCodes.DDM_E_WRONG_TYPE;
             }
 
             sIdentifier = objRecordsNodeData[iIndex].strIdentifier;
@@ -1403,7 +1403,7 @@ namespace DRAVEVIO.DTM500.Library
             iArrWriteRequestAfterField = objRecordsNodeData[iIndex].intArrWriteRequestAfterField;
             lstRecordStructureField = objRecordsNodeData[iIndex].lstFields;
 
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
 
         /// <summary>
@@ -1452,7 +1452,7 @@ namespace DRAVEVIO.DTM500.Library
         /// GeneralCodes.eBadParameter if an invalid iHandle is specified.</returns>
         GeneralCodes IDDManager.GetRecordData(int iHandle, out RecordTypeId enmRecrordTypeId, out string sIdentifier, out int iDataLength, out int[] iArrReadRequest, out int[] iArrReadRequestBeforeField, out int[] iArrReadRequestAfterField, out int[] iArrWriteRequest, out int[] iArrWriteRequestBeforeField, out int[] iArrWriteRequestAfterField, out List<RecordStructureField> lstRecordStructureField, out List<RecordStructureField> lstRecordStructureFieldIn, out List<RecordStructureField> lstRecordStructureFieldOut)
         {
-            enmRecrordTypeId = RecordTypeId.eStaticRecord;
+            enmRecrordTypeId = RecordTypeId.RecordTypeId_Static;
             sIdentifier = String.Empty;
             iDataLength = -1;
             iArrReadRequest = new int[0];
@@ -1474,7 +1474,7 @@ namespace DRAVEVIO.DTM500.Library
             // returns every record type.
             if (iHandle < 5000 || iHandle >= 5000 + objRecordsNodeData.Count)
             {
-                return GeneralCodes.E_BADPARAM;
+                return GeneralCodes.E_INVALIDARG;
             }
 
             int iIndex = iHandle - 5000;
@@ -1504,7 +1504,7 @@ namespace DRAVEVIO.DTM500.Library
             lstRecordStructureFieldIn = objRecordsNodeData[iIndex].lstFieldsIn;
             lstRecordStructureFieldOut = objRecordsNodeData[iIndex].lstFieldsOut;
 
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
         #endregion
 

@@ -33,8 +33,8 @@ namespace DRAVEVIO.DTM500.Library
                 // Each connect state is keyed by its integer value and labelled with its enum
                 // name.
                 objEnumerated.objDictEnumeration.Add((int)ConnectStates.ERROR,ConnectStates.ERROR.ToString());
-                objEnumerated.objDictEnumeration.Add((int)ConnectStates.OK,ConnectStates.OK.ToString());
-                objEnumerated.objDictEnumeration.Add((int)ConnectStates.NOT_CONNECTED,ConnectStates.NOT_CONNECTED.ToString());
+                objEnumerated.objDictEnumeration.Add((int)ConnectStates.Connected,ConnectStates.Connected.ToString());
+                objEnumerated.objDictEnumeration.Add((int)ConnectStates.NotConnected,ConnectStates.NotConnected.ToString());
                 objEnumerated.objDictEnumeration.Add((int)ConnectStates.NOT_INITIALIZED,ConnectStates.NOT_INITIALIZED.ToString());
                 objEnumerationData.Add(objEnumerated);
                 // Count-1 after the Add is the index just taken, so the handle is that index plus
@@ -45,10 +45,10 @@ namespace DRAVEVIO.DTM500.Library
                 // The "&&private&&OEMService" object refers to this identifier through its format
                 // data.
                 objEnumerated.strIdentifer="&&OEMServiceState&&";
-                objEnumerated.objDictEnumeration.Add((int)OEMService.OEM_COMMISSIONING_SUCESSFUL,OEMService.OEM_COMMISSIONING_SUCESSFUL.ToString());
-                objEnumerated.objDictEnumeration.Add((int)OEMService.OEM_COMMISSIONING_FAILURE,OEMService.OEM_COMMISSIONING_FAILURE.ToString());
-                objEnumerated.objDictEnumeration.Add((int)OEMService.OEM_REPAIR_SUCESSFUL,OEMService.OEM_REPAIR_SUCESSFUL.ToString());
-                objEnumerated.objDictEnumeration.Add((int)OEMService.OEM_REPAIR_FAILURE,OEMService.OEM_REPAIR_FAILURE.ToString());
+                objEnumerated.objDictEnumeration.Add((int)OEMService.OEMSERVICE_STATE_NOT_SUPPORTED,OEMService.OEMSERVICE_STATE_NOT_SUPPORTED.ToString());
+                objEnumerated.objDictEnumeration.Add((int)OEMService.OEMSERVICE_STATE_SUPPORTED,OEMService.OEMSERVICE_STATE_SUPPORTED.ToString());
+                objEnumerated.objDictEnumeration.Add((int)OEMService.OEMSERVICE_STATE_REQUESTED,OEMService.OEMSERVICE_STATE_REQUESTED.ToString());
+                objEnumerated.objDictEnumeration.Add((int)OEMService.OEMSERVICE_STATE_ACCEPTED,OEMService.OEMSERVICE_STATE_ACCEPTED.ToString());
                 objEnumerationData.Add(objEnumerated);
                 objDictHandleNameColl.Add("ENUMERATION_" + objEnumerated.strIdentifer,objEnumerationData.Count-1+3000);
                 // Captured once before the loop. This loop only adds to objEnumerationData, so the
@@ -60,7 +60,7 @@ namespace DRAVEVIO.DTM500.Library
                     ObjectNode tempObjNode = (ObjectNode)objSVDObjectsData[intCount];
                     // Only enumerated variables that carry a limit get their own reduced
                     // enumeration. Unlimited ones keep their original one.
-                    if(tempObjNode.enmFormatId == DevVariables.FormatId.ENUMERATED && tempObjNode.enmLimit != DevVariables.Limit.NOLIMIT)
+                    if(tempObjNode.enmFormatId == FormatId.FormatID_Enum && tempObjNode.enmLimit != Limit.Limit_None)
                     {
                         //Creating and Adding Private Enumeration Items...
                         objEnumerated=new EnumRefNode(0);
@@ -68,7 +68,7 @@ namespace DRAVEVIO.DTM500.Library
                         // variables limiting the same enumeration do not collide.
                         objEnumerated.strIdentifer="&&Enum&&"+tempObjNode.strFormatData+"&&"+tempObjNode.strIdentifier;
                         // Populating the enumeration Items for this Limit Reference..
-                        if(tempObjNode.enmLimit == DevVariables.Limit.MINMAXLIMIT)
+                        if(tempObjNode.enmLimit == Limit.Limit_MinMax)
                         {// Handling Min. Max. Possible Reference value..
                             // A zero increment would make the division below fail, so it is
                             // treated as a step of 1.
@@ -101,7 +101,7 @@ namespace DRAVEVIO.DTM500.Library
                                 }
                             }
                         } 
-                        else if(tempObjNode.enmLimit == DRAVEVIO.DevVariables.Limit.VARIABLELIMITSET)
+                        else if(tempObjNode.enmLimit == Limit.Limit_Set)
                         {
                             // Populating the enumeration Items from LimitSet for this Limit Reference..
 
@@ -196,13 +196,13 @@ namespace DRAVEVIO.DTM500.Library
                 // handle is its new index plus 8000.
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&Connect";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_UInt;
                 objObjectNode.intDataLength = 16;
                 objObjectNode.intDefault = 0;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ENUMERATED;
+                objObjectNode.enmFormatId = FormatId.FormatID_Enum;
                 // Must match the identifier given to the connect-state enumeration above.
                 objObjectNode.strFormatData = "&&private&&ConnectState";
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS;
+                objObjectNode.enmFlags = Flags.Flags_Read;
                 objSVDObjectsData.Add(objObjectNode);
                 // Count-1 after the Add is the new index. For example, the 40th object gets index
                 // 39 and handle 8039.
@@ -210,263 +210,263 @@ namespace DRAVEVIO.DTM500.Library
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&EastSetup_StartUpGUI";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_UInt;
                 objObjectNode.intDataLength = 8;
                 objObjectNode.intDefault = 2;
-                objObjectNode.enmFormatId = DevVariables.FormatId.DECIMAL;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_Dec;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&CurrentSource";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_UInt;
                 objObjectNode.intDataLength = 16;
                 // A limit set of {1, 2} with default 1. Because the format is DECIMAL rather than
                 // ENUMERATED, the enumeration loop above never turns this set into an enumeration.
-                objObjectNode.enmLimit = DevVariables.Limit.VARIABLELIMITSET;
+                objObjectNode.enmLimit = Limit.Limit_Set;
                 objObjectNode.intArrLimitSet = new int[2];
                 objObjectNode.intArrLimitSet[0] = 1;
                 objObjectNode.intArrLimitSet[1] = 2;
                 objObjectNode.intDefault = 1;
-                objObjectNode.enmFormatId = DevVariables.FormatId.DECIMAL;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_Dec;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&Dirty";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.BOOLEAN;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_Boolean;
                 objObjectNode.blnDefault = false;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&UserLevel";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_UInt;
                 objObjectNode.intDataLength = 8;
                 // The range 0 to 5 makes this variable pick up a CurrentLimitMin/CurrentLimitMax
                 // pair in the range loop further down.
-                objObjectNode.enmLimit = DevVariables.Limit.MINMAXLIMIT;
+                objObjectNode.enmLimit = Limit.Limit_MinMax;
                 objObjectNode.intMinLimit = 0; 
                 objObjectNode.intMaxLimit = 5;
                 objObjectNode.intDefault = 0;
-                objObjectNode.enmFormatId = DevVariables.FormatId.INTEGER;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_Dec;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&SERVICE_ACCESS";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.BOOLEAN;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_Boolean;
                 objObjectNode.blnDefault = false;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&PRINT_FILE";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objObjectNode.intDataLength = 100;
                 objObjectNode.strDefault=String.Empty;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&OEM_ACCESS";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.BOOLEAN;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_Boolean;
                 objObjectNode.blnDefault = false;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&ViewGotFocus";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.BOOLEAN;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_Boolean;
                 objObjectNode.blnDefault = false;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private_PM&&Address";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objObjectNode.intDataLength = 100;
                 objObjectNode.strDefault=String.Empty;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private_PM&&TagName";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objObjectNode.intDataLength = 100;
                 objObjectNode.strDefault=String.Empty;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private_PM&&Descriptor";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objObjectNode.intDataLength = 200;
                 objObjectNode.strDefault=String.Empty;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private_PM&&FileName";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objObjectNode.intDataLength = 260;
                 objObjectNode.strDefault=String.Empty;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
                 // Read-only, unlike most of the string variables around it.
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS;
+                objObjectNode.enmFlags = Flags.Flags_Read;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 // Country Code
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&CountryCode";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_UInt;
                 objObjectNode.intDataLength = 16;
                 objObjectNode.intDefault = 0;
-                objObjectNode.enmFormatId = DevVariables.FormatId.DECIMAL;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_Dec;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private_PM&&DeviceID";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objObjectNode.intDataLength = 10;
                 objObjectNode.strDefault=String.Empty;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private_PM&&VendorID";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objObjectNode.intDataLength = 10;
                 objObjectNode.strDefault=String.Empty;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private_PM&&SVDPath";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objObjectNode.intDataLength = 260;
                 objObjectNode.strDefault=String.Empty;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private_FDT&&ActiveForms";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_UInt;
                 objObjectNode.intDataLength = 32;
                 objObjectNode.intDefault = 0;
-                objObjectNode.enmFormatId = DevVariables.FormatId.DECIMAL;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_Dec;
+                objObjectNode.enmFlags = Flags.Flags_Read;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private_FDT&&EngineeringContext";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_UInt;
                 objObjectNode.intDataLength = 32;
                 objObjectNode.intDefault = 268435455;//0xFFFFFFF;
-                objObjectNode.enmFormatId = DevVariables.FormatId.HEXADECIMAL;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_Hex;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&OEMService";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_UInt;
                 objObjectNode.intDataLength = 16;
                 objObjectNode.intDefault = 0;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ENUMERATED;
+                objObjectNode.enmFormatId = FormatId.FormatID_Enum;
                 // Must match the identifier of the OEM service enumeration registered above.
                 objObjectNode.strFormatData ="&&OEMServiceState&&";
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&Pwd";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objObjectNode.intDataLength = 255;
                 objObjectNode.strDefault=String.Empty;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
                 // Carries only PRIVTASYNC, without READ_ACCESS or WRITE_ACCESS.
-                objObjectNode.enmFlags = DevVariables.Flags.PRIVTASYNC;
+                objObjectNode.enmFlags = Flags.Flags_PrivateAsync;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&Message";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objObjectNode.intDataLength = 255;
                 objObjectNode.strDefault=String.Empty;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 
                 objObjectNode = new ObjectNode();
                 objObjectNode.strIdentifier="&&private_Fdt&&Locked";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.BOOLEAN;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_Boolean;
                 objObjectNode.blnDefault = false;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private_Fdt&&ErrorMessage";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objObjectNode.intDataLength = 255;
                 objObjectNode.strDefault=String.Empty;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
                 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private_Fdt&&InstanceRelatedPath";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objObjectNode.intDataLength = 255;
                 objObjectNode.strDefault=String.Empty;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private_Fdt&&PrivateDialogEnabled";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.BOOLEAN;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_Boolean;
                 objObjectNode.blnDefault = true;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
@@ -474,693 +474,693 @@ namespace DRAVEVIO.DTM500.Library
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private_Fdt&&UserMessage";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objObjectNode.intDataLength = 255;
                 objObjectNode.strDefault=String.Empty;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private_FDT&&XMLSchemaPath";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objObjectNode.intDataLength = 255;
                 objObjectNode.strDefault=String.Empty;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&SystemGUILabel";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objObjectNode.intDataLength = 255;
                 objObjectNode.strDefault=String.Empty;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private_FDT&&FDT_InvokeId";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objObjectNode.intDataLength = 255;
                 objObjectNode.strDefault=String.Empty;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private_FDT&&FDT_Operation";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objObjectNode.intDataLength = 255;
                 objObjectNode.strDefault=String.Empty;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private_FDT&&ActiveX_Viewname";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objObjectNode.intDataLength = 255;
                 objObjectNode.strDefault=String.Empty;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private_FDT&&modifiedInDevice";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.BOOLEAN;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_Boolean;
                 objObjectNode.blnDefault = false;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&DiagnosisStatus";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_UInt;
                 objObjectNode.intDataLength = 32;
                 objObjectNode.intDefault = 0;
-                objObjectNode.enmFormatId = DevVariables.FormatId.DECIMAL;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_Dec;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
                 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&DiagnosisDescription";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objObjectNode.intDataLength = 255;
                 objObjectNode.strDefault= String.Empty;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&DatasetStatus";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_UInt;
                 objObjectNode.intDataLength = 16;
                 objObjectNode.intDefault = 0;
-                objObjectNode.enmFormatId = DevVariables.FormatId.DECIMAL;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_Dec;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
                 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&DataModified";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_UInt;
                 objObjectNode.intDataLength = 16;
                 objObjectNode.intDefault = 0;
-                objObjectNode.enmFormatId = DevVariables.FormatId.DECIMAL;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_Dec;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&DataInvalid";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_UInt;
                 objObjectNode.intDataLength = 16;
                 objObjectNode.intDefault = 0;
-                objObjectNode.enmFormatId = DevVariables.FormatId.DECIMAL;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_Dec;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&DataInsecure";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_UInt;
                 objObjectNode.intDataLength = 16;
                 objObjectNode.intDefault = 0;
-                objObjectNode.enmFormatId = DevVariables.FormatId.DECIMAL;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_Dec;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
                 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&UploadDownloadStarted";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.BOOLEAN;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_Boolean;
                 objObjectNode.blnDefault = false;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&DTMResourceNameSpace";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objObjectNode.intDataLength = 255;
                 objObjectNode.strDefault=String.Empty;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
                 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&BMCP_DATA";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objObjectNode.intDataLength = 255;
                 objObjectNode.strDefault=String.Empty;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&BMCP_CRC_DATA";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_UInt;
                 objObjectNode.intDataLength = 32;
                 objObjectNode.intDefault = 0;
-                objObjectNode.enmFormatId = DevVariables.FormatId.DECIMAL;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_Dec;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&PBHWIProtocolVariant";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objObjectNode.intDataLength = 255;
                 objObjectNode.strDefault=String.Empty;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
                 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&PBHWIIdTypeID";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_UInt;
                 objObjectNode.intDataLength = 32;
                 objObjectNode.intDefault = 0;
-                objObjectNode.enmFormatId = DevVariables.FormatId.DECIMAL;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_Dec;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
                 
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&PBHWIManufacturerExtn";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objObjectNode.intDataLength = 255;
                 objObjectNode.strDefault=String.Empty;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&PBHWICommunicationError";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objObjectNode.intDataLength = 255;
                 objObjectNode.strDefault=String.Empty;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&PBHWISwRevisionPA";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objObjectNode.intDataLength = 255;
                 objObjectNode.strDefault=String.Empty;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&PBHWIHwRevisionPA";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objObjectNode.intDataLength = 255;
                 objObjectNode.strDefault=String.Empty;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
                 
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&PBHWIProfileRev";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_UInt;
                 objObjectNode.intDataLength = 32;
                 objObjectNode.intDefault = 0;
-                objObjectNode.enmFormatId = DevVariables.FormatId.DECIMAL;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_Dec;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
                 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&PBHWIDeviceManID";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_UInt;
                 objObjectNode.intDataLength = 32;
                 objObjectNode.intDefault = 0;
-                objObjectNode.enmFormatId = DevVariables.FormatId.DECIMAL;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_Dec;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&PBHWIDeviceID";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objObjectNode.intDataLength = 255;
                 objObjectNode.strDefault=String.Empty;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&PBHWIProfileType";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_UInt;
                 objObjectNode.intDataLength = 32;
                 objObjectNode.intDefault = 0;
-                objObjectNode.enmFormatId = DevVariables.FormatId.DECIMAL;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_Dec;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&PBHWIIdSerial";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objObjectNode.intDataLength = 255;
                 objObjectNode.strDefault=String.Empty;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&PBHWIIdTag";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objObjectNode.intDataLength = 255;
                 objObjectNode.strDefault=String.Empty;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&WriteProtectionStatus";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objObjectNode.intDataLength = 255;
                 objObjectNode.strDefault=String.Empty;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&NavigationNodeSelected";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objObjectNode.intDataLength = 255;
                 objObjectNode.strDefault=String.Empty;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&InvalidModifiedStateNode";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objObjectNode.intDataLength = 255;
                 objObjectNode.strDefault=String.Empty;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&&&private&&ValidModifiedStateNode";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objObjectNode.intDataLength = 255;
                 objObjectNode.strDefault=String.Empty;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&ValidNotmodifiedStateNode";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objObjectNode.intDataLength = 255;
                 objObjectNode.strDefault=String.Empty;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private_PB&&ChannelName";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objObjectNode.intDataLength = 255;
                 objObjectNode.strDefault=String.Empty;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private_PB&&StatusChannel";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.BOOLEAN;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_Boolean;
                 objObjectNode.blnDefault = true;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private_PB&&ProtectedByChannelAssignment";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.BOOLEAN;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_Boolean;
                 objObjectNode.blnDefault = false;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private_PB&&CHANNEL_RangeUpper";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objObjectNode.intDataLength = 255;
                 objObjectNode.strDefault=String.Empty;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private_PB&&CHANNEL_RangeLower";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objObjectNode.intDataLength = 255;
                 objObjectNode.strDefault=String.Empty;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private_PB&&CHANNEL_RangeUnit";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objObjectNode.intDataLength = 255;
                 objObjectNode.strDefault=String.Empty;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private_PB&&DPAddress_BitPosition";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_UInt;
                 objObjectNode.intDataLength = 32;
                 objObjectNode.intDefault = 0;
-                objObjectNode.enmFormatId = DevVariables.FormatId.DECIMAL;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_Dec;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
    
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private_PB&&DPAddress_BitLength";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_UInt;
                 objObjectNode.intDataLength = 32;
                 objObjectNode.intDefault = 0;
-                objObjectNode.enmFormatId = DevVariables.FormatId.DECIMAL;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_Dec;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&PreparetoReleaseComm";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.BOOLEAN;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_Boolean;
                 objObjectNode.blnDefault = false;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&PreparetoRelease";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.BOOLEAN;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_Boolean;
                 objObjectNode.blnDefault = false;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&TrendLogPath";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objObjectNode.intDataLength = 255;
                 objObjectNode.strDefault=String.Empty;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&TrendInstanceTime";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objObjectNode.intDataLength = 255;
                 objObjectNode.strDefault=String.Empty;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&TrendAutoLogEnabled";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objObjectNode.intDataLength = 255;
                 objObjectNode.strDefault=String.Empty;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&CommErrorCause";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objObjectNode.intDataLength = 255;
                 objObjectNode.strDefault=String.Empty;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&GSDFile";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objObjectNode.intDataLength = 255;
                 objObjectNode.strDefault=String.Empty;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&ImportActive";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.BOOLEAN;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_Boolean;
                 objObjectNode.blnDefault = false;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&SaveToDatabaseActive";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.BOOLEAN;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_Boolean;
                 objObjectNode.blnDefault = false;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&ParametersModified";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.BOOLEAN;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_Boolean;
                 objObjectNode.blnDefault = false;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&UseDefaultSettings";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.BOOLEAN;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_Boolean;
                 objObjectNode.blnDefault = true;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS
-                    |DevVariables.Flags.PRIVTASYNC;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write
+                    |Flags.Flags_PrivateAsync;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&EasySetup_UploadInvokeID";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objObjectNode.intDataLength = 36;
                 objObjectNode.strDefault=String.Empty;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&EasySetup_DownloadInvokeID";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objObjectNode.intDataLength = 36;
                 objObjectNode.strDefault=String.Empty;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
                 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&EasySetup_SeqCompletedInvokeID";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objObjectNode.intDataLength = 36;
                 objObjectNode.strDefault=String.Empty;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&EasySetup_SeqCompletedResult";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.BOOLEAN;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_Boolean;
                 objObjectNode.blnDefault = true;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
                 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&GUItoLoad";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objObjectNode.intDataLength = 39;
                 objObjectNode.strDefault=String.Empty;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&PROFIBUSStatusEncoding";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.BOOLEAN;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_Boolean;
                 objObjectNode.blnDefault = false;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&PROFIBUSCondensedStatus";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.BOOLEAN;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_Boolean;
                 objObjectNode.blnDefault = false;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&PROFIBUSExpandedStatus";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.BOOLEAN;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_Boolean;
                 objObjectNode.blnDefault = false;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&CommunicationActive";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.BOOLEAN;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_Boolean;
                 objObjectNode.blnDefault = false;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&PAModulesDefault";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objObjectNode.intDataLength = 255;
                 objObjectNode.strDefault=String.Empty;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&PAModulesSelected";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.ASCII;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                 objObjectNode.intDataLength = 255;
                 objObjectNode.strDefault=String.Empty;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&PAModulesAreMutuallyExclusive";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.BOOLEAN;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_Boolean;
                 objObjectNode.blnDefault = false;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&PAModulesAllMustbeSelected";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.BOOLEAN;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_Boolean;
                 objObjectNode.blnDefault = false;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&NoofPAModulestobeSelected";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.SIGNED;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_Int;
                 objObjectNode.intDataLength = 16;
                 // The default is -1, which is why the type is SIGNED.
                 objObjectNode.intDefault = -1;
-                objObjectNode.enmFormatId = DevVariables.FormatId.DECIMAL;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_Dec;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
                 
                 objObjectNode =  new ObjectNode();
                 objObjectNode.strIdentifier="&&private&&NoValidDataset";
-                objObjectNode.enmDataTypeId = DevVariables.DataTypeId.BOOLEAN;
+                objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_Boolean;
                 objObjectNode.blnDefault = true;
-                objObjectNode.enmFormatId = DevVariables.FormatId.ASCII;
-                objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                objObjectNode.enmFormatId = FormatId.FormatID_String;
+                objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                 objSVDObjectsData.Add(objObjectNode);
                 objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
 
@@ -1178,11 +1178,11 @@ namespace DRAVEVIO.DTM500.Library
                     // One visibility variable per menu entry, named after the menu's identifier.
                     // Two menus with the same identifier make the dictionary Add throw.
                     objObjectNode.strIdentifier = "&&Menu_State&&" + objMenuItemsData[i].strIdentifier;
-                    objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                    objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_UInt;
                     objObjectNode.intDataLength = 4;
                     objObjectNode.intDefault = 0;
-                    objObjectNode.enmFormatId = DevVariables.FormatId.INTEGER;
-                    objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                    objObjectNode.enmFormatId = FormatId.FormatID_Dec;
+                    objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                     objSVDObjectsData.Add(objObjectNode);
                     objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
                 }
@@ -1198,11 +1198,11 @@ namespace DRAVEVIO.DTM500.Library
                 {
                     // Every enumerated variable gets a companion limit string. This includes the
                     // private ones and those whose enumeration was reduced above.
-                    if(objSVDObjectsData[i].enmFormatId == DevVariables.FormatId.ENUMERATED)
+                    if(objSVDObjectsData[i].enmFormatId == FormatId.FormatID_Enum)
                     {
                         objObjectNode  = new ObjectNode();
                         objObjectNode.strIdentifier = "&&ObjectLimit&&" + objSVDObjectsData[i].strIdentifier;
-                        objObjectNode.enmDataTypeId = DevVariables.DataTypeId.CHARACTERSTRING;
+                        objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                         intCount3 = objEnumerationData.Count;
                         for(intCount1=0;intCount1<intCount3;intCount1++)
                         {
@@ -1220,12 +1220,12 @@ namespace DRAVEVIO.DTM500.Library
                             strValue.Append(Char.ConvertFromUtf32(0xFF));
                         }
                         objObjectNode.bytArrDefaultByteList = new ASCIIEncoding().GetBytes(strValue.ToString());
-                        objObjectNode.enmFormatId = DevVariables.FormatId.HEXADECIMAL;
-                        objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                        objObjectNode.enmFormatId = FormatId.FormatID_Hex;
+                        objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                         // A variable marked PRIVTASYNC passes that flag on to its companion limit
                         // variable.
-                        if(((int)objSVDObjectsData[i].enmFlags & (int)DevVariables.Flags.PRIVTASYNC) > 0)
-                            objObjectNode.enmFlags |= DevVariables.Flags.PRIVTASYNC;
+                        if(((int)objSVDObjectsData[i].enmFlags & (int)Flags.Flags_PrivateAsync) > 0)
+                            objObjectNode.enmFlags |= Flags.Flags_PrivateAsync;
                         objSVDObjectsData.Add(objObjectNode);
                         objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
                     }
@@ -1239,7 +1239,7 @@ namespace DRAVEVIO.DTM500.Library
                     // Each min/max-limited variable gets a current-min and a current-max variable
                     // with the same data type and length. Their defaults are the variable's own
                     // limits.
-                    if(objSVDObjectsData[i].enmLimit == DevVariables.Limit.MINMAXLIMIT)
+                    if(objSVDObjectsData[i].enmLimit == Limit.Limit_MinMax)
                     {
                         objObjectNode  = new ObjectNode();
                         objObjectNode.strIdentifier = "&&CurrentLimitMin&&" + objSVDObjectsData[i].strIdentifier;
@@ -1247,19 +1247,19 @@ namespace DRAVEVIO.DTM500.Library
                         objObjectNode.intDataLength = objSVDObjectsData[i].intDataLength;
                         // INTEGER and HEXADECIMAL formats are kept. Every other format is shown as
                         // DECIMAL.
-                        if(objSVDObjectsData[i].enmFormatId == DevVariables.FormatId.INTEGER || objSVDObjectsData[i].enmFormatId == DevVariables.FormatId.HEXADECIMAL)
+                        if(objSVDObjectsData[i].enmFormatId == FormatId.FormatID_Dec || objSVDObjectsData[i].enmFormatId == FormatId.FormatID_Hex)
                             objObjectNode.enmFormatId = objSVDObjectsData[i].enmFormatId;
                         else
-                            objObjectNode.enmFormatId = DevVariables.FormatId.DECIMAL;
+                            objObjectNode.enmFormatId = FormatId.FormatID_Dec;
                         // Float and double limits are held in the double fields. Every other type
                         // uses the integer fields.
-                        if(objSVDObjectsData[i].enmDataTypeId == DevVariables.DataTypeId.FLOAT || objSVDObjectsData[i].enmDataTypeId == DevVariables.DataTypeId.DOUBLE)
+                        if(objSVDObjectsData[i].enmDataTypeId == DataTypeId.DataTypeID_Float || objSVDObjectsData[i].enmDataTypeId == DataTypeId.DataTypeId_Double)
                             objObjectNode.dblDefault = objSVDObjectsData[i].dblMinLimit;
                         else
                             objObjectNode.intDefault = objSVDObjectsData[i].intMinLimit;
-                        objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
-                        if(((int)objSVDObjectsData[i].enmFlags & (int)DevVariables.Flags.PRIVTASYNC) > 0)
-                            objObjectNode.enmFlags |= DevVariables.Flags.PRIVTASYNC;
+                        objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
+                        if(((int)objSVDObjectsData[i].enmFlags & (int)Flags.Flags_PrivateAsync) > 0)
+                            objObjectNode.enmFlags |= Flags.Flags_PrivateAsync;
                         objSVDObjectsData.Add(objObjectNode);
                         objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
                         
@@ -1267,18 +1267,18 @@ namespace DRAVEVIO.DTM500.Library
                         objObjectNode.strIdentifier = "&&CurrentLimitMax&&" + objSVDObjectsData[i].strIdentifier;
                         objObjectNode.enmDataTypeId = objSVDObjectsData[i].enmDataTypeId;
                         objObjectNode.intDataLength = objSVDObjectsData[i].intDataLength;
-                        if(objSVDObjectsData[i].enmFormatId == DevVariables.FormatId.INTEGER || objSVDObjectsData[i].enmFormatId == DevVariables.FormatId.HEXADECIMAL)
+                        if(objSVDObjectsData[i].enmFormatId == FormatId.FormatID_Dec || objSVDObjectsData[i].enmFormatId == FormatId.FormatID_Hex)
                             objObjectNode.enmFormatId = objSVDObjectsData[i].enmFormatId;
                         else
-                            objObjectNode.enmFormatId = DevVariables.FormatId.DECIMAL;
-                        if(objSVDObjectsData[i].enmDataTypeId == DevVariables.DataTypeId.FLOAT || objSVDObjectsData[i].enmDataTypeId == DevVariables.DataTypeId.DOUBLE)
+                            objObjectNode.enmFormatId = FormatId.FormatID_Dec;
+                        if(objSVDObjectsData[i].enmDataTypeId == DataTypeId.DataTypeID_Float || objSVDObjectsData[i].enmDataTypeId == DataTypeId.DataTypeId_Double)
                             objObjectNode.dblDefault = objSVDObjectsData[i].dblMaxLimit;
                         else
                             objObjectNode.intDefault = objSVDObjectsData[i].intMaxLimit;
                         // The max variable follows the same flag rule as the min variable.
-                        objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
-                        if(((int)objSVDObjectsData[i].enmFlags & (int)DevVariables.Flags.PRIVTASYNC) > 0)
-                            objObjectNode.enmFlags |= DevVariables.Flags.PRIVTASYNC;
+                        objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
+                        if(((int)objSVDObjectsData[i].enmFlags & (int)Flags.Flags_PrivateAsync) > 0)
+                            objObjectNode.enmFlags |= Flags.Flags_PrivateAsync;
                         objSVDObjectsData.Add(objObjectNode);
                         objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count-1+8000);
                     }
@@ -1295,11 +1295,11 @@ namespace DRAVEVIO.DTM500.Library
                 {
                     objObjectNode  = new ObjectNode();
                     objObjectNode.strIdentifier = "&&Record_State&&" + objRecordsNodeData[i].strIdentifier;
-                    objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                    objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_UInt;
                     objObjectNode.intDataLength = 16;
                     objObjectNode.intDefault = 0;
-                    objObjectNode.enmFormatId = DevVariables.FormatId.HEXADECIMAL;
-                    objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS;
+                    objObjectNode.enmFormatId = FormatId.FormatID_Hex;
+                    objObjectNode.enmFlags = Flags.Flags_Read;
                     try
                     {
                         // The handle is registered before the object is added. Count+8000 is the
@@ -1312,7 +1312,7 @@ namespace DRAVEVIO.DTM500.Library
                     catch(ArgumentException ex)
                     {
                         // If already exists log the warning Message...
-                        Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName,Severity.DTG_SEVERITY_ERROR,"Duplicate Private applet item -> "+objObjectNode.strIdentifier+"\n"+ex.Message+"\n"+ex.Source);
+                        Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName,Severity.Error,"Duplicate Private applet item -> "+objObjectNode.strIdentifier+"\n"+ex.Message+"\n"+ex.Source);
                     }
                 }
 
@@ -1326,13 +1326,13 @@ namespace DRAVEVIO.DTM500.Library
                 {
                     objObjectNode  = new ObjectNode();
                     objObjectNode.strIdentifier = "&&Record_Response&&" + objRecordsNodeData[i].strIdentifier;
-                    objObjectNode.enmDataTypeId = DevVariables.DataTypeId.CHARACTERSTRING;
+                    objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_String;
                     // The length is 256, one more than the 255-byte default buffer.
                     objObjectNode.intDataLength = 255+1;
                     objObjectNode.bytArrDefaultByteList = temparr;
 
-                    objObjectNode.enmFormatId = DevVariables.FormatId.HEXADECIMAL;
-                    objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS;
+                    objObjectNode.enmFormatId = FormatId.FormatID_Hex;
+                    objObjectNode.enmFlags = Flags.Flags_Read;
                     try
                     {
                         // Same ordering as the record state: the handle goes first, so a duplicate
@@ -1343,7 +1343,7 @@ namespace DRAVEVIO.DTM500.Library
                     catch(ArgumentException ex)
                     {
                         // If already exists log the warning Message...
-                        Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName,Severity.DTG_SEVERITY_ERROR,"Duplicate Private applet item -> "+objObjectNode.strIdentifier+"\n"+ex.Message+"\n"+ex.Source);
+                        Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName,Severity.Error,"Duplicate Private applet item -> "+objObjectNode.strIdentifier+"\n"+ex.Message+"\n"+ex.Source);
                     }
                 }
 
@@ -1355,11 +1355,11 @@ namespace DRAVEVIO.DTM500.Library
                     // variables.
                     objObjectNode  = new ObjectNode();
                     objObjectNode.strIdentifier = "&&Record_Response_Control&&" + objRecordsNodeData[i].strIdentifier;
-                    objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                    objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_UInt;
                     objObjectNode.intDataLength = 16;
                     objObjectNode.intDefault = 0;
-                    objObjectNode.enmFormatId = DevVariables.FormatId.HEXADECIMAL;
-                    objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                    objObjectNode.enmFormatId = FormatId.FormatID_Hex;
+                    objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                     try
                     {
                         objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count+8000);
@@ -1368,7 +1368,7 @@ namespace DRAVEVIO.DTM500.Library
                     catch(ArgumentException ex)
                     {
                         // If already exists log the warning Message...
-                        Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName,Severity.DTG_SEVERITY_ERROR,"Duplicate Private applet item -> "+objObjectNode.strIdentifier+"\n"+ex.Message+"\n"+ex.Source);
+                        Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName,Severity.Error,"Duplicate Private applet item -> "+objObjectNode.strIdentifier+"\n"+ex.Message+"\n"+ex.Source);
                     }
                 }
 
@@ -1384,11 +1384,11 @@ namespace DRAVEVIO.DTM500.Library
                 {
                     objObjectNode  = new ObjectNode();
                     objObjectNode.strIdentifier = "&&Sequence_State&&" + objSequencesNodeData[i].strIdentifier;
-                    objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                    objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_UInt;
                     objObjectNode.intDataLength = 16;
                     objObjectNode.intDefault = 0;
-                    objObjectNode.enmFormatId = DevVariables.FormatId.HEXADECIMAL;
-                    objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS;
+                    objObjectNode.enmFormatId = FormatId.FormatID_Hex;
+                    objObjectNode.enmFlags = Flags.Flags_Read;
                     try
                     {
                         objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count+8000);
@@ -1398,7 +1398,7 @@ namespace DRAVEVIO.DTM500.Library
                     catch(ArgumentException ex)
                     {
                         // If already exists log the warning Message...
-                        Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName,Severity.DTG_SEVERITY_ERROR, "Duplicate Private applet item -> " + objObjectNode.strIdentifier + "\n" + ex.Message + "\n" + ex.Source);
+                        Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName,Severity.Error, "Duplicate Private applet item -> " + objObjectNode.strIdentifier + "\n" + ex.Message + "\n" + ex.Source);
                     }
                 }
 
@@ -1407,11 +1407,11 @@ namespace DRAVEVIO.DTM500.Library
                 {
                     objObjectNode  = new ObjectNode();
                     objObjectNode.strIdentifier = "&&Sequence_Control&&" + objSequencesNodeData[i].strIdentifier;
-                    objObjectNode.enmDataTypeId = DevVariables.DataTypeId.UNSIGNED;
+                    objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_UInt;
                     objObjectNode.intDataLength = 16;
                     objObjectNode.intDefault = 0;
-                    objObjectNode.enmFormatId = DevVariables.FormatId.HEXADECIMAL;
-                    objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS|DevVariables.Flags.WRITE_ACCESS;
+                    objObjectNode.enmFormatId = FormatId.FormatID_Hex;
+                    objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                     try
                     {
                         objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count+8000);
@@ -1420,7 +1420,7 @@ namespace DRAVEVIO.DTM500.Library
                     catch(ArgumentException ex)
                     {
                         // If already exists log the warning Message...
-                        Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName,Severity.DTG_SEVERITY_ERROR,"Duplicate Private applet item -> "+objObjectNode.strIdentifier+"\n"+ex.Message+"\n"+ex.Source);
+                        Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName,Severity.Error,"Duplicate Private applet item -> "+objObjectNode.strIdentifier+"\n"+ex.Message+"\n"+ex.Source);
                     }
                 }
 
@@ -1430,11 +1430,11 @@ namespace DRAVEVIO.DTM500.Library
                     objObjectNode  = new ObjectNode();
                     objObjectNode.strIdentifier = "&&Sequence_Progress&&" + objSequencesNodeData[i].strIdentifier;
                     // SIGNED, unlike the other sequence variables.
-                    objObjectNode.enmDataTypeId = DevVariables.DataTypeId.SIGNED;
+                    objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_Int;
                     objObjectNode.intDataLength = 16;
                     objObjectNode.intDefault = 0;
-                    objObjectNode.enmFormatId = DevVariables.FormatId.DECIMAL;
-                    objObjectNode.enmFlags = DevVariables.Flags.READ_ACCESS;
+                    objObjectNode.enmFormatId = FormatId.FormatID_Dec;
+                    objObjectNode.enmFlags = Flags.Flags_Read;
                     try
                     {
                         objDictHandleNameColl.Add("OBJECT_" + objObjectNode.strIdentifier,objSVDObjectsData.Count+8000);
@@ -1443,7 +1443,7 @@ namespace DRAVEVIO.DTM500.Library
                     catch(ArgumentException ex)
                     {
                         // If already exists log the warning Message...
-                        Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName,Severity.DTG_SEVERITY_ERROR,"Duplicate Private applet item -> "+objObjectNode.strIdentifier+"\n"+ex.Message+"\n"+ex.Source);
+                        Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName,Severity.Error,"Duplicate Private applet item -> "+objObjectNode.strIdentifier+"\n"+ex.Message+"\n"+ex.Source);
                     }
                 }
                 #endregion Sequence Dependents
@@ -1456,17 +1456,17 @@ namespace DRAVEVIO.DTM500.Library
             {
                 // Logged as fatal, and the method reports failure. Objects and handles added
                 // before the error stay in place.
-                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName,Severity.DTG_SEVERITY_FATAL,ex.Message + "\n" + ex.Source);
+                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName,Severity.Critical,ex.Message + "\n" + ex.Source);
                 return false;
             }
             catch(IndexOutOfRangeException ex)
             {
-                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName,Severity.DTG_SEVERITY_FATAL,ex.Message + "\n" + ex.Source);
+                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName,Severity.Critical,ex.Message + "\n" + ex.Source);
                 return false;
             }
             catch(InvalidCastException ex)
             {
-                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName,Severity.DTG_SEVERITY_FATAL,ex.Message + "\n" + ex.Source);
+                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName,Severity.Critical,ex.Message + "\n" + ex.Source);
                 return false;
             }
 

@@ -484,7 +484,7 @@ namespace DRAVEVIO.DTM500.Library
             dtgtxtMinRange1.RegisterStatusText = false;
             dtgtxtMinRange1.RegisterStatusUnit = false;
             dtgtxtMinRange1.ScrollBars = System.Windows.Forms.ScrollBars.None;
-            dtgtxtMinRange1.SetIcon = ParameterIcon.NoIcon;
+            dtgtxtMinRange1.SetIcon = ParameterIcon.None;
             dtgtxtMinRange1.SetPrecision = 0;
             dtgtxtMinRange1.ShowIcon = false;
             dtgtxtMinRange1.Size = new System.Drawing.Size(69, 20);
@@ -539,7 +539,7 @@ namespace DRAVEVIO.DTM500.Library
             dtgtxtMaxRange1.RegisterStatusText = false;
             dtgtxtMaxRange1.RegisterStatusUnit = false;
             dtgtxtMaxRange1.ScrollBars = System.Windows.Forms.ScrollBars.None;
-            dtgtxtMaxRange1.SetIcon = ParameterIcon.NoIcon;
+            dtgtxtMaxRange1.SetIcon = ParameterIcon.None;
             dtgtxtMaxRange1.SetPrecision = 0;
             dtgtxtMaxRange1.ShowIcon = false;
             dtgtxtMaxRange1.Size = new System.Drawing.Size(70, 20);
@@ -594,7 +594,7 @@ namespace DRAVEVIO.DTM500.Library
             dtgtxtValue1.RegisterStatusText = false;
             dtgtxtValue1.RegisterStatusUnit = false;
             dtgtxtValue1.ScrollBars = System.Windows.Forms.ScrollBars.None;
-            dtgtxtValue1.SetIcon = ParameterIcon.NoIcon;
+            dtgtxtValue1.SetIcon = ParameterIcon.None;
             dtgtxtValue1.SetPrecision = 0;
             dtgtxtValue1.ShowIcon = true;
             dtgtxtValue1.Size = new System.Drawing.Size(38580, 20);
@@ -649,7 +649,7 @@ namespace DRAVEVIO.DTM500.Library
             dtgtxtMaxRange5.RegisterStatusText = false;
             dtgtxtMaxRange5.RegisterStatusUnit = false;
             dtgtxtMaxRange5.ScrollBars = System.Windows.Forms.ScrollBars.None;
-            dtgtxtMaxRange5.SetIcon = ParameterIcon.NoIcon;
+            dtgtxtMaxRange5.SetIcon = ParameterIcon.None;
             dtgtxtMaxRange5.SetPrecision = 0;
             dtgtxtMaxRange5.ShowIcon = false;
             dtgtxtMaxRange5.Size = new System.Drawing.Size(69, 20);
@@ -704,7 +704,7 @@ namespace DRAVEVIO.DTM500.Library
             dtgtxtMaxRange4.RegisterStatusText = false;
             dtgtxtMaxRange4.RegisterStatusUnit = false;
             dtgtxtMaxRange4.ScrollBars = System.Windows.Forms.ScrollBars.None;
-            dtgtxtMaxRange4.SetIcon = ParameterIcon.NoIcon;
+            dtgtxtMaxRange4.SetIcon = ParameterIcon.None;
             dtgtxtMaxRange4.SetPrecision = 0;
             dtgtxtMaxRange4.ShowIcon = false;
             dtgtxtMaxRange4.Size = new System.Drawing.Size(69, 20);
@@ -759,7 +759,7 @@ namespace DRAVEVIO.DTM500.Library
             dtgtxtMaxRange3.RegisterStatusText = false;
             dtgtxtMaxRange3.RegisterStatusUnit = false;
             dtgtxtMaxRange3.ScrollBars = System.Windows.Forms.ScrollBars.None;
-            dtgtxtMaxRange3.SetIcon = ParameterIcon.NoIcon;
+            dtgtxtMaxRange3.SetIcon = ParameterIcon.None;
             dtgtxtMaxRange3.SetPrecision = 0;
             dtgtxtMaxRange3.ShowIcon = false;
             dtgtxtMaxRange3.Size = new System.Drawing.Size(69, 20);
@@ -814,7 +814,7 @@ namespace DRAVEVIO.DTM500.Library
             dtgtxtMaxRange2.RegisterStatusText = false;
             dtgtxtMaxRange2.RegisterStatusUnit = false;
             dtgtxtMaxRange2.ScrollBars = System.Windows.Forms.ScrollBars.None;
-            dtgtxtMaxRange2.SetIcon = ParameterIcon.NoIcon;
+            dtgtxtMaxRange2.SetIcon = ParameterIcon.None;
             dtgtxtMaxRange2.SetPrecision = 0;
             dtgtxtMaxRange2.ShowIcon = false;
             dtgtxtMaxRange2.Size = new System.Drawing.Size(69, 20);
@@ -869,7 +869,7 @@ namespace DRAVEVIO.DTM500.Library
             dtgtxtMinRange5.RegisterStatusText = false;
             dtgtxtMinRange5.RegisterStatusUnit = false;
             dtgtxtMinRange5.ScrollBars = System.Windows.Forms.ScrollBars.None;
-            dtgtxtMinRange5.SetIcon = ParameterIcon.NoIcon;
+            dtgtxtMinRange5.SetIcon = ParameterIcon.None;
             dtgtxtMinRange5.SetPrecision = 0;
             dtgtxtMinRange5.ShowIcon = false;
             dtgtxtMinRange5.Size = new System.Drawing.Size(69, 20);
@@ -924,7 +924,7 @@ namespace DRAVEVIO.DTM500.Library
             dtgtxtMinRange4.RegisterStatusText = false;
             dtgtxtMinRange4.RegisterStatusUnit = false;
             dtgtxtMinRange4.ScrollBars = System.Windows.Forms.ScrollBars.None;
-            dtgtxtMinRange4.SetIcon = ParameterIcon.NoIcon;
+            dtgtxtMinRange4.SetIcon = ParameterIcon.None;
             dtgtxtMinRange4.SetPrecision = 0;
             dtgtxtMinRange4.ShowIcon = false;
             dtgtxtMinRange4.Size = new System.Drawing.Size(69, 20);
@@ -979,7 +979,7 @@ namespace DRAVEVIO.DTM500.Library
             dtgtxtMinRange3.RegisterStatusText = false;
             dtgtxtMinRange3.RegisterStatusUnit = false;
             dtgtxtMinRange3.ScrollBars = System.Windows.Forms.ScrollBars.None;
-            dtgtxtMinRange3.SetIcon = ParameterIcon.NoIcon;
+            dtgtxtMinRange3.SetIcon = ParameterIcon.None;
             dtgtxtMinRange3.SetPrecision = 0;
             dtgtxtMinRange3.ShowIcon = false;
             dtgtxtMinRange3.Size = new System.Drawing.Size(69, 20);
@@ -1034,7 +1034,7 @@ namespace DRAVEVIO.DTM500.Library
             dtgtxtMinRange2.RegisterStatusText = false;
             dtgtxtMinRange2.RegisterStatusUnit = false;
             dtgtxtMinRange2.ScrollBars = System.Windows.Forms.ScrollBars.None;
-            dtgtxtMinRange2.SetIcon = ParameterIcon.NoIcon;
+            dtgtxtMinRange2.SetIcon = ParameterIcon.None;
             dtgtxtMinRange2.SetPrecision = 0;
             dtgtxtMinRange2.ShowIcon = false;
             dtgtxtMinRange2.Size = new System.Drawing.Size(69, 20);
@@ -1089,7 +1089,7 @@ namespace DRAVEVIO.DTM500.Library
             dtgtxtValue5.RegisterStatusText = false;
             dtgtxtValue5.RegisterStatusUnit = false;
             dtgtxtValue5.ScrollBars = System.Windows.Forms.ScrollBars.None;
-            dtgtxtValue5.SetIcon = ParameterIcon.NoIcon;
+            dtgtxtValue5.SetIcon = ParameterIcon.None;
             dtgtxtValue5.SetPrecision = 0;
             dtgtxtValue5.ShowIcon = true;
             dtgtxtValue5.Size = new System.Drawing.Size(38580, 20);
@@ -1144,7 +1144,7 @@ namespace DRAVEVIO.DTM500.Library
             dtgtxtValue4.RegisterStatusText = false;
             dtgtxtValue4.RegisterStatusUnit = false;
             dtgtxtValue4.ScrollBars = System.Windows.Forms.ScrollBars.None;
-            dtgtxtValue4.SetIcon = ParameterIcon.NoIcon;
+            dtgtxtValue4.SetIcon = ParameterIcon.None;
             dtgtxtValue4.SetPrecision = 0;
             dtgtxtValue4.ShowIcon = true;
             dtgtxtValue4.Size = new System.Drawing.Size(38580, 20);
@@ -1199,7 +1199,7 @@ namespace DRAVEVIO.DTM500.Library
             dtgtxtValue3.RegisterStatusText = false;
             dtgtxtValue3.RegisterStatusUnit = false;
             dtgtxtValue3.ScrollBars = System.Windows.Forms.ScrollBars.None;
-            dtgtxtValue3.SetIcon = ParameterIcon.NoIcon;
+            dtgtxtValue3.SetIcon = ParameterIcon.None;
             dtgtxtValue3.SetPrecision = 0;
             dtgtxtValue3.ShowIcon = true;
             dtgtxtValue3.Size = new System.Drawing.Size(38580, 20);
@@ -1254,7 +1254,7 @@ namespace DRAVEVIO.DTM500.Library
             dtgtxtValue2.RegisterStatusText = false;
             dtgtxtValue2.RegisterStatusUnit = false;
             dtgtxtValue2.ScrollBars = System.Windows.Forms.ScrollBars.None;
-            dtgtxtValue2.SetIcon = ParameterIcon.NoIcon;
+            dtgtxtValue2.SetIcon = ParameterIcon.None;
             dtgtxtValue2.SetPrecision = 0;
             dtgtxtValue2.ShowIcon = true;
             dtgtxtValue2.Size = new System.Drawing.Size(38580, 20);

@@ -111,11 +111,11 @@ namespace DRAVEVIO.DTM500.Library
 			}
 			catch(InvalidCastException castEx)
 			{
-				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.HIGH,castEx.Message + castEx.StackTrace);
+				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.Error,castEx.Message + castEx.StackTrace);
 			}
 			catch(ArgumentException argEx)
 			{
-				objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.HIGH,argEx.Message + argEx.StackTrace);
+				objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.Error,argEx.Message + argEx.StackTrace);
 			}
 			this.chartControl1.Refresh();
 		}
@@ -202,11 +202,11 @@ namespace DRAVEVIO.DTM500.Library
 			}
 			catch(InvalidCastException castEx)
 			{
-				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.HIGH,castEx.Message + castEx.StackTrace);
+				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.Error,castEx.Message + castEx.StackTrace);
 			}
 			catch(ArgumentException argEx)
 			{
-				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.HIGH,argEx.Message + argEx.StackTrace);
+				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.Error,argEx.Message + argEx.StackTrace);
 			}
 			this.chartControl1.Refresh();
 		}
@@ -293,11 +293,11 @@ namespace DRAVEVIO.DTM500.Library
 			}
 			catch(InvalidCastException castEx)
 			{
-				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.HIGH,castEx.Message + castEx.StackTrace);
+				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.Error,castEx.Message + castEx.StackTrace);
 			}
 			catch(ArgumentException argEx)
 			{
-				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.HIGH,argEx.Message + argEx.StackTrace);
+				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.Error,argEx.Message + argEx.StackTrace);
 			}
 			this.chartControl1.Refresh();
 		}
@@ -382,11 +382,11 @@ namespace DRAVEVIO.DTM500.Library
 			}
 			catch(InvalidCastException castEx)
 			{
-				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.HIGH,castEx.Message + castEx.StackTrace);
+				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.Error,castEx.Message + castEx.StackTrace);
 			}
 			catch(ArgumentException argEx)
 			{
-				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.HIGH,argEx.Message + argEx.StackTrace);
+				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.Error,argEx.Message + argEx.StackTrace);
 			}
 			this.chartControl1.Refresh();
 		}
@@ -450,11 +450,11 @@ namespace DRAVEVIO.DTM500.Library
 			}
 			catch(InvalidCastException castEx)
 			{
-				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.HIGH,castEx.Message + castEx.StackTrace);
+				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.Error,castEx.Message + castEx.StackTrace);
 			}
 			catch(ArgumentException argEx)
 			{
-				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.HIGH,argEx.Message + argEx.StackTrace);
+				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.Error,argEx.Message + argEx.StackTrace);
 			}
 		}
 
@@ -511,11 +511,11 @@ namespace DRAVEVIO.DTM500.Library
 			}
 			catch(InvalidCastException castEx)
 			{
-				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.HIGH,castEx.Message + castEx.StackTrace);
+				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.Error,castEx.Message + castEx.StackTrace);
 			}
 			catch(ArgumentException argEx)
 			{
-				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.HIGH,argEx.Message + argEx.StackTrace);
+				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.Error,argEx.Message + argEx.StackTrace);
 			}
 		}
 
@@ -572,11 +572,11 @@ namespace DRAVEVIO.DTM500.Library
 			}
 			catch(InvalidCastException castEx)
 			{
-				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.HIGH,castEx.Message + castEx.StackTrace);
+				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.Error,castEx.Message + castEx.StackTrace);
 			}
 			catch(ArgumentException argEx)
 			{
-				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.HIGH,argEx.Message + argEx.StackTrace);
+				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.Error,argEx.Message + argEx.StackTrace);
 			}
 		}
 
@@ -633,11 +633,11 @@ namespace DRAVEVIO.DTM500.Library
 			}
 			catch(InvalidCastException castEx)
 			{
-				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.HIGH,castEx.Message + castEx.StackTrace);
+				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.Error,castEx.Message + castEx.StackTrace);
 			}
 			catch(ArgumentException argEx)
 			{
-				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.HIGH,argEx.Message + argEx.StackTrace);
+				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.Error,argEx.Message + argEx.StackTrace);
 			}
 		}
 
@@ -704,11 +704,11 @@ namespace DRAVEVIO.DTM500.Library
 			}
 			catch(InvalidCastException castEx)
 			{
-				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.HIGH,castEx.Message + castEx.StackTrace);
+				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.Error,castEx.Message + castEx.StackTrace);
 			}
 			catch(ArgumentException argEx)
 			{
-				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.HIGH,argEx.Message + argEx.StackTrace);
+				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.Error,argEx.Message + argEx.StackTrace);
 			}
 		}
 
@@ -855,7 +855,7 @@ namespace DRAVEVIO.DTM500.Library
 			}
 			catch(NullReferenceException nullEx)
 			{
-				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.HIGH,nullEx.Message + nullEx.StackTrace);
+				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.Error,nullEx.Message + nullEx.StackTrace);
 			}
 		}
 
@@ -881,19 +881,19 @@ namespace DRAVEVIO.DTM500.Library
 			}
 			catch(DriveNotFoundException driveEx)
 			{
-				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.HIGH,driveEx.Message + driveEx.StackTrace);
+				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.Error,driveEx.Message + driveEx.StackTrace);
 			}
 			catch(System.Drawing.Printing.InvalidPrinterException invalPrtEx)
 			{
-				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.HIGH,invalPrtEx.Message + invalPrtEx.StackTrace);
+				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.Error,invalPrtEx.Message + invalPrtEx.StackTrace);
 			}
 			catch(IOException ioEx)
 			{
-				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.HIGH,ioEx.Message + ioEx.StackTrace);
+				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.Error,ioEx.Message + ioEx.StackTrace);
 			}
 			catch(InvalidOperationException invalOpEx)	
 			{
-				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.HIGH,invalOpEx.Message + invalOpEx.StackTrace);
+				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.Error,invalOpEx.Message + invalOpEx.StackTrace);
 			}
 			finally
 			{

@@ -114,11 +114,11 @@ namespace DRAVEVIO.DTM500.Library
             {
                 // Only invalid-cast and argument errors are caught here, and they are traced with
                 // their stack. Any other exception propagates out of the Leave event.
-                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.ERROR, exInvalidCast.Message + exInvalidCast.StackTrace);
+                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Error, exInvalidCast.Message + exInvalidCast.StackTrace);
             }
             catch (System.ArgumentException exArg)
             {
-                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.ERROR, exArg.Message + exArg.StackTrace);
+                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Error, exArg.Message + exArg.StackTrace);
             }
         }
 
@@ -184,11 +184,11 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (System.InvalidCastException exInvalidCast)
             {
-                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.ERROR, exInvalidCast.Message + exInvalidCast.StackTrace);
+                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Error, exInvalidCast.Message + exInvalidCast.StackTrace);
             }
             catch (System.ArgumentException exArg)
             {
-                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.ERROR, exArg.Message + exArg.StackTrace);
+                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Error, exArg.Message + exArg.StackTrace);
             }
         }
 
@@ -250,11 +250,11 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (System.InvalidCastException exInvalidCast)
             {
-                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.ERROR, exInvalidCast.Message + exInvalidCast.StackTrace);
+                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Error, exInvalidCast.Message + exInvalidCast.StackTrace);
             }
             catch (System.ArgumentException exArg)
             {
-                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.ERROR, exArg.Message + exArg.StackTrace);
+                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Error, exArg.Message + exArg.StackTrace);
             }
         }
 
@@ -316,11 +316,11 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (System.InvalidCastException exInvalidCast)
             {
-                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.ERROR, exInvalidCast.Message + exInvalidCast.StackTrace);
+                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Error, exInvalidCast.Message + exInvalidCast.StackTrace);
             }
             catch (System.ArgumentException exArg)
             {
-                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.ERROR, exArg.Message + exArg.StackTrace);
+                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Error, exArg.Message + exArg.StackTrace);
             }
         }
 
@@ -382,11 +382,11 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (System.InvalidCastException exInvalidCast)
             {
-                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.ERROR, exInvalidCast.Message + exInvalidCast.StackTrace);
+                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Error, exInvalidCast.Message + exInvalidCast.StackTrace);
             }
             catch (System.ArgumentException exArg)
             {
-                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.ERROR, exArg.Message + exArg.StackTrace);
+                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Error, exArg.Message + exArg.StackTrace);
             }
         }
 
@@ -446,11 +446,11 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (System.InvalidCastException exInvalidCast)
             {
-                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.ERROR, exInvalidCast.Message + exInvalidCast.StackTrace);
+                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Error, exInvalidCast.Message + exInvalidCast.StackTrace);
             }
             catch (System.ArgumentException exArg)
             {
-                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.ERROR, exArg.Message + exArg.StackTrace);
+                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Error, exArg.Message + exArg.StackTrace);
             }
         }
 
@@ -510,11 +510,11 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (System.InvalidCastException exInvalidCast)
             {
-                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.ERROR, exInvalidCast.Message + exInvalidCast.StackTrace);
+                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Error, exInvalidCast.Message + exInvalidCast.StackTrace);
             }
             catch (System.ArgumentException exArg)
             {
-                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.ERROR, exArg.Message + exArg.StackTrace);
+                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Error, exArg.Message + exArg.StackTrace);
             }
         }
 
@@ -574,11 +574,11 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (System.InvalidCastException exInvalidCast)
             {
-                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.ERROR, exInvalidCast.Message + exInvalidCast.StackTrace);
+                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Error, exInvalidCast.Message + exInvalidCast.StackTrace);
             }
             catch (System.ArgumentException exArg)
             {
-                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.ERROR, exArg.Message + exArg.StackTrace);
+                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Error, exArg.Message + exArg.StackTrace);
             }
         }
 
@@ -639,11 +639,11 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (System.InvalidCastException exInvalidCast)
             {
-                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.ERROR, exInvalidCast.Message + exInvalidCast.StackTrace);
+                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Error, exInvalidCast.Message + exInvalidCast.StackTrace);
             }
             catch (System.ArgumentException exArg)
             {
-                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.ERROR, exArg.Message + exArg.StackTrace);
+                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Error, exArg.Message + exArg.StackTrace);
             }
         }
 
@@ -703,11 +703,11 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (System.InvalidCastException exInvalidCast)
             {
-                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.ERROR, exInvalidCast.Message + exInvalidCast.StackTrace);
+                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Error, exInvalidCast.Message + exInvalidCast.StackTrace);
             }
             catch (System.ArgumentException exArg)
             {
-                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.ERROR, exArg.Message + exArg.StackTrace);
+                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Error, exArg.Message + exArg.StackTrace);
             }
         }
 

@@ -134,7 +134,7 @@ namespace DRAVEVIO.DTM500.Library
 						// not available, shows "nan" and becomes read-only.
 						if (unregAfterReg)
 						{
-							dtgtxtValue2.SetIcon = DTGDlg.ParameterIcon.iButtonNotAvailable;
+							dtgtxtValue2.SetIcon = ParameterIcon.Invalid;
 							dtgtxtValue2.Text = "nan";
 							dtgtxtValue2.ReadOnly = true;
 						}
@@ -202,7 +202,7 @@ namespace DRAVEVIO.DTM500.Library
 					case 3:
 						if (unregAfterReg)
 						{
-							dtgtxtValue3.SetIcon = DTGDlg.ParameterIcon.iButtonNotAvailable;
+							dtgtxtValue3.SetIcon = ParameterIcon.Invalid;
 							dtgtxtValue3.Text = "nan";
 							dtgtxtValue3.ReadOnly = true;
 						}
@@ -265,7 +265,7 @@ namespace DRAVEVIO.DTM500.Library
 					case 4:
 						if (unregAfterReg)
 						{
-							dtgtxtValue4.SetIcon = DTGDlg.ParameterIcon.iButtonNotAvailable;
+							dtgtxtValue4.SetIcon = ParameterIcon.Invalid;
 							dtgtxtValue4.Text = "nan";
 							dtgtxtValue4.ReadOnly = true;
 						}
@@ -328,7 +328,7 @@ namespace DRAVEVIO.DTM500.Library
 					case 5:
 						if (unregAfterReg)
 						{
-							dtgtxtValue5.SetIcon = DTGDlg.ParameterIcon.iButtonNotAvailable;
+							dtgtxtValue5.SetIcon = ParameterIcon.Invalid;
 							dtgtxtValue5.Text = "nan";
 							dtgtxtValue5.ReadOnly = true;
 						}

@@ -759,11 +759,11 @@ namespace DRAVEVIO.DTM500.Library
                 }
                 catch (InvalidCastException IcEx)
                 {
-                    objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.ERROR, (IcEx.Message + IcEx.StackTrace));
+                    objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Error, (IcEx.Message + IcEx.StackTrace));
                 }
                 catch (ArgumentException ArgEx)
                 {
-                    objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.ERROR, (ArgEx.Message + ArgEx.StackTrace));
+                    objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Error, (ArgEx.Message + ArgEx.StackTrace));
                 }
             }
         }
@@ -802,7 +802,7 @@ namespace DRAVEVIO.DTM500.Library
                 }
                 else
                 {
-                    objDlg.DTGErrorMsg(this.Name, SeverityLevel.CONFIGURATION_ERROR, "Trend Configuration file not found from the following path: \n" + strPath);
+                    objDlg.DTGErrorMsg(this.Name, SeverityLevel.Error, "Trend Configuration file not found from the following path: \n" + strPath);
                     return;
                 }
 
@@ -1099,11 +1099,11 @@ namespace DRAVEVIO.DTM500.Library
             {
                 // A missing required node ends the load at that point. Fields assigned so far keep
                 // their values, and the error is only traced.
-                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.ERROR, (NreEx.Message + NreEx.StackTrace));
+                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Error, (NreEx.Message + NreEx.StackTrace));
             }
             catch (XmlException XmlEx)
             {
-                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.ERROR, (XmlEx.Message + XmlEx.StackTrace));
+                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Error, (XmlEx.Message + XmlEx.StackTrace));
             }
         }
 

@@ -337,13 +337,13 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (InvalidCastException ex)
             {
-                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Low, ex.Message + ex.StackTrace);
+                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Notice, ex.Message + ex.StackTrace);
                 // A caught exception is traced and reported as 2, not as Fail.
                 return 2;
             }
             catch (ArgumentException ex)
             {
-                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Low, ex.Message + ex.StackTrace);
+                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Notice, ex.Message + ex.StackTrace);
                 return 2;
 
             }
@@ -395,12 +395,12 @@ namespace DRAVEVIO.DTM500.Library
                     pictureBox1.Visible = true;
                     switch (sts)
                     {
-                        case enumStatus.Fail:
+                        case enumStatus.FailureOrBad:
                             {
                                 pictureBox1.Image = imlIcons.Images[(int)Icons.Fail];
                                 break;
                             }
-                        case enumStatus.FunCheck:
+                        case enumStatus.FunctionCheck:
                             {
                                 pictureBox1.Image = imlIcons.Images[(int)Icons.FunCheck];
                                 break;
@@ -410,12 +410,12 @@ namespace DRAVEVIO.DTM500.Library
                                 pictureBox1.Image = imlIcons.Images[(int)Icons.Good];
                                 break;
                             }
-                        case enumStatus.Maintenance:
+                        case enumStatus.Maintainance:
                             {
                                 pictureBox1.Image = imlIcons.Images[(int)Icons.Maintenance];
                                 break;
                             }
-                        case enumStatus.OutOfScope:
+                        case enumStatus.OutOfScopeOrUncertain:
                             {
                                 pictureBox1.Image = imlIcons.Images[(int)Icons.OutOfScope];
                                 break;
@@ -439,12 +439,12 @@ namespace DRAVEVIO.DTM500.Library
 
                     switch (sts)
                     {
-                        case enumStatus.Fail:
+                        case enumStatus.FailureOrBad:
                             {
                                 pictureBox2.Image = imlIcons.Images[(int)Icons.Fail];
                                 break;
                             }
-                        case enumStatus.FunCheck:
+                        case enumStatus.FunctionCheck:
                             {
                                 pictureBox2.Image = imlIcons.Images[(int)Icons.FunCheck];
                                 break;
@@ -454,12 +454,12 @@ namespace DRAVEVIO.DTM500.Library
                                 pictureBox2.Image = imlIcons.Images[(int)Icons.Good];
                                 break;
                             }
-                        case enumStatus.Maintenance:
+                        case enumStatus.Maintainance:
                             {
                                 pictureBox2.Image = imlIcons.Images[(int)Icons.Maintenance];
                                 break;
                             }
-                        case enumStatus.OutOfScope:
+                        case enumStatus.OutOfScopeOrUncertain:
                             {
                                 pictureBox2.Image = imlIcons.Images[(int)Icons.OutOfScope];
                                 break;
@@ -482,12 +482,12 @@ namespace DRAVEVIO.DTM500.Library
 
                     switch (sts)
                     {
-                        case enumStatus.Fail:
+                        case enumStatus.FailureOrBad:
                             {
                                 pictureBox3.Image = imlIcons.Images[(int)Icons.Fail];
                                 break;
                             }
-                        case enumStatus.FunCheck:
+                        case enumStatus.FunctionCheck:
                             {
                                 pictureBox3.Image = imlIcons.Images[(int)Icons.FunCheck];
                                 break;
@@ -497,12 +497,12 @@ namespace DRAVEVIO.DTM500.Library
                                 pictureBox3.Image = imlIcons.Images[(int)Icons.Good];
                                 break;
                             }
-                        case enumStatus.Maintenance:
+                        case enumStatus.Maintainance:
                             {
                                 pictureBox3.Image = imlIcons.Images[(int)Icons.Maintenance];
                                 break;
                             }
-                        case enumStatus.OutOfScope:
+                        case enumStatus.OutOfScopeOrUncertain:
                             {
                                 pictureBox3.Image = imlIcons.Images[(int)Icons.OutOfScope];
                                 break;
@@ -525,12 +525,12 @@ namespace DRAVEVIO.DTM500.Library
 
                     switch (sts)
                     {
-                        case enumStatus.Fail:
+                        case enumStatus.FailureOrBad:
                             {
                                 pictureBox4.Image = imlIcons.Images[(int)Icons.Fail];
                                 break;
                             }
-                        case enumStatus.FunCheck:
+                        case enumStatus.FunctionCheck:
                             {
                                 pictureBox4.Image = imlIcons.Images[(int)Icons.FunCheck];
                                 break;
@@ -540,12 +540,12 @@ namespace DRAVEVIO.DTM500.Library
                                 pictureBox4.Image = imlIcons.Images[(int)Icons.Good];
                                 break;
                             }
-                        case enumStatus.Maintenance:
+                        case enumStatus.Maintainance:
                             {
                                 pictureBox4.Image = imlIcons.Images[(int)Icons.Maintenance];
                                 break;
                             }
-                        case enumStatus.OutOfScope:
+                        case enumStatus.OutOfScopeOrUncertain:
                             {
                                 pictureBox4.Image = imlIcons.Images[(int)Icons.OutOfScope];
                                 break;
@@ -569,12 +569,12 @@ namespace DRAVEVIO.DTM500.Library
 
                     switch (sts)
                     {
-                        case enumStatus.Fail:
+                        case enumStatus.FailureOrBad:
                             {
                                 pictureBox5.Image = imlIcons.Images[(int)Icons.Fail];
                                 break;
                             }
-                        case enumStatus.FunCheck:
+                        case enumStatus.FunctionCheck:
                             {
                                 pictureBox5.Image = imlIcons.Images[(int)Icons.FunCheck];
                                 break;
@@ -584,12 +584,12 @@ namespace DRAVEVIO.DTM500.Library
                                 pictureBox5.Image = imlIcons.Images[(int)Icons.Good];
                                 break;
                             }
-                        case enumStatus.Maintenance:
+                        case enumStatus.Maintainance:
                             {
                                 pictureBox5.Image = imlIcons.Images[(int)Icons.Maintenance];
                                 break;
                             }
-                        case enumStatus.OutOfScope:
+                        case enumStatus.OutOfScopeOrUncertain:
                             {
                                 pictureBox5.Image = imlIcons.Images[(int)Icons.OutOfScope];
                                 break;
@@ -621,7 +621,7 @@ namespace DRAVEVIO.DTM500.Library
                 // The literal 4 and 2 are accepted alongside the enum values, so both
                 // FetchStatusType codes and enumStatus values select the fail and out-of-scope
                 // icons.
-                if ((StatusIcon == 4) || (StatusIcon == (int)enumStatus.Fail))
+                if ((StatusIcon == 4) || (StatusIcon == (int)enumStatus.FailureOrBad))
                 {
                     if (CmbIndex == 0)
                     {
@@ -644,7 +644,7 @@ namespace DRAVEVIO.DTM500.Library
                         pictureBox5.Image = imlIcons.Images[(int)Icons.Fail];
                     }
                 }
-                else if ((StatusIcon == 2) || (StatusIcon == (int)enumStatus.OutOfScope))
+                else if ((StatusIcon == 2) || (StatusIcon == (int)enumStatus.OutOfScopeOrUncertain))
                 {
                     if (CmbIndex == 0)
                     {
@@ -690,7 +690,7 @@ namespace DRAVEVIO.DTM500.Library
                         pictureBox5.Image = imlIcons.Images[(int)Icons.Good];
                     }
                 }
-                else if (StatusIcon == (int)enumStatus.FunCheck)
+                else if (StatusIcon == (int)enumStatus.FunctionCheck)
                 {
                     if (CmbIndex == 0)
                     {
@@ -713,7 +713,7 @@ namespace DRAVEVIO.DTM500.Library
                         pictureBox5.Image = imlIcons.Images[(int)Icons.FunCheck];
                     }
                 }
-                else if (StatusIcon == (int)enumStatus.Maintenance)
+                else if (StatusIcon == (int)enumStatus.Maintainance)
                 {
                     if (CmbIndex == 0)
                     {
@@ -995,11 +995,11 @@ namespace DRAVEVIO.DTM500.Library
             {
                 // An exception ends the loop, so the remaining curves are not added. The grid
                 // styling and toolbar setup below still run.
-                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Low, ex.Message + ex.StackTrace);
+                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Notice, ex.Message + ex.StackTrace);
             }
             catch (ArgumentException ex)
             {
-                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Low, ex.Message + ex.StackTrace);
+                objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Notice, ex.Message + ex.StackTrace);
 
             }
 

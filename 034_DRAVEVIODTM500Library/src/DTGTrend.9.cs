@@ -67,15 +67,15 @@ namespace DRAVEVIO.DTM500.Library
 				catch(InvalidCastException objX)
 				{
                     // Errors are only traced; the slots after the failing one are not updated.
-                    objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.HighLevel, objX.Message + objX.StackTrace);
+                    objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Error, objX.Message + objX.StackTrace);
 				}
 				catch(ArgumentException exAEx)
 				{
-                    objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.HighLevel, exAEx.Message + exAEx.StackTrace);
+                    objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Error, exAEx.Message + exAEx.StackTrace);
 				}
 				catch(NullReferenceException exNull)
 				{
-                    objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.HighLevel, exNull.Message + exNull.StackTrace);
+                    objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Error, exNull.Message + exNull.StackTrace);
 				}
 		}
 
@@ -131,22 +131,22 @@ namespace DRAVEVIO.DTM500.Library
 			}
 			catch(NullReferenceException ex1)
 			{
-				objDebugger.DTGTraceMessage(COMPONENTNAME,Severity.HighLevel, ex1.Message + ex1.StackTrace);
+				objDebugger.DTGTraceMessage(COMPONENTNAME,Severity.Error, ex1.Message + ex1.StackTrace);
 				return false;
 			}
 			catch(IOException ex2)
 			{
-				objDebugger.DTGTraceMessage(COMPONENTNAME,Severity.HighLevel, ex2.Message + ex2.StackTrace);
+				objDebugger.DTGTraceMessage(COMPONENTNAME,Severity.Error, ex2.Message + ex2.StackTrace);
 				return false;
 			}
 			catch(IndexOutOfRangeException ex3)
 			{
-				objDebugger.DTGTraceMessage(COMPONENTNAME,Severity.HighLevel, ex3.Message + ex3.StackTrace);
+				objDebugger.DTGTraceMessage(COMPONENTNAME,Severity.Error, ex3.Message + ex3.StackTrace);
 				return false;
 			}
 			catch(ArgumentException ex4)
 			{
-				objDebugger.DTGTraceMessage(COMPONENTNAME,Severity.HighLevel, ex4.Message + ex4.StackTrace);
+				objDebugger.DTGTraceMessage(COMPONENTNAME,Severity.Error, ex4.Message + ex4.StackTrace);
 				return false;
 			}
 			return true;
@@ -401,23 +401,23 @@ namespace DRAVEVIO.DTM500.Library
 			}
 			catch(NullReferenceException nullEx)
 			{
-				objDebugger.DTGTraceMessage(COMPONENTNAME,Severity.HighLevel, nullEx.Message + nullEx.StackTrace);		
+				objDebugger.DTGTraceMessage(COMPONENTNAME,Severity.Error, nullEx.Message + nullEx.StackTrace);		
 			}
 			catch(IndexOutOfRangeException inOutEx)
 			{
-				objDebugger.DTGTraceMessage(COMPONENTNAME,Severity.HighLevel, inOutEx.Message + inOutEx.StackTrace);		
+				objDebugger.DTGTraceMessage(COMPONENTNAME,Severity.Error, inOutEx.Message + inOutEx.StackTrace);		
 			}
 			catch(UnauthorizedAccessException exOne)
 			{
-				objDebugger.DTGTraceMessage(COMPONENTNAME,Severity.HighLevel, exOne.Message + exOne.StackTrace);		
+				objDebugger.DTGTraceMessage(COMPONENTNAME,Severity.Error, exOne.Message + exOne.StackTrace);		
 			}
 			catch(IOException exEnd)
 			{
-				objDebugger.DTGTraceMessage(COMPONENTNAME,Severity.HighLevel, exEnd.Message + exEnd.StackTrace);		
+				objDebugger.DTGTraceMessage(COMPONENTNAME,Severity.Error, exEnd.Message + exEnd.StackTrace);		
 			}
 			catch(ArgumentException exEnd)
 			{
-				objDebugger.DTGTraceMessage(COMPONENTNAME,Severity.HighLevel, exEnd.Message + exEnd.StackTrace);		
+				objDebugger.DTGTraceMessage(COMPONENTNAME,Severity.Error, exEnd.Message + exEnd.StackTrace);		
 			}
 		}
 
@@ -676,7 +676,7 @@ namespace DRAVEVIO.DTM500.Library
 			catch (Exception objX)
 			{
 				// Series and points added before an error stay on the chart.
-				objDebugger.DTGTraceMessage(Name, Severity.HighLevel, objX.Message +objX.StackTrace);
+				objDebugger.DTGTraceMessage(Name, Severity.Error, objX.Message +objX.StackTrace);
 				this.objDlg.DTGMessageBox(TextFromResource("DTG_LOAD_FILE_FAILED"),
                                          MessageBoxButtons.OK,
                                          MessageBoxIcon.Stop,

@@ -128,13 +128,13 @@ namespace DRAVEVIO.DTM500.Library
 			}
 			catch (NullReferenceException exp)
 			{
-                DTGTrend.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Unmanageable,
+                DTGTrend.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Critical,
                                             exp.Message + exp.StackTrace);
 				throw;
 			}
 			catch (ObjectDisposedException exp)
 			{
-                DTGTrend.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Unmanageable,
+                DTGTrend.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Critical,
                             exp.Message + exp.StackTrace);
 				throw;
 			}
@@ -177,7 +177,7 @@ namespace DRAVEVIO.DTM500.Library
 				return;
 			}
             SVDObjects objTempItemSVDObjects;
-            GeneralCodes genCode = GeneralCodes.Fail;
+            GeneralCodes genCode = GeneralCodes.E_FAIL;
 			try
 			{
 				//if collection item not alloocated then only 
@@ -200,14 +200,14 @@ namespace DRAVEVIO.DTM500.Library
                         objTempItemSVDObjects.CycleTime = Int16.Parse(objDTGTrend.objCurveProp[parameterIndex].CycleTimeValue, this.objDTGTrend.objCurrentCultureInfo);
 					
 						genCode = objAppletItemManager.fncRegisterView(objTempItemSVDObjects);
-					    if(genCode == GeneralCodes.OK)
+					    if(genCode == GeneralCodes.S_OK)
 						{
 					
 							objTempItemSVDObjects.ControlPropertyRef = objDTGTrend;
 							objTempItemSVDObjects.ObjectItem_Typ = PlotterObjectType.ObjectNameValue;
 							objTempItemSVDObjects.ObjectItem_nr = (Int16)parameterIndex;
 					  if(objTempItemSVDObjects.RegisterObjItem(objDTGTrend.objCurveProp[parameterIndex].Shadow,
-                                objTempItemSVDObjects.CycleTime) == GeneralCodes.Fail)
+                                objTempItemSVDObjects.CycleTime) == GeneralCodes.E_FAIL)
                       {
                        // Clearing the name marks the curve as having no valid value object, yet
                        // the object is still added to the list so that Destroy unregisters it
@@ -233,7 +233,7 @@ namespace DRAVEVIO.DTM500.Library
                         // RegisterObjItem and Destroy need it even when the view registration
                         // failed.
                         objTempItemSVDObjects.ControlPropertyRef = objDTGTrend;
-                        if (genCode == GeneralCodes.OK)
+                        if (genCode == GeneralCodes.S_OK)
                         {
                             objTempItemSVDObjects.ObjectItem_Typ
                                 = PlotterObjectType.ObjectNameStatus;
@@ -254,7 +254,7 @@ namespace DRAVEVIO.DTM500.Library
 						
 						genCode=objAppletItemManager.fncRegisterView(objTempItemSVDObjects);
                         objTempItemSVDObjects.ControlPropertyRef = objDTGTrend;
-                        if (genCode == GeneralCodes.OK)
+                        if (genCode == GeneralCodes.S_OK)
 						{
 							objTempItemSVDObjects.ObjectItem_Typ
 								= PlotterObjectType.ObjectNameUnit;
@@ -274,7 +274,7 @@ namespace DRAVEVIO.DTM500.Library
 						objTempItemSVDObjects.CycleTime = 0;
 						genCode = objAppletItemManager.fncRegisterView(objTempItemSVDObjects);
 
-						if (genCode == GeneralCodes.OK)
+						if (genCode == GeneralCodes.S_OK)
 						{
 							objTempItemSVDObjects.ControlPropertyRef = objDTGTrend;
 							objTempItemSVDObjects.ObjectItem_Typ
@@ -294,7 +294,7 @@ namespace DRAVEVIO.DTM500.Library
 						= objDTGTrend.objCurveProp[parameterIndex].ObjectNameMax;
 						objTempItemSVDObjects.CycleTime = 0;
 						genCode = objAppletItemManager.fncRegisterView(objTempItemSVDObjects);
-						if (genCode == GeneralCodes.OK)
+						if (genCode == GeneralCodes.S_OK)
 						{
 							objTempItemSVDObjects.ControlPropertyRef = objDTGTrend;
 							objTempItemSVDObjects.ObjectItem_Typ
@@ -311,13 +311,13 @@ namespace DRAVEVIO.DTM500.Library
 			}
 			catch (NullReferenceException exp)
 			{
-                DTGTrend.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Unmanageable,
+                DTGTrend.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Critical,
                             exp.Message + exp.StackTrace);
 				throw;
 			}
 			catch (IndexOutOfRangeException exp)
 			{
-                DTGTrend.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Unmanageable,
+                DTGTrend.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Critical,
                             exp.Message + exp.StackTrace);
 				throw;
 			}
@@ -393,7 +393,7 @@ namespace DRAVEVIO.DTM500.Library
         // Custom time plotting is switched on only when the timestamp item registered
         // successfully; every later notification for it is parsed as a date.
         GeneralCodes sub_ret = objAppletItemManager.fncRegisterViewAtAppletItem(objDTGTrend.strObjectTime, objDTGTrend.blnShadow, intViewHandle, ref intTimeStampHandle, (short)0, objDTGTrend.shCycleTime);
-            if(sub_ret == GeneralCodes.OK)
+            if(sub_ret == GeneralCodes.S_OK)
             {
                 objDTGTrend.CustomTime = true;
             }
@@ -417,16 +417,16 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns></returns>
         private GeneralCodes RegisterForCultureInfo()
         {
-            GeneralCodes genRet = GeneralCodes.SubOptimal;
+            GeneralCodes genRet = GeneralCodes.S_FALSE;
             // When the country code cannot be read, intCountryCode stays at 1033 and the culture
             // is left unchanged.
             genRet = objAppletItemManager.GetItemHandle("&&private&&CountryCode", out intPrivCountryCodeHdl);
 
-            if (genRet == GeneralCodes.OK)
+            if (genRet == GeneralCodes.S_OK)
             {
                 genRet = objAppletItemManager.GetUIntValue(intPrivCountryCodeHdl, ref intCountryCode);
 
-                if (genRet == GeneralCodes.OK)
+                if (genRet == GeneralCodes.S_OK)
                 {
                     objDTGTrend.objCurrentCultureInfo = new CultureInfo(intCountryCode);
                     // Setting the thread culture affects every parse and format done on this
@@ -464,7 +464,7 @@ namespace DRAVEVIO.DTM500.Library
 
         ViewResult IView.Destroy()
 		{
-			return ViewResult.OK;
+			return ViewResult.S_OK;
 		}
 
 		/** Function ****************************************************
@@ -476,7 +476,7 @@ namespace DRAVEVIO.DTM500.Library
 		**********************************************************/
 		ViewResult IView.Hide()
 		{
-			return ViewResult.OK;
+			return ViewResult.S_OK;
 		}
 
 		/** Function ****************************************************
@@ -491,7 +491,7 @@ namespace DRAVEVIO.DTM500.Library
 		*				bShadowValue :			 Variable is Shadow 
 		*				lStateInfo :		     Variable is State 
 		*				lUserLong :				 Long pointer to user data 
-		* Output params: ViewResult.OK
+		* Output params: ViewResult.S_OK
 		**********************************************************/
 		ViewResult IView.NotifyChanged(int lAppletItemHandle,
 										bool bShadowValue, 
@@ -499,7 +499,7 @@ namespace DRAVEVIO.DTM500.Library
 										int lUserlong)
 		{
 			string strTemp;
-			GeneralCodes genRet = GeneralCodes.Fail;
+			GeneralCodes genRet = GeneralCodes.E_FAIL;
 			try
 			{
                 if (lAppletItemHandle == intViewSettingsHdl)
@@ -512,7 +512,7 @@ namespace DRAVEVIO.DTM500.Library
 
                     // Stored trend data is read only when default settings are switched off;
                     // otherwise strObjectData keeps its previous content.
-                    if (genRet == GeneralCodes.OK && false == blnDefaultSettings)
+                    if (genRet == GeneralCodes.S_OK && false == blnDefaultSettings)
                          genRet = objAppletItemManager.fncGetAsString(intTrendDataHdl, ref strObjectData, false);
 
                  }
@@ -585,7 +585,7 @@ namespace DRAVEVIO.DTM500.Library
                     {
                         objDTGTrend.blnWrongdateFormat = true;
 
-                        DTGTrend.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Unmanageable,
+                        DTGTrend.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Critical,
         exep.Message + exep.StackTrace);
 
                     }
@@ -597,12 +597,12 @@ namespace DRAVEVIO.DTM500.Library
 			}
 			catch (NullReferenceException exp)
 			{
-				DTGTrend.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Unmanageable,
+				DTGTrend.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Critical,
 															exp.Message + exp.StackTrace);
 				throw;
 			}
 
-			return ViewResult.OK;
+			return ViewResult.S_OK;
 		}
 
 		/** Function ****************************************************
@@ -611,13 +611,13 @@ namespace DRAVEVIO.DTM500.Library
 		* Description :Set IAppletItemManager pointer for View Objects 			
 		* Supported OS:Windows CE & CE. NET 
 		* Input params: lViewHandle, clsAppletItemManager:Reference of IAppletItemManager
-		* Output params: ViewResult.OK / Suboptimal 
+		* Output params: ViewResult.S_OK / Suboptimal 
 		**********************************************************/
 		ViewResult IView.SetAppletItemManagRef(int lViewHandle,
 												IAppletItemManager clsAppletItemManager)
 		{
 			 
-			GeneralCodes ret = GeneralCodes.Fail;
+			GeneralCodes ret = GeneralCodes.E_FAIL;
 			try
 			{			
 				// The trend data and default-settings items are only registered when a trend
@@ -680,17 +680,17 @@ namespace DRAVEVIO.DTM500.Library
 					);
 				// Only the last registration decides the result; earlier failures are overwritten
 				// in ret.
-				if(ret == GeneralCodes.OK)
+				if(ret == GeneralCodes.S_OK)
 				{
-					return ViewResult.OK;
+					return ViewResult.S_OK;
 				}
 				
-				return ViewResult.SubOptimal;
+				return ViewResult.E_FAIL;
                 
 			}
 			catch (NullReferenceException exp)
 			{
-				DTGTrend.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Unmanageable,
+				DTGTrend.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Critical,
 															exp.Message + exp.StackTrace);
 				throw;
 			}
@@ -705,7 +705,7 @@ namespace DRAVEVIO.DTM500.Library
 		**********************************************************/
 		ViewResult IView.Show()
 		{
-			return ViewResult.OK;
+			return ViewResult.S_OK;
 		}
 		#endregion IView MEMBERS DEFINITION
 	}
@@ -752,7 +752,7 @@ namespace DRAVEVIO.DTM500.Library
 		const int STATE_FTL_PC_DATA = 8;
 
 		
-		private DataTypeId enmObjItemDataTypeID = DataTypeId.Float;
+		private DataTypeId enmObjItemDataTypeID = DataTypeId.DataTypeID_Float;
 		#region Constructor Destructor
 		/// <summary>
 		/// Constructor for SVD Objects
@@ -784,7 +784,7 @@ namespace DRAVEVIO.DTM500.Library
 				objAppletItemManager.fncUnRegisterView(this);
 			}
 			subClearAll();
-			return ViewResult.OK;
+			return ViewResult.S_OK;
 		}
 		#endregion Destroy
 
@@ -795,7 +795,7 @@ namespace DRAVEVIO.DTM500.Library
 		/// <param name="iCycleTime"></param>
 		internal GeneralCodes RegisterObjItem(bool bShadow, Int16 iCycleTime)
 		{
-			GeneralCodes fncRetval = GeneralCodes.Fail;
+			GeneralCodes fncRetval = GeneralCodes.E_FAIL;
 			int iLoopCount = 0;
             string strUnit = String.Empty;
 			int iEntityHandle = 0;
@@ -830,7 +830,7 @@ namespace DRAVEVIO.DTM500.Library
 				// When registration fails, the object name itself is treated as a literal. A
 				// numeric literal always counts as success; a non-numeric one only fails for the
 				// value item, so unit, status and limits can be fixed texts.
-				if(fncRetval != GeneralCodes.OK)
+				if(fncRetval != GeneralCodes.S_OK)
 				{
                     double val = 0;
                     // Numeric literals are parsed with the device culture set in
@@ -839,18 +839,18 @@ namespace DRAVEVIO.DTM500.Library
                     if (Double.TryParse(strObjItemName, NumberStyles.Any, objDTGTrend.objCurrentCultureInfo.NumberFormat, out val))
                     {
                         strEnumValues = strObjItemName;
-                        fncRetval = GeneralCodes.OK;
+                        fncRetval = GeneralCodes.S_OK;
                     }
                     else
                     {
                         strEnumValues = strObjItemName;
                         if (this.enmObjectItemType == PlotterObjectType.ObjectNameValue)
                         {
-                            fncRetval = GeneralCodes.Fail;
+                            fncRetval = GeneralCodes.E_FAIL;
                         }
                         else
                         {
-                            fncRetval = GeneralCodes.OK;
+                            fncRetval = GeneralCodes.S_OK;
                         }
                     }
 					
@@ -874,7 +874,7 @@ namespace DRAVEVIO.DTM500.Library
 							break;
 					}
 				}
-				else if (enmObjItemFormatID == FormatId.Logical)
+				else if (enmObjItemFormatID == FormatId.FormatID_Enum)
 				{
 					// Logical
                     GetEnumValue(strObjItemName, ref strEnumValues);
@@ -914,28 +914,28 @@ namespace DRAVEVIO.DTM500.Library
 				// The method reports OK on any path that reaches here, including the
 				// literal-string case; only a thrown exception or a caught cast or argument error
 				// leaves the earlier code.
-				fncRetval = GeneralCodes.OK;
+				fncRetval = GeneralCodes.S_OK;
 			}
 			catch (NullReferenceException exp)
 			{
-				DTGTrend.objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Unmanageable,
+				DTGTrend.objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Critical,
 													exp.Message + exp.StackTrace);
 				throw;
 			}
 			catch (ArithmeticException exp)
 			{
-				DTGTrend.objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Unmanageable,
+				DTGTrend.objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Critical,
 													exp.Message + exp.StackTrace);
 				throw;
 			}
 			catch (InvalidCastException exp)
 			{
-				DTGTrend.objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Unmanageable,
+				DTGTrend.objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Critical,
 													exp.Message + exp.StackTrace);
 			}
 			catch(ArgumentException exp)
 			{
-				DTGTrend.objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Unmanageable,
+				DTGTrend.objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Critical,
 													exp.Message + exp.StackTrace);
 			}
 			return fncRetval;
@@ -944,8 +944,8 @@ namespace DRAVEVIO.DTM500.Library
 		#region SubRoutines
 		private void subInit()
 		{
-			enmObjItemDataTypeID = DataTypeId.Float;
-			enmObjItemFormatID = FormatId.Unknown;
+			enmObjItemDataTypeID = DataTypeId.DataTypeID_Float;
+			enmObjItemFormatID = FormatId.FormatId_None;
 			blnShadow = false;
 			enmObjectItemType = PlotterObjectType.ObjectNameValue;
 		}
@@ -954,8 +954,8 @@ namespace DRAVEVIO.DTM500.Library
 			strObjItemName = "";
 			intObjectViewHandle = 0;
 			intObjectItemHandle = 0;
-			enmObjItemDataTypeID = DataTypeId.Unknown;
-			enmObjItemFormatID = FormatId.Unknown;
+			enmObjItemDataTypeID = DataTypeId.DataTypeId_None;
+			enmObjItemFormatID = FormatId.FormatId_None;
 			blnShadow = false;
 			// A cycle time of -1 marks a cleared object.
 			sCycleTime = -1;
@@ -974,10 +974,10 @@ namespace DRAVEVIO.DTM500.Library
 		/// <returns></returns>
 		private GeneralCodes GetEnumValue(string sName, ref string sEnumValue)
         {
-            GeneralCodes fncRetval = GeneralCodes.Fail;
+            GeneralCodes fncRetval = GeneralCodes.E_FAIL;
 			string strObjTitle = String.Empty;
 			int iLoopCount = 0;
-			DataTypeId enmObjItemDataTypeID = DataTypeId.Float;
+			DataTypeId enmObjItemDataTypeID = DataTypeId.DataTypeID_Float;
 			FormatId enmObjItemFormatID;
 			string strEnumTitle = String.Empty;
 			int iEntityHandle = 0;
@@ -987,7 +987,7 @@ namespace DRAVEVIO.DTM500.Library
 			{
 				IDDManager ddm = objAppletItemManager.DDManagInst;
 				fncRetval = ddm.GetEntryHandleByName("OBJECT", sName, out iEntityHandle);
-				if (fncRetval == GeneralCodes.OK)
+				if (fncRetval == GeneralCodes.S_OK)
 				{
 					fncRetval = ddm.GetObjectDataTypeInfo(	iEntityHandle,
 														out strObjTitle,
@@ -996,11 +996,11 @@ namespace DRAVEVIO.DTM500.Library
 														out enmObjItemFormatID,
 														out strEnumTitle);
 				}
-				if (fncRetval == GeneralCodes.OK)
+				if (fncRetval == GeneralCodes.S_OK)
 				{
 					fncRetval = ddm.GetEntryHandleByName("ENUMERATION", strEnumTitle, out iEnumNameIDX);
 				}
-				if (fncRetval == GeneralCodes.OK)
+				if (fncRetval == GeneralCodes.S_OK)
 				{
 					fncRetval = ddm.GetEnumerationData(iEnumNameIDX,
 														out sName, 
@@ -1018,17 +1018,17 @@ namespace DRAVEVIO.DTM500.Library
                 }
                 
                 
-                fncRetval = GeneralCodes.OK;
+                fncRetval = GeneralCodes.S_OK;
 			}
 			catch (NullReferenceException exp)
 			{
-				DTGTrend.objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Unmanageable,
+				DTGTrend.objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Critical,
 													exp.Message + exp.StackTrace);
 				throw;
 			}
 			catch (IndexOutOfRangeException exp)
 			{
-				DTGTrend.objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Unmanageable,
+				DTGTrend.objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Critical,
 													exp.Message + exp.StackTrace);
 				throw;
 			}
@@ -1084,7 +1084,7 @@ namespace DRAVEVIO.DTM500.Library
 		/// <returns></returns>
 		 ViewResult IView.Destroy()
 		{
-			ViewResult viewRetval = ViewResult.SubOptimal;
+			ViewResult viewRetval = ViewResult.E_FAIL;
 			viewRetval = Destroy();
 			return viewRetval;
 		}
@@ -1094,7 +1094,7 @@ namespace DRAVEVIO.DTM500.Library
 		/// <returns></returns>
 		 ViewResult IView.Hide()
 		{
-			return ViewResult.OK;
+			return ViewResult.S_OK;
 		}
 		/// <summary>
 		/// Implimentation of  iview notify changed function
@@ -1111,10 +1111,10 @@ namespace DRAVEVIO.DTM500.Library
 			if ((lStateInfo & STATE_FTL_FAILED) > 0)
 			{
 				// Failed getting data from DTGScanner
-				return ViewResult.OK;
+				return ViewResult.S_OK;
 			}
 
-			ViewResult vrtRetval = ViewResult.SubOptimal; 
+			ViewResult vrtRetval = ViewResult.E_FAIL; 
 			string strValue = String.Empty;
 			try
 			{
@@ -1124,7 +1124,7 @@ namespace DRAVEVIO.DTM500.Library
 					objAppletItemManager.fncGetAsString(intObjectItemHandle, ref strValue, blnShadow);
 
 					// Logical items show the enumeration text instead of the raw number.
-					if (enmObjItemFormatID == FormatId.Logical)
+					if (enmObjItemFormatID == FormatId.FormatID_Enum)
 					{
 						// Logical
                         GetEnumValue(strObjItemName, ref strValue);
@@ -1224,24 +1224,24 @@ namespace DRAVEVIO.DTM500.Library
 																		(Int16)(0));
 						blnRegistered = true;
 					}
-					vrtRetval = ViewResult.OK;
+					vrtRetval = ViewResult.S_OK;
 				}
 
 			}
 			catch (NullReferenceException exp)
 			{
-				DTGTrend.objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Unmanageable,
+				DTGTrend.objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Critical,
 													exp.Message + exp.StackTrace);
 				throw;
 			}
 			catch (InvalidCastException exp)
 			{
-				DTGTrend.objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Unmanageable,
+				DTGTrend.objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Critical,
 													exp.Message + exp.StackTrace);
 			}
 			catch(ArgumentException exp)
 			{
-				DTGTrend.objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Unmanageable,
+				DTGTrend.objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Critical,
 													exp.Message + exp.StackTrace);
 			}
 			return vrtRetval;
@@ -1256,7 +1256,7 @@ namespace DRAVEVIO.DTM500.Library
 		{
 			intObjectViewHandle = lViewHandle;
 			objAppletItemManager = clsAppletItemManager;
-			return ViewResult.OK;
+			return ViewResult.S_OK;
 		}
 		/// <summary>
 		/// Implimentation of  iview show function
@@ -1264,7 +1264,7 @@ namespace DRAVEVIO.DTM500.Library
 		/// <returns></returns>
 		 ViewResult IView.Show()
 		{
-			return ViewResult.OK;
+			return ViewResult.S_OK;
 		}
 		#endregion IView MEMBERS DEFINITION
 	}

@@ -42,7 +42,7 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         private GeneralCodes RegisterItems()
         {
-            GeneralCodes usresSta = GeneralCodes.Failed;
+            GeneralCodes usresSta = GeneralCodes.E_FAIL;
             int intMyLowerBond = 0;
             bool xSetFormat = false, ySetFormat = false;
             IDDManager ddManager = myAppletRef.DDManagInst;
@@ -64,7 +64,7 @@ namespace DRAVEVIO.DTM500.Library
             // in the same case.
             if (string.IsNullOrEmpty(get_name) || string.IsNullOrEmpty(objmyControl.ObjectNameX) || string.IsNullOrEmpty(objmyControl.ObjectNameY))
             {
-                return GeneralCodes.Failed;
+                return GeneralCodes.E_FAIL;
             }
 
             try
@@ -73,7 +73,7 @@ namespace DRAVEVIO.DTM500.Library
                     get_name, false, intMyViewHandle, ref intMyMaxHandle, 0, 0);
 
 
-                if (usresSta == GeneralCodes.OK)
+                if (usresSta == GeneralCodes.S_OK)
                 {
                     for (int i = intMyItemHandle.GetLowerBound(0); i <= intMyItemHandle.GetUpperBound(0); i++)
                     {
@@ -96,10 +96,10 @@ namespace DRAVEVIO.DTM500.Library
                         usresSta = myAppletRef.fncRegisterViewAtAppletItem(
                            get_name, false, intMyViewHandle, ref intMyItemHandle[i][0], 0, 0);
 
-                        if (usresSta != GeneralCodes.OK)//if we could not register to a particular item.. exit....
+                        if (usresSta != GeneralCodes.S_OK)//if we could not register to a particular item.. exit....
                         {
                             UnRegisterItems();
-                            return GeneralCodes.OK;
+                            return GeneralCodes.S_OK;
                         }
                         else
                         {
@@ -110,7 +110,7 @@ namespace DRAVEVIO.DTM500.Library
                             {
                                 usresSta = ddManager.GetEntryHandleByName("OBJECT", get_name, out  nHdl);
                                 usresSta |= ddManager.GetObjectDataTypeInfo(nHdl, out dtName, out dtId, out dtSize, out frmtId, out frmtStr);
-                                if (usresSta == GeneralCodes.OK && !string.IsNullOrEmpty(frmtStr))
+                                if (usresSta == GeneralCodes.S_OK && !string.IsNullOrEmpty(frmtStr))
                                 {
                                     objmyControl.FormatX = frmtStr;
                                     xSetFormat = true;
@@ -129,10 +129,10 @@ namespace DRAVEVIO.DTM500.Library
                         }
                         usresSta = myAppletRef.fncRegisterViewAtAppletItem(
                                 get_name, false, intMyViewHandle, ref intMyItemHandle[i][1], 0, 0);
-                        if (usresSta != GeneralCodes.OK)
+                        if (usresSta != GeneralCodes.S_OK)
                         {
                             UnRegisterItems();
-                            return GeneralCodes.OK;
+                            return GeneralCodes.S_OK;
                         }
                         else
                         {
@@ -142,7 +142,7 @@ namespace DRAVEVIO.DTM500.Library
                             {
                                 usresSta = ddManager.GetEntryHandleByName("OBJECT", get_name, out  nHdl);
                                 usresSta |= ddManager.GetObjectDataTypeInfo(nHdl, out dtName, out dtId, out dtSize, out frmtId, out frmtStr);
-                                if (usresSta == GeneralCodes.OK & !string.IsNullOrEmpty(frmtStr))
+                                if (usresSta == GeneralCodes.S_OK & !string.IsNullOrEmpty(frmtStr))
                                 {
                                     objmyControl.FormatY = frmtStr;
                                     ySetFormat = true;
@@ -165,10 +165,10 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (NullReferenceException ex)
             {
-                DTGUserCurve.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.ERROR, ex.Message + ex.StackTrace);
-                return GeneralCodes.Failed;
+                DTGUserCurve.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Error, ex.Message + ex.StackTrace);
+                return GeneralCodes.E_FAIL;
             }
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
 
         /// <summary>
@@ -181,7 +181,7 @@ namespace DRAVEVIO.DTM500.Library
 
             try
             {
-                GeneralCodes usresSta = GeneralCodes.Failed;
+                GeneralCodes usresSta = GeneralCodes.E_FAIL;
 
                 string objNam = objmyControl.ObjectNameTabActNo;
                 if (!string.IsNullOrEmpty(objNam) && !string.IsNullOrEmpty(objmyControl.ObjectNameX) && !string.IsNullOrEmpty(objmyControl.ObjectNameY))
@@ -205,8 +205,8 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (NullReferenceException ex)
             {
-                DTGUserCurve.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.ERROR, ex.Message + ex.StackTrace);
-                return GeneralCodes.Failed;
+                DTGUserCurve.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Error, ex.Message + ex.StackTrace);
+                return GeneralCodes.E_FAIL;
             }
         }
 
@@ -231,7 +231,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             myAppletRef = clsAppletItemManager;
 
-            GeneralCodes usrsRet = GeneralCodes.OK;
+            GeneralCodes usrsRet = GeneralCodes.S_OK;
             // Register to DTM500 Applet if the item manager exists.
 
             try
@@ -241,8 +241,8 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (NullReferenceException ex)
             {
-                DTGUserCurve.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.ERROR, ex.Message + ex.StackTrace);
-                return GeneralCodes.Failed;
+                DTGUserCurve.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Error, ex.Message + ex.StackTrace);
+                return GeneralCodes.E_FAIL;
             }
 
             return usrsRet;
@@ -266,7 +266,7 @@ namespace DRAVEVIO.DTM500.Library
             // the manager.
             try
             {
-                GeneralCodes usresyslHwVersion = GeneralCodes.Failed;
+                GeneralCodes usresyslHwVersion = GeneralCodes.E_FAIL;
                 //Unregister all the control items registered....
                 usresyslHwVersion = UnRegisterItems();
 
@@ -277,8 +277,8 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (NullReferenceException ex)
             {
-                DTGUserCurve.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.ERROR, ex.Message + ex.StackTrace);
-                return GeneralCodes.Failed;
+                DTGUserCurve.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Error, ex.Message + ex.StackTrace);
+                return GeneralCodes.E_FAIL;
             }
 
         }
@@ -301,14 +301,14 @@ namespace DRAVEVIO.DTM500.Library
         {
             try
             {
-                GeneralCodes sResult = GeneralCodes.Failed;
+                GeneralCodes sResult = GeneralCodes.E_FAIL;
 
                 string retSHex = string.Empty;
 
                 //Get the User Curve X point value as string
                 sResult = myAppletRef.fncGetAsString(intMyItemHandle[Index][0], ref retSHex, false);
 
-                if (sResult == GeneralCodes.OK)
+                if (sResult == GeneralCodes.S_OK)
                 {
                     return retSHex;
                 }
@@ -319,12 +319,12 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (NullReferenceException ex)
             {
-                DTGUserCurve.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.ERROR, ex.Message + ex.StackTrace);
+                DTGUserCurve.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Error, ex.Message + ex.StackTrace);
                 return null;
             }
             catch (IndexOutOfRangeException indexEx)
             {
-                DTGUserCurve.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.ERROR, indexEx.Message + indexEx.StackTrace);
+                DTGUserCurve.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Error, indexEx.Message + indexEx.StackTrace);
 
                 return null;
             }
@@ -347,7 +347,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             try
             {
-                GeneralCodes usResult = GeneralCodes.Failed;
+                GeneralCodes usResult = GeneralCodes.E_FAIL;
                 // The last argument to the helper is passed as 1.
                 string cultureValue = DTGHelper.ConvertToCultureSpecificNumericValue(objmyControl.objCurrentCultureInfo, New_Point, 1);
                 usResult = myAppletRef.fncPutValueAsString(intMyItemHandle[Index][0], cultureValue);
@@ -355,11 +355,11 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (NullReferenceException ex)
             {
-                DTGUserCurve.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.ERROR, ex.Message + ex.StackTrace);
+                DTGUserCurve.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Error, ex.Message + ex.StackTrace);
             }
             catch (IndexOutOfRangeException)
             {
-                DTGUserCurve.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.ERROR, "IndexOutOfRangeException occured in Let_UserCurveX");
+                DTGUserCurve.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Error, "IndexOutOfRangeException occured in Let_UserCurveX");
             }
         }
 
@@ -379,14 +379,14 @@ namespace DRAVEVIO.DTM500.Library
 
             try
             {
-                GeneralCodes sResult = GeneralCodes.Failed;
+                GeneralCodes sResult = GeneralCodes.E_FAIL;
 
                 string retSHex = string.Empty;
 
                 //Get the User Curve Y point value as string
                 sResult = myAppletRef.fncGetAsString(intMyItemHandle[Index][1], ref retSHex, false);
 
-                if (sResult == GeneralCodes.OK)
+                if (sResult == GeneralCodes.S_OK)
                 {
                     return retSHex;
                 }
@@ -398,12 +398,12 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (NullReferenceException ex)
             {
-                DTGUserCurve.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.ERROR, ex.Message + ex.StackTrace);
+                DTGUserCurve.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Error, ex.Message + ex.StackTrace);
                 return null;
             }
             catch (IndexOutOfRangeException indexEx)
             {
-                DTGUserCurve.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.ERROR, indexEx.Message + indexEx.StackTrace);
+                DTGUserCurve.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Error, indexEx.Message + indexEx.StackTrace);
 
                 return null;
             }
@@ -425,7 +425,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             try
             {
-                GeneralCodes usResult = GeneralCodes.Failed;
+                GeneralCodes usResult = GeneralCodes.E_FAIL;
 
 
                 usResult = myAppletRef.fncPutValueAsString(intMyItemHandle[Index][1], New_Point);
@@ -434,11 +434,11 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (NullReferenceException ex)
             {
-                DTGUserCurve.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.ERROR, ex.Message + ex.StackTrace);
+                DTGUserCurve.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Error, ex.Message + ex.StackTrace);
             }
             catch (IndexOutOfRangeException indexEx)
             {
-                DTGUserCurve.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.ERROR, indexEx.Message + indexEx.StackTrace);
+                DTGUserCurve.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Error, indexEx.Message + indexEx.StackTrace);
             }
         }
 
@@ -457,14 +457,14 @@ namespace DRAVEVIO.DTM500.Library
         {
             try
             {
-                GeneralCodes sResult = GeneralCodes.Failed;
+                GeneralCodes sResult = GeneralCodes.E_FAIL;
 
                 string retSHex = string.Empty;
 
                 //Get the actual table number as string
                 sResult = myAppletRef.fncGetAsString(intMyMaxHandle, ref retSHex, false);
 
-                if (sResult == GeneralCodes.OK)
+                if (sResult == GeneralCodes.S_OK)
                 {
                     double dtemp=0f ;
                     // If TryParse fails, dtemp is left at 0, so an unparsable string returns 0.
@@ -479,7 +479,7 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (NullReferenceException ex)
             {
-                DTGUserCurve.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.ERROR, ex.Message + ex.StackTrace);
+                DTGUserCurve.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Error, ex.Message + ex.StackTrace);
                 return 0f;
 
             }
@@ -502,7 +502,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             try
             {
-                GeneralCodes usResult = GeneralCodes.Failed;
+                GeneralCodes usResult = GeneralCodes.E_FAIL;
 
                 usResult = myAppletRef.fncPutValueAsString(intMyMaxHandle, New_TabActNo.ToString(objmyControl.objCurrentCultureInfo));
 
@@ -511,7 +511,7 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (NullReferenceException ex)
             {
-                DTGUserCurve.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.ERROR, ex.Message + ex.StackTrace);
+                DTGUserCurve.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Error, ex.Message + ex.StackTrace);
             }
         }
         #endregion Internal Methods
@@ -532,7 +532,7 @@ namespace DRAVEVIO.DTM500.Library
         *******************************************************************/
         ViewResult IView.Destroy()
         {
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         /*******************************************************************
@@ -547,7 +547,7 @@ namespace DRAVEVIO.DTM500.Library
         *******************************************************************/
         ViewResult IView.Hide()
         {
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         /*******************************************************************
@@ -572,7 +572,7 @@ namespace DRAVEVIO.DTM500.Library
         {
 
 
-            GeneralCodes fncRes = GeneralCodes.Failed;
+            GeneralCodes fncRes = GeneralCodes.E_FAIL;
             string tempData = null;
             int i = 0;
 
@@ -585,7 +585,7 @@ namespace DRAVEVIO.DTM500.Library
                     {
                         fncRes = myAppletRef.fncGetAsString(intMyMaxHandle, ref tempData, false);
 
-                        if (fncRes == GeneralCodes.OK)
+                        if (fncRes == GeneralCodes.S_OK)
                         {
                             int mTabActNum = 0;
                             int.TryParse(tempData, System.Globalization.NumberStyles.Any, objmyControl.objCurrentCultureInfo, out mTabActNum);
@@ -626,7 +626,7 @@ namespace DRAVEVIO.DTM500.Library
                                 {
                                     fncRes = myAppletRef.fncGetAsString(intMyItemHandle[i][0], ref tempData, false);
 
-                                    if (fncRes == GeneralCodes.OK)
+                                    if (fncRes == GeneralCodes.S_OK)
                                     {
                                         objmyControl.Let_UserCurveX(i, EnumInput.EnmInputApplet, tempData);
 
@@ -638,7 +638,7 @@ namespace DRAVEVIO.DTM500.Library
                                 {
                                     fncRes = myAppletRef.fncGetAsString(intMyItemHandle[i][1], ref tempData, false);
 
-                                    if (fncRes == GeneralCodes.OK)
+                                    if (fncRes == GeneralCodes.S_OK)
                                     {
                                         objmyControl.Let_UserCurveY(i, EnumInput.EnmInputApplet, tempData);
                                         //exit from the loop
@@ -652,11 +652,11 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (NullReferenceException ex)
             {
-                DTGUserCurve.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.ERROR, ex.Message + ex.StackTrace);
+                DTGUserCurve.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Error, ex.Message + ex.StackTrace);
 
-                return ViewResult.Failed;
+                return ViewResult.E_FAIL;
             }
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         /*******************************************************************
@@ -675,7 +675,7 @@ namespace DRAVEVIO.DTM500.Library
         ViewResult IView.SetAppletItemManagRef(Int32 lViewHandle, IAppletItemManager clsAppletItemManager)
         {
 
-            ViewResult fncResults = ViewResult.Failed;
+            ViewResult fncResults = ViewResult.E_FAIL;
 
             intMyViewHandle = lViewHandle;
 
@@ -686,7 +686,7 @@ namespace DRAVEVIO.DTM500.Library
             //register all the required items....
             RegisterItems();
 
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         /*******************************************************************
@@ -700,7 +700,7 @@ namespace DRAVEVIO.DTM500.Library
         *******************************************************************/
         ViewResult IView.Show()
         {
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
         #endregion IView
 
@@ -719,14 +719,14 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         private GeneralCodes RegisterForCultureInfo()
         {
-            GeneralCodes usReturn = GeneralCodes.Failed;
+            GeneralCodes usReturn = GeneralCodes.E_FAIL;
 
             //Country Code
             usReturn = myAppletRef.GetItemHandle("&&private&&CountryCode", out intPrivCountryCodeHdl);
-            if (usReturn == GeneralCodes.OK)
+            if (usReturn == GeneralCodes.S_OK)
             {
                 usReturn = myAppletRef.GetUIntValue(intPrivCountryCodeHdl, ref intCountryCode);
-                if (usReturn == GeneralCodes.OK)
+                if (usReturn == GeneralCodes.S_OK)
                 {
                     // The CultureInfo(int) constructor throws for an LCID it does not know. That
                     // exception is not caught in this method.

@@ -184,7 +184,7 @@ namespace DRAVEVIO.DTM500.Library
             this.cmb.SelectedIndex = -1;
             this.cmb.SelectedItem = null;
             this.cmb.SelectedValue = null;
-            this.cmb.SetIcon = ComboParameterIcon.Range;
+            this.cmb.SetIcon = ComboParameterIcon.None;
             this.cmb.ShowIcon = true;
             this.cmb.Size = new System.Drawing.Size(239, 21);
             this.cmb.Sorted = false;

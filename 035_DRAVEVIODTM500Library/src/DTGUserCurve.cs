@@ -198,7 +198,7 @@ namespace DRAVEVIO.DTM500.Library
                 // stays usable.
                 objDebugger.DTGTraceMessage(
                     this.Name,
-                    Severity.Information,
+                    Severity.Informational,
                     driveEx.Message + driveEx.StackTrace);
                 printPreviewDialog.Dispose();
             }
@@ -206,7 +206,7 @@ namespace DRAVEVIO.DTM500.Library
             {
                 objDebugger.DTGTraceMessage(
                     this.Name,
-                    Severity.Information,
+                    Severity.Informational,
                     printEx.Message + printEx.StackTrace);
                 printPreviewDialog.Dispose();
             }
@@ -1634,7 +1634,7 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (IndexOutOfRangeException exception)
             {
-                objDebugger.DTGTraceMessage(this.Name, Severity.Information, exception.Message + exception.StackTrace);
+                objDebugger.DTGTraceMessage(this.Name, Severity.Informational, exception.Message + exception.StackTrace);
             }
         }
 
@@ -1689,7 +1689,7 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (NullReferenceException exception)
             {
-                objDebugger.DTGTraceMessage(this.Name, Severity.Information, exception.Message + exception.StackTrace);
+                objDebugger.DTGTraceMessage(this.Name, Severity.Informational, exception.Message + exception.StackTrace);
             }
         }
 
@@ -1903,28 +1903,28 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (NullReferenceException exception)
             {
-                objDebugger.DTGTraceMessage(this.Name, Severity.Information, exception.Message + exception.StackTrace);
+                objDebugger.DTGTraceMessage(this.Name, Severity.Informational, exception.Message + exception.StackTrace);
                 return false;
             }
             catch (UnauthorizedAccessException exception)
             {
-                objDebugger.DTGTraceMessage(this.Name, Severity.Information, exception.Message + exception.StackTrace);
+                objDebugger.DTGTraceMessage(this.Name, Severity.Informational, exception.Message + exception.StackTrace);
 
                 return false;
             }
             catch (IOException exception)
             {
-                objDebugger.DTGTraceMessage(this.Name, Severity.Information, exception.Message + exception.StackTrace);
+                objDebugger.DTGTraceMessage(this.Name, Severity.Informational, exception.Message + exception.StackTrace);
                 return false;
             }
             catch (IndexOutOfRangeException exception)
             {
-                objDebugger.DTGTraceMessage(this.Name, Severity.Information, exception.Message + exception.StackTrace);
+                objDebugger.DTGTraceMessage(this.Name, Severity.Informational, exception.Message + exception.StackTrace);
                 return false;
             }
             catch (ArgumentException exception)
             {
-                objDebugger.DTGTraceMessage(this.Name, Severity.Information, exception.Message + exception.StackTrace);
+                objDebugger.DTGTraceMessage(this.Name, Severity.Informational, exception.Message + exception.StackTrace);
                 return false;
             }
         }
@@ -1983,27 +1983,27 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (NullReferenceException exception)
             {
-                objDebugger.DTGTraceMessage(this.Name, Severity.Information, exception.Message + exception.StackTrace);
+                objDebugger.DTGTraceMessage(this.Name, Severity.Informational, exception.Message + exception.StackTrace);
                 return false;
             }
             catch (UnauthorizedAccessException exception)
             {
-                objDebugger.DTGTraceMessage(this.Name, Severity.Information, exception.Message + exception.StackTrace);
+                objDebugger.DTGTraceMessage(this.Name, Severity.Informational, exception.Message + exception.StackTrace);
                 return false;
             }
             catch (IOException exception)
             {
-                objDebugger.DTGTraceMessage(this.Name, Severity.Information, exception.Message + exception.StackTrace);
+                objDebugger.DTGTraceMessage(this.Name, Severity.Informational, exception.Message + exception.StackTrace);
                 return false;
             }
             catch (IndexOutOfRangeException exception)
             {
-                objDebugger.DTGTraceMessage(this.Name, Severity.Information, exception.Message + exception.StackTrace);
+                objDebugger.DTGTraceMessage(this.Name, Severity.Informational, exception.Message + exception.StackTrace);
                 return false;
             }
             catch (ArgumentException exception)
             {
-                objDebugger.DTGTraceMessage(this.Name, Severity.Information, exception.Message + exception.StackTrace);
+                objDebugger.DTGTraceMessage(this.Name, Severity.Informational, exception.Message + exception.StackTrace);
                 return false;
             }
 #pragma warning restore
@@ -2074,7 +2074,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             try
             {
-                GeneralCodes lInitReturn = GeneralCodes.Fail;
+                GeneralCodes lInitReturn = GeneralCodes.E_FAIL;
                 objDlg = Dlg.GetInstance;
                 objDlg.AppletItemMngRef = clsAppletItemManager;
                 if (objmyClass != null)
@@ -2091,8 +2091,8 @@ namespace DRAVEVIO.DTM500.Library
 
                 lInitReturn = objmyClass.RegisterControlItem(clsAppletItemManager);
 
-                if (lInitReturn != GeneralCodes.OK)
-                    return GeneralCodes.Fail;
+                if (lInitReturn != GeneralCodes.S_OK)
+                    return GeneralCodes.E_FAIL;
 
                 // The curve type combo is registered only when ObjectNameUserCurve is set;
                 // otherwise it stays hidden.
@@ -2100,7 +2100,7 @@ namespace DRAVEVIO.DTM500.Library
                 {
                     cmb.ObjectNameCombo = str_m_ObjectNameUserCurve;
                     IRegUnregister objLocal=cmb;
-                    if (objLocal.Register(clsAppletItemManager, objParent) == GeneralCodes.OK)
+                    if (objLocal.Register(clsAppletItemManager, objParent) == GeneralCodes.S_OK)
                     {
                         // Register may run off the UI thread, so the visible changes are posted to
                         // the control's thread with BeginInvoke and not made directly.
@@ -2123,12 +2123,12 @@ namespace DRAVEVIO.DTM500.Library
                     BeginInvoke(new MethodInvoker(AddToolBar));
                 else
                 AddToolBar();
-                return GeneralCodes.OK;
+                return GeneralCodes.S_OK;
             }
             catch (NullReferenceException exception)
             {
-                objDebugger.DTGTraceMessage(this.Name, Severity.Information, exception.Message + exception.StackTrace);
-                return GeneralCodes.Fail;
+                objDebugger.DTGTraceMessage(this.Name, Severity.Informational, exception.Message + exception.StackTrace);
+                return GeneralCodes.E_FAIL;
             }
         }
 
@@ -2139,7 +2139,7 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         public GeneralCodes UnRegister()
         {
-            GeneralCodes lInitReturn = GeneralCodes.Fail;
+            GeneralCodes lInitReturn = GeneralCodes.E_FAIL;
             if (objmyClass != null)
             {
                 lInitReturn = objmyClass.UnRegisterControlItem();
@@ -2270,10 +2270,10 @@ namespace DRAVEVIO.DTM500.Library
                 return false;
             else
             {
-                GeneralCodes lReturn = GeneralCodes.Fail;
+                GeneralCodes lReturn = GeneralCodes.E_FAIL;
                 lReturn=objmyClass.myAppletRef.GetUIntValue(
                     objmyClass.intPrivCountryCodeHdl, ref objmyClass.intCountryCode);
-                if (lReturn == GeneralCodes.OK)
+                if (lReturn == GeneralCodes.S_OK)
                 {
                     objCurrentCultureInfo = new System.Globalization.CultureInfo(objmyClass.intCountryCode);
                     

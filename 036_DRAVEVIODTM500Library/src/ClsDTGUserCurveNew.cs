@@ -92,7 +92,7 @@ namespace DRAVEVIO.DTM500.Library
         /// 
         private GeneralCodes RegisterItems()
         {
-            GeneralCodes enmResult = GeneralCodes.Unknown;
+            GeneralCodes enmResult = GeneralCodes.E_FAIL;
             // One X/Y handle pair is kept per row, up to intMaxNoOfRows. Row i's items are named
             // with a zero-padded suffix of at least two digits, so row 7 uses "_07" and row 12
             // uses "_12".
@@ -101,14 +101,14 @@ namespace DRAVEVIO.DTM500.Library
             int intcount;
             string strItemName = objUserCurve.strObjectNamePointCount;
             if (string.IsNullOrEmpty(strItemName) || string.IsNullOrEmpty(objUserCurve.strObjectNameX) || string.IsNullOrEmpty(objUserCurve.strObjectNameY))
-                return GeneralCodes.Unknown;
+                return GeneralCodes.E_FAIL;
 
             try
             {
                 // The point count item is registered first, with user value 4. NotifyChanged tells
                 // items apart by this value, not by handle.
                 enmResult = objAppletManager.fncRegisterViewAtAppletItem(strItemName, false, intViewHandle, ref intNoOfPointsHandle, 4, 0);
-                if (enmResult == GeneralCodes.OK)
+                if (enmResult == GeneralCodes.S_OK)
                 {
                     for (intcount = (int)arrintItemHandle.GetLowerBound(0); intcount <= arrintItemHandle.GetUpperBound(0); intcount++)
                     {
@@ -125,10 +125,10 @@ namespace DRAVEVIO.DTM500.Library
                         // On any single failure, every handle registered so far is undone and
                         // failure is returned, so there are no partial registrations. Rows not yet
                         // registered still hold handle 0 when they are unregistered.
-                        if (enmResult != GeneralCodes.OK)
+                        if (enmResult != GeneralCodes.S_OK)
                         {
                             UnRegisterItems();
-                            return GeneralCodes.Unknown;
+                            return GeneralCodes.E_FAIL;
                         }
                         if (intcount < 10)
                             strItemName = objUserCurve.strObjectNameY + "_0" + intcount.ToString(objUserCurve.objCurrentCultureInfo);
@@ -138,10 +138,10 @@ namespace DRAVEVIO.DTM500.Library
                         // HANDLE_Y. Any value of 200000 or above is treated as Y.
                         enmResult = objAppletManager.fncRegisterViewAtAppletItem(strItemName, false, intViewHandle, ref arrintItemHandle[intcount][1]
                                                                                      , 200000 + intcount, 0);
-                        if (enmResult != GeneralCodes.OK)
+                        if (enmResult != GeneralCodes.S_OK)
                         {
                             UnRegisterItems();
-                            return GeneralCodes.Unknown;
+                            return GeneralCodes.E_FAIL;
                         }
                     }
 
@@ -157,10 +157,10 @@ namespace DRAVEVIO.DTM500.Library
             {
                 // Only a NullReferenceException is caught, for example when objUserCurve or the
                 // manager is not set. Other exceptions propagate to the caller.
-                DTGUserCurveNew.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Exception, objeNullRef.Message + objeNullRef.StackTrace);
-                return GeneralCodes.Unknown;
+                DTGUserCurveNew.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Error, objeNullRef.Message + objeNullRef.StackTrace);
+                return GeneralCodes.E_FAIL;
             }
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
 
         /// <summary>
@@ -170,7 +170,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             try
             {
-                GeneralCodes enmResult = GeneralCodes.Unknown;
+                GeneralCodes enmResult = GeneralCodes.E_FAIL;
                 if (!string.IsNullOrEmpty(objUserCurve.strObjectNamePointCount) && !string.IsNullOrEmpty(objUserCurve.strObjectNameX) && !string.IsNullOrEmpty(objUserCurve.strObjectNameY))
                 {
                     // This assumes every row already holds a two-element array. If RegisterItems
@@ -189,8 +189,8 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (NullReferenceException objeNullRef)
             {
-                DTGUserCurveNew.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Exception, objeNullRef.Message + objeNullRef.StackTrace);
-                return GeneralCodes.Unknown;
+                DTGUserCurveNew.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Error, objeNullRef.Message + objeNullRef.StackTrace);
+                return GeneralCodes.E_FAIL;
             }
         }
 
@@ -199,15 +199,15 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         private GeneralCodes RegisterForCultureInfo()
         {
-            GeneralCodes enmResult = GeneralCodes.NoHandle;
+            GeneralCodes enmResult = GeneralCodes.E_HANDLE;
 
             // The country code item is read once, when the manager reference is set. Later changes
             // to the country code are not followed.
             enmResult = objAppletManager.GetItemHandle("&&private&&CountryCode", out intPrivCountryCodeHdl);
-            if (enmResult == GeneralCodes.OK)
+            if (enmResult == GeneralCodes.S_OK)
             {
                 enmResult = objAppletManager.GetUIntValue(intPrivCountryCodeHdl, ref intCountryCode);
-                if (enmResult == GeneralCodes.OK)
+                if (enmResult == GeneralCodes.S_OK)
                 {
                     // The culture is built from an LCID. If the read fails, intCountryCode keeps
                     // 1033 but objCurrentCultureInfo is not assigned here.
@@ -226,7 +226,7 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         private GeneralCodes RegisterConnectState()
         {
-            GeneralCodes enmResult = GeneralCodes.NoHandle;
+            GeneralCodes enmResult = GeneralCodes.E_HANDLE;
             // The user value 2 routes connect state changes to case 2 in NotifyChanged, and must
             // match HANDLE_CONNECT.
             enmResult = objAppletManager.fncRegisterViewAtAppletItem("&&private&&Connect", false, intViewHandle, ref intConnectHdl, 2, 0);
@@ -238,7 +238,7 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         private GeneralCodes RegisterUserLevels()
         {
-            GeneralCodes enmResult = GeneralCodes.NoHandle;
+            GeneralCodes enmResult = GeneralCodes.E_HANDLE;
             // The user value 3 routes user level changes to case 3 in NotifyChanged, and must
             // match HANDLE_USERLEVELS.
             enmResult = objAppletManager.fncRegisterViewAtAppletItem("&&private&&UserLevel", false, intViewHandle, ref intUserLevelHdl, 3, 0);
@@ -266,8 +266,8 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (NullReferenceException objeNullRef)
             {
-                DTGUserCurveNew.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Exception, objeNullRef.Message + objeNullRef.StackTrace);
-                return GeneralCodes.Unknown;
+                DTGUserCurveNew.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Error, objeNullRef.Message + objeNullRef.StackTrace);
+                return GeneralCodes.E_FAIL;
             }
             return enmResult;
         }
@@ -279,7 +279,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             try
             {
-                GeneralCodes enmResult = GeneralCodes.Unknown;
+                GeneralCodes enmResult = GeneralCodes.E_FAIL;
                 // Items are unregistered before the view itself is, while the view handle is still
                 // valid. The result of UnRegisterItems is discarded.
                 enmResult = UnRegisterItems();
@@ -288,8 +288,8 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (NullReferenceException objeNullRef)
             {
-                DTGUserCurveNew.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Exception, objeNullRef.Message + objeNullRef.StackTrace);
-                return GeneralCodes.Unknown;
+                DTGUserCurveNew.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Error, objeNullRef.Message + objeNullRef.StackTrace);
+                return GeneralCodes.E_FAIL;
             }
         }
 
@@ -303,7 +303,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             try
             {
-                GeneralCodes enmResult = GeneralCodes.Unknown;
+                GeneralCodes enmResult = GeneralCodes.E_FAIL;
                 // X values are converted to the curve's culture before they are written. Y values
                 // in SetItemValueY are written exactly as given.
                 string strValue = DTGHelper.ConvertToCultureSpecificNumericValue(objUserCurve.objCurrentCultureInfo, strNewPoint, FormatType.AreaDetails);
@@ -314,12 +314,12 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (NullReferenceException obje)
             {
-                DTGUserCurveNew.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Exception, obje.Message + obje.StackTrace);
+                DTGUserCurveNew.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Error, obje.Message + obje.StackTrace);
                 return;
             }
             catch (IndexOutOfRangeException objeOutOfRange)
             {
-                DTGUserCurveNew.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Exception, objeOutOfRange.Message + objeOutOfRange.StackTrace);
+                DTGUserCurveNew.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Error, objeOutOfRange.Message + objeOutOfRange.StackTrace);
                 return;
             }
         }
@@ -333,21 +333,21 @@ namespace DRAVEVIO.DTM500.Library
         {
             try
             {
-                GeneralCodes enmResult = GeneralCodes.Unknown;
+                GeneralCodes enmResult = GeneralCodes.E_FAIL;
                 enmResult = objAppletManager.fncPutValueAsString(arrintItemHandle[Index][1], strNewPoint);
-                if (enmResult != GeneralCodes.OK)
+                if (enmResult != GeneralCodes.S_OK)
                 {
                     DTGUserCurveNew.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Informational, "Let_UserCurveY failed for " + strNewPoint);
                 }
             }
             catch (NullReferenceException obje)
             {
-                DTGUserCurveNew.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Exception, obje.Message + obje.StackTrace);
+                DTGUserCurveNew.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Error, obje.Message + obje.StackTrace);
                 return;
             }
             catch (IndexOutOfRangeException objeOutOfRange)
             {
-                DTGUserCurveNew.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Exception, objeOutOfRange.Message + objeOutOfRange.StackTrace);
+                DTGUserCurveNew.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Error, objeOutOfRange.Message + objeOutOfRange.StackTrace);
                 return;
             }
         }
@@ -360,17 +360,17 @@ namespace DRAVEVIO.DTM500.Library
         {
             try
             {
-                GeneralCodes enmResult = GeneralCodes.Unknown;
+                GeneralCodes enmResult = GeneralCodes.E_FAIL;
                 // The count is written as a string formatted in the curve's culture.
                 enmResult = objAppletManager.fncPutValueAsString(intNoOfPointsHandle, intCount.ToString(objUserCurve.objCurrentCultureInfo));
-                if (enmResult != GeneralCodes.OK)
+                if (enmResult != GeneralCodes.S_OK)
                 {
                     DTGUserCurveNew.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Informational, "Let_TabActNo failed for " + intCount.ToString(objUserCurve.objCurrentCultureInfo));
                 }
             }
             catch (NullReferenceException objeNullRef)
             {
-                DTGUserCurveNew.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Exception, objeNullRef.Message + objeNullRef.StackTrace);
+                DTGUserCurveNew.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Error, objeNullRef.Message + objeNullRef.StackTrace);
                 return;
             }
         }
@@ -381,14 +381,14 @@ namespace DRAVEVIO.DTM500.Library
 
         #region IView Members
 
-        AppletItemManagement.ViewResult AppletItemManagement.IView.Destroy()
+        ViewResult AppletItemManagement.IView.Destroy()
         {
-            return AppletItemManagement.ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
-        AppletItemManagement.ViewResult AppletItemManagement.IView.Hide()
+        ViewResult AppletItemManagement.IView.Hide()
         {
-            return AppletItemManagement.ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         /// <summary>
@@ -398,9 +398,9 @@ namespace DRAVEVIO.DTM500.Library
         /// <param name="bShadowValue">Indicates a shadow value</param>
         /// <param name="lStateInfo">The state information</param>
         /// <param name="lUserlong">The user value given at registration</param>
-        AppletItemManagement.ViewResult AppletItemManagement.IView.NotifyChanged(int lAppletItemHandle, bool bShadowValue, int lStateInfo, int lUserlong)
+        ViewResult AppletItemManagement.IView.NotifyChanged(int lAppletItemHandle, bool bShadowValue, int lStateInfo, int lUserlong)
         {
-            GeneralCodes enmResult = GeneralCodes.Unknown;
+            GeneralCodes enmResult = GeneralCodes.E_FAIL;
             string strValue = null;
             int index = 0;
             try
@@ -414,7 +414,7 @@ namespace DRAVEVIO.DTM500.Library
                     {
                         case 2: // Connect State handle
                             enmResult = objAppletManager.GetUIntValue(intConnectHdl, ref intConnectStatus);
-                            if (enmResult == GeneralCodes.OK)
+                            if (enmResult == GeneralCodes.S_OK)
                             {
                                 objUserCurve.enmConnectStatus = (ConnectStates)intConnectStatus;
                                 objUserCurve.UpdateItemsOnUserLevelAndConnectStatus();
@@ -422,7 +422,7 @@ namespace DRAVEVIO.DTM500.Library
                             break;
                         case 3: // User Level handle
                             enmResult = objAppletManager.GetUIntValue(intUserLevelHdl, ref intUserLevelValue);
-                            if (enmResult == GeneralCodes.OK)
+                            if (enmResult == GeneralCodes.S_OK)
                             {
                                 objUserCurve.enmUserLevels = (SV4USER)intUserLevelValue;
                                 objUserCurve.UpdateItemsOnUserLevelAndConnectStatus();
@@ -430,7 +430,7 @@ namespace DRAVEVIO.DTM500.Library
                             break;
                         case 4: // Point count handle
                             enmResult = objAppletManager.fncGetAsString(intNoOfPointsHandle, ref strValue, false);
-                            if (enmResult == GeneralCodes.OK)
+                            if (enmResult == GeneralCodes.S_OK)
                             {
                                 int newPointCount = 0;
                                 // If parsing fails, newPointCount stays 0, which is never above
@@ -457,7 +457,7 @@ namespace DRAVEVIO.DTM500.Library
                                     // example, 100005 becomes row 5.
                                     index = (int)lUserlong - 100000;
                                     enmResult = objAppletManager.fncGetAsString(arrintItemHandle[index][0], ref strValue, false);
-                                    if (enmResult == GeneralCodes.OK)
+                                    if (enmResult == GeneralCodes.S_OK)
                                     {
                                         if (objUserCurve.InvokeRequired)
                                         {
@@ -479,7 +479,7 @@ namespace DRAVEVIO.DTM500.Library
                                     index = (int)lUserlong - 200000;
 
                                     enmResult = objAppletManager.fncGetAsString(arrintItemHandle[index][1], ref strValue, false);
-                                    if (enmResult == GeneralCodes.OK)
+                                    if (enmResult == GeneralCodes.S_OK)
                                     {
                                         if (objUserCurve.InvokeRequired)
                                         {
@@ -505,10 +505,10 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (NullReferenceException objeNullRef)
             {
-                DTGUserCurveNew.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Exception, objeNullRef.Message + objeNullRef.StackTrace);
-                return AppletItemManagement.ViewResult.NotOK;
+                DTGUserCurveNew.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Error, objeNullRef.Message + objeNullRef.StackTrace);
+                return ViewResult.E_FAIL;
             }
-            return AppletItemManagement.ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         /// <summary>
@@ -516,38 +516,38 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         /// <param name="lViewHandle">The view handle</param>
         /// <param name="clsAppletItemManager">The applet item manager</param>
-        AppletItemManagement.ViewResult AppletItemManagement.IView.SetAppletItemManagRef(int lViewHandle, AppletItemManagement.IAppletItemManager clsAppletItemManager)
+        ViewResult AppletItemManagement.IView.SetAppletItemManagRef(int lViewHandle, AppletItemManagement.IAppletItemManager clsAppletItemManager)
         {
-            AppletItemManagement.ViewResult enmResult = AppletItemManagement.ViewResult.NotOK;
+            ViewResult enmResult = ViewResult.E_FAIL;
             // The view handle must be set before any registration below, because every
             // fncRegisterViewAtAppletItem call passes it.
             intViewHandle = lViewHandle;
             // Culture is set up before the point items are registered, because RegisterItems
             // formats row suffixes with objCurrentCultureInfo.
-            enmResult = (AppletItemManagement.ViewResult)RegisterForCultureInfo();
-            if (enmResult != AppletItemManagement.ViewResult.OK)
+            enmResult = (ViewResult)RegisterForCultureInfo();
+            if (enmResult != ViewResult.S_OK)
             {
                 DTGUserCurveNew.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Informational, "RegisterForCultureInfo failed");
             }
-            enmResult = (AppletItemManagement.ViewResult)RegisterConnectState();
-            if (enmResult != AppletItemManagement.ViewResult.OK)
+            enmResult = (ViewResult)RegisterConnectState();
+            if (enmResult != ViewResult.S_OK)
             {
                 DTGUserCurveNew.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Informational, "RegisterConnectState failed");
             }
-            enmResult = (AppletItemManagement.ViewResult)RegisterUserLevels();
-            if (enmResult != AppletItemManagement.ViewResult.OK)
+            enmResult = (ViewResult)RegisterUserLevels();
+            if (enmResult != ViewResult.S_OK)
             {
                 DTGUserCurveNew.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Informational, "RegisterUserLevels failed");
             }
             // The result of item registration is not checked. This method reports OK even when no
             // points are registered.
             RegisterItems();
-            return AppletItemManagement.ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
-        AppletItemManagement.ViewResult AppletItemManagement.IView.Show()
+        ViewResult AppletItemManagement.IView.Show()
         {
-            return AppletItemManagement.ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         #endregion
@@ -896,7 +896,7 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (NullReferenceException objeNullRef)
             {
-                DTGUserCurveNew.objDebugger.DTGTraceMessage("MultiPrintDocument", Severity.Exception, objeNullRef.Message + objeNullRef.StackTrace);
+                DTGUserCurveNew.objDebugger.DTGTraceMessage("MultiPrintDocument", Severity.Error, objeNullRef.Message + objeNullRef.StackTrace);
             }
         }
 
@@ -923,7 +923,7 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (NullReferenceException objeNullRef)
             {
-                DTGUserCurveNew.objDebugger.DTGTraceMessage("MultiPrintDocument", Severity.Exception, objeNullRef.Message + objeNullRef.StackTrace);
+                DTGUserCurveNew.objDebugger.DTGTraceMessage("MultiPrintDocument", Severity.Error, objeNullRef.Message + objeNullRef.StackTrace);
             }
         }
 
@@ -1147,15 +1147,15 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (NullReferenceException objeNullRef)
             {
-                DTGUserCurveNew.objDebugger.DTGTraceMessage("PrintGridDoument", Severity.Exception, objeNullRef.Message + objeNullRef.StackTrace);
+                DTGUserCurveNew.objDebugger.DTGTraceMessage("PrintGridDoument", Severity.Error, objeNullRef.Message + objeNullRef.StackTrace);
             }
             catch (IndexOutOfRangeException objeOutOfRange)
             {
-                DTGUserCurveNew.objDebugger.DTGTraceMessage("PrintGridDoument", Severity.Exception, objeOutOfRange.Message + objeOutOfRange.StackTrace);
+                DTGUserCurveNew.objDebugger.DTGTraceMessage("PrintGridDoument", Severity.Error, objeOutOfRange.Message + objeOutOfRange.StackTrace);
             }
             catch (InvalidOperationException objeInvalidOper)
             {
-                DTGUserCurveNew.objDebugger.DTGTraceMessage("PrintGridDoument", Severity.Exception, objeInvalidOper.Message + objeInvalidOper.StackTrace);
+                DTGUserCurveNew.objDebugger.DTGTraceMessage("PrintGridDoument", Severity.Error, objeInvalidOper.Message + objeInvalidOper.StackTrace);
             }
         }
         #endregion

@@ -124,7 +124,7 @@ namespace DRAVEVIO.DTM500.Library
         /// Only true after the last validation passed. Gates WriteCurveToDevice.
         /// </summary>
         private bool blnCurveReadyForDownload = true;
-        internal ConnectStates enmConnectStatus = ConnectStates.Offline;
+        internal ConnectStates enmConnectStatus = ConnectStates.NotConnected;
         private EnumCurveBehaviour enmCurveBehavior = EnumCurveBehaviour.MonotonicStrictlyIncreasing;
         private EnumFreeCurveStartupMode enmCurveStartMode = EnumFreeCurveStartupMode.ManualInput;
         internal EnumCurveMode enmCurvemode = EnumCurveMode.FreeCurveMode;
@@ -2375,7 +2375,7 @@ namespace DRAVEVIO.DTM500.Library
         internal void UpdateItemsOnUserLevelAndConnectStatus()
         {
             // Reading and writing are allowed only at ASSET_OPERATE or ASSET_TUNE while connected.
-            if ((enmUserLevels == SV4USER.ASSET_OPERATE || enmUserLevels == SV4USER.ASSET_TUNE) &&
+            if ((enmUserLevels == SV4USER.OPERATOR || enmUserLevels == SV4USER.MAINTENANCE) &&
                         enmConnectStatus == ConnectStates.Connected)
             {
                 blnAllowReadWrite = true;
@@ -2975,7 +2975,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             try
             {
-                GeneralCodes resultCode = GeneralCodes.Error;
+                GeneralCodes resultCode = GeneralCodes.E_FAIL;
                 // Calling Register again first releases the previous registration.
                 if (objmyClass != null)
                     resultCode = UnRegister();
@@ -2983,8 +2983,8 @@ namespace DRAVEVIO.DTM500.Library
                 objmyClass.objUserCurve = this;
                 objEquationMng.CtrlRef = this;
                 resultCode = objmyClass.RegisterControlItem(clsAppletItemManager);
-                if (resultCode != GeneralCodes.OK)
-                    return GeneralCodes.Error;
+                if (resultCode != GeneralCodes.S_OK)
+                    return GeneralCodes.E_FAIL;
                 // A non-empty ObjectNameFixedCurves switches to fixed mode. The hidden combo is
                 // bound to that object and supplies the curve list.
                 if (!string.IsNullOrEmpty(strObjectNameFixedCurves))
@@ -2993,7 +2993,7 @@ namespace DRAVEVIO.DTM500.Library
                     blnfreeCurve = false;
                     dtgcboCurveType_Temp.ObjectNameCombo = strObjectNameFixedCurves;
                     IRegUnregister objComboReg = dtgcboCurveType_Temp;
-                    if (objComboReg.Register(clsAppletItemManager, objParent) == GeneralCodes.OK)
+                    if (objComboReg.Register(clsAppletItemManager, objParent) == GeneralCodes.S_OK)
                         LoadCurveTypeCombo(); //load only if curves are available in the dtgcbocurvetype control
                     // From now on, selection changes in the hidden combo copy their items into
                     // cmbCurveType.
@@ -3014,12 +3014,12 @@ namespace DRAVEVIO.DTM500.Library
                 // Toolbar images depend on user level and connection state, which are known only
                 // after registration.
                 FormToolbar();
-                return GeneralCodes.OK;
+                return GeneralCodes.S_OK;
             }
             catch (NullReferenceException nfe)
             {
                 objDebugger.DTGTraceMessage(this.Name, Severity.Error, nfe.Message + nfe.StackTrace);
-                return GeneralCodes.Error;
+                return GeneralCodes.E_FAIL;
             }
         }
 
@@ -3031,7 +3031,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns><see cref="GeneralCodes"/>.</returns>
         public GeneralCodes UnRegister()
         {
-            GeneralCodes resultCode = GeneralCodes.Error;
+            GeneralCodes resultCode = GeneralCodes.E_FAIL;
             if (objmyClass != null)
             {
                 resultCode = objmyClass.UnRegisterControlItem();
@@ -3137,7 +3137,7 @@ namespace DRAVEVIO.DTM500.Library
             if (objCycleValue != null)
                 return objCycleValue.ControlDataChanged();
             else
-                return DataState.NotChanged;
+                return DataState.VALID_DATA_NOT_MODIFIED;
         }
 
         bool IRegUnregister.DiscardParameterChange()
@@ -3151,11 +3151,11 @@ namespace DRAVEVIO.DTM500.Library
         {
             if (this.objmyClass == null)
                 return false;
-            GeneralCodes resultCode = GeneralCodes.ERR_NOT_SUPPORTED;
+            GeneralCodes resultCode = GeneralCodes.E_FUNCTIONNOTSUPPORTED;
             // The device's country code becomes the culture for parsing and formatting all values.
             // It is unchanged if the read fails.
             resultCode = objmyClass.objAppletManager.GetUIntValue(objmyClass.intPrivCountryCodeHdl, ref objmyClass.intCountryCode);
-            if (resultCode == GeneralCodes.OK)
+            if (resultCode == GeneralCodes.S_OK)
             {
                 this.objCurrentCultureInfo = new CultureInfo(objmyClass.intCountryCode);
             }
@@ -3165,7 +3165,7 @@ namespace DRAVEVIO.DTM500.Library
 
         GeneralCodes IRegUnregister.Register(IAppletItemManager clsAppletItemManager, IResource Parent)
         {
-            GeneralCodes resultCode = GeneralCodes.Error;
+            GeneralCodes resultCode = GeneralCodes.E_FAIL;
             // objParent must be set before LoadFromResourceFile so that resource texts can be
             // resolved.
             objParent = Parent;
@@ -3194,7 +3194,7 @@ namespace DRAVEVIO.DTM500.Library
 
         GeneralCodes IRegUnregister.UnRegister()
         {
-            GeneralCodes resultCode = GeneralCodes.Error;
+            GeneralCodes resultCode = GeneralCodes.E_FAIL;
             // The hidden combo is unregistered here as well as in UnRegister when fixed curves are
             // set.
             if (objCycleValue != null)

@@ -54,10 +54,10 @@ namespace DRAVEVIO.DTM500.Library
             // The read button gets its active icon only for operator or administrator levels while
             // the connect state is CONNECT_READ. Every other combination gets the disabled image.
             // Only the image changes here.
-            if (enmUserLevels == SV4USER.SV4USER_OPERATOR || enmUserLevels == SV4USER.SV4USER_ADMINISTRATOR)
+            if (enmUserLevels == SV4USER.OPERATOR || enmUserLevels == SV4USER.ADMINISTRATOR)
             {
                 // Connected to the device.
-                if (enmConnectStatus == ConnectStates.CONNECT_READ)
+                if (enmConnectStatus == ConnectStates.Connected)
                 {
                     chartToolBarReadItem.Image = objResourceServer.GetIcon("load values from device").ToBitmap();
                     return;
@@ -76,7 +76,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns></returns>
         private GeneralCodes RegisterConnectState()
         {
-            GeneralCodes enmGenRet = GeneralCodes.FALSE;
+            GeneralCodes enmGenRet = GeneralCodes.E_FAIL;
 
             // DZ_CONNECT is passed as the user value, so NotifyChanged receives it as lUserlong
             // and routes the change to its connect case. intConnectHdl receives the handle that
@@ -91,7 +91,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns></returns>
         private GeneralCodes RegisterUserLevels()
         {
-            GeneralCodes enmGenRet = GeneralCodes.FALSE;
+            GeneralCodes enmGenRet = GeneralCodes.E_FAIL;
 
             // DZ_USERLEVEL is passed as the user value so NotifyChanged can tell this item from
             // the connect item. intUserLevelHdl receives the handle read there.
@@ -105,16 +105,16 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns></returns>
         private GeneralCodes RegisterForCultureInfo()
         {
-            GeneralCodes enmGenRet = GeneralCodes.FALSE;
+            GeneralCodes enmGenRet = GeneralCodes.E_FAIL;
             // The country code is read once. If the handle or value can't be read, intCountryCode
             // stays 1033 and the thread culture is left unchanged.
             enmGenRet = objAppletRef.GetItemHandle("&&private&&CountryCode", out intPrivCountryCodeHdl);
 
-            if (GeneralCodes.OK == enmGenRet)
+            if (GeneralCodes.S_OK == enmGenRet)
             {
                 enmGenRet = objAppletRef.GetUIntValue(intPrivCountryCodeHdl, ref intCountryCode);
 
-                if (GeneralCodes.OK == enmGenRet)
+                if (GeneralCodes.S_OK == enmGenRet)
                 {
                     // The code is taken as a Windows locale ID, for example 1033 for en-US. Only
                     // this thread changes. StringBuilder.Append(double) in SaveChartDataToFile
@@ -159,19 +159,19 @@ namespace DRAVEVIO.DTM500.Library
             catch (System.IO.DriveNotFoundException exDrvNfoundEx)
             {
                 // Print errors are only traced. The user sees no message.
-                objDebugger.DTGTraceMessage(strControlName, Severity.ERROR, exDrvNfoundEx.Message + exDrvNfoundEx.StackTrace);
+                objDebugger.DTGTraceMessage(strControlName, Severity.Error, exDrvNfoundEx.Message + exDrvNfoundEx.StackTrace);
             }
             catch (System.Drawing.Printing.InvalidPrinterException exInvalidPrinterEx)
             {
-                objDebugger.DTGTraceMessage(strControlName, Severity.ERROR, exInvalidPrinterEx.Message + exInvalidPrinterEx.StackTrace);
+                objDebugger.DTGTraceMessage(strControlName, Severity.Error, exInvalidPrinterEx.Message + exInvalidPrinterEx.StackTrace);
             }
             catch (System.IO.IOException exIOex)
             {
-                objDebugger.DTGTraceMessage(strControlName, Severity.ERROR, exIOex.Message + exIOex.StackTrace);
+                objDebugger.DTGTraceMessage(strControlName, Severity.Error, exIOex.Message + exIOex.StackTrace);
             }
             catch (System.InvalidOperationException exInvalidOpEx)
             {
-                objDebugger.DTGTraceMessage(strControlName, Severity.ERROR, exInvalidOpEx.Message + exInvalidOpEx.StackTrace);
+                objDebugger.DTGTraceMessage(strControlName, Severity.Error, exInvalidOpEx.Message + exInvalidOpEx.StackTrace);
             }
             finally
             {
@@ -305,27 +305,27 @@ namespace DRAVEVIO.DTM500.Library
             {
                 // Errors are only traced. These include the null references once UnRegister has
                 // cleared objComDlg and objParent. The caller gets no sign that the save failed.
-                objDebugger.DTGTraceMessage(strControlName, Severity.ERROR, objNullRefEx.Message + objNullRefEx.StackTrace);
+                objDebugger.DTGTraceMessage(strControlName, Severity.Error, objNullRefEx.Message + objNullRefEx.StackTrace);
             }
             catch (System.UnauthorizedAccessException objUnAuthEx)
             {
-                objDebugger.DTGTraceMessage(strControlName, Severity.ERROR, objUnAuthEx.Message + objUnAuthEx.StackTrace);
+                objDebugger.DTGTraceMessage(strControlName, Severity.Error, objUnAuthEx.Message + objUnAuthEx.StackTrace);
             }
             catch (System.IO.FileNotFoundException objFileNotFoundEx)
             {
-                objDebugger.DTGTraceMessage(strControlName, Severity.ERROR, objFileNotFoundEx.Message + objFileNotFoundEx.StackTrace);
+                objDebugger.DTGTraceMessage(strControlName, Severity.Error, objFileNotFoundEx.Message + objFileNotFoundEx.StackTrace);
             }
             catch (System.IO.IOException objIOex)
             {
-                objDebugger.DTGTraceMessage(strControlName, Severity.ERROR, objIOex.Message + objIOex.StackTrace);
+                objDebugger.DTGTraceMessage(strControlName, Severity.Error, objIOex.Message + objIOex.StackTrace);
             }
             catch (System.IndexOutOfRangeException objIndexOutRangeEx)
             {
-                objDebugger.DTGTraceMessage(strControlName, Severity.ERROR, objIndexOutRangeEx.Message + objIndexOutRangeEx.StackTrace);
+                objDebugger.DTGTraceMessage(strControlName, Severity.Error, objIndexOutRangeEx.Message + objIndexOutRangeEx.StackTrace);
             }
             catch (ArgumentException objArgEx)
             {
-                objDebugger.DTGTraceMessage(strControlName, Severity.ERROR, objArgEx.Message + objArgEx.StackTrace);
+                objDebugger.DTGTraceMessage(strControlName, Severity.Error, objArgEx.Message + objArgEx.StackTrace);
             }
         }
 
@@ -354,7 +354,7 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (System.IndexOutOfRangeException objIndexOutOfRange)
             {
-                objDebugger.DTGTraceMessage(strControlName, Severity.ERROR, objIndexOutOfRange.Message + objIndexOutOfRange.StackTrace);
+                objDebugger.DTGTraceMessage(strControlName, Severity.Error, objIndexOutOfRange.Message + objIndexOutOfRange.StackTrace);
             }
         }
 
@@ -496,12 +496,12 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (System.NullReferenceException objNullRefEx)
             {
-                objDebugger.DTGTraceMessage(strControlName, Severity.ERROR, objNullRefEx.Message + objNullRefEx.StackTrace);
+                objDebugger.DTGTraceMessage(strControlName, Severity.Error, objNullRefEx.Message + objNullRefEx.StackTrace);
                 return -1;
             }
             catch (System.IndexOutOfRangeException objIndexOutOfRange)
             {
-                objDebugger.DTGTraceMessage(strControlName, Severity.ERROR, objIndexOutOfRange.Message + objIndexOutOfRange.StackTrace);
+                objDebugger.DTGTraceMessage(strControlName, Severity.Error, objIndexOutOfRange.Message + objIndexOutOfRange.StackTrace);
                 return -1;
             }
         }
@@ -593,7 +593,7 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (System.IndexOutOfRangeException objIndexOutOfRange)
             {
-                objDebugger.DTGTraceMessage(strControlName, Severity.ERROR, objIndexOutOfRange.Message + objIndexOutOfRange.StackTrace);
+                objDebugger.DTGTraceMessage(strControlName, Severity.Error, objIndexOutOfRange.Message + objIndexOutOfRange.StackTrace);
             }
         }
 
@@ -615,7 +615,7 @@ namespace DRAVEVIO.DTM500.Library
         DataState IRegUnregister.ControlDataChanged()
         {
             // Always UNCHANGED, so this view never reports modified data.
-            return DataState.UNCHANGED;
+            return DataState.VALID_DATA_NOT_MODIFIED;
         }
 
         /// <summary>
@@ -644,7 +644,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns></returns>
         GeneralCodes IRegUnregister.Register(IAppletItemManager clsAppletItemManager, IResource Parent)
         {
-            GeneralCodes enmGenRet = GeneralCodes.UNSUCCESSFUL;
+            GeneralCodes enmGenRet = GeneralCodes.E_FAIL;
             objParent = Parent;
             objAppletRef = clsAppletItemManager;
 
@@ -655,9 +655,9 @@ namespace DRAVEVIO.DTM500.Library
                 enmGenRet = objAppletRef.fncRegisterView(this);
             }
 
-            if (enmGenRet != GeneralCodes.OK)
+            if (enmGenRet != GeneralCodes.S_OK)
             {
-                return GeneralCodes.FALSE;
+                return GeneralCodes.E_FAIL;
             }
 
             // This second FormToolbar run has objParent for tooltips and sees VisibleUploadButton
@@ -666,7 +666,7 @@ namespace DRAVEVIO.DTM500.Library
             // The current titles are treated as resource IDs and replaced by their texts. Running
             // this again would look up the already translated text as an ID.
             SetAxisTitlesAndChartName();
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
 
         /// <summary>
@@ -679,7 +679,7 @@ namespace DRAVEVIO.DTM500.Library
             objParent = null;
             objAppletRef = null;
             objComDlg = null;
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
 
 
@@ -790,7 +790,7 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (System.NullReferenceException objNullReference)
             {
-                objDebugger.DTGTraceMessage(this.Name, Severity.ERROR, objNullReference.Message + objNullReference.StackTrace);
+                objDebugger.DTGTraceMessage(this.Name, Severity.Error, objNullReference.Message + objNullReference.StackTrace);
             }
         }
 
@@ -850,7 +850,7 @@ namespace DRAVEVIO.DTM500.Library
 
             catch (System.NullReferenceException objNullRef)
             {
-                objDebugger.DTGTraceMessage(strControlName, Severity.ERROR, objNullRef.Message + objNullRef.StackTrace);
+                objDebugger.DTGTraceMessage(strControlName, Severity.Error, objNullRef.Message + objNullRef.StackTrace);
             }
         }
     }

@@ -35,7 +35,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns></returns>
         ViewResult IView.Destroy()
         {
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         /// <summary>
@@ -44,7 +44,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns></returns>
         ViewResult IView.Hide()
         {
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
         /// <summary>
         /// Updated function for user levels
@@ -56,7 +56,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns></returns>
         ViewResult IView.NotifyChanged(int lAppletItemHandle, bool bShadowValue, int lStateInfo, int lUserlong)
         {
-            GeneralCodes enmGenRet = GeneralCodes.UNSUCCESSFUL;
+            GeneralCodes enmGenRet = GeneralCodes.E_FAIL;
 
             try
             {
@@ -71,7 +71,7 @@ namespace DRAVEVIO.DTM500.Library
                             enmGenRet = objAppletRef.GetUIntValue(intConnectHdl, ref intConnectStatus);
                             // If the read fails, the previous connect state stays and the image
                             // isn't refreshed.
-                            if (enmGenRet != GeneralCodes.OK)
+                            if (enmGenRet != GeneralCodes.S_OK)
                             {
                                 break;
                             }
@@ -82,7 +82,7 @@ namespace DRAVEVIO.DTM500.Library
 
                         case AppitemController.DZ_USERLEVEL:
                             enmGenRet = objAppletRef.GetUIntValue(intUserLevelHdl, ref intUserLevelValue);
-                            if (enmGenRet == GeneralCodes.OK)
+                            if (enmGenRet == GeneralCodes.S_OK)
                             {
                                 enmUserLevels = (SV4USER)intUserLevelValue;
                                 UpdateItemsOnUserLevelAndConnectStatus();
@@ -94,12 +94,12 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (System.NullReferenceException objNullRef)
             {
-                objDebugger.DTGTraceMessage(strControlName, Severity.ERROR, objNullRef.Message + objNullRef.StackTrace);
+                objDebugger.DTGTraceMessage(strControlName, Severity.Error, objNullRef.Message + objNullRef.StackTrace);
                 // objAppletRef is null until Register runs, so a notification before that ends
                 // here.
-                return ViewResult.FATAL_ERROR;
+                return ViewResult.E_FAIL;
             }
-            return ViewResult.OK;
+            return ViewResult.S_OK;
 
         }
 
@@ -114,7 +114,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns></returns>
         ViewResult IView.SetAppletItemManagRef(int lViewHandle, IAppletItemManager clsAppletItemManager)
         {
-            GeneralCodes lReturn = GeneralCodes.UNSUCCESSFUL;
+            GeneralCodes lReturn = GeneralCodes.E_FAIL;
             // Stored first because both registrations pass intViewHandle.
             intViewHandle = lViewHandle;
             try
@@ -124,30 +124,30 @@ namespace DRAVEVIO.DTM500.Library
                 lReturn = RegisterForCultureInfo();
                 // Each failure is only traced and the next registration still runs. OK is returned
                 // even if all three fail.
-                if (lReturn != GeneralCodes.OK)
+                if (lReturn != GeneralCodes.S_OK)
                 {
-                    objDebugger.DTGTraceMessage(strControlName, Severity.MIN_DISABLED, "RegisterForCultureInfo failed");
+                    objDebugger.DTGTraceMessage(strControlName, Severity.Debug, "RegisterForCultureInfo failed");
                 }
 
                 /// Register:ConnectStatus
                 lReturn = RegisterConnectState();
-                if (lReturn != GeneralCodes.OK)
+                if (lReturn != GeneralCodes.S_OK)
                 {
-                    objDebugger.DTGTraceMessage(strControlName, Severity.MIN_DISABLED, "RegisterConnectState failed");
+                    objDebugger.DTGTraceMessage(strControlName, Severity.Debug, "RegisterConnectState failed");
                 }
 
                 /// Register:UserLevel
                 lReturn = RegisterUserLevels();
-                if (lReturn != GeneralCodes.OK)
+                if (lReturn != GeneralCodes.S_OK)
                 {
-                    objDebugger.DTGTraceMessage(strControlName, Severity.MIN_DISABLED, "RegisterUserLevels failed");
+                    objDebugger.DTGTraceMessage(strControlName, Severity.Debug, "RegisterUserLevels failed");
                 }
-                return ViewResult.OK;
+                return ViewResult.S_OK;
             }
             catch (System.NullReferenceException objNullRef)
             {
-                objDebugger.DTGTraceMessage(strControlName, Severity.ERROR, objNullRef.Message + objNullRef.StackTrace);
-                return ViewResult.FATAL_ERROR;
+                objDebugger.DTGTraceMessage(strControlName, Severity.Error, objNullRef.Message + objNullRef.StackTrace);
+                return ViewResult.E_FAIL;
             }
         }
 
@@ -157,7 +157,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns></returns>
         ViewResult IView.Show()
         {
-            return ViewResult.OK;
+            return ViewResult.S_OK;
 
         }
         #endregion

@@ -87,27 +87,27 @@ namespace DRAVEVIO.DTM500.Library
             switch (eLevel)
             {
                 case Severity.Critical:
-                    TraceMessage(TraceLvl.TRACE_CORE, sMessage);
+                    TraceMessage(TraceLvl.TRC_ERROR, sMessage);
                     break;
                 case Severity.Error:
-                    TraceMessage(TraceLvl.TRACE_CORE, sMessage);
+                    TraceMessage(TraceLvl.TRC_ERROR, sMessage);
                     break;
                 case Severity.Warning:
-                    TraceMessage(TraceLvl.TRACE_ACTION, sMessage);
+                    TraceMessage(TraceLvl.TRC_WARNING, sMessage);
                     break;
                 case Severity.Notice:
-                    TraceMessage(TraceLvl.TRACE_ACTION, sMessage);
+                    TraceMessage(TraceLvl.TRC_WARNING, sMessage);
                     break;
                 case Severity.Informational:
-                    TraceMessage(TraceLvl.TRACE_INTERFACE, sMessage);
+                    TraceMessage(TraceLvl.TRC_INFO, sMessage);
                     break;
                 case Severity.Debug:
-                    TraceMessage(TraceLvl.TRACE_DETAILED, sMessage);
+                    TraceMessage(TraceLvl.TRC_INFO_DB, sMessage);
                     break;
                 // Alert and None, and any out-of-range value that passes the threshold check, fall
                 // through to TRACE_CORE.
                 default:
-                    TraceMessage(TraceLvl.TRACE_CORE, sMessage);
+                    TraceMessage(TraceLvl.TRC_ERROR, sMessage);
                     break;
             }
         }
@@ -131,27 +131,27 @@ namespace DRAVEVIO.DTM500.Library
             switch (eLevel)
             {
                 case Severity.Critical:
-                    TraceMessage(TraceLvl.TRACE_CORE, sMessage);
+                    TraceMessage(TraceLvl.TRC_ERROR, sMessage);
                     break;
                 case Severity.Error:
-                    TraceMessage(TraceLvl.TRACE_CORE, sMessage);
+                    TraceMessage(TraceLvl.TRC_ERROR, sMessage);
                     break;
                 case Severity.Warning:
-                    TraceMessage(TraceLvl.TRACE_ACTION, sMessage);
+                    TraceMessage(TraceLvl.TRC_WARNING, sMessage);
                     break;
                 case Severity.Notice:
-                    TraceMessage(TraceLvl.TRACE_ACTION, sMessage);
+                    TraceMessage(TraceLvl.TRC_WARNING, sMessage);
                     break;
                 case Severity.Informational:
-                    TraceMessage(TraceLvl.TRACE_INTERFACE, sMessage);
+                    TraceMessage(TraceLvl.TRC_INFO, sMessage);
                     break;
                 case Severity.Debug:
-                    TraceMessage(TraceLvl.TRACE_DETAILED, sMessage);
+                    TraceMessage(TraceLvl.TRC_INFO_DB, sMessage);
                     break;
                 // This mapping is the same as in DTGDebugMessage, so a change to either switch
                 // must be made in both.
                 default:
-                    TraceMessage(TraceLvl.TRACE_CORE, sMessage);
+                    TraceMessage(TraceLvl.TRC_ERROR, sMessage);
                     break;
             }
         }

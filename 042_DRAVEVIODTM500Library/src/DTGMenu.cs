@@ -190,14 +190,14 @@ namespace DRAVEVIO.DTM500.Library
         {
             // Registered as an unsigned 32-bit constant item; a null result is reported as
             // GenericError.
-            DTGSVItem item = dtgItems.Register(DataTypeId.Unsigned32, ControlItem, false, DTGSVItemType.ConstantItem);
+            DTGSVItem item = dtgItems.Register(DataTypeId.DataTypeId_UInt, ControlItem, false, DTGSVItemType.OBJECT);
             if (item != null)
             {
-                return GeneralCodes.OK;
+                return GeneralCodes.S_OK;
             }
             else
             {
-                return GeneralCodes.GenericError;
+                return GeneralCodes.E_FAIL;
             }
         }
 
@@ -217,14 +217,14 @@ namespace DRAVEVIO.DTM500.Library
             // goes on with the other menus.
             if (item == null)
             {
-                objDebugger.DTGTraceMessage("DTGMenu", Severity.Information, ControlItem + " Menu is not present in the SVD-file");
-                return GeneralCodes.OK;
+                objDebugger.DTGTraceMessage("DTGMenu", Severity.Informational, ControlItem + " Menu is not present in the SVD-file");
+                return GeneralCodes.S_OK;
             }
             dtgItems.AppletItemManager.fncGetUIntValue(item.ItemHandle, ref currentMenuState);
             tempmenustate = (int)currentMenuState;
             // Exact match already in place, so nothing is written.
             if (tempmenustate == (int)menuState)
-                return GeneralCodes.OK;
+                return GeneralCodes.S_OK;
 
             else if (tempmenustate == 0)
             {
@@ -261,7 +261,7 @@ namespace DRAVEVIO.DTM500.Library
             // PutItemValue instead of the handle write used on the 0 path.
             if (tempmenustate != calcState)
                 return dtgItems.PutItemValue(ControlItem, calcState);
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
     }
 

@@ -74,7 +74,7 @@ namespace DRAVEVIO.DTM500.Library
             GeneralCodes genCode = objDDm.GetMenuItemData(menu.Name, out toolTip, out caption, out statusText,
                 out functionName, out flags, out sections);
             // On any failure the menu keeps its default empty caption, flags and sections.
-            if (genCode != GeneralCodes.OK)
+            if (genCode != GeneralCodes.S_OK)
             {
                 return;
             }

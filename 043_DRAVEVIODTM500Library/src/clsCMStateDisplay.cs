@@ -35,27 +35,27 @@ namespace DRAVEVIO.DTM500.Library
                 // is still stored in mErrorCode.
                 String strErrorCode = String.Empty;
                 mErrorCode = value;
-                if (value.ToString() == RecordStateCode.CMReadDecodingError.ToString())
+                if (value.ToString() == RecordStateCode.ReadDecodingError.ToString())
                 {
                     strErrorCode = "ReadDecodingError";
                 }
-                else if (value.ToString() == RecordStateCode.CMWriteDecodingError.ToString())
+                else if (value.ToString() == RecordStateCode.WriteDecodingError.ToString())
                 {
                     strErrorCode = "WriteDecodingError";
                 }
-                else if (value == RecordStateCode.CMVerifyResponseReceive)
+                else if (value == RecordStateCode.ReadResponseReceive)
                 {
                     strErrorCode = "ReadResponseReceive";
                 }
-                else if (value == RecordStateCode.CMWriteResponseReceive)
+                else if (value == RecordStateCode.WriteResponseReceive)
                 {
                     strErrorCode = "WriteResponseReceive";
                 }
-                else if (value == RecordStateCode.CMVerifyRequestError)
+                else if (value == RecordStateCode.ReadRequestError)
                 {
                     strErrorCode = "ReadRequestError";
                 }
-                else if (value == RecordStateCode.CMWriteRequestError)
+                else if (value == RecordStateCode.WriteRequestError)
                 {
                     strErrorCode = "WriteRequestError";
                 }

@@ -30,11 +30,11 @@ namespace DRAVEVIO.DTM500.Library
             // False applies the action once without asking for a filter; the Save variants pass
             // true. It is passed by ref, but the value is not read afterwards.
             bool blnRepeatActionSaveFilter = false;
-            if (!iDisplay.RecordAction(EnmErrorActionCode.CMRecordErrActionRepeat, ref blnRepeatActionSaveFilter))
+            if (!iDisplay.RecordAction(EnmErrorActionCode.EnmRepeat, ref blnRepeatActionSaveFilter))
             {
                 // Any false return from RecordAction is reported with this text, whatever the flag
                 // was.
-                objDlg.DTGErrorMsg("DTGCMStateDisplay", SeverityLevel.SEVERITY_ERROR, "Not able to save specified filter!");
+                objDlg.DTGErrorMsg("DTGCMStateDisplay", SeverityLevel.Error, "Not able to save specified filter!");
             }
             // Hide keeps the form alive for reuse and ends the modal ShowDialog call in
             // clsCMStateDisplay.
@@ -49,9 +49,9 @@ namespace DRAVEVIO.DTM500.Library
         {
             // True asks RecordAction to store this choice as a filter as well as applying it.
             bool blnRepeatActionSaveFilter = true;
-            if (!iDisplay.RecordAction(EnmErrorActionCode.CMRecordErrActionRepeat, ref blnRepeatActionSaveFilter))
+            if (!iDisplay.RecordAction(EnmErrorActionCode.EnmRepeat, ref blnRepeatActionSaveFilter))
             {
-                objDlg.DTGErrorMsg("DTGCMStateDisplay", SeverityLevel.SEVERITY_ERROR, "Not able to save specified filter!");
+                objDlg.DTGErrorMsg("DTGCMStateDisplay", SeverityLevel.Error, "Not able to save specified filter!");
             }
         }
         /// <summary>
@@ -62,9 +62,9 @@ namespace DRAVEVIO.DTM500.Library
         private void btnIgnore_Click(object sender, EventArgs e)
         {
             bool blnIgnoreActionSaveFilter = false;
-            if (!iDisplay.RecordAction(EnmErrorActionCode.CMRecordErrActionIgnore, ref blnIgnoreActionSaveFilter))
+            if (!iDisplay.RecordAction(EnmErrorActionCode.EnmIgnore, ref blnIgnoreActionSaveFilter))
             {
-                objDlg.DTGErrorMsg("DTGCMStateDisplay", SeverityLevel.SEVERITY_ERROR, "Not able to save specified filter!");
+                objDlg.DTGErrorMsg("DTGCMStateDisplay", SeverityLevel.Error, "Not able to save specified filter!");
             }
             Hide();
         }
@@ -76,9 +76,9 @@ namespace DRAVEVIO.DTM500.Library
         private void btnISave_Click(object sender, EventArgs e)
         {
             bool blnIgnoreActionSaveFilter = true;
-            if (!iDisplay.RecordAction(EnmErrorActionCode.CMRecordErrActionIgnore, ref blnIgnoreActionSaveFilter))
+            if (!iDisplay.RecordAction(EnmErrorActionCode.EnmIgnore, ref blnIgnoreActionSaveFilter))
             {
-                objDlg.DTGErrorMsg("DTGCMStateDisplay", SeverityLevel.SEVERITY_ERROR, "Not able to save specified filter!");
+                objDlg.DTGErrorMsg("DTGCMStateDisplay", SeverityLevel.Error, "Not able to save specified filter!");
             }
             Hide();
         }
@@ -90,9 +90,9 @@ namespace DRAVEVIO.DTM500.Library
         private void btnError_Click(object sender, EventArgs e)
         {
             bool blnErrActionSaveFilter = false;
-            if (!iDisplay.RecordAction(EnmErrorActionCode.CMRecordErrActionError, ref blnErrActionSaveFilter))
+            if (!iDisplay.RecordAction(EnmErrorActionCode.EnmError, ref blnErrActionSaveFilter))
             {
-                objDlg.DTGErrorMsg("DTGCMStateDisplay", SeverityLevel.SEVERITY_ERROR, "Not able to save specified filter!");
+                objDlg.DTGErrorMsg("DTGCMStateDisplay", SeverityLevel.Error, "Not able to save specified filter!");
             }
             Hide();
         }
@@ -104,7 +104,7 @@ namespace DRAVEVIO.DTM500.Library
         private void btnESave_Click(object sender, EventArgs e)
         {
             bool blnErrActionSaveFilter = true;
-            if (!iDisplay.RecordAction(EnmErrorActionCode.CMRecordErrActionError, ref blnErrActionSaveFilter))
+            if (!iDisplay.RecordAction(EnmErrorActionCode.EnmError, ref blnErrActionSaveFilter))
             {
                 MessageBox.Show("Not able to save specified filter!");
             }
@@ -118,9 +118,9 @@ namespace DRAVEVIO.DTM500.Library
         private void btnAbort_Click(object sender, EventArgs e)
         {
             bool blnAbortActionSaveFilter = false;
-            if (!iDisplay.RecordAction(EnmErrorActionCode.CMRecordErrActionAbort, ref blnAbortActionSaveFilter))
+            if (!iDisplay.RecordAction(EnmErrorActionCode.EnmSequenceAbort, ref blnAbortActionSaveFilter))
             {
-                objDlg.DTGErrorMsg("DTGCMStateDisplay", SeverityLevel.SEVERITY_ERROR, "Not able to save specified filter!");
+                objDlg.DTGErrorMsg("DTGCMStateDisplay", SeverityLevel.Error, "Not able to save specified filter!");
             }
             Hide();
         }
@@ -132,9 +132,9 @@ namespace DRAVEVIO.DTM500.Library
         private void btnASave_Click(object sender, EventArgs e)
         {
             bool blnAbortActionSaveFilter = true;
-            if (!iDisplay.RecordAction(EnmErrorActionCode.CMRecordErrActionAbort, ref blnAbortActionSaveFilter))
+            if (!iDisplay.RecordAction(EnmErrorActionCode.EnmSequenceAbort, ref blnAbortActionSaveFilter))
             {
-                objDlg.DTGErrorMsg("DTGCMStateDisplay", SeverityLevel.SEVERITY_ERROR, "Not able to save specified filter!");
+                objDlg.DTGErrorMsg("DTGCMStateDisplay", SeverityLevel.Error, "Not able to save specified filter!");
             }
             Hide();
         }
@@ -147,7 +147,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             // Adjust and sequence actions return no result, so the form hides unconditionally
             // after forwarding the choice.
-            iDisplay.AdjustAction(EnmAdjustAction.CMDisplayAdjustAccept);
+            iDisplay.AdjustAction(EnmAdjustAction.EnmStartAdjust);
             Hide();
         }
         /// <summary>
@@ -157,7 +157,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <param name="e"></param>
         private void btnAbortAdjust_Click(object sender, EventArgs e)
         {
-            iDisplay.AdjustAction(EnmAdjustAction.CMDisplayAdjustAbort);
+            iDisplay.AdjustAction(EnmAdjustAction.EnmAbortAdjust);
             Hide();
         }
         /// <summary>
@@ -169,7 +169,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             // Start and abort map one-to-one to the two SequenceAction values; nothing else is
             // sent from the start group.
-            iDisplay.SequenceAction(SequenceAction.CMDisplaySequenceStart);
+            iDisplay.SequenceAction(SequenceAction.StartSequence);
             Hide();
         }
         /// <summary>
@@ -179,7 +179,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <param name="e"></param>
         private void btnAbortSequence_Click(object sender, EventArgs e)
         {
-            iDisplay.SequenceAction(SequenceAction.CMDisplaySequenceAbort);
+            iDisplay.SequenceAction(SequenceAction.AbortSequence);
             Hide();
         }
         /// <summary>

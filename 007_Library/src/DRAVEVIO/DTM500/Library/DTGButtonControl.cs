@@ -640,7 +640,7 @@ namespace DRAVEVIO.DTM500.Library
         }
         DataState IRegUnregister.ControlDataChanged()
         {
-            return DataState.Unchanged;
+            return DataState.VALID_DATA_NOT_MODIFIED;
         }
         bool IRegUnregister.DiscardParameterChange()
         {
@@ -657,9 +657,9 @@ namespace DRAVEVIO.DTM500.Library
             // The parent is stored before this check, so later text setters still resolve keys.
             // Only a string Tag equal to "2" skips the refresh.
             if (this.Tag != null && this.Tag.Equals("2"))
-                return GeneralCodes.OK;
+                return GeneralCodes.S_OK;
             RefreshStrings();
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
         /// <summary>
         /// Requires objParent to be set, which holds after Register and before UnRegister. Hidden
@@ -687,7 +687,7 @@ namespace DRAVEVIO.DTM500.Library
         GeneralCodes IRegUnregister.UnRegister()
         {
             objParent = null;
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
         #endregion Interface Functions
 

@@ -134,11 +134,11 @@ namespace DRAVEVIO.DTM500.Library
 
 			// On re-enable, reset the baseline that later edits are compared against, either to
 			// the stored original value or to the value now read back from the device.
-			if(objViewClass.intDataSet == (int)DataIndicator.DataSet)
+			if(objViewClass.intDataSet == (int)DataSource.DataSet)
 			{
 				intOriginalCombo= intOriginalValueCombo;
 			}
-			else if(objViewClass.intDataSet == (int)DataIndicator.UpdatedInDevice)
+			else if(objViewClass.intDataSet == (int)DataSource.Device)
 			{
 				int intEnumerator = 0;
 				objViewClass.objAppManager.GetUInt(objViewClass.intMylItemComboHandle, ref intEnumerator, true);
@@ -203,19 +203,19 @@ namespace DRAVEVIO.DTM500.Library
 		/// <returns>The data state of the control</returns>
 		private DataState ControlDataChanged()
 		{
-			DataState dState = DataState.Original;
+			DataState dState = DataState.VALID_DATA_NOT_MODIFIED;
 
-			if(SetIcon == ComboParameterIcon.Original)
+			if(SetIcon == ComboParameterIcon.None)
 			{
-				dState = DataState.Original;
+				dState = DataState.VALID_DATA_NOT_MODIFIED;
 			}
 			else if(SetIcon == ComboParameterIcon.Invalid)
 			{
-				dState = DataState.Invalid;
+				dState = DataState.INVALID_DATA_MODIFIED;
 			}
-			else if(SetIcon == ComboParameterIcon.NoIcon)
+			else if(SetIcon == ComboParameterIcon.Modified)
 			{
-				dState = DataState.Modified;
+				dState = DataState.VALID_DATA_MODIFIED;
 			}
 			return dState;
 		}
@@ -250,10 +250,10 @@ namespace DRAVEVIO.DTM500.Library
 							if(GetItemData(SelectedIndex)!=-1)
 							{
 										//+ Remove the counter for unmodified parameter  
-								if(objViewClass != null && SetIcon != ComboParameterIcon.NoIcon && ShowIcon)
-									objViewClass.UpdateDataChangeStatus(ComboParameterIcon.NoIcon,SetIcon);
+								if(objViewClass != null && SetIcon != ComboParameterIcon.Modified && ShowIcon)
+									objViewClass.UpdateDataChangeStatus(ComboParameterIcon.Modified,SetIcon);
 
-								SetIcon = ComboParameterIcon.NoIcon;
+								SetIcon = ComboParameterIcon.Modified;
 								//Added for showing tool tip with modified icon
 								WriteToolTipIcon(MODIFIED);
 								
@@ -264,17 +264,17 @@ namespace DRAVEVIO.DTM500.Library
 							//- VisibleIndicators 
 							if(objViewClass != null)
 							{
-									if(objViewClass != null && SetIcon != ComboParameterIcon.Original && ShowIcon)
-									objViewClass.UpdateDataChangeStatus(ComboParameterIcon.Original,SetIcon);
+									if(objViewClass != null && SetIcon != ComboParameterIcon.None && ShowIcon)
+									objViewClass.UpdateDataChangeStatus(ComboParameterIcon.None,SetIcon);
 							}
-							SetIcon = ComboParameterIcon.Original;
+							SetIcon = ComboParameterIcon.None;
 							//Empty the string
 							WriteToolTipIcon(NONE);
 						}
 						
 						// Decrement the Invalid DataSet counter
 						
-						if((blnInvalidDataSet == true) && (objViewClass.DecrementDataSetStatusCount() == GeneralCodes.NoError))
+						if((blnInvalidDataSet == true) && (objViewClass.DecrementDataSetStatusCount() == GeneralCodes.S_OK))
 						{
 							// Set the variable to false
 							blnInvalidDataSet = false;
@@ -294,7 +294,7 @@ namespace DRAVEVIO.DTM500.Library
 						WriteToolTipIcon(INVALID);
 						
 						// Increment the Invalid DataSet counter
-						if((blnInvalidDataSet == false) && (objViewClass.IncrementDataSetStatusCount() == GeneralCodes.NoError))
+						if((blnInvalidDataSet == false) && (objViewClass.IncrementDataSetStatusCount() == GeneralCodes.S_OK))
 						{
 							// set the baln Flag
 							blnInvalidDataSet = true;
@@ -569,10 +569,10 @@ namespace DRAVEVIO.DTM500.Library
                 if (value == true)
                 {
                     //+ remove the quality indicator 
-                    if (objViewClass != null && SetIcon != ComboParameterIcon.Original && ShowIcon)
-                        objViewClass.UpdateDataChangeStatus(ComboParameterIcon.Original, this.SetIcon);
+                    if (objViewClass != null && SetIcon != ComboParameterIcon.None && ShowIcon)
+                        objViewClass.UpdateDataChangeStatus(ComboParameterIcon.None, this.SetIcon);
 
-                    SetIcon = ComboParameterIcon.Original;
+                    SetIcon = ComboParameterIcon.None;
                     //Empty the string
                     WriteToolTipIcon(NONE);
                 }
@@ -750,16 +750,16 @@ namespace DRAVEVIO.DTM500.Library
 			if(Editable == true)
 			{
 				
-				if(SetIcon != ComboParameterIcon.NoIcon)
+				if(SetIcon != ComboParameterIcon.Modified)
 				{
 				//User's status
 					//+ VisibleIndicators 
 					if(New_Shadow==false)
 					{
-						if(objViewClass != null && SetIcon != ComboParameterIcon.Original && ShowIcon)
-							objViewClass.UpdateDataChangeStatus(ComboParameterIcon.Original,SetIcon);
+						if(objViewClass != null && SetIcon != ComboParameterIcon.None && ShowIcon)
+							objViewClass.UpdateDataChangeStatus(ComboParameterIcon.None,SetIcon);
 
-						SetIcon = ComboParameterIcon.Original;
+						SetIcon = ComboParameterIcon.None;
 						//Empty the string
 						WriteToolTipIcon(NONE);
 					}
@@ -767,9 +767,9 @@ namespace DRAVEVIO.DTM500.Library
 					{
 						//+ VisibleIndicators 
 						if(objViewClass != null && ShowIcon)
-							objViewClass.UpdateDataChangeStatus(ComboParameterIcon.NoIcon,SetIcon);
+							objViewClass.UpdateDataChangeStatus(ComboParameterIcon.Modified,SetIcon);
 
-						SetIcon = ComboParameterIcon.NoIcon;
+						SetIcon = ComboParameterIcon.Modified;
 						//Added for showing tool tip with modified icon
 						WriteToolTipIcon(MODIFIED);
 						
@@ -804,14 +804,14 @@ namespace DRAVEVIO.DTM500.Library
 				//+ VisibleIndicators 
 
 				{
-					SetIcon = ComboParameterIcon.From_Device;
+					SetIcon = ComboParameterIcon.Refresh;
 			   		WriteToolTipIcon(NONE);
 				}
 			}
 			else
 			{
 				//No cyclic input now... always show original values
-				SetIcon = ComboParameterIcon.Original;
+				SetIcon = ComboParameterIcon.None;
 			
 				WriteToolTipIcon(NONE);
 
@@ -892,7 +892,7 @@ namespace DRAVEVIO.DTM500.Library
 					}
 					catch(Exception e)
 					{
-						objDebugger.DTGTraceMessage(this.strObjectNameCombo,Severity.High,e.Message +e.StackTrace);
+						objDebugger.DTGTraceMessage(this.strObjectNameCombo,Severity.Error,e.Message +e.StackTrace);
 						// Rethrows only the inner exception; when there is none, this throws a
 						// null reference instead.
 						throw e.InnerException;
@@ -949,13 +949,13 @@ namespace DRAVEVIO.DTM500.Library
                 //registering the control with DCI manager 
 				intOldValueCombo = GetItemData(SelectedIndex);
 
-				objDebugger.DTGTraceMessage(Name ,Severity.Low,"Return value in the register method is " +Error);
+				objDebugger.DTGTraceMessage(Name ,Severity.Notice,"Return value in the register method is " +Error);
 				return Error;
 
 			}
 			catch(Exception ex)
 			{
-				objDebugger.DTGTraceMessage(Name,Severity.High,ex.Message);
+				objDebugger.DTGTraceMessage(Name,Severity.Error,ex.Message);
 				throw ex.InnerException;
 			}
 		}
@@ -981,7 +981,7 @@ namespace DRAVEVIO.DTM500.Library
 			}
 			catch (NullReferenceException e)
 			{
-				objDebugger.DTGTraceMessage(Name,Severity.Medium,"Error occred in Refresh method: " +e.Message);
+				objDebugger.DTGTraceMessage(Name,Severity.Warning,"Error occred in Refresh method: " +e.Message);
 				return false;
 			}
 		}
@@ -1120,7 +1120,7 @@ namespace DRAVEVIO.DTM500.Library
 		/// </summary>
 		public void AssignProperties()
 		{
-			objDebugger.DTGTraceMessage(Name,Severity.Low,"Inside Assign Properties");
+			objDebugger.DTGTraceMessage(Name,Severity.Notice,"Inside Assign Properties");
 
 			if(objViewClass != null)
 			{

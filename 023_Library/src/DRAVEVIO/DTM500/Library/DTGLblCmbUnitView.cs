@@ -70,17 +70,17 @@ namespace DRAVEVIO.DTM500.Library
 
          ViewResult IView.Destroy()
          {
-              return ViewResult.VIEW_RESULT_OK;
+              return ViewResult.S_OK;
          }
 
          ViewResult IView.Hide()
          {
-              return ViewResult.VIEW_RESULT_OK;
+              return ViewResult.S_OK;
          }
 
          ViewResult IView.Show()
          {
-              return ViewResult.VIEW_RESULT_OK;
+              return ViewResult.S_OK;
          }
 
 		#endregion	
@@ -94,7 +94,7 @@ namespace DRAVEVIO.DTM500.Library
 		/// <returns>ViewResult</returns>
         ViewResult IView.NotifyChanged(int lAppletItemHandle, bool bShadowValue, int lStateInfo, int lUserLong)
         {
-            var lngRet = GeneralCodes.GENERAL_OK;
+            var lngRet = GeneralCodes.S_OK;
             String strItemData = string.Empty;
             int intCurrent_value = 0;
             int newIndex = 0;
@@ -130,7 +130,7 @@ namespace DRAVEVIO.DTM500.Library
                         blnDirty = false;
                     }
 					lngRet = objAppManager.GetUIntValue(intPrivDataSourceHdl, ref intDataSet);
-					if (lngRet == GeneralCodes.GENERAL_OK)
+					if (lngRet == GeneralCodes.S_OK)
 					{
 						if (intDataSet == 1)
 						{
@@ -160,7 +160,7 @@ namespace DRAVEVIO.DTM500.Library
 				// 1 uses the current value and dataset 2 uses the shadow value.
 				int intTempData = intDataSet;
 				lngRet = objAppManager.GetUIntValue(intPrivDataSourceHdl, ref intDataSet);
-				if (lngRet == GeneralCodes.GENERAL_OK)
+				if (lngRet == GeneralCodes.S_OK)
 				{
 					if (intDataSet != intTempData)
 					{
@@ -215,26 +215,26 @@ namespace DRAVEVIO.DTM500.Library
                 if (blnShadow == bShadowValue)
                 {
                     lngRet = objAppManager.fncGetAsString(intMylItemUnitHandle, ref strItemData, blnShadow);
-					if (lngRet == GeneralCodes.GENERAL_OK)
+					if (lngRet == GeneralCodes.S_OK)
 					{
 						// An enumerated unit is shown as its entry text; if the number has no
 						// entry, the raw text stays. A unit with precision is formatted using the
 						// unit format data.
 						switch (enmFormatUnit)
 						{
-							case FormatId.ENUMERATION:
+							case FormatId.FormatID_Enum:
 								newIndex = 0;
 								int.TryParse(strItemData, NumberStyles.Any, CultureInfo.CurrentCulture, out newIndex);
 								string strValue = objControl.strObjectNameUnit;
 								lngRet = objAppManager.DDManagInst.GetEnumerationData(objControl.strObjectNameUnit, out strValue, out stcEnumeration);
-								if ((lngRet == GeneralCodes.GENERAL_OK) && (stcEnumeration.ContainsKey(newIndex)))
+								if ((lngRet == GeneralCodes.S_OK) && (stcEnumeration.ContainsKey(newIndex)))
 								{
 									strItemData = stcEnumeration[newIndex];
 								}
 								break;
 
-							case FormatId.UNIT_WITH_PRECISION:
-								if (lngRet == GeneralCodes.GENERAL_OK)
+							case FormatId.FormatId_VB:
+								if (lngRet == GeneralCodes.S_OK)
 									strItemData = string.Format(CultureInfo.CurrentCulture, strItemData, strUnitFormatData);
 								break;
 						}
@@ -253,7 +253,7 @@ namespace DRAVEVIO.DTM500.Library
                     if (objControl.intCycleTimeCombo != 0)
                     {
                         lngRet = objAppManager.GetUIntValue(intMyConnectHandle, ref intCurrent_value);
-                        if (lngRet == GeneralCodes.GENERAL_OK)
+                        if (lngRet == GeneralCodes.S_OK)
                         {
                             if (intCurrent_value == 2)
                             {
@@ -268,7 +268,7 @@ namespace DRAVEVIO.DTM500.Library
                 }
                 catch (NullReferenceException Nullex)
                 {
-                    objControl.objDebugger.DTGTraceMessage(objControl.Name, Severity.FATAL, Nullex.Message);
+                    objControl.objDebugger.DTGTraceMessage(objControl.Name, Severity.Critical, Nullex.Message);
                     throw Nullex.InnerException;
                 }
             }
@@ -278,7 +278,7 @@ namespace DRAVEVIO.DTM500.Library
                 {
                     Boolean blnLocked = true;
                     lngRet = objAppManager.fncGetBooleanValue(intHdlUserLevel, ref blnLocked);
-                    if (lngRet == GeneralCodes.GENERAL_OK)
+                    if (lngRet == GeneralCodes.S_OK)
                     {
                         // On lock the controls are disabled and blnFDTCheck is remembered. Unlock
                         // takes effect only after this view has seen a lock, so an unlock that
@@ -313,7 +313,7 @@ namespace DRAVEVIO.DTM500.Library
                 }
                 catch (NullReferenceException Nullex)
                 {
-                    objControl.objDebugger.DTGTraceMessage(objControl.Name, Severity.FATAL, Nullex.Message);
+                    objControl.objDebugger.DTGTraceMessage(objControl.Name, Severity.Critical, Nullex.Message);
                     throw Nullex.InnerException;
                 }
             }
@@ -323,13 +323,13 @@ namespace DRAVEVIO.DTM500.Library
                 if ((lStateInfo & (0x10)) != 0)
                 {
                     lngRet = objAppManager.GetUIntValue(intUserLevelHdl, ref intCurrent_value);
-                    if (lngRet == GeneralCodes.GENERAL_OK)
+                    if (lngRet == GeneralCodes.S_OK)
                     {
                         enmUserLevel = (SV4USER)intCurrent_value;
                     }
                 }
             }
-            return ViewResult.VIEW_RESULT_OK;
+            return ViewResult.S_OK;
         }
 
         /// <summary>
@@ -340,9 +340,9 @@ namespace DRAVEVIO.DTM500.Library
         ViewResult IView.SetAppletItemManagRef(int lViewHandle, IAppletItemManager clsAppletItemManager)
         {
             blnLoad = true;
-            GeneralCodes lngRet = GeneralCodes.GENERAL_OK;
+            GeneralCodes lngRet = GeneralCodes.S_OK;
             intMylViewHandle = lViewHandle;
-            if (RegisterItemCombo() == GeneralCodes.GENERAL_OK)
+            if (RegisterItemCombo() == GeneralCodes.S_OK)
             {
                 lngRet = RegisterItemUnit();
             }
@@ -358,19 +358,19 @@ namespace DRAVEVIO.DTM500.Library
             // The three status counter handles are needed by UpdateDataChangeStatus. If any one of
             // them is missing, setup stops with VIEW_RESULT_FIRST.
             lngRet = objAppManager.GetItemHandle("&&private&&DataModified", out intDataModifiedHandle);
-            if (lngRet != GeneralCodes.GENERAL_OK)
+            if (lngRet != GeneralCodes.S_OK)
             {
-                return ViewResult.VIEW_RESULT_FIRST;
+                return ViewResult.E_FAIL;
             }
             lngRet = objAppManager.GetItemHandle("&&private&&DataInsecure", out intDataInsecureHandle);
-            if (lngRet != GeneralCodes.GENERAL_OK)
+            if (lngRet != GeneralCodes.S_OK)
             {
-                return ViewResult.VIEW_RESULT_FIRST;
+                return ViewResult.E_FAIL;
             }
             lngRet = objAppManager.GetItemHandle("&&private&&DataInvalid", out intDataInvalidHandle);
-            if (lngRet != GeneralCodes.GENERAL_OK)
+            if (lngRet != GeneralCodes.S_OK)
             {
-                return ViewResult.VIEW_RESULT_FIRST;
+                return ViewResult.E_FAIL;
             }
             int intNew_value = 0;
             lngRet = objAppManager.GetUInt(intMylItemComboHandle, ref intNew_value, blnShadow);
@@ -378,20 +378,20 @@ namespace DRAVEVIO.DTM500.Library
             {
                 int intOld_value = 0;
                 lngRet = objAppManager.GetUIntOldValue(intMylItemComboHandle, ref intOld_value);
-                if (lngRet == GeneralCodes.GENERAL_OK)
+                if (lngRet == GeneralCodes.S_OK)
                 {
                     if ((intNew_value != intOld_value) && objControl.Editable == true)
                     {
-                        if (objControl.SetIcon != ComboParameterIcon.MODIFIED)
+                        if (objControl.SetIcon != ComboParameterIcon.Modified)
                         {
-                            this.UpdateDataChangeStatus(ComboParameterIcon.MODIFIED, objControl.SetIcon);
+                            this.UpdateDataChangeStatus(ComboParameterIcon.Modified, objControl.SetIcon);
                         }
-                        objControl.SetIcon = ComboParameterIcon.MODIFIED;
+                        objControl.SetIcon = ComboParameterIcon.Modified;
                         objControl.WriteToolTipIcon(MODIFIED);
                     }
                 }
             }
-            return lngRet == GeneralCodes.GENERAL_OK ? (ViewResult.VIEW_RESULT_OK) : (ViewResult.VIEW_RESULT_FIRST);
+            return lngRet == GeneralCodes.S_OK ? (ViewResult.S_OK) : (ViewResult.E_FAIL);
         }
         #endregion
 
@@ -400,7 +400,7 @@ namespace DRAVEVIO.DTM500.Library
 		GeneralCodes UnRegisterForImport()
 		{
 			if (intPrivImportHdl <= 0)
-				return GeneralCodes.GENERAL_OK;
+				return GeneralCodes.S_OK;
 			GeneralCodes lngRet = (GeneralCodes)objAppManager.fncUnRegisterViewAtAppletItem(intMylViewHandle, intPrivImportHdl, false);
 			return lngRet;
 		}
@@ -408,7 +408,7 @@ namespace DRAVEVIO.DTM500.Library
 		GeneralCodes UnRegisterDataSetStatus()
 		{
 			if (intPrivHdlDataSetStatus <= 0)
-				return GeneralCodes.GENERAL_OK;
+				return GeneralCodes.S_OK;
 			GeneralCodes lngRet = (GeneralCodes)objAppManager.fncUnRegisterViewAtAppletItem(intMylViewHandle, intPrivHdlDataSetStatus, false);
 			return lngRet;
 		}
@@ -416,7 +416,7 @@ namespace DRAVEVIO.DTM500.Library
 		GeneralCodes UnRegisterFdtLocked()
 		{
 			if (intHdlUserLevel <= 0)
-				return GeneralCodes.GENERAL_OK;
+				return GeneralCodes.S_OK;
 
 			GeneralCodes lngRet = (GeneralCodes)objAppManager.fncUnRegisterViewAtAppletItem(intMylViewHandle, intHdlUserLevel, false);
 			return lngRet;
@@ -425,7 +425,7 @@ namespace DRAVEVIO.DTM500.Library
 		GeneralCodes UnRegisterDataSource()
 		{
 			if (intPrivDataSourceHdl <= 0)
-				return GeneralCodes.GENERAL_OK;
+				return GeneralCodes.S_OK;
 			GeneralCodes lngRet = (GeneralCodes)objAppManager.fncUnRegisterViewAtAppletItem(intMylViewHandle, intPrivDataSourceHdl, false);
 			return lngRet;
 		}
@@ -433,13 +433,13 @@ namespace DRAVEVIO.DTM500.Library
 		GeneralCodes RegisterForImport()
 		{
 			GeneralCodes rc = objAppManager.fncRegisterViewAtAppletItem("&&private&&ImportActive", false, intMylViewHandle, ref intPrivImportHdl, 0, 0);
-			if (rc == GeneralCodes.GENERAL_OK)
+			if (rc == GeneralCodes.S_OK)
 			{
 				rc = objAppManager.fncGetBoolean(intPrivImportHdl, ref blnImportInProces, false);
 			}
 			else
 			{
-				objControl.objDebugger.DTGTraceMessage(objControl.Name, Severity.INFO, "Error in Registering to Import-appletItem.");
+				objControl.objDebugger.DTGTraceMessage(objControl.Name, Severity.Informational, "Error in Registering to Import-appletItem.");
 			}
 			return rc;
 		}
@@ -447,9 +447,9 @@ namespace DRAVEVIO.DTM500.Library
 		GeneralCodes RegisterDataSetStatus()
 		{
 			GeneralCodes rc = objAppManager.fncRegisterViewAtAppletItem("&&private&&DatasetStatus", false, intMylViewHandle, ref intPrivHdlDataSetStatus, 0, 0);
-			if (rc == GeneralCodes.GENERAL_OK)
+			if (rc == GeneralCodes.S_OK)
 			{
-				objControl.objDebugger.DTGTraceMessage(objControl.Name, Severity.INFO, "Registration of PrivateAppletItem DataSetStatus successful");
+				objControl.objDebugger.DTGTraceMessage(objControl.Name, Severity.Informational, "Registration of PrivateAppletItem DataSetStatus successful");
 			}
 			return rc;
 		}
@@ -457,9 +457,9 @@ namespace DRAVEVIO.DTM500.Library
 		GeneralCodes RegisterFdtLocked()
 		{
 			GeneralCodes rc = objAppManager.fncRegisterViewAtAppletItem("&&private_Fdt&&Locked", false, intMylViewHandle, ref intHdlUserLevel, 0, 0);
-			if (rc == GeneralCodes.GENERAL_OK)
+			if (rc == GeneralCodes.S_OK)
 			{
-				objControl.objDebugger.DTGTraceMessage(objControl.Name, Severity.INFO, "applet item handle &&private_Fdt&&Locked  successful");
+				objControl.objDebugger.DTGTraceMessage(objControl.Name, Severity.Informational, "applet item handle &&private_Fdt&&Locked  successful");
 			}
 			return rc;
 		}
@@ -467,13 +467,13 @@ namespace DRAVEVIO.DTM500.Library
 		GeneralCodes UnRegisterItemUnit()
 		{
 			if (intMylItemUnitHandle <= 0)
-				return GeneralCodes.GENERAL_OK;
+				return GeneralCodes.S_OK;
 
 			GeneralCodes rc = (GeneralCodes)objAppManager.fncUnRegisterViewAtAppletItem(intMylViewHandle, intMylItemUnitHandle, blnShadow);
 
-			if (rc != GeneralCodes.GENERAL_OK)
+			if (rc != GeneralCodes.S_OK)
 			{
-				objControl.objDebugger.DTGTraceMessage(objControl.Name, Severity.ERROR, "ObjectNameUnit unregistered Unsuccessfully");
+				objControl.objDebugger.DTGTraceMessage(objControl.Name, Severity.Error, "ObjectNameUnit unregistered Unsuccessfully");
 			}
 			return rc;
 		}
@@ -490,19 +490,19 @@ namespace DRAVEVIO.DTM500.Library
 			
 			GeneralCodes rc = objAppManager.fncRegisterViewAtAppletItem(objControl.strObjectNameUnit, blnShadow,
 											 intMylViewHandle, ref intMylItemUnitHandle, 0, 0);
-			if (rc != GeneralCodes.GENERAL_OK)
+			if (rc != GeneralCodes.S_OK)
 			{
-				rc = GeneralCodes.GENERAL_OK;
+				rc = GeneralCodes.S_OK;
 				objControl.blnRegisterStatusUnit = true;
                 objControl.CaptionUnit = objControl.strObjectNameUnit;
-				return GeneralCodes.GENERAL_OK;
+				return GeneralCodes.S_OK;
 			}
 
 			rc = objAppManager.DDManagInst.GetObjectDataTypeInfo(objControl.strObjectNameUnit, out strType, out enmDataType, out intEntryHdl, out enmFormatUnit, out strUnitFormatData);
-			if (rc == GeneralCodes.GENERAL_OK)
+			if (rc == GeneralCodes.S_OK)
 			{
 				objControl.blnRegisterStatusUnit = true;
-				rc = GeneralCodes.GENERAL_OK;
+				rc = GeneralCodes.S_OK;
 			}
 			else
 			{
@@ -520,15 +520,15 @@ namespace DRAVEVIO.DTM500.Library
 				rc |= (GeneralCodes)objAppManager.fncUnRegisterViewAtAppletItem(intMylViewHandle, intMylItemComboHandle, blnShadow);
 				rc |= (GeneralCodes)objAppManager.fncUnRegisterViewAtAppletItem(intMylViewHandle, intMylItemComboHandle, true);
 
-				if (rc != GeneralCodes.GENERAL_OK)
+				if (rc != GeneralCodes.S_OK)
 				{
-					objControl.objDebugger.DTGTraceMessage(objControl.Name, Severity.INFO, "ObjectNameCombo unregistered Unsuccessfully");
+					objControl.objDebugger.DTGTraceMessage(objControl.Name, Severity.Informational, "ObjectNameCombo unregistered Unsuccessfully");
 				}
 				return rc;
 			}
 			catch (Exception Ex)
 			{
-				objControl.objDebugger.DTGTraceMessage(objControl.Name, Severity.FATAL, Ex.Message);
+				objControl.objDebugger.DTGTraceMessage(objControl.Name, Severity.Critical, Ex.Message);
 				throw Ex.InnerException;
 			}
 		}
@@ -536,9 +536,9 @@ namespace DRAVEVIO.DTM500.Library
 		GeneralCodes RegisterDataSource()
 		{
 			GeneralCodes lngRet = objAppManager.fncRegisterViewAtAppletItem("&&private&&CurrentSource", false, intMylViewHandle, ref intPrivDataSourceHdl, 0, 0);
-			if (lngRet != GeneralCodes.GENERAL_OK)
+			if (lngRet != GeneralCodes.S_OK)
 			{
-				objControl.objDebugger.DTGTraceMessage(objControl.Name, Severity.ERROR, "Registration of PrivateAppletItem PRIV_APPLETITEM_CURRENTSOURCE Failed");
+				objControl.objDebugger.DTGTraceMessage(objControl.Name, Severity.Error, "Registration of PrivateAppletItem PRIV_APPLETITEM_CURRENTSOURCE Failed");
 			}
 			return lngRet;
 		}
@@ -549,11 +549,11 @@ namespace DRAVEVIO.DTM500.Library
 		/// </summary>
 		GeneralCodes RegisterItemCombo()
 		{
-			GeneralCodes lngRet = GeneralCodes.GENERAL_OK;
+			GeneralCodes lngRet = GeneralCodes.S_OK;
 			String strType = string.Empty;
-			DataTypeId enmType = DataTypeId.VALUE_ARRAY;
+			DataTypeId enmType = DataTypeId.DataTypeId_None;
 			int intArraySize = 0;
-			FormatId enmFormatId = FormatId.ASCII_FORMAT;
+			FormatId enmFormatId = FormatId.FormatID_String;
 			Flags enmFlags;
 
 			Double dblMaxLimit = 0, dblMinLimit = 0;
@@ -565,7 +565,7 @@ namespace DRAVEVIO.DTM500.Library
 			
 			int intEntryHdl = -1;
 			int intTempValue = 0;
-			GeneralCodes lngReturnValue = GeneralCodes.GENERAL_FAIL;
+			GeneralCodes lngReturnValue = GeneralCodes.E_FAIL;
 			Boolean blnOEM = false;
 			
 			#endregion
@@ -629,19 +629,19 @@ namespace DRAVEVIO.DTM500.Library
 			lngRet |= objAppManager.DDManagInst.GetObjectDataTypeInfo(intEntryHdl, out strType, out enmType, out intArraySize, out enmFormatId, out strComboFormatData);
 			lngRet |= objAppManager.DDManagInst.GetObjectDataRest(intEntryHdl, out enmFlags, out dblMaxLimit, out dblMinLimit, out strUnitString, out strMaxMinRelation, out strVarEnum);
 
-			Limit enmLimit = Limit.DEF_LIMIT_EMPTY;
+			Limit enmLimit = Limit.Limit_None;
 			Double dblMin_Value = 0, dblMax_Value = 0, dblPreference = 0;
 			int intDef_Flags = 0, intLimit_Checked = 0, intLimit_Valid = 0;
 			int[] arrDefined;
 			double[] arrSignificant;
 			lngRet |= objAppManager.DDManagInst.GetObjectDataLimits(intEntryHdl, out enmLimit, out dblMin_Value, out dblMax_Value,
 						out dblPreference, out intDef_Flags, out intLimit_Checked, out intLimit_Valid, out arrDefined, out arrSignificant, out blnSortedinSVD);
-			if (lngRet == GeneralCodes.GENERAL_OK)
+			if (lngRet == GeneralCodes.S_OK)
 			{
 				// Only ENUMERATED data in ENUMERATION format is supported. Any other type, or any
 				// registration failure, unregisters everything, and the method returns
 				// GENERAL_FAIL.
-				if (enmType == DataTypeId.ENUMERATED && enmFormatId == FormatId.ENUMERATION)
+				if (enmType == DataTypeId.DataTypeId_UInt && enmFormatId == FormatId.FormatID_Enum)
 				{
 					blnFirstLoad = true;    
 					FillCombo(blnFirstLoad);
@@ -649,9 +649,9 @@ namespace DRAVEVIO.DTM500.Library
                     // matching flag wins, in the order SERVICE, SUPERSIS, OPERATOR, FACTORY_TECH.
                     // Each later flag admits fewer user levels, and OEM_TOOL needs blnOEMAllowed
                     // in every case.
-                    if (((int)enmFlags & (int)NV_Flags.READ_WRITE) != 0 && objControl.intCycleTimeCombo == 0)
+                    if (((int)enmFlags & (int)Flags.Flags_Write) != 0 && objControl.intCycleTimeCombo == 0)
                     {
-                        if (((int)enmFlags & (int)NV_Flags.OEM_ACCESS) != 0)
+                        if (((int)enmFlags & (int)Flags.Flags_OemService) != 0)
                         {
                             blnOEMFlag = true;
                             UpdateOEMAccess(blnOEM, true);
@@ -660,36 +660,36 @@ namespace DRAVEVIO.DTM500.Library
                             UpdateOEMAccess(blnOEM, false);
                         
 						enmUserStatusCombo = UserStatus.ReadOnly;
-						if (((int)enmFlags & (int)NV_Flags.SERVICE) != 0)
+						if (((int)enmFlags & (int)Flags.Flags_Operator) != 0)
 						{
-							if (enmUserLevel == SV4USER.FDT_SUPER_USER || 
-								enmUserLevel == SV4USER.SUPER_USER ||
-								enmUserLevel == SV4USER.SERVICE_TOOL ||
-								(enmUserLevel == SV4USER.OEM_TOOL && blnOEMAllowed == true))
+							if (enmUserLevel == SV4USER.OPERATOR || 
+								enmUserLevel == SV4USER.MAINTENANCE ||
+								enmUserLevel == SV4USER.PLANNINGENGINEER ||
+								(enmUserLevel == SV4USER.PLANNINGENGINEER && blnOEMAllowed == true))
 								enmUserStatusCombo = UserStatus.ReadWrite;
 						}
-						else if (((int)enmFlags & (int)NV_Flags.SUPERSIS) != 0)
+						else if (((int)enmFlags & (int)Flags.Flags_Maintenance) != 0)
 						{
-							if (enmUserLevel == SV4USER.SUPER_USER || 
-								enmUserLevel == SV4USER.SERVICE_TOOL ||
-								(enmUserLevel == SV4USER.OEM_TOOL && blnOEMAllowed == true))
+							if (enmUserLevel == SV4USER.MAINTENANCE || 
+								enmUserLevel == SV4USER.PLANNINGENGINEER ||
+								(enmUserLevel == SV4USER.PLANNINGENGINEER && blnOEMAllowed == true))
 								enmUserStatusCombo = UserStatus.ReadWrite;
 						}
-						else if (((int)enmFlags & (int)NV_Flags.OPERATOR) != 0)
+						else if (((int)enmFlags & (int)Flags.Flags_PlanningEngineer) != 0)
 						{
-							if (enmUserLevel == SV4USER.SERVICE_TOOL ||
-								(enmUserLevel == SV4USER.OEM_TOOL && blnOEMAllowed == true))
+							if (enmUserLevel == SV4USER.PLANNINGENGINEER ||
+								(enmUserLevel == SV4USER.PLANNINGENGINEER && blnOEMAllowed == true))
 								enmUserStatusCombo = UserStatus.ReadWrite;
 						}
-						else if (((int)enmFlags & (int)NV_Flags.FACTORY_TECH) != 0)
+						else if (((int)enmFlags & (int)Flags.Flags_OemService) != 0)
 						{
-							if (enmUserLevel == SV4USER.OEM_TOOL && blnOEMAllowed == true)
+							if (enmUserLevel == SV4USER.PLANNINGENGINEER && blnOEMAllowed == true)
 								enmUserStatusCombo = UserStatus.ReadWrite;
 						}
 						else
 							enmUserStatusCombo = UserStatus.ReadOnly;
 
-						if (((int)enmFlags & (int)NV_Flags.PARAMETER) != 0)
+						if (((int)enmFlags & (int)Flags.Flags_ParameterizeData) != 0)
 							blnIsParameterize = true;
 						else
 							blnIsParameterize = false;
@@ -705,13 +705,13 @@ namespace DRAVEVIO.DTM500.Library
 						}
 						catch (Exception Ex) 
 						{
-							objControl.objDebugger.DTGTraceMessage(objControl.Name, Severity.FATAL, Ex.Message);
+							objControl.objDebugger.DTGTraceMessage(objControl.Name, Severity.Critical, Ex.Message);
 							throw Ex.InnerException;	
 						}
 					}
-					else if (((int)enmFlags & (int)NV_Flags.READ_ONLY) != 0)
+					else if (((int)enmFlags & (int)Flags.Flags_Read) != 0)
 						enmUserStatusCombo = UserStatus.ReadOnly;
-					else if (((int)enmFlags & (int)NV_Flags.WRITE_ONLY) != 0)
+					else if (((int)enmFlags & (int)Flags.Flags_Save) != 0)
 						enmUserStatusCombo = UserStatus.WriteOnlyToFile;
 					else
 						enmUserStatusCombo = UserStatus.ReadOnly;
@@ -731,7 +731,7 @@ namespace DRAVEVIO.DTM500.Library
 					{
 						objControl.AssignProperties();
 					}
-					lngReturnValue = GeneralCodes.GENERAL_OK;
+					lngReturnValue = GeneralCodes.S_OK;
 				}
 				else
 				{
@@ -764,7 +764,7 @@ namespace DRAVEVIO.DTM500.Library
 		/// </summary>
 		internal GeneralCodes FillCombo(Boolean Refill)
 		{
-			GeneralCodes lngReturnValue = GeneralCodes.GENERAL_FAIL;
+			GeneralCodes lngReturnValue = GeneralCodes.E_FAIL;
 			Dictionary<int, string> stcEnumeration = new Dictionary<int, string>();
 			int intCurrent_value = 0;
 			String Value = string.Empty;
@@ -778,14 +778,14 @@ namespace DRAVEVIO.DTM500.Library
 				lngReturnValue = objAppManager.GetUInt(intMylItemComboHandle, ref intCurrent_value, blnShadow);
 				if (intCurrent_value <= int.MaxValue)
 				{
-					if ((lngReturnValue == GeneralCodes.GENERAL_OK))
+					if ((lngReturnValue == GeneralCodes.S_OK))
 					{
 						String strObj = objControl.strObjectNameCombo;
 						// Enumeration lookup goes by the combo's format data. If that fails, the
 						// data type info is read again to refresh strComboFormatData, and the
 						// lookup is retried once.
 						lngReturnValue = objAppManager.DDManagInst.GetEnumerationData(strComboFormatData, out strObj, out stcEnumeration);
-						if (lngReturnValue != GeneralCodes.GENERAL_OK)
+						if (lngReturnValue != GeneralCodes.S_OK)
 						{
                             DataTypeId enmDataType;
                             int intArraySize;
@@ -800,9 +800,9 @@ namespace DRAVEVIO.DTM500.Library
 							// same position appear in the list.
 							arrBytLimitValue = new int[stcEnumeration.Count];
 							lngReturnValue = objAppManager.fncGetOctets(intMylLimitSetHandle, ref arrBytLimitValue, false);
-							if (lngReturnValue != GeneralCodes.GENERAL_OK)
+							if (lngReturnValue != GeneralCodes.S_OK)
 							{
-								objControl.objDebugger.DTGTraceMessage("DTGLableCMBUnit", Severity.INFO, "Limits are not defined for the item " + objControl.strObjectNameCombo);
+								objControl.objDebugger.DTGTraceMessage("DTGLableCMBUnit", Severity.Informational, "Limits are not defined for the item " + objControl.strObjectNameCombo);
 							}
 						}
 						// During an import the shadow/dirty marker and the error reset are left
@@ -816,7 +816,7 @@ namespace DRAVEVIO.DTM500.Library
 							if (objControl.intOldValueCombo != objControl.GetItemData(objControl.SelectedIndex))
 								objControl.SwitchErrorCombo(false);
 						}
-						if (lngReturnValue == GeneralCodes.GENERAL_OK)
+						if (lngReturnValue == GeneralCodes.S_OK)
 						{
 							if (Refill == true)
 							{
@@ -936,15 +936,15 @@ namespace DRAVEVIO.DTM500.Library
 				{
 					int intOldValue = 0;
 					lngReturnValue |= objAppManager.GetUIntOldValue(intMylItemComboHandle, ref intOldValue);
-					if (lngReturnValue == GeneralCodes.GENERAL_OK)
+					if (lngReturnValue == GeneralCodes.S_OK)
 					{
 						if (( intCurrent_value != intOldValue ) && (objControl.Editable == true))
 						{
-							if (objControl.SetIcon != ComboParameterIcon.MODIFIED)
+							if (objControl.SetIcon != ComboParameterIcon.Modified)
 							{
-								this.UpdateDataChangeStatus( ComboParameterIcon.MODIFIED, objControl.SetIcon );
+								this.UpdateDataChangeStatus( ComboParameterIcon.Modified, objControl.SetIcon );
 							}
-							objControl.SetIcon = ComboParameterIcon.MODIFIED;
+							objControl.SetIcon = ComboParameterIcon.Modified;
 							objControl.WriteToolTipIcon(MODIFIED);
 						}
 					}
@@ -952,7 +952,7 @@ namespace DRAVEVIO.DTM500.Library
 			}
 			catch (Exception Ex)
 			{
-				objControl.objDebugger.DTGTraceMessage(objControl.Name, Severity.FATAL, Ex.Message);
+				objControl.objDebugger.DTGTraceMessage(objControl.Name, Severity.Critical, Ex.Message);
 				throw Ex.InnerException;
 			}
 			return lngReturnValue;
@@ -976,110 +976,110 @@ namespace DRAVEVIO.DTM500.Library
 
 			switch( status )
 			{
-				case ComboParameterIcon.MODIFIED:
+				case ComboParameterIcon.Modified:
 					objAppManager.fncIncrementIntValue( intDataModifiedHandle, ref intDataModified );
 					switch( prevStatus )
 					{
-						case ComboParameterIcon.INSECURE:
+						case ComboParameterIcon.Insecure:
 							if( intDataInsecure > 0 )
 							{
 								objAppManager.fncDecrementIntValue( intDataInsecureHandle, ref intDataInsecure );
 							}
 						break;
 
-						case ComboParameterIcon.INVALID:
+						case ComboParameterIcon.Invalid:
 							if( intDataInvalid > 0 )
 							{
 								objAppManager.fncDecrementIntValue( intDataInvalidHandle, ref intDataInvalid );
 							}
 						break;
 
-						case ComboParameterIcon.MODIFIED:
+						case ComboParameterIcon.Modified:
 						break;
 
-						case ComboParameterIcon.NONE:
+						case ComboParameterIcon.None:
 						break;
 					}
 				break;
 
-				case ComboParameterIcon.INVALID:
+				case ComboParameterIcon.Invalid:
 				objAppManager.fncIncrementIntValue( intDataInvalidHandle, ref intDataInvalid );
 					switch( prevStatus )
 					{
-						case ComboParameterIcon.INSECURE:
+						case ComboParameterIcon.Insecure:
 							if( intDataInsecure > 0 )
 							{
 								objAppManager.fncDecrementIntValue( intDataInsecureHandle, ref intDataInsecure );
 							}
 						break;
 
-						case ComboParameterIcon.MODIFIED:
+						case ComboParameterIcon.Modified:
 							if( intDataModified > 0 )
 							{
 								objAppManager.fncDecrementIntValue( intDataModifiedHandle, ref intDataModified );
 							}
 						break;
 
-						case ComboParameterIcon.INVALID:
+						case ComboParameterIcon.Invalid:
 						break;
 
-						case ComboParameterIcon.NONE:
+						case ComboParameterIcon.None:
 						break;
 					}
 				break;
 
-				case ComboParameterIcon.INSECURE:
+				case ComboParameterIcon.Insecure:
 					objAppManager.fncIncrementIntValue( intDataInsecureHandle, ref intDataInsecure );
 					switch( prevStatus )
 					{
-						case ComboParameterIcon.MODIFIED:
+						case ComboParameterIcon.Modified:
 							if( intDataModified > 0 )
 							{
 								objAppManager.fncDecrementIntValue( intDataModifiedHandle, ref intDataModified );
 							}
 						break;
 
-						case ComboParameterIcon.INVALID:
+						case ComboParameterIcon.Invalid:
 							if( intDataInvalid > 0 )
 							{
 								objAppManager.fncDecrementIntValue( intDataInvalidHandle, ref intDataInvalid );
 							}
 						break;
 
-						case ComboParameterIcon.INSECURE:
+						case ComboParameterIcon.Insecure:
 						break;
 
-						case ComboParameterIcon.NONE:
+						case ComboParameterIcon.None:
 						break;
 					}
 				break;
 
 				// NONE only lowers the counter of the previous status and raises nothing.
-				case ComboParameterIcon.NONE:
+				case ComboParameterIcon.None:
 				switch( prevStatus )
 					{
-						case ComboParameterIcon.INSECURE:
+						case ComboParameterIcon.Insecure:
 							if( intDataInsecure > 0 )
 							{
 								objAppManager.fncDecrementIntValue( intDataInsecureHandle, ref intDataInsecure );
 							}
 						break;
 
-						case ComboParameterIcon.INVALID:
+						case ComboParameterIcon.Invalid:
 							if( intDataInvalid > 0 )
 							{
 								objAppManager.fncDecrementIntValue( intDataInvalidHandle, ref intDataInvalid );
 							}
 						break;
 
-						case ComboParameterIcon.MODIFIED:
+						case ComboParameterIcon.Modified:
 							if( intDataModified > 0 )
 							{
 								objAppManager.fncDecrementIntValue( intDataModifiedHandle, ref intDataModified );
 							}
 						break;
 
-						case ComboParameterIcon.NONE:
+						case ComboParameterIcon.None:
 						break;
 					}
 				break;
@@ -1106,7 +1106,7 @@ namespace DRAVEVIO.DTM500.Library
 			try { return objAppManager.fncPutValueAsString(intMylItemComboHandle, sValue); }
 			catch (Exception Ex)
 			{
-				objControl.objDebugger.DTGTraceMessage(objControl.Name, Severity.FATAL, Ex.Message);
+				objControl.objDebugger.DTGTraceMessage(objControl.Name, Severity.Critical, Ex.Message);
 				throw Ex.InnerException;
 			}
 		}
@@ -1133,7 +1133,7 @@ namespace DRAVEVIO.DTM500.Library
             if (objAppManager != null)
                 return objAppManager.fncRegisterView(this);
             else
-                return GeneralCodes.GENERAL_FAIL;
+                return GeneralCodes.E_FAIL;
 
         }
 
@@ -1239,12 +1239,12 @@ namespace DRAVEVIO.DTM500.Library
             if (objControl.intCycleTimeCombo != 0 )
             {
                 // Changes done since parameter is not singleshot.
-                if (objControl.SetIcon != ComboParameterIcon.NONE)
+                if (objControl.SetIcon != ComboParameterIcon.None)
                 {
                     // Case when either the value has changed.
-                    this.UpdateDataChangeStatus(ComboParameterIcon.NONE, objControl.SetIcon);
+                    this.UpdateDataChangeStatus(ComboParameterIcon.None, objControl.SetIcon);
                  }
-                objControl.SetIcon = ComboParameterIcon.NONE;
+                objControl.SetIcon = ComboParameterIcon.None;
                 objControl.WriteToolTipIcon( NONE );
             }
 

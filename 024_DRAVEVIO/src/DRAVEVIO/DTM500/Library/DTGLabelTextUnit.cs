@@ -100,12 +100,12 @@ namespace DRAVEVIO.DTM500.Library
 			// as Unknown.
 			if (myClass != null)
 			{
-                if ((base.SetIcon != ParameterIcon.Unknown) && (base.ShowIcon == true))
+                if ((base.SetIcon != ParameterIcon.None) && (base.ShowIcon == true))
 				{
-                    myClass.UpdateDataChangeStatus(ParameterIcon.Unknown, base.SetIcon);
+                    myClass.UpdateDataChangeStatus(ParameterIcon.None, base.SetIcon);
 				}
 			}	
-            base.SetIcon = ParameterIcon.Unknown;
+            base.SetIcon = ParameterIcon.None;
 
 			if (System.ComponentModel.LicenseManager.UsageMode == LicenseUsageMode.Designtime)
 			{
@@ -119,8 +119,8 @@ namespace DRAVEVIO.DTM500.Library
 			{
 				return;
 			}
-			if (myClass.DataTypeText == DataTypeId.DtMessage || 
-				myClass.DataTypeText == DataTypeId.DtString )
+			if (myClass.DataTypeText == DataTypeId.DataTypeId_String || 
+				myClass.DataTypeText == DataTypeId.DataTypeId_String )
 			{	
 				// Text longer than LengthText shows the error icon; it is not cleared here when
 				// the text gets shorter again.
@@ -441,11 +441,11 @@ namespace DRAVEVIO.DTM500.Library
 				{
 					if ((myClass != null) && (myClass.intConnectState == 2))
 					{
-                        base.SetIcon = ParameterIcon.Connected;
+                        base.SetIcon = ParameterIcon.Refresh;
 					}
 					else
 					{
-                        base.SetIcon = ParameterIcon.Unknown;
+                        base.SetIcon = ParameterIcon.None;
 					}
 					
 					this.WriteToolTipIcon(NONE);
@@ -523,7 +523,7 @@ namespace DRAVEVIO.DTM500.Library
                 {
                     // Binary format values are shown as given; all other formats are converted to
                     // the culture's numeric form at the control's precision.
-                    if (myClass.enmFormatText != FormatId.FidBin)
+                    if (myClass.enmFormatText != FormatId.FormatID_Bin)
                     {
                         base.Text = DTGHelper.ConvertToCultureSpecificNumericValue_Internal(myClass.objCurrentCultureInfo, value, this.intPrecision);
                     }
@@ -559,7 +559,7 @@ namespace DRAVEVIO.DTM500.Library
 		{
 			// Only real and single types allow a decimal point; the flag is never reset to false
 			// here.
-			if (eDataTypeId == DataTypeId.DtReal || eDataTypeId == DataTypeId.DtSingle)
+			if (eDataTypeId == DataTypeId.DataTypeId_Double || eDataTypeId == DataTypeId.DataTypeID_Float)
 			{
 				this.blnNonInteger = true;
 			}
@@ -607,15 +607,15 @@ namespace DRAVEVIO.DTM500.Library
 			{
 				if (!New_Error)
 				{
-                    if ((myClass != null) && (base.SetIcon != ParameterIcon.Normal) && (base.ShowIcon == true))
+                    if ((myClass != null) && (base.SetIcon != ParameterIcon.Modified) && (base.ShowIcon == true))
 					{
-                        myClass.UpdateDataChangeStatus(ParameterIcon.Normal, base.SetIcon);
+                        myClass.UpdateDataChangeStatus(ParameterIcon.Modified, base.SetIcon);
 					}
-                    base.SetIcon = ParameterIcon.Normal;
+                    base.SetIcon = ParameterIcon.Modified;
 					this.WriteToolTipIcon(DTGLabelTextUnit.MODIFIED);
 					// blnInvalidDataSet makes sure this control adds to or removes from the view's
 					// invalid-data count at most once per error state.
-					if ((this.blnInvalidDataSet == true) && (GeneralCodes.Success == myClass.DecrementDataSetStatusCount()))
+					if ((this.blnInvalidDataSet == true) && (GeneralCodes.S_OK == myClass.DecrementDataSetStatusCount()))
 					{
 						this.blnInvalidDataSet = false;
 					}
@@ -624,13 +624,13 @@ namespace DRAVEVIO.DTM500.Library
 				{
                     // UpdateDataChangeStatus is told of the new and old icon only on a real change
                     // and only when the icon is shown, so the view's counts stay balanced.
-                    if ((myClass != null) && (base.SetIcon != ParameterIcon.Error) && (base.ShowIcon == true))
+                    if ((myClass != null) && (base.SetIcon != ParameterIcon.Invalid) && (base.ShowIcon == true))
 					{
-                        myClass.UpdateDataChangeStatus(ParameterIcon.Error, base.SetIcon);
+                        myClass.UpdateDataChangeStatus(ParameterIcon.Invalid, base.SetIcon);
 					}
-                    base.SetIcon = ParameterIcon.Error;
+                    base.SetIcon = ParameterIcon.Invalid;
 					this.WriteToolTipIcon(DTGLabelTextUnit.INVALID);
-					if ((this.blnInvalidDataSet == false) && (GeneralCodes.Success == myClass.IncrementDataSetStatusCount()))
+					if ((this.blnInvalidDataSet == false) && (GeneralCodes.S_OK == myClass.IncrementDataSetStatusCount()))
 					{
 						this.blnInvalidDataSet = true;
 					}
@@ -768,7 +768,7 @@ namespace DRAVEVIO.DTM500.Library
 			}
             }catch (Exception ex)
             {
-                objDebugger.DTGTraceMessage(this.Name, Severity.Severe, ex.Message + ":" + ex.StackTrace); 
+                objDebugger.DTGTraceMessage(this.Name, Severity.Critical, ex.Message + ":" + ex.StackTrace); 
                 throw ex.InnerException;
             }
 		}
@@ -802,14 +802,14 @@ namespace DRAVEVIO.DTM500.Library
                         {
                             string strData = "";
                            GeneralCodes iRet = myClass.myAppletRef.fncGetAsString(myClass.intMylItemTextHandle, ref strData, true);
-                            if ((iRet == GeneralCodes.Success))
+                            if ((iRet == GeneralCodes.S_OK))
                             {
                                 strData = strData.Trim();
                                 // Values from the device may be padded with blanks and null
                                 // characters, which would make the text comparison fail.
                                 strData = strData.Trim(new char[1] { '\0' });
                                 // convert the value to selected cultureinfo format
-                                if (myClass.enmFormatText != FormatId.FidBin)
+                                if (myClass.enmFormatText != FormatId.FormatID_Bin)
                                 {
                                     myClass.strOriginalShadowText = DTGHelper.ConvertToCultureSpecificNumericValue(myClass.objCurrentCultureInfo, strData, base.SetPrecision);
                                 }
@@ -829,7 +829,7 @@ namespace DRAVEVIO.DTM500.Library
                             if (myClass.blnApplyingDisplayValChanges == true)
                             {
                                 // convert the value to selected cultureinfo format
-                                if (myClass.enmFormatText != FormatId.FidBin )
+                                if (myClass.enmFormatText != FormatId.FormatID_Bin )
                                 {
                                     myClass.strOriginalText = DTGHelper.ConvertToCultureSpecificNumericValue_Internal(myClass.objCurrentCultureInfo, myClass.strOriginalValueText, base.SetPrecision);
                                 }
@@ -884,7 +884,7 @@ namespace DRAVEVIO.DTM500.Library
 						// is then reset from Error or Normal to Unknown. In a numeric compare,
 						// text that cannot parse counts as 0.
 						bool blnIsModified = true;
-                        if (myClass.enmFormatText == FormatId.FidHex)
+                        if (myClass.enmFormatText == FormatId.FormatID_Hex)
 						{
                             int nOrgValue = 0;
                             int nCurValue = 0;
@@ -894,11 +894,11 @@ namespace DRAVEVIO.DTM500.Library
                             if (nOrgValue != nCurValue)
 							{
 								blnIsModified = false;
-                                if ((myClass != null) && (base.SetIcon != ParameterIcon.Normal) && (base.ShowIcon == true))
+                                if ((myClass != null) && (base.SetIcon != ParameterIcon.Modified) && (base.ShowIcon == true))
 								{
-                                    myClass.UpdateDataChangeStatus(ParameterIcon.Normal, base.SetIcon);
+                                    myClass.UpdateDataChangeStatus(ParameterIcon.Modified, base.SetIcon);
 								}
-                                base.SetIcon = ParameterIcon.Normal;
+                                base.SetIcon = ParameterIcon.Modified;
 								this.WriteToolTipIcon(DTGLabelTextUnit.MODIFIED);
 							}
 						}
@@ -912,21 +912,21 @@ namespace DRAVEVIO.DTM500.Library
 							{
 								blnIsModified = false;
 
-                                if ((myClass != null) && (base.SetIcon != ParameterIcon.Normal) && (base.ShowIcon == true))
+                                if ((myClass != null) && (base.SetIcon != ParameterIcon.Modified) && (base.ShowIcon == true))
 								{
-                                    myClass.UpdateDataChangeStatus(ParameterIcon.Normal, base.SetIcon);
+                                    myClass.UpdateDataChangeStatus(ParameterIcon.Modified, base.SetIcon);
 								}
-                                base.SetIcon = ParameterIcon.Normal;
+                                base.SetIcon = ParameterIcon.Modified;
 								this.WriteToolTipIcon(DTGLabelTextUnit.MODIFIED);
 							}
 						}
-                        if ((blnIsModified) && ((base.SetIcon == ParameterIcon.Error) || (base.SetIcon == ParameterIcon.Normal)))
+                        if ((blnIsModified) && ((base.SetIcon == ParameterIcon.Invalid) || (base.SetIcon == ParameterIcon.Modified)))
 						{
-                            if ((myClass != null) && (base.SetIcon != ParameterIcon.Unknown) && (base.ShowIcon == true))
+                            if ((myClass != null) && (base.SetIcon != ParameterIcon.None) && (base.ShowIcon == true))
 							{
-                                myClass.UpdateDataChangeStatus(ParameterIcon.Unknown, base.SetIcon);
+                                myClass.UpdateDataChangeStatus(ParameterIcon.None, base.SetIcon);
 							}
-                            base.SetIcon = ParameterIcon.Unknown;
+                            base.SetIcon = ParameterIcon.None;
                             this.WriteToolTipIcon(NONE);
 						}
 					}
@@ -938,22 +938,22 @@ namespace DRAVEVIO.DTM500.Library
 						// Non-numeric values are compared as trimmed text.
 						if (myClass.strOriginalText.Trim() != this.strText.Trim())
 						{
-                            if ((myClass != null) && (base.SetIcon != ParameterIcon.Normal) && (base.ShowIcon == true))
+                            if ((myClass != null) && (base.SetIcon != ParameterIcon.Modified) && (base.ShowIcon == true))
 							{
-                                myClass.UpdateDataChangeStatus(ParameterIcon.Normal, base.SetIcon);
+                                myClass.UpdateDataChangeStatus(ParameterIcon.Modified, base.SetIcon);
 							}
-                            base.SetIcon = ParameterIcon.Normal;
+                            base.SetIcon = ParameterIcon.Modified;
 							this.WriteToolTipIcon(DTGLabelTextUnit.MODIFIED);
 						}
 						else
 						{
-                            if ((base.SetIcon == ParameterIcon.Error) || (base.SetIcon == ParameterIcon.Normal))
+                            if ((base.SetIcon == ParameterIcon.Invalid) || (base.SetIcon == ParameterIcon.Modified))
 							{
-                                if ((myClass != null) && (base.SetIcon != ParameterIcon.Unknown) && (base.ShowIcon == true))
+                                if ((myClass != null) && (base.SetIcon != ParameterIcon.None) && (base.ShowIcon == true))
 								{
-                                    myClass.UpdateDataChangeStatus(ParameterIcon.Unknown, base.SetIcon);
+                                    myClass.UpdateDataChangeStatus(ParameterIcon.None, base.SetIcon);
 								}
-                                base.SetIcon = ParameterIcon.Unknown;
+                                base.SetIcon = ParameterIcon.None;
 								this.WriteToolTipIcon(NONE);
 							}
 						}
@@ -991,7 +991,7 @@ namespace DRAVEVIO.DTM500.Library
                 string strCalcValue = string.Empty;
                 // Any failure other than the security code reverts to strOldValue, reformatted to
                 // the control's precision; the security code reverts without reformatting.
-                if ((iPutRet != GeneralCodes.Success) && (iPutRet != GeneralCodes.ApiDataSavingNotAllowedInvalidle))
+                if ((iPutRet != GeneralCodes.S_OK) && (iPutRet != GeneralCodes.AIT_E_ACCESS_DENIED))
 				{
                     double dblExpression;
 					int intMatchCharPos = 0;
@@ -1019,7 +1019,7 @@ namespace DRAVEVIO.DTM500.Library
 					this.NormalLogicforModifiedIcon();						
 				}
 				/* when security error occrus, Revert to previous value*/
-                else if (iPutRet == GeneralCodes.ApiDataSavingNotAllowedInvalidle)
+                else if (iPutRet == GeneralCodes.AIT_E_ACCESS_DENIED)
 				{
 					strText = strOldValue;
 					base.Text = strText;
@@ -1120,7 +1120,7 @@ namespace DRAVEVIO.DTM500.Library
 					}
 					catch (ArgumentOutOfRangeException ex)
 					{
-						this.objDebugger.DTGTraceMessage(this.Name, Severity.Severe, ex.Message + ex.StackTrace);
+						this.objDebugger.DTGTraceMessage(this.Name, Severity.Critical, ex.Message + ex.StackTrace);
 						sTemp = this.strText;
 					}
 				}
@@ -1148,7 +1148,7 @@ namespace DRAVEVIO.DTM500.Library
                 
 				// Validate input character
 				//Real numbers and single values
-				if (this.myClass.DataTypeText == DataTypeId.DtReal || this.myClass.DataTypeText == DataTypeId.DtSingle)
+				if (this.myClass.DataTypeText == DataTypeId.DataTypeId_Double || this.myClass.DataTypeText == DataTypeId.DataTypeID_Float)
 				{
 					// Sign and exponent characters skip the per-character check because partial
 					// input such as "-" or "1e" is not yet a number.
@@ -1175,7 +1175,7 @@ namespace DRAVEVIO.DTM500.Library
 						this.SwitchErrorText(true);
 					}
 				}
-				else if (this.myClass.DataTypeText == DataTypeId.DtMessage)
+				else if (this.myClass.DataTypeText == DataTypeId.DataTypeId_String)
 				{
 					if (sTemp.Length > this.myClass.LengthText)
 					{
@@ -1183,7 +1183,7 @@ namespace DRAVEVIO.DTM500.Library
 						return;
 					}
 				}
-				else if (this.myClass.DataTypeText == DataTypeId.DtString)
+				else if (this.myClass.DataTypeText == DataTypeId.DataTypeId_String)
 				{
 					// DtString accepts codes 32 to 95 only; lowercase a to z is turned into
 					// uppercase by subtracting 32, for example 'a' (97) becomes 'A' (65); anything
@@ -1211,7 +1211,7 @@ namespace DRAVEVIO.DTM500.Library
 						return;
 					}
 				}
-                else if (this.myClass.DataTypeText == DataTypeId.DtInt || this.myClass.DataTypeText == DataTypeId.DtInt16)
+                else if (this.myClass.DataTypeText == DataTypeId.DataTypeId_Int || this.myClass.DataTypeText == DataTypeId.DataTypeId_Int)
 				{
 					if (e.KeyChar != '-' && e.KeyChar != '+' && e.KeyChar != 'e' && e.KeyChar != 'E')
 					{
@@ -1222,7 +1222,7 @@ namespace DRAVEVIO.DTM500.Library
 						}
 					}
 				}
-                else if (this.myClass.DataTypeText == DataTypeId.DtUInt16)
+                else if (this.myClass.DataTypeText == DataTypeId.DataTypeId_UInt)
 				{
 					if (e.KeyChar != '-' && e.KeyChar != '+' && e.KeyChar != 'e' && e.KeyChar != 'E')
 					{
@@ -1233,10 +1233,10 @@ namespace DRAVEVIO.DTM500.Library
 						}
 					}
 				}
-                else if ((this.myClass.DataTypeText == DataTypeId.DtByte))
+                else if ((this.myClass.DataTypeText == DataTypeId.DataTypeId_Octets))
 				{
 				}
-				else if ((this.myClass.DataTypeText == DataTypeId.DtPassword))
+				else if ((this.myClass.DataTypeText == DataTypeId.DataTypeId_String))
 				{
 				}
 				// strText is copied back from the box, which does not yet hold the key just
@@ -1346,12 +1346,12 @@ namespace DRAVEVIO.DTM500.Library
 				{
 					this.ReadOnly = true;
 				}
-                base.SetIcon = ParameterIcon.Connected;
+                base.SetIcon = ParameterIcon.Refresh;
 				this.WriteToolTipIcon(NONE);
 			}
 			else
 			{
-                base.SetIcon = ParameterIcon.Unknown;
+                base.SetIcon = ParameterIcon.None;
 				this.WriteToolTipIcon(NONE);
 
 				if (myClass != null)
@@ -1379,20 +1379,20 @@ namespace DRAVEVIO.DTM500.Library
 				if (!New_Shadow)
 				{
                     // The Shadow flag chooses between the Modified icon and no icon.
-                    if ((myClass != null) && (base.SetIcon != ParameterIcon.Unknown) && (base.ShowIcon == true))
+                    if ((myClass != null) && (base.SetIcon != ParameterIcon.None) && (base.ShowIcon == true))
 					{
-                        myClass.UpdateDataChangeStatus(ParameterIcon.Unknown, base.SetIcon);
+                        myClass.UpdateDataChangeStatus(ParameterIcon.None, base.SetIcon);
 					}
-                    base.SetIcon = ParameterIcon.Unknown;
+                    base.SetIcon = ParameterIcon.None;
 					this.WriteToolTipIcon(NONE);
 				}
 				else
 				{
-                    if ((myClass != null) && (base.SetIcon != ParameterIcon.Normal) && (base.ShowIcon == true))
+                    if ((myClass != null) && (base.SetIcon != ParameterIcon.Modified) && (base.ShowIcon == true))
 					{
-                        myClass.UpdateDataChangeStatus(ParameterIcon.Normal, base.SetIcon);
+                        myClass.UpdateDataChangeStatus(ParameterIcon.Modified, base.SetIcon);
 					}
-                    base.SetIcon = ParameterIcon.Normal;
+                    base.SetIcon = ParameterIcon.Modified;
 					this.WriteToolTipIcon(DTGLabelTextUnit.MODIFIED);
 				}
 			}
@@ -1441,7 +1441,7 @@ namespace DRAVEVIO.DTM500.Library
                 {
                     // In hex format any text that parses as a 32-bit hex number is accepted,
                     // whatever the limit.
-                    if (myClass.enmFormatText == FormatId.FidHex)
+                    if (myClass.enmFormatText == FormatId.FormatID_Hex)
                     {
                         if (Int32.TryParse(value, NumberStyles.HexNumber, myClass.objCurrentCultureInfo, out hexData))
                         {
@@ -1554,7 +1554,7 @@ namespace DRAVEVIO.DTM500.Library
                 }
 			}
 
-            GeneralCodes iRet = GeneralCodes.ApiParameterWasNeverRegisteredWithUifApp;
+            GeneralCodes iRet = GeneralCodes.E_FAIL;
 
 			if (myClass != null)
 			{
@@ -1583,21 +1583,21 @@ namespace DRAVEVIO.DTM500.Library
 		/// <returns>OK/Dataset Change/Shadow data pending change</returns>
 		private DataState ControlDataChange()
 		{
-			DataState dState = DataState.DataOk;
+			DataState dState = DataState.VALID_DATA_NOT_MODIFIED;
 
             // Icon to state: Unknown maps to DataOk, Error to InvalidDataPending, Normal to
             // ShadowDataPending; any other icon also maps to DataOk.
-            if (this.SetIcon == ParameterIcon.Unknown)
+            if (this.SetIcon == ParameterIcon.None)
 			{
-				dState = DataState.DataOk;
+				dState = DataState.VALID_DATA_NOT_MODIFIED;
 			}
-            else if (this.SetIcon == ParameterIcon.Error)
+            else if (this.SetIcon == ParameterIcon.Invalid)
 			{
-				dState = DataState.InvalidDataPending;
+				dState = DataState.INVALID_DATA_MODIFIED;
 			}
-            else if (this.SetIcon == ParameterIcon.Normal)
+            else if (this.SetIcon == ParameterIcon.Modified)
 			{
-				dState = DataState.ShadowDataPending;
+				dState = DataState.VALID_DATA_MODIFIED;
 			}
 			
 			return dState;
@@ -1608,7 +1608,7 @@ namespace DRAVEVIO.DTM500.Library
 			try 
 			{
 				GeneralCodes returnCode = myClass.myAppletRef.GetUIntValue(myClass.intPrivCountryCodeHdl, ref myClass.intCountryCode);
-				if ((returnCode == GeneralCodes.Success))
+				if ((returnCode == GeneralCodes.S_OK))
 				{				
 					// A culture built from the device country code replaces the current one; on
 					// failure the old culture stays.
@@ -1627,7 +1627,7 @@ namespace DRAVEVIO.DTM500.Library
 			}
 			catch (NullReferenceException ex) 
 			{
-				objDebugger.DTGTraceMessage(this.Name, Severity.Significant, "Error Occured in refresh method: " + ex.Message);
+				objDebugger.DTGTraceMessage(this.Name, Severity.Notice, "Error Occured in refresh method: " + ex.Message);
 				return false;
 			}
 		}
@@ -1666,7 +1666,7 @@ namespace DRAVEVIO.DTM500.Library
 		/// <returns>Ok/notOk</returns>
 		GeneralCodes IRegUnregister.Register(IAppletItemManager clsAppletItemManager, IResource Parent)
 		{
-            GeneralCodes iRet = GeneralCodes.ApiParameterWasNeverRegisteredWithUifApp;
+            GeneralCodes iRet = GeneralCodes.E_FAIL;
             try
             {
                 // A control already registered is unregistered first so the old view releases its

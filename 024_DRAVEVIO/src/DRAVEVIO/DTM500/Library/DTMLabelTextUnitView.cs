@@ -64,31 +64,31 @@ namespace DRAVEVIO.DTM500.Library
         #region WorkServices from IView
         ViewResult IView.Destroy()
         {
-            return ViewResult.Success;
+            return ViewResult.S_OK;
         }
 
         ViewResult IView.Hide()
         {
-            return ViewResult.Success;
+            return ViewResult.S_OK;
         }
         ViewResult IView.Show()
         {
-            return ViewResult.Success;
+            return ViewResult.S_OK;
         }
         ViewResult IView.NotifyChanged(int lAppletItemHandle, bool bShadowValue, int lStateInfo, int lUserLong)
         {
-            ViewResult result = ViewResult.Failed;
+            ViewResult result = ViewResult.E_FAIL;
             GeneralCodes gcStatus;
             int iUserLevel = 0;
             // for Format "About" property of the object (Internal Text Box) 
             //that is to be shown in Local control.
             string schemaAbout = string.Empty;
             // Data type of the Item under consideration  - for Format "DataType" property from IDD.
-            DataTypeId enmDataType = DataTypeId.Signed16;
+            DataTypeId enmDataType = DataTypeId.DataTypeId_Int;
             // Length that is to be shown in Local control - for Format "Length" property from IDD.
             int iLength = 0;
             // Format of the data which is to be shown in Local control - for Format "Format" property from IDD.
-            FormatId enmFormat = FormatId.Decimal;
+            FormatId enmFormat = FormatId.FormatID_Dec;
             // Format Data of the Item under consideration for Format "FormatData" property from IDD.
             string schemaFormatData = string.Empty;
             // double variable for checking numeric value of dataTytpe
@@ -111,7 +111,7 @@ namespace DRAVEVIO.DTM500.Library
             try
             {
                 // Using Not-Load Persistent Sources logic
-                if ((lStateInfo & (int)EventType.TYP_DOWNLOAD_FINISHED) != 0 && intDataSet == DATASOURCE_IN_DEVICE)
+                if ((lStateInfo & (int)AppletItemState.APPLETITEM_STATE_CHANGE_CURRENT_SOURCE) != 0 && intDataSet == DATASOURCE_IN_DEVICE)
                 {
                     blnFirstOpenInDevice = true;
                     blnInDeviceBeforeDataset = true;
@@ -131,7 +131,7 @@ namespace DRAVEVIO.DTM500.Library
                         gcStatus = myAppletRef.fncGetAsString(intMylItemDispHandle, ref strDispValueText, true);
                         strDispValueText = strDispValueText.Trim();
                         strDispValueText = strDispValueText.Trim(new Char[] { '\0' });
-                        if (enmFormatText != FormatId.ASCII)
+                        if (enmFormatText != FormatId.FormatID_String)
                         {
                             //If format is not ASCII, we should format the numeric value which has been read  with Local numeric format.
                             //This will ensure that we should be able write save the locally entered numeric values.
@@ -181,7 +181,7 @@ namespace DRAVEVIO.DTM500.Library
                         {
                             myControl.CallSetText(strDispValueText.Trim(new Char[] { '\0' }));
                         }
-                        if ((lStateInfo & (int)EventType.TYP_DOWNLOAD_FINISHED) != 0)
+                        if ((lStateInfo & (int)AppletItemState.APPLETITEM_STATE_CHANGE_CURRENT_SOURCE) != 0)
                         {
                             // The baseline for the "original" value is taken only when a download
                             // has finished; other events leave it unchanged.
@@ -189,7 +189,7 @@ namespace DRAVEVIO.DTM500.Library
                         }
                         if (intDataSet == DATASOURCE_IN_FILE)
                         {
-                            if (enmFormatText != FormatId.ASCII)
+                            if (enmFormatText != FormatId.FormatID_String)
                             {
                                 strOriginalText = DTGHelper.DTGHelper.ConvertToCultureSpecificNumericValue_Internal(objCurrentCultureInfo, strOriginalValueText, this.myControl.SetPrecision);
                             }
@@ -208,7 +208,7 @@ namespace DRAVEVIO.DTM500.Library
                             // just read becomes the new original.
                             if (blnApplyingDisplayValChanges)
                             {
-                                if (enmFormatText != FormatId.ASCII)
+                                if (enmFormatText != FormatId.FormatID_String)
                                 {
                                     //If format is not ASCII, we should format the numeric value which has been read  with Local numeric format.
                                     //This will ensure that we should be able write save the locally entered numeric values.
@@ -222,7 +222,7 @@ namespace DRAVEVIO.DTM500.Library
                             else if (!blnUserchangingValues && !blnSavingisStillActive)
                             {
                                 strOriginalShadowText = strDispValueText;
-                                if (enmFormatText != FormatId.ASCII)
+                                if (enmFormatText != FormatId.FormatID_String)
                                 {
                                     strOriginalText = DTGHelper.DTGHelper.ConvertToCultureSpecificNumericValue_Internal(objCurrentCultureInfo, strDispValueText, this.myControl.SetPrecision);
                                 }
@@ -240,7 +240,7 @@ namespace DRAVEVIO.DTM500.Library
                     gcStatus = myAppletRef.DDManagInst.GetObjectDataTypeInfo(myControl.MaxLimt, out schemaAbout, out enmDataType, out iLength, out enmFormat, out schemaFormatData);
                     // The Double check reads enmDataTypeText, the text item's type, and not the
                     // limit's own type.
-                    if (enmDataType == DataTypeId.Float || enmDataTypeText == DataTypeId.Double)
+                    if (enmDataType == DataTypeId.DataTypeID_Float || enmDataTypeText == DataTypeId.DataTypeId_Double)
                     {
                         // A float limit is copied from the limit object into the CurrentLimitMax
                         // item of this view; a Signed32 limit is copied as an integer. Other types
@@ -249,7 +249,7 @@ namespace DRAVEVIO.DTM500.Library
                         gcStatus = myAppletRef.GetFloatValue(intMaxObjHdl, ref fltVarValue);
                         gcStatus = myAppletRef.fncPutFloatValue(intMaxHdl, fltVarValue);
                     }
-                    else if (enmDataType == DataTypeId.Signed32)
+                    else if (enmDataType == DataTypeId.DataTypeId_Int)
                     {
                         intVarValue = 0;
                         gcStatus = myAppletRef.GetUIntValue(intMaxObjHdl, ref intVarValue);
@@ -259,13 +259,13 @@ namespace DRAVEVIO.DTM500.Library
                 else if (lAppletItemHandle == intMinObjHdl)
                 {
                     gcStatus = myAppletRef.DDManagInst.GetObjectDataTypeInfo(myControl.MinLimt, out schemaAbout, out enmDataType, out iLength, out enmFormat, out schemaFormatData); 
-                    if (enmDataType == DataTypeId.Float || enmDataTypeText == DataTypeId.Double)
+                    if (enmDataType == DataTypeId.DataTypeID_Float || enmDataTypeText == DataTypeId.DataTypeId_Double)
                     {
                         fltVarValueMin = (float)0.00;
                         gcStatus = myAppletRef.fncGetFloatValue(intMinObjHdl, ref fltVarValueMin);
                         gcStatus = myAppletRef.fncPutFloatValue(intMinHdl, fltVarValueMin);
                     }
-                    else if (enmDataType == DataTypeId.Signed32)
+                    else if (enmDataType == DataTypeId.DataTypeId_Int)
                     {
                         intVarValueMin = 0;
                         gcStatus = myAppletRef.GetUIntValue(intMinObjHdl, ref intVarValueMin);
@@ -297,7 +297,7 @@ namespace DRAVEVIO.DTM500.Library
                         gcStatus = myAppletRef.fncGetAsString(intMylItemTextHandle, ref strVarValueText, true);
                         strVarValueText = strVarValueText.Trim();
                         strVarValueText = strVarValueText.Trim(new Char[] { '\0' });
-                        if (enmFormatText != FormatId.ASCII)
+                        if (enmFormatText != FormatId.FormatID_String)
                         {
                             //If format is not ASCII, we should format the numeric value which has been read  with Local numeric format.
                             //This will ensure that we should be able write save the locally entered numeric values.
@@ -325,7 +325,7 @@ namespace DRAVEVIO.DTM500.Library
                         {
                             gcStatus = myAppletRef.fncGetAsString(intMylItemTextHandle, ref strVarValueText, true);
                         }
-                        if (gcStatus == GeneralCodes.OK)
+                        if (gcStatus == GeneralCodes.S_OK)
                         {
                             strVarValueText = strVarValueText.Trim();
                             strVarValueText = strVarValueText.Trim(new Char[] { '\0' });
@@ -333,19 +333,19 @@ namespace DRAVEVIO.DTM500.Library
                             #region Converting the string to text of enumeration
                             // When the type information has not been loaded yet, it is fetched
                             // lazily here, before the format is used.
-                            if (strFormatDataText == null && enmFormatText == FormatId.Default)
+                            if (strFormatDataText == null && enmFormatText == FormatId.FormatId_None)
                             {
                                 gcStatus = gcStatus | myAppletRef.DDManagInst.GetObjectDataTypeInfo(myControl.ObjectNameText, out schemaAbout, out enmDataTypeText, out intLengthText, out enmFormatText, out strFormatDataText);
                             }
                             switch (enmFormatText)
                             {
-                                case FormatId.Enumeration:
+                                case FormatId.FormatID_Enum:
                                     // collecting the enumaration informtaion
 
                                     strReferenceData = this.myControl.ObjectNameText;
                                     gcStatus = myAppletRef.DDManagInst.GetEnumerationData(strFormatDataText, out strReferenceData, out dirEnumRefernce);
 
-                                    if (gcStatus == GeneralCodes.OK)
+                                    if (gcStatus == GeneralCodes.S_OK)
                                     {
                                         intVarValue = 0;
                                         // A value that does not parse becomes 0, and it is
@@ -358,10 +358,10 @@ namespace DRAVEVIO.DTM500.Library
                                         }
                                     }
                                     break;
-                                case FormatId.Decimal:
-                                case FormatId.Hexadecimal:
-                                case FormatId.TimeDifference:
-                                case FormatId.DateAndTime:
+                                case FormatId.FormatID_Dec:
+                                case FormatId.FormatID_Hex:
+                                case FormatId.FormatID_Dec:
+                                case FormatId.FormatId_VB:
                                     //checking for numeric value of the data-type.
                                     dbnumvalue = 0.0;
                                     double.TryParse(strVarValueText, NumberStyles.Any, this.objCurrentCultureInfo.NumberFormat, out dbnumvalue);
@@ -370,9 +370,9 @@ namespace DRAVEVIO.DTM500.Library
                                         // setting the label "Text" to "-/-" when DDS file contains <NAN/> for any data item.
                                         strVarValueText = "-/-";
                                     }
-                                    else if (enmFormatText == FormatId.DateAndTime)
+                                    else if (enmFormatText == FormatId.FormatId_VB)
                                     {
-                                        if (gcStatus == GeneralCodes.OK)
+                                        if (gcStatus == GeneralCodes.S_OK)
                                         {
                                             //In case of format "DateAndTime" the value is formatted with the help of FormatData
                                             strVarValueText = string.Format(objCurrentCultureInfo, strVarValueText, strFormatDataText);
@@ -383,10 +383,10 @@ namespace DRAVEVIO.DTM500.Library
                             #endregion
                         }
 
-                        if (enmDataTypeText == DataTypeId.Double ||
-                            enmDataTypeText == DataTypeId.Signed32 ||
-                            enmDataTypeText == DataTypeId.Signed16 ||
-                            enmDataTypeText == DataTypeId.Float)
+                        if (enmDataTypeText == DataTypeId.DataTypeId_Double ||
+                            enmDataTypeText == DataTypeId.DataTypeId_Int ||
+                            enmDataTypeText == DataTypeId.DataTypeId_Int ||
+                            enmDataTypeText == DataTypeId.DataTypeID_Float)
                         {
                             if ((!double.TryParse(strVarValueText, NumberStyles.Any, this.objCurrentCultureInfo.NumberFormat, out dbnumvalue)))
                             {
@@ -406,7 +406,7 @@ namespace DRAVEVIO.DTM500.Library
                                 strVarValueText = "-/-";
                             }
                         }
-                        if (enmDataTypeText == DataTypeId.Ascii)
+                        if (enmDataTypeText == DataTypeId.DataTypeId_String)
                         {
                             // Only trailing spaces are removed. PutAsString pads ASCII values with
                             // spaces up to intLengthText, so this removes that padding again.
@@ -420,18 +420,18 @@ namespace DRAVEVIO.DTM500.Library
                         {
                             myControl.CallSetText(strVarValueText);
                         }
-                        if ((lStateInfo & (int)EventType.TYP_DOWNLOAD_FINISHED) != 0)
+                        if ((lStateInfo & (int)AppletItemState.APPLETITEM_STATE_CHANGE_CURRENT_SOURCE) != 0)
                         {
                             strOriginalValueText = this.myControl.strText;
                         }
                         // The data source is read again on every text event, so intDataSet follows
                         // the current mode even when no CurrentSource event has arrived yet.
                         gcStatus = myAppletRef.GetUIntValue(privHdlDataSource, ref intDataSet);
-                        if (gcStatus == GeneralCodes.OK)
+                        if (gcStatus == GeneralCodes.S_OK)
                         {
                             if (intDataSet == DATASOURCE_IN_FILE)
                             {
-                                if (enmFormatText != FormatId.ASCII)
+                                if (enmFormatText != FormatId.FormatID_String)
                                 {
                                     //If format is not ASCII, we should format the numeric value which has been read  with Local numeric format.
                                     //This will ensure that we should be able write save the locally entered numeric values.
@@ -448,7 +448,7 @@ namespace DRAVEVIO.DTM500.Library
                                 gcStatus = myAppletRef.fncGetAsString(intMylItemTextHandle, ref strOriginalShadowText, true);
                                 strOriginalShadowText = strOriginalShadowText.Trim();
                                 strOriginalShadowText = strOriginalShadowText.Trim(new Char[] { '\0' });
-                                if (enmFormatText != FormatId.ASCII)
+                                if (enmFormatText != FormatId.FormatID_String)
                                 {
                                     //If format is not ASCII, we should format the numeric value which has been read  with Local numeric format.
                                     //This will ensure that we should be able write save the locally entered numeric values.
@@ -463,7 +463,7 @@ namespace DRAVEVIO.DTM500.Library
                     }
                     // A direct write marks the view dirty; any other read clears it, so a value
                     // that has only been read is not treated as pending.
-                    if ((lStateInfo & (int)EventType.TYP_DIRECT_WRITE) != 0)
+                    if ((lStateInfo & (int)AppletItemState.APPLETITEM_STATE_DIRTY) != 0)
                     {
                         blnDirty = true;
                     }
@@ -482,12 +482,12 @@ namespace DRAVEVIO.DTM500.Library
                         // During an import, an uploaded item whose value differs from the old
                         // value is marked as modified, and the modified counter is updated before
                         // the icon changes so the counts stay consistent.
-                        if (gcStatus == GeneralCodes.OK && string.Compare(strModified, strVarValueText) != 0)
+                        if (gcStatus == GeneralCodes.S_OK && string.Compare(strModified, strVarValueText) != 0)
                         {
-                            if (!this.myControl.ReadOnly && this.myControl.SetIcon == ParameterIcon.uploaded)
+                            if (!this.myControl.ReadOnly && this.myControl.SetIcon == ParameterIcon.None)
                             {
-                                UpdateDataChangeStatus(ParameterIcon.modified, this.myControl.SetIcon);
-                                this.myControl.SetIcon = ParameterIcon.modified;
+                                UpdateDataChangeStatus(ParameterIcon.Modified, this.myControl.SetIcon);
+                                this.myControl.SetIcon = ParameterIcon.Modified;
                                 this.myControl.WriteToolTipIcon(MODIFIED);
                             }
                         }
@@ -497,22 +497,22 @@ namespace DRAVEVIO.DTM500.Library
                 {
                     // User or operation-state changes carry no new unit value, so they are ignored
                     // for the unit item.
-                    if ((lStateInfo & (int)EventType.TYP_USER_OP_STATE_CHANGE) != 0)
+                    if ((lStateInfo & (int)AppletItemState.APPLETITEM_STATE_SUPPRESS_BUSINESS_RULE) != 0)
                     {
-                        return ViewResult.Success;
+                        return ViewResult.S_OK;
                     }
                     gcStatus = myAppletRef.fncGetAsString(intMylItemUnitHandle, ref strVarValueText, bShadowValue);
 
-                    if (gcStatus == GeneralCodes.OK)
+                    if (gcStatus == GeneralCodes.S_OK)
                     {
                         strVarValueText = strVarValueText.Trim();
                         strVarValueText = strVarValueText.Trim(new Char[] { '\0' });
                         switch (enmFormatUnit)
                         {
-                            case FormatId.Enumeration:
+                            case FormatId.FormatID_Enum:
                                 strReferenceData = this.myControl.ObjectNameUnit;
                                 gcStatus = myAppletRef.DDManagInst.GetEnumerationData(strUnitFormat, out strReferenceData, out dirEnumRefernce);
-                                if (gcStatus == GeneralCodes.OK)
+                                if (gcStatus == GeneralCodes.S_OK)
                                 {
                                     intAppletItemHandle = 0;
                                     int.TryParse(strVarValueText, out intAppletItemHandle);
@@ -523,7 +523,7 @@ namespace DRAVEVIO.DTM500.Library
                                     }
                                 }
                                 break;
-                            case FormatId.FormattedString:
+                            case FormatId.FormatId_VB:
 
                                 //Format the numeric value received from diarmters with the new Locale Format
 
@@ -539,9 +539,9 @@ namespace DRAVEVIO.DTM500.Library
                 {
                     // For the user-level item, only events that carry TYP_USER_OP_STATE_CHANGE are
                     // acted on.
-                    if ((lStateInfo & (int)EventType.TYP_USER_OP_STATE_CHANGE) == 0)
+                    if ((lStateInfo & (int)AppletItemState.APPLETITEM_STATE_SUPPRESS_BUSINESS_RULE) == 0)
                     {
-                        return ViewResult.Success;
+                        return ViewResult.S_OK;
                     }
                     gcStatus = myAppletRef.GetUIntValue(intUserLevelHandle, ref iUserLevel);
                     enmUserLevel = (SV4USER)iUserLevel;
@@ -549,13 +549,13 @@ namespace DRAVEVIO.DTM500.Library
                 else if (lAppletItemHandle == intMyConnectHandle)
                 {
                     gcStatus = myAppletRef.GetUIntValue(intMyConnectHandle, ref iUserLevel);
-                    if (gcStatus == GeneralCodes.OK)
+                    if (gcStatus == GeneralCodes.S_OK)
                     {
                         // An unchanged connection state returns early, so the control is not
                         // switched again.
                         if (intConnectState == iUserLevel)
                         {
-                            return ViewResult.Success;
+                            return ViewResult.S_OK;
                         }
                         intConnectState = iUserLevel;
                         if (this.myControl.CycleTimeText != 0)
@@ -589,7 +589,7 @@ namespace DRAVEVIO.DTM500.Library
                 {
                     blnFdtLockedValue = true;
                     gcStatus = myAppletRef.fncGetBooleanValue(intHdlUserLevel, ref blnFdtLockedValue);
-                    if (gcStatus == GeneralCodes.OK)
+                    if (gcStatus == GeneralCodes.S_OK)
                     {
                         //Lock The Control Set Read-Only
                         if (blnFdtLockedValue)
@@ -613,7 +613,7 @@ namespace DRAVEVIO.DTM500.Library
                     // Nothing is refreshed unless the data source has actually changed.
                     if (currentSourceDataImport != intDataSet)
                     {
-                        if (gcStatus == GeneralCodes.OK)
+                        if (gcStatus == GeneralCodes.S_OK)
                         {
                             if (intDataSet == DATASOURCE_IN_FILE)
                             {
@@ -628,11 +628,11 @@ namespace DRAVEVIO.DTM500.Library
                                     intAppletItemHandle = this.intMylItemTextHandle;
                                 }
                                 gcStatus = myAppletRef.fncGetAsString(intAppletItemHandle, ref strVarValueText, false);
-                                if (gcStatus == GeneralCodes.OK)
+                                if (gcStatus == GeneralCodes.S_OK)
                                 {
                                     strVarValueText = strVarValueText.Trim();
                                     strVarValueText = strVarValueText.Trim(new Char[] { '\0' });
-                                    if (enmFormatText != FormatId.ASCII)
+                                    if (enmFormatText != FormatId.FormatID_String)
                                     {
                                         //If format is not ASCII, we should format the numeric value which has been read  with Local numeric format.
                                         //This will ensure that we should be able write save the locally entered numeric values.
@@ -643,7 +643,7 @@ namespace DRAVEVIO.DTM500.Library
                                         strOriginalValueText = strVarValueText;
                                     }
                                 }
-                                if (enmFormatText != FormatId.ASCII)
+                                if (enmFormatText != FormatId.FormatID_String)
                                 {
                                     //If format is not ASCII, we should format the numeric value which has been read  with Local numeric format.
                                     //This will ensure that we should be able write save the locally entered numeric values.
@@ -662,7 +662,7 @@ namespace DRAVEVIO.DTM500.Library
                                     gcStatus = myAppletRef.fncGetAsString(intMylItemDispHandle, ref strVarValueShadowText, false);
                                     if (blnApplyingDisplayValChanges)
                                     {
-                                        if (enmFormatText != FormatId.ASCII)
+                                        if (enmFormatText != FormatId.FormatID_String)
                                         {
                                             //If format is not ASCII, we should format the numeric value which has been read  with Local numeric format.
                                             //This will ensure that we should be able write save the locally entered numeric values.
@@ -678,7 +678,7 @@ namespace DRAVEVIO.DTM500.Library
                                         // strDispValueText has not been read in this branch, so it
                                         // is still empty at this point.
                                         strOriginalShadowText = strDispValueText;
-                                        if (enmFormatText != FormatId.ASCII)
+                                        if (enmFormatText != FormatId.FormatID_String)
                                         {
                                             //If format is not ASCII, we should format the numeric value which has been read  with Local numeric format.
                                             //This will ensure that we should be able write save the locally entered numeric values.
@@ -695,7 +695,7 @@ namespace DRAVEVIO.DTM500.Library
                                     gcStatus = myAppletRef.fncGetAsString(intMylItemTextHandle, ref strOriginalShadowText, true);
                                     strOriginalShadowText = strOriginalShadowText.Trim();
                                     strOriginalShadowText = strOriginalShadowText.Trim(new Char[] { '\0' });
-                                    if (enmFormatText != FormatId.ASCII)
+                                    if (enmFormatText != FormatId.FormatID_String)
                                     {
                                         //If format is not ASCII, we should format the numeric value which has been read  with Local numeric format.
                                         //This will ensure that we should be able write save the locally entered numeric values.
@@ -716,11 +716,11 @@ namespace DRAVEVIO.DTM500.Library
                 {
                     gcStatus = myAppletRef.fncGetBooleanValue(privHdlSaveToDataDatabaseActive, ref blnSaveToDatabaseActive);
                 }
-                result = ViewResult.Success;
+                result = ViewResult.S_OK;
             }
             catch (NullReferenceException nrEx)
             {
-                myControl.objDebugger.DTGTraceMessage(myControl.Name, Severity.Medium, nrEx.Message + "\t" + nrEx.StackTrace);
+                myControl.objDebugger.DTGTraceMessage(myControl.Name, Severity.Warning, nrEx.Message + "\t" + nrEx.StackTrace);
             }
             return result;
         }
@@ -732,66 +732,66 @@ namespace DRAVEVIO.DTM500.Library
             // The culture has to be known before any value is read, because every number parse and
             // format below uses it. The steps stop at the first failure.
             GeneralCodes generalCodeStatus = GetCultureInfoHandle();
-            if (generalCodeStatus != GeneralCodes.OK)
+            if (generalCodeStatus != GeneralCodes.S_OK)
             {
-                return ViewResult.Failed;
+                return ViewResult.E_FAIL;
             }
             generalCodeStatus = RegisterDataSource();
-            if (generalCodeStatus != GeneralCodes.OK)
+            if (generalCodeStatus != GeneralCodes.S_OK)
             {
-                return ViewResult.Failed;
+                return ViewResult.E_FAIL;
             }
             // The "&&private&&..." items are shared counters. Only their handles are taken here;
             // they are not registered, so they raise no notifications in this view.
             generalCodeStatus = myAppletRef.GetItemHandle("&" + '&' + "private" + '&' + '&' + "DataModified", out intDataModifiedHandle);
-            if (generalCodeStatus != GeneralCodes.OK)
+            if (generalCodeStatus != GeneralCodes.S_OK)
             {
-                return ViewResult.Failed;
+                return ViewResult.E_FAIL;
             }
             generalCodeStatus = myAppletRef.GetItemHandle("&" + '&' + "private" + '&' + '&' + "DataInsecure", out intDataInsecureHandle);
-            if (generalCodeStatus != GeneralCodes.OK)
+            if (generalCodeStatus != GeneralCodes.S_OK)
             {
-                return ViewResult.Failed;
+                return ViewResult.E_FAIL;
             }
             generalCodeStatus = myAppletRef.GetItemHandle("&" + '&' + "private" + '&' + '&' + "DataInvalid", out intDataInvalidHandle);
-            if (generalCodeStatus != GeneralCodes.OK)
+            if (generalCodeStatus != GeneralCodes.S_OK)
             {
-                return ViewResult.Failed;
+                return ViewResult.E_FAIL;
             }
-            if (RegisterItemText() == GeneralCodes.OK)
+            if (RegisterItemText() == GeneralCodes.S_OK)
             {
                 generalCodeStatus = RegisterForImport();
-                if (generalCodeStatus != GeneralCodes.OK)
+                if (generalCodeStatus != GeneralCodes.S_OK)
                 {
-                    return ViewResult.Failed;
+                    return ViewResult.E_FAIL;
                 }
                 if (!string.IsNullOrEmpty(this.myControl.ObjectNameUnit))
                 {
                     generalCodeStatus = RegisterItemUnit();
                 }
-                if (generalCodeStatus != GeneralCodes.OK)
+                if (generalCodeStatus != GeneralCodes.S_OK)
                 {
-                    return ViewResult.Failed;
+                    return ViewResult.E_FAIL;
                 }
                 if (!string.IsNullOrEmpty(this.myControl.ObjectNameDispVal))
                 {
                     generalCodeStatus = RegisterItemDisplay();
                 }
-                if (generalCodeStatus != GeneralCodes.OK)
+                if (generalCodeStatus != GeneralCodes.S_OK)
                 {
-                    return ViewResult.Failed;
+                    return ViewResult.E_FAIL;
                 }
                 // After this point, a failed registration stops the chain, and the check after the
                 // region returns Failed.
-                if (generalCodeStatus == GeneralCodes.OK)
+                if (generalCodeStatus == GeneralCodes.S_OK)
                 {
                     generalCodeStatus = RegisterFdtLocked();
                 }
-                if (generalCodeStatus == GeneralCodes.OK)
+                if (generalCodeStatus == GeneralCodes.S_OK)
                 {
                     generalCodeStatus = RegisterDataSetStatus();
                 }
-                if (generalCodeStatus == GeneralCodes.OK)
+                if (generalCodeStatus == GeneralCodes.S_OK)
                 {
                     generalCodeStatus = RegisterSaveToDatabaseActive();
                 }
@@ -804,28 +804,28 @@ namespace DRAVEVIO.DTM500.Library
                 if (blnImportInProces)
                 {
                     string strVarValueShadowText = string.Empty;
-                    GeneralCodes gcStatus = GeneralCodes.InvalidArg;
+                    GeneralCodes gcStatus = GeneralCodes.E_INVALIDARG;
                     gcStatus = myAppletRef.fncGetAsStringOldValue(intMylItemTextHandle, ref strVarValueShadowText);
-                    if (gcStatus == GeneralCodes.OK
+                    if (gcStatus == GeneralCodes.S_OK
                         && string.Compare(strVarValueShadowText, strViewText) != 0
                         && !myControl.ReadOnly)
                     {
-                        if (this.myControl.SetIcon != ParameterIcon.modified)
+                        if (this.myControl.SetIcon != ParameterIcon.Modified)
                         {
-                            this.UpdateDataChangeStatus(ParameterIcon.modified, this.myControl.SetIcon);
+                            this.UpdateDataChangeStatus(ParameterIcon.Modified, this.myControl.SetIcon);
                         }
-                        this.myControl.SetIcon = ParameterIcon.modified;
+                        this.myControl.SetIcon = ParameterIcon.Modified;
                         this.myControl.WriteToolTipIcon(MODIFIED);
                     }
                 }
                 strUnitText = this.myControl.CaptionUnit;
             }
-            if (generalCodeStatus != GeneralCodes.OK)
+            if (generalCodeStatus != GeneralCodes.S_OK)
             {
-                return ViewResult.Failed;
+                return ViewResult.E_FAIL;
             }
             this.myControl.RegisterStatusText = true;
-            return ViewResult.Success;
+            return ViewResult.S_OK;
         }
 
 
@@ -840,15 +840,15 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns></returns>
         private GeneralCodes RegisterForImport()
         {
-            GeneralCodes eStatus = GeneralCodes.InvalidArg;
+            GeneralCodes eStatus = GeneralCodes.E_INVALIDARG;
             eStatus = myAppletRef.fncRegisterViewAtAppletItem("&" + '&' + "private" + '&' + '&' + "ImportActive", false, intMylViewHandle, ref intPrivImportHdl, 0, 0);
-            if (eStatus == GeneralCodes.OK)
+            if (eStatus == GeneralCodes.S_OK)
             {
                 eStatus = myAppletRef.fncGetBoolean(intPrivImportHdl, ref blnImportInProces, false);
             }
             else
             {
-                this.myControl.objDebugger.DTGTraceMessage(myControl.Name, Severity.High, "Error in Registering to Import-appletItem.");
+                this.myControl.objDebugger.DTGTraceMessage(myControl.Name, Severity.Error, "Error in Registering to Import-appletItem.");
             }
             return eStatus;
         }
@@ -856,10 +856,10 @@ namespace DRAVEVIO.DTM500.Library
         private GeneralCodes GetCultureInfoHandle()
         {
             GeneralCodes eGeneralCodeStatus = myAppletRef.GetItemHandle("&" + '&' + "private" + '&' + '&' + "CountryCode", out intPrivCountryCodeHdl);
-            if (eGeneralCodeStatus == GeneralCodes.OK)
+            if (eGeneralCodeStatus == GeneralCodes.S_OK)
             {
                 eGeneralCodeStatus = myAppletRef.GetUIntValue(intPrivCountryCodeHdl, ref intCountryCode);
-                if (eGeneralCodeStatus == GeneralCodes.OK)
+                if (eGeneralCodeStatus == GeneralCodes.S_OK)
                 {
                     // intCountryCode is an LCID with a default of 1033. The false argument ignores
                     // user overrides, so the formatting does not change between machines.
@@ -868,12 +868,12 @@ namespace DRAVEVIO.DTM500.Library
                 }
                 else
                 {
-                    this.myControl.objDebugger.DTGTraceMessage(myControl.Name, Severity.Low, "Error in getting value from CountryCode-appletItem.");
+                    this.myControl.objDebugger.DTGTraceMessage(myControl.Name, Severity.Notice, "Error in getting value from CountryCode-appletItem.");
                 }
             }
             else
             {
-                this.myControl.objDebugger.DTGTraceMessage(myControl.Name, Severity.Low, "Error in Registering to CountryCode-appletItem.");
+                this.myControl.objDebugger.DTGTraceMessage(myControl.Name, Severity.Notice, "Error in Registering to CountryCode-appletItem.");
             }
             return eGeneralCodeStatus;
         }
@@ -985,11 +985,11 @@ namespace DRAVEVIO.DTM500.Library
             // icon after an apply or discard.
             if (myControl.CycleTimeText == 0)// If CycleTimeText is Zero then make labelmodifed FALSE
             {
-                if (this.myControl.SetIcon != ParameterIcon.uploaded)
+                if (this.myControl.SetIcon != ParameterIcon.None)
                 {
-                    this.UpdateDataChangeStatus(ParameterIcon.uploaded, this.myControl.SetIcon);
+                    this.UpdateDataChangeStatus(ParameterIcon.None, this.myControl.SetIcon);
                 }
-                this.myControl.SetIcon = ParameterIcon.uploaded;
+                this.myControl.SetIcon = ParameterIcon.None;
                 this.myControl.WriteToolTipIcon(NONE);
             }
             return true;
@@ -1011,17 +1011,17 @@ namespace DRAVEVIO.DTM500.Library
             myAppletRef.GetUInt(intDataInsecureHandle, ref intInsecureVarVal, false);
             switch (status)
             {
-                case ParameterIcon.modified:
+                case ParameterIcon.Modified:
                     myAppletRef.fncIncrementIntValue(intDataModifiedHandle, ref intModifiedVarVal);
                     switch (prevStatus)
                     {
-                        case ParameterIcon.local:
+                        case ParameterIcon.Insecure:
                             if (intInsecureVarVal > 0)
                             {
                                 myAppletRef.fncDecrementIntValue(intDataInsecureHandle, ref intInsecureVarVal);
                             }
                             break;
-                        case ParameterIcon.invalid:
+                        case ParameterIcon.Invalid:
                             if (intInvalidVarVal > 0)
                             {
                                 myAppletRef.fncDecrementIntValue(intDataInvalidHandle, ref intInvalidVarVal);
@@ -1029,17 +1029,17 @@ namespace DRAVEVIO.DTM500.Library
                             break;
                     }
                     break;
-                case ParameterIcon.invalid:
+                case ParameterIcon.Invalid:
                     myAppletRef.fncIncrementIntValue(intDataInvalidHandle, ref intInvalidVarVal);
                     switch (prevStatus)
                     {
-                        case ParameterIcon.modified:
+                        case ParameterIcon.Modified:
                             if (intModifiedVarVal > 0)
                             {
                                 myAppletRef.fncDecrementIntValue(intDataModifiedHandle, ref intModifiedVarVal);
                             }
                             break;
-                        case ParameterIcon.local:
+                        case ParameterIcon.Insecure:
                             if (intInsecureVarVal > 0)
                             {
                                 myAppletRef.fncDecrementIntValue(intDataInsecureHandle, ref intInsecureVarVal);
@@ -1047,17 +1047,17 @@ namespace DRAVEVIO.DTM500.Library
                             break;
                     }
                     break;
-                case ParameterIcon.local:
+                case ParameterIcon.Insecure:
                     myAppletRef.fncIncrementIntValue(intDataInsecureHandle, ref intInsecureVarVal);
                     switch (prevStatus)
                     {
-                        case ParameterIcon.modified:
+                        case ParameterIcon.Modified:
                             if (intModifiedVarVal > 0)
                             {
                                 myAppletRef.fncDecrementIntValue(intDataModifiedHandle, ref intModifiedVarVal);
                             }
                             break;
-                        case ParameterIcon.invalid:
+                        case ParameterIcon.Invalid:
                             if (intInvalidVarVal > 0)
                             {
                                 myAppletRef.fncDecrementIntValue(intDataInvalidHandle, ref intInvalidVarVal);
@@ -1065,22 +1065,22 @@ namespace DRAVEVIO.DTM500.Library
                             break;
                     }
                     break;
-                case ParameterIcon.uploaded:
+                case ParameterIcon.None:
                     switch (prevStatus)
                     {
-                        case ParameterIcon.modified:
+                        case ParameterIcon.Modified:
                             if (intModifiedVarVal > 0)
                             {
                                 myAppletRef.fncDecrementIntValue(intDataModifiedHandle, ref intModifiedVarVal);
                             }
                             break;
-                        case ParameterIcon.local:
+                        case ParameterIcon.Insecure:
                             if (intInsecureVarVal > 0)
                             {
                                 myAppletRef.fncDecrementIntValue(intDataInsecureHandle, ref intInsecureVarVal);
                             }
                             break;
-                        case ParameterIcon.invalid:
+                        case ParameterIcon.Invalid:
                             if (intInvalidVarVal > 0)
                             {
                                 myAppletRef.fncDecrementIntValue(intDataInvalidHandle, ref intInvalidVarVal);
@@ -1098,7 +1098,7 @@ namespace DRAVEVIO.DTM500.Library
             // this one status code; other failures pass back to the caller with no trace.
             if (eStatus == unchecked((GeneralCodes)(-2147467259)))
             {
-                myControl.objDebugger.DTGTraceMessage(myControl.Name, Severity.Low, "Registration of PrivateAppletItem DataSetStatus Failed");
+                myControl.objDebugger.DTGTraceMessage(myControl.Name, Severity.Notice, "Registration of PrivateAppletItem DataSetStatus Failed");
             }
             return eStatus;
         }
@@ -1107,7 +1107,7 @@ namespace DRAVEVIO.DTM500.Library
             GeneralCodes eStatus = myAppletRef.fncRegisterViewAtAppletItem("&" + '&' + "private" + '&' + '&' + "SaveToDatabaseActive", false, intMylViewHandle, ref privHdlSaveToDataDatabaseActive, 0, 0);
             if (eStatus == unchecked((GeneralCodes)(-2147467259)))
             {
-                myControl.objDebugger.DTGTraceMessage(myControl.Name, Severity.Low, "Registration of PrivateAppletItem PRIV_APPLETITEM_SAVE_TO_DATABASE_ACTIVE Failed");
+                myControl.objDebugger.DTGTraceMessage(myControl.Name, Severity.Notice, "Registration of PrivateAppletItem PRIV_APPLETITEM_SAVE_TO_DATABASE_ACTIVE Failed");
             }
             return eStatus;
         }
@@ -1116,7 +1116,7 @@ namespace DRAVEVIO.DTM500.Library
             GeneralCodes eStatus = myAppletRef.fncRegisterViewAtAppletItem("&" + '&' + "private" + '&' + '&' + "CurrentSource", false, intMylViewHandle, ref privHdlDataSource, 0, 0);
             if (eStatus == unchecked((GeneralCodes)(-2147467259)))
             {
-                myControl.objDebugger.DTGTraceMessage(myControl.Name, Severity.Low, "Registration of PrivateAppletItem PRIV_APPLETITEM_CURRENTSOURCE Failed");
+                myControl.objDebugger.DTGTraceMessage(myControl.Name, Severity.Notice, "Registration of PrivateAppletItem PRIV_APPLETITEM_CURRENTSOURCE Failed");
             }
             return eStatus;
         }
@@ -1126,7 +1126,7 @@ namespace DRAVEVIO.DTM500.Library
             GeneralCodes eStatus = myAppletRef.fncRegisterViewAtAppletItem("&" + '&' + "private_Fdt" + '&' + '&' + "Locked", false, intMylViewHandle, ref intHdlUserLevel, 0, 0);
             if (eStatus == unchecked((GeneralCodes)(-2147467259)))
             {
-                myControl.objDebugger.DTGTraceMessage(myControl.Name, Severity.Low, "Registration of " + "&" + '&' + "private_Fdt" + '&' + '&' + "Locked" + " failed");
+                myControl.objDebugger.DTGTraceMessage(myControl.Name, Severity.Notice, "Registration of " + "&" + '&' + "private_Fdt" + '&' + '&' + "Locked" + " failed");
             }
             return eStatus;
         }
@@ -1136,7 +1136,7 @@ namespace DRAVEVIO.DTM500.Library
             GeneralCodes eStatus = (GeneralCodes)myAppletRef.fncUnRegisterViewAtAppletItem(intMylViewHandle, intPrivImportHdl, false);
             if (eStatus == unchecked((GeneralCodes)(-2147467259)))
             {
-                myControl.objDebugger.DTGTraceMessage(myControl.Name, Severity.Low, "UnRegistration of &" + "&" + "private&" + "&ImportActive failed");
+                myControl.objDebugger.DTGTraceMessage(myControl.Name, Severity.Notice, "UnRegistration of &" + "&" + "private&" + "&ImportActive failed");
             }
             return eStatus;
         }
@@ -1146,7 +1146,7 @@ namespace DRAVEVIO.DTM500.Library
             GeneralCodes eStatus = (GeneralCodes)myAppletRef.fncUnRegisterViewAtAppletItem(intMylViewHandle, privHdlDataSetStatus, false);
             if (eStatus == unchecked((GeneralCodes)(-2147467259)))
             {
-                myControl.objDebugger.DTGTraceMessage(myControl.Name, Severity.Low, "UnRegistration of &" + "&" + "private&" + "&DatasetStatus failed");
+                myControl.objDebugger.DTGTraceMessage(myControl.Name, Severity.Notice, "UnRegistration of &" + "&" + "private&" + "&DatasetStatus failed");
             }
             return eStatus;
         }
@@ -1155,7 +1155,7 @@ namespace DRAVEVIO.DTM500.Library
             GeneralCodes eStatus = (GeneralCodes)myAppletRef.fncUnRegisterViewAtAppletItem(intMylViewHandle, privHdlSaveToDataDatabaseActive, false);
             if (eStatus == unchecked((GeneralCodes)(-2147467259)))
             {
-                myControl.objDebugger.DTGTraceMessage(myControl.Name, Severity.Low, "UnRegistration of &" + "&" + "private&" + "&SaveToDatabaseActive failed");
+                myControl.objDebugger.DTGTraceMessage(myControl.Name, Severity.Notice, "UnRegistration of &" + "&" + "private&" + "&SaveToDatabaseActive failed");
             }
             return eStatus;
         }
@@ -1165,7 +1165,7 @@ namespace DRAVEVIO.DTM500.Library
             GeneralCodes eStatus = (GeneralCodes)myAppletRef.fncUnRegisterViewAtAppletItem(intMylViewHandle, privHdlDataSource, false);
             if (eStatus == unchecked((GeneralCodes)(-2147467259)))
             {
-                myControl.objDebugger.DTGTraceMessage(myControl.Name, Severity.Low, "UnRegistration of &" + "&" + "private&" + "&CurrentSource failed");
+                myControl.objDebugger.DTGTraceMessage(myControl.Name, Severity.Notice, "UnRegistration of &" + "&" + "private&" + "&CurrentSource failed");
             }
             return eStatus;
         }
@@ -1175,7 +1175,7 @@ namespace DRAVEVIO.DTM500.Library
             GeneralCodes eStatus = (GeneralCodes)myAppletRef.fncUnRegisterViewAtAppletItem(intMylViewHandle, intHdlUserLevel, false);
             if (eStatus == unchecked((GeneralCodes)(-2147467259)))
             {
-                myControl.objDebugger.DTGTraceMessage(myControl.Name, Severity.Low, "UnRegistration of " + "&" + '&' + "private_Fdt" + '&' + '&' + "Locked" + " failed");
+                myControl.objDebugger.DTGTraceMessage(myControl.Name, Severity.Notice, "UnRegistration of " + "&" + '&' + "private_Fdt" + '&' + '&' + "Locked" + " failed");
             }
             return eStatus;
         }
@@ -1208,7 +1208,7 @@ namespace DRAVEVIO.DTM500.Library
             // release.
             if (intMylItemUnitHandle <= 0)
             {
-                return GeneralCodes.OK;
+                return GeneralCodes.S_OK;
             }
             GeneralCodes eStatus;
             // The modes mirror RegisterItemUnit: -1 and the cyclic mode registered the shadow
@@ -1226,16 +1226,16 @@ namespace DRAVEVIO.DTM500.Library
                     break;
             }
             this.myControl.RegisterStatusUnit = false;
-            if (eStatus != GeneralCodes.OK)
+            if (eStatus != GeneralCodes.S_OK)
             {
                 this.myControl.objDebugger.DTGTraceMessage(myControl.Name,
-                    Severity.Low, "ObjectNameUnit unregistered Unsuccessfully");
+                    Severity.Notice, "ObjectNameUnit unregistered Unsuccessfully");
             }
             return eStatus;
         }
         private GeneralCodes RegisterItemText()
         {
-            GeneralCodes eGeneralCodesStatus = GeneralCodes.OK;
+            GeneralCodes eGeneralCodesStatus = GeneralCodes.S_OK;
             string strObjNameText = string.Empty;
             Flags uintWriteProtect = 0;
             double dblMaxLimit = 0.0;
@@ -1361,17 +1361,17 @@ namespace DRAVEVIO.DTM500.Library
                out schemaOfUnreg, 
                out arrUnRegister, 
                out schemaFormatData);
-            if (eGeneralCodesStatus == GeneralCodes.OK)
+            if (eGeneralCodesStatus == GeneralCodes.S_OK)
             {
-                if (((uint)(uintWriteProtect & DDCaps.DDCAPS_WRITE_PROTECTION_APPLICATION)) != 0
+                if (((uint)(uintWriteProtect & Flags.Flags_Write)) != 0
                     && myControl.CycleTimeText == 0
-                    && enmFormatText != FormatId.Enumeration) // In case of format type is "Enumeration", we should do as ReadOnly whereever Service commnd is not Writable.
+                    && enmFormatText != FormatId.FormatID_Enum) // In case of format type is "Enumeration", we should do as ReadOnly whereever Service commnd is not Writable.
                 {
                     // Start as read-only; the user-level checks below only raise this to
                     // ReadWrite, and they never lower it.
                     enmUserStatusText = UserStatus.ReadOnly;
                     //Check for the flag that enables OEM Access, store if bit is set
-                    if (((uint)(uintWriteProtect & DDCaps.DDCAPS_OEM_ACCESS_FLAG)) != 0)
+                    if (((uint)(uintWriteProtect & Flags.Flags_OemService)) != 0)
                     {
                         this.blnOEMFlag = true;
                         // blnOEMFlag is remembered so that later OEM_ACCESS notifications in
@@ -1382,47 +1382,47 @@ namespace DRAVEVIO.DTM500.Library
                     {
                         UpdateOEMAccess(blnOemAccess, false);
                     }
-                    if (((uint)(uintWriteProtect & DDCaps.DDCAPS_USER_LEVEL_OPERATOR)) != 0)
+                    if (((uint)(uintWriteProtect & Flags.Flags_Observer)) != 0)
                     {
                         // The user-level bits are tested from the widest grant to the narrowest,
                         // and only the first bit that is set counts. For example, when both the
                         // OPERATOR and ENGINEER bits are set, the OPERATOR rule decides.
-                        if ((enmUserLevel == SV4USER.anybody
-                            || enmUserLevel == SV4USER.observer
-                            || enmUserLevel == SV4USER.operat
-                            || (enmUserLevel == SV4USER.engineer
+                        if ((enmUserLevel == SV4USER.OBSERVER
+                            || enmUserLevel == SV4USER.OBSERVER
+                            || enmUserLevel == SV4USER.OPERATOR
+                            || (enmUserLevel == SV4USER.PLANNINGENGINEER
                             && blnOEMAllowed)))
                         {
                             enmUserStatusText = UserStatus.ReadWrite;
                         }
                     }
                     else if (((uint)(uintWriteProtect
-                        & DDCaps.DDCAPS_USER_LEVEL_OBSERVER)) != 0)
+                        & Flags.Flags_Observer)) != 0)
                     {
-                        if ((enmUserLevel == SV4USER.observer
-                            || enmUserLevel == SV4USER.operat
-                            || (enmUserLevel == SV4USER.engineer
+                        if ((enmUserLevel == SV4USER.OBSERVER
+                            || enmUserLevel == SV4USER.OPERATOR
+                            || (enmUserLevel == SV4USER.PLANNINGENGINEER
                             && blnOEMAllowed)))
                         {
                             enmUserStatusText = UserStatus.ReadWrite;
                         }
                     }
                     else if (((uint)(uintWriteProtect
-                        & DDCaps.DDCAPS_USER_LEVEL_OPERAT)) != 0)
+                        & Flags.Flags_Operator)) != 0)
                     {
-                        if ((enmUserLevel == SV4USER.operat
-                            || (enmUserLevel == SV4USER.engineer
+                        if ((enmUserLevel == SV4USER.OPERATOR
+                            || (enmUserLevel == SV4USER.PLANNINGENGINEER
                             && blnOEMAllowed)))
                         {
                             enmUserStatusText = UserStatus.ReadWrite;
                         }
                     }
                     else if (((uint)(uintWriteProtect
-                        & DDCaps.DDCAPS_USER_LEVEL_ENGINEER)) != 0)
+                        & Flags.Flags_OemService)) != 0)
                     {
                         // An engineer gets write access only when OEM access is allowed, and the
                         // same holds in every branch above.
-                        if ((enmUserLevel == SV4USER.engineer && blnOEMAllowed))
+                        if ((enmUserLevel == SV4USER.PLANNINGENGINEER && blnOEMAllowed))
                         {
                             enmUserStatusText = UserStatus.ReadWrite;
                         }
@@ -1444,12 +1444,12 @@ namespace DRAVEVIO.DTM500.Library
 
                 }
                 else if (((uint)(uintWriteProtect
-                       & DDCaps.DDCAPS_WRITE_PROTECTION_ONLINE)) != 0)
+                       & Flags.Flags_Read)) != 0)
                 {
                     enmUserStatusText = UserStatus.ReadOnly;
                 }
                 else if (((uint)(uintWriteProtect
-                       & DDCaps.DDCAPS_WRITE_PROTECTION_OFFLINE)) != 0)
+                       & Flags.Flags_Save)) != 0)
                 {
                     enmUserStatusText = UserStatus.WriteOnlyToFile;
                 }
@@ -1457,12 +1457,12 @@ namespace DRAVEVIO.DTM500.Library
                 {
                     enmUserStatusText = UserStatus.ReadOnly;
                 }
-                if (enmFormatText == FormatId.Enumeration)
+                if (enmFormatText == FormatId.FormatID_Enum)
                 {
                     Dictionary<int, string> dictEnumTable = new Dictionary<int, string>();
                     strValue = myControl.ObjectNameText;
                     eGeneralCodesStatus = eGeneralCodesStatus | objDDManager.GetEnumerationData(strFormatDataText, out strValue, out dictEnumTable);
-                    if (eGeneralCodesStatus == GeneralCodes.OK)
+                    if (eGeneralCodesStatus == GeneralCodes.S_OK)
                     {
                         int iEnumValue = -1;
                         eGeneralCodesStatus = myAppletRef.GetUInt(intMylItemTextHandle, ref iEnumValue, false);
@@ -1483,7 +1483,7 @@ namespace DRAVEVIO.DTM500.Library
                         enmUserStatusText = UserStatus.ReadOnly;
                     }
                 }
-                if (enmDataTypeText == DataTypeId.Ascii)
+                if (enmDataTypeText == DataTypeId.DataTypeId_String)
                 {
                     myControl.CharacterCasing = CharacterCasing.Upper;
                 }
@@ -1524,7 +1524,7 @@ namespace DRAVEVIO.DTM500.Library
         /// Registers the unit with the AppletItemManager.
         /// </summary>
         /// <returns>
-        /// GeneralCodes.OK, if Item Registered Successfully or the unit name is used as caption,
+        /// GeneralCodes.S_OK, if Item Registered Successfully or the unit name is used as caption,
         /// otherwise the error of reading the unit data type information
         /// </returns>
         private GeneralCodes RegisterItemUnit()
@@ -1555,21 +1555,21 @@ namespace DRAVEVIO.DTM500.Library
             }
             // A unit that fails to register is not treated as an error. The unit object name is
             // shown as the caption, and OK is returned so the view can still come up.
-            if (eGeneralCodesStatus_Unit != GeneralCodes.OK)
+            if (eGeneralCodesStatus_Unit != GeneralCodes.S_OK)
             {
                 myControl.RegisterStatusUnit = true;
                 // As we failed to read the UNIT from the Device, we are Assigning
                 // the Variable Name to Unit Caption.
                 myControl.CaptionUnit = myControl.ObjectNameUnit;
                 myControl.UnitTextId = myControl.CaptionUnit;
-                return GeneralCodes.OK;
+                return GeneralCodes.S_OK;
             }
             IDDManager objDDManager = myAppletRef.DDManagInst;
             string strObjNameUnit;
             DataTypeId enmDataTypeUnit;
             int intDataLengthUnit = 0;
             eGeneralCodesStatus_Unit = eGeneralCodesStatus_Unit | objDDManager.GetObjectDataTypeInfo(myControl.ObjectNameUnit, out strObjNameUnit, out enmDataTypeUnit, out intDataLengthUnit, out enmFormatUnit, out strUnitFormat);
-            if (eGeneralCodesStatus_Unit == GeneralCodes.OK)
+            if (eGeneralCodesStatus_Unit == GeneralCodes.S_OK)
             {
                 myControl.RegisterStatusUnit = true;
             }
@@ -1612,7 +1612,7 @@ namespace DRAVEVIO.DTM500.Library
                 // The display item is optional, so a view without one unregisters successfully.
                 if (intMylItemDispHandle <= 0)
                 {
-                    return GeneralCodes.OK;
+                    return GeneralCodes.S_OK;
                 }
                 // The shadow and the data-value registrations are released separately; a COM
                 // failure in the first does not prevent the second.
@@ -1620,7 +1620,7 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (System.Runtime.InteropServices.COMException ex)
             {
-                myControl.objDebugger.DTGTraceMessage(myControl.Name, Severity.Low, ex.Message + ex.StackTrace);
+                myControl.objDebugger.DTGTraceMessage(myControl.Name, Severity.Notice, ex.Message + ex.StackTrace);
             }
             try
             {
@@ -1628,9 +1628,9 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (System.Runtime.InteropServices.COMException ex)
             {
-                myControl.objDebugger.DTGTraceMessage(myControl.Name, Severity.Low, ex.Message + ex.StackTrace);
+                myControl.objDebugger.DTGTraceMessage(myControl.Name, Severity.Notice, ex.Message + ex.StackTrace);
             }
-            return GeneralCodes.OK;
+            return GeneralCodes.S_OK;
         }
 
         internal GeneralCodes RegisterControlItem(IAppletItemManager clsAppletItemManager)
@@ -1645,7 +1645,7 @@ namespace DRAVEVIO.DTM500.Library
 
             try
             {
-                GeneralCodes eStatus = GeneralCodes.InvalidArg;
+                GeneralCodes eStatus = GeneralCodes.E_INVALIDARG;
                 // The control reference is cleared at the end, so a second call returns InvalidArg
                 // and does nothing else.
                 if (this.myControl != null)
@@ -1653,39 +1653,39 @@ namespace DRAVEVIO.DTM500.Library
                     // Each item is released in turn; the first failure stops the chain and leaves
                     // the view registered with the manager.
                     eStatus = UnRegisterItemDisplay();
-                    if (eStatus != GeneralCodes.OK)
+                    if (eStatus != GeneralCodes.S_OK)
                     {
                         return eStatus;
                     }
                     eStatus = UnRegisterItemUnit();
-                    if (eStatus != GeneralCodes.OK)
+                    if (eStatus != GeneralCodes.S_OK)
                     {
                         return eStatus;
                     }
                     eStatus = UnRegisterItemText();
-                    if (eStatus != GeneralCodes.OK)
+                    if (eStatus != GeneralCodes.S_OK)
                     {
                         return eStatus;
                     }
                     eStatus = UnRegisterDataSource();
-                    if (eStatus != GeneralCodes.OK)
+                    if (eStatus != GeneralCodes.S_OK)
                     {
                         return eStatus;
                     }
                     eStatus = UnRegisterForImport();
-                    if (eStatus != GeneralCodes.OK)
+                    if (eStatus != GeneralCodes.S_OK)
                     {
                         return eStatus;
                     }
-                    if (eStatus == GeneralCodes.OK)
+                    if (eStatus == GeneralCodes.S_OK)
                     {
                         eStatus = UnRegisterFdtLocked();
                     }
-                    if (eStatus == GeneralCodes.OK)
+                    if (eStatus == GeneralCodes.S_OK)
                     {
                         eStatus = UnRegisterDataSetStatus();
                     }
-                    if (eStatus == GeneralCodes.OK)
+                    if (eStatus == GeneralCodes.S_OK)
                     {
                         eStatus = UnRegisterSaveToDatabaseActive();
                     }
@@ -1697,7 +1697,7 @@ namespace DRAVEVIO.DTM500.Library
                 }
                 else
                 {
-                    eStatus = GeneralCodes.InvalidArg;
+                    eStatus = GeneralCodes.E_INVALIDARG;
                 }
                 return eStatus;
             }
@@ -1705,17 +1705,17 @@ namespace DRAVEVIO.DTM500.Library
             {
                 // myControl may be null at this point, and in that case the trace call itself
                 // throws.
-                myControl.objDebugger.DTGTraceMessage(myControl.Name, Severity.Medium, nrEx.Message + "\t" + nrEx.StackTrace);
+                myControl.objDebugger.DTGTraceMessage(myControl.Name, Severity.Warning, nrEx.Message + "\t" + nrEx.StackTrace);
                 return unchecked((GeneralCodes)(-2147467259));
             }
         }
 
         internal bool IsNumericDatatype()
         {
-            return ((enmDataTypeText == DataTypeId.Signed16)
-                || (enmDataTypeText == DataTypeId.Signed32)
-                || (enmDataTypeText == DataTypeId.Double)
-                || (enmDataTypeText == DataTypeId.Float));
+            return ((enmDataTypeText == DataTypeId.DataTypeId_Int)
+                || (enmDataTypeText == DataTypeId.DataTypeId_Int)
+                || (enmDataTypeText == DataTypeId.DataTypeId_Double)
+                || (enmDataTypeText == DataTypeId.DataTypeID_Float));
         }
         /// <summary>
         /// Writes a user-entered value. For a numeric type, the value must first parse in the
@@ -1734,7 +1734,7 @@ namespace DRAVEVIO.DTM500.Library
                         //check whether the user has entered a valid numeric value and if the string is invalid, return with error.
                         if (!double.TryParse(sValue, NumberStyles.Any, this.objCurrentCultureInfo.NumberFormat, out dbVarValue))
                         {
-                            if (enmFormatText == FormatId.Hexadecimal)
+                            if (enmFormatText == FormatId.FormatID_Hex)
                             {
                                 if (sValue.IndexOf("0x") == 0 || sValue.IndexOf("0X") == 0)
                                 {
@@ -1762,7 +1762,7 @@ namespace DRAVEVIO.DTM500.Library
                 string strTemp;
                 // ASCII values are padded with spaces up to the item length. For example, "AB"
                 // with a length of 5 becomes "AB   ".
-                if (enmDataTypeText == DataTypeId.Ascii
+                if (enmDataTypeText == DataTypeId.DataTypeId_String
                     && sValue.Length < intLengthText)
                 {
                     strTemp = new string(' ', intLengthText - sValue.Length);
@@ -1772,7 +1772,7 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (NullReferenceException nrEx)
             {
-                myControl.objDebugger.DTGTraceMessage(myControl.Name, Severity.Medium, nrEx.Message + "\t" + nrEx.StackTrace);
+                myControl.objDebugger.DTGTraceMessage(myControl.Name, Severity.Warning, nrEx.Message + "\t" + nrEx.StackTrace);
                 return unchecked((GeneralCodes)(-2147467259));
             }
         }
@@ -1796,7 +1796,7 @@ namespace DRAVEVIO.DTM500.Library
                 return enmUserStatusText;
             }
         }
-        DataTypeId enmDataTypeText = DataTypeId.Unknown;
+        DataTypeId enmDataTypeText = DataTypeId.DataTypeId_None;
         internal DTGLabelTextUnit.DTGLabelTextUnit SetControlRef
         {
             set

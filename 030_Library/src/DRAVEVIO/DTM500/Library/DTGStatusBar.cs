@@ -1645,7 +1645,7 @@ namespace DRAVEVIO.DTM500.Library
 
         DataState IRegUnregister.ControlDataChanged()
         {
-            return DataState.Changed;
+            return DataState.VALID_DATA_MODIFIED;
         }
 
         bool IRegUnregister.RefreshResourceString()
@@ -1663,7 +1663,7 @@ namespace DRAVEVIO.DTM500.Library
             if (this.Tag != null)
             {
                 if (this.Tag.Equals("2") == true)
-                    return GeneralCodes.OK;
+                    return GeneralCodes.S_OK;
             }
 
             GeneralCodes enumResult = (GeneralCodes)(unchecked((int)0x80004005));
@@ -1713,7 +1713,7 @@ namespace DRAVEVIO.DTM500.Library
             if (this.Tag != null)
             {
                 if (this.Tag.Equals("2") == true)
-                    return GeneralCodes.OK;
+                    return GeneralCodes.S_OK;
             }
 
             // This failure value is what gets returned when no view is registered.

@@ -118,8 +118,8 @@ namespace DRAVEVIO.DTM500.Library
             ViewHelper_Register("&&private&&CommunicationActive", ref intTempItemHandle, USR_COMMUNICATION_ACTIVE);
 
             // The tag item is registered with 10 as the last argument, where every other
-            // registration passes GeneralCodes.OK.
-            if (this.objAppletItemManager.fncRegisterViewAtAppletItem("tag", true, intViewHdl, ref intTempItemHandle, USR_TAG, (short)10) != GeneralCodes.OK)
+            // registration passes GeneralCodes.S_OK.
+            if (this.objAppletItemManager.fncRegisterViewAtAppletItem("tag", true, intViewHdl, ref intTempItemHandle, USR_TAG, (short)10) != GeneralCodes.S_OK)
             {
                 //VFE uses DTM_tag.xml which is different parameter with 500FDN uses tag.xml.   So, we need to try register to VFE tag
                 this.objAppletItemManager.fncRegisterViewAtAppletItem("TAG", true, intViewHdl, ref intTempItemHandle, USR_TAG, (short)10);
@@ -128,7 +128,7 @@ namespace DRAVEVIO.DTM500.Library
             //Register all the sequence progress
             Register_Sequence_Progress();
 
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         /// <summary>
@@ -155,7 +155,7 @@ namespace DRAVEVIO.DTM500.Library
                         // intDataSet is kept between calls because a later lock change maps the
                         // source again through ChangeDataSource.
                         eGeneralCode = objAppletItemManager.GetUIntValue(lAppletItemHandle, ref intDataSet);
-                        if (eGeneralCode == GeneralCodes.OK)
+                        if (eGeneralCode == GeneralCodes.S_OK)
                         {
                             ChangeDataSource();
                         }
@@ -163,7 +163,7 @@ namespace DRAVEVIO.DTM500.Library
 
                     case USR_FDT_LOCKED:
                         eGeneralCode = objAppletItemManager.fncGetBooleanValue(lAppletItemHandle, ref blnFDTLocked);
-                        if (eGeneralCode == GeneralCodes.OK)
+                        if (eGeneralCode == GeneralCodes.S_OK)
                         {
                             ChangeDataSource();
                         }
@@ -194,7 +194,7 @@ namespace DRAVEVIO.DTM500.Library
                     case USR_MENUSTATE_CONNECT_STATUS:
 
                         eGeneralCode = objAppletItemManager.GetUIntValue(lAppletItemHandle, ref intTemp);
-                        if (eGeneralCode == GeneralCodes.OK)
+                        if (eGeneralCode == GeneralCodes.S_OK)
                         {
                             bool blnIsCommSet = false;
 
@@ -228,7 +228,7 @@ namespace DRAVEVIO.DTM500.Library
 
                         eGeneralCode = objAppletItemManager.GetUIntValue(lAppletItemHandle, ref intTemp);
 
-                        if (eGeneralCode == GeneralCodes.OK)
+                        if (eGeneralCode == GeneralCodes.S_OK)
                         {
                             eGeneralCode = objAppletItemManager.GetUIntOldValue(lAppletItemHandle, ref intOldTemp);
 
@@ -288,7 +288,7 @@ namespace DRAVEVIO.DTM500.Library
                     case USR_DIAGNOSIS_DESCRIPTION:
                         string strTmp = string.Empty;
                         eGeneralCode = objAppletItemManager.fncGetStringValue(lAppletItemHandle, ref strTmp);
-                        if (eGeneralCode == GeneralCodes.OK)
+                        if (eGeneralCode == GeneralCodes.S_OK)
                         {
                             // Embedded null characters are removed, and an empty result leaves the
                             // previous tooltip text unchanged.
@@ -305,7 +305,7 @@ namespace DRAVEVIO.DTM500.Library
                     case USR_DIAGNOSIS_STATUS:
                         // Get the diagnosis status
                         eGeneralCode = objAppletItemManager.GetUIntValue(lAppletItemHandle, ref intTemp);
-                        if (eGeneralCode == GeneralCodes.OK)
+                        if (eGeneralCode == GeneralCodes.S_OK)
                         {
                             // Only a changed value is pushed to the control; the connection case
                             // resets the cache to 0.
@@ -328,7 +328,7 @@ namespace DRAVEVIO.DTM500.Library
                     case USR_FDT_MODIFIED_IN_DEVICE:
                         bool blnIsChangeDirectonDevice = false;
                         eGeneralCode = objAppletItemManager.fncGetBooleanValue(lAppletItemHandle, ref blnIsChangeDirectonDevice);
-                        if (eGeneralCode == GeneralCodes.OK)
+                        if (eGeneralCode == GeneralCodes.S_OK)
                         {
                             // Set directly on the calling thread, without the InvokeRequired check
                             // used elsewhere.
@@ -352,7 +352,7 @@ namespace DRAVEVIO.DTM500.Library
                         bool blnIsModified = false;
                         InstanceDataSet instanceDataSet = InstanceDataSet.InitialDataSet;
                         eGeneralCode = objAppletItemManager.fncGetBooleanValue(lAppletItemHandle, ref blnIsModified);
-                        if (eGeneralCode == GeneralCodes.OK)
+                        if (eGeneralCode == GeneralCodes.S_OK)
                         {
                             if (blnIsModified)
                             {
@@ -378,7 +378,7 @@ namespace DRAVEVIO.DTM500.Library
                     case USR_COMMUNICATION_ACTIVE:
                         bool blnCommunicationActive = false;
                         eGeneralCode = objAppletItemManager.fncGetBooleanValue(lAppletItemHandle, ref blnCommunicationActive);
-                        if (eGeneralCode == GeneralCodes.OK)
+                        if (eGeneralCode == GeneralCodes.S_OK)
                         {
                             if (objDtgStatusBar.InvokeRequired == true)
                             {
@@ -401,7 +401,7 @@ namespace DRAVEVIO.DTM500.Library
                             int intCurrState = -1;
                             objAppletItemManager.GetUIntValue(lAppletItemHandle, ref intCurrState);
                             Sequence eSeqState = (Sequence)intCurrState;
-                            if (eSeqState == Sequence.NotStarted)
+                            if (eSeqState == Sequence.SEQUENCE_STATE_READY)
                             {
                                 // The state item is unregistered once the sequence returns to
                                 // NotStarted, and the next run registers it again from the
@@ -435,7 +435,7 @@ namespace DRAVEVIO.DTM500.Library
                                 //Get the sequence name
                                 eGeneralCode = objAppletItemManager.GetItemName(lAppletItemHandle, out strAINameWithPath);
 
-                                if (eGeneralCode == GeneralCodes.OK)
+                                if (eGeneralCode == GeneralCodes.S_OK)
                                 {
                                     // Item names are assumed to start with the progress prefix; a
                                     // shorter name makes Substring throw, and that exception is
@@ -465,7 +465,7 @@ namespace DRAVEVIO.DTM500.Library
                                     blnSeqStateRegistered = true;
                                     strAINameWithPath = "&&Sequence_State&&" + this.strCurSequence;
                                     eGeneralCode = this.objAppletItemManager.fncRegisterViewAtAppletItem(
-                                        strAINameWithPath, false, this.intViewHdl, ref intResult, USR_SEQUENCE_STATE, (short)GeneralCodes.OK);
+                                        strAINameWithPath, false, this.intViewHdl, ref intResult, USR_SEQUENCE_STATE, (short)GeneralCodes.S_OK);
                                 }
                                 #endregion
 
@@ -513,7 +513,7 @@ namespace DRAVEVIO.DTM500.Library
             {
 
             }
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         /// <summary>
@@ -522,7 +522,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns>Result.</returns>
         ViewResult IView.Show()
         {
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         /// <summary>
@@ -531,7 +531,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns>Result.</returns>
         ViewResult IView.Hide()
         {
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         /// <summary>
@@ -540,7 +540,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns>Result.</returns>
         ViewResult IView.Destroy()
         {
-            return ViewResult.OK;
+            return ViewResult.S_OK;
         }
 
         /// <summary>
@@ -556,14 +556,14 @@ namespace DRAVEVIO.DTM500.Library
 
             // The handler is added on each call and removed only when an error is recorded.
             objCM.RecordError += new EventHandler<CMRecordErrorEventArgs>(objCM_RecordError);
-            if (eResult == GeneralCodes.OK)
+            if (eResult == GeneralCodes.S_OK)
             {
                 #region Begin - Sequence handling
                 // 2 requests the sequence abort
                 GeneralCodes iResult = this.objAppletItemManager.PutUIntValue(intCurSeqCtrlItemHdl, 2, false);
                 #endregion End - Sequence handling
 
-                if (iResult != GeneralCodes.OK)
+                if (iResult != GeneralCodes.S_OK)
                 {
                     DTGStatusBar.objDebugger.DTGTraceMessage(objDtgStatusBar.Name, Severity.Error, "Error Cancelling Sequence " + this.strCurSequence + " Reason: " + iResult.ToString());
                     return;
@@ -594,7 +594,7 @@ namespace DRAVEVIO.DTM500.Library
             {
                 return this.objAppletItemManager.fncUnRegisterView(this);
             }
-            return GeneralCodes.NOT_ALLOWED;
+            return GeneralCodes.E_FAIL;
         }
 
         /// <summary>
@@ -614,11 +614,11 @@ namespace DRAVEVIO.DTM500.Library
                 //Get the total sequence count
                 GeneralCodes eGeneralCode = clsDDManag.NumberOfEntries("SEQUENCE", out intSequenceCount);
 
-                if (eGeneralCode == GeneralCodes.OK)
+                if (eGeneralCode == GeneralCodes.S_OK)
                 {
                     //Get the first Sequence handle
                     eGeneralCode = clsDDManag.GetFirstEntryHandle("SEQUENCE", out intSeqProgressHdl);
-                    if (eGeneralCode == GeneralCodes.OK)
+                    if (eGeneralCode == GeneralCodes.S_OK)
                     {
                         //Store the sequece name in strign array
                         this.arrSequenceNames = new string[intSequenceCount];
@@ -627,7 +627,7 @@ namespace DRAVEVIO.DTM500.Library
                         eGeneralCode = clsDDManag.GetEntryName(intSeqProgressHdl, out this.arrSequenceNames[count]);
 
                         //Remove all the Fault Method related handling
-                        if (eGeneralCode != GeneralCodes.OK)
+                        if (eGeneralCode != GeneralCodes.S_OK)
                         {
                             this.arrSequenceNames[count] = string.Empty;
                             intSequenceCount--;
@@ -643,11 +643,11 @@ namespace DRAVEVIO.DTM500.Library
 
                             // If GetNextEntryHandle fails, count does not advance, so the loop
                             // ends only if a later call succeeds.
-                            if (eGeneralCode == GeneralCodes.OK)
+                            if (eGeneralCode == GeneralCodes.S_OK)
                             {
                                 //Increment the array count and store the sequence name
                                 eGeneralCode = clsDDManag.GetEntryName(intSeqProgressHdl, out arrSequenceNames[++count]);
-                                if (eGeneralCode != GeneralCodes.OK)
+                                if (eGeneralCode != GeneralCodes.S_OK)
                                 {
                                     //Go back one step for the array counter to be aligned with the intSequenceCount
                                     count--;
@@ -712,7 +712,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             // Registration failures are tolerated; the handle is set to -1 and the item is still
             // reported if it appears later.
-            if (objAppletItemManager.fncRegisterViewAtAppletItem(strAppletItemName, false, intViewHdl, ref intHandle, UserDefinedHdl, (short)GeneralCodes.OK) != GeneralCodes.OK)
+            if (objAppletItemManager.fncRegisterViewAtAppletItem(strAppletItemName, false, intViewHdl, ref intHandle, UserDefinedHdl, (short)GeneralCodes.S_OK) != GeneralCodes.S_OK)
             {
                 intHandle = -1;
             }
@@ -727,7 +727,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             int intPercentage = 0;
 
-            if (objAppletItemManager.fncGetIntValue(SeqProgressHdl, ref intPercentage) != GeneralCodes.OK)
+            if (objAppletItemManager.fncGetIntValue(SeqProgressHdl, ref intPercentage) != GeneralCodes.S_OK)
             {
                 // -1 marks a read failure; it is never equal to the maximum and does not pass the
                 // greater than 0 check for state registration.
