@@ -120,6 +120,10 @@ namespace DRAVEVIO.DTM500.Library
 					{
 						retVal = System.Windows.Forms.MessageBox.Show(prompt, _title, buttons, icon, defButton, (MessageBoxOptions)0);
 					}
+					catch (TypeLoadException) //no User32 for the owner window (Mono)
+					{
+						retVal = System.Windows.Forms.MessageBox.Show(prompt, _title, buttons, icon, defButton, (MessageBoxOptions)0);
+					}
 				}
 				else
 				{
@@ -128,6 +132,10 @@ namespace DRAVEVIO.DTM500.Library
 						retVal = System.Windows.Forms.MessageBox.Show(ForegroundWindow.Instance, prompt, _title, buttons, icon, defButton, (MessageBoxOptions)0, helpFile, (HelpNavigator)helpNavigatorTopicId);
 					}
 					catch (ArgumentException)
+					{
+						retVal = System.Windows.Forms.MessageBox.Show(prompt, _title, buttons, icon, defButton, (MessageBoxOptions)0, helpFile, (HelpNavigator)helpNavigatorTopicId);
+					}
+					catch (TypeLoadException) //no User32 for the owner window (Mono)
 					{
 						retVal = System.Windows.Forms.MessageBox.Show(prompt, _title, buttons, icon, defButton, (MessageBoxOptions)0, helpFile, (HelpNavigator)helpNavigatorTopicId);
 					}
@@ -224,6 +232,11 @@ namespace DRAVEVIO.DTM500.Library
 			}
 
 			return retVal;
+		}
+
+		public DialogResult DTGMessageBox(string prompt, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defButton, MessageBoxOptions options, string title)
+		{
+			return DTGMessageBox(prompt, buttons, icon, defButton, options, title, string.Empty, 0);
 		}
 
 		int IDlg.MsgBox(string prompt, int buttons, int icon, int defButton, int options, string title, string helpFile, int helpNavigatorTopicId)

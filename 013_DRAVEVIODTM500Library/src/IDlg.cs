@@ -18,6 +18,9 @@ namespace DRAVEVIO.DTM500.Library
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		DialogResult DTGMessageBox(string prompt, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defButton, 
 			MessageBoxOptions options, string title, string helpFile, long helpNavigatorTopicId);		
+		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
+		DialogResult DTGMessageBox(string prompt, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defButton,
+			MessageBoxOptions options, string title);
 		string ByteToDouble(ref int[] value);
 		[Obsolete("Use other method, this method will be removed when ttx300 next release will happen")]
 		void DTGInputDlg(ref InputBoxResult inputResult, string prompt, string title, string defaultvalue, int xpos, int ypos, string helpFile, int helpNavigatorTopicId);		

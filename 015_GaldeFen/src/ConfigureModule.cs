@@ -9,9 +9,6 @@ using Microsoft.Win32;
 using DRAVEVIO.DTM500.Library;
 using System.Collections;
 using System.Globalization;
-using Telerik.WinControls.UI;
-using Telerik.WinControls.UI.Localization;
-using Telerik.WinControls.Data;
 
 namespace GaldeFen
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using DTGCommonInterfaces;
 using Jigfdt.Fdt100;
 using DRAVEVIO.DTM500.Library;
 

@@ -1,3 +1,5 @@
+using DRAVEVIO.DTM500.Library;
+
 namespace GaldeFen
 {
     /// <summary>

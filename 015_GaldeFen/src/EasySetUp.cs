@@ -165,7 +165,7 @@ namespace GaldeFen
 
                 //Get handle for datasource
                 blnSkipDatasourceUpdate = true;
-                enmRetValue = objAppItemManager.fncRegisterViewAtAppletItem("&&private&&CurrentSource", false, intViewHdl, ref intCurrentSourceHdl, USR_DATASOURCE);
+                enmRetValue = objAppItemManager.fncRegisterViewAtAppletItem("&&private&&CurrentSource", false, intViewHdl, ref intCurrentSourceHdl, USR_DATASOURCE, 0);
                 if (enmRetValue == GeneralCodes.S_OK)
                 {
                     enmRetValue = objAppItemManager.fncGetUIntValue(intCurrentSourceHdl, ref dblOldDataSource);
@@ -173,7 +173,7 @@ namespace GaldeFen
                 blnSkipDatasourceUpdate = false;
                 //Get Handle of connect info
 
-                enmRetValue = objAppItemManager.fncRegisterViewAtAppletItem("&&private&&Connect", false, intViewHdl, ref intConnectHdl, USR_CONNECT);
+                enmRetValue = objAppItemManager.fncRegisterViewAtAppletItem("&&private&&Connect", false, intViewHdl, ref intConnectHdl, USR_CONNECT, 0);
 
                 if (enmRetValue == GeneralCodes.S_OK)
                 {
@@ -192,8 +192,8 @@ namespace GaldeFen
                     enmRetValue = objAppItemManager.fncPutStringValue(intTempHdl, strDownloadRequestInvokeId);
                 }
 
-                enmRetValue = objAppItemManager.fncRegisterViewAtAppletItem("&&private&&EasySetup_SeqCompletedInvokeID", false, intViewHdl, ref intEasysetupSeqCompletedHdl, USR_EASYSETUP_SEQ_INVOKEID);
-                enmRetValue = objAppItemManager.fncRegisterViewAtAppletItem("&&private&&EasySetup_SeqCompletedResult", false, intViewHdl, ref intEasysetupSeqResultHdl, USR_EASYSETUP_SEQ_RESULT);
+                enmRetValue = objAppItemManager.fncRegisterViewAtAppletItem("&&private&&EasySetup_SeqCompletedInvokeID", false, intViewHdl, ref intEasysetupSeqCompletedHdl, USR_EASYSETUP_SEQ_INVOKEID, 0);
+                enmRetValue = objAppItemManager.fncRegisterViewAtAppletItem("&&private&&EasySetup_SeqCompletedResult", false, intViewHdl, ref intEasysetupSeqResultHdl, USR_EASYSETUP_SEQ_RESULT, 0);
                 dtgCtrlItemHandler1.Register(objAppItemManager, this);
 
                 return ViewResult.S_OK;

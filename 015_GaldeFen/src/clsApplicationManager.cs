@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using DRAVEVIO.DTM500.Library;
-using DTGHelper;
 using System.Windows.Forms;
 using System.Xml;
 
@@ -906,7 +905,7 @@ namespace GaldeFen
             {
                 // Frames below FDT 1.2 do not offer these applications. The caller receives
                 // fdtFunctionNA for them instead of the mapped function.
-                if ((UInt32)SupportedFDTVersion.FDT12 > objPublics.objFrameVersion.FdtVersion)
+                if (SupportedFDTVersion.FDT12 > objPublics.objFrameVersion.FdtVersion)
                 {
                     switch (fdtApplicationId)
                     {
@@ -1327,7 +1326,7 @@ namespace GaldeFen
                     {
                         // On frames below FDT 1.2, the master data view entry does not replace a
                         // matching SVD item, so both stay.
-                        if ((UInt32)SupportedFDTVersion.FDT12 > objPublics.objFrameVersion.FdtVersion && objFDT.Function_XmlProperty_Name.Equals(DRAVEVIO_MASTERDATA_FRAME_PROGID, StringComparison.InvariantCultureIgnoreCase))
+                        if (SupportedFDTVersion.FDT12 > objPublics.objFrameVersion.FdtVersion && objFDT.Function_XmlProperty_Name.Equals(DRAVEVIO_MASTERDATA_FRAME_PROGID, StringComparison.InvariantCultureIgnoreCase))
                         {
                             continue;
                         }

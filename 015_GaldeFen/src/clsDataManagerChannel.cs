@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Xml;
 using Jigfdt.Fdt100;
-using FdtExtended.Framework; // namespace of FDT 1.2 DTM
 using DRAVEVIO.DTM500.Library;
 
 namespace GaldeFen

@@ -231,7 +231,7 @@ namespace GaldeFen
                         // cached size stays 0.
                         switch (ubytDataTypeID)
                         {
-                            case DataTypeId.DataTypeId_UInt:
+                            case DataTypeId.DataTypeId_UInt when udtFormatID != FormatId.FormatID_Bin:
                                 intAppletItemSize = intSize;
                                 break;
                             case DataTypeId.DataTypeId_Boolean:
@@ -246,7 +246,7 @@ namespace GaldeFen
                             case DataTypeId.DataTypeId_Int:
                                 intAppletItemSize = intSize;
                                 break;
-                            case DataTypeId.DataTypeId_UInt:	//DTMSpecific
+                            case DataTypeId.DataTypeId_UInt when udtFormatID == FormatId.FormatID_Bin:	//DTMSpecific
                                 // Bytes to bits, then a sixth of that: 3 bytes give 24 bits and a
                                 // size of 4 plus 1, i.e. 5, while 2 bytes give 16 bits and 16/6 =
                                 // 2.
@@ -308,13 +308,13 @@ namespace GaldeFen
                                     return "float";
                                 case DataTypeId.DataTypeId_HartDate:
                                     return "date";
-                                case DataTypeId.DataTypeId_UInt:	//DTMSpecific
+                                case DataTypeId.DataTypeId_UInt when udtFormatID == FormatId.FormatID_Bin:	//DTMSpecific
                                     return "dtmSpecific";
                                 case DataTypeId.DataTypeId_PCA:
                                     return "packedAscii";
                                 case DataTypeId.DataTypeId_Octets:
                                     return "hexString";
-                                case DataTypeId.DataTypeId_UInt:
+                                case DataTypeId.DataTypeId_UInt when udtFormatID != FormatId.FormatID_Bin:
                                     // Unsigned items of 8 bits or less are reported as "byte".
                                     if (DataItem_Size <= 8)
                                         return "byte";
@@ -404,7 +404,7 @@ namespace GaldeFen
         internal void Init_FdtParameter(string Name, ref FDTParameter FdtParameter)
         {
             blnMapped = false;
-            enmFdtParameterId = FdtParameter.enmFdt098ParameterIDs;
+            enmFdtParameterId = (FdtParameterId)(int)FdtParameter.enmFdt098ParameterIDs;
             strFdtParameterName = Name;
             strParameterValue = FdtParameter.strValue;
             strParameterType = FdtParameter.strDataType;
@@ -418,7 +418,7 @@ namespace GaldeFen
         internal void Init_Parameter(string Name, ref Parameter parameter)
         {
             blnMapped = true;
-            enmFdtParameterId = parameter.enmFdt098ParameterIDs;
+            enmFdtParameterId = (FdtParameterId)(int)parameter.enmFdt098ParameterIDs;
             strFdtParameterName = Name;
             strAppletItemName = parameter.strName;
             intAppletItemHdl = -1;

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Xml;
-using DRAVEVIO.DTM500;
+using DRAVEVIO.DTM500.Library;
 
 namespace GaldeFen
 {

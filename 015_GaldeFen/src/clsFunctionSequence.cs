@@ -228,11 +228,6 @@ namespace GaldeFen
                         case Sequence.SEQUENCE_STATE_READ_ACTIVE     :
                         case Sequence.SEQUENCE_STATE_WRITE_ACTIVE   :
                         case Sequence.SEQUENCE_STATE_DYNAMIC_ACTIVE   :
-                        case Sequence.SEQUENCE_STATE_WRITE_ACTIVE:
-                        case Sequence.SEQUENCE_STATE_WRITE_ACTIVE         :
-                        case Sequence.SEQUENCE_STATE_WRITE_ACTIVE  :
-                        case Sequence.SEQUENCE_STATE_WRITE_ACTIVE     :
-                        case Sequence.SEQUENCE_STATE_WRITE_ACTIVE     :
                             blnNeed2Wait4Adjust = false;
                         break;
                     }

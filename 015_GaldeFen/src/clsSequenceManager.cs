@@ -585,7 +585,7 @@ namespace GaldeFen
                     {
                         // Any status greater than Valid blocks the download before a lock is taken
                         // or a connection is opened.
-                        if (objSequence.DataSetStatus > DRAVEVIO.DTM500.Library.DatasetStatus.Valid)
+                        if (objSequence.DataSetStatus > (int)DRAVEVIO.DTM500.Library.DatasetStatus.Valid)
                         {
                             // Dataset is invalid for downloading
                             objClsTkDispatcher.Throw_ErrorMessage_to_FrameApp("IDtmOnlineParameterHelper_Xload failed for : " + FunctionName + ". The Instance dataset is not valid for download.");

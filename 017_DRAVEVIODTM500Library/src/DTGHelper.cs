@@ -272,12 +272,12 @@ namespace DRAVEVIO.DTM500.Library
 
             while (iInputValue > 0)
             {
-                uint bytValue = (iInputValue % 10) * iExp;
-                iInputValue = iInputValue / 10;
+                uint bytValue = (iInputValue % 16) * iExp;
+                iInputValue = iInputValue / 16;
 
                 iOutputValue = iOutputValue + bytValue;
 
-                iExp = iExp * 22;
+                iExp = iExp * 10;
             }
             return GeneralCodes.S_OK;
         }
@@ -372,21 +372,20 @@ namespace DRAVEVIO.DTM500.Library
 
             uint iExp = 1;
             uint bytVal = 0;
-            // Reads the value's hex nibbles as decimal digits: 0x1234 (4660) -> 1234. A nibble of
-            // 10..15 gives InvalidParameter.
+            // Writes each decimal digit into one nibble, lowest first: 1234 -> 0x1234 (4660).
             while (iInputValue > 0)
             {
-                bytVal = iInputValue & 0x0F;
+                bytVal = iInputValue % 10;
                 if (bytVal < 10)
                 {
-                    iInputValue = iInputValue / 16;
+                    iInputValue = iInputValue / 10;
                     iOutputValue = iOutputValue + (iExp * bytVal);
                     // Stops once no nibbles remain, so iExp is not raised past the last digit.
                     if (iInputValue <= 0)
                     {
                         break;
                     }
-                    iExp = iExp * 10;
+                    iExp = iExp * 16;
                 }
                 else
                 {
@@ -924,7 +923,7 @@ namespace DRAVEVIO.DTM500.Library
                 //Figure out whether the end of the destination is to be kept. 
                 iBits = idestinationBitOffset & 7;
                 //Stretch them with the mask state
-                intMask = (Int32)Math.Pow(2, iBits - 1);
+                intMask = (Int32)Math.Pow(2, iBits) - 1;
                 //Add the next bits from the destination to the bit source array
                 intValue = intValue | ((iArrDestination[intDest] & intMask) * 256);
 
@@ -1255,8 +1254,9 @@ namespace DRAVEVIO.DTM500.Library
         /// <param name="sVal"></param>
         /// <param name="lRet"></param>
         /// <returns>DTG Status</returns>
-        public static GeneralCodes StringToLong(string sVal, ref Int32 lRet)
+        public static GeneralCodes StringToLong(string sVal, out Int32 lRet)
         {
+            lRet = 0;
             if (string.IsNullOrEmpty(sVal))
             {
                 return GeneralCodes.AIT_E_INVALID_TYPE;
@@ -1283,7 +1283,7 @@ namespace DRAVEVIO.DTM500.Library
                     posHold = sVal.IndexOf('\0', 0);
                     if (posHold > 0)
                     {
-                        sVal = sVal.Substring(0, posHold - 1);
+                        sVal = sVal.Substring(0, posHold);
                     }
 
                     if (sVal.Length > 2)
@@ -1291,22 +1291,20 @@ namespace DRAVEVIO.DTM500.Library
                         posHold = sVal.IndexOf(HEXPREFIX, 0);
                         if (posHold == 0)
                         {
-                            // This branch always returns OK. lRet keeps whatever the TryParse
-                            // above left in it.
-                            sVal = "&h" + sVal;
-                            if (Int32.TryParse(sVal, out lRet))
+                            // The digits after "0x" are read as hex: "0x1F" -> 31.
+                            sVal = sVal.Substring(2);
+                            if (Int32.TryParse(sVal, NumberStyles.HexNumber, CultureInfo.CurrentCulture, out lRet))
                             {
-                                lRet = Convert.ToInt32(sVal, CultureInfo.CurrentCulture);
+                                status = GeneralCodes.S_OK;
                             }
-                            status = GeneralCodes.S_OK;
                         }
                         else
                         {
                             posHold = sVal.IndexOf(BINPREFIX, 0);
                             // Binary text of at most 32 digits after "0b". byte.TryParse on the
-                            // digits only decides whether the branch is taken, and any digit above
+                            // first digit decides whether the branch is taken, and any digit above
                             // 1 raises ArithmeticException.
-                            if (((posHold == 0) && (35 > sVal.Length) && (byte.TryParse(sVal.Substring(2), out byteTemp))))
+                            if (((posHold == 0) && (35 > sVal.Length) && (byte.TryParse(sVal.Substring(2, 1), out byteTemp))))
                             {
                                 if (byteTemp > 1)
                                 {
@@ -1330,7 +1328,7 @@ namespace DRAVEVIO.DTM500.Library
 
                                 if (bLeft)
                                 {
-                                    lRet = lRet | Convert.ToInt32(2147483648);
+                                    lRet = lRet | Int32.MinValue;
                                 }
 
                                 status = GeneralCodes.S_OK;
@@ -2079,6 +2077,14 @@ namespace DRAVEVIO.DTM500.Library
             // Returns the formatted text on success, otherwise the input as it was. null is
             // returned for a null culture or empty input.
             return sValue;//Return the un-changed input value
+        }
+
+        /// <summary>
+        /// Function to get the localized string when the number of significant numbers is not specified
+        /// </summary>
+        public static string ConvertToCultureSpecificNumericValue(CultureInfo requiredCulture, String sValue)
+        {
+            return ConvertToCultureSpecificNumericValue(requiredCulture, sValue, 0);
         }
 
         /// <summary>

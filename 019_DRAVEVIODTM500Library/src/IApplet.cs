@@ -3,7 +3,6 @@ namespace DRAVEVIO.DTM500.Library
     using System;
     using System.Runtime.InteropServices;
 
-    using DTG;
 
     /// <summary>
     /// Describes the interface provided by an Applet

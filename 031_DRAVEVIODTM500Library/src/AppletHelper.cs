@@ -1,8 +1,6 @@
 using System;
 using System.Resources;
 using System.Windows.Forms;
-using DRAVEVIO.DTM500.Constants;
-using DTGDebugger;
 
 namespace DRAVEVIO.DTM500.Library
 {

@@ -4,8 +4,6 @@ using System;
 using System.Globalization;
 using System.Collections.Generic;
 using System.Text;
-using DTGInterfaces;
-using DTGHelper;
 
 #endregion //Using directives
 
@@ -573,7 +571,7 @@ namespace DRAVEVIO.DTM500.Library
                                         uint uintData2 = 0;
                                         uint uintBcdMax = 0;
 
-                                        DTGHelper.DTGHelper.ConvertBcdToUInt((uint)(arrVarEnums[0]), out uintData);
+                                        DTGHelper.ConvertBcdToUInt((uint)(arrVarEnums[0]), out uintData);
                                         uintBcdMax = uintData2 = uintData;
 
                                         int intValue = 0;
@@ -582,7 +580,7 @@ namespace DRAVEVIO.DTM500.Library
                                         {
                                             intValue = arrVarEnums[intLastArrayIdx];
 
-                                            DTGHelper.DTGHelper.ConvertBcdToUInt((uint)intValue, out uintData);
+                                            DTGHelper.ConvertBcdToUInt((uint)intValue, out uintData);
 
                                             if (uintData2 > uintData)
                                             {
@@ -595,8 +593,8 @@ namespace DRAVEVIO.DTM500.Library
                                             uintArrValues[intLastArrayIdx + FIRST_LONG_SET_VAL_IDX] = (uint)intValue;
                                             --intLastArrayIdx;
                                         }
-                                        DTGHelper.DTGHelper.ConvertUIntToBcd(uintData2, out uintDisplayMin);
-                                        DTGHelper.DTGHelper.ConvertUIntToBcd(uintBcdMax, out uintDisplayMax);
+                                        DTGHelper.ConvertUIntToBcd(uintData2, out uintDisplayMin);
+                                        DTGHelper.ConvertUIntToBcd(uintBcdMax, out uintDisplayMax);
                                         break;
                                     case Limit.Limit_MinMax:
                                         uintArrValues = new uint[LONG_STEP_VAL_IDX + 1];
@@ -605,12 +603,12 @@ namespace DRAVEVIO.DTM500.Library
                                         // Builds the largest decimal number with intDataLength / 4
                                         // digits. For 16 bits this is 10^4 - 1 = 9999, which is
                                         // then passed through ConvertBcdToUInt.
-                                        DTGHelper.DTGHelper.ConvertBcdToUInt((uint)Math.Pow(10, intDataLength / 4) - 1u, out uintDisplayMax);
+                                        DTGHelper.ConvertBcdToUInt((uint)Math.Pow(10, intDataLength / 4) - 1u, out uintDisplayMax);
                                         break;
                                     default:
                                         uintArrValues = new uint[LONG_STEP_VAL_IDX];
                                         uintDisplayMin = 0;
-                                        DTGHelper.DTGHelper.ConvertBcdToUInt((uint)Math.Pow(10, intDataLength / 4) - 1u, out uintDisplayMax);
+                                        DTGHelper.ConvertBcdToUInt((uint)Math.Pow(10, intDataLength / 4) - 1u, out uintDisplayMax);
                                         break;
                                 }
                                 uintArrValues[LO_LIMIT_IDX] = uintDisplayMin;
@@ -1492,9 +1490,9 @@ namespace DRAVEVIO.DTM500.Library
                     {
                         string sValue = "";
                         byte[] bytDest = null;
-                        sValue = DTGHelper.DTGHelper.ConvertPCAToString(bytAr);
+                        sValue = DTGHelper.ConvertPCAToString(bytAr);
                         sValue = sValue.PadRight(intDataLength, ' ');
-                        bytDest = DTGHelper.DTGHelper.ConvertStringToPCA(sValue);
+                        bytDest = DTGHelper.ConvertStringToPCA(sValue);
 
                         intCounter = 0;
                         while (intCounter <= intUpperArrayIdx)
@@ -1815,7 +1813,7 @@ namespace DRAVEVIO.DTM500.Library
                 GeneralCodes result = IsWriteable(DataTypeId.DataTypeId_BCD, bShadow, bOverride);
                 if (result == GeneralCodes.S_OK)
                 {
-                    result = DTGHelper.DTGHelper.ConvertBcdToUInt(iValue, out uintData);
+                    result = DTGHelper.ConvertBcdToUInt(iValue, out uintData);
                     if (result == GeneralCodes.S_OK)
                     {
                         if (bShadow)
@@ -1947,7 +1945,7 @@ namespace DRAVEVIO.DTM500.Library
                         {
                             // Database text for strings is first converted by
                             // ConvertAsciiToStringIntern. Display text is written as it is.
-                            result = DTGHelper.DTGHelper.ConvertAsciiToStringIntern(sValue, ref sData);
+                            result = DTGHelper.ConvertAsciiToStringIntern(sValue, ref sData);
                             if (result == GeneralCodes.S_OK)
                             {
                                 result = PutString(sData, bShadow, bIntern);
@@ -1960,7 +1958,7 @@ namespace DRAVEVIO.DTM500.Library
                         break;
 
                     case DataTypeId.DataTypeId_Int:
-                        result = DTGHelper.DTGHelper.ConvertStringToLong(sValue, objAppletItemManager.objCulture, ref intData);
+                        result = DTGHelper.ConvertStringToLong(sValue, objAppletItemManager.objCulture, ref intData);
                         if (result == GeneralCodes.S_OK)
                         {
                             result = PutInt((short)intData, bShadow, bIntern, bIgnoreLimits);
@@ -1985,7 +1983,7 @@ namespace DRAVEVIO.DTM500.Library
                             }
                             else
                             {
-                                result = DTGHelper.DTGHelper.ConvertStringToLong(sValue, objAppletItemManager.objCulture, ref intData);
+                                result = DTGHelper.ConvertStringToLong(sValue, objAppletItemManager.objCulture, ref intData);
                                 if (result == GeneralCodes.S_OK)
                                 {
                                     result = PutUInt(intData, bShadow, bIntern, bIgnoreLimits);
@@ -2002,7 +2000,7 @@ namespace DRAVEVIO.DTM500.Library
                         // leaves the result at DDM_INVALID_HANDLE.
                         if (UInt32.TryParse(sValue, out uintBCDData))
                         {
-                            result = DTGHelper.DTGHelper.ConvertUIntToBcd(uintBCDData, out uintAsciiData);
+                            result = DTGHelper.ConvertUIntToBcd(uintBCDData, out uintAsciiData);
                             if (result == GeneralCodes.S_OK)
                             {
                                 result = PutBCD(uintAsciiData, bShadow, bIntern, bIgnoreLimits);
@@ -2013,7 +2011,7 @@ namespace DRAVEVIO.DTM500.Library
                     case DataTypeId.DataTypeId_PCA:
                         // The whole text is packed. PutPCA rejects it if the packed result is
                         // longer than the stored row, and pads it if it is shorter.
-                        bytArr = DTGHelper.DTGHelper.ConvertStringToPCA(sValue);
+                        bytArr = DTGHelper.ConvertStringToPCA(sValue);
 
                         result = PutPCA(bytArr, bShadow, bIntern, false);
                         break;
@@ -2108,7 +2106,7 @@ namespace DRAVEVIO.DTM500.Library
                                 // The result of the ASCII conversion is replaced by OK on the next
                                 // line, so a failed conversion still writes whatever ended up in
                                 // bytArr.
-                                result = DTGHelper.DTGHelper.ConvertAsciiToOctetsIntern(sValue, ref bytArr);
+                                result = DTGHelper.ConvertAsciiToOctetsIntern(sValue, ref bytArr);
                             }
                             else
                             {
@@ -2126,7 +2124,7 @@ namespace DRAVEVIO.DTM500.Library
                             bytArr = new byte[arrSubStr.Length];
                             foreach (string strVal in arrSubStr)
                             {
-                                result = DTGHelper.DTGHelper.ConvertStringToLong(strVal, ref intData);
+                                result = DTGHelper.ConvertStringToLong(strVal, ref intData);
                                 if ((result == GeneralCodes.S_OK) && (intData < 256) && (intData >= 0))
                                 {
                                     bytArr[intCounter++] = Convert.ToByte(intData);
@@ -2259,7 +2257,7 @@ namespace DRAVEVIO.DTM500.Library
                         {
                             if (bDataBase)
                             {
-                                result = DTGHelper.DTGHelper.ConvertStringToAsciiIntern(strValue, ref sValue);
+                                result = DTGHelper.ConvertStringToAsciiIntern(strValue, ref sValue);
                             }
                             else if (enmFormatId == FormatId.FormatId_VB)
                             {
@@ -2284,7 +2282,7 @@ namespace DRAVEVIO.DTM500.Library
                                     // than 0 and 1. Those two are written as plain digits.
                                     if ((dispReal & 0xFFFFFFFE) > 0)
                                     {
-                                        sValue = "0b" + DTGHelper.DTGHelper.FncLongToBinString(dispReal);
+                                        sValue = "0b" + DTGHelper.FncLongToBinString(dispReal);
                                     }
                                     else
                                     {
@@ -2324,7 +2322,7 @@ namespace DRAVEVIO.DTM500.Library
                                 case FormatId.FormatID_Bin:
                                     if ((intData & 0xFFFFFFFE) > 0)
                                     {
-                                        sValue = "0b" + DTGHelper.DTGHelper.FncLongToBinString(intData);
+                                        sValue = "0b" + DTGHelper.FncLongToBinString(intData);
                                     }
                                     else
                                     {
@@ -2362,7 +2360,7 @@ namespace DRAVEVIO.DTM500.Library
                         {
                             // The slot holds a BCD code. It is decoded before it is shown as a
                             // decimal number.
-                            result = DTGHelper.DTGHelper.ConvertBcdToUInt(uintUnsigned, out uintAsciiData);
+                            result = DTGHelper.ConvertBcdToUInt(uintUnsigned, out uintAsciiData);
                             if (result == GeneralCodes.S_OK)
                             {
                                 sValue = uintAsciiData.ToString(objAppletItemManager.objCulture);
@@ -2374,7 +2372,7 @@ namespace DRAVEVIO.DTM500.Library
                         result = GetPCA(ref bytArr, enmIdx, false);
                         if (result == GeneralCodes.S_OK)
                         {
-                            sValue = DTGHelper.DTGHelper.ConvertPCAToString(bytArr);
+                            sValue = DTGHelper.ConvertPCAToString(bytArr);
                         }
                         break;
 
@@ -2382,7 +2380,7 @@ namespace DRAVEVIO.DTM500.Library
                         result = GetHartDate(ref bytArr, enmIdx, false);
                         if (result == GeneralCodes.S_OK)
                         {
-                            sValue = DTGHelper.DTGHelper.HartDateToBasicDate(bytArr, bDataBase, objAppletItemManager.objCulture);
+                            sValue = DTGHelper.HartDateToBasicDate(bytArr, bDataBase, objAppletItemManager.objCulture);
                         }
                         break;
 
@@ -2420,7 +2418,7 @@ namespace DRAVEVIO.DTM500.Library
                                         // space. The trailing space is removed after the loop.
                                         if ((intData & 0xFFFFFFFE) > 0)
                                         {
-                                            strValue = "0b" + DTGHelper.DTGHelper.FncLongToBinString(intData);
+                                            strValue = "0b" + DTGHelper.FncLongToBinString(intData);
                                         }
                                         else
                                         {
@@ -2463,7 +2461,7 @@ namespace DRAVEVIO.DTM500.Library
                                 case FormatId.FormatID_String:
                                     if (bDataBase)
                                     {
-                                        result = DTGHelper.DTGHelper.ConvertOctetsToAsciiIntern(bytArr, ref sValue);
+                                        result = DTGHelper.ConvertOctetsToAsciiIntern(bytArr, ref sValue);
                                     }
                                     else
                                     {
@@ -3357,9 +3355,9 @@ namespace DRAVEVIO.DTM500.Library
                             // Decodes the value and both limits from BCD, so the range and the
                             // step are checked on real numbers. With minimum 10, step 5 and value
                             // code 0x25, the decoded 25 passes because (25 - 10) % 5 = 0.
-                            result = DTGHelper.DTGHelper.ConvertBcdToUInt(iValue, out intHexVal);
-                            result = DTGHelper.DTGHelper.ConvertBcdToUInt(intMin, out intHexMin);
-                            result = DTGHelper.DTGHelper.ConvertBcdToUInt(intMax, out intHexMax);
+                            result = DTGHelper.ConvertBcdToUInt(iValue, out intHexVal);
+                            result = DTGHelper.ConvertBcdToUInt(intMin, out intHexMin);
+                            result = DTGHelper.ConvertBcdToUInt(intMax, out intHexMax);
 
                             if ((intHexVal >= intHexMin) && (intHexVal <= intHexMax))
                             {

@@ -3,11 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Timers;
 using System.Globalization;
-using DTG.DRAVEVIOCultureManager;
 
-using DRAVEVIO.STTGlobalVariables;
-using DRAVEVIO.WaitDialog;
-using DTG.DTGHelper;
 
 using System.Diagnostics;
 
@@ -84,6 +80,8 @@ namespace DRAVEVIO.DTM500.Library
             intCountryCode = 1033;
             objCulture = new CultureInfo(intCountryCode);
             objAppletItemCollection = new AppletItemCollection();
+            // index 0 not used (as in RecordManager), so the first OBJECT passes the handle checks
+            objAppletItemCollection.lstAppletItems.Add(new AppletItem());
             objDictHandleNameCol = new Dictionary<String,Int32>();
             this.objViewCollection = new List<ViewHelpData>();
             this.objViewCollectionReferences = new List<Int32>();
@@ -701,7 +699,7 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         IView IAppletItemManager.fncGetStartAlwaysView(String sStartAlwaysViewName)
         {
-            Type objType = Type.GetTypeFromProgID(sStartAlwaysViewName);
+            Type objType = ProgIdLookup.FindType(sStartAlwaysViewName);
             if(objType!=null)
             {
                 Object objView = Activator.CreateInstance(objType);
@@ -1186,7 +1184,7 @@ namespace DRAVEVIO.DTM500.Library
             GeneralCodes returncode = GeneralCodes.E_POINTER;
             try
             {
-                Type objType = Type.GetTypeFromProgID(sViewClass);
+                Type objType = ProgIdLookup.FindType(sViewClass);
                 if (objType != null)
                 {
                     Object objInstance = Activator.CreateInstance(objType);

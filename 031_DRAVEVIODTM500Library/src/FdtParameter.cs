@@ -23,7 +23,7 @@ namespace DRAVEVIO.DTM500.Library
         }
         #region IFdtParameter Members
 
-        string IFdtParameter.mName
+        public string mName
         {
             get
             {
@@ -36,7 +36,7 @@ namespace DRAVEVIO.DTM500.Library
             }
         }
 
-        string IFdtParameter.mValue
+        public string mValue
         {
             get
             {

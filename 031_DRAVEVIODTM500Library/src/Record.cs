@@ -3,11 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using DRAVEVIO.DTM500.Library;
-using DRAVEVIO.DTM500.Include;
 
-using DTGDebugger;
-using DTGHelper;
-using DTGInterfaces;
 
 namespace DRAVEVIO.DTM500.Library
 {
@@ -233,10 +229,11 @@ namespace DRAVEVIO.DTM500.Library
                         {
                             for (iFieldLoop = objViewList.Count - 1; iFieldLoop >= 0; iFieldLoop--)
                             {
-                                ViewEntryData objVED = objViewList[iFieldLoop] as ViewEntryData;
+                                ViewEntryData objVED = objViewList[iFieldLoop];
                                 // Clears bit 15 of each view's interval in place, so the value
                                 // stored in the view entry is changed too.
                                 objVED.iUpdateInterval &= 0x7FFF;
+                                objViewList[iFieldLoop] = objVED;
 
                                 if (objViewList[iFieldLoop].iUpdateInterval > 0)
                                 {

@@ -8,7 +8,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Threading;
 using System.Timers;
-using DevelopmentToolGroup.Native;
 
 
 
@@ -1525,7 +1524,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
 
         // The connect state is set last, so the address and identification items are already
         // filled in when the state turns ONLINE and cyclic polling starts.
-        if (hResult == GeneralCodes.S_OK)
+        if (hResult == (int)GeneralCodes.S_OK)
         {
             msgCode = SetConnectState(RecordState.CONNECT_STATE_CONNECTED);
         }

@@ -273,7 +273,7 @@ namespace DRAVEVIO.DTM500.Library
                                 iResult = this.lstSequenceItems[intActiveSequenceIdx].Notify(this.objAppletReference, lAppletItemHandle, lUserlong);
                                 // When the active sequence goes idle, the search looks for any
                                 // other sequence still running.
-                                if (lstSequenceItems[idx].GetSequenceState() == (Int32)RecordState.Sequence)
+                                if (lstSequenceItems[idx].GetSequenceState() == (Int32)Sequence.SEQUENCE_STATE_READY)
                                 {
                                     intActiveSequenceIdx = SearchActiveSequenceHandle(false);
                                 }
@@ -335,21 +335,21 @@ namespace DRAVEVIO.DTM500.Library
                     iSeqState = ((SequenceManager)ObjMan).lstSequenceItems[i].GetSequenceState();
                     switch (iSeqState)
                     {
-                        case ((Int32)DRAVEVIO.DTM500.Library.RecordState.Sequence):
+                        case ((Int32)DRAVEVIO.DTM500.Library.Sequence.SEQUENCE_STATE_READY):
                             break;
-                        case ((Int32)DRAVEVIO.DTM500.Library.RecordState.NEW):
+                        case ((Int32)DRAVEVIO.DTM500.Library.Sequence.SEQUENCE_STATE_CONNECT_SUSPEND):
                             if (bWithSuspended)
                             {
                                 iRetrunIdx = i;
                             }
                             break;
-                        case ((Int32)DRAVEVIO.DTM500.Library.RecordState.Sequence):
+                        case ((Int32)DRAVEVIO.DTM500.Library.Sequence.SEQUENCE_STATE_WRITE_SUSPEND):
                             if (bWithSuspended)
                             {
                                 iRetrunIdx = i;
                             }
                             break;
-                        case ((Int32)DRAVEVIO.DTM500.Library.RecordState.Sequence):
+                        case ((Int32)DRAVEVIO.DTM500.Library.Sequence.SEQUENCE_STATE_READ_SUSPEND):
                             if (bWithSuspended)
                             {
                                 iRetrunIdx = i;

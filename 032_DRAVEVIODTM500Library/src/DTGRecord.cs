@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using DRAVEVIO.DTM500.Dlg.UIServices.Monitor;
 using DTGDebugger;
-using DTGInterfaces;
 
 namespace DRAVEVIO.DTM500.Library
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DTGInterfaces;
 
 namespace DRAVEVIO.DTM500.Library
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Globalization;
-using DTGInterfaces;
 
 namespace DRAVEVIO.DTM500.Library
 {

@@ -108,7 +108,7 @@ namespace DRAVEVIO.DTM500.Library
             DTGSVItem svItem = null;
 
             // Sequence State
-            if ((svItem = svItems.Register(DataTypeId.DataTypeId_Int, "&&Sequence_State&&" + sequenceIdentifier, false, 0,updateInterval,DTGSVItemType.SEQUENCE)) != null)
+            if ((svItem = svItems.Register(DataTypeId.DataTypeId_UInt, "&&Sequence_State&&" + sequenceIdentifier, false, 0,updateInterval,DTGSVItemType.SEQUENCE)) != null)
             {
                 seq.HandleState = svItem.ItemHandle;
             }

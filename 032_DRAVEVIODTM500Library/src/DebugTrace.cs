@@ -1,6 +1,4 @@
-using DRAVEVIO.DTM500.Dlg.UIServices.Monitor;
 using DTGDebugger;
-using DTGInterfaces;
 
 namespace DRAVEVIO.DTM500.Library
 {

@@ -1,5 +1,4 @@
 using System;
-using DTGInterfaces;
 
 namespace DRAVEVIO.DTM500.Library
 {

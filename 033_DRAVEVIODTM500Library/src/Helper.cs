@@ -10,7 +10,7 @@ namespace DRAVEVIO.DTM500.Library
     /// <summary>
     /// Core DTM internal helper methods which are used by the library.
     /// </summary>
-    internal class Helper
+    internal partial class Helper
     {
         #region Class Variables
 

@@ -369,7 +369,6 @@ namespace DRAVEVIO.DTM500.Library{
                         {
                             case DataTypeId.DataTypeId_Int:
                             case DataTypeId.DataTypeId_UInt:
-                            case DataTypeId.DataTypeId_UInt:
                                 iLimitMaxInt = objSVDObjectsData[iLocalHandle].intMaxLimit;
                                 iLimitMinInt = objSVDObjectsData[iLocalHandle].intMinLimit;
                                 iLimitIncrementInt = objSVDObjectsData[iLocalHandle].intLimitIncrement;
@@ -390,7 +389,6 @@ namespace DRAVEVIO.DTM500.Library{
                         switch (objSVDObjectsData[iLocalHandle].enmDataTypeId)
                         {
                             case DataTypeId.DataTypeId_Int:
-                            case DataTypeId.DataTypeId_UInt:
                             case DataTypeId.DataTypeId_UInt:
                                 iArrLimitSetInt = objSVDObjectsData[iLocalHandle].intArrLimitSet;
                                 break;
@@ -438,7 +436,10 @@ namespace DRAVEVIO.DTM500.Library{
                         break;
                     case DataTypeId.DataTypeId_Int:
                     case DataTypeId.DataTypeId_UInt:
-                    case DataTypeId.DataTypeId_UInt:
+                        // An ENUM default comes back as a string, not as a number.
+                        if (objSVDObjectsData[iLocalHandle].enmFormatId == FormatId.FormatID_Enum) // ENUM is a UInt with the Enum format
+                            sDefaultString = objSVDObjectsData[iLocalHandle].strDefault;
+                        else
                         iDefaultInt = objSVDObjectsData[iLocalHandle].intDefault;
                         break;
                     case DataTypeId.DataTypeID_Float:
@@ -446,10 +447,6 @@ namespace DRAVEVIO.DTM500.Library{
                         break;
                     case DataTypeId.DataTypeId_Double:
                         dblDefaultDouble = objSVDObjectsData[iLocalHandle].dblDefault;
-                        break;
-                    // An ENUM default comes back as a string, not as a number.
-                    case DataTypeId.DataTypeId_UInt:
-                        sDefaultString = objSVDObjectsData[iLocalHandle].strDefault;
                         break;
                     case DataTypeId.DataTypeId_HartDate:
                         bytArrDefaultHartDate = objSVDObjectsData[iLocalHandle].bytArrDefaultHartDate;

@@ -5,7 +5,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Text;
 
-using DRAVEVIO.DTM500.Helper;
 
 namespace DRAVEVIO.DTM500.Library
 {

@@ -100,7 +100,7 @@ namespace DRAVEVIO.DTM500.Library
                                                     }
                                                     break;
                                                 case "Flags":
-                                                    this.AttachFlags(ref objTempObjectDataRow, objXmlObjItem.InnerText);
+                                                    AttachFlags(ref objTempObjectDataRow, objXmlObjItem.InnerText);
                                                     break;
                                             }
                                         }
@@ -479,11 +479,12 @@ namespace DRAVEVIO.DTM500.Library
                                 else if (xmlTempMenusNode.Name.Equals(strMENU))
                                 {
                                     objTempMenuNode = new MainMenus();
+                                    // mended: created once per MENU, not per child, so the items of every child are kept
+                                    lstTempMainMenuItemField = new List<MainMenuItemField>();
                                     
                                     foreach (XmlNode xmlTempMainMenuNode in xmlTempMenusNode.ChildNodes)
                                     {
                                         objTempMenuNode.strIdentifer = xmlTempMenusNode.Attributes[strAttributeIdentifier].InnerText;
-                                        lstTempMainMenuItemField = new List<MainMenuItemField>();
                                         
                                         if (xmlTempMainMenuNode.NodeType == XmlNodeType.Element)
                                         {

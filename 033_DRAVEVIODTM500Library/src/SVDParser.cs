@@ -945,7 +945,6 @@ namespace DRAVEVIO.DTM500.Library
                     {
                         case DataTypeId.DataTypeId_Int:
                         case DataTypeId.DataTypeId_UInt:
-                        case DataTypeId.DataTypeId_UInt:
 
                             iLimitMaxInt = objSVDObjectsData[iIndex].intMaxLimit;
                             iLimitMinInt = objSVDObjectsData[iIndex].intMinLimit;
@@ -977,7 +976,6 @@ namespace DRAVEVIO.DTM500.Library
                     switch (enmDataTypeId)
                     {
                         case DataTypeId.DataTypeId_Int:
-                        case DataTypeId.DataTypeId_UInt:
                         case DataTypeId.DataTypeId_UInt:
 
                             iArrLimitSetInt = objSVDObjectsData[iIndex].intArrLimitSet;
@@ -1046,7 +1044,7 @@ namespace DRAVEVIO.DTM500.Library
             {
 
                 case DataTypeId.DataTypeId_Octets:
-                case DataTypeId.DataTypeId_Octets:
+                case DataTypeId.DataTypeId_PCA: // mended: packed ASCII (and BCD below) had no default case, so their items failed to load
 
                     bytArrDefaultByteList = objSVDObjectsData[iIndex].bytArrDefaultByteList;
                     break;
@@ -1058,7 +1056,7 @@ namespace DRAVEVIO.DTM500.Library
 
                 case DataTypeId.DataTypeId_Int:
                 case DataTypeId.DataTypeId_UInt:
-                case DataTypeId.DataTypeId_UInt:
+                case DataTypeId.DataTypeId_BCD:
 
                     iDefaultInt = objSVDObjectsData[iIndex].intDefault;
                     break;

@@ -1,10 +1,6 @@
 using System;
 using System.Collections;
 using System.Text;
-using DRAVEVIO.DTM500.Entries;
-using DRAVEVIO.DTM500.ErrorCodes;
-using DTGInterfaces;
-using ClassIdLibrary;
 
 namespace DRAVEVIO.DTM500.Library
 {

@@ -206,9 +206,9 @@ namespace DRAVEVIO.DTM500.Library
 			bool bRetVal = false;
 			XmlNode		rootNode = null;
 
-			// Finds only an unprefixed root named FDT directly under the document; after a load
+			// Finds the root named FDT, in any namespace, directly under the document; after a load
 			// whose root differs, generation fails with the same error text.
-			rootNode = p_xml_Document.SelectSingleNode("FDT");
+			rootNode = p_xml_Document.SelectSingleNode("*[local-name()='FDT']");
             if (rootNode != null)
             {
                 bRetVal = GenerateRoot(ref rootNode);

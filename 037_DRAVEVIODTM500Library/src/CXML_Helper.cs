@@ -168,10 +168,10 @@ namespace DRAVEVIO.DTM500.Library
                 // check for existance of element, remove & rebuild
                 try
                 {
-                    // The query runs against a fresh, empty document, not against p_xmlNode. If
+                    // The query finds the children of p_xmlNode by their qualified name. If
                     // the XPath is rejected, nodelist stays null and the removal loop below throws
                     // into the outer handler, so nothing is added.
-                    nodelist = doc.SelectNodes(elementName, nmsmgr);
+                    nodelist = p_xmlNode.SelectNodes("*[name()='" + elementName + "']", nmsmgr);
                 }
                 catch (System.Xml.XPath.XPathException ex)
                 {

@@ -581,8 +581,7 @@ namespace DRAVEVIO.DTM500.Library
             DtmVariableEntry = (CXML_DtmVariable)DtmVariableArray[0];
             
             // just strings are used in this function
-            InputBox inputBox = new InputBox();
-            InputBoxResult inputBoxResult = inputBox.Show(sMsg,  // text
+            InputBoxResult inputBoxResult = DlgInputBox.Show(sMsg,  // text
                                                            fdtUserMessage.title, //caption
                                                            DtmVariableEntry.Value.XML_Variant.stringdata.xml_string, // default answer
                                                            0,  // x

@@ -156,6 +156,14 @@ namespace DRAVEVIO.DTM500.Library
             }
         }
 
+        /// <summary>
+        /// DTGTraceMessage for a message handed in as object; it is traced as its text.
+        /// </summary>
+        public void DTGTraceMessage(string sComponentName, Severity eLevel, object oMessage)
+        {
+            DTGTraceMessage(sComponentName, eLevel, Convert.ToString(oMessage, CultureInfo.InvariantCulture));
+        }
+
     }
     /// <summary>
     /// Debug Severity Levels
@@ -185,3 +193,9 @@ namespace DRAVEVIO.DTM500.Library
         Debug = 7
     }
 }
+
+// Namespaces that the callers name in their using directives for this helper.
+namespace DTGDebugger { }
+namespace DRAVEVIO.DTM500.Debugger.Helper { }
+namespace DRAVEVIO.DTM500.Library.Debugger { }
+namespace DRAVEVIO.DTM500.Library.Data.Debugger { }

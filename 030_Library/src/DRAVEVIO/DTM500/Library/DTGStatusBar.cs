@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DRAVEVIO.DTM500.Library;
-using DRAVEVIO.DTM500.Library.Actions;
 
 namespace DRAVEVIO.DTM500.Library
 {
@@ -1539,7 +1538,7 @@ namespace DRAVEVIO.DTM500.Library
                 // other source hides it.
                 switch (enmDataSource)
                 {
-                    case DataSource.DataSet_Locked:
+                    case DataSource.DataSetLocked_Device:
                     case DataSource.DataSet_Device:
                     case DataSource.DataSetLocked_DeviceLocked:
                     case DataSource.DataSet_DeviceLocked:

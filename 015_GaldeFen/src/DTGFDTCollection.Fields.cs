@@ -1,0 +1,8 @@
+namespace GaldeFen
+{
+	public partial class DTGFDTCollection
+	{
+		private CFdtChannelCollection objFdtChannelColl;
+		private Debugging objDebugging;
+	}
+}
