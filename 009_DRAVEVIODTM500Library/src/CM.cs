@@ -1,11 +1,5 @@
 using System;
-using DTIManipulation;
 using DRAVEVIO.DTM500.Debugger;
-using DRAVEVIO.DTMM500.Manipulation;
-using DRAVEVIO.DTM500.Configuration;
-using DRAVEVIO.DTMM500.Configuration;
-using DRAVEVIO.DTM500.Helper;
-using DRAVEVIO.DTM500.Counter;
 
 namespace DRAVEVIO.DTM500.Library
    {

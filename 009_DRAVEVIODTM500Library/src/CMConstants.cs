@@ -1,8 +1,6 @@
 using System;
 using System.Globalization;
 using DRAVEVIO.DTM500.Debugger;
-using DRAVEVIO.DTM500.EventLogger;
-using DRAVEVIO.DTM500.Helper;
 
 namespace DRAVEVIO.DTM500.Library
 {

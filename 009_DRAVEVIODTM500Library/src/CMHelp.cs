@@ -4,8 +4,6 @@ using System.Globalization;
 using System.IO;
 using System.Collections;
 using DRAVEVIO.DTM500.Debugger;
-using DRAVEVIO.DTM500.EventLogger;
-using DRAVEVIO.DTM500.Helper;
 
 namespace DRAVEVIO.DTM500.Library
 {

@@ -1,10 +1,7 @@
 using System;
 using System.Globalization;
 using System.Collections;
-using DRAVEVIO.DTM500.Interfaces;
 using DRAVEVIO.DTM500.Debugger;
-using DRAVEVIO.DTM500.EventLogger;
-using DRAVEVIO.DTM500.Helper;
 
 
 namespace DRAVEVIO.DTM500.Library
@@ -581,7 +578,7 @@ namespace DRAVEVIO.DTM500.Library
             try
             {
                 //Get response code
-                dumRetVal = objAppletRef.fncGetOctetsValue(intResponseHdl, out responseCode);
+                dumRetVal = objAppletRef.fncGetOctetsValue(intResponseHdl, ref responseCode);
 
                 // The response is copied into an array of exactly NOOFRESPONSECODES so its size
                 // equals the filter's. Array.Copy throws when fewer values were returned, and
@@ -624,7 +621,7 @@ namespace DRAVEVIO.DTM500.Library
                 else
                 {
                     //Get the response code as string
-                    dumRetVal = objAppletRef.fncGetAsString(intResponseHdl, out ResponseCode, false);
+                    dumRetVal = objAppletRef.fncGetAsString(intResponseHdl, ref ResponseCode, false);
                     // The cut result is not used and ResponseCode is not changed by this call.
                     MCM.CutString(ResponseCode, MCM.NOOFRESPONSECODES);
                 }
@@ -724,7 +721,7 @@ namespace DRAVEVIO.DTM500.Library
             //--------------
 
             //Get state from AI
-            objAppletRef.fncGetUIntValue(intStateHdl, out results);
+            objAppletRef.fncGetUIntValue(intStateHdl, ref results);
 
             //Convert result into one of the RecordState enums
             RecordState resultCode = (RecordState)((int)results);

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Diagnostics;
 using System.IO;
-using Visualisation;
 
 namespace DRAVEVIO.DTM500.Library
 {
@@ -523,7 +522,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             GeneralCodes rc = GeneralCodes.S_OK;
             double dblValue = 0.0;
-            Sequence SequenceState;
+            Sequence enmSeqState;
             SequenceAction SeqAct = SequenceAction.None;
             EnmAdjustAction AdjustStart = EnmAdjustAction.EnmNone;
 
@@ -535,10 +534,10 @@ namespace DRAVEVIO.DTM500.Library
                 if (rc == 0)
                 {
                     //get and clear sequence state
-                    SequenceState = (Sequence)(int)dblValue;
+                    enmSeqState = (Sequence)(int)dblValue;
 
                     //do action depending on state info and current state of CM-library
-                    switch (SequenceState)
+                    switch (enmSeqState)
                     {
                         case Sequence.SEQUENCE_STATE_READY:
                         {

@@ -12,6 +12,8 @@ using System.Globalization;
 
 namespace GaldeFen
 {
+    using DTGIntermediateCheckBox = global::DTGIntermediateCheckBox.DTGIntermediateCheckBox;
+
     /// <summary>
     /// This class  is used to create GUI for configure Moduels
     /// </summary>

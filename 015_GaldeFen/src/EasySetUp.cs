@@ -693,7 +693,7 @@ namespace GaldeFen
                 {
                     id = htAppIds[WizardOption].ToString();
                     //Create Instance of AppId
-                    Type objTypeAppId = Type.GetTypeFromProgID(htAppIds[WizardOption].ToString());
+                    Type objTypeAppId = ProgIdLookup.FindType(htAppIds[WizardOption].ToString());
                     if (objTypeAppId != null)
                     {
                         Object objTemp = Activator.CreateInstance(objTypeAppId);

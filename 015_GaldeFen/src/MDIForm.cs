@@ -1876,7 +1876,7 @@ namespace GaldeFen
           string a_invokeId = Guid.NewGuid().ToString();
           // Type.GetTypeFromProgID returns null for an unregistered ProgID, which leads to the
           // error branch below.
-          Type typeFromProgId = Type.GetTypeFromProgID(strProgIdToShow);
+          Type typeFromProgId = ProgIdLookup.FindType(strProgIdToShow);
           if (typeFromProgId != null)
           {
             object instance = Activator.CreateInstance(typeFromProgId);

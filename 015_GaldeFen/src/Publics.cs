@@ -133,7 +133,7 @@ namespace GaldeFen
         {
             // With throwOnError false an unregistered ProgId gives a null type, and the next line
             // then throws NullReferenceException.
-            System.Type tp = System.Type.GetTypeFromProgID(stProgId, false);
+            System.Type tp = ProgIdLookup.FindType(stProgId);
             return tp.GUID.ToString();
         }
 

@@ -167,8 +167,8 @@ namespace DRAVEVIO.DTM500.Library
                 // NullReferenceException, caught below.
                 strInstallPath.Append(Dtm500ConfigRegKey.GetValue("InstalledPath").ToString());
                 // Appended without a separator, so InstalledPath must end in a backslash. Example:
-                // "C:\Prog\" becomes "C:\Prog\XML\SVD-Xml\".
-                strInstallPath.Append("XML\\SVD-Xml\\");
+                // "C:\Prog\" becomes "C:\Prog\XML\SVD-XML\" (mended: same case as the folder everywhere else).
+                strInstallPath.Append("XML\\SVD-XML\\");
                 sPath = strInstallPath.ToString();
 
                 if (string.IsNullOrEmpty(sPath)) return false;

@@ -41,10 +41,13 @@ public class ResourceServerTests : IDisposable
     {
         if (!rootWasThere)
             Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\DRAVEVIO", false);
-        else using (RegistryKey key = Registry.LocalMachine.CreateSubKey(InfoKey))
+        else
         {
-            Restore(key, "ResourceLocation", oldLocation);
-            Restore(key, "ResourceNameSpace", oldNameSpace);
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(InfoKey))
+            {
+                Restore(key, "ResourceLocation", oldLocation);
+                Restore(key, "ResourceNameSpace", oldNameSpace);
+            }
         }
         Directory.Delete(folder, true);
     }
