@@ -146,20 +146,16 @@ namespace DRAVEVIO.DTM500.Library
                 // convert the string
                 Filterstr = Filterstr.ToLower(CultureInfo.CurrentCulture);
                 strcount = 0;
-                // Parsing starts at index 1, so the first character of the string is never
-                // included in a token.
-                Of = 1;
+                Of = 0;
                 Pos = arraycount;
 
-                // The loop ends when every element is filled or when IndexOf returns 0. IndexOf
-                // returns -1 when no space is left, not 0, so the exit normally comes from
-                // strcount passing arraycount.
-                while (Pos != 0 && strcount <= arraycount) {
+                // The loop ends when every element is filled or when no space is left (-1).
+                while (Pos != -1 && strcount <= arraycount) {
 
                     //Find the Position of the next space
                     Pos = Filterstr.IndexOf(" ", Of);
 
-                    if (Pos != 0) {
+                    if (Pos != -1) {
                         //FilterSelector.Text after the first until the last space
 
                         strTemp = "";
@@ -169,10 +165,8 @@ namespace DRAVEVIO.DTM500.Library
 
                         Of = Pos + 1;
 
-                        // A token whose second character is "*" followed by a number is a run of
-                        // wildcards. The number after the first character gives the count, so a
-                        // token whose text from index 1 on is "3" writes three "*" elements.
-                        if (strTemp.IndexOf("*", 1) == 1 && strTemp.Length > 1) {
+                        // A token "*n" is a run of n wildcards, so "*3" writes three "*" elements.
+                        if (strTemp.IndexOf("*") == 0 && strTemp.Length > 1) {
 
                             // The count must begin with a digit; otherwise the whole filter is
                             // rejected.
@@ -213,7 +207,7 @@ namespace DRAVEVIO.DTM500.Library
 
                     else {
                         //Either it is a '*' or just a text
-                        strTemp = Filterstr.Substring(Of - 1);
+                        strTemp = Filterstr.Substring(Of);
 
                         if (strTemp == "*") {
                             // A trailing "*" makes every remaining element a wildcard.
@@ -348,11 +342,10 @@ namespace DRAVEVIO.DTM500.Library
                     }
                     else {
 
-                        // IndexOf gives -1 when no "?" is found, never 0 here, so this branch is
-                        // taken for almost every element, including plain decimal values.
-                        IndexOf = inFilterAr[count].IndexOf("?", 1);
+                        // An element with a "?" is a bit mask; others are compared as decimal values.
+                        IndexOf = inFilterAr[count].IndexOf("?");
 
-                        if (IndexOf != 0) {
+                        if (IndexOf != -1) {
 
                             // The bit string is built from the element index count, not from the
                             // value in inErrorAr.
@@ -429,14 +422,12 @@ namespace DRAVEVIO.DTM500.Library
 
             p = count;
 
-            // The loop keeps counting while spaces are found. IndexOf returns -1 when none is
-            // left, which resets the search to index 0, so the count can keep growing until it
-            // passes count.
-            while (p != 0 && i <= count) {
+            // The loop counts spaces until none is left (-1) or the count passes count.
+            while (p != -1 && i <= count) {
 
                 p = Filterstr.IndexOf(" ", Of);
 
-                if (p != 0) {
+                if (p != -1) {
                     Of = p + 1;
                     i++;
                 }
@@ -446,7 +437,6 @@ namespace DRAVEVIO.DTM500.Library
             // the caller.
             if (i > count) {
                 blnCut = true;
-                // p can be -1 here, which makes Substring throw ArgumentOutOfRangeException.
                 strName = Filterstr.Substring(0, p);
             }
 
@@ -493,12 +483,12 @@ namespace DRAVEVIO.DTM500.Library
                 {
                     retVal = false;
                 }
-                else if (inChar.IndexOf("0b", 1) == 1)
+                else if (inChar.IndexOf("0b") == 0)
                 {
                     strTemp = inChar.Substring(2);
 
                     // A binary mask must have exactly eight characters after the "0b" prefix.
-                    if (inChar.IndexOf("?", 1) != 0 && strTemp.Length == 8)
+                    if (inChar.IndexOf("?") != -1 && strTemp.Length == 8)
                     {
                         inChar = strTemp;
                     }

@@ -320,6 +320,7 @@ namespace DRAVEVIO.DTM500.Library
 
     #region _____ Internal Enums _____
 
+#if REPEATED_CLASS // built from 030_Library/src/DRAVEVIO/DTM500/Library/enmTraceLevel.cs
     /// <summary>
     /// Indicates the level of trace
     /// </summary>
@@ -352,6 +353,7 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         TRC_TF_CHANNEL_ASSIGNMENT
     }
+#endif
 
     #endregion
 }

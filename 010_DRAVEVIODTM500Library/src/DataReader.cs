@@ -34,9 +34,8 @@ namespace DRAVEVIO.DTM500.Library
         private void ParseXML()
         {
             objCollection = new Dictionary<string, string>();
-            // Reads only the direct children of the document's first child. That node must be the
-            // root element, not an XML declaration or comment, or nothing is read.
-            foreach (XmlNode objNode in objDataReader.ChildNodes[0].ChildNodes)
+            // Reads the direct children of the root element (mended: was ChildNodes[0], the <?xml?> declaration).
+            foreach (XmlNode objNode in objDataReader.DocumentElement.ChildNodes)
             {
                 if (objNode.NodeType == XmlNodeType.Element)
                 {

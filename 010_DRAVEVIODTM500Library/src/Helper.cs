@@ -11,14 +11,14 @@ namespace DRAVEVIO.DTM500.Library
     /// <summary>
     /// Static helpers only; the private constructor below keeps the class from being instantiated.
     /// </summary>
-    internal class Helper
+    internal partial class Helper
     {
         /// <summary>
         /// XMLDumper writes nothing while this is false.
         /// </summary>
         internal static bool blnXMLLogAllowed = false;
 
-        private Helper()
+        internal Helper()
         {
 
         }

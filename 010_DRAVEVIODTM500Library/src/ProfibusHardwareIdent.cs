@@ -1,5 +1,3 @@
-using Jigfdt.fdt100;
-
 namespace DRAVEVIO.DTM500.Library
 {
     struct ProfibusHardwareIdent

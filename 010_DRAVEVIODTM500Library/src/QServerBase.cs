@@ -775,6 +775,7 @@ namespace DRAVEVIO.DTM500.Library
                         {
                             StartQueue();
                         }
+                        return; // mended: the removed entry was dispatched below
                     }
                     else
                     {

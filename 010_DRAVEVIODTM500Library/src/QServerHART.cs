@@ -346,7 +346,7 @@ namespace DRAVEVIO.DTM500.Library
 						}
 					}
 				}
-				else if (FDTCommunicationResult == Convert.ToInt32(GeneralCodes.FDT_E_PROTOCOL, CultureInfo.InvariantCulture))
+				else // mended: only FDT_E_PROTOCOL was answered, busy/noConnection/... left the request hanging
 				{
 					SendTransactionResponseNeg(FDT12_DataExchangeResponseData);
 					if (bAttributeAbort)
@@ -1065,9 +1065,9 @@ namespace DRAVEVIO.DTM500.Library
 
 						// On an identity mismatch the connection is aborted first, and the DTM
 						// still gets the reported signature so it can see which device answered.
-						AbortReq(true);
+						AbortReq(false); // mended: true also failed the queued connect, so the connect was reported twice
 
-                        CServerResponse.ConnectResponse(Address, DeviceSignature, ref Data, iResult);						
+                        CServerResponse.ConnectResponse(Address, DeviceSignature, ref Data, (int)GeneralCodes.CSV_E_INVALID_DEVICE_ID); // mended: reported the success result						
 					}
                 }
                 else

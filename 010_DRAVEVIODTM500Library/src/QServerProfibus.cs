@@ -2,9 +2,6 @@ using System;
 using System.Globalization;
 using System.Xml;
 using DRAVEVIO.DTM500.Library.Data.Debugger;
-using DTGHelper;
-using DRAVEVIO.DTM500.Interfaces.Data;
-using DRAVEVIO.DTM500.Interfaces.Comm;
 using DRAVEVIO.DTM500.Library.Data;
 
 namespace DRAVEVIO.DTM500.Library
@@ -155,9 +152,9 @@ namespace DRAVEVIO.DTM500.Library
                         string busAddress =
                             Helper.FDT12_GetAttributeValue(oXmlElem, "busAddress");
                         DeviceInfoHardware.IdAddress = busAddress;
-                        int[] iArray = DTGHelper.DTGHelper.ByteArrToIntArr(ConnectData.Resp);
+                        int[] iArray = DTGHelper.ByteArrToIntArr(ConnectData.Resp);
                         iReturnCode = CheckErrorCode(oXmlElem, ref iArray);
-                        ConnectData.Resp = DTGHelper.DTGHelper.IntArrToByteArr(iArray);
+                        ConnectData.Resp = DTGHelper.IntArrToByteArr(iArray);
                         CommReference = Helper.FDT12_GetAttributeValue(oXmlElem,
                                                                     "communicationReference");
                         // The connect succeeds only if the device echoes the bus address that was
@@ -611,7 +608,7 @@ namespace DRAVEVIO.DTM500.Library
                     oProfibusWriteIOData.DataLen = (byte)intArrayRequestStr[3];
                     oProfibusWriteIOData.Data = new byte[oProfibusWriteIOData.DataLen];
 
-                    byte[] bArray = DTGHelper.DTGHelper.IntArrToByteArr(intArrayRequestStr);
+                    byte[] bArray = DTGHelper.IntArrToByteArr(intArrayRequestStr);
                     try
                     {
                         // A request shorter than 4 + DataLen elements makes Array.Copy throw
@@ -719,7 +716,7 @@ namespace DRAVEVIO.DTM500.Library
             if (iReturnCode == 0)
             {
                 sParam[0] = iLen.ToString(CultureInfo.InvariantCulture);
-                int[] args = DTGHelper.DTGHelper.ByteArrToIntArr(hRespArr);
+                int[] args = DTGHelper.ByteArrToIntArr(hRespArr);
                 CServerResponse.ConnectResponse(Address, sParam, ref args, iReturnCode);
                 UpdateStatusInDisplay("Connected");    
                 ConnectFired = false;
@@ -731,7 +728,7 @@ namespace DRAVEVIO.DTM500.Library
             }
             else if (iReturnCode == (int)GeneralCodes.CSV_E_INVALID_DEVICE_ID)
             {
-                int[] args = DTGHelper.DTGHelper.ByteArrToIntArr(hRespArr);
+                int[] args = DTGHelper.ByteArrToIntArr(hRespArr);
                 CServerResponse.ConnectResponse(Address, sParam, ref args, iReturnCode);
                 ConnectFired = false;
                 if (AbortRequestedReady)
@@ -742,7 +739,7 @@ namespace DRAVEVIO.DTM500.Library
             }
             else
             {
-                int[] args = DTGHelper.DTGHelper.ByteArrToIntArr(hRespArr);
+                int[] args = DTGHelper.ByteArrToIntArr(hRespArr);
                 CServerResponse.ConnectResponse(Address, sParam, ref args, iReturnCode);
                 ConnectFired = false;
                 if (AbortRequestedReady)

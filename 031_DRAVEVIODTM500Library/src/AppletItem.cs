@@ -3015,8 +3015,8 @@ namespace DRAVEVIO.DTM500.Library
             // check the type
             if ((enmTypeId == enmDataTypeId) || ((enmTypeId == DataTypeId.DataTypeId_Boolean) && (enmDataTypeId == DataTypeId.DataTypeId_UInt)) || ((enmDataTypeId == DataTypeId.DataTypeId_Boolean) && (enmTypeId == DataTypeId.DataTypeId_UInt)))
             {
-                // The shadow side needs READ_ACCESS. The operational side needs
-                // READ_INTERN_PROTECTED. bOverride skips both flag checks but not the type check.
+                // Both sides need READ_ACCESS (no item carries a separate internal-read flag).
+                // bOverride skips both flag checks but not the type check.
                 if (bShadow)
                 {
                     if (bOverride)
@@ -3032,7 +3032,7 @@ namespace DRAVEVIO.DTM500.Library
                 {
                     result = GeneralCodes.S_OK;
                 }
-                else if ((intFlags & (int)Flags.Flags_ReadInternProtected) > 0)
+                else if ((intFlags & (int)Flags.Flags_Read) > 0)
                 {
                     result = GeneralCodes.S_OK;
                 }

@@ -86,10 +86,15 @@ namespace DRAVEVIO.DTM500.Library
         {
             objAppletRef = objApplet;
             blnForce = bForce;
+            Sequence enmStart = bAdjust ? Sequence.SEQUENCE_STATE_ADJUST_ACTIVE : (enmDirection == DirectionTypeId.DirectionTypeId_Write) ? Sequence.SEQUENCE_STATE_WRITE_REQUEST
+                : (enmDirection == DirectionTypeId.DirectionTypeId_Dyna) ? Sequence.SEQUENCE_STATE_DYNAMIC_REQUEST : Sequence.SEQUENCE_STATE_READ_REQUEST;
+            // Active before the control reset: the manager routes that write back here and then
+            // looks for the active sequence.
+            intState = (int)enmStart;
             GeneralCodes iResult = objAppItemManager.PutUInt(intControlHandle, (int)Sequence.SEQUENCE_ACTION_DO_NOTHING, false, true, false);
+            iResult = SetState(enmStart);
             if (bAdjust)
             {
-                SetState(Sequence.SEQUENCE_STATE_ADJUST_ACTIVE);
                 foreach (string sRecord in strArrRecords)
                 {
                     int iRecord;
@@ -101,10 +106,7 @@ namespace DRAVEVIO.DTM500.Library
                 }
                 return Finish();
             }
-            Sequence enmRequest = (enmDirection == DirectionTypeId.DirectionTypeId_Write) ? Sequence.SEQUENCE_STATE_WRITE_REQUEST
-                : (enmDirection == DirectionTypeId.DirectionTypeId_Dyna) ? Sequence.SEQUENCE_STATE_DYNAMIC_REQUEST : Sequence.SEQUENCE_STATE_READ_REQUEST;
-            iResult = SetState(enmRequest);
-            if (intState == (int)enmRequest)
+            if (intState == (int)enmStart)
             {
                 iResult = Run();
             }
