@@ -113,7 +113,7 @@ namespace DRAVEVIO.DTM500.Library
 		}
 
 		// Find and write the ToolTip text from reference
-		internal void FindToolTipIcon(ChkParameterIcon value)
+		internal void FindToolTipIcon(ParameterIcon value)
 		{
             string strToolTip = string.Empty;
 			switch (value)
@@ -591,6 +591,7 @@ namespace DRAVEVIO.DTM500.Library
 
     #endregion Local Functions
 
+#if REPEATED_CLASS // built from 024_DRAVEVIO/src/DRAVEVIO/DTM500/Library/UserStatus.cs
 	// Access rights of the user for a control
 	internal enum UserStatus : int
 	{
@@ -602,11 +603,14 @@ namespace DRAVEVIO.DTM500.Library
 		ReadOnly = 1,
 		ReadWrite = 2,
 	}
+#endif
 }
 
+#if REPEATED_CLASS // built from 030_Library/src/resBitMap.cs
 internal class resBitMap
 {
 	public resBitMap()
 	{
 	}
 }
+#endif

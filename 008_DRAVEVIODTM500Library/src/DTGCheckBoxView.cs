@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using DRAVEVIO.DTM500.Library;
 using DRAVEVIO.DTM500.Debugger;
-using DRAVEVIO.DTM500.IntermediateCheckBox;
 
 namespace DRAVEVIO.DTM500.Library
 {
@@ -81,7 +80,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             GeneralCodes enmResult = GeneralCodes.E_FAIL;
 
-            enmResult = (GeneralCodes)myAppletRef.fncUnRegisterViewAtAppletItem(intMylViewHandle, privHdlDataSetStatus);
+            enmResult = (GeneralCodes)myAppletRef.fncUnRegisterViewAtAppletItem(intMylViewHandle, privHdlDataSetStatus, false);
 
             return enmResult;
         }
@@ -100,7 +99,7 @@ namespace DRAVEVIO.DTM500.Library
 
             if (enmResult == GeneralCodes.S_OK)
             {
-                enmResult = myAppletRef.fncGetBoolean(intPrivImportHdl, ref blnImportInProcess);
+                enmResult = myAppletRef.fncGetBoolean(intPrivImportHdl, ref blnImportInProcess, false);
             }
             return enmResult;
         }
@@ -112,10 +111,10 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns>returns GeneralCodes enum which represents the error if any.</returns>
         private GeneralCodes UnRegisterForImport()
         {
-            GeneralCodes enmResult = (GeneralCodes)myAppletRef.fncUnRegisterViewAtAppletItem(intMylViewHandle, intPrivImportHdl);
+            GeneralCodes enmResult = (GeneralCodes)myAppletRef.fncUnRegisterViewAtAppletItem(intMylViewHandle, intPrivImportHdl, false);
             if (enmResult == GeneralCodes.S_OK)
             {
-                enmResult = myAppletRef.fncGetBoolean(intPrivImportHdl, ref blnImportInProcess);
+                enmResult = myAppletRef.fncGetBoolean(intPrivImportHdl, ref blnImportInProcess, false);
             }
             return enmResult;
         }
@@ -140,7 +139,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns>returns GeneralCodes enum which represents the error if any.</returns>
         private GeneralCodes UnRegisterFdtLocked()
         {
-            GeneralCodes enmResult = (GeneralCodes)myAppletRef.fncUnRegisterViewAtAppletItem(intMylViewHandle, intHdlFDTLock);
+            GeneralCodes enmResult = (GeneralCodes)myAppletRef.fncUnRegisterViewAtAppletItem(intMylViewHandle, intHdlFDTLock, false);
 
             return enmResult;
         }
@@ -168,7 +167,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns>returns GeneralCodes enum which represents the error if any.</returns>
         private GeneralCodes UnRegisterSaveToDatabaseActive()
         {
-            GeneralCodes enmResult = (GeneralCodes)myAppletRef.fncUnRegisterViewAtAppletItem(intMylViewHandle, privHdlSaveToDataDatabaseActive);
+            GeneralCodes enmResult = (GeneralCodes)myAppletRef.fncUnRegisterViewAtAppletItem(intMylViewHandle, privHdlSaveToDataDatabaseActive, false);
 
             if (enmResult != GeneralCodes.S_OK)
             {
@@ -202,7 +201,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns>returns GeneralCodes enum which represents the error if any.</returns>
         private GeneralCodes UnRegisterDataSource()
         {
-            GeneralCodes enmResult = (GeneralCodes)myAppletRef.fncUnRegisterViewAtAppletItem(intMylViewHandle, privHdlDataSource);
+            GeneralCodes enmResult = (GeneralCodes)myAppletRef.fncUnRegisterViewAtAppletItem(intMylViewHandle, privHdlDataSource, false);
             if (enmResult != GeneralCodes.S_OK)
             {
                 myControl.objDTGDebuggerHelper.DTGTraceMessage(myControl.Name, Severity.Error, "UnRegistration of &&private&&CurrentSource failed");
@@ -514,7 +513,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <summary> This method will increment or decrement the data change counter</summary>
         /// <param name="status"> status of set icon</param>
         /// <param name="prevStatus"> status of previous set icon</param>
-        internal void UpdateDataChangeStatus(ChkParameterIcon status, ChkParameterIcon prevStatus)
+        internal void UpdateDataChangeStatus(ParameterIcon status, ParameterIcon prevStatus)
         {
             // Dirty counters
             int intModified = -1;

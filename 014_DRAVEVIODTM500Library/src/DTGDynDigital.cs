@@ -757,4 +757,6 @@ namespace DRAVEVIO.DTM500.Library
     }
     #endregion
 }
+#if REPEATED_CLASS // built from 023_Library/src/resfinder.cs
 class resfinder { }
+#endif

@@ -399,7 +399,7 @@ namespace DRAVEVIO.DTM500.Library
     /// <summary>
     /// Static resource server, created once when Helper is first used.
     /// </summary>
-    internal static class Helper
+    internal partial class Helper
     {
         internal static IResourceServer objReServer = new ResourceServer();
     }

@@ -254,7 +254,7 @@ namespace DRAVEVIO.DTM500.Library
             this.lblTagVal.Location = new System.Drawing.Point(183, 35);
             this.lblTagVal.Name = "lblTagVal";
             this.lblTagVal.ObjectNameLabel = "";
-            this.lblTagVal.SetPrecision = ((uint)(0u));
+            this.lblTagVal.SetPrecision = 0;
             this.lblTagVal.Size = new System.Drawing.Size(38, 13);
             this.lblTagVal.TabIndex = 8;
             this.lblTagVal.Text = "<Tag>";
@@ -270,7 +270,7 @@ namespace DRAVEVIO.DTM500.Library
             this.lblDesVal.Location = new System.Drawing.Point(183, 20);
             this.lblDesVal.Name = "lblDesVal";
             this.lblDesVal.ObjectNameLabel = "";
-            this.lblDesVal.SetPrecision = ((uint)(0u));
+            this.lblDesVal.SetPrecision = 0;
             this.lblDesVal.Size = new System.Drawing.Size(72, 13);
             this.lblDesVal.TabIndex = 7;
             this.lblDesVal.Text = "<Description>";
@@ -286,7 +286,7 @@ namespace DRAVEVIO.DTM500.Library
             this.lblDevVal.Location = new System.Drawing.Point(184, 4);
             this.lblDevVal.Name = "lblDevVal";
             this.lblDevVal.ObjectNameLabel = "";
-            this.lblDevVal.SetPrecision = ((uint)(0u));
+            this.lblDevVal.SetPrecision = 0;
             this.lblDevVal.Size = new System.Drawing.Size(53, 13);
             this.lblDevVal.TabIndex = 6;
             this.lblDevVal.Text = "<Device>";

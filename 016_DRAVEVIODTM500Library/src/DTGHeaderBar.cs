@@ -1,4 +1,3 @@
-using DTGDlgInterface;
 using DTGResourceInterface;
 using System;
 using System.Collections.Generic;
@@ -867,6 +866,8 @@ namespace DRAVEVIO.DTM500.Library
         {
             sender.Enabled = bValue;
         }
+        internal delegate void EnableToolStripButton(System.Windows.Forms.ToolStripButton sender, bool bValue);
+        internal delegate void EnableToolStripMenu(System.Windows.Forms.ToolStripMenuItem sender, bool bValue);
 
         /// <summary>
         /// Resolves a resource ID to display text. An empty or null ID returns "" without any
@@ -985,7 +986,7 @@ namespace DRAVEVIO.DTM500.Library
                 // objAppManager is null after a Tag "2" Register, and in that case the host is not
                 // called.
                 if (objAppManager != null)
-                    objAppManager.fncRegisterView(this);
+                    objAppManager.fncUnRegisterView(this);
 
                 // Once these are cleared, the tool-tip handlers stop updating because they check
                 // objResourceParent. Click handlers fetch the dialog again on demand.

@@ -10,7 +10,6 @@ using System.Xml.Xsl;
 using System.Globalization;
 using System.ComponentModel;
 using System.Resources;
-using DRAVEVIO.DTM500.Dlg;
 
 namespace DRAVEVIO.DTM500.Library
 {

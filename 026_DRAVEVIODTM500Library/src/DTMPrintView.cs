@@ -4,9 +4,6 @@ using System.Xml;
 using System.Collections.Generic;
 using System.IO;
 using System.Runtime.InteropServices;
-using DRAVEVIO.DTM500.Library.DTGDlg;
-using DRAVEVIO.DTM500.Library.DTGErrorCodes;
-using DRAVEVIO.DTM500.Library.DTGInterfaces;
 using DRAVEVIO.DTM500.Library;
 
 namespace DRAVEVIO.DTM500.Library
@@ -81,7 +78,7 @@ namespace DRAVEVIO.DTM500.Library
     }
 
     [ComVisible(true)]
-    public sealed class DTMPrintView : DRAVEVIO.DTM500.Library.DTGInterfaces.IView, IDisposable
+    public sealed class DTMPrintView : IView, IDisposable
     {
         private string strDTMDocfile = string.Empty;
         private IDlg objDLg;

@@ -12,7 +12,6 @@ using System.Xml.Xsl;
 using System.Xml.XPath;
 using System.Xml.Schema;
 using System.Xml.Serialization;
-using DTGInterfaces;
 namespace DRAVEVIO.DTM500.Library
 {
     internal class SelectPages : Form

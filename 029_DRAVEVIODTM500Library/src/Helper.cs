@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 namespace DRAVEVIO.DTM500.Library
 {
-    internal static class Helper
+    internal partial class Helper
     {
         /// <summary>
         /// A single shared trace instance, fetched once when Helper is first used. Every control

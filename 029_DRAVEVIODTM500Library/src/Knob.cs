@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
 
+#if REPEATED_CLASS // built from 030_Library/src/resBitMap.cs
 /// <summary>
 /// This empty type only anchors the ToolboxBitmap lookup, which resolves the bitmap name in this
 /// type's assembly.
@@ -10,6 +11,7 @@ using System.ComponentModel;
 internal class resBitMap
 {
 }
+#endif
 
 namespace DRAVEVIO.DTM500.Library
 {

@@ -4,7 +4,7 @@ namespace DRAVEVIO.DTM500.Library
 {
     /// <summary>
     /// Limit, enumeration and format information of an applet item and the views registered at its
-    /// shadow side (created at the first shadow registration).
+    /// shadow side.
     /// </summary>
     internal sealed class HelpInfoForAppletItem
     {
@@ -12,6 +12,6 @@ namespace DRAVEVIO.DTM500.Library
         internal int intCurrentMaxIdx;
         internal int intEnumDdmHandle;
         internal string strFormatData;
-        internal List<ViewEntryData> lstViewsForShadow;
+        internal List<ViewEntryData> lstViewsForShadow = new List<ViewEntryData>();
     }
 }

@@ -121,7 +121,6 @@ namespace DRAVEVIO.DTM500.Library
         internal GeneralCodes Notify(Applet objApplet, int iItemHandle, int iUserlong)
         {
             int iValue = 0;
-            objAppletRef = objApplet;
             if ((iUserlong >> 24) == 0x01)
             {
                 GeneralCodes iResult = objAppItemManager.GetUIntIntern(intControlHandle, ref iValue, AccessIdx.VALUE_IDX, true);
