@@ -91,6 +91,7 @@ namespace DRAVEVIO.DTM500.Library
             this.Controls.Add(this.btnPrint);
             this.Controls.Add(this.btnClose);
             this.CancelButton = this.btnClose;
+            this.ActiveControl = this.btnClose;
             this.MinimizeBox = false;
             this.Name = "XMLView";
             this.ShowInTaskbar = false;

@@ -8,6 +8,7 @@ using System.Collections;
 
 namespace DRAVEVIO.DTM500.Library
 {
+#if REPEATED_CLASS // built from 024_DRAVEVIO/src/DRAVEVIO/DTM500/Library/UserStatus.cs
     /// <summary>
 	/// This is to select User status.
 	/// </summary>
@@ -32,6 +33,7 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
 		WriteOnlyToFile = 3
 }
+#endif
     /// <summary>
 	/// This is a combo box control with a label and a unit.
 	/// </summary>
@@ -134,11 +136,11 @@ namespace DRAVEVIO.DTM500.Library
 
 			// On re-enable, reset the baseline that later edits are compared against, either to
 			// the stored original value or to the value now read back from the device.
-			if(objViewClass.intDataSet == (int)DataSource.DataSet)
+			if(objViewClass.intDataSet == (int)Library.DataSource.DataSet)
 			{
 				intOriginalCombo= intOriginalValueCombo;
 			}
-			else if(objViewClass.intDataSet == (int)DataSource.Device)
+			else if(objViewClass.intDataSet == (int)Library.DataSource.Device)
 			{
 				int intEnumerator = 0;
 				objViewClass.objAppManager.GetUInt(objViewClass.intMylItemComboHandle, ref intEnumerator, true);

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using DRAVEVIO.DTM500.Interface;
-using DRAVEVIO.DTM500.Technology.DeviceDescription;
 using System.Globalization;
 
 namespace DRAVEVIO.DTM500.Library
