@@ -280,12 +280,12 @@ namespace DRAVEVIO.DTM500.Library
 		public void UnRegister()
 		{
 			// Controls are unregistered even when registration never completed, but the view is
-			// unregistered only when it did. objView is cleared either way so Register can run
+			// unregistered whenever Register created it. objView is cleared either way so Register can run
 			// again.
 			UnRegisterControls();
 			try
 			{
-				if (blnRegisterstatus == true)
+				if (objView != null)
 				{
 					objView.UnRegisterView();
 				}
@@ -591,6 +591,7 @@ namespace DRAVEVIO.DTM500.Library
 	}
 }
 
+#if REPEATED_CLASS // built from 030_Library/src/resBitMap.cs
 /// <summary>
 /// Type used to locate the toolbox bitmap resource
 /// </summary>
@@ -600,3 +601,4 @@ internal class resBitMap
 	{
 	}
 }
+#endif

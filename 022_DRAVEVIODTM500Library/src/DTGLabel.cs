@@ -5,7 +5,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 
-using DRAVEVIO.DTM500.Internal;
 using DRAVEVIO.DTM500.Debugger;
 
 namespace DRAVEVIO.DTM500.Library
@@ -371,8 +370,10 @@ namespace DRAVEVIO.DTM500.Library
 }
 
 #region DYNAMIC_BITMAP
+#if REPEATED_CLASS // built from 023_Library/src/resfinder.cs
 /// <summary>
 /// Empty type that only serves as an anchor for the ToolboxBitmap resource lookup.
 /// </summary>
 internal class resfinder { }
+#endif
 #endregion DYNAMIC_BITMAP

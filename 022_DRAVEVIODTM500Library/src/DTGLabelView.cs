@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Collections.Generic;
 using System.Resources;
 
-using DRAVEVIO.DTM500.Internal;
 using DRAVEVIO.DTM500.Debugger;
 
 namespace DRAVEVIO.DTM500.Library
@@ -111,7 +110,6 @@ namespace DRAVEVIO.DTM500.Library
 
                     switch (enmDataTypeText)
                     {
-                        case DataTypeId.DataTypeId_Int:
                         case DataTypeId.DataTypeId_Int:
                         case DataTypeId.DataTypeId_Double:
                         case DataTypeId.DataTypeId_UInt:

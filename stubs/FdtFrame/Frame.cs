@@ -1,0 +1,247 @@
+// Stand-in for the FDT frame application (the host of the DTM), which can't be had here. It does the host's
+// part and no more: it sets the registry values an installation leaves for the DTM, creates the DTM and
+// brings it up, keeps its dataset in a property bag, gives it a communication channel with a HART device
+// stand-in behind it, and takes the DTM's calls on the frame (container, events, dialog, topology).
+using System;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml;
+using GaldeFen;
+using Jigfdt.COMInterop;
+using Jigfdt.Fdt100;
+using Microsoft.Win32;
+
+namespace FdtFrame
+{
+    public sealed class Frame : IFdtContainer, IDtmEvents, IDtmEvents2, IDtmAuditTrailEvents, IDtmScanEvents,
+        IDtmSingleDeviceDataAccessEvents, IDtmSingleInstanceDataAccessEvents, IFdtTopology, IFdtActiveX, IFdtBulkData, IFdtDialog
+    {
+        public const string SystemTag = "DTM1";
+        private const string DataTypesNamespace = "x-schema:FDTDataTypesSchema.xml";
+        private const string FrameInfo = "<FDT xmlns:fdtvers=\"x-schema:DTMInformationSchema.xml\"><fdtvers:FDTVersion major=\"1\" minor=\"2\" release=\"1\" build=\"0\"/></FDT>";
+        public const string OperationState = "<FDT xmlns=\"x-schema:FDTOperationPhaseSchema.xml\" operationPhase=\"engineering\"/>";
+
+        // The DTM's installation root, ending with a separator.
+        public string DataFolder { get; private set; }
+        public clsTkDispatcher Dtm { get; private set; }
+        public PropertyBag Bag { get; private set; } = new PropertyBag();
+        public CommunicationChannel Channel { get; private set; }
+
+        // Opens and closes the DTM's controls on the frame's behalf (the frame window).
+        public IFdtActiveX ControlHost { get; set; }
+
+        public event Action<string> Logged;
+        public event Action FunctionsChanged;
+
+        public Frame(string dataFolder)
+        {
+            DataFolder = Path.GetFullPath(dataFolder).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+        }
+
+        // What an installation of the DTM leaves behind, pointed at dataFolder. The device catalogue names
+        // the description relative to the installation root, so the frame works in that folder.
+        public void Install(int traceLevel)
+        {
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\DRAVEVIO\DRAVEVIO DTM500"))
+            {
+                key.SetValue("DTM Version", "5.0.17.25");
+                key.SetValue("InstalledPath", DataFolder);
+                key.SetValue("SeverityLevelThreshold", 4);
+                key.SetValue("SeverityLevelFDTErrorMessage", 4);
+                key.SetValue("ShowMessageBox", 0);
+                using (RegistryKey trace = key.CreateSubKey("TraceOptions"))
+                    trace.SetValue("TraceLevel", traceLevel);
+                using (RegistryKey resources = key.CreateSubKey("ResourceInfo"))
+                {
+                    resources.SetValue("ResourceLocation", DataFolder + "Resources");
+                    resources.SetValue("ResourceNameSpace", "DTM500");
+                }
+            }
+            Environment.CurrentDirectory = DataFolder;
+        }
+
+        // Creates the DTM and brings it up: a new one from the catalogue's device type, or, when the bag
+        // holds a saved dataset, one loaded from it.
+        public bool BringUp(string userLevel)
+        {
+            XmlElement deviceType = CatalogueDeviceType();
+            XmlElement files = (XmlElement)deviceType.GetElementsByTagName("DTK_DDFiles", DataTypesNamespace)[0];
+            string description = Path.Combine(DataFolder, files.GetAttribute("svdFile").Replace('\\', Path.DirectorySeparatorChar));
+            deviceType.RemoveChild(files);
+
+            Dtm = new clsTkDispatcher();
+            bool existing = Bag.Count > 0;
+            if (existing)
+                ((UCOMIPersistPropertyBag)Dtm).Load(Bag, null);
+            else
+                ((UCOMIPersistPropertyBag)Dtm).InitNew();
+            if (!Step("Environment2", ((IDtm2)Dtm).Environment2(SystemTag, this, FrameInfo)))
+                return false;
+            if (!existing && !Step("InitNew", ((IDtm)Dtm).InitNew("<FDT xmlns:fdt=\"" + DataTypesNamespace + "\">" + deviceType.OuterXml + "</FDT>")))
+                return false;
+            string userInfo = "<FDT xmlns=\"x-schema:FDTUserInformationSchema.xml\" xmlns:fdt=\"" + DataTypesNamespace
+                + "\"><FDTUserInformation userLevel=\"" + userLevel + "\" oemService=\"0\"/></FDT>";
+            if (!Step("Config", ((IDtm)Dtm).Config(userInfo)))
+                return false;
+            Channel = new CommunicationChannel(new HartDevice(description), Log);
+            return Step("SetCommunication", ((IDtm)Dtm).SetCommunication(Channel));
+        }
+
+        public string GetFunctions()
+        {
+            return ((IDtm)Dtm).GetFunctions(OperationState);
+        }
+
+        public void Save()
+        {
+            ((UCOMIPersistPropertyBag)Dtm).Save(Bag, true, true);
+            Log("Saved the dataset into the property bag");
+        }
+
+        // Ends the DTM; the property bag stays, so the next BringUp loads the saved dataset.
+        public void Release()
+        {
+            if (Dtm != null)
+                ((IDisposable)Dtm).Dispose();
+            Dtm = null;
+        }
+
+        public void Log(string line)
+        {
+            Logged?.Invoke(line);
+        }
+
+        private bool Step(string call, bool result)
+        {
+            Log(call + (result ? " succeeded" : " FAILED"));
+            return result;
+        }
+
+        private XmlElement CatalogueDeviceType()
+        {
+            XmlDocument catalogue = new XmlDocument();
+            catalogue.Load(Path.Combine(DataFolder, "Library", "FDT", "DEVICECATALOGUE.XML"));
+            return (XmlElement)catalogue.GetElementsByTagName("DtmDeviceType", DataTypesNamespace)[0];
+        }
+
+        #region IFdtContainer
+        public string GetXmlSchemaPath()
+        {
+            return AppDomain.CurrentDomain.BaseDirectory;
+        }
+
+        public bool LockDataSet(string systemTag)
+        {
+            Log("LockDataSet(" + systemTag + ")");
+            return true;
+        }
+
+        // Answered as a frame does: it calls the DTM's Save after this call has returned.
+        public bool SaveRequest(string systemTag)
+        {
+            Log("SaveRequest(" + systemTag + ")");
+            ThreadPool.QueueUserWorkItem(state =>
+            {
+                Thread.Sleep(100);
+                Save();
+            });
+            return true;
+        }
+
+        public bool UnlockDataSet(string systemTag)
+        {
+            Log("UnlockDataSet(" + systemTag + ")");
+            return true;
+        }
+        #endregion
+
+        #region IDtmEvents, IDtmEvents2
+        public void OnApplicationClosed(string invokeId) { Log("OnApplicationClosed(" + invokeId + ")"); }
+        public void OnDownloadFinished(string invokeId, bool success) { Log("OnDownloadFinished(" + invokeId + ", " + success + ")"); }
+        public void OnErrorMessage(string systemTag, string errorMessage) { Log("OnErrorMessage: " + errorMessage); }
+        public void OnInvokedFunctionFinished(string invokeId, bool success) { Log("OnInvokedFunctionFinished(" + invokeId + ", " + success + ")"); }
+        public void OnOnlineStateChanged(string systemTag, bool onlineState) { Log("OnOnlineStateChanged(" + onlineState + ")"); }
+        public void OnParameterChanged(string systemTag, string parameter) { Log("OnParameterChanged(" + systemTag + ")"); }
+        public void OnPreparedToRelease(string systemTag) { Log("OnPreparedToRelease(" + systemTag + ")"); }
+        public void OnPreparedToReleaseCommunication(string systemTag) { Log("OnPreparedToReleaseCommunication(" + systemTag + ")"); }
+        public void OnProgress(string systemTag, string title, short percent, bool show) { Log("OnProgress: " + title + " " + percent + "%" + (show ? "" : " (hidden)")); }
+        public void OnUploadFinished(string invokeId, bool success) { Log("OnUploadFinished(" + invokeId + ", " + success + ")"); }
+        public void OnStateChanged(string systemTag, string dtmState) { Log("OnStateChanged: " + dtmState); }
+
+        public void OnFunctionChanged(string systemTag)
+        {
+            Log("OnFunctionChanged(" + systemTag + ")");
+            FunctionsChanged?.Invoke();
+        }
+        #endregion
+
+        #region IDtmAuditTrailEvents, IDtmScanEvents, single device / instance data access events
+        public bool OnStartTransaction(string systemTag) { Log("OnStartTransaction(" + systemTag + ")"); return true; }
+        public void OnAuditTrailEvent(string systemTag, string auditTrailEntry) { Log("OnAuditTrailEvent: " + auditTrailEntry); }
+        public bool OnEndTransaction(string systemTag) { Log("OnEndTransaction(" + systemTag + ")"); return true; }
+        public void OnScanHardwareResponse(string invokeId, string response) { Log("OnScanHardwareResponse: " + response); }
+        public void OnDeviceItemListChanged(string systemTag) { Log("OnDeviceItemListChanged(" + systemTag + ")"); }
+        public void OnItemListResponse(string invokeId, string response) { Log("OnItemListResponse: " + response); }
+        public void OnReadResponse(string invokeId, string response) { Log("OnReadResponse: " + response); }
+        public void OnWriteResponse(string invokeId, string response) { Log("OnWriteResponse: " + response); }
+        public void OnInstanceItemListChanged(string systemTag) { Log("OnInstanceItemListChanged(" + systemTag + ")"); }
+        #endregion
+
+        #region IFdtTopology (this frame holds one DTM)
+        public object GetDtmForSystemTag(string systemTag)
+        {
+            return systemTag == SystemTag ? Dtm : null;
+        }
+
+        public bool ReleaseDtmForSystemTag(string systemTag)
+        {
+            return systemTag == SystemTag;
+        }
+        #endregion
+
+        #region IFdtActiveX, IFdtBulkData, IFdtDialog
+        public bool OpenActiveXControlRequest(string invokeId, string functionCall)
+        {
+            Log("OpenActiveXControlRequest(" + invokeId + ")");
+            return ControlHost != null && ControlHost.OpenActiveXControlRequest(invokeId, functionCall);
+        }
+
+        public bool CloseActiveXControlRequest(string invokeId)
+        {
+            Log("CloseActiveXControlRequest(" + invokeId + ")");
+            return ControlHost != null && ControlHost.CloseActiveXControlRequest(invokeId);
+        }
+
+        public string GetInstanceRelatedPath(string systemTag)
+        {
+            return Directory.CreateDirectory(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BulkData", systemTag)).FullName;
+        }
+
+        // Shows the user message as a message box and returns it with the button pressed as resultMessage.
+        public string UserDialog(string systemTag, string userMessage)
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml(userMessage);
+            XmlElement message = (XmlElement)doc.GetElementsByTagName("FDTUserMessage", "x-schema:FDTUserMessageSchema.xml")[0];
+            string text = string.Empty;
+            foreach (XmlElement line in message.GetElementsByTagName("TextLine", "x-schema:FDTUserMessageSchema.xml"))
+                text += line.GetAttribute("string", DataTypesNamespace) + Environment.NewLine;
+            MessageBoxButtons buttons;
+            switch (message.GetAttribute("messageButtons"))
+            {
+                case "buttonsAbortRetryIgnore": buttons = MessageBoxButtons.AbortRetryIgnore; break;
+                case "buttonsOkCancel": buttons = MessageBoxButtons.OKCancel; break;
+                case "buttonsRetryCancel": buttons = MessageBoxButtons.RetryCancel; break;
+                case "buttonsYesNo": buttons = MessageBoxButtons.YesNo; break;
+                case "buttonsYesNoCancel": buttons = MessageBoxButtons.YesNoCancel; break;
+                default: buttons = MessageBoxButtons.OK; break;
+            }
+            DialogResult result = MessageBox.Show(text, message.GetAttribute("title"), buttons);
+            message.SetAttribute("resultMessage", result == DialogResult.None ? "nobutton" : "button" + (result == DialogResult.OK ? "Ok" : result.ToString()));
+            Log("UserDialog: " + message.GetAttribute("title") + " -> " + message.GetAttribute("resultMessage"));
+            return doc.OuterXml;
+        }
+        #endregion
+    }
+}

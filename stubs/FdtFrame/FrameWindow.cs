@@ -1,0 +1,189 @@
+// Stand-in for the FDT frame application's window (the host, which can't be had here): it lists the DTM's
+// functions, starts the chosen one (InvokeFunctionRequest, StartApplication for the DTM's own window, or
+// the DTM's control in a window of its own) and shows the frame's events in a log.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Xml;
+using DRAVEVIO.DTM500.Library;
+using Jigfdt.Fdt100;
+
+namespace FdtFrame
+{
+    public sealed class FrameWindow : Form, IFdtActiveX
+    {
+        private sealed class Function
+        {
+            public string Id, Label, ApplicationId;
+            public bool HasGui, Enabled;
+
+            public override string ToString()
+            {
+                return Label + " [" + Id + "]" + (Enabled ? "" : " (disabled)");
+            }
+        }
+
+        private readonly Frame frame;
+        private readonly string userLevel;
+        private readonly ListBox functionList = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false };
+        private readonly ListBox logList = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false, HorizontalScrollbar = true };
+        private readonly NumericUpDown responseCode = new NumericUpDown { Minimum = 1, Maximum = 255, Value = 7, Width = 60 };
+        private readonly Dictionary<string, Form> controlWindows = new Dictionary<string, Form>();
+
+        public FrameWindow(Frame frame, string userLevel)
+        {
+            this.frame = frame;
+            this.userLevel = userLevel;
+            Text = "FDT frame stand-in - DRAVEVIO DTM500 (" + userLevel + ")";
+            Size = new Size(800, 600);
+
+            FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true };
+            buttons.Controls.Add(NewButton("Start function", (s, e) => StartSelected()));
+            buttons.Controls.Add(NewButton("Save", (s, e) => frame.Save()));
+            buttons.Controls.Add(NewButton("Reload from saved", (s, e) => Reload()));
+            buttons.Controls.Add(new Label { Text = "Device: fail next answer with response code", AutoSize = true, Padding = new Padding(0, 6, 0, 0) });
+            buttons.Controls.Add(responseCode);
+            buttons.Controls.Add(NewButton("Fail next", (s, e) => FailNextAnswer()));
+
+            SplitContainer split = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal };
+            split.Panel1.Controls.Add(functionList);
+            split.Panel2.Controls.Add(logList);
+            Controls.Add(split);
+            Controls.Add(buttons);
+
+            functionList.DoubleClick += (s, e) => StartSelected();
+            frame.Logged += line => Later(() => logList.SelectedIndex = logList.Items.Add(DateTime.Now.ToString("HH:mm:ss.fff ") + line));
+            frame.FunctionsChanged += () => Later(ShowFunctions);
+            frame.ControlHost = this;
+            Shown += (s, e) => BringUp();
+        }
+
+        private static Button NewButton(string text, EventHandler click)
+        {
+            Button button = new Button { Text = text, AutoSize = true };
+            button.Click += click;
+            return button;
+        }
+
+        private void FailNextAnswer()
+        {
+            if (frame.Channel == null)
+                return;
+            frame.Channel.Device.FailNextResponseCode = (int)responseCode.Value;
+            frame.Log("Device: the next answer fails with response code " + responseCode.Value);
+        }
+
+        private void Later(Action action)
+        {
+            if (IsHandleCreated && !IsDisposed)
+                BeginInvoke(action);
+        }
+
+        private void BringUp()
+        {
+            if (frame.BringUp(userLevel))
+                ShowFunctions();
+        }
+
+        private void Reload()
+        {
+            foreach (Form window in new List<Form>(controlWindows.Values))
+                window.Close();
+            frame.Release();
+            functionList.Items.Clear();
+            BringUp();
+        }
+
+        // Lists the functions (Function and StandardFunction) the DTM reports as not hidden.
+        private void ShowFunctions()
+        {
+            if (frame.Dtm == null)
+                return;
+            functionList.Items.Clear();
+            string xml = frame.GetFunctions();
+            if (string.IsNullOrEmpty(xml))
+                return;
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml(xml);
+            foreach (XmlElement element in doc.SelectNodes("//*[local-name()='Function' or local-name()='StandardFunction']"))
+            {
+                XmlElement status = (XmlElement)element.SelectSingleNode("*[local-name()='Status']");
+                if (status != null && status.GetAttribute("hidden") == "1")
+                    continue;
+                XmlElement application = (XmlElement)element.SelectSingleNode("*[local-name()='ApplicationId']");
+                string label = element.GetAttribute("label");
+                functionList.Items.Add(new Function
+                {
+                    Id = element.GetAttribute("functionId"),
+                    Label = label.Length > 0 ? label : element.GetAttribute("name", "x-schema:FDTDataTypesSchema.xml"),
+                    ApplicationId = application == null ? null : application.GetAttribute("applicationId"),
+                    HasGui = element.LocalName == "StandardFunction" || element.GetAttribute("hasGUI") == "1",
+                    Enabled = status == null || status.GetAttribute("enabled") != "0",
+                });
+            }
+        }
+
+        private void StartSelected()
+        {
+            Function function = functionList.SelectedItem as Function;
+            if (function == null || frame.Dtm == null)
+                return;
+            if (!function.Enabled)
+            {
+                frame.Log(function.Label + " is disabled");
+                return;
+            }
+            string invokeId = Guid.NewGuid().ToString();
+            string functionCall = "<FDT xmlns=\"x-schema:DTMFunctionCallSchema.xml\" xmlns:appId=\"x-schema:FDTApplicationIdSchema.xml\"><FDTFunctionCall functionId=\""
+                + function.Id + "\" operationPhase=\"engineering\">"
+                + (function.ApplicationId == null ? "" : "<appId:ApplicationId applicationId=\"" + function.ApplicationId + "\"/>")
+                + "</FDTFunctionCall></FDT>";
+            if (!function.HasGui)
+                frame.Log("InvokeFunctionRequest(" + function.Label + ") returned " + ((IDtm)frame.Dtm).InvokeFunctionRequest(invokeId, functionCall));
+            else if (!OpenControl(invokeId, functionCall))
+                frame.Log("StartApplication(" + function.Label + ") returned " + ((IDtmApplication)frame.Dtm).StartApplication(invokeId, functionCall, function.Label));
+        }
+
+        // A function whose GUI is a control of the DTM (it names a ProgId) is shown in a window of the frame.
+        private bool OpenControl(string invokeId, string functionCall)
+        {
+            string progId = ((IDtmActiveXInformation)frame.Dtm).GetActiveXProgId(functionCall);
+            Type type = ProgIdLookup.FindType(progId);
+            if (type == null)
+                return false;
+            Later(() =>
+            {
+                Control control = (Control)Activator.CreateInstance(type);
+                Form window = new Form { Text = progId, Size = new Size(700, 500) };
+                control.Dock = DockStyle.Fill;
+                window.Controls.Add(control);
+                window.FormClosed += (s, e) =>
+                {
+                    controlWindows.Remove(invokeId);
+                    ((IDtmActiveXControl)control).PrepareToRelease();
+                };
+                controlWindows[invokeId] = window;
+                window.Show(this);
+                frame.Log("Init(" + progId + ") returned " + ((IDtmActiveXControl)control).Init(invokeId, functionCall, frame.Dtm));
+            });
+            return true;
+        }
+
+        bool IFdtActiveX.OpenActiveXControlRequest(string invokeId, string functionCall)
+        {
+            return OpenControl(invokeId, functionCall);
+        }
+
+        bool IFdtActiveX.CloseActiveXControlRequest(string invokeId)
+        {
+            Later(() =>
+            {
+                Form window;
+                if (controlWindows.TryGetValue(invokeId, out window))
+                    window.Close();
+            });
+            return true;
+        }
+    }
+}

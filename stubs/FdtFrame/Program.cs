@@ -1,0 +1,36 @@
+// Stand-in for the FDT frame application (the host of the DTM), which can't be had here: the program's start.
+// Options: --user observer|operator|maintenance|planningEngineer (default planningEngineer),
+// --data <installation root> (default: DTM500_DATA, else this checkout's data folder), --trace <level> (default 2).
+using System;
+using System.IO;
+using System.Windows.Forms;
+
+namespace FdtFrame
+{
+    internal static class Program
+    {
+        [STAThread]
+        private static void Main(string[] args)
+        {
+            string userLevel = "planningEngineer";
+            string data = Environment.GetEnvironmentVariable("DTM500_DATA");
+            int traceLevel = 2;
+            for (int i = 0; i + 1 < args.Length; i += 2)
+            {
+                switch (args[i])
+                {
+                    case "--user": userLevel = args[i + 1]; break;
+                    case "--data": data = args[i + 1]; break;
+                    case "--trace": traceLevel = int.Parse(args[i + 1]); break;
+                }
+            }
+            if (string.IsNullOrEmpty(data))
+                data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "data");
+
+            Frame frame = new Frame(data);
+            frame.Install(traceLevel);
+            Application.EnableVisualStyles();
+            Application.Run(new FrameWindow(frame, userLevel));
+        }
+    }
+}

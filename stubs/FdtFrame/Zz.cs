@@ -1,0 +1,1 @@
+namespace FdtFrame { class Zz { void M() { int x = "a"; clsTkDispatcher q; } } }
