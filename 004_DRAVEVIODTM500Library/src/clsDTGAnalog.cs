@@ -457,7 +457,6 @@ namespace DRAVEVIO.DTM500.Library
                                 break;
                             }
                             case DataTypeId.DataTypeId_Int:
-                            case DataTypeId.DataTypeId_UInt:
                             {
                                 break;
                             }
@@ -556,7 +555,6 @@ namespace DRAVEVIO.DTM500.Library
                                     break;
                                 }
                             case DataTypeId.DataTypeId_Int:
-                            case DataTypeId.DataTypeId_UInt:
                                 {
                                     break;
                                 }
@@ -1192,8 +1190,6 @@ namespace DRAVEVIO.DTM500.Library
                                 break;
                             }
                         case DataTypeId.DataTypeId_Int:
-                        case DataTypeId.DataTypeId_UInt:
-                        case DataTypeId.DataTypeId_UInt:
                             {
                                 break;
                             }

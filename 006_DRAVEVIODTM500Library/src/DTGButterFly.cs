@@ -1,5 +1,4 @@
 #region NameSpaces
-using DTGHelper;
 using System;
 using System.ComponentModel;
 using System.Drawing;

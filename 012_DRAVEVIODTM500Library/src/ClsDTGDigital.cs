@@ -10,10 +10,7 @@ using System.Windows.Forms;
 using System.Globalization;
 using System.Data;
 
-using DTGDlg;
-using DTGInterfaces;
 using DTGDebugger;
-using DTGHelper;
 
 #endregion Using Directives
 

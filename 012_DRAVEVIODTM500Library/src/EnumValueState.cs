@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using System.Runtime.InteropServices.ComTypes;
-using DTGInterfaces;
 using DRAVEVIO.DTM500.Library;
 
 namespace DRAVEVIO.DTM500.Library

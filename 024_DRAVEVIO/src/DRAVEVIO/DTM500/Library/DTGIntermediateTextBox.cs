@@ -660,8 +660,9 @@ namespace DRAVEVIO.DTM500.Library
             // 
             // DTGIntermediateTextBox
             // 
-            this.Controls.Add(this.lblLabel);
+            // The icon comes first, so it stays in front where it meets the caption label.
             this.Controls.Add(this.picIconBox);
+            this.Controls.Add(this.lblLabel);
             this.Controls.Add(this.txtCtrl);
             this.Controls.Add(this.lblUnit);
             this.Name = "DTGIntermediateTextBox";

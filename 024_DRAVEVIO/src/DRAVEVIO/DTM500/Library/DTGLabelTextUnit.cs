@@ -8,7 +8,6 @@ using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 using System.Threading;
 using DRAVEVIO.DTM500.Debugger;
-using DRAVEVIO.DTM500.Helper;
 namespace DRAVEVIO.DTM500.Library
 {
 	[ToolboxBitmap(typeof(global::resBitMap), "DRAVEVIO.DTM500.Library.DTGTextBox.bmp")] 
@@ -1542,7 +1541,7 @@ namespace DRAVEVIO.DTM500.Library
 		/// Unregister this object
 		/// 
 		/// </summary>
-		private GeneralCodes UnRegister()
+		public GeneralCodes UnRegister()
 		{
 			// Unregistering without a commit or discard first discards the pending change through
 			// Change(true).
@@ -1690,6 +1689,15 @@ namespace DRAVEVIO.DTM500.Library
                 throw ex.InnerException;
             }
 			return iRet;
+		}
+
+		/// <summary>
+		/// Register the control with a DTM applet item (IRegUnregister.Register).
+		/// </summary>
+		/// <returns>Ok/notOk</returns>
+		public GeneralCodes Register(IAppletItemManager clsAppletItemManager, IResource Parent)
+		{
+			return ((IRegUnregister)this).Register(clsAppletItemManager, Parent);
 		}
 
 		/// <summary>

@@ -3,9 +3,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Threading;
-using DRAVEVIO.DTM500.Interface;
-using DTGLabelTextUnit;
-using DTGHelper;
 
 namespace DRAVEVIO.DTM500.Library
 {
@@ -29,7 +26,7 @@ namespace DRAVEVIO.DTM500.Library
         private int intUserLevelHandle;
         private int intDataSetStatusCount;
         private string strFormatDataText;
-        private DTGLabelTextUnit.DTGLabelTextUnit myControl;
+        private DTGLabelTextUnit myControl;
         internal IAppletItemManager myAppletRef;
         internal bool blnApplyingDisplayValChanges;
         internal bool blnUserchangingValues;
@@ -135,7 +132,7 @@ namespace DRAVEVIO.DTM500.Library
                         {
                             //If format is not ASCII, we should format the numeric value which has been read  with Local numeric format.
                             //This will ensure that we should be able write save the locally entered numeric values.
-                            strOriginalShadowText = DTGHelper.DTGHelper.ConvertToCultureSpecificNumericValue(this.objCurrentCultureInfo, strDispValueText, this.myControl.SetPrecision);
+                            strOriginalShadowText = DTGHelper.ConvertToCultureSpecificNumericValue(this.objCurrentCultureInfo, strDispValueText, this.myControl.SetPrecision);
                         }
                         else
                         {
@@ -175,7 +172,7 @@ namespace DRAVEVIO.DTM500.Library
                         {
                             // Notifications may arrive off the UI thread, so the control is only
                             // updated through BeginInvoke in that case.
-                            myControl.BeginInvoke((DTGLabelTextUnit.DTGLabelTextUnit.SetTextDelegate)myControl.CallSetText, new object[] { strDispValueText.Trim(new Char[] { '\0' }) });
+                            myControl.BeginInvoke((DTGLabelTextUnit.SetTextDelegate)myControl.CallSetText, new object[] { strDispValueText.Trim(new Char[] { '\0' }) });
                         }
                         else
                         {
@@ -191,7 +188,7 @@ namespace DRAVEVIO.DTM500.Library
                         {
                             if (enmFormatText != FormatId.FormatID_String)
                             {
-                                strOriginalText = DTGHelper.DTGHelper.ConvertToCultureSpecificNumericValue_Internal(objCurrentCultureInfo, strOriginalValueText, this.myControl.SetPrecision);
+                                strOriginalText = DTGHelper.ConvertToCultureSpecificNumericValue_Internal(objCurrentCultureInfo, strOriginalValueText, this.myControl.SetPrecision);
                             }
                             else
                             {
@@ -212,7 +209,7 @@ namespace DRAVEVIO.DTM500.Library
                                 {
                                     //If format is not ASCII, we should format the numeric value which has been read  with Local numeric format.
                                     //This will ensure that we should be able write save the locally entered numeric values.
-                                    strOriginalText = DTGHelper.DTGHelper.ConvertToCultureSpecificNumericValue_Internal(objCurrentCultureInfo, strOriginalValueText, this.myControl.SetPrecision);
+                                    strOriginalText = DTGHelper.ConvertToCultureSpecificNumericValue_Internal(objCurrentCultureInfo, strOriginalValueText, this.myControl.SetPrecision);
                                 }
                                 else
                                 {
@@ -224,7 +221,7 @@ namespace DRAVEVIO.DTM500.Library
                                 strOriginalShadowText = strDispValueText;
                                 if (enmFormatText != FormatId.FormatID_String)
                                 {
-                                    strOriginalText = DTGHelper.DTGHelper.ConvertToCultureSpecificNumericValue_Internal(objCurrentCultureInfo, strDispValueText, this.myControl.SetPrecision);
+                                    strOriginalText = DTGHelper.ConvertToCultureSpecificNumericValue_Internal(objCurrentCultureInfo, strDispValueText, this.myControl.SetPrecision);
                                 }
                                 else
                                 {
@@ -301,7 +298,7 @@ namespace DRAVEVIO.DTM500.Library
                         {
                             //If format is not ASCII, we should format the numeric value which has been read  with Local numeric format.
                             //This will ensure that we should be able write save the locally entered numeric values.
-                            strOriginalShadowText = DTGHelper.DTGHelper.ConvertToCultureSpecificNumericValue_Internal(objCurrentCultureInfo, strVarValueText, this.myControl.SetPrecision);
+                            strOriginalShadowText = DTGHelper.ConvertToCultureSpecificNumericValue_Internal(objCurrentCultureInfo, strVarValueText, this.myControl.SetPrecision);
                         }
                         else
                         {
@@ -360,7 +357,6 @@ namespace DRAVEVIO.DTM500.Library
                                     break;
                                 case FormatId.FormatID_Dec:
                                 case FormatId.FormatID_Hex:
-                                case FormatId.FormatID_Dec:
                                 case FormatId.FormatId_VB:
                                     //checking for numeric value of the data-type.
                                     dbnumvalue = 0.0;
@@ -414,7 +410,7 @@ namespace DRAVEVIO.DTM500.Library
                         }
                         if (myControl.InvokeRequired)
                         {
-                            myControl.BeginInvoke((DTGLabelTextUnit.DTGLabelTextUnit.SetTextDelegate)myControl.CallSetText, new object[] { strVarValueText });
+                            myControl.BeginInvoke((DTGLabelTextUnit.SetTextDelegate)myControl.CallSetText, new object[] { strVarValueText });
                         }
                         else
                         {
@@ -435,7 +431,7 @@ namespace DRAVEVIO.DTM500.Library
                                 {
                                     //If format is not ASCII, we should format the numeric value which has been read  with Local numeric format.
                                     //This will ensure that we should be able write save the locally entered numeric values.
-                                    strOriginalText = DTGHelper.DTGHelper.ConvertToCultureSpecificNumericValue_Internal(objCurrentCultureInfo, strOriginalValueText, this.myControl.SetPrecision);
+                                    strOriginalText = DTGHelper.ConvertToCultureSpecificNumericValue_Internal(objCurrentCultureInfo, strOriginalValueText, this.myControl.SetPrecision);
                                 }
                                 else
                                 {
@@ -452,7 +448,7 @@ namespace DRAVEVIO.DTM500.Library
                                 {
                                     //If format is not ASCII, we should format the numeric value which has been read  with Local numeric format.
                                     //This will ensure that we should be able write save the locally entered numeric values.
-                                    strOriginalText = DTGHelper.DTGHelper.ConvertToCultureSpecificNumericValue(objCurrentCultureInfo, strOriginalShadowText, this.myControl.SetPrecision);
+                                    strOriginalText = DTGHelper.ConvertToCultureSpecificNumericValue(objCurrentCultureInfo, strOriginalShadowText, this.myControl.SetPrecision);
                                 }
                                 else
                                 {
@@ -636,7 +632,7 @@ namespace DRAVEVIO.DTM500.Library
                                     {
                                         //If format is not ASCII, we should format the numeric value which has been read  with Local numeric format.
                                         //This will ensure that we should be able write save the locally entered numeric values.
-                                        strOriginalValueText = DTGHelper.DTGHelper.ConvertToCultureSpecificNumericValue(objCurrentCultureInfo, strVarValueText, this.myControl.SetPrecision);
+                                        strOriginalValueText = DTGHelper.ConvertToCultureSpecificNumericValue(objCurrentCultureInfo, strVarValueText, this.myControl.SetPrecision);
                                     }
                                     else
                                     {
@@ -647,7 +643,7 @@ namespace DRAVEVIO.DTM500.Library
                                 {
                                     //If format is not ASCII, we should format the numeric value which has been read  with Local numeric format.
                                     //This will ensure that we should be able write save the locally entered numeric values.
-                                    strOriginalText = DTGHelper.DTGHelper.ConvertToCultureSpecificNumericValue_Internal(objCurrentCultureInfo, strOriginalValueText, this.myControl.SetPrecision);
+                                    strOriginalText = DTGHelper.ConvertToCultureSpecificNumericValue_Internal(objCurrentCultureInfo, strOriginalValueText, this.myControl.SetPrecision);
                                 }
                                 else
                                 {
@@ -666,7 +662,7 @@ namespace DRAVEVIO.DTM500.Library
                                         {
                                             //If format is not ASCII, we should format the numeric value which has been read  with Local numeric format.
                                             //This will ensure that we should be able write save the locally entered numeric values.
-                                            strOriginalText = DTGHelper.DTGHelper.ConvertToCultureSpecificNumericValue_Internal(objCurrentCultureInfo, strOriginalValueText, this.myControl.SetPrecision);
+                                            strOriginalText = DTGHelper.ConvertToCultureSpecificNumericValue_Internal(objCurrentCultureInfo, strOriginalValueText, this.myControl.SetPrecision);
                                         }
                                         else
                                         {
@@ -682,7 +678,7 @@ namespace DRAVEVIO.DTM500.Library
                                         {
                                             //If format is not ASCII, we should format the numeric value which has been read  with Local numeric format.
                                             //This will ensure that we should be able write save the locally entered numeric values.
-                                            strOriginalText = DTGHelper.DTGHelper.ConvertToCultureSpecificNumericValue_Internal(objCurrentCultureInfo, strDispValueText, this.myControl.SetPrecision);
+                                            strOriginalText = DTGHelper.ConvertToCultureSpecificNumericValue_Internal(objCurrentCultureInfo, strDispValueText, this.myControl.SetPrecision);
                                         }
                                         else
                                         {
@@ -699,8 +695,8 @@ namespace DRAVEVIO.DTM500.Library
                                     {
                                         //If format is not ASCII, we should format the numeric value which has been read  with Local numeric format.
                                         //This will ensure that we should be able write save the locally entered numeric values.
-                                        strOriginalShadowText = DTGHelper.DTGHelper.ConvertToCultureSpecificNumericValue(objCurrentCultureInfo, strOriginalShadowText, this.myControl.SetPrecision);
-                                        strOriginalText = DTGHelper.DTGHelper.ConvertToCultureSpecificNumericValue_Internal(objCurrentCultureInfo, strOriginalShadowText, this.myControl.SetPrecision);
+                                        strOriginalShadowText = DTGHelper.ConvertToCultureSpecificNumericValue(objCurrentCultureInfo, strOriginalShadowText, this.myControl.SetPrecision);
+                                        strOriginalText = DTGHelper.ConvertToCultureSpecificNumericValue_Internal(objCurrentCultureInfo, strOriginalShadowText, this.myControl.SetPrecision);
                                     }
                                     else
                                     {
@@ -1471,7 +1467,7 @@ namespace DRAVEVIO.DTM500.Library
                             strValue = myControl.TextFromResource(dictEnumTable[iEnumValue]);
                             myControl.Text_ = strValue;// assuming it is a valid DATATYPE_UINT
 
-                            strOriginalValueText = DTGHelper.DTGHelper.ConvertToCultureSpecificNumericValue_Internal(this.objCurrentCultureInfo, strValue, this.myControl.SetPrecision);
+                            strOriginalValueText = DTGHelper.ConvertToCultureSpecificNumericValue_Internal(this.objCurrentCultureInfo, strValue, this.myControl.SetPrecision);
                             strOriginalText = strOriginalValueText;
                         }
                     }
@@ -1797,7 +1793,7 @@ namespace DRAVEVIO.DTM500.Library
             }
         }
         DataTypeId enmDataTypeText = DataTypeId.DataTypeId_None;
-        internal DTGLabelTextUnit.DTGLabelTextUnit SetControlRef
+        internal DTGLabelTextUnit SetControlRef
         {
             set
             {
