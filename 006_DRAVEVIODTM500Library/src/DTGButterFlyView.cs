@@ -108,7 +108,7 @@ namespace DRAVEVIO.DTM500.Library
 
             try
             {
-                lRetVal = objDDM.GetEntryHandleByName("object", sObjectName, out iObjectHandle);
+                lRetVal = objDDM.GetEntryHandleByName("OBJECT", sObjectName, out iObjectHandle);
                 // Both calls feed one combined code. The type check below runs only when that code
                 // equals OK.
                 lRetVal |= objDDM.GetObjectDataTypeInfo(iObjectHandle, out sName, out enumType, out lElements, out enumFormatId, out sFormatInfo);
