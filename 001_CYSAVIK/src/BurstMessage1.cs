@@ -431,7 +431,7 @@ namespace CYSAVIK
 			private void ExecuteCmdVaraiables()
 			{
 				int CommandValue = 0;
-				objSvItems.GetItemCurrentUIntValue("BURST_COMMAND_OBJ", out CommandValue);
+				objSvItems.GetItemCurrentUIntValue("BURST_COMMAND_OBJ", ref CommandValue);
 				if (CommandValue == 9)
 				{
 					grpBurstVariables.Visible = true;
@@ -480,7 +480,7 @@ namespace CYSAVIK
             return ViewResult.E_FAIL;
           }
           int DTGUser = 0;
-          clsAppletItemManager.fncRegisterViewAtAppletItem("Network_Id",false, lViewHandle, out DTGUser, 60, (short)0);
+          clsAppletItemManager.fncRegisterViewAtAppletItem("Network_Id",false, lViewHandle, ref DTGUser, 60, (short)0);
 					return ViewResult.S_OK;
 				}
 				catch (NullReferenceException objNullReferenceException)

@@ -1,12 +1,7 @@
 using System.Windows.Forms;
 using System.Resources;
 
-using DTGSVItemManager;
-using DTGLabel;
 using SolviVo;
-using DTGLblCmbUnit;
-using DTGIntermediateTextBox;
-using DTGInterMediateComboBox;
 
 namespace CYSAVIK
 {

@@ -9,7 +9,6 @@ namespace CYSAVIK
     using System.Runtime.InteropServices;
     using System.Windows.Forms;
     using DRAVEVIO.DTM500.Library;
-    using DRAVEVIO.DTM500.Library.Parameter;
     using Jigfdt.Fdt100;
     using System.IO;
 
