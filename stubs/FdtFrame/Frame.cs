@@ -31,6 +31,10 @@ namespace FdtFrame
         // Opens and closes the DTM's controls on the frame's behalf (the frame window).
         public IFdtActiveX ControlHost { get; set; }
 
+        private const int ReleaseTimeout = 30000;
+        private readonly ManualResetEvent preparedToRelease = new ManualResetEvent(false);
+        private readonly ManualResetEvent preparedToReleaseCommunication = new ManualResetEvent(false);
+
         public event Action<string> Logged;
         public event Action FunctionsChanged;
 
@@ -70,7 +74,15 @@ namespace FdtFrame
             string description = Path.Combine(DataFolder, files.GetAttribute("svdFile").Replace('\\', Path.DirectorySeparatorChar));
             deviceType.RemoveChild(files);
 
-            Dtm = new clsTkDispatcher();
+            try
+            {
+                Dtm = new clsTkDispatcher();
+            }
+            catch (Exception ex)
+            {
+                Log("Creating the DTM failed: " + ex);
+                return false;
+            }
             bool existing = Bag.Count > 0;
             if (existing)
                 ((UCOMIPersistPropertyBag)Dtm).Load(Bag, null);
@@ -95,15 +107,25 @@ namespace FdtFrame
 
         public void Save()
         {
+            if (Dtm == null)
+                return;
             ((UCOMIPersistPropertyBag)Dtm).Save(Bag, true, true);
             Log("Saved the dataset into the property bag");
         }
 
-        // Ends the DTM; the property bag stays, so the next BringUp loads the saved dataset.
+        // Ends the DTM as a frame does: it releases the DTM's communication, lets it save, then drops the
+        // reference. The property bag stays, so the next BringUp loads the saved dataset.
         public void Release()
         {
-            if (Dtm != null)
-                ((IDisposable)Dtm).Dispose();
+            if (Dtm == null)
+                return;
+            preparedToReleaseCommunication.Reset();
+            if (((IDtm)Dtm).PrepareToReleaseCommunication())
+                preparedToReleaseCommunication.WaitOne(ReleaseTimeout);
+            ((IDtm)Dtm).ReleaseCommunication();
+            preparedToRelease.Reset();
+            if (((IDtm)Dtm).PrepareToRelease())
+                preparedToRelease.WaitOne(ReleaseTimeout);
             Dtm = null;
         }
 
@@ -163,8 +185,8 @@ namespace FdtFrame
         public void OnInvokedFunctionFinished(string invokeId, bool success) { Log("OnInvokedFunctionFinished(" + invokeId + ", " + success + ")"); }
         public void OnOnlineStateChanged(string systemTag, bool onlineState) { Log("OnOnlineStateChanged(" + onlineState + ")"); }
         public void OnParameterChanged(string systemTag, string parameter) { Log("OnParameterChanged(" + systemTag + ")"); }
-        public void OnPreparedToRelease(string systemTag) { Log("OnPreparedToRelease(" + systemTag + ")"); }
-        public void OnPreparedToReleaseCommunication(string systemTag) { Log("OnPreparedToReleaseCommunication(" + systemTag + ")"); }
+        public void OnPreparedToRelease(string systemTag) { Log("OnPreparedToRelease(" + systemTag + ")"); preparedToRelease.Set(); }
+        public void OnPreparedToReleaseCommunication(string systemTag) { Log("OnPreparedToReleaseCommunication(" + systemTag + ")"); preparedToReleaseCommunication.Set(); }
         public void OnProgress(string systemTag, string title, short percent, bool show) { Log("OnProgress: " + title + " " + percent + "%" + (show ? "" : " (hidden)")); }
         public void OnUploadFinished(string invokeId, bool success) { Log("OnUploadFinished(" + invokeId + ", " + success + ")"); }
         public void OnStateChanged(string systemTag, string dtmState) { Log("OnStateChanged: " + dtmState); }

@@ -82,8 +82,8 @@ namespace FdtFrame
 
         private void BringUp()
         {
-            if (frame.BringUp(userLevel))
-                ShowFunctions();
+            frame.BringUp(userLevel);
+            ShowFunctions();
         }
 
         private void Reload()

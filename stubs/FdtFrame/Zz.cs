@@ -1,1 +1,0 @@
-namespace FdtFrame { class Zz { void M() { int x = "a"; clsTkDispatcher q; } } }
