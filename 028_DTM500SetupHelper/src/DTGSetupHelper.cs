@@ -48,11 +48,8 @@ namespace DTM500SetupHelper
 
             try
             {
-                this.LogMessageToFile("RunDTM500Patch() - DRAVEVIO DTM500 Started Patch Update");
-                // Must run before anything but the first log line. Until then strLogFileName is
-                // null, so that first message throws inside LogMessageToFile and reaches only
-                // Trace.
                 this.Initialize();
+                this.LogMessageToFile("RunDTM500Patch() - DRAVEVIO DTM500 Started Patch Update");
 
                 // The file name is relative, so it is looked up in the current working directory.
                 // That is the same directory GetDriverFolder derives the driver root from.
@@ -215,10 +212,6 @@ namespace DTM500SetupHelper
 
         #region Logging
 
-        /// <summary>
-        /// The call is made first, before Initialize. While strLogFileName is still null,
-        /// AppendAllText throws and the message is lost to Trace.
-        /// </summary>
         public void LogMessageToFile(string strMsg)
         {
             try
