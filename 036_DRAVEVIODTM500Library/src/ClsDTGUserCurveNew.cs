@@ -7,6 +7,7 @@ using System.Drawing.Printing;
 using System.Globalization;
 using System.Reflection;
 using System.Threading;
+using AppletItemManagement = DRAVEVIO.DTM500.Library;
 
 namespace DRAVEVIO.DTM500.Library
 {
@@ -1168,6 +1169,7 @@ namespace DRAVEVIO.DTM500.Library
     /// Constants used in this class
     /// </summary>
     /// 
+#if REPEATED_CLASS // built from 038_DRAVEVIODTM500Library/src/Constants.cs
     internal static class CONSTANTS
     {
         /// <summary>
@@ -1565,6 +1567,7 @@ namespace DRAVEVIO.DTM500.Library
         internal const string DTGUSERCURVE_INVALID_FILE = "DTG_INVALID_FILE";
 
     }
+#endif
     #endregion
 
     #region EnumCurveMode

@@ -61,4 +61,13 @@ namespace DRAVEVIO.DTM500.Library
         Right,
         Bottom
     }
+
+    /// <summary>
+    /// User values given at registration of the private items; NotifyChanged switches on them.
+    /// </summary>
+    internal enum AppitemController
+    {
+        DZ_CONNECT = CONSTANTS.HANDLE_CONNECT,
+        DZ_USERLEVEL = CONSTANTS.HANDLE_USERLEVELS
+    }
 }

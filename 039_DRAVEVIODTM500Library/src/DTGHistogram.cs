@@ -84,9 +84,6 @@ namespace DRAVEVIO.DTM500.Library
 
 		public void SetYAxis(string axisName, double min, double max, int intervals)
 		{
-			// This overwrites the bin count set by SetXAxis, so whichever of the two calls runs
-			// last decides the number of bins.
-			chartControl1.Series[0].NumberOfHistogramIntervals = intervals;
 			chartControl1.Series[0].YAxis.RangeType = ChartAxisRangeType.Set;
 			chartControl1.Series[0].YAxis.Range.Min = min;
 			chartControl1.Series[0].YAxis.Range.Max = max;
