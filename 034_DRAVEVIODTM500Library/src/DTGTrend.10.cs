@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Chart;
-using DRAVEVIO.DTM500.GLC.Base;
 
 namespace DRAVEVIO.DTM500.Library
 {
@@ -17,7 +16,6 @@ namespace DRAVEVIO.DTM500.Library
         /// <summary>
         /// Variable for Debugger.
         /// </summary>
-        internal static DTGDebuggerHelper objDebugger;
 
         #endregion
 
@@ -49,7 +47,7 @@ namespace DRAVEVIO.DTM500.Library
                     // For example, 12:00:00.400 gives 11:59:59.400 to 12:00:00.400 with a tick
                     // every 100 ms.
                     chartControl1.PrimaryXAxis.DateTimeRange = new ChartDateTimeRange(dtTime.AddSeconds(-1), dtTime,
-                        100, ChartDateTimeIntervalType.Milliseconds);
+                        100, ChartDateTimeIntervalType.MilliSeconds);
                 }
                 else if (Totaltimediff >= 1 && Totaltimediff < SECONDS_15)
                 {
@@ -141,7 +139,7 @@ namespace DRAVEVIO.DTM500.Library
                 {
                     chartControl1.PrimaryXAxis.DateTimeFormat = DATE_FMT_MSEC;
                     chartControl1.PrimaryXAxis.DateTimeRange = new ChartDateTimeRange(dtTime.AddSeconds(-1), dtTime, 
-                        100, ChartDateTimeIntervalType.Milliseconds);
+                        100, ChartDateTimeIntervalType.MilliSeconds);
                     // Setting SelectedIndex raises cmbXAxisFormat_SelectedIndexChanged whenever
                     // the index actually changes, which reapplies the format through
                     // SetXaxisTimeFormat or SetHistoryXaxisTimeFormat after the range set here.

@@ -2,16 +2,8 @@ using System.Media;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Chart;
-using Syncfusion.Windows.Forms.Chart.Layout;
 
-using DTGDlg;
-using DTGFonts = DTGFontLib.DTGFonts;
-using DTGMarker = DTGMarkerLib.DTGMarker;
 using DTGDebugger;
-using DTGMenuItems;
-using DTGProfileLib;
-using DTGRemaDataLib;
-using DTGInterfaces;
 
 namespace DRAVEVIO.DTM500.Library
 {

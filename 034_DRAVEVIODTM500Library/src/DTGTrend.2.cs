@@ -5,9 +5,7 @@ namespace DRAVEVIO.DTM500.Library
 	using System.IO;
 	using System.Windows.Forms;
 	using global::DTGDebugger;
-	using Syncfusion.Shared;
 	using Syncfusion.Windows.Forms.Chart;
-	using Syncfusion.Windows.Forms.Tools;
 
 	public sealed partial class DTGTrend : UserControl, IRegUnregister, IContextHelp
 	{
@@ -111,11 +109,11 @@ namespace DRAVEVIO.DTM500.Library
 			}
 			catch(InvalidCastException castEx)
 			{
-				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.Error,castEx.Message + castEx.StackTrace);
+				objDebugger.DTGTraceMessage(COMPONENTNAME,Severity.Error,castEx.Message + castEx.StackTrace);
 			}
 			catch(ArgumentException argEx)
 			{
-				objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.Error,argEx.Message + argEx.StackTrace);
+				objDebugger.DTGTraceMessage(COMPONENTNAME,Severity.Error,argEx.Message + argEx.StackTrace);
 			}
 			this.chartControl1.Refresh();
 		}
@@ -202,11 +200,11 @@ namespace DRAVEVIO.DTM500.Library
 			}
 			catch(InvalidCastException castEx)
 			{
-				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.Error,castEx.Message + castEx.StackTrace);
+				objDebugger.DTGTraceMessage(COMPONENTNAME,Severity.Error,castEx.Message + castEx.StackTrace);
 			}
 			catch(ArgumentException argEx)
 			{
-				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.Error,argEx.Message + argEx.StackTrace);
+				objDebugger.DTGTraceMessage(COMPONENTNAME,Severity.Error,argEx.Message + argEx.StackTrace);
 			}
 			this.chartControl1.Refresh();
 		}
@@ -293,11 +291,11 @@ namespace DRAVEVIO.DTM500.Library
 			}
 			catch(InvalidCastException castEx)
 			{
-				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.Error,castEx.Message + castEx.StackTrace);
+				objDebugger.DTGTraceMessage(COMPONENTNAME,Severity.Error,castEx.Message + castEx.StackTrace);
 			}
 			catch(ArgumentException argEx)
 			{
-				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.Error,argEx.Message + argEx.StackTrace);
+				objDebugger.DTGTraceMessage(COMPONENTNAME,Severity.Error,argEx.Message + argEx.StackTrace);
 			}
 			this.chartControl1.Refresh();
 		}
@@ -382,11 +380,11 @@ namespace DRAVEVIO.DTM500.Library
 			}
 			catch(InvalidCastException castEx)
 			{
-				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.Error,castEx.Message + castEx.StackTrace);
+				objDebugger.DTGTraceMessage(COMPONENTNAME,Severity.Error,castEx.Message + castEx.StackTrace);
 			}
 			catch(ArgumentException argEx)
 			{
-				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.Error,argEx.Message + argEx.StackTrace);
+				objDebugger.DTGTraceMessage(COMPONENTNAME,Severity.Error,argEx.Message + argEx.StackTrace);
 			}
 			this.chartControl1.Refresh();
 		}
@@ -450,11 +448,11 @@ namespace DRAVEVIO.DTM500.Library
 			}
 			catch(InvalidCastException castEx)
 			{
-				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.Error,castEx.Message + castEx.StackTrace);
+				objDebugger.DTGTraceMessage(COMPONENTNAME,Severity.Error,castEx.Message + castEx.StackTrace);
 			}
 			catch(ArgumentException argEx)
 			{
-				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.Error,argEx.Message + argEx.StackTrace);
+				objDebugger.DTGTraceMessage(COMPONENTNAME,Severity.Error,argEx.Message + argEx.StackTrace);
 			}
 		}
 
@@ -511,11 +509,11 @@ namespace DRAVEVIO.DTM500.Library
 			}
 			catch(InvalidCastException castEx)
 			{
-				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.Error,castEx.Message + castEx.StackTrace);
+				objDebugger.DTGTraceMessage(COMPONENTNAME,Severity.Error,castEx.Message + castEx.StackTrace);
 			}
 			catch(ArgumentException argEx)
 			{
-				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.Error,argEx.Message + argEx.StackTrace);
+				objDebugger.DTGTraceMessage(COMPONENTNAME,Severity.Error,argEx.Message + argEx.StackTrace);
 			}
 		}
 
@@ -572,11 +570,11 @@ namespace DRAVEVIO.DTM500.Library
 			}
 			catch(InvalidCastException castEx)
 			{
-				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.Error,castEx.Message + castEx.StackTrace);
+				objDebugger.DTGTraceMessage(COMPONENTNAME,Severity.Error,castEx.Message + castEx.StackTrace);
 			}
 			catch(ArgumentException argEx)
 			{
-				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.Error,argEx.Message + argEx.StackTrace);
+				objDebugger.DTGTraceMessage(COMPONENTNAME,Severity.Error,argEx.Message + argEx.StackTrace);
 			}
 		}
 
@@ -633,11 +631,11 @@ namespace DRAVEVIO.DTM500.Library
 			}
 			catch(InvalidCastException castEx)
 			{
-				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.Error,castEx.Message + castEx.StackTrace);
+				objDebugger.DTGTraceMessage(COMPONENTNAME,Severity.Error,castEx.Message + castEx.StackTrace);
 			}
 			catch(ArgumentException argEx)
 			{
-				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.Error,argEx.Message + argEx.StackTrace);
+				objDebugger.DTGTraceMessage(COMPONENTNAME,Severity.Error,argEx.Message + argEx.StackTrace);
 			}
 		}
 
@@ -704,11 +702,11 @@ namespace DRAVEVIO.DTM500.Library
 			}
 			catch(InvalidCastException castEx)
 			{
-				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.Error,castEx.Message + castEx.StackTrace);
+				objDebugger.DTGTraceMessage(COMPONENTNAME,Severity.Error,castEx.Message + castEx.StackTrace);
 			}
 			catch(ArgumentException argEx)
 			{
-				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.Error,argEx.Message + argEx.StackTrace);
+				objDebugger.DTGTraceMessage(COMPONENTNAME,Severity.Error,argEx.Message + argEx.StackTrace);
 			}
 		}
 
@@ -855,7 +853,7 @@ namespace DRAVEVIO.DTM500.Library
 			}
 			catch(NullReferenceException nullEx)
 			{
-				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.Error,nullEx.Message + nullEx.StackTrace);
+				objDebugger.DTGTraceMessage(COMPONENTNAME,Severity.Error,nullEx.Message + nullEx.StackTrace);
 			}
 		}
 
@@ -881,19 +879,19 @@ namespace DRAVEVIO.DTM500.Library
 			}
 			catch(DriveNotFoundException driveEx)
 			{
-				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.Error,driveEx.Message + driveEx.StackTrace);
+				objDebugger.DTGTraceMessage(COMPONENTNAME,Severity.Error,driveEx.Message + driveEx.StackTrace);
 			}
 			catch(System.Drawing.Printing.InvalidPrinterException invalPrtEx)
 			{
-				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.Error,invalPrtEx.Message + invalPrtEx.StackTrace);
+				objDebugger.DTGTraceMessage(COMPONENTNAME,Severity.Error,invalPrtEx.Message + invalPrtEx.StackTrace);
 			}
 			catch(IOException ioEx)
 			{
-				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.Error,ioEx.Message + ioEx.StackTrace);
+				objDebugger.DTGTraceMessage(COMPONENTNAME,Severity.Error,ioEx.Message + ioEx.StackTrace);
 			}
 			catch(InvalidOperationException invalOpEx)	
 			{
-				this.objDebugger.DTGTraceMessage(this.COMPONENTNAME,Severity.Error,invalOpEx.Message + invalOpEx.StackTrace);
+				objDebugger.DTGTraceMessage(COMPONENTNAME,Severity.Error,invalOpEx.Message + invalOpEx.StackTrace);
 			}
 			finally
 			{

@@ -4,8 +4,6 @@ using System;
 using System.Globalization;
 using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Chart;
-using DTGInterfaces;
-using DTGDlg;
 
 #endregion
 
@@ -26,7 +24,6 @@ namespace DRAVEVIO.DTM500.Library
         /// <summary>
         /// The helper is static, so every instance of this control traces through the same object.
         /// </summary>
-        internal static DTGDebuggerHelper objDebugger;
 
         #endregion
 

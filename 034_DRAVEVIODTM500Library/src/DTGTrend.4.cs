@@ -4,13 +4,7 @@ using System;
 using System.Windows.Forms;
 using Syncfusion.Windows.Forms.Chart;
 using System.Globalization;
-using DesignLibrary.Attributes;
-using DesignLibrary;
-using DesignLibrary.Enums;
-using DesignLibrary.Resource;
-using DesignHelper.Helpers;
 
-using DRAVEVIO.DTM500.Library.Diagnostics;
 
 
 #endregion

@@ -5,8 +5,6 @@ namespace DRAVEVIO.DTM500.Library
 	using System.Windows.Forms;
 	using System.Diagnostics;
 	using System.Globalization;
-	using Syncfusion.Chart.Windows;
-	using Syncfusion.Chart;
 
 	//=====================================================================================================================================
 
@@ -19,7 +17,6 @@ namespace DRAVEVIO.DTM500.Library
 		/// Shared by all DTGTrend instances. The catch handlers in RegUnregPanelItems write their
 		/// traces through it.
 		/// </summary>
-		internal static DTGDebuggerHelper objDebugger;
 
 		/// <summary>
 		/// This method is used to registere the controls with SVD

@@ -280,7 +280,6 @@ namespace DRAVEVIO.DTM500.Library
         /// <summary>
         /// DebugLog trace
         /// </summary>
-        internal static DTGDebuggerHelper objDebugger;
 
         #endregion
 
@@ -904,6 +903,8 @@ namespace DRAVEVIO.DTM500.Library
                 arr_m_DevMinValue = new string[intNumberOfParameters];
                 arr_m_DevMaxValue = new string[intNumberOfParameters];
                 arr_m_DevStatusValue = new string[intNumberOfParameters];
+                m_CustomTimeValues = new string[intNumberOfParameters];
+                objTrendView.arlObjectItemCollection = new ArrayList[intNumberOfParameters];
 
                 XmlNode[] arrxndParameters;
 

@@ -7,13 +7,10 @@ using System.Globalization;
 
 
 
-using DTG;
-using DTL;
 using System.Reflection;
 using Syncfusion.Drawing;
 using Syncfusion.Windows.Forms.Chart;
 using System.Drawing.Drawing2D;
-using DataPoint;
 
 //**************************************************************************
 // Component Name:  DTGTrend

@@ -6,7 +6,6 @@ using Syncfusion.Windows.Forms.Chart;
 using System.Diagnostics;
 using System.Linq;
 using System.Globalization;
-using Syncfusion.Chart;
 using System.Diagnostics.CodeAnalysis;
 
 namespace DRAVEVIO.DTM500.Library

@@ -8,7 +8,6 @@ using System.Diagnostics;
 using System.Text;
 using DRAVEVIO.DTM500.Library;
 using Syncfusion.Windows.Forms.Chart;
-using Syncfusion.Windows.Forms.Tools;
 
 namespace DRAVEVIO.DTM500.Library
 {

@@ -8,10 +8,7 @@ using System.Resources;
 using System.Reflection ;
 using System.Threading;
 
-using DTGInterfaces;
-using DTGDlg;
 using DTGDebugger;
-using DTGIntermediateTextBox;
 using Syncfusion.Windows.Forms.Chart;
 using SolviVo;
 
@@ -22,7 +19,7 @@ namespace DRAVEVIO.DTM500.Library
 	/// Define all View related objects and functionalies in this module
 	/// the DTGTrend control will create object of IView inteface
 	/// </summary>
-	public sealed class DTGTrendView:DTGInterfaces.IView 
+	public sealed class DTGTrendView:IView 
 	{
 		#region Data Members
 		/**
