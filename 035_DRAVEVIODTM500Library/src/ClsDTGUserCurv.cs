@@ -681,7 +681,7 @@ namespace DRAVEVIO.DTM500.Library
 
             // The culture must be set before RegisterItems, which formats the item names with it.
             // The result of this call does not change the OK that is returned.
-            fncResults = RegisterForCultureInfo();
+            fncResults = (ViewResult)RegisterForCultureInfo();
 
             //register all the required items....
             RegisterItems();

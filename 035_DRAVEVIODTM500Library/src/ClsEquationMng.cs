@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Syncfusion.Chart.Windows;
 
 namespace DRAVEVIO.DTM500.Library
 {
