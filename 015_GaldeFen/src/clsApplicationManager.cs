@@ -1222,7 +1222,7 @@ namespace GaldeFen
                             enmFdtFunctionEnum = Get_FdtStandardFunctionId(arrSelFdtFunctionIDs[j], true);
                             // Only ids inside the standard function range index arrApplicationMap.
                             // fdtInvalidApplication and ids outside the range are skipped.
-                            if ((enmFdtFunctionEnum >= FdtStdFunctions.fdtAssetManagement) && (enmFdtFunctionEnum <= FdtStdFunctions.fdtFunctionNA))
+                            if ((enmFdtFunctionEnum > FdtStdFunctions.fdtInvalidApplication) && (enmFdtFunctionEnum < FdtStdFunctions.fdtNumberOfStdFunctions))
                             {
                                 if (arrApplicationMap[(int)enmFdtFunctionEnum].blnIsValid)
                                 {

@@ -143,8 +143,12 @@ namespace GaldeFen
 			}
 
 			// TrySetApartmentState has effect only on a thread that has not started. On a running
-			// thread it returns false and the apartment stays as it is.
-			Thread.CurrentThread.TrySetApartmentState(ApartmentState.MTA);
+			// thread it returns false and the apartment stays as it is (Mono throws instead).
+			try
+			{
+			try { Thread.CurrentThread.TrySetApartmentState(ApartmentState.MTA); } catch (ThreadStateException) { }
+			}
+			catch (ThreadStateException) { }
 
 			try
 			{

@@ -602,13 +602,13 @@ namespace DRAVEVIO.DTM500.Library
                                         uintDisplayMin = 0;
                                         // Builds the largest decimal number with intDataLength / 4
                                         // digits. For 16 bits this is 10^4 - 1 = 9999, which is
-                                        // then passed through ConvertBcdToUInt.
-                                        DTGHelper.ConvertBcdToUInt((uint)Math.Pow(10, intDataLength / 4) - 1u, out uintDisplayMax);
+                                        // then encoded as the BCD code 0x9999.
+                                        DTGHelper.ConvertUIntToBcd((uint)Math.Pow(10, intDataLength / 4) - 1u, out uintDisplayMax);
                                         break;
                                     default:
                                         uintArrValues = new uint[LONG_STEP_VAL_IDX];
                                         uintDisplayMin = 0;
-                                        DTGHelper.ConvertBcdToUInt((uint)Math.Pow(10, intDataLength / 4) - 1u, out uintDisplayMax);
+                                        DTGHelper.ConvertUIntToBcd((uint)Math.Pow(10, intDataLength / 4) - 1u, out uintDisplayMax);
                                         break;
                                 }
                                 uintArrValues[LO_LIMIT_IDX] = uintDisplayMin;

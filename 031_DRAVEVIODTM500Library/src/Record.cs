@@ -647,7 +647,7 @@ namespace DRAVEVIO.DTM500.Library
 
                 iRetCode = (GeneralCodes)DecodeResponseForFieldsIn(iResult);
 
-                iRetCode = SetState(iResult == 0 ? RecordState.RECORD_STATE_READY : RecordState.RECORD_ACTION_ERROR_RESP, GeneralCodes.S_OK);
+                iRetCode = SetState(iResult == 0 ? RecordState.RECORD_STATE_READY : RecordState.RECORD_STATE_WRITE_DECODE_PROBLEM, GeneralCodes.S_OK);
             }
             catch (Exception)
             {
@@ -783,7 +783,6 @@ namespace DRAVEVIO.DTM500.Library
                 case RecordState.RECORD_ACTION_REPEAT_RESPONSE: //pApItm->Notify RecordState = Response_Data_Changed_Notify
                 case RecordState.RECORD_STATE_RESPONSE_RECEIVE_WRITE: //pApItm->Notify RecordState = Data_Ok
                 case RecordState.RECORD_STATE_WRITE_DECODE_PROBLEM: //pApItm->Notify RecordState = Data_Error 
-                case RecordState.RECORD_STATE_READING: //Intialisation State of a Record
                     {
                         if (iItemHandle == intResponseControlHandle)
                         {

@@ -3,6 +3,7 @@
 // brings it up, keeps its dataset in a property bag, gives it a communication channel with a HART device
 // stand-in behind it, and takes the DTM's calls on the frame (container, events, dialog, topology).
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
@@ -14,13 +15,26 @@ using Microsoft.Win32;
 
 namespace FdtFrame
 {
+    public sealed class Function
+    {
+        public string Id, Label, ApplicationId;
+        public bool HasGui, Enabled;
+
+        public override string ToString()
+        {
+            return Label + (ApplicationId == null ? "" : " (" + ApplicationId + ")") + " [" + Id + "]" + (Enabled ? "" : " (disabled)");
+        }
+    }
+
     public sealed class Frame : IFdtContainer, IDtmEvents, IDtmEvents2, IDtmAuditTrailEvents, IDtmScanEvents,
         IDtmSingleDeviceDataAccessEvents, IDtmSingleInstanceDataAccessEvents, IFdtTopology, IFdtActiveX, IFdtBulkData, IFdtDialog
     {
         public const string SystemTag = "DTM1";
         private const string DataTypesNamespace = "x-schema:FDTDataTypesSchema.xml";
         private const string FrameInfo = "<FDT xmlns:fdtvers=\"x-schema:DTMInformationSchema.xml\"><fdtvers:FDTVersion major=\"1\" minor=\"2\" release=\"1\" build=\"0\"/></FDT>";
-        public const string OperationState = "<FDT xmlns=\"x-schema:FDTOperationPhaseSchema.xml\" operationPhase=\"engineering\"/>";
+        // The plant is in commissioning, the phase in which the DTM offers its standard functions.
+        public const string OperationPhase = "commissioning";
+        public const string OperationState = "<FDT xmlns=\"x-schema:FDTOperationPhaseSchema.xml\" operationPhase=\"" + OperationPhase + "\"/>";
 
         // The DTM's installation root, ending with a separator.
         public string DataFolder { get; private set; }
@@ -103,6 +117,34 @@ namespace FdtFrame
         public string GetFunctions()
         {
             return ((IDtm)Dtm).GetFunctions(OperationState);
+        }
+
+        // The functions (Function and StandardFunction) the DTM reports as not hidden.
+        public List<Function> ListFunctions()
+        {
+            List<Function> functions = new List<Function>();
+            string xml = GetFunctions();
+            if (string.IsNullOrEmpty(xml))
+                return functions;
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml(xml);
+            foreach (XmlElement element in doc.SelectNodes("//*[local-name()='Function' or local-name()='StandardFunction']"))
+            {
+                XmlElement status = (XmlElement)element.SelectSingleNode("*[local-name()='Status']");
+                if (status != null && status.GetAttribute("hidden") == "1")
+                    continue;
+                XmlElement application = (XmlElement)element.SelectSingleNode("*[local-name()='ApplicationId']");
+                string label = element.GetAttribute("label");
+                functions.Add(new Function
+                {
+                    Id = element.GetAttribute("functionId"),
+                    Label = label.Length > 0 ? label : element.GetAttribute("name", DataTypesNamespace),
+                    ApplicationId = application == null ? null : application.GetAttribute("applicationId"),
+                    HasGui = element.LocalName == "StandardFunction" || element.GetAttribute("hasGUI") == "1",
+                    Enabled = status == null || status.GetAttribute("enabled") != "0",
+                });
+            }
+            return functions;
         }
 
         public void Save()

@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Xml;
 using DRAVEVIO.DTM500.Library;
 using Jigfdt.Fdt100;
 
@@ -13,17 +12,6 @@ namespace FdtFrame
 {
     public sealed class FrameWindow : Form, IFdtActiveX
     {
-        private sealed class Function
-        {
-            public string Id, Label, ApplicationId;
-            public bool HasGui, Enabled;
-
-            public override string ToString()
-            {
-                return Label + " [" + Id + "]" + (Enabled ? "" : " (disabled)");
-            }
-        }
-
         private readonly Frame frame;
         private readonly string userLevel;
         private readonly ListBox functionList = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false };
@@ -95,33 +83,13 @@ namespace FdtFrame
             BringUp();
         }
 
-        // Lists the functions (Function and StandardFunction) the DTM reports as not hidden.
         private void ShowFunctions()
         {
             if (frame.Dtm == null)
                 return;
             functionList.Items.Clear();
-            string xml = frame.GetFunctions();
-            if (string.IsNullOrEmpty(xml))
-                return;
-            XmlDocument doc = new XmlDocument();
-            doc.LoadXml(xml);
-            foreach (XmlElement element in doc.SelectNodes("//*[local-name()='Function' or local-name()='StandardFunction']"))
-            {
-                XmlElement status = (XmlElement)element.SelectSingleNode("*[local-name()='Status']");
-                if (status != null && status.GetAttribute("hidden") == "1")
-                    continue;
-                XmlElement application = (XmlElement)element.SelectSingleNode("*[local-name()='ApplicationId']");
-                string label = element.GetAttribute("label");
-                functionList.Items.Add(new Function
-                {
-                    Id = element.GetAttribute("functionId"),
-                    Label = label.Length > 0 ? label : element.GetAttribute("name", "x-schema:FDTDataTypesSchema.xml"),
-                    ApplicationId = application == null ? null : application.GetAttribute("applicationId"),
-                    HasGui = element.LocalName == "StandardFunction" || element.GetAttribute("hasGUI") == "1",
-                    Enabled = status == null || status.GetAttribute("enabled") != "0",
-                });
-            }
+            foreach (Function function in frame.ListFunctions())
+                functionList.Items.Add(function);
         }
 
         private void StartSelected()
@@ -136,7 +104,7 @@ namespace FdtFrame
             }
             string invokeId = Guid.NewGuid().ToString();
             string functionCall = "<FDT xmlns=\"x-schema:DTMFunctionCallSchema.xml\" xmlns:appId=\"x-schema:FDTApplicationIdSchema.xml\"><FDTFunctionCall functionId=\""
-                + function.Id + "\" operationPhase=\"engineering\">"
+                + function.Id + "\" operationPhase=\"" + Frame.OperationPhase + "\">"
                 + (function.ApplicationId == null ? "" : "<appId:ApplicationId applicationId=\"" + function.ApplicationId + "\"/>")
                 + "</FDTFunctionCall></FDT>";
             if (!function.HasGui)

@@ -29,6 +29,7 @@ namespace FdtFrame
 
             Frame frame = new Frame(data);
             frame.Install(traceLevel);
+            frame.Logged += line => Console.WriteLine("Frame: " + line);
             Application.EnableVisualStyles();
             Application.Run(new FrameWindow(frame, userLevel));
         }

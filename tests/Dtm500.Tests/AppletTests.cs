@@ -1,0 +1,226 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using DRAVEVIO.DTM500.Library;
+using Xunit;
+using Record = DRAVEVIO.DTM500.Library.Record;
+
+// The applet (031) on the sample device description, through its parsers (033): items, records, sequences.
+[Collection("Registry")]
+public class AppletTests
+{
+    static readonly string Data = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "data")) + Path.DirectorySeparatorChar;
+    static readonly string Sample = Data + "XML/SVD-XML/NHU200-WL.xml";
+    static readonly XNamespace Svd = "SVD-XMLSchema.xsd";
+
+    static AppletTests()
+    {
+        new FdtFrame.Frame(Data).Install(0);
+    }
+
+    // The chain the dispatcher runs (DtmLoad), without the start view.
+    static Applet Load(string svd = null)
+    {
+        var applet = new Applet();
+        Assert.Equal(GeneralCodes.S_OK, ((IApplet)applet).InitializeApplet(svd ?? Sample, "", 0, "LoadingForResourceFiles"));
+        return applet;
+    }
+
+    static int Handle(Applet applet, string name)
+    {
+        int handle;
+        Assert.Equal(GeneralCodes.S_OK, applet.AppletItemManagerInstance.GetItemHandle(name, out handle));
+        return handle;
+    }
+
+    sealed class View : IView
+    {
+        public int Handle = -1;
+        public readonly List<int[]> Notified = new List<int[]>();
+        public ViewResult SetAppletItemManagRef(int lViewHandle, IAppletItemManager manager) { Handle = lViewHandle; return ViewResult.S_OK; }
+        public ViewResult NotifyChanged(int item, bool shadow, int state, int userlong) { Notified.Add(new[] { item, shadow ? 1 : 0, userlong }); return ViewResult.S_OK; }
+        public ViewResult Show() { return ViewResult.S_OK; }
+        public ViewResult Hide() { return ViewResult.S_OK; }
+        public ViewResult Destroy() { return ViewResult.S_OK; }
+    }
+
+    [Fact]
+    public void SampleDescription_LoadsObjectsRecordsSequencesAndGeneralStrings()
+    {
+        XDocument xml = XDocument.Load(Sample);
+        Applet applet = Load();
+        foreach (XElement o in xml.Descendants(Svd + "Object"))
+            Handle(applet, (string)o.Attribute("Identifier"));
+        int records = xml.Descendants(Svd + "RECORDS").Elements().Count();
+        int sequences = xml.Descendants(Svd + "SEQUENCES").Elements().Count();
+        Assert.Equal(records + 1, applet.RecordManagerInstance.ItemCount);
+        Assert.Equal(sequences + 1, applet.SequenceManagerInstance.ItemCount);
+        string vendor;
+        Assert.Equal(GeneralCodes.S_OK, applet.AppletItemManagerInstance.DDManagInst.GetGeneralString("VendorId", out vendor));
+        Assert.Equal(xml.Descendants(Svd + "VendorId").Single().Value, vendor);
+    }
+
+    [Fact]
+    public void ItemWrite_NotifiesTheRegisteredView_ReadsBack_AndKeepsItsLimits()
+    {
+        IAppletItemManager items = Load().AppletItemManagerInstance;
+        float max = (float)XDocument.Load(Sample).Descendants(Svd + "Object").Single(o => (string)o.Attribute("Identifier") == "URV").Element(Svd + "Limit").Attribute("ValueMax");
+        var view = new View();
+        int item = 0;
+        Assert.Equal(GeneralCodes.S_OK, items.fncRegisterView(view));
+        Assert.Equal(GeneralCodes.S_OK, items.fncRegisterViewAtAppletItem("URV", false, view.Handle, ref item, 7, 0));
+
+        Assert.Equal(GeneralCodes.S_OK, items.fncPutFloatValue(item, max / 2));
+        float value = 0;
+        Assert.Equal(GeneralCodes.S_OK, items.fncGetFloatValue(item, ref value));
+        Assert.Equal(max / 2, value);
+        Assert.Contains(view.Notified, n => n[0] == item && n[1] == 0 && n[2] == 7);
+
+        int count = view.Notified.Count;
+        Assert.Equal(GeneralCodes.AIT_E_OUT_OF_RANGE, items.fncPutFloatValue(item, max + 1));
+        items.fncGetFloatValue(item, ref value);
+        Assert.Equal(max / 2, value);
+        Assert.Equal(count, view.Notified.Count);
+    }
+
+    static Record FindRecord(Applet applet, string name)
+    {
+        int index;
+        applet.RecordManagerInstance.FindItem(name, out index);
+        return (Record)applet.RecordManagerInstance[index];
+    }
+
+    [Fact]
+    public void Record_BuildsRequestFromItems_AndDecodesResponseIntoItems()
+    {
+        Applet applet = Load();
+        IAppletItemManager api = applet.AppletItemManagerInstance;
+        Assert.Equal(GeneralCodes.S_OK, api.fncPutUIntValue(Handle(applet, "Range_Unit"), 12));
+        Assert.Equal(GeneralCodes.S_OK, api.fncPutFloatValue(Handle(applet, "URV"), 1.5f));
+        Assert.Equal(GeneralCodes.S_OK, api.fncPutFloatValue(Handle(applet, "LRV"), -2f));
+        int[] telegram = null;
+        Assert.Equal(GeneralCodes.S_OK, FindRecord(applet, "HART_CMD_35_WRITE").WriteRequest(ref telegram));
+        Assert.Equal(new[] { 35, 9, 12, 0x3F, 0xC0, 0, 0, 0xC0, 0, 0, 0 }, telegram);
+
+        Assert.Equal(GeneralCodes.S_OK, api.fncPutValueAsString(Handle(applet, "tag"), "ABC"));
+        Assert.Equal(GeneralCodes.S_OK, FindRecord(applet, "HART_CMD_18_WRITE").WriteRequest(ref telegram));
+        Assert.Equal(new[] { 18, 21, 0x04, 0x20, 0xE0, 0x82, 0x08, 0x20 }, telegram.Take(8));
+
+        int[] response = { 0, 0, 39, 0x41, 0x20, 0, 0 };
+        int[] data = response.Skip(2).ToArray();
+        Assert.Equal(GeneralCodes.S_OK, FindRecord(applet, "HART_CMD_1_READ").ReadResponse(0, response.Length, ref response, (byte)data.Length, ref data));
+        int unit = 0; float pv = 0;
+        Assert.Equal(GeneralCodes.S_OK, api.GetUInt(Handle(applet, "PV_Unit"), ref unit, true));
+        Assert.Equal(GeneralCodes.S_OK, api.GetFloat(Handle(applet, "PV"), ref pv, true));
+        Assert.Equal(39, unit);
+        Assert.Equal(10f, pv);
+        int[] kept = null;
+        Assert.Equal(GeneralCodes.S_OK, api.fncGetOctets(Handle(applet, "&&Record_Response&&HART_CMD_1_READ"), ref kept, false));
+        Assert.Equal(response, kept.Take(response.Length));
+
+        int[] tag = { 0x04, 0x20, 0xE0, 0x82, 0x08, 0x20 };
+        data = tag.Concat(new int[15]).ToArray();
+        Assert.Equal(GeneralCodes.S_OK, FindRecord(applet, "HART_CMD_13_READ").ReadResponse(0, data.Length, ref data, (byte)data.Length, ref data));
+        string text = null;
+        Assert.Equal(GeneralCodes.S_OK, api.fncGetAsString(Handle(applet, "tag"), ref text, true));
+        Assert.Equal("ABC", text.Trim());
+    }
+
+    // A copy of the sample description with one change.
+    static string Changed(string from, string to)
+    {
+        string file = Path.Combine(Path.GetTempPath(), "AppletTests" + Guid.NewGuid().ToString("N") + ".xml");
+        string text = File.ReadAllText(Sample);
+        Assert.Contains(from, text);
+        File.WriteAllText(file, text.Replace(from, to));
+        return file;
+    }
+
+    [Fact]
+    public void InvalidDescription_IsRefusedByBothParsers()
+    {
+        string file = Changed("<DataType Name=\"Float\"", "<DataType Name=\"Real\"");
+        string message;
+        Assert.Equal(GeneralCodes.DDM_E_PARSER, ((IDDManager)new SVDParser()).ReadSVDFile(ParseMethod.ParseMethod_LongApplet, file, out message));
+        Assert.Equal(GeneralCodes.E_FAIL, ((IFDTParser)new FDTParser()).ParseFDTXML(file));
+        File.Delete(file);
+    }
+
+    [Fact]
+    public void BcdItem_AcceptsCodesUpToTheLargestOfItsLength()
+    {
+        string file = Changed("</OBJECTS>", "<Object Identifier=\"AppletTestsBcd\"><DataType Name=\"BCD\" Length=\"16\"/><Format Name=\"Dec\"/><Default>0</Default><Flags>RW</Flags></Object></OBJECTS>");
+        Applet applet = Load(file);
+        IAppletItemManager items = applet.AppletItemManagerInstance;
+        int item = Handle(applet, "AppletTestsBcd");
+        Assert.Equal(GeneralCodes.S_OK, items.fncPutBCDValue(item, 0x9999));
+        Assert.Equal(GeneralCodes.AIT_E_OUT_OF_RANGE, items.fncPutBCDValue(item, 0x10000));
+        File.Delete(file);
+    }
+
+    // Takes the record manager's requests and keeps them until the test answers them.
+    sealed class Server : ICServerRequest
+    {
+        public readonly List<int> Commands = new List<int>();
+        public readonly Queue<int> Pending = new Queue<int>();
+        public readonly List<int> Writes = new List<int>();
+        public GeneralCodes ReadIORequest(ref int[] request, ref int transaction) { Commands.Add(request[0]); Pending.Enqueue(transaction = Commands.Count); return GeneralCodes.S_OK; }
+        public GeneralCodes WriteIORequest(ref int[] request, ref int transaction) { ReadIORequest(ref request, ref transaction); Writes.Add(transaction); return GeneralCodes.S_OK; }
+        public GeneralCodes AddClient(ICServerResponse client, ref string[] keys) { keys = new string[0]; return GeneralCodes.S_OK; }
+        public GeneralCodes Abort() { return GeneralCodes.S_OK; }
+        public void GetAddressInfo(ref string tag, ref string address) { }
+        public void SetAddressInfo(string tag, string address) { }
+        public GeneralCodes SetCommunication(Jigfdt.Fdt100.IFdtCommunication communication) { return GeneralCodes.S_OK; }
+        public void SetSchemaPath(string path) { }
+        public GeneralCodes Cancel(int transaction) { return GeneralCodes.S_OK; }
+        public GeneralCodes ConnectRequest(string address, string[] info) { return GeneralCodes.S_OK; }
+        public void Destroy() { }
+        public GeneralCodes DisConnectRequest() { return GeneralCodes.S_OK; }
+        public GeneralCodes fncInit(string svd, string parameters, SupportedFDTVersion version) { return GeneralCodes.S_OK; }
+        public GeneralCodes RemoveClient() { return GeneralCodes.S_OK; }
+        public GeneralCodes FlushCServerQueue() { return GeneralCodes.S_OK; }
+        public string GetFDTHardwareScanIdentDocument() { return null; }
+        public GeneralCodes MenuSetBusAddr() { return GeneralCodes.S_OK; }
+    }
+
+    // The HART command of each record of a sequence, in the description's order.
+    static IEnumerable<int> Commands(XDocument xml, string sequence)
+    {
+        return xml.Descendants(Svd + "Sequence").Single(q => (string)q.Attribute("Identifier") == sequence).Element(Svd + "Records").Value.Split(' ')
+            .Select(r => xml.Descendants(Svd + "Record").Single(e => (string)e.Attribute("Identifier") == r))
+            .Select(e => int.Parse((e.Element(Svd + "ReadRequest") ?? e.Element(Svd + "WriteRequest")).Value.Split(' ')[0]));
+    }
+
+    // Answers the requests one by one, as long as the sequence sends them, with the given result.
+    static List<int> Answer(Applet applet, Server server, int result)
+    {
+        var client = (ICServerResponse)applet.RecordManagerInstance;
+        int sent = server.Commands.Count - server.Pending.Count;
+        while (server.Pending.Count > 0)
+        {
+            Assert.Single(server.Pending);
+            int transaction = server.Pending.Dequeue();
+            int[] response = { result, 0 }, data = new int[24];
+            if (server.Writes.Contains(transaction)) client.WriteResponse(transaction, result, 2, ref response);
+            else client.ReadResponse(transaction, result, 2, ref response, 24, ref data);
+        }
+        Assert.True(applet.SequenceManagerInstance.SearchActiveSequenceHandle(false) < 1);
+        return server.Commands.Skip(sent).ToList();
+    }
+
+    [Fact]
+    public void Sequence_RunsItsRecordsInOrder_EachAfterTheLastAnswer()
+    {
+        XDocument xml = XDocument.Load(Sample);
+        Applet applet = Load();
+        var server = new Server();
+        Assert.Equal(GeneralCodes.S_OK, ((IApplet)applet).SetCServer(server));
+        Assert.Equal(GeneralCodes.S_OK, ((IApplet)applet).StartSequence("Upload"));
+        Assert.Equal(Commands(xml, "Upload"), Answer(applet, server, 0));
+        // a refused write still ends its record, and the download goes on
+        Assert.Equal(GeneralCodes.S_OK, ((IApplet)applet).ForceSequence("Download"));
+        Assert.Equal(Commands(xml, "Download"), Answer(applet, server, 5));
+    }
+}
