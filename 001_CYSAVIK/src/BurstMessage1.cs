@@ -470,7 +470,7 @@ namespace CYSAVIK
 
           // This registration is what makes NotifyChanged fire for the burst command. If it fails,
           // the variable group is never shown or resized.
-          DTGSVItem pItem = objSvItems.Register(DataTypeId.DataTypeId_Int, "BURST_COMMAND_OBJ", false,
+          DTGSVItem pItem = objSvItems.Register(DataTypeId.DataTypeId_UInt, "BURST_COMMAND_OBJ", false,
             DTGSVItemType.OBJECT);
 
           if (pItem == null)

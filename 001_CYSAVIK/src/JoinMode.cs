@@ -787,6 +787,11 @@ namespace CYSAVIK
                         intElapseTimeStatus = 2;
                         objCustomLabelControl_32.Checked = true;
                     }
+                    if (intJoinStat_64 == (intvalueJoinStatus & intJoinStat_64))
+                    {
+                        intElapseTimeStatus = 2;
+                        objCustomLabelControl_64.Checked = true;
+                    }
                     if (intJoinStat_128 == (intvalueJoinStatus & intJoinStat_128))
                     {
                         intElapseTimeStatus = 2;

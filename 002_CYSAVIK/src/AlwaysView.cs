@@ -68,6 +68,8 @@ namespace CYSAVIK
         /// variable to store information for SingleDataAccess and offline diagnosis
         /// </summary>
         private StatusInformation[] s_statusInfo;
+        // The value of the dataset entry that SingleDataAccessCheckValidity writes.
+        private string strSingleDataAccessValue;
 
         /// <summary>
         /// filter for records to be ignored
@@ -159,6 +161,8 @@ namespace CYSAVIK
         private bool blnCommunicationActive;
 
         private event EventHandler<CultureArgs> onCultureChanged;
+        // The pages' handlers, added through IAlwaysView.OnCultureChanged.
+        private event EventHandler<CustomEventArgs> onPageCultureChanged;
         #endregion
 
         #region Event Handlers
@@ -565,8 +569,10 @@ namespace CYSAVIK
                         objCurrentCultureInfo = new CultureInfo(intCountrycode);
                         if (onCultureChanged != null)
                         {
-                            OnCultureChanged += CultureChanged;
+                            onCultureChanged(this, new CultureArgs(intCountrycode));
                         }
+                        if (onPageCultureChanged != null)
+                            onPageCultureChanged(this, new CustomEventArgs(intCountrycode));
                     }
                     break;
             }
@@ -626,17 +632,17 @@ namespace CYSAVIK
 
             // A failed registration is logged but does not stop the others. The view then reports
             // DTG_VIEW_ERROR after attempting all of them.
-            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "&&private&&Connect", false, DTGSVItemType.OBJECT) == null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_UInt, "&&private&&Connect", false, DTGSVItemType.OBJECT) == null)
             {
                 objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Failed to Register private applet item connect");
                 boolInitialise = false;
             }
-            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "&&Menu_State&&Connect", false, DTGSVItemType.OBJECT) == null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_UInt, "&&Menu_State&&Connect", false, DTGSVItemType.OBJECT) == null)
             {
                 objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Warning, "Failed to Register private applet item MenuStateConnect");
                 boolInitialise = false;
             }
-            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "&&private&&UserLevel", false, DTGSVItemType.OBJECT) == null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_UInt, "&&private&&UserLevel", false, DTGSVItemType.OBJECT) == null)
             {
                 objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Failed to Register private applet item connect");
                 boolInitialise = false;
@@ -661,36 +667,36 @@ namespace CYSAVIK
                 objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Failed to Register SVD Object" + "DESCRIPTOR");
                 boolInitialise = false;
             }
-            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "mfrDeviceType", false, DTGSVItemType.OBJECT) == null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_UInt, "mfrDeviceType", false, DTGSVItemType.OBJECT) == null)
             {
                 objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Failed to Register SVD Object" + "mfrDeviceType");
                 boolInitialise = false;
             }
-            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "mfrId", false, DTGSVItemType.OBJECT) == null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_UInt, "mfrId", false, DTGSVItemType.OBJECT) == null)
             {
                 objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Failed to Register SVD Object" + "mfrId");
                 boolInitialise = false;
             }
             // Shadow Messages -Store the Current State of Messages
-            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "SUB_DEVICE_INDEX_OBJ", false, DTGSVItemType.OBJECT) == null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_UInt, "SUB_DEVICE_INDEX_OBJ", false, DTGSVItemType.OBJECT) == null)
             {
                 objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Failed to Register SVD Object" + "SUB_DEVICE_INDEX_OBJ");
                 boolInitialise = false;
             }
             // Shadow Messages -Store the Current State of Messages
-            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "SUB_DEVICE_INDEX_OBJ1", false, DTGSVItemType.OBJECT) == null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_UInt, "SUB_DEVICE_INDEX_OBJ1", false, DTGSVItemType.OBJECT) == null)
             {
                 objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Failed to Register SVD Object" + "SUB_DEVICE_INDEX_OBJ1");
                 boolInitialise = false;
             }
             // Shadow Messages -Store the Current State of Messages
-            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "SUB_DEVICE_INDEX_OBJ2", false, DTGSVItemType.OBJECT) == null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_UInt, "SUB_DEVICE_INDEX_OBJ2", false, DTGSVItemType.OBJECT) == null)
             {
                 objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Failed to Register SVD Object" + "SUB_DEVICE_INDEX_OBJ2");
                 boolInitialise = false;
             }
             // Shadow Messages -Store the Current State of Messages
-            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "SUB_DEVICE_INDEX_OBJ3", false, DTGSVItemType.OBJECT) == null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_UInt, "SUB_DEVICE_INDEX_OBJ3", false, DTGSVItemType.OBJECT) == null)
             {
                 objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Failed to Register SVD Object" + "SUB_DEVICE_INDEX_OBJ3");
                 boolInitialise = false;
@@ -720,7 +726,7 @@ namespace CYSAVIK
             SetConnectState();
             // The country code is registered last. Its change handler converts through
             // objCurrentCultureInfo, which is already set at this point.
-            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "&&private&&CountryCode", false, DTGSVItemType.OBJECT) == null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_UInt, "&&private&&CountryCode", false, DTGSVItemType.OBJECT) == null)
             {
                 objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Failed to Register private applet item country code");
                 boolInitialise = false;
@@ -1288,9 +1294,8 @@ namespace CYSAVIK
         /// </summary>
         event EventHandler<CustomEventArgs> IAlwaysView.OnCultureChanged
         {
-            // Whatever handler the caller passes, CultureChanged is the one added or removed.
-            add { onCultureChanged += CultureChanged; }
-            remove { onCultureChanged -= CultureChanged; }
+            add { onPageCultureChanged += value; }
+            remove { onPageCultureChanged -= value; }
         }
 
         /// <summary>
@@ -1931,7 +1936,7 @@ namespace CYSAVIK
 
             // Each item is registered only for its comparison. An item that cannot be registered
             // is skipped and does not count as a mismatch.
-            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "mfrId", false, DTGSVItemType.OBJECT) != null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_UInt, "mfrId", false, DTGSVItemType.OBJECT) != null)
             {
                 offlinedbl = Convert.ToDouble(objSVItems.GetItemCurrentValue("mfrId"), objCurrentCultureInfo.NumberFormat);
                 // The comparison is between the current value and the downloaded value, the call
@@ -1953,7 +1958,7 @@ namespace CYSAVIK
 
             objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Inside CompareOnlineDiagnosisDataset Checking for mfrId");
 
-            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "mfrDeviceID", false, DTGSVItemType.OBJECT) != null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_UInt, "mfrDeviceID", false, DTGSVItemType.OBJECT) != null)
             {
                 offlinedbl = Convert.ToDouble(objSVItems.GetItemCurrentValue("mfrDeviceID"), objCurrentCultureInfo.NumberFormat);
                 onlinedbl = Convert.ToDouble(objSVItems.GetItemCurrentValue("mfrDeviceID", true), objCurrentCultureInfo.NumberFormat);
@@ -1972,7 +1977,7 @@ namespace CYSAVIK
 
             objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Inside CompareOnlineDiagnosisDataset Checking for mfrDeviceID");
 
-            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "deviceIdNumber", false, DTGSVItemType.OBJECT) != null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_UInt, "deviceIdNumber", false, DTGSVItemType.OBJECT) != null)
             {
 
                 offlinedbl = Convert.ToDouble(objSVItems.GetItemCurrentValue("deviceIdNumber"), objCurrentCultureInfo.NumberFormat);
@@ -1991,7 +1996,7 @@ namespace CYSAVIK
 
             objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Inside CompareOnlineDiagnosisDataset Checking for deviceIdNumber");
 
-            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "transSpecRev", false, DTGSVItemType.OBJECT) != null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_UInt, "transSpecRev", false, DTGSVItemType.OBJECT) != null)
             {
 
                 offlinedbl = Convert.ToDouble(objSVItems.GetItemCurrentValue("transSpecRev"), objCurrentCultureInfo.NumberFormat);
@@ -2010,7 +2015,7 @@ namespace CYSAVIK
 
             objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Inside CompareOnlineDiagnosisDataset Checking for transSpecRev");
 
-            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "univCmdRev", false, DTGSVItemType.OBJECT) != null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_UInt, "univCmdRev", false, DTGSVItemType.OBJECT) != null)
             {
                 offlinedbl = Convert.ToDouble(objSVItems.GetItemCurrentValue("univCmdRev"), objCurrentCultureInfo.NumberFormat);
                 onlinedbl = Convert.ToDouble(objSVItems.GetItemCurrentValue("univCmdRev", true), objCurrentCultureInfo.NumberFormat);
@@ -2027,7 +2032,7 @@ namespace CYSAVIK
             }
             objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Inside CompareOnlineDiagnosisDataset Checking for univCmdRev");
 
-            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "FINAL_ASSEMBLY_NUMBER", false, DTGSVItemType.OBJECT) != null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_UInt, "FINAL_ASSEMBLY_NUMBER", false, DTGSVItemType.OBJECT) != null)
             {
                 offlinedbl = Convert.ToDouble(objSVItems.GetItemCurrentValue("FINAL_ASSEMBLY_NUMBER"), objCurrentCultureInfo.NumberFormat);
                 onlinedbl = Convert.ToDouble(objSVItems.GetItemCurrentValue("FINAL_ASSEMBLY_NUMBER", true), objCurrentCultureInfo.NumberFormat);
@@ -2044,7 +2049,7 @@ namespace CYSAVIK
             }
             objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Inside CompareOnlineDiagnosisDataset Checking for FINAL_ASSEMBLY_NUMBER");
 
-            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "sd_manufacture_id", false, DTGSVItemType.OBJECT) != null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_UInt, "sd_manufacture_id", false, DTGSVItemType.OBJECT) != null)
             {
                 offlinedbl = Convert.ToDouble(objSVItems.GetItemCurrentValue("sd_manufacture_id"), objCurrentCultureInfo.NumberFormat);
                 onlinedbl = Convert.ToDouble(objSVItems.GetItemCurrentValue("sd_manufacture_id", true), objCurrentCultureInfo.NumberFormat);
@@ -2061,7 +2066,7 @@ namespace CYSAVIK
             }
             objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Inside CompareOnlineDiagnosisDataset Checking for sd_manufacture_id");
 
-            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "sd_dev_id", false, DTGSVItemType.OBJECT) != null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_UInt, "sd_dev_id", false, DTGSVItemType.OBJECT) != null)
             {
                 offlinedbl = Convert.ToDouble(objSVItems.GetItemCurrentValue("sd_dev_id"), objCurrentCultureInfo.NumberFormat);
                 onlinedbl = Convert.ToDouble(objSVItems.GetItemCurrentValue("sd_dev_id", true), objCurrentCultureInfo.NumberFormat);
@@ -2078,7 +2083,7 @@ namespace CYSAVIK
             }
             objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Inside CompareOnlineDiagnosisDataset Checking for sd_dev_id");
 
-            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "sd_uni_cmd_rev", false, DTGSVItemType.OBJECT) != null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_UInt, "sd_uni_cmd_rev", false, DTGSVItemType.OBJECT) != null)
             {
                 offlinedbl = Convert.ToDouble(objSVItems.GetItemCurrentValue("sd_uni_cmd_rev"), objCurrentCultureInfo.NumberFormat);
                 onlinedbl = Convert.ToDouble(objSVItems.GetItemCurrentValue("sd_uni_cmd_rev", true), objCurrentCultureInfo.NumberFormat);
@@ -2132,7 +2137,7 @@ namespace CYSAVIK
             bool update = true;
             string strValue;
 
-            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "mfrId", false, DTGSVItemType.OBJECT) != null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_UInt, "mfrId", false, DTGSVItemType.OBJECT) != null)
             {
                 strValue = Convert.ToString(objSVItems.GetItemCurrentValue("mfrId"), objCurrentCultureInfo.NumberFormat);
                 Dataset[count].Parameter = "mfrId";
@@ -2149,7 +2154,7 @@ namespace CYSAVIK
 
             objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Start Of mfrId-- " + update);
 
-            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "mfrDeviceID", false, DTGSVItemType.OBJECT) != null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_UInt, "mfrDeviceID", false, DTGSVItemType.OBJECT) != null)
             {
                 strValue = Convert.ToString(objSVItems.GetItemCurrentValue("mfrDeviceID"), objCurrentCultureInfo.NumberFormat);
                 Dataset[count].Parameter = "mfrDeviceID";
@@ -2164,7 +2169,7 @@ namespace CYSAVIK
 
             objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Start Of mfrDeviceID-- " + update);
 
-            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "deviceIdNumber", false, DTGSVItemType.OBJECT) != null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_UInt, "deviceIdNumber", false, DTGSVItemType.OBJECT) != null)
             {
                 strValue = Convert.ToString(objSVItems.GetItemCurrentValue("deviceIdNumber"), objCurrentCultureInfo.NumberFormat);
                 Dataset[count].Parameter = "deviceIdNumber";
@@ -2178,7 +2183,7 @@ namespace CYSAVIK
             }
             objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Start Of deviceIdNumber-- " + update);
 
-            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "transSpecRev", false, DTGSVItemType.OBJECT) != null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_UInt, "transSpecRev", false, DTGSVItemType.OBJECT) != null)
             {
                 strValue = Convert.ToString(objSVItems.GetItemCurrentValue("transSpecRev"), objCurrentCultureInfo.NumberFormat);
                 Dataset[count].Parameter = "transSpecRev";
@@ -2192,7 +2197,7 @@ namespace CYSAVIK
             }
             objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Start Of transSpecRev-- " + update);
 
-            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "univCmdRev", false, DTGSVItemType.OBJECT) != null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_UInt, "univCmdRev", false, DTGSVItemType.OBJECT) != null)
             {
                 strValue = Convert.ToString(objSVItems.GetItemCurrentValue("univCmdRev"), objCurrentCultureInfo.NumberFormat);
                 Dataset[count].Parameter = "univCmdRev";
@@ -2237,7 +2242,7 @@ namespace CYSAVIK
 
             objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Start Of tag-- " + update);
 
-            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "FINAL_ASSEMBLY_NUMBER", false, DTGSVItemType.OBJECT) != null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_UInt, "FINAL_ASSEMBLY_NUMBER", false, DTGSVItemType.OBJECT) != null)
             {
                 strValue = Convert.ToString(objSVItems.GetItemCurrentValue("FINAL_ASSEMBLY_NUMBER"), objCurrentCultureInfo.NumberFormat);
                 Dataset[count].Parameter = "FINAL_ASSEMBLY_NUMBER";
@@ -2293,7 +2298,7 @@ namespace CYSAVIK
 
             objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Start Of deviceMessage-- " + update);
 
-            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "sd_manufacture_id", false, DTGSVItemType.OBJECT) != null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_UInt, "sd_manufacture_id", false, DTGSVItemType.OBJECT) != null)
             {
                 strValue = Convert.ToString(objSVItems.GetItemCurrentValue("sd_manufacture_id"), objCurrentCultureInfo.NumberFormat);
                 Dataset[count].Parameter = "sd_manufacture_id";
@@ -2308,7 +2313,7 @@ namespace CYSAVIK
 
             objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Start Of sd_manufacture_id-- " + update);
 
-            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "sd_expanded_dev_type", false, DTGSVItemType.OBJECT) != null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_UInt, "sd_expanded_dev_type", false, DTGSVItemType.OBJECT) != null)
             {
                 strValue = Convert.ToString(objSVItems.GetItemCurrentValue("sd_expanded_dev_type"), objCurrentCultureInfo.NumberFormat);
                 Dataset[count].Parameter = "sd_expanded_dev_type";
@@ -2323,7 +2328,7 @@ namespace CYSAVIK
 
             objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Start Of sd_expanded_dev_type-- " + update);
 
-            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "sd_dev_id", false, DTGSVItemType.OBJECT) != null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_UInt, "sd_dev_id", false, DTGSVItemType.OBJECT) != null)
             {
                 strValue = Convert.ToString(objSVItems.GetItemCurrentValue("sd_dev_id"), objCurrentCultureInfo.NumberFormat);
                 Dataset[count].Parameter = "sd_dev_id";
@@ -2338,7 +2343,7 @@ namespace CYSAVIK
 
             objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "Start Of sd_dev_id-- " + update);
 
-            if (objSVItems.Register(DataTypeId.DataTypeId_Int, "sd_uni_cmd_rev", false, DTGSVItemType.OBJECT) != null)
+            if (objSVItems.Register(DataTypeId.DataTypeId_UInt, "sd_uni_cmd_rev", false, DTGSVItemType.OBJECT) != null)
             {
                 strValue = Convert.ToString(objSVItems.GetItemCurrentValue("sd_uni_cmd_rev"), objCurrentCultureInfo.NumberFormat);
                 Dataset[count].Parameter = "sd_uni_cmd_rev";
@@ -2389,7 +2394,7 @@ namespace CYSAVIK
 
             // Current and factory requests read shadow values, and the other types read runtime
             // values.
-            if ((Type == SingleDataAccessType.Instance_Read) || (Type == SingleDataAccessType.Instance_Write))
+            if ((Type == SingleDataAccessType.Device_Read) || (Type == SingleDataAccessType.Device_Write))
             {
                 blnShadow = true;
             }
@@ -2403,25 +2408,27 @@ namespace CYSAVIK
             Dataset = new DatasetItem[20];
             bool Update = true;
             int i = 0;
-            Update = Update && UpdateDataSetforSingleDataAccess("mfrId", DataTypeId.DataTypeId_Int, 99, i++, ref Dataset, blnShadow);
-            Update = Update && UpdateDataSetforSingleDataAccess("mfrDeviceID", DataTypeId.DataTypeId_Int, 99, i++, ref Dataset, blnShadow);
-            Update = Update && UpdateDataSetforSingleDataAccess("deviceIdNumber", DataTypeId.DataTypeId_Int, 99, i++, ref Dataset, blnShadow);
-            Update = Update && UpdateDataSetforSingleDataAccess("transSpecRev", DataTypeId.DataTypeId_Int, 99, i++, ref Dataset, blnShadow);
-            Update = Update && UpdateDataSetforSingleDataAccess("univCmdRev", DataTypeId.DataTypeId_Int, 99, i++, ref Dataset, blnShadow);
+            Update = Update && UpdateDataSetforSingleDataAccess("mfrId", DataTypeId.DataTypeId_UInt, 99, i++, ref Dataset, blnShadow);
+            Update = Update && UpdateDataSetforSingleDataAccess("mfrDeviceID", DataTypeId.DataTypeId_UInt, 99, i++, ref Dataset, blnShadow);
+            Update = Update && UpdateDataSetforSingleDataAccess("deviceIdNumber", DataTypeId.DataTypeId_UInt, 99, i++, ref Dataset, blnShadow);
+            Update = Update && UpdateDataSetforSingleDataAccess("transSpecRev", DataTypeId.DataTypeId_UInt, 99, i++, ref Dataset, blnShadow);
+            Update = Update && UpdateDataSetforSingleDataAccess("univCmdRev", DataTypeId.DataTypeId_UInt, 99, i++, ref Dataset, blnShadow);
             Update = Update && UpdateDataSetforSingleDataAccess("deviceInstallDate", DataTypeId.DataTypeId_HartDate, 99, i++, ref Dataset, blnShadow);
             // The tag is requested here as DTMInt32, which only matters when it has to be
             // registered afresh.
-            Update = Update && UpdateDataSetforSingleDataAccess("tag", DataTypeId.DataTypeId_Int, 99, i++, ref Dataset, blnShadow);
-            Update = Update && UpdateDataSetforSingleDataAccess("FINAL_ASSEMBLY_NUMBER", DataTypeId.DataTypeId_Int, 99, i++, ref Dataset, blnShadow);
+            Update = Update && UpdateDataSetforSingleDataAccess("tag", DataTypeId.DataTypeId_UInt, 99, i++, ref Dataset, blnShadow);
+            Update = Update && UpdateDataSetforSingleDataAccess("FINAL_ASSEMBLY_NUMBER", DataTypeId.DataTypeId_UInt, 99, i++, ref Dataset, blnShadow);
             Update = Update && UpdateDataSetforSingleDataAccess("DESCRIPTOR", DataTypeId.DataTypeId_String, 99, i++, ref Dataset, blnShadow);
             Update = Update && UpdateDataSetforSingleDataAccess("deviceMessage", DataTypeId.DataTypeId_String, 99, i++, ref Dataset, blnShadow);
 
             // Diag Specific parameters
-            Update = Update && UpdateDataSetforSingleDataAccess("sd_manufacture_id", DataTypeId.DataTypeId_Int, 99, i++, ref Dataset, blnShadow);
-            Update = Update && UpdateDataSetforSingleDataAccess("sd_expanded_dev_type", DataTypeId.DataTypeId_Int, 99, i++, ref Dataset, blnShadow);
-            Update = Update && UpdateDataSetforSingleDataAccess("sd_dev_id", DataTypeId.DataTypeId_Int, 99, i++, ref Dataset, blnShadow);
-            Update = Update && UpdateDataSetforSingleDataAccess("sd_uni_cmd_rev", DataTypeId.DataTypeId_Int, 99, i++, ref Dataset, blnShadow);
+            Update = Update && UpdateDataSetforSingleDataAccess("sd_manufacture_id", DataTypeId.DataTypeId_UInt, 99, i++, ref Dataset, blnShadow);
+            Update = Update && UpdateDataSetforSingleDataAccess("sd_expanded_dev_type", DataTypeId.DataTypeId_UInt, 99, i++, ref Dataset, blnShadow);
+            Update = Update && UpdateDataSetforSingleDataAccess("sd_dev_id", DataTypeId.DataTypeId_UInt, 99, i++, ref Dataset, blnShadow);
+            Update = Update && UpdateDataSetforSingleDataAccess("sd_uni_cmd_rev", DataTypeId.DataTypeId_UInt, 99, i++, ref Dataset, blnShadow);
             Update = Update && UpdateDataSetforSingleDataAccess("sd_long_tag", DataTypeId.DataTypeId_String, 99, i++, ref Dataset, blnShadow);
+            // Only the filled slots are handed back; the caller looks up every entry's name.
+            Array.Resize(ref Dataset, i);
 
             // The list type chosen here is the one CallFDTItemListChanged reports afterwards.
             if ((Type == SingleDataAccessType.Instance_Read) || (Type == SingleDataAccessType.Instance_Write))
@@ -2545,11 +2552,12 @@ namespace CYSAVIK
             // second of three items fails, it fills slot 0.
             foreach (DatasetItem table in Dataset)
             {
+                strSingleDataAccessValue = table.Value;
                 switch (table.Parameter)
                 {
                     case "mfrId":
                         {
-                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.DataTypeId_Int, table.Parameter, count);
+                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.DataTypeId_UInt, table.Parameter, count);
                             if (bCheckValidity)
                             {
                                 continue;
@@ -2565,7 +2573,7 @@ namespace CYSAVIK
                         }
                     case "mfrDeviceID":
                         {
-                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.DataTypeId_Int, table.Parameter, count);
+                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.DataTypeId_UInt, table.Parameter, count);
                             if (bCheckValidity)
                             {
                                 continue;
@@ -2578,7 +2586,7 @@ namespace CYSAVIK
                         }
                     case "deviceIdNumber":
                         {
-                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.DataTypeId_Int, table.Parameter, count);
+                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.DataTypeId_UInt, table.Parameter, count);
                             if (bCheckValidity)
                             {
                                 continue;
@@ -2591,7 +2599,7 @@ namespace CYSAVIK
                         }
                     case "transSpecRev":
                         {
-                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.DataTypeId_Int, table.Parameter, count);
+                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.DataTypeId_UInt, table.Parameter, count);
                             if (bCheckValidity)
                             {
                                 continue;
@@ -2604,7 +2612,7 @@ namespace CYSAVIK
                         }
                     case "univCmdRev":
                         {
-                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.DataTypeId_Int, table.Parameter, count);
+                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.DataTypeId_UInt, table.Parameter, count);
                             if (bCheckValidity)
                             {
                                 continue;
@@ -2643,7 +2651,7 @@ namespace CYSAVIK
                         }
                     case "FINAL_ASSEMBLY_NUMBER":
                         {
-                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.DataTypeId_Int, table.Parameter, count);
+                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.DataTypeId_UInt, table.Parameter, count);
                             if (bCheckValidity)
                             {
                                 continue;
@@ -2684,7 +2692,7 @@ namespace CYSAVIK
                     #region Diag Specific Parameters
                     case "sd_manufacture_id":
                         {
-                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.DataTypeId_Int, table.Parameter, count);
+                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.DataTypeId_UInt, table.Parameter, count);
                             if (bCheckValidity)
                             {
                                 continue;
@@ -2697,7 +2705,7 @@ namespace CYSAVIK
                         }
                     case "sd_expanded_dev_type":
                         {
-                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.DataTypeId_Int, table.Parameter, count);
+                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.DataTypeId_UInt, table.Parameter, count);
                             if (bCheckValidity)
                             {
                                 continue;
@@ -2710,7 +2718,7 @@ namespace CYSAVIK
                         }
                     case "sd_dev_id":
                         {
-                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.DataTypeId_Int, table.Parameter, count);
+                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.DataTypeId_UInt, table.Parameter, count);
                             if (bCheckValidity)
                             {
                                 continue;
@@ -2723,7 +2731,7 @@ namespace CYSAVIK
                         }
                     case "sd_uni_cmd_rev":
                         {
-                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.DataTypeId_Int, table.Parameter, count);
+                            bCheckValidity = SingleDataAccessCheckValidity(DataTypeId.DataTypeId_UInt, table.Parameter, count);
                             if (bCheckValidity)
                             {
                                 continue;
@@ -2764,6 +2772,8 @@ namespace CYSAVIK
             }
 
             objDTGDebuggerHelper.DTGTraceMessage(COMPONENT_NAME, Severity.Error, "END Of verifyDataSetandUpdateforSingleDataAccess-- " + bStatus);
+            // Only the entries of failed items are handed back.
+            Array.Resize(ref StatusInfo, count);
             s_statusInfo = null;
             return bStatus;
         }
@@ -2783,8 +2793,8 @@ namespace CYSAVIK
             DTGSVItem objSVItem = null;
             if (DtgItems.Register(dataTypeID, strSVDObjectName, false, DTGSVItemType.OBJECT) != null)
             {
-                objValue = DtgItems.GetItemCurrentValue(strSVDObjectName);
-                // Validity is tested by writing the item's current value back to it. Any result
+                objValue = strSingleDataAccessValue;
+                // Validity is tested by writing the dataset's value to the item. Any result
                 // other than SV_OK marks it invalid.
                 enmRetCode = DtgItems.PutItemValue(strSVDObjectName, objValue);
                 objSVItem = DtgItems.GetItemByName(strSVDObjectName);
@@ -2841,6 +2851,8 @@ namespace CYSAVIK
                 {
                     // Other types are converted with the current culture.
                     strValue = Convert.ToString(objSVItems.GetItemCurrentValue(objectName, shadow), objCurrentCultureInfo);
+                    // Strings are stored padded with NUL characters, which XML cannot carry.
+                    strValue = strValue.TrimEnd('\0');
                     dataset[index].Parameter = objectName;
                     dataset[index].Value = strValue;
                 }

@@ -551,8 +551,10 @@ namespace DRAVEVIO.DTM500.Library
                 strFilePath = this.objDlg.GetInstallationRoot + @"Resources\" + strGSDFileName;
                 // Image.FromFile keeps the file open until the image is disposed. Cleanup disposes
                 // both pictures.
+                strFilePath = strFilePath.Replace('\\', System.IO.Path.DirectorySeparatorChar);
                 pictureBoxDevice.Image = Image.FromFile(strFilePath); 
                 strFilePath = this.objDlg.GetInstallationRoot + @"Resources\DRAVEVIO_Std.gif";
+                strFilePath = strFilePath.Replace('\\', System.IO.Path.DirectorySeparatorChar);
                 pictureBoxDRAVEVIO.Image = Image.FromFile(strFilePath); 
 
                 return FCODE == GeneralCodes.S_OK ? ViewResult.S_OK : ViewResult.E_FAIL;

@@ -551,8 +551,7 @@ namespace DRAVEVIO.DTM500.Library
          }
 
       /// <summary>
-      /// Always returns EnmError. enmRetVal is passed by value, so a handler setting DoAction does
-      /// not change the result.
+      /// Returns the action a handler assigns to DoAction; EnmError when it assigns none.
       /// </summary>
       internal EnmErrorActionCode FncRecordError(ref string sResponseCode, ref string sRecordName, ref RecordStateCode ErrorCode)
          {
@@ -561,7 +560,7 @@ namespace DRAVEVIO.DTM500.Library
          this.strRecordName = sRecordName;
          EnmErrorActionCode enmRetVal = EnmErrorActionCode.EnmError;
 
-         OnRecordError(ErrorCode, enmRetVal);
+         enmRetVal = OnRecordError(ErrorCode, enmRetVal);
 
          return enmRetVal;
          }
@@ -659,12 +658,15 @@ namespace DRAVEVIO.DTM500.Library
             handler(this, new CMActionCodeEventArgs(doAction));
          }
 
-      private void OnRecordError(RecordStateCode errorCode, EnmErrorActionCode doAction)
+      private EnmErrorActionCode OnRecordError(RecordStateCode errorCode, EnmErrorActionCode doAction)
          {
-         // Copy to a temporary variable to be thread-safe.
-         EventHandler<CMRecordErrorEventArgs> handler = this.mRecordError;
+         // Copy to a temporary variable to be thread-safe. Without a subscriber the operator
+         // answers in the CM state display.
+         EventHandler<CMRecordErrorEventArgs> handler = this.mRecordError ?? new CMDisplayState().ShowRecordError;
+         CMRecordErrorEventArgs args = new CMRecordErrorEventArgs(errorCode, doAction);
          if (handler != null)
-            handler(errorCode, new CMRecordErrorEventArgs(errorCode, doAction));
+            handler(this, args);
+         return args.DoAction;
          }
 
       private void OnProgressState(int progressValue)

@@ -127,7 +127,7 @@ namespace DRAVEVIO.DTM500.Library
 
             // A filter with more space separated tokens than the array can hold is rejected as a
             // whole instead of being truncated.
-            if (CutString(Filterstr, arraycount))
+            if (CutString(ref Filterstr, arraycount))
             {
                 return succeed;
             }
@@ -405,7 +405,7 @@ namespace DRAVEVIO.DTM500.Library
         ///     </item>
         ///   </table>
         /// </history>
-        public static bool CutString(string strName, int count) {
+        public static bool CutString(ref string strName, int count) {
 
             // Counts space separated tokens in strName and reports whether there are more than
             // count.
@@ -433,8 +433,7 @@ namespace DRAVEVIO.DTM500.Library
                 }
             }
 
-            // strName is a by-value copy, so the cut string is not returned; only the bool reaches
-            // the caller.
+            // A cut keeps the first count + 1 values.
             if (i > count) {
                 blnCut = true;
                 strName = Filterstr.Substring(0, p);

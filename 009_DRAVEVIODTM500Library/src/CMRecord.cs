@@ -622,8 +622,8 @@ namespace DRAVEVIO.DTM500.Library
                 {
                     //Get the response code as string
                     dumRetVal = objAppletRef.fncGetAsString(intResponseHdl, ref ResponseCode, false);
-                    // The cut result is not used and ResponseCode is not changed by this call.
-                    MCM.CutString(ResponseCode, MCM.NOOFRESPONSECODES);
+                    // Cut to the NOOFRESPONSECODES values a filter holds.
+                    MCM.CutString(ref ResponseCode, MCM.NOOFRESPONSECODES - 1);
                 }
 
                 return matchFilter;

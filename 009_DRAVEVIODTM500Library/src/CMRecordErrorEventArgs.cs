@@ -3,8 +3,8 @@ using System;
 namespace DRAVEVIO.DTM500.Library
    {
    /// <summary>
-   /// Error code and proposed action for one record. CM.FncRecordError returns EnmError whatever a
-   /// handler assigns to DoAction.
+   /// Error code and proposed action for one record. CM.FncRecordError returns the DoAction a
+   /// handler assigns.
    /// </summary>
    public class CMRecordErrorEventArgs : EventArgs
       {

@@ -654,7 +654,7 @@ namespace GaldeFen
 
                     
                     break;
-                case SV4USER.PLANNINGENGINEER:
+                case SV4USER.ADMINISTRATOR:
                     dtgButtonControl1.ShowButton1 = false;
                     dtgButtonControl1.ShowButton2 = false;
                     dtgButtonControl1.ShowButton3 = false;
@@ -668,7 +668,7 @@ namespace GaldeFen
                         dtgHeaderBar1.HeaderBarToolStripPrintButton.Visible = false;
                     }
                     break;
-                case SV4USER.ADMINISTRATOR:
+                case SV4USER.PLANNINGENGINEER:
                 case SV4USER.OPERATOR:
                     dtgButtonControl1.ShowButton1 = true;
                     dtgButtonControl1.ShowButton2 = true;

@@ -635,13 +635,13 @@ namespace GaldeFen
         if (!flag)
         {
           this.BoldTreeNode(str2);
-          this.ShowControl(str2, sender.ToString());
+          this.ShowControl(str2, str1);
         }
       }
       if (!flag)
         return;
       this.blnToolBarClick = true;
-      this.GoForSpecialOperation(sender.ToString());
+      this.GoForSpecialOperation(str1);
     }
 
     /// <summary>
@@ -1880,6 +1880,8 @@ namespace GaldeFen
           if (typeFromProgId != null)
           {
             object instance = Activator.CreateInstance(typeFromProgId);
+            if (!(instance is IDtmActiveXControl) && instance is IRegUnregister)
+              instance = new ControlHost((Control) instance, strProgIdToShow);
             Control control = (Control) instance;
             IResource resource = (IResource) control;
             resource.IsLaunchedfromMDI = true;

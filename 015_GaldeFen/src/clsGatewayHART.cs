@@ -1211,8 +1211,6 @@ namespace GaldeFen
                                 }
                             }
                             bIssueDisConnectInd = true;
-                            if (ComResult == CommErrors.COM_ERR_INVALID_DEVICE)
-                                objClsTkDispatcher.DtmEvent_OnErrorMessage(objPublics.Toolkit_LoadResString("Wrong_DeviceType_Connected"));
                         }
                         else ConnectionProgress = ConnectProgress.ReadTag;
 
@@ -1220,6 +1218,8 @@ namespace GaldeFen
                     else
                     {
                         bIssueDisConnectInd = true;
+                        if (ComResult == CommErrors.COM_ERR_INVALID_DEVICE)
+                            objClsTkDispatcher.DtmEvent_OnErrorMessage(objPublics.Toolkit_LoadResString("Wrong_DeviceType_Connected"));
                     }
                 }
                 else

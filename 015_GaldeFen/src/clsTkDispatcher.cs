@@ -146,7 +146,7 @@ namespace GaldeFen
 			// thread it returns false and the apartment stays as it is (Mono throws instead).
 			try
 			{
-			try { Thread.CurrentThread.TrySetApartmentState(ApartmentState.MTA); } catch (ThreadStateException) { }
+			Thread.CurrentThread.TrySetApartmentState(ApartmentState.MTA);
 			}
 			catch (ThreadStateException) { }
 
@@ -2349,6 +2349,8 @@ namespace GaldeFen
 											outputBuffer = outputBuffer.Replace("</Variant", "</fdt:Variant");
 												
 											xmlDoc.LoadXml(outputBuffer.ToString());
+											// The written values go into the dataset that the unlock's save request stores.
+											this.objPublics.objApplet.SaveToDatabase("");
 											this.objEWAR.DecrementEWAR("IDtmSingleInstanceDataAccess.Write");
 										}
 										else
@@ -2470,7 +2472,7 @@ namespace GaldeFen
 						this.objSequenceManager = new clsSequenceManager();
 						this.objSequenceManager.TkDispatcher = this;
 					}
-					this.objPublics.objEventManager.AddEvent(new OnSingleDeviceGetItemListFinishedEventHandler(this.objSequenceManager.IDtmSingleDeviceDataAccess_ItemListRequest),new AsyncCallback(this.privMgrSequence_OnSingleDeviceGetItemlistFinished),	DelegateId.onSingleDeviceGetItemListFinishedDelegate, new object[] {invokeId});
+					this.objPublics.objEventManager.AddEvent(new OnSingleDeviceGetItemListFinishedEventHandler(this.objSequenceManager.IDtmSingleDeviceDataAccess_ItemListRequest),new AsyncCallback(this.privMgrSequence_OnSingleDeviceGetItemlistFinished),	DelegateId.onSingleDeviceGetItemListFinishedDelegate, new object[] {invokeId, String.Empty});
 				}
 				else
 				{

@@ -144,6 +144,17 @@ namespace DRAVEVIO.DTM500.Library
             // or without a parent resource.
             gResourceServer = new ResourceServer();
 
+            // Mono's TableLayoutPanel keeps the cells of hidden controls, so the menu or toolbar
+            // moved into row 0 would be pushed below the visible height: a hidden identification
+            // panel gives up its row.
+            this.panelDRAVEVIOLogo.VisibleChanged += new EventHandler(IdentificationPanel_VisibleChanged);
+            this.panelDevDetails.VisibleChanged += new EventHandler(IdentificationPanel_VisibleChanged);
+            this.panelDevLogo.VisibleChanged += new EventHandler(IdentificationPanel_VisibleChanged);
+        }
+
+        private void IdentificationPanel_VisibleChanged(object sender, EventArgs e)
+        {
+            this.tableLayoutPanel1.SetRow((Control)sender, ((Control)sender).Visible ? 0 : -1);
         }
 
         /// <summary>
@@ -838,7 +849,7 @@ namespace DRAVEVIO.DTM500.Library
                 // A null or empty path leaves the current image. Image.FromFile keeps the file
                 // locked for as long as the image is alive.
                 if (string.IsNullOrEmpty(value) == false)
-                    picBoxDRAVEVIO.Image = Image.FromFile(value);
+                    picBoxDRAVEVIO.Image = Image.FromFile(value.Replace('\\', System.IO.Path.DirectorySeparatorChar));
             }
         }
         ///<summary>
@@ -851,7 +862,7 @@ namespace DRAVEVIO.DTM500.Library
                 // Same rule as VendorImageId: an empty path keeps the picture, and the file stays
                 // locked while it is shown.
                 if (string.IsNullOrEmpty(value) == false)
-                    picBoxDTM.Image = Image.FromFile(value);
+                    picBoxDTM.Image = Image.FromFile(value.Replace('\\', System.IO.Path.DirectorySeparatorChar));
             }
         }
         /// <summary>

@@ -2093,11 +2093,12 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns></returns>
         public static CultureInfo FetchOSCultureInfo()
         {
-            // The value is the user's LCID as hex text: "00000409" -> 1033. A missing value or
-            // non-hex text throws here.
-            string strLocale = Microsoft.Win32.Registry.GetValue(
+            // The value is the user's LCID as hex text: "00000409" -> 1033. A missing value (no
+            // such key on Mono) means the current culture; non-hex text throws here.
+            string strLocale = Convert.ToString(Microsoft.Win32.Registry.GetValue(
                 @"HKEY_CURRENT_USER\Control Panel\International",
-                "Locale", "").ToString();
+                "Locale", ""));
+            if (strLocale.Length == 0) strLocale = CultureInfo.CurrentCulture.LCID.ToString("x");
 
             Int32 localeID = Int32.Parse(strLocale, System.Globalization.NumberStyles.HexNumber,
                           System.Threading.Thread.CurrentThread.CurrentCulture);

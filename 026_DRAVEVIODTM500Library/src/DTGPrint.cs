@@ -647,6 +647,10 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns></returns>
         private string Toolkit_LoadResString(string ResourceId)
         {
+            // Only Register hands in a resource container; the print view and documentation take
+            // the resource server.
+            if (objResource == null)
+                return LoadResString(ResourceId);
             return (objResource.GetTextFromResource(ResourceId));
         }
 

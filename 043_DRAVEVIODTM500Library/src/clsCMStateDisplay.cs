@@ -110,7 +110,7 @@ namespace DRAVEVIO.DTM500.Library
             set
             {
                 strResponseCode = value;
-                fDisplay.lblResponseCode.Text = value;
+                fDisplay.txtResponse.Text = value;
             }
             get
             {

@@ -53,6 +53,7 @@ namespace DRAVEVIO.DTM500.Library
             {
                 objDlg.DTGErrorMsg("DTGCMStateDisplay", SeverityLevel.Error, "Not able to save specified filter!");
             }
+            Hide();
         }
         /// <summary>
         /// Ignore pressed in Record Error Dialog

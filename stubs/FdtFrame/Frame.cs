@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Security;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
@@ -31,7 +32,9 @@ namespace FdtFrame
     {
         public const string SystemTag = "DTM1";
         private const string DataTypesNamespace = "x-schema:FDTDataTypesSchema.xml";
-        private const string FrameInfo = "<FDT xmlns:fdtvers=\"x-schema:DTMInformationSchema.xml\"><fdtvers:FDTVersion major=\"1\" minor=\"2\" release=\"1\" build=\"0\"/></FDT>";
+        private const string ParameterNamespace = "x-schema:DTMParameterSchema.xml";
+        private const string ItemListRoot = "<FDT xmlns=\"x-schema:DTMItemListSchema.xml\" xmlns:fdt=\"" + DataTypesNamespace + "\">";
+        public const string FrameInfo = "<FDT xmlns:fdtvers=\"x-schema:DTMInformationSchema.xml\"><fdtvers:FDTVersion major=\"1\" minor=\"2\" release=\"1\" build=\"0\"/></FDT>";
         // The plant is in commissioning, the phase in which the DTM offers its standard functions.
         public const string OperationPhase = "commissioning";
         public const string OperationState = "<FDT xmlns=\"x-schema:FDTOperationPhaseSchema.xml\" operationPhase=\"" + OperationPhase + "\"/>";
@@ -41,6 +44,8 @@ namespace FdtFrame
         public clsTkDispatcher Dtm { get; private set; }
         public PropertyBag Bag { get; private set; } = new PropertyBag();
         public CommunicationChannel Channel { get; private set; }
+        // The frame's language (LCID), handed to the DTM on bring-up.
+        public int Language { get; set; } = 1033;
 
         // Opens and closes the DTM's controls on the frame's behalf (the frame window).
         public IFdtActiveX ControlHost { get; set; }
@@ -104,7 +109,8 @@ namespace FdtFrame
                 ((UCOMIPersistPropertyBag)Dtm).InitNew();
             if (!Step("Environment2", ((IDtm2)Dtm).Environment2(SystemTag, this, FrameInfo)))
                 return false;
-            if (!existing && !Step("InitNew", ((IDtm)Dtm).InitNew("<FDT xmlns:fdt=\"" + DataTypesNamespace + "\">" + deviceType.OuterXml + "</FDT>")))
+            Step("SetLanguage", ((IDtm)Dtm).SetLanguage(Language));
+            if (!existing && !Step("InitNew", ((IDtm)Dtm).InitNew(InformationDeviceType(deviceType))))
                 return false;
             string userInfo = "<FDT xmlns=\"x-schema:FDTUserInformationSchema.xml\" xmlns:fdt=\"" + DataTypesNamespace
                 + "\"><FDTUserInformation userLevel=\"" + userLevel + "\" oemService=\"0\"/></FDT>";
@@ -147,6 +153,55 @@ namespace FdtFrame
             return functions;
         }
 
+        // Sets the device's tag in the DTM's parameters (GetParameters, then SetParameters), as a frame's
+        // project tree does on renaming.
+        public bool SetTag(string tag)
+        {
+            XmlDocument parameters = new XmlDocument();
+            parameters.LoadXml(((IDtmParameter)Dtm).GetParameters(""));
+            XmlElement device = (XmlElement)parameters.GetElementsByTagName("DtmDevice", ParameterNamespace)[0];
+            device.SetAttribute("tag", DataTypesNamespace, tag);
+            return ((IDtmParameter)Dtm).SetParameters("", parameters.OuterXml);
+        }
+
+        // Single instance data access: the DTM answers for the items of the list it handed out, so the
+        // list is fetched first.
+        public string ReadItem(string id)
+        {
+            ((IDtmSingleInstanceDataAccess)Dtm).GetItemList();
+            return ((IDtmSingleInstanceDataAccess)Dtm).Read(ItemListRoot + "<fdt:DtmItemSelectionList><fdt:DtmItemSelection fdt:id=\""
+                + SecurityElement.Escape(id) + "\"/></fdt:DtmItemSelectionList></FDT>");
+        }
+
+        // Writes a value of the item's data type: numbers as NumberData, all else as StringData.
+        public string WriteItem(string id, string value)
+        {
+            XmlDocument list = new XmlDocument();
+            list.LoadXml(((IDtmSingleInstanceDataAccess)Dtm).GetItemList());
+            string dataType = "ascii";
+            foreach (XmlElement info in list.GetElementsByTagName("DtmItemInfo", DataTypesNamespace))
+                if (info.GetAttribute("id", DataTypesNamespace) == id)
+                    dataType = info.GetAttribute("dataType", DataTypesNamespace);
+            bool number = Array.IndexOf(new[] { "float", "double", "int", "unsigned", "index", "byte" }, dataType) >= 0;
+            return ((IDtmSingleInstanceDataAccess)Dtm).Write(ItemListRoot + "<fdt:DtmItemList><fdt:DtmItem fdt:id=\"" + SecurityElement.Escape(id)
+                + "\"><fdt:Variant dataType=\"" + dataType + "\"><fdt:" + (number ? "NumberData number" : "StringData string") + "=\""
+                + SecurityElement.Escape(value) + "\"/></fdt:Variant></fdt:DtmItem></fdt:DtmItemList></FDT>");
+        }
+
+        // Exports the dataset into a file of the DTM's instance folder; returns its path, or null.
+        public string Export()
+        {
+            string path = Path.Combine(GetInstanceRelatedPath(SystemTag), "Export.xml");
+            using (FileStream file = File.Create(path))
+                return ((IDtmImportExport)Dtm).Export(new ExportStream(file)) ? path : null;
+        }
+
+        public string GetDocumentation(string functionId)
+        {
+            return ((IDtmDocumentation)Dtm).GetDocumentation("<FDT xmlns=\"x-schema:DTMFunctionCallSchema.xml\"><FDTFunctionCall functionId=\""
+                + functionId + "\" operationPhase=\"" + OperationPhase + "\"/></FDT>");
+        }
+
         public void Save()
         {
             if (Dtm == null)
@@ -180,6 +235,19 @@ namespace FdtFrame
         {
             Log(call + (result ? " succeeded" : " FAILED"));
             return result;
+        }
+
+        // As a frame does, the device type handed to InitNew is the one of the DTM's own information that
+        // matches the catalogue's entry (it names the languages the DTM supports).
+        private string InformationDeviceType(XmlElement catalogueType)
+        {
+            XmlDocument information = new XmlDocument();
+            information.LoadXml(((IDtmInformation)Dtm).GetInformation());
+            foreach (XmlElement type in information.GetElementsByTagName("DtmDeviceType", DataTypesNamespace))
+                if (type.GetAttribute("manufacturerId") == catalogueType.GetAttribute("manufacturerId")
+                    && type.GetAttribute("deviceTypeId") == catalogueType.GetAttribute("deviceTypeId"))
+                    catalogueType = type;
+            return "<FDT xmlns:fdt=\"" + DataTypesNamespace + "\">" + catalogueType.OuterXml + "</FDT>";
         }
 
         private XmlElement CatalogueDeviceType()

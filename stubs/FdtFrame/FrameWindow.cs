@@ -13,18 +13,23 @@ namespace FdtFrame
     public sealed class FrameWindow : Form, IFdtActiveX
     {
         private readonly Frame frame;
-        private readonly string userLevel;
+        private string userLevel;
         private readonly ListBox functionList = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false };
         private readonly ListBox logList = new ListBox { Dock = DockStyle.Fill, IntegralHeight = false, HorizontalScrollbar = true };
         private readonly NumericUpDown responseCode = new NumericUpDown { Minimum = 1, Maximum = 255, Value = 7, Width = 60 };
         private readonly Dictionary<string, Form> controlWindows = new Dictionary<string, Form>();
+        private readonly ComboBox users = NewList("observer", "operator", "maintenance", "planningEngineer");
+        private readonly ComboBox languages = NewList("1033", "1031");
+        private readonly ComboBox calls = NewList("GetInformation", "GetParameters", "SetParameters (tag)", "GetItemList", "Read (item id)",
+            "Write (item id=value)", "GetChannels", "Export", "GetDocumentation (selected function)");
+        private readonly TextBox argument = new TextBox { Width = 160 };
 
         public FrameWindow(Frame frame, string userLevel)
         {
             this.frame = frame;
             this.userLevel = userLevel;
             Text = "FDT frame stand-in - DRAVEVIO DTM500 (" + userLevel + ")";
-            Size = new Size(800, 600);
+            Size = new Size(1000, 650);
 
             FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true };
             buttons.Controls.Add(NewButton("Start function", (s, e) => StartSelected()));
@@ -33,6 +38,19 @@ namespace FdtFrame
             buttons.Controls.Add(new Label { Text = "Device: fail next answer with response code", AutoSize = true, Padding = new Padding(0, 6, 0, 0) });
             buttons.Controls.Add(responseCode);
             buttons.Controls.Add(NewButton("Fail next", (s, e) => FailNextAnswer()));
+            buttons.Controls.Add(new Label { Text = "User (reloads)", AutoSize = true, Padding = new Padding(0, 6, 0, 0) });
+            buttons.Controls.Add(users);
+            buttons.Controls.Add(new Label { Text = "Language", AutoSize = true, Padding = new Padding(0, 6, 0, 0) });
+            buttons.Controls.Add(languages);
+            buttons.Controls.Add(new Label { Text = "Frame call", AutoSize = true, Padding = new Padding(0, 6, 0, 0) });
+            buttons.Controls.Add(calls);
+            buttons.Controls.Add(argument);
+            buttons.Controls.Add(NewButton("Call", (s, e) => Call()));
+            users.SelectedItem = userLevel;
+            languages.SelectedItem = frame.Language.ToString();
+            calls.SelectedIndex = 0;
+            users.SelectedIndexChanged += (s, e) => ChangeUser();
+            languages.SelectedIndexChanged += (s, e) => ChangeLanguage();
 
             SplitContainer split = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal };
             split.Panel1.Controls.Add(functionList);
@@ -52,6 +70,53 @@ namespace FdtFrame
             Button button = new Button { Text = text, AutoSize = true };
             button.Click += click;
             return button;
+        }
+
+        private static ComboBox NewList(params string[] items)
+        {
+            ComboBox list = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 130 };
+            list.Items.AddRange(items);
+            return list;
+        }
+
+        // A frame logs the new user on: it saves the dataset and brings the DTM up again (Config is taken once).
+        private void ChangeUser()
+        {
+            userLevel = (string)users.SelectedItem;
+            Text = "FDT frame stand-in - DRAVEVIO DTM500 (" + userLevel + ")";
+            frame.Save();
+            Reload();
+        }
+
+        private void ChangeLanguage()
+        {
+            frame.Language = int.Parse((string)languages.SelectedItem);
+            if (frame.Dtm == null)
+                return;
+            frame.Log("SetLanguage(" + frame.Language + ") returned " + ((IDtm)frame.Dtm).SetLanguage(frame.Language));
+            ShowFunctions();
+        }
+
+        // The frame's data calls on the DTM; the answer goes to the log.
+        private void Call()
+        {
+            if (frame.Dtm == null)
+                return;
+            string text = argument.Text, answer;
+            Function function = functionList.SelectedItem as Function;
+            switch (calls.SelectedIndex)
+            {
+                case 0: answer = ((IDtmInformation)frame.Dtm).GetInformation(); break;
+                case 1: answer = ((IDtmParameter)frame.Dtm).GetParameters(""); break;
+                case 2: answer = "SetParameters returned " + frame.SetTag(text); break;
+                case 3: answer = ((IDtmSingleInstanceDataAccess)frame.Dtm).GetItemList(); break;
+                case 4: answer = frame.ReadItem(text); break;
+                case 5: answer = frame.WriteItem(text.Split('=')[0], text.Substring(text.IndexOf('=') + 1)); break;
+                case 6: answer = ((IDtmChannel)frame.Dtm).GetChannels().Count + " channel(s)"; break;
+                case 7: answer = frame.Export() ?? "failed"; break;
+                default: answer = function == null ? "select a function first" : frame.GetDocumentation(function.Id); break;
+            }
+            frame.Log(calls.Text + ": " + answer);
         }
 
         private void FailNextAnswer()

@@ -1,6 +1,7 @@
 // Stand-in for the FDT frame application (the host of the DTM), which can't be had here: the program's start.
 // Options: --user observer|operator|maintenance|planningEngineer (default planningEngineer),
-// --data <installation root> (default: DTM500_DATA, else this checkout's data folder), --trace <level> (default 2).
+// --data <installation root> (default: DTM500_DATA, else this checkout's data folder), --trace <level> (default 2),
+// --language <LCID> (default 1033; the sample also speaks 1031).
 using System;
 using System.IO;
 using System.Windows.Forms;
@@ -15,6 +16,7 @@ namespace FdtFrame
             string userLevel = "planningEngineer";
             string data = Environment.GetEnvironmentVariable("DTM500_DATA");
             int traceLevel = 2;
+            int language = 1033;
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
                 switch (args[i])
@@ -22,12 +24,13 @@ namespace FdtFrame
                     case "--user": userLevel = args[i + 1]; break;
                     case "--data": data = args[i + 1]; break;
                     case "--trace": traceLevel = int.Parse(args[i + 1]); break;
+                    case "--language": language = int.Parse(args[i + 1]); break;
                 }
             }
             if (string.IsNullOrEmpty(data))
                 data = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "data");
 
-            Frame frame = new Frame(data);
+            Frame frame = new Frame(data) { Language = language };
             frame.Install(traceLevel);
             frame.Logged += line => Console.WriteLine("Frame: " + line);
             Application.EnableVisualStyles();

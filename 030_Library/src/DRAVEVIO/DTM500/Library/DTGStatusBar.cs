@@ -1644,7 +1644,7 @@ namespace DRAVEVIO.DTM500.Library
 
         DataState IRegUnregister.ControlDataChanged()
         {
-            return DataState.VALID_DATA_MODIFIED;
+            return DataState.VALID_DATA_NOT_MODIFIED;
         }
 
         bool IRegUnregister.RefreshResourceString()

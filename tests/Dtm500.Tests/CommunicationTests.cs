@@ -1,0 +1,160 @@
+using System;
+using System.Collections.Concurrent;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using DRAVEVIO.DTM500.Library;
+using Jigfdt.Fdt100;
+using Xunit;
+
+// Connect, upload, download, record errors and disconnect of the DTM brought up by the frame stand-in, through its
+// communication channel (010 QServerHART, 015 HART gateway) to the HART device stand-in.
+[Collection("Registry")]
+public class CommunicationTests
+{
+    sealed class Dtm : IDisposable
+    {
+        public readonly FdtFrame.Frame Frame = new FdtFrame.Frame(TestEnvironment.Data);
+        readonly BlockingCollection<string> log = new BlockingCollection<string>();
+
+        public Dtm()
+        {
+            TestEnvironment.Ensure();
+            Frame.Logged += log.Add;
+            Assert.True(Frame.BringUp("planningEngineer"));
+        }
+
+        public IApplet Applet { get { return GaldeFen.Publics.Instance.objApplet; } }
+        public FdtFrame.HartDevice Device { get { return Frame.Channel.Device; } }
+
+        // Waits for the frame's log line that starts with line.
+        public void WaitFor(string line)
+        {
+            string next;
+            while (log.TryTake(out next, 10000))
+                if (next.StartsWith(line))
+                    return;
+            throw new TimeoutException(line);
+        }
+
+        public string Value(string item, bool device)
+        {
+            int handle;
+            string value = null;
+            Assert.Equal(GeneralCodes.S_OK, Applet.AppletItemManagerInstance.GetItemHandle(item, out handle));
+            Applet.AppletItemManagerInstance.fncGetAsString(handle, ref value, device);
+            return value.Trim();
+        }
+
+        public void Connect()
+        {
+            Assert.Equal(GeneralCodes.S_OK, Applet.Connect());
+            WaitFor("Channel: command 13");
+            for (int i = 0; i < 100 && Value("&&private&&Connect", false) != "2"; i++)
+                Thread.Sleep(50);
+        }
+
+        public void Dispose()
+        {
+            Frame.Release();
+        }
+    }
+
+    [Fact]
+    public void ConnectGoesOnlineWithTheDescribedDeviceAndDisconnectGoesOffline()
+    {
+        using (var dtm = new Dtm())
+        {
+            dtm.Connect();
+            Assert.Equal("2", dtm.Value("&&private&&Connect", false));
+            Assert.Equal(GeneralCodes.S_OK, dtm.Applet.Disconnect());
+            dtm.WaitFor("Channel: DisconnectRequest");
+            for (int i = 0; i < 100 && dtm.Value("&&private&&Connect", false) != "0"; i++)
+                Thread.Sleep(50);
+            Assert.Equal("0", dtm.Value("&&private&&Connect", false));
+        }
+    }
+
+    [Fact]
+    public void ConnectRefusesADeviceOfAnotherType()
+    {
+        using (var dtm = new Dtm())
+        {
+            dtm.Device.DeviceType = 99;
+            Assert.Equal(GeneralCodes.S_OK, dtm.Applet.Connect());
+            dtm.WaitFor("Channel: Abort");
+            dtm.WaitFor("OnErrorMessage: A device of another type is connected.");
+            Assert.Equal("0", dtm.Value("&&private&&Connect", false));
+        }
+    }
+
+    [Fact]
+    public void UploadDecodesTheDeviceBytesIntoTheItems()
+    {
+        using (var dtm = new Dtm())
+        {
+            int responseCode;
+            dtm.Device.Answer(35, new byte[] { 7, 0x43, 0x7A, 0, 0, 0xC1, 0x20, 0, 0 }, out responseCode);
+            Assert.True(((IDtmOnlineParameter)dtm.Frame.Dtm).UploadRequest("up", ""));
+            dtm.WaitFor("OnUploadFinished(up, True)");
+            Assert.Equal("26", dtm.Value("mfrId", true));
+            Assert.Equal("NHU200WL", dtm.Value("tag", true));
+            Assert.Equal("250", dtm.Value("URV", true));
+            Assert.Equal("-10", dtm.Value("LRV", true));
+        }
+    }
+
+    [Fact]
+    public void DownloadWritesAChangedItemIntoTheDevice()
+    {
+        using (var dtm = new Dtm())
+        {
+            int handle;
+            dtm.Applet.AppletItemManagerInstance.GetItemHandle("URV", out handle);
+            Assert.Equal(GeneralCodes.S_OK, dtm.Applet.AppletItemManagerInstance.fncPutFloatValue(handle, 250f));
+            Assert.True(((IDtmOnlineParameter)dtm.Frame.Dtm).DownloadRequest("down", ""));
+            dtm.WaitFor("OnDownloadFinished(down, True)");
+            Assert.Equal(new byte[] { 0x43, 0x7A, 0, 0 }, dtm.Device.Stored(15).Skip(3).Take(4));
+        }
+    }
+
+    // A failing answer during the upload that the main window's identify page supervises (a CM with auto adjust)
+    // opens the CM state dialog; the button pressed decides.
+    [Theory]
+    [InlineData("btnRepeat", true)]
+    [InlineData("btnAbort", false)]
+    public void RecordErrorIsAnsweredInTheCMStateDialog(string button, bool success)
+    {
+        using (var dtm = new Dtm())
+        {
+            var cm = new CM();
+            Assert.Equal(GeneralCodes.S_OK, cm.Initialize(dtm.Applet.AppletItemManagerInstance, "Upload", "", false));
+            dtm.Connect();
+            dtm.Device.FailNextResponseCode = 7;
+            string record = null;
+            var answer = new Thread(() => record = Press(button)) { IsBackground = true };
+            answer.Start();
+            Assert.True(((IDtmOnlineParameter)dtm.Frame.Dtm).UploadRequest("up", ""));
+            dtm.WaitFor("OnUploadFinished(up, " + success + ")");
+            Assert.Equal("HART_CMD_0_READ", record);
+            Assert.Equal(success ? "26" : "0", dtm.Value("mfrId", true));
+            cm.Instance_Destroy();
+        }
+    }
+
+    // Presses the button of the CM state dialog once it shows and returns the record it names.
+    static string Press(string button)
+    {
+        for (int i = 0; i < 200; i++)
+        {
+            Thread.Sleep(50);
+            frmCMStateDisplay dialog = Application.OpenForms.OfType<frmCMStateDisplay>().FirstOrDefault(f => f.Visible);
+            if (dialog == null)
+                continue;
+            Button pressed = (Button)typeof(frmCMStateDisplay).GetField(button).GetValue(dialog);
+            dialog.Invoke(new Action(pressed.PerformClick));
+            return dialog.lblRecord.Text;
+        }
+        return null;
+    }
+}

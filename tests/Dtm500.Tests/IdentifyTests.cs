@@ -1,0 +1,208 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using DRAVEVIO.DTM500.Library;
+using Jigfdt.Fdt100;
+using Xunit;
+
+// The Identify page (018) with its parameter controls (022, 023, 024, 008) on the sample description, opened
+// as the frame stand-in opens a control; its documentation and print (026).
+[Collection("Registry")]
+public class IdentifyTests
+{
+    sealed class Page
+    {
+        public FdtFrame.Frame Frame;
+        public Control Control;
+        public IAppletItemManager Items;
+
+        public T Find<T>(string name) where T : Control
+        {
+            return (T)Control.Controls.Find(name, true).Single();
+        }
+
+        public string Get(string item)
+        {
+            int handle;
+            Assert.Equal(GeneralCodes.S_OK, Items.GetItemHandle(item, out handle));
+            string value = "";
+            Assert.Equal(GeneralCodes.S_OK, Items.fncGetAsString(handle, ref value, false));
+            return value.Trim('\0', ' ');
+        }
+
+        public void Put(string item, string value)
+        {
+            int handle;
+            Assert.Equal(GeneralCodes.S_OK, Items.GetItemHandle(item, out handle));
+            Assert.Equal(GeneralCodes.S_OK, Items.fncPutValueAsString(handle, value));
+            Application.DoEvents();
+        }
+    }
+
+    static string FunctionCall(FdtFrame.Frame frame, string label)
+    {
+        FdtFrame.Function function = frame.ListFunctions().First(f => f.Label.StartsWith(label));
+        return "<FDT xmlns=\"x-schema:DTMFunctionCallSchema.xml\" xmlns:appId=\"x-schema:FDTApplicationIdSchema.xml\"><FDTFunctionCall functionId=\""
+            + function.Id + "\" operationPhase=\"" + FdtFrame.Frame.OperationPhase + "\">"
+            + (function.ApplicationId == null ? "" : "<appId:ApplicationId applicationId=\"" + function.ApplicationId + "\"/>")
+            + "</FDTFunctionCall></FDT>";
+    }
+
+    // As the frame window does: the ProgId the DTM names for the function, the control in a window, Init.
+    static Page Open()
+    {
+        TestEnvironment.Ensure();
+        var frame = new FdtFrame.Frame(TestEnvironment.Data);
+        var page = new Page { Frame = frame };
+        Assert.True(frame.BringUp("planningEngineer"));
+        string call = FunctionCall(frame, "Identification");
+        var control = (Control)Activator.CreateInstance(ProgIdLookup.FindType(((IDtmActiveXInformation)frame.Dtm).GetActiveXProgId(call)));
+        var window = new Form();
+        window.Controls.Add(control);
+        window.Show();
+        Assert.True(((IDtmActiveXControl)control).Init(Guid.NewGuid().ToString(), call, frame.Dtm));
+        Application.DoEvents();
+        page.Control = control;
+        page.Items = ((IFDTManagerCallback)frame.Dtm).FetchAppletItemmanager();
+        return page;
+    }
+
+    static string Stored(Page page, int command)
+    {
+        return System.Text.Encoding.ASCII.GetString(page.Frame.Channel.Device.Stored(command));
+    }
+
+    static bool Until(Func<bool> done, int times = 300)
+    {
+        for (int i = 0; i < times && !done(); i++)
+        {
+            Application.DoEvents();
+            System.Threading.Thread.Sleep(50);
+        }
+        return done();
+    }
+
+    [Fact]
+    public void Page_ShowsTheDescriptionsFieldsWithTheirValues_AndFollowsAChange()
+    {
+        Page page = Open();
+        Assert.Equal("Measuring point", page.Find<GroupBox>("groupBoxMeasPt").Text);
+        Assert.Equal("Tag", page.Find<Label>("dtgLabelCommLb").Text);
+        Assert.Equal(page.Get("tag"), page.Find<DTGLabelTextUnit>("dtgLabelTextUnitCommTag").Text.Trim());
+        Assert.Equal("No", page.Find<DTGLabel>("dtgLabelwrtProtection").Text);
+        Assert.True(page.Find<GroupBox>("groupBoxOptional").Visible);
+        Assert.Equal("bar", page.Find<DTGLblCmbUnit>("dtgLblCmbUnt").Text);
+
+        page.Put("tag", "PT-101");
+        Assert.Equal("PT-101", page.Find<DTGLabelTextUnit>("dtgLabelTextUnitCommTag").Text.Trim());
+        page.Put("FINAL_ASSEMBLY_NUMBER", "4711");
+        Assert.Equal("4711", page.Find<DTGLabelTextUnit>("dtgLabelTextUnitFinalAssem").Text);
+    }
+
+    [Fact]
+    public void TextField_WritesItsItem_AndRefusesALetterInANumberOrAValueOutsideTheLimits()
+    {
+        Page page = Open();
+        var message = page.Find<DTGLabelTextUnit>("dtgLabelTextUnitMesg");
+        Assert.False(message.ReadOnly);
+        message.Text = "HELLO";
+        message.DTGLabelTextUnit_Leave(message, EventArgs.Empty);
+        Assert.Equal("HELLO", page.Get("deviceMessage"));
+
+        var upper = page.Find<DTGLabelTextUnit>("dtgLblTxtUnt");
+        upper.Text = "500";
+        upper.DTGLabelTextUnit_Leave(upper, EventArgs.Empty);
+        Assert.Equal(500, double.Parse(page.Get("URV")));
+        upper.Text = "5000";
+        upper.DTGLabelTextUnit_Leave(upper, EventArgs.Empty);
+        Assert.Equal(500, double.Parse(page.Get("URV")));
+        Assert.Equal(500, double.Parse(upper.Text));
+
+        Press(upper.Controls.Find("txtCtrl", true).Single(), 'x');
+        Assert.Equal(ParameterIcon.Invalid, upper.SetIcon);
+    }
+
+    static void Press(Control box, char key)
+    {
+        typeof(Control).GetMethod("OnKeyPress", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { new KeyPressEventArgs(key) });
+    }
+
+    [Fact]
+    public void Apply_WritesToTheDeviceOnline_AndCancelDiscards()
+    {
+        Page page = Open();
+        ToolStripItem device = page.Find<ToolStrip>("toolStrip").Items["tsbDev"];
+        Assert.True(Until(() => device.Enabled));
+        device.PerformClick();
+        Assert.True(Until(() => page.Get("&&private&&CurrentSource") == "2" && page.Get("&&Sequence_State&&Upload") == "0"));
+
+        var message = page.Find<DTGLabelTextUnit>("dtgLabelTextUnitMesg");
+        message.Text = "HELLO";
+        message.DTGLabelTextUnit_Leave(message, EventArgs.Empty);
+        page.Find<Button>("btn3").PerformClick();
+        Assert.True(Until(() => Stored(page, 12).StartsWith("HELLO")));
+
+        message.Text = "BYE";
+        message.DTGLabelTextUnit_Leave(message, EventArgs.Empty);
+        page.Find<Button>("btn2").PerformClick();
+        Assert.Equal("HELLO", message.Text.Trim());
+        Assert.Equal("HELLO", page.Get("deviceMessage"));
+        Assert.StartsWith("HELLO", Stored(page, 12));
+    }
+
+    [Fact]
+    public void CheckBox_WritesItsBit()
+    {
+        Page page = Open();
+        var host = new Form();
+        var handler = new DTGCtrlItemHandler();
+        var check = new DTGCheckBox { ObjectNameCheck = "PV_On" };
+        host.Controls.Add(handler);
+        host.Controls.Add(check);
+        host.Show();
+        handler.Register(page.Items, (IResource)((IFDTManagerCallback)page.Frame.Dtm).FetchStartAlwaysView());
+        CheckBox box = check.Controls.OfType<CheckBox>().Single();
+        typeof(CheckBox).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { EventArgs.Empty });
+        Assert.True(check.Checked);
+        Assert.Equal("1", page.Get("PV_On"));
+    }
+
+    [Fact]
+    public void PrintTransform_OfTheSampleTemplate_GivesThePageChosen()
+    {
+        Page page = Open();
+        page.Put("tag", "PT-103");
+        string template = Path.Combine(TestEnvironment.Data, "XML", "SVD-XML", "Print.xml"), style = Path.ChangeExtension(template, "xsl");
+        var print = new DTGPrint(template, 1033);
+        page.Items.fncRegisterView(print);
+        string identification = print.TranformXml("DTM_IDENTIFICATION", template, style);
+        Assert.Contains("<td>PT-103</td>", identification);
+        Assert.Contains("<td>2000-01-01</td>", identification);
+        Assert.DoesNotContain("Default data", identification);
+        string header = print.TranformXml("DTM_DevData", template, style);
+        Assert.Contains("Default data", header);
+        Assert.DoesNotContain("2000-01-01", header);
+    }
+
+    [Fact]
+    public void ComboChoice_WritesTheEnumerationValue()
+    {
+        Page page = Open();
+        var unit = page.Find<DTGLblCmbUnit>("dtgLblCmbUnt");
+        ComboBox combo = unit.Controls.Find("cboCtrl", true).OfType<ComboBox>().Single();
+        combo.SelectedIndex = combo.Items.Cast<object>().Select(i => i.ToString()).ToList().IndexOf("kPa");
+        Application.DoEvents();
+        Assert.Equal("12", page.Get("Range_Unit"));
+    }
+
+    [Fact]
+    public void Documentation_CarriesTheItemValues()
+    {
+        Page page = Open();
+        page.Put("tag", "PT-102");
+        string xml = ((IDtmDocumentation)page.Frame.Dtm).GetDocumentation(FunctionCall(page.Frame, "Identification"));
+        Assert.Contains("PT-102", xml);
+    }
+}

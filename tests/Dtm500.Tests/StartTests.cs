@@ -1,0 +1,120 @@
+using System.Linq;
+using System.Xml;
+using FdtFrame;
+using GaldeFen;
+using Jigfdt.COMInterop;
+using Jigfdt.Fdt100;
+using DRAVEVIO.DTM500.Library;
+using Xunit;
+
+// The start: the frame stand-in brings the DTM up as the program does, and makes the frame's data calls.
+[Collection("Registry")]
+public class StartTests
+{
+    const string User = "planningEngineer";
+
+    static Frame BroughtUp()
+    {
+        TestEnvironment.Ensure();
+        var frame = new Frame(TestEnvironment.Data);
+        Assert.True(frame.BringUp(User));
+        return frame;
+    }
+
+    // The value of the item that a single instance Read answered (null when it is not in the answer).
+    static string Value(string answer, string id)
+    {
+        var doc = new XmlDocument();
+        doc.LoadXml(answer);
+        var item = doc.GetElementsByTagName("DtmItem").Cast<XmlElement>().FirstOrDefault(e => e.GetAttribute("fdt:id") == id);
+        return item == null ? null : ((XmlElement)item.GetElementsByTagName("StringData", "x-schema:FDTDataTypesSchema.xml")[0]).GetAttribute("string");
+    }
+
+    [Fact]
+    public void BringUp_ListsTheStandardFunctionsOfTheDescriptionsViewsAndItsMenuItems()
+    {
+        var functions = BroughtUp().ListFunctions();
+        Assert.Contains(functions, f => f.ApplicationId == "fdtMainOperation" && f.Label == "Main operation" && f.Enabled);
+        Assert.Contains(functions, f => f.ApplicationId == "fdtIdentify" && f.Label == "Identification");
+        Assert.Contains(functions, f => f.Label == "Connect" && !f.HasGui);
+    }
+
+    [Fact]
+    public void SingleInstanceWrite_IsReadBack()
+    {
+        var frame = BroughtUp();
+        Assert.Equal("PUMP1", Value(frame.WriteItem("Message", "PUMP1"), "Message"));
+        Assert.Equal("PUMP1", Value(frame.ReadItem("Message"), "Message"));
+    }
+
+    [Fact]
+    public void SetParametersThenGetParameters_AndSaveThenLoadInANewDtm_KeepTheChangedTagAndWrittenItem()
+    {
+        var frame = BroughtUp();
+        Assert.True(frame.SetTag("TT-101"));
+        Assert.Equal("TT-101", Tag(frame));
+        frame.WriteItem("Message", "SAVED");
+        frame.Save();
+        frame.Release();
+        Assert.True(frame.BringUp(User));
+        Assert.Equal("TT-101", Tag(frame));
+        Assert.Equal("SAVED", Value(frame.ReadItem("Message"), "Message"));
+    }
+
+    static string Tag(Frame frame)
+    {
+        var parameters = new XmlDocument();
+        parameters.LoadXml(((IDtmParameter)frame.Dtm).GetParameters(""));
+        var device = (XmlElement)parameters.GetElementsByTagName("DtmDevice", "x-schema:DTMParameterSchema.xml")[0];
+        return device.GetAttribute("tag", "x-schema:FDTDataTypesSchema.xml");
+    }
+
+    [Fact]
+    public void SetLanguage_SwitchesTheFunctionLabelsAndTellsTheStartViewsPages()
+    {
+        var frame = BroughtUp();
+        var view = (CYSAVIK.IAlwaysView)((IFDTManagerCallback)frame.Dtm).FetchStartAlwaysView();
+        int told = 0;
+        view.OnCultureChanged += (sender, e) => told = e.GetValue;
+        try
+        {
+            Assert.True(((IDtm)frame.Dtm).SetLanguage(1031));
+            Assert.Equal(1031, told);
+            Assert.Contains(frame.ListFunctions(), f => f.ApplicationId == "fdtMainOperation" && f.Label == "Hauptbedienung");
+        }
+        finally
+        {
+            ((IDtm)frame.Dtm).SetLanguage(1033); // the DTM's shared resources outlive this DTM
+        }
+    }
+
+    [Fact]
+    public void AnObserver_GetsNoOfflineParameterizing_AndCannotSetParameters()
+    {
+        TestEnvironment.Ensure();
+        var frame = new Frame(TestEnvironment.Data);
+        Assert.True(frame.BringUp("observer"));
+        Assert.DoesNotContain(frame.ListFunctions(), f => f.ApplicationId == "fdtOfflineParameterize");
+        Assert.False(frame.SetTag("TT-102"));
+    }
+
+    [Fact]
+    public void InitNew_RefusesADeviceTypeTheCatalogueLacks()
+    {
+        TestEnvironment.Ensure();
+        var dtm = new clsTkDispatcher();
+        ((UCOMIPersistPropertyBag)dtm).InitNew();
+        Assert.True(((IDtm2)dtm).Environment2(Frame.SystemTag, new Frame(TestEnvironment.Data), Frame.FrameInfo));
+        Assert.False(((IDtm)dtm).InitNew("<FDT xmlns:fdt=\"x-schema:FDTDataTypesSchema.xml\"><fdt:DtmDeviceType manufacturerId=\"26\" deviceTypeId=\"99\""
+            + " classificationId=\"dtmSpecific\"><fdt:BusCategories><fdt:BusCategory busCategory=\"036D1498-387B-11D4-86E1-00E0987270B9\"/>"
+            + "</fdt:BusCategories></fdt:DtmDeviceType></FDT>"));
+    }
+
+    [Fact]
+    public void SingleInstanceRead_OfAnItemTheListLacks_IsAnsweredEmpty()
+    {
+        var frame = BroughtUp();
+        Assert.NotNull(Value(frame.ReadItem("Tag"), "Tag"));
+        Assert.Equal("", frame.ReadItem("NoSuchItem"));
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+using System.IO;
+
+// The installation the frame stand-in leaves for the DTM (registry values, installation root = the checkout's data
+// folder, working folder), made through the frame's own setup; again on each call, since other tests change the
+// registry for a while. Tests that use it belong to [Collection("Registry")].
+public static class TestEnvironment
+{
+    public static readonly string Data = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "data"));
+
+    public static void Ensure()
+    {
+        new FdtFrame.Frame(Data).Install(1);
+    }
+}
