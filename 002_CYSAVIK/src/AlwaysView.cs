@@ -2796,7 +2796,7 @@ namespace CYSAVIK
                 objValue = strSingleDataAccessValue;
                 // Validity is tested by writing the dataset's value to the item. Any result
                 // other than SV_OK marks it invalid.
-                enmRetCode = DtgItems.PutItemValue(strSVDObjectName, objValue);
+                enmRetCode = objAppletItemManager.fncPutValueAsString(DtgItems.GetItemByName(strSVDObjectName).ItemHandle, (string)objValue);
                 objSVItem = DtgItems.GetItemByName(strSVDObjectName);
                 if (enmRetCode != GeneralCodes.S_OK)
                 {
@@ -2850,7 +2850,7 @@ namespace CYSAVIK
                 else
                 {
                     // Other types are converted with the current culture.
-                    strValue = Convert.ToString(objSVItems.GetItemCurrentValue(objectName, shadow), objCurrentCultureInfo);
+                    objAppletItemManager.fncGetAsString(objSVDItem.ItemHandle, ref strValue, shadow);
                     // Strings are stored padded with NUL characters, which XML cannot carry.
                     strValue = strValue.TrimEnd('\0');
                     dataset[index].Parameter = objectName;

@@ -1229,7 +1229,7 @@ namespace DRAVEVIO.DTM500.Library
     /// <returns>Returns the Status of the Method(Success/failure)</returns>
     public GeneralCodes Register(IAppletItemManager clsAppletItemManager)
     {
-      GeneralCodes enuGeneralCodes = (GeneralCodes)System.Convert.ToInt32(Convert.ToInt64("0x80004005", 16));
+      GeneralCodes enuGeneralCodes = GeneralCodes.E_FAIL;
       // A second Register first hands the new manager to the old ClsDTGAnalog and unregisters it,
       // so only one registration stays active.
       if (objClass != null)
@@ -1252,7 +1252,7 @@ namespace DRAVEVIO.DTM500.Library
     /// <returns>Returns the Status of the Method(Success/failure)</returns>
     public GeneralCodes UnRegister()
     {
-      GeneralCodes enuGeneralCodes = (GeneralCodes)System.Convert.ToInt32(Convert.ToInt64("0x80004005", 16));
+      GeneralCodes enuGeneralCodes = GeneralCodes.E_FAIL;
       if (objClass != null)
       {
         enuGeneralCodes = objClass.UnRegisterControlItem();

@@ -370,7 +370,7 @@ namespace DRAVEVIO.DTM500.Library
                         // A unit object is kept only if it has a calculated or operator format.
                         // Any other format unsubscribes it, and DTM_CALL_FAIL is returned.
                         if (enmFktRetCode == GeneralCodes.S_OK 
-                            && (enmFormatInfo == FormatId.FormatId_VB
+                            && (enmFormatInfo == FormatId.FormatID_Enum
                             || enmFormatInfo == FormatId.FormatID_String))
                         {
                             // Even on success ret stays DTM_CALL_FAIL, so callers cannot tell a
@@ -1346,7 +1346,7 @@ namespace DRAVEVIO.DTM500.Library
                                 // is mapped through the enumeration named by the object's
                                 // description. For example, value "3" shows the entry stored under
                                 // key 3.
-                                if (enmFormatId == FormatId.FormatId_VB)
+                                if (enmFormatId == FormatId.FormatID_Enum)
                                 {
                                     // get the format of the CalVariable Object
                                     ret = objDDM.GetEntryHandleByName("OBJECT", objControl.ObjectNameUnit, out intNameHandleInfo);

@@ -775,6 +775,14 @@ namespace DRAVEVIO.DTM500.Library
             }
             objDlg.AppletItemMngRef = clsAppletItemManager;
             objParent = Parent;
+            // Object names that no host page set come from the description's GENERAL entry of this
+            // control: <DTGButterFly ObjectNameLeftUp="..." ObjectNameRightUp="..." ObjectNameLeftArchive="..." ObjectNameRightArchive="..."/>.
+            string strName;
+            IDDManager objDDM = clsAppletItemManager.DDManagInst;
+            if (strObjectNameLeftUp == "0" && objDDM.GetGeneralString("DTGButterFly_ObjectNameLeftUp", out strName) == GeneralCodes.S_OK) ObjectNameLeftUp = strName;
+            if (strObjectNameRightUp == "0" && objDDM.GetGeneralString("DTGButterFly_ObjectNameRightUp", out strName) == GeneralCodes.S_OK) ObjectNameRightUp = strName;
+            if (strObjectNameLeftArchive == "0" && objDDM.GetGeneralString("DTGButterFly_ObjectNameLeftArchive", out strName) == GeneralCodes.S_OK) ObjectNameLeftArchive = strName;
+            if (strObjectNameRightArchive == "0" && objDDM.GetGeneralString("DTGButterFly_ObjectNameRightArchive", out strName) == GeneralCodes.S_OK) ObjectNameRightArchive = strName;
             GeneralCodes result = Register(clsAppletItemManager);
             return result;
         }

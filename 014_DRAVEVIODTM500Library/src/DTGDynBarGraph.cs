@@ -627,6 +627,7 @@ namespace DRAVEVIO.DTM500.Library
 			// The parent must be stored before Register so that later text lookups and RegisterNew
 			// can use it; the graph itself is registered only on the next RegisterNew.
 			objParent = parent;
+			DTGDynSets.Fill(arrDynaPropertyList, strDefColumns, strDefProperty, clsAppletItemManager);
 			return this.Register(clsAppletItemManager);
 		}
 

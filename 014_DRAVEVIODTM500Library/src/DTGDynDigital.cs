@@ -733,6 +733,7 @@ namespace DRAVEVIO.DTM500.Library
             objMyAppletItemManager = clsAppletItemManager;
             // The parent must be set before RegisterNew or TextFromID can reach resources.
             objParent = parent;
+            DTGDynSets.Fill(arrDynaPropertyList, strDefColumns, strDefProperty, clsAppletItemManager);
 
             return this.Register(clsAppletItemManager);
         }

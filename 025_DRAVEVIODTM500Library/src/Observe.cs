@@ -825,6 +825,15 @@ namespace DRAVEVIO.DTM500.Library
         {
             objAppletItemManager = clsAppletItemManager;
             objResource = Parent;
+            if (observeObjects == null)
+            {
+                // Opened as a page, with no host that calls Init or sets the settings object: both
+                // come from the description.
+                Init(clsAppletItemManager, Parent);
+                string objectNameObserve;
+                clsAppletItemManager.DDManagInst.GetGeneralString("ObjectNameObserve", out objectNameObserve);
+                ObjectNameObserve = objectNameObserve;
+            }
 			objAppletItemManager.fncRegisterView(this);
             LoadObserveValuePanel(objAppletItemManager, objResource);
             objHelper = new MonitorHelper(pnlMonitorControls, pnlParamSelect, objResource, objAppletItemManager, objResource);
@@ -894,7 +903,7 @@ namespace DRAVEVIO.DTM500.Library
                 // An entry starting with two NUL characters is blanked. It then splits into no
                 // items and is skipped below, but it still uses up its position, so later entries
                 // stay paired with the right controls.
-                if (controlValues[index].StartsWith("\0\0"))
+                if (controlValues[index].StartsWith("\0\0", StringComparison.Ordinal))
                 {
                     controlValues[index] = string.Empty;
                 }

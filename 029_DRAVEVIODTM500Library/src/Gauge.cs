@@ -702,12 +702,14 @@ namespace DRAVEVIO.DTM500.Library
             // The parent is kept only for resource lookups in LoadResString. The applet item
             // manager is not stored.
             objParent = parent;
+            RegisterItem(clsAppletItemManager);
             return GeneralCodes.S_OK;
         }
 
         Library.GeneralCodes IRegUnregister.UnRegister()
         {
             GeneralCodes retVal = GeneralCodes.S_OK;
+            UnRegisterItem();
             return retVal;
         }
 

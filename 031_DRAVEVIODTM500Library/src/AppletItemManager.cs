@@ -1095,7 +1095,7 @@ namespace DRAVEVIO.DTM500.Library
                     // shown after encoding. The text between the handle's "\t" and the next "\b"
                     // is decoded back into the name for the close message.
                     String strView = "\0" + iViewHandle.ToString(this.objCulture) + "\t";
-                    Int32 idx = this.strActiveForms.IndexOf(strView);
+                    Int32 idx = this.strActiveForms.IndexOf(strView, StringComparison.Ordinal);
                     if (-1 < idx)
                     {
                         String strSubString = this.strActiveForms.Substring(idx + strView.Length);
@@ -1116,7 +1116,7 @@ namespace DRAVEVIO.DTM500.Library
                             // The part before the entry is cut one character early, which drops
                             // the character just before the entry's "\0".
                             String strFormerPart = this.strActiveForms.Substring(0, idx - 1);
-                            String strLangerPart = this.strActiveForms.Substring(this.strActiveForms.IndexOf(strView) + strView.Length);
+                            String strLangerPart = this.strActiveForms.Substring(this.strActiveForms.IndexOf(strView, StringComparison.Ordinal) + strView.Length);
                             String strBackPart = strLangerPart.Substring(strLangerPart.IndexOf("\b"));
                             this.strActiveForms = strFormerPart + strBackPart;
                         }
@@ -1575,8 +1575,8 @@ namespace DRAVEVIO.DTM500.Library
             return GeneralCodes.AIM_E_ITEM_NOT_EXIST;
         }
         /// <summary>
-        /// Central fan-out for value and state changes. It runs only while no single-data access is
-        /// active. A negative iViewHandle notifies every view registered on the item; any other
+        /// Central fan-out for value and state changes. Shadow (device) values are not told while a
+        /// single-data access is active. A negative iViewHandle notifies every view registered on the item; any other
         /// value notifies only that one view. Views that throw a null or cast error while being
         /// notified are unregistered from the item when their slot is empty or out of range. Any
         /// other exception is logged and reported as OK, so a failing view never aborts the
@@ -1590,7 +1590,7 @@ namespace DRAVEVIO.DTM500.Library
             GeneralCodes code = GeneralCodes.E_POINTER;
             try
             {
-                if (this.objAppletReference.objActiveSingleDataAccess == SingleDataAccessType.None)
+                if (!bShadow || this.objAppletReference.objActiveSingleDataAccess == SingleDataAccessType.None)
                 {
                     code = this.objAppletItemCollection.lstAppletItems[iAppletItemHandle].GetViewsToNotify(ref vedData, bShadow);
                     if (code == GeneralCodes.S_OK)

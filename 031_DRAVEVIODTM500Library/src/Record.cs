@@ -882,13 +882,14 @@ namespace DRAVEVIO.DTM500.Library
         {
             try
             {
-                // A non-Ok code replaces the response item with just the 4-octet code before the
+                // A non-Ok code is written into the last 4 octets of the response item before the
                 // state is written.
                 if (enmErrorCode != GeneralCodes.S_OK)
                 {
                     //First get the length
-                    int[] iOctets = new int[4];
-                    GeneralCodes iRetCode = DTGHelper.LongToTel((int)enmErrorCode, 32, true, ref iOctets, 0);
+                    int[] iOctets = new int[0];
+                    GeneralCodes iRetCode = ((IAppletItemManager)objAppletItemManager).fncGetOctets(intResponseHandle, ref iOctets, false);
+                    iRetCode = DTGHelper.LongToTel((int)enmErrorCode, 32, true, ref iOctets, 8 * (iOctets.Length - 4));
 
                     iRetCode = objAppletItemManager.PutOctets(intResponseHandle, DTGHelper.IntArrToByteArr(iOctets), false, true);
                     if (iRetCode != GeneralCodes.S_OK)

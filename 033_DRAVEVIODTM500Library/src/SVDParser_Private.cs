@@ -31,6 +31,8 @@ namespace DRAVEVIO.DTM500.Library
                 objEnumerated.objDictEnumeration.Add((int)ConnectStates.ERROR,ConnectStates.ERROR.ToString());
                 objEnumerated.objDictEnumeration.Add((int)ConnectStates.Connected,ConnectStates.Connected.ToString());
                 objEnumerated.objDictEnumeration.Add((int)ConnectStates.NotConnected,ConnectStates.NotConnected.ToString());
+                objEnumerated.objDictEnumeration.Add((int)ConnectStates.Connecting,ConnectStates.Connecting.ToString());
+                objEnumerated.objDictEnumeration.Add((int)ConnectStates.DisConnecting,ConnectStates.DisConnecting.ToString());
                 objEnumerated.objDictEnumeration.Add((int)ConnectStates.NOT_INITIALIZED,ConnectStates.NOT_INITIALIZED.ToString());
                 objEnumerationData.Add(objEnumerated);
                 // Count-1 after the Add is the index just taken, so the handle is that index plus

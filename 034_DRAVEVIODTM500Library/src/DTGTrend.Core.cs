@@ -65,6 +65,11 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         private const string TIME = "Time";
 
+        /// <summary>
+        /// Trend configuration file below the installation root, used while strPath is not set.
+        /// </summary>
+        private const string TREND_CONFIG_FILE = @"XML\SVD-XML\Trend.xml";
+
         // X axis date formats. DATE_FMT_YEAR is also the format of the device time stamps.
         private const string DATE_FMT_MSEC = "HH:mm:ss.fff";
         private const string DATE_FMT_SEC = "HH:mm:ss";
@@ -604,6 +609,10 @@ namespace DRAVEVIO.DTM500.Library
                 FillImageList();
                 enmRetVal = objTrendView.RegisterControlItem(clsAppletItemManager);
                 LoadCustomTimeCombo();
+                if (string.IsNullOrEmpty(strPath))
+                {
+                    strPath = objDlg.GetInstallationRoot + TREND_CONFIG_FILE;
+                }
                 LoadXMLandConfigureTrend();
                 this.cmbXAxisFormat.Visible = blnCustomTime;
                 this.lblScale.Visible = blnCustomTime;

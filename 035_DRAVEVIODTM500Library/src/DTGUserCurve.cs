@@ -2291,6 +2291,7 @@ namespace DRAVEVIO.DTM500.Library
         GeneralCodes IRegUnregister.Register(IAppletItemManager clsAppletItemManager, IResource Parent)
         {
              this.objParent = Parent;
+            RegisterFromDescription(clsAppletItemManager);
              this.LoadStrings();
             objCycleValue = this.cmb;
             GeneralCodes lReturn = objCycleValue.Register(clsAppletItemManager, Parent);
@@ -2450,5 +2451,37 @@ namespace DRAVEVIO.DTM500.Library
             int xLocationStart = (int)chartControl1.Axes[chartControl1.Axes.Count - 1].Location.X + 20;
             chartControl1.ToolBar.Location = new Point(xLocationStart, chartControl1.ToolBar.Location.Y);
         }
+
+        #region Host page settings from the description
+        /// <summary>
+        /// The main window opens this control without a host page, so the settings a host page's
+        /// designer would make come from the description's GENERAL entry DTGUserCurve (ObjectNameX,
+        /// ObjectNameY, ObjectNameTabActNo, TabMaxNo), and Read and Write start its ReadSequence and
+        /// WriteSequence. A host page that sets the object names keeps its own settings and handlers.
+        /// </summary>
+        private void RegisterFromDescription(IAppletItemManager clsAppletItemManager)
+        {
+            if (!string.IsNullOrEmpty(str_m_ObjectNameX))
+                return;
+            IDDManager ddManager = clsAppletItemManager.DDManagInst;
+            string strTabMaxNo, strReadSequence, strWriteSequence;
+            ddManager.GetGeneralString("DTGUserCurve_ObjectNameX", out str_m_ObjectNameX);
+            ddManager.GetGeneralString("DTGUserCurve_ObjectNameY", out str_m_ObjectNameY);
+            ddManager.GetGeneralString("DTGUserCurve_ObjectNameTabActNo", out str_m_ObjectNameTabActNo);
+            if (ddManager.GetGeneralString("DTGUserCurve_TabMaxNo", out strTabMaxNo) == GeneralCodes.S_OK)
+                TabMaxNo = Convert.ToInt32(strTabMaxNo, System.Globalization.CultureInfo.InvariantCulture);
+            ddManager.GetGeneralString("DTGUserCurve_ReadSequence", out strReadSequence);
+            ddManager.GetGeneralString("DTGUserCurve_WriteSequence", out strWriteSequence);
+            ReadUserCurve += delegate { StartSequence(clsAppletItemManager, strReadSequence); };
+            WriteUserCurve += delegate { StartSequence(clsAppletItemManager, strWriteSequence); };
+        }
+
+        private void StartSequence(IAppletItemManager clsAppletItemManager, string sequence)
+        {
+            GeneralCodes result = clsAppletItemManager.prpApplet.StartSequence(sequence);
+            if (result != GeneralCodes.S_OK)
+                objDebugger.DTGTraceMessage(this.Name, Severity.Error, "Sequence " + sequence + " not started: " + result);
+        }
+        #endregion
     }
 }

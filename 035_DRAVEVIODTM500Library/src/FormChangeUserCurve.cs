@@ -83,9 +83,8 @@ namespace DRAVEVIO.DTM500.Library
         }
 
         /// <summary>
-        /// Every value must be a number in the control's culture and the X values must increase
-        /// from row to row; otherwise the cell is selected, a message is shown and the dialog stays
-        /// open.
+        /// Every value must be a number in the control's culture; otherwise the cell is selected, a
+        /// message is shown and the dialog stays open.
         /// </summary>
         private void cmdOK_Click(object sender, EventArgs e)
         {
@@ -103,11 +102,6 @@ namespace DRAVEVIO.DTM500.Library
                         RefuseCell(i, j, "DTM_Tooltip_Invalid");
                         return;
                     }
-                }
-                if (i > 0 && points[0][i] <= points[0][i - 1])
-                {
-                    RefuseCell(i, 0, "DTGUserCurve_NotMonotonic_StrIncr");
-                    return;
                 }
             }
             objControl.Let_TabActNo(EnumInput.EnmInputChange, count);

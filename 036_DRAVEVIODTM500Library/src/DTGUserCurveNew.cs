@@ -3169,6 +3169,7 @@ namespace DRAVEVIO.DTM500.Library
             // objParent must be set before LoadFromResourceFile so that resource texts can be
             // resolved.
             objParent = Parent;
+            RegisterFromDescription(clsAppletItemManager);
             LoadFromResourceFile();
             // Parameter commit, discard and change checks are passed to the hidden combo.
             objCycleValue = dtgcboCurveType_Temp;
@@ -3201,6 +3202,38 @@ namespace DRAVEVIO.DTM500.Library
                 objCycleValue.UnRegister();
             resultCode = UnRegister();
             return resultCode;
+        }
+        #endregion
+
+        #region Host page settings from the description
+        /// <summary>
+        /// The main window opens this control without a host page, so the settings a host page's
+        /// designer would make come from the description's GENERAL entry DTGUserCurveNew
+        /// (ObjectNameX, ObjectNameY, ObjectNamePointCount, MaxNoOfRows), and Read and Write start
+        /// its ReadSequence and WriteSequence. A host page that sets the object names keeps its own.
+        /// </summary>
+        private void RegisterFromDescription(IAppletItemManager clsAppletItemManager)
+        {
+            if (!string.IsNullOrEmpty(strObjectNameX))
+                return;
+            IDDManager ddManager = clsAppletItemManager.DDManagInst;
+            string strMaxNoOfRows, strReadSequence, strWriteSequence;
+            ddManager.GetGeneralString("DTGUserCurveNew_ObjectNameX", out strObjectNameX);
+            ddManager.GetGeneralString("DTGUserCurveNew_ObjectNameY", out strObjectNameY);
+            ddManager.GetGeneralString("DTGUserCurveNew_ObjectNamePointCount", out strObjectNamePointCount);
+            if (ddManager.GetGeneralString("DTGUserCurveNew_MaxNoOfRows", out strMaxNoOfRows) == GeneralCodes.S_OK)
+                intMaxNoOfRows = Convert.ToInt32(strMaxNoOfRows, CultureInfo.InvariantCulture);
+            ddManager.GetGeneralString("DTGUserCurveNew_ReadSequence", out strReadSequence);
+            ddManager.GetGeneralString("DTGUserCurveNew_WriteSequence", out strWriteSequence);
+            ReadUserCurve += delegate { StartSequence(clsAppletItemManager, strReadSequence); };
+            WriteUserCurve += delegate { StartSequence(clsAppletItemManager, strWriteSequence); };
+        }
+
+        private void StartSequence(IAppletItemManager clsAppletItemManager, string sequence)
+        {
+            GeneralCodes result = clsAppletItemManager.prpApplet.StartSequence(sequence);
+            if (result != GeneralCodes.S_OK)
+                objDebugger.DTGTraceMessage(this.Name, Severity.Error, "Sequence " + sequence + " not started: " + result);
         }
         #endregion
     }

@@ -660,6 +660,7 @@ namespace DRAVEVIO.DTM500.Library
                 return GeneralCodes.E_FAIL;
             }
 
+            RegisterPlotItems();
             // This second FormToolbar run has objParent for tooltips and sees VisibleUploadButton
             // as set after construction. The constructor's run had neither.
             FormToolbar();

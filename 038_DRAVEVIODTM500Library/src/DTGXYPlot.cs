@@ -60,6 +60,10 @@ namespace DRAVEVIO.DTM500.Library
 
             try
             {
+                if (bShadowValue && lUserlong >= PLOT_ITEM)
+                {
+                    DrawPlotItems();
+                }
                 // Shadow-value notifications are ignored. Only live values update the read button.
                 if (!bShadowValue)
                 {

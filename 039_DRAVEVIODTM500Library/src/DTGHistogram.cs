@@ -11,7 +11,7 @@ namespace DRAVEVIO.DTM500.Library
 	/// Histogram view over a single series. Every member uses Series[0], which the constructor
 	/// adds.
 	/// </summary>
-	public class DTGHistogram : System.Windows.Forms.UserControl
+	public partial class DTGHistogram : System.Windows.Forms.UserControl
 	{
 		/// <summary> 
 		/// Required designer variable.

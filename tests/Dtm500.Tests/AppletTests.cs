@@ -223,4 +223,90 @@ public class AppletTests
         Assert.Equal(GeneralCodes.S_OK, ((IApplet)applet).ForceSequence("Download"));
         Assert.Equal(Commands(xml, "Download"), Answer(applet, server, 5));
     }
+
+    // Follow-ups found while running the jobs.
+    static string Text(Applet applet, string item)
+    {
+        string text = null;
+        Assert.Equal(GeneralCodes.S_OK, applet.AppletItemManagerInstance.fncGetAsString(Handle(applet, item), ref text, false));
+        return text.TrimEnd('\0');
+    }
+
+    [Fact]
+    public void ClosingAForm_PostsItsCloseMessage_AndTheFormOpensAgain()
+    {
+        Applet applet = Load();
+        IApplet api = applet;
+        IView a = new View(), b = new View(), again = new View();
+        Assert.Equal(GeneralCodes.S_OK, api.StartFormbyRef(ref a, "PageA"));
+        Assert.Equal(GeneralCodes.S_OK, api.StartFormbyRef(ref b, "PageB"));
+        Assert.Equal(GeneralCodes.S_OK, applet.AppletItemManagerInstance.fncUnRegisterView(a));
+        Assert.Equal("fncCloseForm:PageA", Text(applet, "&&private&&Message"));
+        Assert.Equal(GeneralCodes.S_OK, api.StartFormbyRef(ref again, "PageA"));
+        Assert.Equal(GeneralCodes.S_OK, applet.AppletItemManagerInstance.fncUnRegisterView(b));
+        Assert.Equal("fncCloseForm:PageB", Text(applet, "&&private&&Message"));
+    }
+
+    [Fact]
+    public void SingleDeviceRead_RunsTheWholeUpload_WithoutTellingViewsTheDeviceValues()
+    {
+        Applet applet = Load();
+        var server = new Server();
+        var view = new View();
+        int item = 0;
+        Assert.Equal(GeneralCodes.S_OK, applet.AppletItemManagerInstance.fncRegisterView(view));
+        Assert.Equal(GeneralCodes.S_OK, applet.AppletItemManagerInstance.fncRegisterViewAtAppletItem("PV_Unit", true, view.Handle, ref item, 1, 0));
+        Assert.Equal(GeneralCodes.S_OK, ((IApplet)applet).SetCServer(server));
+        ((IApplet)applet).ActiveSingleDataAccess = SingleDataAccessType.Device_Read;
+        view.Notified.Clear();
+        Assert.Equal(GeneralCodes.S_OK, ((IApplet)applet).StartSequence("Upload"));
+        Assert.Equal(Commands(XDocument.Load(Sample), "Upload"), Answer(applet, server, 0));
+        Assert.Empty(view.Notified);
+    }
+
+    [Fact]
+    public void GoingOnlineAndOffline_ShowsTheConnectingAndDisconnectingStates()
+    {
+        Applet applet = Load();
+        Assert.Equal(GeneralCodes.S_OK, ((IApplet)applet).SetCServer(new Server()));
+        Assert.Equal(GeneralCodes.S_OK, ((IApplet)applet).Connect());
+        Assert.Equal(((int)ConnectStates.Connecting).ToString(), Text(applet, "&&private&&Connect"));
+        Assert.Equal(GeneralCodes.S_OK, ((IApplet)applet).Disconnect());
+        Assert.Equal(((int)ConnectStates.DisConnecting).ToString(), Text(applet, "&&private&&Connect"));
+    }
+
+    [Fact]
+    public void RecordAnsweredWithAnError_KeepsTheDevicesReplyForTheErrorDialog()
+    {
+        Applet applet = Load();
+        int[] reply = { 1, 5, 0 }, data = new int[0], kept = null;
+        Assert.Equal(GeneralCodes.S_OK, FindRecord(applet, "HART_CMD_1_READ").ReadResponse(0x470000, reply.Length, ref reply, 0, ref data));
+        Assert.Equal(GeneralCodes.S_OK, applet.AppletItemManagerInstance.fncGetOctets(Handle(applet, "&&Record_Response&&HART_CMD_1_READ"), ref kept, false));
+        Assert.Equal(reply, kept.Take(reply.Length));
+    }
+}
+
+public class ScratchSingleRead
+{
+    [Fact]
+    public void Run()
+    {
+        new FdtFrame.Frame(TestEnvironment.Data).Install(4);
+        System.Diagnostics.Trace.Listeners.Add(new System.Diagnostics.TextWriterTraceListener("/tmp/h31/trace.txt"));
+        System.Diagnostics.Trace.AutoFlush = true;
+        var frame = new FdtFrame.Frame(TestEnvironment.Data);
+        var log = new System.Collections.Concurrent.BlockingCollection<string>();
+        frame.Logged += log.Add;
+        Assert.True(frame.BringUp("planningEngineer"));
+        try
+        {
+            ((Jigfdt.Fdt100.IDtmSingleDeviceDataAccess)frame.Dtm).ItemListRequest("il");
+            string l0; while (log.TryTake(out l0, 30000) && !l0.StartsWith("OnItemListResponse")) { } Console.WriteLine("LOG " + l0);
+            ((Jigfdt.Fdt100.IDtmSingleDeviceDataAccess)frame.Dtm).ReadRequest("rd", "<FDT xmlns=\"x-schema:DTMItemListSchema.xml\" xmlns:fdt=\"x-schema:FDTDataTypesSchema.xml\">" + "<fdt:DtmItemSelectionList><fdt:DtmItemSelection fdt:id=\"ManufacturerId\"/></fdt:DtmItemSelectionList></FDT>");
+            string line; bool got = false;
+            while (log.TryTake(out line, 30000)) { Console.WriteLine("LOG " + line); if (line.StartsWith("OnReadResponse")) { got = true; break; } }
+            Assert.True(got);
+        }
+        finally { frame.Release(); }
+    }
 }

@@ -49,10 +49,10 @@ public class EasySetupTests : IDisposable
         frame.Release();
     }
 
-    // The program's message boxes, answered with their default button.
+    // The program's message boxes on this window's thread, noted by title and closed.
     void AnswerBoxes()
     {
-        foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+        foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && !f.InvokeRequired).ToList())
         {
             boxes.Add(box.Text);
             box.Close();

@@ -13,11 +13,11 @@ public class StartTests
 {
     const string User = "planningEngineer";
 
-    static Frame BroughtUp()
+    static Frame BroughtUp(string user = User)
     {
         TestEnvironment.Ensure();
         var frame = new Frame(TestEnvironment.Data);
-        Assert.True(frame.BringUp(User));
+        Assert.True(frame.BringUp(user));
         return frame;
     }
 
@@ -91,9 +91,7 @@ public class StartTests
     [Fact]
     public void AnObserver_GetsNoOfflineParameterizing_AndCannotSetParameters()
     {
-        TestEnvironment.Ensure();
-        var frame = new Frame(TestEnvironment.Data);
-        Assert.True(frame.BringUp("observer"));
+        var frame = BroughtUp("observer");
         Assert.DoesNotContain(frame.ListFunctions(), f => f.ApplicationId == "fdtOfflineParameterize");
         Assert.False(frame.SetTag("TT-102"));
     }
@@ -111,10 +109,10 @@ public class StartTests
     }
 
     [Fact]
-    public void SingleInstanceRead_OfAnItemTheListLacks_IsAnsweredEmpty()
+    public void SingleInstanceRead_GivesTheDescriptionsDefault_AndAnItemTheListLacksIsAnsweredEmpty()
     {
         var frame = BroughtUp();
-        Assert.NotNull(Value(frame.ReadItem("Tag"), "Tag"));
+        Assert.Equal("NHU200WL", Value(frame.ReadItem("Tag"), "Tag"));
         Assert.Equal("", frame.ReadItem("NoSuchItem"));
     }
 }

@@ -1,6 +1,9 @@
 using System;
 using System.IO;
 
+// The DTM keeps shared singletons (resource server, publics) for the whole process: tests run one after another.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 // The installation the frame stand-in leaves for the DTM (registry values, installation root = the checkout's data
 // folder, working folder), made through the frame's own setup; again on each call, since other tests change the
 // registry for a while. Tests that use it belong to [Collection("Registry")].
