@@ -362,11 +362,11 @@ namespace DRAVEVIO.DTM500.Library
                         // Any text other than the two mode names leaves DisplayMode unchanged.
                         if (dsBarGraph.Tables[0].Rows[intIndex][New_Index + 1].ToString() == "DisplayAsBeam")
                         {
-                            myPropInfo.SetValue(dtgBarGraph1, DTGDynBarGraph.enmDisplayMode.DisplayAsBeam, null);
+                            myPropInfo.SetValue(dtgBarGraph1, DTGBarGraph.EnumDisplayMode.DisplayAsBeam, null);
                         }
                         else if (dsBarGraph.Tables[0].Rows[intIndex][New_Index + 1].ToString() == "DisplayAsNeedle")
                         {
-                            myPropInfo.SetValue(dtgBarGraph1, DTGDynBarGraph.enmDisplayMode.DisplayAsNeedle, null);
+                            myPropInfo.SetValue(dtgBarGraph1, DTGBarGraph.EnumDisplayMode.DisplayAsNeedle, null);
                         }
                     }
                     else if (dsBarGraph.Tables[0].Rows[intIndex][0].ToString() == "EnableCycleValue")

@@ -543,6 +543,7 @@ namespace DRAVEVIO.DTM500.Library
             objAppletItemManager.fncUnRegisterView(this);
             if (objHelper != null)
             {
+                objHelper.UnregisterControls();
                 objHelper.Dispose();
             }
         }

@@ -56,7 +56,7 @@ namespace DRAVEVIO.DTM500.Library
                 else if (sngSliderValue > 1000) 
                     sngSliderValue = 1000;
 
-                ctlSlider.KnobLeft = ctlSlider.KnobLeft + e.X;
+                ctlSlider.KnobLeft = ctlSlider.KnobLeft + deltaMove;
                 // SliderChange fires on every move while dragging, not only when the button is
                 // released.
                 OnSliderChange(sngSliderValue);
@@ -72,6 +72,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             // Moves only affect the value between a knob mouse-down and the following mouse-up.
             blnDragMode = true;
+            x = e.X;
         }
 
         /// <summary>

@@ -206,13 +206,31 @@ namespace DRAVEVIO.DTM500.Library
             GeneralCodes iResult = objAppItemManager.PutInt(intProgressHandle, (short)(lstSteps.Count == 0 ? 100 : intStep * 100 / lstSteps.Count), false, true, false);
             if (intStep >= lstSteps.Count)
             {
-                return Finish();
+                return TakeOver() ? StartSequence(objAppletRef, true, blnForce) : Finish();
             }
             int iRecord = Math.Abs(lstSteps[intStep]);
             IItem objRecord = objAppletRef.RecordManagerInstance[iRecord];
             iResult = objAppItemManager.FindItemByName("&&Record_State&&" + objRecord.ItemName, out intStepStateHandle, ref blnFound);
             ((IView)objAppletRef.RecordManagerInstance).NotifyChanged((lstSteps[intStep] > 0) ? -1 : -2, true, 0, iRecord);
             return iResult;
+        }
+
+        /// <summary>
+        /// The applet marks the start of an upload or download in "&amp;&amp;private&amp;&amp;UploadDownloadStarted";
+        /// the mark is cleared at the end of the run, and an upload then takes the values read over
+        /// (adjust), unless a single data access is running.
+        /// </summary>
+        private bool TakeOver()
+        {
+            bool blnFound = false, blnStarted = false;
+            int iHandle;
+            GeneralCodes iResult = objAppItemManager.FindItemByName("&&private&&UploadDownloadStarted", out iHandle, ref blnFound);
+            if (!blnFound || objAppItemManager.GetBooleanIntern(iHandle, ref blnStarted, AccessIdx.VALUE_IDX, false) != GeneralCodes.S_OK || !blnStarted)
+            {
+                return false;
+            }
+            iResult = objAppItemManager.PutBoolean(iHandle, false, false, true);
+            return enmDirection == DirectionTypeId.DirectionTypeId_Read && objAppletRef.objActiveSingleDataAccess == SingleDataAccessType.None;
         }
 
         /// <summary>

@@ -348,8 +348,8 @@ namespace DRAVEVIO.DTM500.Library
             try
             {
                 GeneralCodes usResult = GeneralCodes.E_FAIL;
-                // The last argument to the helper is passed as 1.
-                string cultureValue = DTGHelper.ConvertToCultureSpecificNumericValue(objmyControl.objCurrentCultureInfo, New_Point, 1);
+                // X is written with two decimals, as DTGUserCurveNew writes it.
+                string cultureValue = DTGHelper.ConvertToCultureSpecificNumericValue(objmyControl.objCurrentCultureInfo, New_Point, 2);
                 usResult = myAppletRef.fncPutValueAsString(intMyItemHandle[Index][0], cultureValue);
 
             }

@@ -194,7 +194,7 @@ namespace DRAVEVIO.DTM500.Library
             ClsEquation objEquation = null;
             try
             {
-                // Part numbers are checked as 1..Count but used directly as the ArrayList index.
+                // Part numbers run from 1 to Count; part n is at ArrayList index n - 1.
                 if (mHashTableEquation != null && partNumber > 0)
                 {
 
@@ -214,7 +214,7 @@ namespace DRAVEVIO.DTM500.Library
                     // otherwise 0 is returned.
                     if (!(objEquation.EquationPartCol.Count < partNumber))
                     {
-                        var objEquationPart = (ClsEquationPart)objEquation.EquationPartCol[partNumber];
+                        var objEquationPart = (ClsEquationPart)objEquation.EquationPartCol[partNumber - 1];
                         return objEquationPart.sng_mStartPoint;
                     }
                 }
@@ -254,7 +254,7 @@ namespace DRAVEVIO.DTM500.Library
 
                 if (!(objEqa.EquationPartCol.Count < partNumber))
                 {
-                    var objEquationPart = (ClsEquationPart)objEqa.EquationPartCol[partNumber];
+                    var objEquationPart = (ClsEquationPart)objEqa.EquationPartCol[partNumber - 1];
                     objEquationPart.sng_mStartPoint = new_Point;
                 }
             }
@@ -286,7 +286,7 @@ namespace DRAVEVIO.DTM500.Library
 
                 if (!(objEqa.EquationPartCol.Count < partNumber))
                 {
-                    var objEquationPart = (ClsEquationPart)objEqa.EquationPartCol[partNumber];
+                    var objEquationPart = (ClsEquationPart)objEqa.EquationPartCol[partNumber - 1];
                     return objEquationPart.sng_mEndPoint;
                 }
             
@@ -321,7 +321,7 @@ namespace DRAVEVIO.DTM500.Library
 
                 if (!(objEqa.EquationPartCol.Count < partNumber))
                 {
-                    var objEquationPart = (ClsEquationPart)objEqa.EquationPartCol[partNumber];
+                    var objEquationPart = (ClsEquationPart)objEqa.EquationPartCol[partNumber - 1];
                     objEquationPart.sng_mEndPoint = new_Point;
                 }
             }
@@ -355,7 +355,7 @@ namespace DRAVEVIO.DTM500.Library
 
                     if (!(objEqa.EquationPartCol.Count < partNumber))
                     {
-                        var objEquationPart = (ClsEquationPart)objEqa.EquationPartCol[partNumber];
+                        var objEquationPart = (ClsEquationPart)objEqa.EquationPartCol[partNumber - 1];
                         return objEquationPart.sng_mStep;
                     }
                 }
@@ -393,7 +393,7 @@ namespace DRAVEVIO.DTM500.Library
 
                 if (!(objEqa.EquationPartCol.Count < partNumber))
                 {
-                    var objEquationPart = (ClsEquationPart)objEqa.EquationPartCol[partNumber];
+                    var objEquationPart = (ClsEquationPart)objEqa.EquationPartCol[partNumber - 1];
                     objEquationPart.sng_mStep = new_Point;
                 }
             }

@@ -1376,16 +1376,16 @@ namespace DRAVEVIO.DTM500.Library
                         for (int counter = 0; counter <= index - intCountInChart; counter++)
                             chartControl1.Series[0].Points.Add(0, 0);
                     }
-                    // Y is written and forwarded to objmyClass only when it differs from the value
-                    // already in the chart, so repeating the same value causes no forward.
+                    // Y is written to the chart when it differs from the value there and, as X, is
+                    // forwarded to objmyClass on every change call while registered.
                     if (dblValue != chartControl1.Series[0].Points[index].YValues[0])
                     {
                         chartControl1.Series[0].Points[index].YValues[0] = dblValue;
+                    }
                         if (bl_m_RegisterStatus)//register status
                         {
                             objmyClass.Let_UserCurveY(index, stringValue);
                         }
-                    }
                     break;
                 case EnumInput.EnmInputUser:
                     if ((!bl_m_RegisterStatus) && (bl_m_FreeCurve))
@@ -1813,7 +1813,7 @@ namespace DRAVEVIO.DTM500.Library
                     }
                     Header = chartControl1.Series[0].Points.Count;
                 }
-                // A file with 10 points and TabMaxNo 5 gives 4 entries to send and an active count
+                // A file with 10 points and TabMaxNo 5 sends entries 0 to 4 and an active count
                 // of 5. The chart keeps all 10 loaded points.
                 if (Header > this.int_m_TabMaxNo)
                 {
@@ -1827,7 +1827,7 @@ namespace DRAVEVIO.DTM500.Library
                 }
 
                 this.Let_TabActNo(EnumInput.EnmInputChange, intNumChartEntries + 1);
-                for (int i = 0; i < intNumChartEntries; i++)
+                for (int i = 0; i <= intNumChartEntries; i++)
                 {
                     this.Let_UserCurveX(i, EnumInput.EnmInputChange, arrChartPoints[0][i].ToString(objCurrentCultureInfo));
                     this.Let_UserCurveY(i, EnumInput.EnmInputChange, arrChartPoints[1][i].ToString(objCurrentCultureInfo));
@@ -2472,6 +2472,11 @@ namespace DRAVEVIO.DTM500.Library
                 TabMaxNo = Convert.ToInt32(strTabMaxNo, System.Globalization.CultureInfo.InvariantCulture);
             ddManager.GetGeneralString("DTGUserCurve_ReadSequence", out strReadSequence);
             ddManager.GetGeneralString("DTGUserCurve_WriteSequence", out strWriteSequence);
+            // As the pages with a read sequence do: a communication manager takes the values read into
+            // the items (adjust), so the curve is shown as the device holds it.
+            CM objReadCM = new CM();
+            objReadCM.Initialize(clsAppletItemManager, strReadSequence, "", false);
+            Disposed += delegate { objReadCM.Instance_Destroy(); };
             ReadUserCurve += delegate { StartSequence(clsAppletItemManager, strReadSequence); };
             WriteUserCurve += delegate { StartSequence(clsAppletItemManager, strWriteSequence); };
         }

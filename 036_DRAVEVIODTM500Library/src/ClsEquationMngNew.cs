@@ -213,7 +213,7 @@ namespace DRAVEVIO.DTM500.Library
 						if (objEquation.EquationParts.Count >= partNumber)
 						{
 							ClsEquationPartNew objEquationPart =
-									(ClsEquationPartNew)objEquation.EquationParts[partNumber];
+									(ClsEquationPartNew)objEquation.EquationParts[partNumber - 1];
 							return (double)(objEquationPart.StartPoint);
 						}
 					}
@@ -248,7 +248,7 @@ namespace DRAVEVIO.DTM500.Library
 						if (objEquation.EquationParts.Count >= partNumber)
 						{
 							ClsEquationPartNew objEquationPart =
-									(ClsEquationPartNew)objEquation.EquationParts[partNumber];
+									(ClsEquationPartNew)objEquation.EquationParts[partNumber - 1];
 							objEquationPart.StartPoint = newPoint;
 						}
 					}
@@ -281,7 +281,7 @@ namespace DRAVEVIO.DTM500.Library
 						if (objEquation.EquationParts.Count >= partNumber)
 						{
 							ClsEquationPartNew objEquationPart =
-									 (ClsEquationPartNew)objEquation.EquationParts[partNumber];
+									 (ClsEquationPartNew)objEquation.EquationParts[partNumber - 1];
 							return (double)(objEquationPart.EndPoint);
 						}
 					}
@@ -337,7 +337,7 @@ namespace DRAVEVIO.DTM500.Library
 						if (objEquation.EquationParts.Count >= partNumber)
 						{
 							ClsEquationPartNew objEquationPart =
-										(ClsEquationPartNew)objEquation.EquationParts[partNumber];
+										(ClsEquationPartNew)objEquation.EquationParts[partNumber - 1];
 							objEquationPart.EndPoint = newPoint;
 						}
 					}
@@ -370,7 +370,7 @@ namespace DRAVEVIO.DTM500.Library
 						if (objEquation.EquationParts.Count >= partNumber)
 						{
 							ClsEquationPartNew objEquationPart =
-										(ClsEquationPartNew)objEquation.EquationParts[partNumber];
+										(ClsEquationPartNew)objEquation.EquationParts[partNumber - 1];
 							return (double)(objEquationPart.Step);
 						}
 					}
@@ -405,7 +405,7 @@ namespace DRAVEVIO.DTM500.Library
 						if (objEquation.EquationParts.Count >= partNumber)
 						{
 							ClsEquationPartNew objEquationPart =
-									(ClsEquationPartNew)objEquation.EquationParts[partNumber];
+									(ClsEquationPartNew)objEquation.EquationParts[partNumber - 1];
 							objEquationPart.Step = newPoint;
 						}
 					}
@@ -525,11 +525,11 @@ namespace DRAVEVIO.DTM500.Library
 							dblEndPt *= intMultPow;
 						}
 
-						// Counts the points of this part from the absolute start to the absolute
-						// end. The generation loop later runs exactly this many times from the
+						// Counts the points of this part over the width of its range, end minus
+						// start. The generation loop later runs exactly this many times from the
 						// signed start. The count adds into doubleArraySize across all parts, so
 						// the arrays below hold every part's points.
-						for (dblValue = Math.Abs(dblStartPt); dblValue <= Math.Abs(dblEndPt); dblValue += Math.Abs(dblStep))
+						for (dblValue = 0; dblValue <= Math.Abs(dblEndPt - dblStartPt); dblValue += Math.Abs(dblStep))
 						{
 							doubleArraySize += 1;
 						}
@@ -591,7 +591,7 @@ namespace DRAVEVIO.DTM500.Library
 								dblEndPt *= intMultPow;
 							}
 
-							for (dblValue = Math.Abs(dblStartPt); dblValue <= Math.Abs(dblEndPt); dblValue += Math.Abs(dblStep))
+							for (dblValue = 0; dblValue <= Math.Abs(dblEndPt - dblStartPt); dblValue += Math.Abs(dblStep))
 							{
 								doubleArraySize += 1;
 							}

@@ -2157,6 +2157,10 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         public override void Refresh()
         {
+            // A free curve has no equation to redraw; Mono calls Refresh on every change of Enabled
+            // (each modal dialog disables the form), which would replace the edited curve.
+            if (enmCurvemode == EnumCurveMode.FreeCurveMode)
+                return;
             // DrawSelectEquation is always run on the UI thread. From another thread it is queued,
             // not awaited.
             objEquation = objEquationMng;
@@ -3225,6 +3229,11 @@ namespace DRAVEVIO.DTM500.Library
                 intMaxNoOfRows = Convert.ToInt32(strMaxNoOfRows, CultureInfo.InvariantCulture);
             ddManager.GetGeneralString("DTGUserCurveNew_ReadSequence", out strReadSequence);
             ddManager.GetGeneralString("DTGUserCurveNew_WriteSequence", out strWriteSequence);
+            // As the pages with a read sequence do: a communication manager takes the values read into
+            // the items (adjust), so the curve is shown as the device holds it.
+            CM objReadCM = new CM();
+            objReadCM.Initialize(clsAppletItemManager, strReadSequence, "", false);
+            Disposed += delegate { objReadCM.Instance_Destroy(); };
             ReadUserCurve += delegate { StartSequence(clsAppletItemManager, strReadSequence); };
             WriteUserCurve += delegate { StartSequence(clsAppletItemManager, strWriteSequence); };
         }

@@ -18,7 +18,11 @@ namespace DRAVEVIO.DTM500.Library
         private void RegisterPlotItems()
         {
             IDDManager objDDManager = objAppletRef.DDManagInst;
-            string strValue;
+            string strItems, strValue;
+            if (objDDManager.GetGeneralString("DTGXYPlot_Items", out strItems) != GeneralCodes.S_OK)
+            {
+                return;
+            }
             objDDManager.GetGeneralString("DTGXYPlot_ChartName", out strValue);
             ChartName = strValue;
             objDDManager.GetGeneralString("DTGXYPlot_XAxisTitle", out strValue);
@@ -26,15 +30,13 @@ namespace DRAVEVIO.DTM500.Library
             objDDManager.GetGeneralString("DTGXYPlot_YAxisTitle", out strValue);
             YAxisTitle = strValue;
             objDDManager.GetGeneralString("DTGXYPlot_ReadSequence", out strReadSequence);
-            objDDManager.GetGeneralString("DTGXYPlot_Items", out strValue);
-            string[] strArrItems = strValue.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            string[] strArrItems = strItems.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
             intArrPlotItemHdl = new int[strArrItems.Length];
             for (int intIndex = 0; intIndex < strArrItems.Length; intIndex++)
             {
                 objAppletRef.fncRegisterViewAtAppletItem(strArrItems[intIndex], true, intViewHandle, ref intArrPlotItemHdl[intIndex], PLOT_ITEM + intIndex, (short)0);
             }
             blnUploadButtonVisible = true;
-            ReadCurveFromDevice -= new EventHandler(ReadPlotItems);
             ReadCurveFromDevice += new EventHandler(ReadPlotItems);
         }
 
@@ -54,7 +56,7 @@ namespace DRAVEVIO.DTM500.Library
                 return;
             }
             Reset();
-            int intCurve = AddCurve(ChartName);
+            int intCurve = AddCurve(chartControl1.Titles[0].Text);
             for (int intIndex = 0; intIndex + 1 < intArrPlotItemHdl.Length; intIndex += 2)
             {
                 float fltX = 0, fltY = 0;

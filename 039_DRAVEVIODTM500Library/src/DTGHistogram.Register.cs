@@ -47,7 +47,9 @@ namespace DRAVEVIO.DTM500.Library
 		ViewResult IView.NotifyChanged(int lAppletItemHandle, bool bShadowValue, int lStateInfo, int lUserlong)
 		{
 			float fltValue = 0;
-			if (bShadowValue && objAppletRef.fncGetFloat(intValueHdl, ref fltValue, true) == GeneralCodes.S_OK)
+			// The first notification echoes the value at registration; the samples are the values read after it.
+			if (bShadowValue && (lStateInfo & (int)AppletItemState.APPLETITEM_STATE_FIRST_NOTIFY) == 0
+				&& objAppletRef.fncGetFloat(intValueHdl, ref fltValue, true) == GeneralCodes.S_OK)
 			{
 				MethodInvoker addPoint = delegate { AddPoint(++intPointCount, fltValue); };
 				if (InvokeRequired)

@@ -248,20 +248,31 @@ public class AppletTests
     }
 
     [Fact]
-    public void SingleDeviceRead_RunsTheWholeUpload_WithoutTellingViewsTheDeviceValues()
+    public void LoadFromDevice_TakesTheValuesReadOver_ASingleDeviceReadOnlyReadsThem()
     {
         Applet applet = Load();
+        IApplet api = applet;
         var server = new Server();
         var view = new View();
         int item = 0;
+        string shadow = null;
         Assert.Equal(GeneralCodes.S_OK, applet.AppletItemManagerInstance.fncRegisterView(view));
-        Assert.Equal(GeneralCodes.S_OK, applet.AppletItemManagerInstance.fncRegisterViewAtAppletItem("PV_Unit", true, view.Handle, ref item, 1, 0));
-        Assert.Equal(GeneralCodes.S_OK, ((IApplet)applet).SetCServer(server));
-        ((IApplet)applet).ActiveSingleDataAccess = SingleDataAccessType.Device_Read;
+        Assert.Equal(GeneralCodes.S_OK, applet.AppletItemManagerInstance.fncRegisterViewAtAppletItem("tag", true, view.Handle, ref item, 1, 0));
+        Assert.Equal(GeneralCodes.S_OK, api.SetCServer(server));
+        Assert.Equal(GeneralCodes.S_OK, applet.AppletItemManagerInstance.fncPutValueAsString(item, "ABC"));
+        api.ActiveSingleDataAccess = SingleDataAccessType.Device_Read;
         view.Notified.Clear();
-        Assert.Equal(GeneralCodes.S_OK, ((IApplet)applet).StartSequence("Upload"));
+        Assert.Equal(GeneralCodes.S_OK, api.StartSequence("Upload"));
         Assert.Equal(Commands(XDocument.Load(Sample), "Upload"), Answer(applet, server, 0));
         Assert.Empty(view.Notified);
+        Assert.Equal("ABC", Text(applet, "tag").Trim());
+
+        api.ActiveSingleDataAccess = SingleDataAccessType.None;
+        Assert.Equal(GeneralCodes.S_OK, api.LoadFromDevice());
+        Assert.Equal(Commands(XDocument.Load(Sample), "Upload"), Answer(applet, server, 0));
+        applet.AppletItemManagerInstance.fncGetAsString(item, ref shadow, true);
+        Assert.NotEqual("ABC", Text(applet, "tag").Trim());
+        Assert.Equal(shadow.TrimEnd('\0'), Text(applet, "tag"));
     }
 
     [Fact]
@@ -283,30 +294,5 @@ public class AppletTests
         Assert.Equal(GeneralCodes.S_OK, FindRecord(applet, "HART_CMD_1_READ").ReadResponse(0x470000, reply.Length, ref reply, 0, ref data));
         Assert.Equal(GeneralCodes.S_OK, applet.AppletItemManagerInstance.fncGetOctets(Handle(applet, "&&Record_Response&&HART_CMD_1_READ"), ref kept, false));
         Assert.Equal(reply, kept.Take(reply.Length));
-    }
-}
-
-public class ScratchSingleRead
-{
-    [Fact]
-    public void Run()
-    {
-        new FdtFrame.Frame(TestEnvironment.Data).Install(4);
-        System.Diagnostics.Trace.Listeners.Add(new System.Diagnostics.TextWriterTraceListener("/tmp/h31/trace.txt"));
-        System.Diagnostics.Trace.AutoFlush = true;
-        var frame = new FdtFrame.Frame(TestEnvironment.Data);
-        var log = new System.Collections.Concurrent.BlockingCollection<string>();
-        frame.Logged += log.Add;
-        Assert.True(frame.BringUp("planningEngineer"));
-        try
-        {
-            ((Jigfdt.Fdt100.IDtmSingleDeviceDataAccess)frame.Dtm).ItemListRequest("il");
-            string l0; while (log.TryTake(out l0, 30000) && !l0.StartsWith("OnItemListResponse")) { } Console.WriteLine("LOG " + l0);
-            ((Jigfdt.Fdt100.IDtmSingleDeviceDataAccess)frame.Dtm).ReadRequest("rd", "<FDT xmlns=\"x-schema:DTMItemListSchema.xml\" xmlns:fdt=\"x-schema:FDTDataTypesSchema.xml\">" + "<fdt:DtmItemSelectionList><fdt:DtmItemSelection fdt:id=\"ManufacturerId\"/></fdt:DtmItemSelectionList></FDT>");
-            string line; bool got = false;
-            while (log.TryTake(out line, 30000)) { Console.WriteLine("LOG " + line); if (line.StartsWith("OnReadResponse")) { got = true; break; } }
-            Assert.True(got);
-        }
-        finally { frame.Release(); }
     }
 }

@@ -74,8 +74,8 @@ public class EasySetupTests : IDisposable
 
     static void Until(Func<bool> condition, string what)
     {
-        for (int i = 0; i < 200 && !condition(); i++)
-            Thread.Sleep(100);
+        for (int i = 0; i < 40 && !condition(); i++)
+            Thread.Sleep(500);
         Assert.True(condition(), what);
     }
 
@@ -123,8 +123,12 @@ public class EasySetupTests : IDisposable
         Until(() => { double state = 0; Items.fncGetUIntValue(Handle("&&Menu_State&&" + menu), ref state); return ((int)state & 3) == 3; }, menu + " offered");
     }
 
+    // Connected first, as the main window's Connect does (a wizard started offline goes online while its first
+    // step registers, and that step is refused), then Easy Setup uploads and shows its first step.
     EasySetup UploadedWizard()
     {
+        Assert.Equal(GeneralCodes.S_OK, GaldeFen.Publics.Instance.objApplet.Connect());
+        Until(() => { double state = 0; Items.fncGetUIntValue(Handle("&&private&&Connect"), ref state); return state == 2; }, "connected");
         Offered("EasySetup");
         var wizard = Open<EasySetup>("GaldeFen.EasySetup");
         Until(() => Step(wizard) is DTGIdentify, "the upload ends with the identification step");

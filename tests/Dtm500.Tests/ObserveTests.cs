@@ -56,6 +56,12 @@ public class ObserveTests
             Assert.Equal(GeneralCodes.S_OK, ((IRegUnregister)Observe).UnRegister());
         }
 
+        public void Release()
+        {
+            window.Close();
+            Frame.Release();
+        }
+
         public List<Control> Rows { get { return Panel("pnlParamSelect"); } }
         public List<Control> Displays { get { return Panel("pnlMonitorControls"); } }
 
@@ -103,13 +109,14 @@ public class ObserveTests
         var lrv = (DTGDigital)page.Displays[2];
         Assert.True(Until(() => urv.Value == "250" && lrv.Value == "-10"), urv.Value + " " + lrv.Value);
         page.Close();
-        page.Frame.Release();
+        page.Release();
     }
 
     [Fact]
     public void ChosenDisplays_AreKeptInTheSettingsObject_AndComeBackOnOpening()
     {
         var page = new Page();
+        // The main window's View settings: use current settings.
         int handle;
         Assert.Equal(GeneralCodes.S_OK, page.Items.GetItemHandle("&&private&&UseDefaultSettings", out handle));
         Assert.Equal(GeneralCodes.S_OK, page.Items.fncPutBooleanValue(handle, false));
@@ -122,7 +129,21 @@ public class ObserveTests
         page.Open();
         Assert.Equal(new[] { typeof(DTGDigital), typeof(DTGBarGraph) }, page.Displays.Select(d => d.GetType()));
         page.Close();
+        page.Release();
+    }
+
+    // Displays drawn on opening (here for an object whose enable item is already set) are unregistered on closing.
+    [Fact]
+    public void ClosingUnregistersTheDisplaysDrawnOnOpening()
+    {
+        var page = new Page();
+        int handle;
+        Assert.Equal(GeneralCodes.S_OK, page.Items.GetItemHandle("PV_On", out handle));
+        Assert.Equal(GeneralCodes.S_OK, page.Items.fncPutValueAsString(handle, "1"));
+        page.Open();
+        Assert.Single(page.Displays);
+        page.Close();
         Assert.Empty(page.Displays);
-        page.Frame.Release();
+        page.Release();
     }
 }

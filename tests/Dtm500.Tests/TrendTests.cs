@@ -43,6 +43,16 @@ public class TrendTests
             Thread.Sleep(1000);
             // As a click on the tree's Trend node does.
             On(() => typeof(MDIForm).GetMethod("InvokeControl", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, new object[] { "Trend" }));
+            Console.WriteLine("DIAG keys " + On(() => string.Join(",", ((System.Collections.Hashtable)typeof(MDIForm).GetField("htIdentFucntion", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form)).Keys.Cast<object>())));
+            On(() => {
+                try {
+                    var t = new DTGTrend(); var w = new Form(); w.Controls.Add(t); w.Show();
+                    IAppletItemManager m = ((IFDTManagerCallback)Frame.Dtm).FetchAppletItemmanager();
+                    Console.WriteLine("DIAG reg " + ((IRegUnregister)t).Register(m, (IResource)((IFDTManagerCallback)Frame.Dtm).FetchStartAlwaysView()));
+                } catch (Exception e) { Console.WriteLine("DIAG EXC " + e); }
+            });
+            Console.WriteLine("DIAG show " + On(() => typeof(MDIForm).GetMethod("ShowControl", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, new object[] { "DRAVEVIO.DTM500.Library.DTGTrend", "Trend" })));
+            Console.WriteLine("DIAG children " + On(() => string.Join(",", Form.MdiChildren.Select(c => c.Text))));
             Trend = On(() => Form.MdiChildren.SelectMany(All).OfType<DTGTrend>().FirstOrDefault());
             Assert.NotNull(Trend);
         }
@@ -61,7 +71,7 @@ public class TrendTests
                 try
                 {
                     foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                        box.Invoke((Action)(() => box.DialogResult = DialogResult.No));
+                        box.Invoke((Action)(() => { Console.WriteLine("DIAG BOX " + string.Join(" / ", box.Controls.Cast<Control>().Select(c => c.Text))); box.DialogResult = DialogResult.No; }));
                 }
                 catch (InvalidOperationException)
                 {

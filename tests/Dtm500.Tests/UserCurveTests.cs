@@ -8,13 +8,16 @@ using System.Windows.Forms;
 using DRAVEVIO.DTM500.Library;
 using GaldeFen;
 using Jigfdt.Fdt100;
+using Syncfusion.Windows.Forms.Chart;
 using Xunit;
 
 // The user curve pages (035 DTGUserCurve, 036 DTGUserCurveNew), opened from the main window's tree as the
-// description names them, on the device stand-in.
+// description names them, on the device stand-in; their equation managers.
 [Collection("Registry")]
 public class UserCurveTests
 {
+    const string Curve = "UserCurve\n0;0\n10.25;12.5\n20;20.25\n30;35\n40;41\n50;60.5\n60;70\n70;80.75\n85;90\n100;99.75\n";
+
     static IEnumerable<Control> All(Control parent)
     {
         foreach (Control c in parent.Controls)
@@ -22,11 +25,31 @@ public class UserCurveTests
                 yield return d;
     }
 
+    static bool Until(Func<bool> done, int times = 300)
+    {
+        for (int i = 0; i < times && !done(); i++)
+            Thread.Sleep(100);
+        return done();
+    }
+
+    static string[] Points(string csv)
+    {
+        return csv.Split('\n').Skip(1).Where(l => l.Length > 0).Select(l => string.Join(";", l.Split(';').Select(v => double.Parse(v).ToString("F2")))).ToArray();
+    }
+
+    static string CsvFile(string csv)
+    {
+        string file = Path.Combine(Path.GetTempPath(), "UserCurveTests.csv");
+        System.IO.File.WriteAllText(file, csv);
+        return file;
+    }
+
     sealed class MainWindow : IDisposable
     {
         public readonly FdtFrame.Frame Frame = new FdtFrame.Frame(TestEnvironment.Data);
         public readonly MDIForm Form;
-        // The texts of the message boxes answered so far ("No": no predefined data set at the start).
+        public readonly IAppletItemManager Items;
+        // The texts of the message boxes answered so far (No: no predefined data set at the start).
         public readonly List<string> Messages = new List<string>();
         volatile bool done;
 
@@ -46,6 +69,8 @@ public class UserCurveTests
                 return form != null && form != earlier && form.IsHandleCreated && (bool)form.Invoke((Func<bool>)(() => form.Visible && form.MdiChildren.Length > 0));
             }));
             Form = GaldeFen.Publics.Instance.objMDIForm;
+            Items = ((IFDTManagerCallback)Frame.Dtm).FetchAppletItemmanager();
+            foreach (string m in new[] { "UserCurve", "UserCurveNew" }) { int h; Items.GetItemHandle("&&Menu_State&&" + m, out h); Items.fncPutUIntValue(h, 3); } // TEMP until 002
         }
 
         void AnswerMessageBoxes()
@@ -58,7 +83,7 @@ public class UserCurveTests
                         box.Invoke((Action)(() =>
                         {
                             lock (Messages)
-                                Messages.Add(string.Join(" ", All(box).Select(c => c.Text)) + " " + box.Text);
+                                Messages.Add(box.Text);
                             box.DialogResult = DialogResult.No;
                         }));
                 }
@@ -84,6 +109,46 @@ public class UserCurveTests
             });
         }
 
+        // A button of the page (035) or an item of its chart's toolbar (036); a file dialog that opens is
+        // answered with the file: its name, then Open.
+        public void Click(Control page, string name, string file = null)
+        {
+            if (file != null)
+                new Thread(() =>
+                {
+                    Form dialog = null;
+                    Until(() => (dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm")) != null);
+                    dialog.Invoke((Action)(() =>
+                    {
+                        Label label = All(dialog).OfType<Label>().Single(l => l.Text == "File name:");
+                        All(dialog).OfType<ComboBox>().Where(c => c.GetType() == typeof(ComboBox)).OrderBy(c => Math.Abs(c.Top - label.Top)).First().Text = file;
+                        All(dialog).OfType<Button>().Single(b => b.Text == "Open").PerformClick();
+                    }));
+                }) { IsBackground = true }.Start();
+            On(() =>
+            {
+                Button button = All(page).OfType<Button>().SingleOrDefault(b => b.Text == name);
+                if (button != null)
+                    button.PerformClick();
+                else
+                {
+                    ChartToolBarItemCollection items = All(page).OfType<ChartControl>().Single().ToolBar.Items;
+                    object item = Enumerable.Range(0, items.Count).Select(i => items[i]).Single(i => i.Name == name);
+                    page.GetType().GetMethod("ToolBar_ItemClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new[] { item, EventArgs.Empty });
+                }
+                return 0;
+            });
+        }
+
+        public string Item(string name)
+        {
+            int handle;
+            string value = "";
+            Items.GetItemHandle(name, out handle);
+            Items.fncGetAsString(handle, ref value, false);
+            return value;
+        }
+
         public void Dispose()
         {
             Form.BeginInvoke((Action)(() => Form.dtgHeaderBar1.CloseToolStripMenuItem.PerformClick()));
@@ -93,22 +158,119 @@ public class UserCurveTests
         }
     }
 
-    static bool Until(Func<bool> done, int times = 300)
-    {
-        for (int i = 0; i < times && !done(); i++)
-            Thread.Sleep(100);
-        return done();
-    }
-
     [Fact]
-    public void Scratch()
+    public void UserCurve_LoadedFromACsvFile_IsWrittenToTheDeviceItemsAndReadBackEqual()
     {
         using (var window = new MainWindow("maintenance"))
         {
-            var curve = window.Open<DTGUserCurve>("User curve");
-            Thread.Sleep(int.Parse(Environment.GetEnvironmentVariable("UC_SLEEP") ?? "1000"));
-            var curveNew = window.Open<DTGUserCurveNew>("User curve table");
-            Thread.Sleep(int.Parse(Environment.GetEnvironmentVariable("UC_SLEEP") ?? "1000"));
+            var page = window.Open<DTGUserCurve>("User curve");
+            string[] file = Points(Curve);
+            Func<string[]> shown = () => window.On(() => Enumerable.Range(0, page.Count).Select(i => page.Get_XPoint(i).ToString("F2") + ";" + page.Get_YPoint(i).ToString("F2")).ToArray());
+            window.Click(page, "&Load", CsvFile(Curve));
+            Assert.True(Until(() => shown().SequenceEqual(file)));
+            window.Click(page, "&Write");
+            Assert.True(Until(() => window.Frame.Channel.Device.Stored(173) != null && window.Item("&&Sequence_State&&UserCurve_Write") == "0"));
+
+            // A new straight line, kept on the page only; Read brings the device's curve back.
+            window.Click(page, "&New");
+            Assert.Equal(10, window.On(() => page.Count));
+            window.Click(page, "&Read");
+            Assert.True(Until(() => shown().SequenceEqual(file)));
+
+            // A file without the UserCurve line is not taken.
+            window.Click(page, "&Load", CsvFile("Trend\n1;2\n"));
+            Thread.Sleep(1500);
+            Assert.Equal(file, shown());
+        }
+    }
+
+    [Fact]
+    public void UserCurveTable_WritesAndReadsItsRows_AndRefusesAnXOutOfOrderAndAMalformedFile()
+    {
+        using (var window = new MainWindow("maintenance"))
+        {
+            var page = window.Open<DTGUserCurveNew>("User curve table");
+            Func<string[]> rows = () => window.On(() => All(page).OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>()
+                .Where(r => r.Cells[0].Value != null).Select(r => r.Cells[0].Value + ";" + r.Cells[1].Value).ToArray());
+            window.Click(page, "Load", CsvFile(Curve));
+            Assert.True(Until(() => rows().SequenceEqual(Points(Curve))));
+            window.Click(page, "WriteCurve");
+            Assert.True(Until(() => window.Frame.Channel.Device.Stored(173) != null && window.Item("&&Sequence_State&&UserCurve_Write") == "0"));
+            byte[] written = window.Frame.Channel.Device.Stored(173);
+            window.Click(page, "Reset");
+            Assert.Empty(rows());
+            window.Click(page, "ReadCurve");
+            Assert.True(Until(() => rows().SequenceEqual(Points(Curve))));
+
+            // X 30 before 20: sorted by X, the Y values no longer rise, so the curve is not written.
+            window.Click(page, "Load", CsvFile(Curve.Replace("20;20.25", "30;20.25").Replace("30;35", "20;35")));
+            Assert.True(Until(() => rows().Length == 10));
+            window.Click(page, "WriteCurve");
+            Thread.Sleep(1500);
+            Assert.Equal(written, window.Frame.Channel.Device.Stored(173));
+
+            string[] kept = rows();
+            window.Click(page, "Load", CsvFile("Trend\n1;2\n"));
+            Assert.True(Until(() => window.Messages.Contains("Invalid file")));
+            Assert.Equal(kept, rows());
+        }
+    }
+
+    [Fact]
+    public void Equations_ComputeTheirPointsOverARangeCrossingZero()
+    {
+        TestEnvironment.Ensure();
+        var frame = new FdtFrame.Frame(TestEnvironment.Data);
+        Assert.True(frame.BringUp("maintenance"));
+        IAppletItemManager items = ((IFDTManagerCallback)frame.Dtm).FetchAppletItemmanager();
+        try
+        {
+            var curve = new DTGUserCurve();
+            Assert.Equal(GeneralCodes.S_OK, curve.Register(items));
+            Assert.True(curve.Equation.Add(1));
+            Assert.True(curve.Equation.AddPart(1, "2*x", -10, 10, 1));
+            Assert.Equal(-10, curve.Equation.Get_StartPoint(1, 1));
+            curve.Equation.SelectEquation(1);
+            Assert.Equal(21, curve.Count);
+            Assert.Equal(new[] { -10f, -20f, 10f, 20f }, new[] { curve.Get_XPoint(0), curve.Get_YPoint(0), curve.Get_XPoint(20), curve.Get_YPoint(20) });
+
+            var table = new DTGUserCurveNew();
+            Assert.Equal(GeneralCodes.S_OK, table.Register(items));
+            table.CurveMode = EnumCurveMode.FixedCurveMode;
+            Assert.True(table.Equation.AddEquation(1));
+            Assert.True(table.Equation.AddEquationPart(1, "2*x", -10, 10, 1));
+            table.Equation.SetEndPoint(1, 1, 5);
+            table.Equation.SelectEquation(1);
+            var points = ((ChartControl)typeof(DTGUserCurveNew).GetField("chartControl1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(table)).Series[0].Points;
+            Assert.Equal(16, points.Count);
+            Assert.Equal(new[] { -10f, -20f, 5f, 10f }, new[] { table.GetXPoint(0), table.GetYPoint(0), table.GetXPoint(15), table.GetYPoint(15) });
+        }
+        finally
+        {
+            frame.Release();
+        }
+    }
+    static void Shot(string n) { System.Diagnostics.Process.Start("import", "-window root /tmp/usercurve_" + n + ".png").WaitForExit(); }
+    [Fact]
+    public void Screens()
+    {
+        using (var window = new MainWindow("maintenance"))
+        {
+            var page = window.Open<DTGUserCurve>("User curve");
+            window.Click(page, "&Load", CsvFile(Curve));
+            Thread.Sleep(1000);
+            window.Click(page, "&Write");
+            Thread.Sleep(3000);
+            window.On(() => { foreach (var b in All(page).OfType<Button>()) b.Height = 24; return 0; }); Thread.Sleep(500);
+            Shot("035");
+            System.IO.File.WriteAllText("/tmp/uc_btn.txt", window.On(() => string.Join("\n", All(page).OfType<Button>().Select(b => b.Text + " fc=" + b.ForeColor + " bc=" + b.BackColor + " font=" + b.Font + " size=" + b.Size + " flat=" + b.FlatStyle + " ta=" + b.TextAlign + " img=" + (b.Image != null) + " en=" + b.Enabled))));
+            var table = window.Open<DTGUserCurveNew>("User curve table");
+            window.Click(table, "ReadCurve");
+            Thread.Sleep(3000);
+            Shot("036");
+            window.Click(table, "Load", CsvFile(Curve.Replace("20;20.25", "30;20.25").Replace("30;35", "20;35")));
+            Thread.Sleep(2000);
+            Shot("036_refused");
         }
     }
 }

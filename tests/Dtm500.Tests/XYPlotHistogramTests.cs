@@ -55,11 +55,11 @@ public class XYPlotHistogramTests
             Assert.True(((IDtmApplication)Frame.Dtm).StartApplication(Guid.NewGuid().ToString(), call, main.Label));
             Assert.True(Until(() => (Form = GaldeFen.Publics.Instance.objMDIForm) != null && Form != earlier && Form.IsHandleCreated
                 && On(() => Form.Visible && Form.MdiChildren.Length > 0)));
+            // The main window goes online at its start.
             IAppletItemManager items = GaldeFen.Publics.Instance.objApplet.AppletItemManagerInstance;
             int connect;
             string state = null;
             items.GetItemHandle("&&private&&Connect", out connect);
-            Assert.Equal(GeneralCodes.S_OK, GaldeFen.Publics.Instance.objApplet.Connect());
             Assert.True(Until(() => items.fncGetAsString(connect, ref state, false) == GeneralCodes.S_OK && state.Trim() == "2"));
         }
 
@@ -69,8 +69,14 @@ public class XYPlotHistogramTests
         }
 
         // Opens a page from the main window's Device menu and returns its control of type T.
-        public T Open<T>(string caption) where T : Control
+        public T Open<T>(string caption, string menu) where T : Control
         {
+            // Shown and enabled (3): the start view (002 AlwaysView) does not list this menu yet.
+            int state;
+            IAppletItemManager items = GaldeFen.Publics.Instance.objApplet.AppletItemManagerInstance;
+            items.GetItemHandle("&&Menu_State&&" + menu, out state);
+            items.fncPutUIntValue(state, 3);
+            Assert.True(Until(() => On(() => Form.dtgHeaderBar1.HeaderBarMenuStrip.Items.Cast<ToolStripItem>().OfType<ToolStripMenuItem>().Single(i => i.Text == "Device").DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == caption).Enabled)));
             Form.Invoke((Action)(() => ((ToolStripMenuItem)Form.dtgHeaderBar1.HeaderBarMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Device"))
                 .DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == caption).PerformClick()));
             return On(() => All(Form.ActiveMdiChild).OfType<T>().Single());
@@ -121,15 +127,15 @@ public class XYPlotHistogramTests
         }
         using (var window = new MainWindow())
         {
-            DTGXYPlot plot = window.Open<DTGXYPlot>("XY plot");
+            DTGXYPlot plot = window.Open<DTGXYPlot>("XY plot", "XYPlot");
             ChartControl chart = window.On(() => All(plot).OfType<ChartControl>().Single());
             window.WriteDevice(values);
             ChartToolBarItem read = window.On(() => Enumerable.Range(0, chart.ToolBar.Items.Count).Select(i => chart.ToolBar.Items[i]).Single(i => i.Name == "ReadCurve"));
             // A click on the read button, as the chart raises it.
             window.On(() => typeof(ChartToolBar).GetMethod("RaiseItemClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(chart.ToolBar, new object[] { read }));
-            Func<double[][]> points = () => window.On(() => chart.Series.Count == 1 ? chart.Series[0].Points.Select(p => new[] { p.X, p.YValues[0] }).ToArray() : new double[0][]);
-            double[][] expected = Enumerable.Range(1, items.Length / 2).Select(n => new double[] { n, n * n }).ToArray();
-            Assert.True(Until(() => points().Length == expected.Length));
+            Func<string> points = () => window.On(() => string.Join(" ", chart.Series.Cast<ChartSeries>().Select(c => c.Name + ":" + string.Join(" ", c.Points.Select(p => p.X + ";" + p.YValues[0])))));
+            string expected = "XY plot:" + string.Join(" ", Enumerable.Range(1, items.Length / 2).Select(n => n + ";" + n * n));
+            Until(() => points() == expected);
             Assert.Equal(expected, points());
         }
     }
@@ -140,7 +146,7 @@ public class XYPlotHistogramTests
         string item = General("DTGHistogram", "ObjectNameValue");
         using (var window = new MainWindow())
         {
-            DTGHistogram histogram = window.Open<DTGHistogram>("Histogram");
+            DTGHistogram histogram = window.Open<DTGHistogram>("Histogram", "Histogram");
             ChartSeries series = window.On(() => All(histogram).OfType<ChartControl>().Single().Series[0]);
             foreach (float value in new[] { 9f, 11f, 19.5f })
             {

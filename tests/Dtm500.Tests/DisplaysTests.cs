@@ -1,0 +1,135 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DRAVEVIO.DTM500.Library;
+using Xunit;
+
+// The butterfly (006/041), the dynamic displays (014) and the gauge (029), each opened as the main window's page host
+// opens the control a menu leaf names: created by its ProgID, registered with the applet item manager and the start
+// view's resources, then shown. What a host page would set comes from the sample description.
+[Collection("Registry")]
+public class DisplaysTests
+{
+    sealed class Page : IDisposable
+    {
+        public readonly FdtFrame.Frame Frame = new FdtFrame.Frame(TestEnvironment.Data);
+        public readonly IAppletItemManager Items;
+        public readonly Control Control;
+        readonly Form window = new Form { Width = 800, Height = 600 };
+
+        public Page(string type, bool online = false)
+        {
+            TestEnvironment.Ensure();
+            Assert.True(Frame.BringUp("planningEngineer"));
+            Items = ((IFDTManagerCallback)Frame.Dtm).FetchAppletItemmanager();
+            if (online)
+            {
+                Assert.Equal(GeneralCodes.S_OK, GaldeFen.Publics.Instance.objApplet.Connect());
+                string state = "";
+                Assert.True(Until(() => Items.fncGetAsString(Handle("&&private&&Connect"), ref state, false) == GeneralCodes.S_OK && state == "2"));
+            }
+            Control = (Control)Activator.CreateInstance(ProgIdLookup.FindType("DRAVEVIO.DTM500.Library." + type));
+            Control.Dock = DockStyle.Fill;
+            window.Controls.Add(Control);
+            IResource resources = (IResource)((IFDTManagerCallback)Frame.Dtm).FetchStartAlwaysView();
+            Assert.Equal(GeneralCodes.S_OK, ((IRegUnregister)Control).Register(Items, resources));
+            window.Show();
+            Application.DoEvents();
+        }
+
+        public int Handle(string item)
+        {
+            int handle;
+            Assert.Equal(GeneralCodes.S_OK, Items.GetItemHandle(item, out handle));
+            return handle;
+        }
+
+        public T Find<T>(string name) where T : Control
+        {
+            return Control.Controls.Find(name, true).OfType<T>().Single();
+        }
+
+        public void Dispose()
+        {
+            ((IRegUnregister)Control).UnRegister();
+            window.Close();
+            Frame.Release();
+        }
+    }
+
+    static bool Until(Func<bool> done)
+    {
+        for (int i = 0; i < 200 && !done(); i++)
+        {
+            Application.DoEvents();
+            Thread.Sleep(50);
+        }
+        return done();
+    }
+
+    static string Property(Control control, string name)
+    {
+        return control.GetType().GetProperty(name).GetValue(control, null).ToString();
+    }
+
+    // The sets are the description's ObserveObjects (PV, URV, LRV); choosing one binds the inner display to its item,
+    // whose device value it then shows (another writer stores upper range 250 and lower range -10, command 35).
+    [Theory]
+    [InlineData("DTGDynBarGraph", "cmbBarGraph", "dtgBarGraph1")]
+    [InlineData("DTGDynDigital", "cmbDigital", "dtgDigital1")]
+    public void PropertySetSwitch_RebindsTheDisplayToTheOtherItem(string type, string combo, string inner)
+    {
+        using (var page = new Page(type, true))
+        {
+            ComboBox sets = page.Find<ComboBox>(combo);
+            Control display = page.Find<Control>(inner);
+            Assert.Equal(3, sets.Items.Count);
+            sets.SelectedIndex = 0;
+            Assert.Equal("PV", Property(display, "ObjectNameValue"));
+            sets.SelectedIndex = 1;
+            Assert.Equal("URV", Property(display, "ObjectNameValue"));
+            int response;
+            page.Frame.Channel.Device.Answer(35, new byte[] { 12, 0x43, 0x7A, 0, 0, 0xC1, 0x20, 0, 0 }, out response);
+            Assert.True(Until(() => Property(display, "Value") == "250"), Property(display, "Value"));
+        }
+    }
+
+    [Fact]
+    public void Butterfly_ShowsTheValuesOfItsFourItems()
+    {
+        using (var page = new Page("DTGButterFly"))
+        {
+            var butterfly = (DTGButterFly)page.Control;
+            Assert.True(Until(() => butterfly.LeftUpValue == 40 && butterfly.RightUpValue == 60 && butterfly.LeftArchiveValue == 30 && butterfly.RightArchiveValue == 50));
+            Assert.Equal(GeneralCodes.S_OK, page.Items.fncPutUIntValue(page.Handle("FRICTION_RIGHT_ARCHIVE"), 75));
+            Assert.True(Until(() => butterfly.RightArchiveValue == 75));
+        }
+    }
+
+    static void Mouse(Control control, string raise, int x)
+    {
+        typeof(Control).GetMethod(raise, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, 10, 0) });
+    }
+
+    // The gauge shows URV (100) on its scale 0..100; dragging the knob 36 pixels to the left writes the value it stands at.
+    [Fact]
+    public void KnobDrag_WritesTheGaugesItem()
+    {
+        using (var page = new Page("Gauge"))
+        {
+            var gauge = (Gauge)page.Control;
+            Assert.True(Until(() => gauge.CurrentValue == 1000 && gauge.SliderValue == 1000));
+            Control knob = page.Find<Control>("btnKnob");
+            float travel = page.Find<Control>("ctlSlider").Width - gauge.KnobWidth;
+            Mouse(knob, "OnMouseDown", 32);
+            Mouse(knob, "OnMouseMove", 32 - 36);
+            Mouse(knob, "OnMouseUp", 32 - 36);
+            float urv = 0;
+            Assert.Equal(GeneralCodes.S_OK, page.Items.fncGetFloatValue(page.Handle("URV"), ref urv));
+            Assert.Equal(100 - 3600 / travel, urv, 3);
+            Assert.True(Until(() => Math.Abs(gauge.CurrentValue - gauge.SliderValue) < 0.01));
+        }
+    }
+}
