@@ -1613,9 +1613,9 @@ namespace CYSAVIK
                 return null;
             }
 
-            // Whether an icon is present is checked through GetImage for the same id. The file
-            // fallback is used when that image is missing.
-            if (objResourseServer.GetImage(resourceId) != null)
+            // Whether an icon is present is checked through GetIcon for the same id. The file
+            // fallback is used when that icon is missing.
+            if (objResourseServer.GetIcon(resourceId) != null)
             {
                 return objResourseServer.GetIcon(resourceId);
             }

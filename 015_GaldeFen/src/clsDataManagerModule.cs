@@ -524,11 +524,14 @@ namespace GaldeFen
 			
 			// search for the last channel before this one in configuration
 			
-			if (Module_Slot >= 0 && objClsTkDispatcher.DataManagerInstance.Data_ConfiguredModules.Count >= Module_Slot)
+			intBitOffsetInput = 0;
+			intBitOffsetOutput = 0;
+			ConfModule = null;
+			if (Module_Slot >= 0)
 			{
 				foreach (clsDataManagerModule ConfiguredModule in objClsTkDispatcher.DataManagerInstance.Data_ConfiguredModules)
 				{
-					if (ConfiguredModule.Module_Slot == Module_Slot)
+					if (ConfiguredModule.Module_Slot < Module_Slot && (ConfModule == null || ConfiguredModule.Module_Slot > ConfModule.Module_Slot))
 					{
                         ConfModule = ConfiguredModule;
                         intBitOffsetInput = ConfModule.Module_BitOffsetInput;

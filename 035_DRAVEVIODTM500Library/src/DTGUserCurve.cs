@@ -141,6 +141,9 @@ namespace DRAVEVIO.DTM500.Library
         public DTGUserCurve()
         {
             InitializeComponent();
+            // Mono draws no caption on a button lower than 22 pixels; the designer's are 21.
+            foreach (Control button in gbOperations.Controls)
+                button.Height = Math.Max(button.Height, 23);
             m_Equation = new ClsEquationMng();
             UserControl_InitProperties();
             InitChart();

@@ -2157,10 +2157,13 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         public override void Refresh()
         {
-            // A free curve has no equation to redraw; Mono calls Refresh on every change of Enabled
-            // (each modal dialog disables the form), which would replace the edited curve.
+            // A free curve has no equation to redraw, only to repaint: Mono calls Refresh on every
+            // change of Enabled (each modal dialog disables the form).
             if (enmCurvemode == EnumCurveMode.FreeCurveMode)
+            {
+                base.Refresh();
                 return;
+            }
             // DrawSelectEquation is always run on the UI thread. From another thread it is queued,
             // not awaited.
             objEquation = objEquationMng;

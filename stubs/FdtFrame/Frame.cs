@@ -112,6 +112,8 @@ namespace FdtFrame
             Step("SetLanguage", ((IDtm)Dtm).SetLanguage(Language));
             if (!existing && !Step("InitNew", ((IDtm)Dtm).InitNew(InformationDeviceType(deviceType))))
                 return false;
+            Step("SetSystemGuiLabel", ((IDtm2)Dtm).SetSystemGuiLabel("<FDT xmlns=\"x-schema:DTMSystemGuiLabelSchema.xml\" xmlns:fdt=\""
+                + DataTypesNamespace + "\"><SystemGuiLabel fdt:systemGuiLabel=\"" + SystemTag + "\"/></FDT>"));
             string userInfo = "<FDT xmlns=\"x-schema:FDTUserInformationSchema.xml\" xmlns:fdt=\"" + DataTypesNamespace
                 + "\"><FDTUserInformation userLevel=\"" + userLevel + "\" oemService=\"0\"/></FDT>";
             if (!Step("Config", ((IDtm)Dtm).Config(userInfo)))
@@ -210,16 +212,23 @@ namespace FdtFrame
             Log("Saved the dataset into the property bag");
         }
 
+        // Takes the communication away from the DTM as a frame does; the DTM then works without it (offline
+        // functions such as Configure Modules) until the next BringUp.
+        public bool ReleaseCommunication()
+        {
+            preparedToReleaseCommunication.Reset();
+            if (((IDtm)Dtm).PrepareToReleaseCommunication())
+                preparedToReleaseCommunication.WaitOne(ReleaseTimeout);
+            return Step("ReleaseCommunication", ((IDtm)Dtm).ReleaseCommunication());
+        }
+
         // Ends the DTM as a frame does: it releases the DTM's communication, lets it save, then drops the
         // reference. The property bag stays, so the next BringUp loads the saved dataset.
         public void Release()
         {
             if (Dtm == null)
                 return;
-            preparedToReleaseCommunication.Reset();
-            if (((IDtm)Dtm).PrepareToReleaseCommunication())
-                preparedToReleaseCommunication.WaitOne(ReleaseTimeout);
-            ((IDtm)Dtm).ReleaseCommunication();
+            ReleaseCommunication();
             preparedToRelease.Reset();
             if (((IDtm)Dtm).PrepareToRelease())
                 preparedToRelease.WaitOne(ReleaseTimeout);

@@ -35,6 +35,7 @@ namespace FdtFrame
             buttons.Controls.Add(NewButton("Start function", (s, e) => StartSelected()));
             buttons.Controls.Add(NewButton("Save", (s, e) => frame.Save()));
             buttons.Controls.Add(NewButton("Reload from saved", (s, e) => Reload()));
+            buttons.Controls.Add(NewButton("Release communication", (s, e) => { if (frame.Dtm != null) frame.ReleaseCommunication(); }));
             buttons.Controls.Add(new Label { Text = "Device: fail next answer with response code", AutoSize = true, Padding = new Padding(0, 6, 0, 0) });
             buttons.Controls.Add(responseCode);
             buttons.Controls.Add(NewButton("Fail next", (s, e) => FailNextAnswer()));
@@ -59,7 +60,9 @@ namespace FdtFrame
             Controls.Add(buttons);
 
             functionList.DoubleClick += (s, e) => StartSelected();
-            frame.Logged += line => Later(() => logList.SelectedIndex = logList.Items.Add(DateTime.Now.ToString("HH:mm:ss.fff ") + line));
+            // Newest line on top: scrolling the list to the end locks up Mono's X11 driver while the DTM's main window
+            // runs its own message loop.
+            frame.Logged += line => Later(() => logList.Items.Insert(0, DateTime.Now.ToString("HH:mm:ss.fff ") + line));
             frame.FunctionsChanged += () => Later(ShowFunctions);
             frame.ControlHost = this;
             Shown += (s, e) => BringUp();

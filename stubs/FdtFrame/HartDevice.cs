@@ -2,7 +2,9 @@
 // the device description (manufacturer id, device type), command 13 with tag, descriptor and date, and
 // the other commands of the description's records from a table of stored bytes: a write stores its
 // bytes and puts each field into the read commands that carry the same field, a read returns what is
-// stored. Response code and device status are 0, unless FailNextResponseCode is set for the next answer.
+// stored. Command 31 carries an expanded command (the WirelessHART records): the 2-byte command number leads
+// its request and answer data and keys its table entry. Response code and device status are 0, unless
+// FailNextResponseCode is set for the next answer.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -13,6 +15,7 @@ namespace FdtFrame
     public sealed class HartDevice
     {
         private const int CommandNotImplemented = 64;
+        private const int ExpandedCommand = 31;
 
         private sealed class Record
         {
@@ -61,14 +64,21 @@ namespace FdtFrame
                     request = element.SelectSingleNode("svd:ReadRequest", ns);
                 if (request == null)
                     continue;
-                record.Command = Number(request.InnerText.Trim().Split(' ')[0]);
+                string[] bytes = request.InnerText.Trim().Split(' ');
+                record.Command = Number(bytes[0]);
+                if (record.Command == ExpandedCommand)
+                    record.Command = Number(bytes[2]) << 8 | Number(bytes[3]);
                 record.Length = Number(element.SelectSingleNode("svd:DataLength", ns)?.InnerText);
                 foreach (XmlElement field in element.SelectNodes("svd:Fields/svd:Field", ns))
                     record.Fields.Add(new KeyValuePair<string, int>(field.GetAttribute("Identifier"), Number(field.GetAttribute("ByteOffset"))));
                 record.Fields.Sort((a, b) => a.Value.CompareTo(b.Value));
                 records.Add(record);
                 if (!record.Write && record.Command != 0 && !stored.ContainsKey(record.Command))
+                {
                     stored[record.Command] = new byte[record.Length];
+                    if (record.Command > 255)
+                        Array.Copy(new[] { (byte)(record.Command >> 8), (byte)record.Command }, stored[record.Command], 2);
+                }
             }
         }
 
@@ -92,11 +102,17 @@ namespace FdtFrame
                     return new byte[0];
                 if (command == 0)
                     return Identity();
+                int offset = 0;
+                if (command == ExpandedCommand && data.Length >= 2)
+                {
+                    command = data[0] << 8 | data[1];
+                    offset = 2;
+                }
 
                 Record write = records.Find(r => r.Write && r.Command == command);
                 if (write != null)
                 {
-                    Store(write, data);
+                    Store(write, data, offset);
                     return data;
                 }
                 byte[] bytes;
@@ -114,14 +130,15 @@ namespace FdtFrame
                 (byte)(DeviceIdNumber >> 16), (byte)(DeviceIdNumber >> 8), (byte)DeviceIdNumber };
         }
 
-        // A field of the written record runs up to the next field (or the end of the data).
-        private void Store(Record write, byte[] data)
+        // A field of the written record runs up to the next field (or the end of the data); its offset counts
+        // from the first byte after the expanded command number (offset 2) or from the start (offset 0).
+        private void Store(Record write, byte[] data, int offset)
         {
             stored[write.Command] = (byte[])data.Clone();
             for (int i = 0; i < write.Fields.Count; i++)
             {
-                int from = write.Fields[i].Value;
-                int to = i + 1 < write.Fields.Count ? write.Fields[i + 1].Value : data.Length;
+                int from = write.Fields[i].Value + offset;
+                int to = i + 1 < write.Fields.Count ? write.Fields[i + 1].Value + offset : data.Length;
                 foreach (Record read in records)
                 {
                     if (read.Write || !stored.ContainsKey(read.Command))

@@ -254,16 +254,9 @@ public class UserCurveTests
     [Fact]
     public void Screens()
     {
+        Application.ThreadException += (o, e) => System.IO.File.AppendAllText("/tmp/uc_exc.txt", e.Exception + "\n");
         using (var window = new MainWindow("maintenance"))
         {
-            var page = window.Open<DTGUserCurve>("User curve");
-            window.Click(page, "&Load", CsvFile(Curve));
-            Thread.Sleep(1000);
-            window.Click(page, "&Write");
-            Thread.Sleep(3000);
-            window.On(() => { foreach (var b in All(page).OfType<Button>()) b.Height = 24; return 0; }); Thread.Sleep(500);
-            Shot("035");
-            System.IO.File.WriteAllText("/tmp/uc_btn.txt", window.On(() => string.Join("\n", All(page).OfType<Button>().Select(b => b.Text + " fc=" + b.ForeColor + " bc=" + b.BackColor + " font=" + b.Font + " size=" + b.Size + " flat=" + b.FlatStyle + " ta=" + b.TextAlign + " img=" + (b.Image != null) + " en=" + b.Enabled))));
             var table = window.Open<DTGUserCurveNew>("User curve table");
             window.Click(table, "ReadCurve");
             Thread.Sleep(3000);
@@ -271,6 +264,14 @@ public class UserCurveTests
             window.Click(table, "Load", CsvFile(Curve.Replace("20;20.25", "30;20.25").Replace("30;35", "20;35")));
             Thread.Sleep(2000);
             Shot("036_refused");
+            window.On(() => { All(table).OfType<DataGridView>().Single().Invalidate(); return 0; }); Thread.Sleep(1000); Shot("036_refused2");
+            window.On(() => { window.Form.ActiveMdiChild.Invalidate(true); return 0; }); Thread.Sleep(1000); Shot("036_refused3");
+            window.On(() => { var f = window.Form.ActiveMdiChild; var bmp = new System.Drawing.Bitmap(f.Width, f.Height); f.DrawToBitmap(bmp, new System.Drawing.Rectangle(0, 0, f.Width, f.Height)); bmp.Save("/tmp/usercurve_036_draw.png"); return 0; });
+            System.IO.File.WriteAllText("/tmp/uc_btn.txt", window.On(() => {
+                var g = All(table).OfType<DataGridView>().Single();
+                var ch = (ChartControl)typeof(DTGUserCurveNew).GetField("chartControl1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(table);
+                return "grid " + string.Join(" ", g.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + ";" + r.Cells[1].Value)) + "\nchart " + string.Join(" ", Enumerable.Range(0, ch.Series[0].Points.Count).Select(i => ch.Series[0].Points[i].X + ";" + ch.Series[0].Points[i].YValues[0]))
+                 + "\nlabels " + string.Join("|", All(table).OfType<Label>().Select(l => l.Text + "/" + l.Visible + "/" + l.IsHandleCreated)) + " grid vis=" + g.Visible + " handle=" + g.IsHandleCreated + " en=" + g.Enabled + " disp=" + g.DisplayedRowCount(true) + " first=" + g.FirstDisplayedScrollingRowIndex + "\nready " + typeof(DTGUserCurveNew).GetField("blnCurveReadyForDownload", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(table); }));
         }
     }
 }
