@@ -1695,6 +1695,11 @@ namespace CYSAVIK
             objMenuManager.AddMenu("SaveToDevice", MenuType.Online);
             objMenuManager.AddMenu("EasySetUp", MenuType.Both);
             objMenuManager.AddMenu("Resets", MenuType.Online);
+            // The library's pages that the description's menus open.
+            foreach (string page in new[] { "Observe", "Trend", "XYPlot", "Histogram", "Friction", "DynBarGraph", "DynDigital", "Simulation" })
+                objMenuManager.AddMenu(page, MenuType.Online);
+            objMenuManager.AddMenu("UserCurve", MenuType.Both);
+            objMenuManager.AddMenu("UserCurveNew", MenuType.Both);
 
             int intHandle = 0;
             // Three easy setup menu states are set to 2. Under MenuStatusMasks that is IsActive

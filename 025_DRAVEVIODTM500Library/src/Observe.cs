@@ -579,7 +579,8 @@ namespace DRAVEVIO.DTM500.Library
                 }
                 else
                 {
-                    Int32 secondColControlY = secondColPosition;
+                    // A row scaled wider than the designer's (another system font) would cover the right row's check box.
+                    Int32 secondColControlY = Math.Max(secondColPosition, dtgObserveParam.Width + 12);
                     dtgObserveParam.Location = new System.Drawing.Point(secondColControlY, startingLocationY);
                     firstCol = true;
                     startingLocationX++;

@@ -772,6 +772,11 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         private void SetWidth()
         {
+            // The box ends after its unit (as DTGAnalog sizes its value box), not at the designer's width.
+            foreach (DTGLabelTextUnit dtgtxtValue in new DTGLabelTextUnit[] { dtgtxtValue1, dtgtxtValue2, dtgtxtValue3, dtgtxtValue4, dtgtxtValue5 })
+            {
+                dtgtxtValue.UseSpaceConstraint(true);
+            }
             dtgtxtValue1.TextWidth = TEXT_WIDTH;
             dtgtxtValue2.TextWidth = TEXT_WIDTH;
             dtgtxtValue3.TextWidth = TEXT_WIDTH;

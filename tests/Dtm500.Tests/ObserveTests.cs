@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using DRAVEVIO.DTM500.Library;
@@ -13,18 +14,23 @@ using Xunit;
 [Collection("Registry")]
 public class ObserveTests
 {
-    sealed class Page
+    // Disposing closes the window and releases the DTM, also after a failed assertion.
+    sealed class Page : IDisposable
     {
         public FdtFrame.Frame Frame;
         public IAppletItemManager Items;
         public Observe Observe;
         Form window;
+        bool registered;
 
         public Page()
         {
             TestEnvironment.Ensure();
             Frame = new FdtFrame.Frame(TestEnvironment.Data);
-            Assert.True(Frame.BringUp("planningEngineer"));
+            bool up = Frame.BringUp("planningEngineer");
+            if (!up)
+                Frame.Release();
+            Assert.True(up);
             Items = ((IFDTManagerCallback)Frame.Dtm).FetchAppletItemmanager();
         }
 
@@ -47,18 +53,23 @@ public class ObserveTests
             window.Controls.Add(Observe);
             window.Show();
             IResource resources = (IResource)((IFDTManagerCallback)Frame.Dtm).FetchStartAlwaysView();
+            registered = true;
             Assert.Equal(GeneralCodes.S_OK, ((IRegUnregister)Observe).Register(Items, resources));
             Application.DoEvents();
         }
 
         public void Close()
         {
+            registered = false;
             Assert.Equal(GeneralCodes.S_OK, ((IRegUnregister)Observe).UnRegister());
         }
 
-        public void Release()
+        public void Dispose()
         {
-            window.Close();
+            if (registered)
+                ((IRegUnregister)Observe).UnRegister();
+            if (window != null)
+                window.Close();
             Frame.Release();
         }
 
@@ -92,58 +103,113 @@ public class ObserveTests
     [Fact]
     public void TickedObjects_GetOneDisplayEach_AndADisplayFollowsTheDevicesValue()
     {
-        var page = new Page();
-        Assert.Equal(GeneralCodes.S_OK, GaldeFen.Publics.Instance.objApplet.Connect());
-        Assert.True(Until(() => page.Get("&&private&&Connect") == "2"));
-        page.Open();
-        Assert.Equal(3, page.Rows.Count);
-        Tick(page.Rows[0], 2);
-        Tick(page.Rows[1], 1);
-        Tick(page.Rows[2], 3);
-        Assert.Equal(new[] { typeof(DTGAnalog), typeof(DTGBarGraph), typeof(DTGDigital) }, page.Displays.Select(d => d.GetType()));
+        using (var page = new Page())
+        {
+            Assert.Equal(GeneralCodes.S_OK, GaldeFen.Publics.Instance.objApplet.Connect());
+            Assert.True(Until(() => page.Get("&&private&&Connect") == "2"));
+            page.Open();
+            Assert.Equal(3, page.Rows.Count);
+            Tick(page.Rows[0], 2);
+            Tick(page.Rows[1], 1);
+            Tick(page.Rows[2], 3);
+            Assert.Equal(new[] { typeof(DTGAnalog), typeof(DTGBarGraph), typeof(DTGDigital) }, page.Displays.Select(d => d.GetType()));
 
-        // Another writer stores range unit kPa, upper range 250 and lower range -10 in the device (command 35).
-        int response;
-        page.Frame.Channel.Device.Answer(35, new byte[] { 12, 0x43, 0x7A, 0, 0, 0xC1, 0x20, 0, 0 }, out response);
-        var urv = (DTGBarGraph)page.Displays[1];
-        var lrv = (DTGDigital)page.Displays[2];
-        Assert.True(Until(() => urv.Value == "250" && lrv.Value == "-10"), urv.Value + " " + lrv.Value);
-        page.Close();
-        page.Release();
+            // Another writer stores range unit kPa, upper range 250 and lower range -10 in the device (command 35).
+            int response;
+            page.Frame.Channel.Device.Answer(35, new byte[] { 12, 0x43, 0x7A, 0, 0, 0xC1, 0x20, 0, 0 }, out response);
+            var urv = (DTGBarGraph)page.Displays[1];
+            var lrv = (DTGDigital)page.Displays[2];
+            Assert.True(Until(() => urv.Value == "250" && lrv.Value == "-10"), urv.Value + " " + lrv.Value);
+            page.Close();
+        }
     }
 
     [Fact]
     public void ChosenDisplays_AreKeptInTheSettingsObject_AndComeBackOnOpening()
     {
-        var page = new Page();
-        // The main window's View settings: use current settings.
-        int handle;
-        Assert.Equal(GeneralCodes.S_OK, page.Items.GetItemHandle("&&private&&UseDefaultSettings", out handle));
-        Assert.Equal(GeneralCodes.S_OK, page.Items.fncPutBooleanValue(handle, false));
-        page.Open();
-        Tick(page.Rows[1], 3);
-        Tick(page.Rows[2], 1);
-        page.Close();
-        Assert.Equal("#0%1#1%2#1%0##", page.Get("ObserveSettings"));
+        using (var page = new Page())
+        {
+            // The main window's View settings: use current settings.
+            int handle;
+            Assert.Equal(GeneralCodes.S_OK, page.Items.GetItemHandle("&&private&&UseDefaultSettings", out handle));
+            Assert.Equal(GeneralCodes.S_OK, page.Items.fncPutBooleanValue(handle, false));
+            page.Open();
+            Tick(page.Rows[1], 3);
+            Tick(page.Rows[2], 1);
+            page.Close();
+            Assert.Equal("#0%1#1%2#1%0##", page.Get("ObserveSettings"));
 
-        page.Open();
-        Assert.Equal(new[] { typeof(DTGDigital), typeof(DTGBarGraph) }, page.Displays.Select(d => d.GetType()));
-        page.Close();
-        page.Release();
+            page.Open();
+            Assert.Equal(new[] { typeof(DTGDigital), typeof(DTGBarGraph) }, page.Displays.Select(d => d.GetType()));
+            page.Close();
+        }
     }
 
     // Displays drawn on opening (here for an object whose enable item is already set) are unregistered on closing.
     [Fact]
     public void ClosingUnregistersTheDisplaysDrawnOnOpening()
     {
-        var page = new Page();
-        int handle;
-        Assert.Equal(GeneralCodes.S_OK, page.Items.GetItemHandle("PV_On", out handle));
-        Assert.Equal(GeneralCodes.S_OK, page.Items.fncPutValueAsString(handle, "1"));
-        page.Open();
-        Assert.Single(page.Displays);
-        page.Close();
-        Assert.Empty(page.Displays);
-        page.Release();
+        using (var page = new Page())
+        {
+            int handle;
+            Assert.Equal(GeneralCodes.S_OK, page.Items.GetItemHandle("PV_On", out handle));
+            Assert.Equal(GeneralCodes.S_OK, page.Items.fncPutValueAsString(handle, "1"));
+            page.Open();
+            Assert.Single(page.Displays);
+            page.Close();
+            Assert.Empty(page.Displays);
+        }
+    }
+
+    // The zoom icon of the analog and of the bar graph opens the range dialog; its OK makes the display show the
+    // entered range. The modal dialog is answered from a timer (and closed if its fields can't be found).
+    [Fact]
+    public void ZoomDialog_SetsTheRangeTheDisplayShows()
+    {
+        using (var page = new Page())
+        {
+            page.Open();
+            Tick(page.Rows[0], 2);
+            Tick(page.Rows[1], 1);
+            var analog = page.Displays[0].Controls.Find("picZoomOn", true).Single().Parent;
+            var bar = (DTGBarGraph)page.Displays[1];
+            Zoom(analog.Controls["picZoomOn"], "300", "100");
+            Zoom(bar.Controls.Find("pbxZoomOn", true).Single(), "80", "-20");
+            Assert.Equal(new object[] { true, "300", "100" }, new[] { "ZoomState", "ZoomMaxValue", "ZoomMinValue" }.Select(p => Property(analog, p)));
+            Assert.Equal(new object[] { true, "80", "-20" }, new object[] { bar.ZoomState, bar.ZoomMaxValue, bar.ZoomMinValue });
+            page.Close();
+        }
+    }
+
+    static object Property(Control control, string name)
+    {
+        return control.GetType().GetProperty(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(control, null);
+    }
+
+    static void Zoom(Control icon, string upper, string lower)
+    {
+        var answer = new System.Windows.Forms.Timer { Interval = 100 };
+        int ticks = 0;
+        answer.Tick += (s, e) =>
+        {
+            FormZoom zoom = Application.OpenForms.OfType<FormZoom>().FirstOrDefault();
+            if (zoom == null)
+            {
+                if (++ticks == 100)
+                {
+                    answer.Stop();
+                    foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                        open.Close();
+                }
+                return;
+            }
+            answer.Stop();
+            zoom.txtHiScale.Text = upper;
+            zoom.txtLoScale.Text = lower;
+            zoom.cmdOK.PerformClick();
+        };
+        answer.Start();
+        typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(icon, new object[] { EventArgs.Empty });
+        answer.Dispose();
     }
 }

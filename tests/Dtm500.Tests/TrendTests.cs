@@ -19,42 +19,39 @@ public class TrendTests
     sealed class TrendPage : IDisposable
     {
         public readonly FdtFrame.Frame Frame = new FdtFrame.Frame(TestEnvironment.Data + Path.DirectorySeparatorChar);
-        public readonly MDIForm Form;
-        public readonly DTGTrend Trend;
+        public MDIForm Form;
+        public DTGTrend Trend;
         volatile bool done;
 
         public TrendPage()
         {
-            TestEnvironment.Ensure();
-            Assert.True(Frame.BringUp("planningEngineer"));
-            new Thread(AnswerMessageBoxes) { IsBackground = true }.Start();
-            FdtFrame.Function main = Frame.ListFunctions().First(f => f.ApplicationId == "fdtMainOperation");
-            string call = "<FDT xmlns=\"x-schema:DTMFunctionCallSchema.xml\" xmlns:appId=\"x-schema:FDTApplicationIdSchema.xml\"><FDTFunctionCall functionId=\""
-                + main.Id + "\" operationPhase=\"" + FdtFrame.Frame.OperationPhase + "\"><appId:ApplicationId applicationId=\"" + main.ApplicationId + "\"/></FDTFunctionCall></FDT>";
-            MDIForm earlier = GaldeFen.Publics.Instance.objMDIForm;
-            Assert.True(((IDtmApplication)Frame.Dtm).StartApplication(Guid.NewGuid().ToString(), call, main.Label));
-            for (int i = 0; i < 300 && Form == null; i++, Thread.Sleep(100))
+            try
             {
-                MDIForm form = GaldeFen.Publics.Instance.objMDIForm;
-                if (form != null && form != earlier && form.IsHandleCreated && (bool)form.Invoke((Func<bool>)(() => form.Visible && form.MdiChildren.Length > 0)))
-                    Form = form;
+                TestEnvironment.Ensure();
+                Assert.True(Frame.BringUp("planningEngineer"));
+                new Thread(AnswerMessageBoxes) { IsBackground = true }.Start();
+                FdtFrame.Function main = Frame.ListFunctions().First(f => f.ApplicationId == "fdtMainOperation");
+                string call = "<FDT xmlns=\"x-schema:DTMFunctionCallSchema.xml\" xmlns:appId=\"x-schema:FDTApplicationIdSchema.xml\"><FDTFunctionCall functionId=\""
+                    + main.Id + "\" operationPhase=\"" + FdtFrame.Frame.OperationPhase + "\"><appId:ApplicationId applicationId=\"" + main.ApplicationId + "\"/></FDTFunctionCall></FDT>";
+                MDIForm earlier = GaldeFen.Publics.Instance.objMDIForm;
+                Assert.True(((IDtmApplication)Frame.Dtm).StartApplication(Guid.NewGuid().ToString(), call, main.Label));
+                Form = Poll(() =>
+                {
+                    MDIForm form = GaldeFen.Publics.Instance.objMDIForm;
+                    return form != null && form != earlier && form.IsHandleCreated && (bool)form.Invoke((Func<bool>)(() => form.Visible && form.MdiChildren.Length > 0)) ? form : null;
+                });
+                // The start view enables the online pages' menus once the DTM is connected.
+                ToolStripItem trend = On(() => ((ToolStripMenuItem)Form.dtgHeaderBar1.HeaderBarMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == "Device"))
+                    .DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "Trend"));
+                Poll(() => On(() => trend.Enabled) ? trend : null);
+                On(() => trend.PerformClick());
+                Trend = Poll(() => On(() => Form.MdiChildren.SelectMany(All).OfType<DTGTrend>().FirstOrDefault()));
             }
-            Assert.NotNull(Form);
-            Thread.Sleep(1000);
-            // As a click on the tree's Trend node does.
-            On(() => typeof(MDIForm).GetMethod("InvokeControl", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, new object[] { "Trend" }));
-            Console.WriteLine("DIAG keys " + On(() => string.Join(",", ((System.Collections.Hashtable)typeof(MDIForm).GetField("htIdentFucntion", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form)).Keys.Cast<object>())));
-            On(() => {
-                try {
-                    var t = new DTGTrend(); var w = new Form(); w.Controls.Add(t); w.Show();
-                    IAppletItemManager m = ((IFDTManagerCallback)Frame.Dtm).FetchAppletItemmanager();
-                    Console.WriteLine("DIAG reg " + ((IRegUnregister)t).Register(m, (IResource)((IFDTManagerCallback)Frame.Dtm).FetchStartAlwaysView()));
-                } catch (Exception e) { Console.WriteLine("DIAG EXC " + e); }
-            });
-            Console.WriteLine("DIAG show " + On(() => typeof(MDIForm).GetMethod("ShowControl", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(Form, new object[] { "DRAVEVIO.DTM500.Library.DTGTrend", "Trend" })));
-            Console.WriteLine("DIAG children " + On(() => string.Join(",", Form.MdiChildren.Select(c => c.Text))));
-            Trend = On(() => Form.MdiChildren.SelectMany(All).OfType<DTGTrend>().FirstOrDefault());
-            Assert.NotNull(Trend);
+            catch
+            {
+                Dispose();
+                throw;
+            }
         }
 
         static IEnumerable<Control> All(Control parent)
@@ -64,6 +61,19 @@ public class TrendTests
                     yield return d;
         }
 
+        // Waits up to 10 s for a value.
+        public static T Poll<T>(Func<T> read) where T : class
+        {
+            for (int i = 0; i < 100; i++, Thread.Sleep(100))
+            {
+                T value = read();
+                if (value != null)
+                    return value;
+            }
+            throw new TimeoutException();
+        }
+
+        // A user who declines: the offer of a predefined data set at the start, "save the changes?" at the end.
         void AnswerMessageBoxes()
         {
             while (!done)
@@ -71,7 +81,7 @@ public class TrendTests
                 try
                 {
                     foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                        box.Invoke((Action)(() => { Console.WriteLine("DIAG BOX " + string.Join(" / ", box.Controls.Cast<Control>().Select(c => c.Text))); box.DialogResult = DialogResult.No; }));
+                        box.Invoke((Action)(() => box.DialogResult = DialogResult.No));
                 }
                 catch (InvalidOperationException)
                 {
@@ -95,26 +105,101 @@ public class TrendTests
             return On(() => (T)typeof(DTGTrend).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Trend));
         }
 
+        // The user ticks a curve row's check box.
+        public void Tick(string checkBox)
+        {
+            CheckBox box = Field<CheckBox>(checkBox);
+            On(() => typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { EventArgs.Empty }));
+        }
+
+        public void ToolBar(string name)
+        {
+            ChartControl chart = Field<ChartControl>("chartControl1");
+            On(() => typeof(DTGTrend).GetMethod("ToolBar_ItemClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(Trend, new object[] { Enumerable.Range(0, chart.ToolBar.Items.Count).Select(i => chart.ToolBar.Items[i]).Single(i => i.Name == name), EventArgs.Empty }));
+        }
+
+        // The device stand-in's loop current (command 40 stores it where command 2 reads it).
+        public void SetLoopCurrent(float value)
+        {
+            byte[] bytes = BitConverter.GetBytes(value);
+            Array.Reverse(bytes);
+            int response;
+            Frame.Channel.Device.Answer(40, bytes, out response);
+        }
+
         public void Dispose()
         {
-            Form.BeginInvoke((Action)(() => Form.dtgHeaderBar1.CloseToolStripMenuItem.PerformClick()));
-            Thread.Sleep(1000);
-            Frame.Release();
-            done = true;
+            try
+            {
+                if (Form != null && Form.IsHandleCreated && !Form.IsDisposed)
+                {
+                    Form.BeginInvoke((Action)(() => Form.dtgHeaderBar1.CloseToolStripMenuItem.PerformClick()));
+                    for (int i = 0; i < 50 && !Form.IsDisposed && Form.IsHandleCreated; i++)
+                        Thread.Sleep(100);
+                }
+                Frame.Release();
+            }
+            finally
+            {
+                done = true;
+            }
         }
     }
 
+    static string Values(ChartSeries series)
+    {
+        return string.Join(" ", series.Points.Select(p => p.YValues[0]));
+    }
+
     [Fact]
-    public void Smoke()
+    public void TrendPage_OpensFromTheDeviceMenu_AndPlotsTheDevicesValueAsItChanges()
     {
         using (var page = new TrendPage())
         {
             ChartControl chart = page.Field<ChartControl>("chartControl1");
-            for (int i = 0; i < 10; i++)
+            Assert.Equal(new[] { "Primary value", "Loop current" }, page.On(() => chart.Series.Cast<ChartSeries>().Select(s => s.Name).ToArray()));
+            page.Tick("chkVisibleCurve2");
+            page.SetLoopCurrent(12.5f);
+            TrendPage.Poll(() => page.On(() => Values(chart.Series[1]).Contains("12.5") ? "" : null));
+            Assert.Equal("12.500", page.On(() => page.Field<Control>("dtgtxtValue2").Text));
+            page.SetLoopCurrent(7.25f);
+            TrendPage.Poll(() => page.On(() => Values(chart.Series[1]).EndsWith("7.25") ? "" : null));
+            Assert.Equal("0", page.On(() => Values(chart.Series[0]).Split(' ').Distinct().Single()));
+        }
+    }
+
+    // The toolbar's zoom halves and doubles the shown time; auto save logs each polled value to a CSV file.
+    [Fact]
+    public void ZoomButtons_ScaleTheTimeWindow_AndAutoSaveLogsTheValuesToCsv()
+    {
+        string folder = Path.Combine(Path.GetTempPath(), "trend-" + Guid.NewGuid().ToString("N"));
+        try
+        {
+            using (var page = new TrendPage())
             {
-                Thread.Sleep(1000);
-                Console.WriteLine(page.On(() => string.Join(" | ", chart.Series.Cast<ChartSeries>().Select(s => s.Name + ":" + s.Points.Count))));
+                ChartControl chart = page.Field<ChartControl>("chartControl1");
+                Func<double> seconds = () => page.On(() => Math.Round((chart.PrimaryXAxis.Range.Max - chart.PrimaryXAxis.Range.Min) * 86400));
+                double shown = seconds();
+                page.ToolBar("ZoomIn");
+                Assert.Equal(shown / 2, seconds());
+                page.ToolBar("ZoomOut");
+                page.ToolBar("ZoomOut");
+                Assert.Equal(shown * 2, seconds());
+
+                page.SetLoopCurrent(12.5f);
+                page.Tick("chkVisibleCurve2");
+                page.On(() => { page.Trend.SavePath = folder; page.Field<CheckBox>("chkAutoSave").Checked = true; });
+                string log = TrendPage.Poll(() => Directory.Exists(folder) ? Directory.GetFiles(folder, "Trend-*.csv").FirstOrDefault() : null);
+                string[] lines = TrendPage.Poll(() => { string[] l = File.ReadAllLines(log); return l.Any(x => x.EndsWith(";12.500 mA")) ? l : null; });
+                Assert.Equal(new[] { "Trend values", "Time;Primary value;Loop current" }, lines.Take(2));
+                Assert.True(lines.Skip(2).All(l => l.Split(';').Length == 3));
             }
+        }
+        finally
+        {
+            if (Directory.Exists(folder))
+                Directory.Delete(folder, true);
         }
     }
 }

@@ -14,7 +14,7 @@ using Xunit;
 // The user curve pages (035 DTGUserCurve, 036 DTGUserCurveNew), opened from the main window's tree as the
 // description names them, on the device stand-in; their equation managers.
 [Collection("Registry")]
-public class UserCurveTests
+public class UserCurveTests : IClassFixture<UserCurveTests.MainWindow>
 {
     const string Curve = "UserCurve\n0;0\n10.25;12.5\n20;20.25\n30;35\n40;41\n50;60.5\n60;70\n70;80.75\n85;90\n100;99.75\n";
 
@@ -44,33 +44,43 @@ public class UserCurveTests
         return file;
     }
 
-    sealed class MainWindow : IDisposable
+    // One main window for the class, opened as the frame stand-in opens it; the frame ends the DTM at the end.
+    public sealed class MainWindow : IDisposable
     {
         public readonly FdtFrame.Frame Frame = new FdtFrame.Frame(TestEnvironment.Data);
         public readonly MDIForm Form;
         public readonly IAppletItemManager Items;
         // The texts of the message boxes answered so far (No: no predefined data set at the start).
         public readonly List<string> Messages = new List<string>();
+        readonly List<string> log = new List<string>();
         volatile bool done;
 
-        public MainWindow(string userLevel)
+        public MainWindow()
         {
-            TestEnvironment.Ensure();
-            Assert.True(Frame.BringUp(userLevel));
-            new Thread(AnswerMessageBoxes) { IsBackground = true }.Start();
-            FdtFrame.Function main = Frame.ListFunctions().First(f => f.ApplicationId == "fdtMainOperation");
-            string call = "<FDT xmlns=\"x-schema:DTMFunctionCallSchema.xml\" xmlns:appId=\"x-schema:FDTApplicationIdSchema.xml\"><FDTFunctionCall functionId=\""
-                + main.Id + "\" operationPhase=\"" + FdtFrame.Frame.OperationPhase + "\"><appId:ApplicationId applicationId=\"" + main.ApplicationId + "\"/></FDTFunctionCall></FDT>";
-            MDIForm earlier = GaldeFen.Publics.Instance.objMDIForm;
-            Assert.True(((IDtmApplication)Frame.Dtm).StartApplication(Guid.NewGuid().ToString(), call, main.Label));
-            Assert.True(Until(() =>
+            try
             {
-                MDIForm form = GaldeFen.Publics.Instance.objMDIForm;
-                return form != null && form != earlier && form.IsHandleCreated && (bool)form.Invoke((Func<bool>)(() => form.Visible && form.MdiChildren.Length > 0));
-            }));
-            Form = GaldeFen.Publics.Instance.objMDIForm;
-            Items = ((IFDTManagerCallback)Frame.Dtm).FetchAppletItemmanager();
-            foreach (string m in new[] { "UserCurve", "UserCurveNew" }) { int h; Items.GetItemHandle("&&Menu_State&&" + m, out h); Items.fncPutUIntValue(h, 3); } // TEMP until 002
+                TestEnvironment.Ensure();
+                Frame.Logged += l => { lock (log) log.Add(l); };
+                Assert.True(Frame.BringUp("maintenance"));
+                new Thread(AnswerMessageBoxes) { IsBackground = true }.Start();
+                FdtFrame.Function main = Frame.ListFunctions().First(f => f.ApplicationId == "fdtMainOperation");
+                string call = "<FDT xmlns=\"x-schema:DTMFunctionCallSchema.xml\" xmlns:appId=\"x-schema:FDTApplicationIdSchema.xml\"><FDTFunctionCall functionId=\""
+                    + main.Id + "\" operationPhase=\"" + FdtFrame.Frame.OperationPhase + "\"><appId:ApplicationId applicationId=\"" + main.ApplicationId + "\"/></FDTFunctionCall></FDT>";
+                MDIForm earlier = GaldeFen.Publics.Instance.objMDIForm;
+                Assert.True(((IDtmApplication)Frame.Dtm).StartApplication(Guid.NewGuid().ToString(), call, main.Label));
+                Assert.True(Until(() =>
+                {
+                    MDIForm form = GaldeFen.Publics.Instance.objMDIForm;
+                    return form != null && form != earlier && form.IsHandleCreated && (bool)form.Invoke((Func<bool>)(() => form.Visible && form.MdiChildren.Length > 0));
+                }));
+                Form = GaldeFen.Publics.Instance.objMDIForm;
+                Items = ((IFDTManagerCallback)Frame.Dtm).FetchAppletItemmanager();
+            }
+            catch
+            {
+                Dispose();
+                throw;
+            }
         }
 
         void AnswerMessageBoxes()
@@ -109,21 +119,34 @@ public class UserCurveTests
             });
         }
 
+        // Closes the child window of a page.
+        public void Close(Control page)
+        {
+            if (page != null)
+                On(() => { page.FindForm()?.Close(); return 0; });
+        }
+
         // A button of the page (035) or an item of its chart's toolbar (036); a file dialog that opens is
-        // answered with the file: its name, then Open.
+        // answered with the file: its name, then Open (Cancel if it stays open). The click returns when the
+        // page has handled it, dialogs included.
         public void Click(Control page, string name, string file = null)
         {
+            bool answered = false;
             if (file != null)
                 new Thread(() =>
                 {
                     Form dialog = null;
-                    Until(() => (dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm")) != null);
+                    if (!Until(() => (dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm")) != null, 100))
+                        return;
                     dialog.Invoke((Action)(() =>
                     {
                         Label label = All(dialog).OfType<Label>().Single(l => l.Text == "File name:");
                         All(dialog).OfType<ComboBox>().Where(c => c.GetType() == typeof(ComboBox)).OrderBy(c => Math.Abs(c.Top - label.Top)).First().Text = file;
                         All(dialog).OfType<Button>().Single(b => b.Text == "Open").PerformClick();
                     }));
+                    answered = Until(() => !Application.OpenForms.Cast<Form>().Contains(dialog), 50);
+                    if (!answered)
+                        dialog.Invoke((Action)(() => dialog.DialogResult = DialogResult.Cancel));
                 }) { IsBackground = true }.Start();
             On(() =>
             {
@@ -138,6 +161,7 @@ public class UserCurveTests
                 }
                 return 0;
             });
+            Assert.True(file == null || answered, "the file dialog took " + file);
         }
 
         public string Item(string name)
@@ -149,64 +173,110 @@ public class UserCurveTests
             return value;
         }
 
+        // How many answers to a HART command the device stand-in has given.
+        public int Answered(int command)
+        {
+            lock (log)
+                return log.Count(l => l.StartsWith("Channel: command " + command + " -> response code 0"));
+        }
+
+        // Waits until the sequence has sent its last record again and has ended.
+        public bool Ran(string sequence, int lastCommand, int answeredBefore)
+        {
+            return Until(() => Answered(lastCommand) > answeredBefore && Item("&&Sequence_State&&" + sequence) == "0");
+        }
+
+        // The frame ends the DTM, which closes its main window; if the window stays, it is closed as the user does.
         public void Dispose()
         {
-            Form.BeginInvoke((Action)(() => Form.dtgHeaderBar1.CloseToolStripMenuItem.PerformClick()));
-            Thread.Sleep(1000);
-            Frame.Release();
-            done = true;
+            try
+            {
+                Frame.Release();
+                if (Form != null && !Until(() => Form.IsDisposed || !Form.IsHandleCreated, 50))
+                {
+                    Form.BeginInvoke((Action)(() => Form.dtgHeaderBar1.CloseToolStripMenuItem.PerformClick()));
+                    Until(() => Form.IsDisposed || !Form.IsHandleCreated, 50);
+                }
+            }
+            finally
+            {
+                done = true;
+            }
         }
+    }
+
+    readonly MainWindow window;
+
+    public UserCurveTests(MainWindow window)
+    {
+        this.window = window;
     }
 
     [Fact]
     public void UserCurve_LoadedFromACsvFile_IsWrittenToTheDeviceItemsAndReadBackEqual()
     {
-        using (var window = new MainWindow("maintenance"))
+        DTGUserCurve page = null;
+        try
         {
-            var page = window.Open<DTGUserCurve>("User curve");
+            page = window.Open<DTGUserCurve>("User curve");
             string[] file = Points(Curve);
             Func<string[]> shown = () => window.On(() => Enumerable.Range(0, page.Count).Select(i => page.Get_XPoint(i).ToString("F2") + ";" + page.Get_YPoint(i).ToString("F2")).ToArray());
             window.Click(page, "&Load", CsvFile(Curve));
             Assert.True(Until(() => shown().SequenceEqual(file)));
+            int writes = window.Answered(173);
             window.Click(page, "&Write");
-            Assert.True(Until(() => window.Frame.Channel.Device.Stored(173) != null && window.Item("&&Sequence_State&&UserCurve_Write") == "0"));
+            Assert.True(window.Ran("UserCurve_Write", 173, writes));
 
             // A new straight line, kept on the page only; Read brings the device's curve back.
             window.Click(page, "&New");
             Assert.Equal(10, window.On(() => page.Count));
+            Assert.False(shown().SequenceEqual(file));
             window.Click(page, "&Read");
             Assert.True(Until(() => shown().SequenceEqual(file)));
 
-            // A file without the UserCurve line is not taken.
+            // A file without the UserCurve line is not taken (the load ends within the click).
             window.Click(page, "&Load", CsvFile("Trend\n1;2\n"));
-            Thread.Sleep(1500);
             Assert.Equal(file, shown());
+        }
+        finally
+        {
+            window.Close(page);
         }
     }
 
     [Fact]
     public void UserCurveTable_WritesAndReadsItsRows_AndRefusesAnXOutOfOrderAndAMalformedFile()
     {
-        using (var window = new MainWindow("maintenance"))
+        DTGUserCurveNew page = null;
+        try
         {
-            var page = window.Open<DTGUserCurveNew>("User curve table");
+            page = window.Open<DTGUserCurveNew>("User curve table");
             Func<string[]> rows = () => window.On(() => All(page).OfType<DataGridView>().Single().Rows.Cast<DataGridViewRow>()
                 .Where(r => r.Cells[0].Value != null).Select(r => r.Cells[0].Value + ";" + r.Cells[1].Value).ToArray());
             window.Click(page, "Load", CsvFile(Curve));
             Assert.True(Until(() => rows().SequenceEqual(Points(Curve))));
+            int writes = window.Answered(173);
             window.Click(page, "WriteCurve");
-            Assert.True(Until(() => window.Frame.Channel.Device.Stored(173) != null && window.Item("&&Sequence_State&&UserCurve_Write") == "0"));
+            Assert.True(window.Ran("UserCurve_Write", 173, writes));
             byte[] written = window.Frame.Channel.Device.Stored(173);
             window.Click(page, "Reset");
             Assert.Empty(rows());
+            int reads = window.Answered(171);
             window.Click(page, "ReadCurve");
+            Assert.True(window.Ran("UserCurve_Read", 171, reads));
             Assert.True(Until(() => rows().SequenceEqual(Points(Curve))));
 
-            // X 30 before 20: sorted by X, the Y values no longer rise, so the curve is not written.
+            // X 30 before 20: sorted by X, the Y values no longer rise, so the curve is not written: a read
+            // after it (sequences run in order) brings back the curve written before.
             window.Click(page, "Load", CsvFile(Curve.Replace("20;20.25", "30;20.25").Replace("30;35", "20;35")));
-            Assert.True(Until(() => rows().Length == 10));
+            Assert.True(Until(() => rows().Length == 10 && !rows().SequenceEqual(Points(Curve))));
+            writes = window.Answered(172);
             window.Click(page, "WriteCurve");
-            Thread.Sleep(1500);
+            reads = window.Answered(171);
+            window.Click(page, "ReadCurve");
+            Assert.True(window.Ran("UserCurve_Read", 171, reads));
+            Assert.True(Until(() => rows().SequenceEqual(Points(Curve))));
+            Assert.Equal(writes, window.Answered(172));
             Assert.Equal(written, window.Frame.Channel.Device.Stored(173));
 
             string[] kept = rows();
@@ -214,19 +284,20 @@ public class UserCurveTests
             Assert.True(Until(() => window.Messages.Contains("Invalid file")));
             Assert.Equal(kept, rows());
         }
+        finally
+        {
+            window.Close(page);
+        }
     }
 
     [Fact]
     public void Equations_ComputeTheirPointsOverARangeCrossingZero()
     {
-        TestEnvironment.Ensure();
-        var frame = new FdtFrame.Frame(TestEnvironment.Data);
-        Assert.True(frame.BringUp("maintenance"));
-        IAppletItemManager items = ((IFDTManagerCallback)frame.Dtm).FetchAppletItemmanager();
+        var curve = new DTGUserCurve();
+        var table = new DTGUserCurveNew();
         try
         {
-            var curve = new DTGUserCurve();
-            Assert.Equal(GeneralCodes.S_OK, curve.Register(items));
+            Assert.Equal(GeneralCodes.S_OK, curve.Register(window.Items));
             Assert.True(curve.Equation.Add(1));
             Assert.True(curve.Equation.AddPart(1, "2*x", -10, 10, 1));
             Assert.Equal(-10, curve.Equation.Get_StartPoint(1, 1));
@@ -234,8 +305,7 @@ public class UserCurveTests
             Assert.Equal(21, curve.Count);
             Assert.Equal(new[] { -10f, -20f, 10f, 20f }, new[] { curve.Get_XPoint(0), curve.Get_YPoint(0), curve.Get_XPoint(20), curve.Get_YPoint(20) });
 
-            var table = new DTGUserCurveNew();
-            Assert.Equal(GeneralCodes.S_OK, table.Register(items));
+            Assert.Equal(GeneralCodes.S_OK, table.Register(window.Items));
             table.CurveMode = EnumCurveMode.FixedCurveMode;
             Assert.True(table.Equation.AddEquation(1));
             Assert.True(table.Equation.AddEquationPart(1, "2*x", -10, 10, 1));
@@ -247,31 +317,10 @@ public class UserCurveTests
         }
         finally
         {
-            frame.Release();
-        }
-    }
-    static void Shot(string n) { System.Diagnostics.Process.Start("import", "-window root /tmp/usercurve_" + n + ".png").WaitForExit(); }
-    [Fact]
-    public void Screens()
-    {
-        Application.ThreadException += (o, e) => System.IO.File.AppendAllText("/tmp/uc_exc.txt", e.Exception + "\n");
-        using (var window = new MainWindow("maintenance"))
-        {
-            var table = window.Open<DTGUserCurveNew>("User curve table");
-            window.Click(table, "ReadCurve");
-            Thread.Sleep(3000);
-            Shot("036");
-            window.Click(table, "Load", CsvFile(Curve.Replace("20;20.25", "30;20.25").Replace("30;35", "20;35")));
-            Thread.Sleep(2000);
-            Shot("036_refused");
-            window.On(() => { All(table).OfType<DataGridView>().Single().Invalidate(); return 0; }); Thread.Sleep(1000); Shot("036_refused2");
-            window.On(() => { window.Form.ActiveMdiChild.Invalidate(true); return 0; }); Thread.Sleep(1000); Shot("036_refused3");
-            window.On(() => { var f = window.Form.ActiveMdiChild; var bmp = new System.Drawing.Bitmap(f.Width, f.Height); f.DrawToBitmap(bmp, new System.Drawing.Rectangle(0, 0, f.Width, f.Height)); bmp.Save("/tmp/usercurve_036_draw.png"); return 0; });
-            System.IO.File.WriteAllText("/tmp/uc_btn.txt", window.On(() => {
-                var g = All(table).OfType<DataGridView>().Single();
-                var ch = (ChartControl)typeof(DTGUserCurveNew).GetField("chartControl1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(table);
-                return "grid " + string.Join(" ", g.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + ";" + r.Cells[1].Value)) + "\nchart " + string.Join(" ", Enumerable.Range(0, ch.Series[0].Points.Count).Select(i => ch.Series[0].Points[i].X + ";" + ch.Series[0].Points[i].YValues[0]))
-                 + "\nlabels " + string.Join("|", All(table).OfType<Label>().Select(l => l.Text + "/" + l.Visible + "/" + l.IsHandleCreated)) + " grid vis=" + g.Visible + " handle=" + g.IsHandleCreated + " en=" + g.Enabled + " disp=" + g.DisplayedRowCount(true) + " first=" + g.FirstDisplayedScrollingRowIndex + "\nready " + typeof(DTGUserCurveNew).GetField("blnCurveReadyForDownload", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(table); }));
+            curve.UnRegister();
+            table.UnRegister();
+            curve.Dispose();
+            table.Dispose();
         }
     }
 }
