@@ -303,8 +303,8 @@ namespace DRAVEVIO.DTM500.Library
         /// <returns>DataState</returns>
         DataState IRegUnregister.ControlDataChanged()
         {
-            // Always reports a change, because a label has no editable value of its own.
-            return DataState.VALID_DATA_MODIFIED;
+            // Never reports a change, because a label has no editable value of its own.
+            return DataState.VALID_DATA_NOT_MODIFIED;
         }
 
         /// <summary>

@@ -12,6 +12,9 @@ namespace Syncfusion.Windows.Forms.Chart
         // Where the last paint put this axis: pixel start and length along it.
         internal float PixelStart, PixelLength;
 
+        // The chart that last painted this axis; it repaints when the range changes.
+        internal ChartControl Chart;
+
         public ChartAxis()
         {
             Range = new ChartAxisRange(this);
@@ -80,6 +83,13 @@ namespace Syncfusion.Windows.Forms.Chart
         public Color TitleColor { get; set; }
 
         public ChartValueType ValueType { get; set; }
+
+        internal void RangeChanged()
+        {
+            RangeType = ChartAxisRangeType.Set;
+            if (Chart != null)
+                Chart.DataChanged();
+        }
 
         internal string FormatLabel(double value)
         {
@@ -157,7 +167,7 @@ namespace Syncfusion.Windows.Forms.Chart
         }
     }
 
-    /// <summary>Min, Max and Interval of an axis; setting one of them fixes the range (RangeType Set).</summary>
+    /// <summary>Min, Max and Interval of an axis; setting one of them fixes the range (RangeType Set) and repaints.</summary>
     public class ChartAxisRange
     {
         private readonly ChartAxis axis;
@@ -171,19 +181,19 @@ namespace Syncfusion.Windows.Forms.Chart
         public double Min
         {
             get { return min; }
-            set { min = value; axis.RangeType = ChartAxisRangeType.Set; }
+            set { min = value; axis.RangeChanged(); }
         }
 
         public double Max
         {
             get { return max; }
-            set { max = value; axis.RangeType = ChartAxisRangeType.Set; }
+            set { max = value; axis.RangeChanged(); }
         }
 
         public double Interval
         {
             get { return interval; }
-            set { interval = value; axis.RangeType = ChartAxisRangeType.Set; }
+            set { interval = value; axis.RangeChanged(); }
         }
 
         public int NumberOfIntervals

@@ -149,7 +149,7 @@ namespace Syncfusion.Windows.Forms.Chart
                 Invalidate();
         }
 
-        /// <summary>Points or series changed: repaint (from any thread).</summary>
+        /// <summary>Points, series or an axis range changed: repaint (from any thread).</summary>
         internal void DataChanged()
         {
             if (!IsHandleCreated || IsDisposed)
@@ -448,6 +448,7 @@ namespace Syncfusion.Windows.Forms.Chart
             all.AddRange(yAxes);
             foreach (ChartAxis axis in all)
             {
+                axis.Chart = this;
                 if (axis.RangeType != ChartAxisRangeType.Auto)
                     continue;
                 double min = double.MaxValue, max = double.MinValue;

@@ -89,6 +89,10 @@ namespace Syncfusion.Windows.Forms.Chart
 
     public class ChartPoint
     {
+        // The collection that holds this point; it repaints the chart when a value changes.
+        internal ChartPointCollection Owner;
+        private double x;
+
         public ChartPoint(double x, double y) : this(x, new double[] { y })
         {
         }
@@ -96,13 +100,42 @@ namespace Syncfusion.Windows.Forms.Chart
         internal ChartPoint(double x, double[] yValues)
         {
             X = x;
-            YValues = yValues;
+            YValues = new ChartPointValues(this, yValues);
         }
 
         /// <summary>The X value; a date is kept as its OLE automation date.</summary>
-        public double X { get; set; }
+        public double X
+        {
+            get { return x; }
+            set { x = value; Changed(); }
+        }
 
-        public double[] YValues { get; private set; }
+        public ChartPointValues YValues { get; private set; }
+
+        internal void Changed()
+        {
+            if (Owner != null)
+                Owner.Changed();
+        }
+    }
+
+    /// <summary>The Y values of a point; setting one repaints the chart.</summary>
+    public class ChartPointValues
+    {
+        private readonly ChartPoint point;
+        private readonly double[] values;
+
+        internal ChartPointValues(ChartPoint point, double[] values)
+        {
+            this.point = point;
+            this.values = values;
+        }
+
+        public double this[int index]
+        {
+            get { return values[index]; }
+            set { values[index] = value; point.Changed(); }
+        }
     }
 
     public class ChartPointCollection : IEnumerable<ChartPoint>
@@ -142,12 +175,14 @@ namespace Syncfusion.Windows.Forms.Chart
 
         public void Add(ChartPoint point)
         {
+            point.Owner = this;
             lock (list) list.Add(point);
             Changed();
         }
 
         public void Insert(int index, ChartPoint point)
         {
+            point.Owner = this;
             lock (list) list.Insert(index, point);
             Changed();
         }
@@ -179,7 +214,7 @@ namespace Syncfusion.Windows.Forms.Chart
             lock (list) return list.ToArray();
         }
 
-        private void Changed()
+        internal void Changed()
         {
             if (series.Chart != null)
                 series.Chart.DataChanged();

@@ -179,6 +179,19 @@ public class EasySetupTests : IDisposable
         Assert.Equal(1, mode);
     }
 
+    // The burst page's sub-device list: the adapter itself (0) or its sub-device (1).
+    [Fact]
+    public void BurstPage_ListsTheSubDevices_AndWritesTheChoice()
+    {
+        var page = Open<CYSAVIK.ParameterizePage>("CYSAVIK.ParameterizePage");
+        ComboBox subDevice = On(() => (ComboBox)page.Controls.Find("dtgLCUDeviceIndex", true)[0].Controls.Find("cboCtrl", true)[0]);
+        Assert.Equal(2, On(() => subDevice.Items.Count));
+        Do(() => subDevice.SelectedIndex = 1);
+        double index = 0;
+        Items.fncGetUIntValue(Handle("SUB_DEVICE_INDEX_OBJ"), ref index);
+        Assert.Equal(1, index);
+    }
+
     [Fact]
     public void ConfigureModules_RefusesASelectionOverTheCount_AndWritesAValidOne()
     {

@@ -101,6 +101,14 @@ public class IdentifyTests
         Assert.Equal("4711", page.Find<DTGLabelTextUnit>("dtgLabelTextUnitFinalAssem").Text);
     }
 
+    // Closing the page asks "save the changes?" only when a control holds an edit.
+    [Fact]
+    public void UnchangedPage_HasNothingToSave()
+    {
+        Page page = Open();
+        Assert.Equal(DataState.VALID_DATA_NOT_MODIFIED, page.Find<DTGCtrlItemHandler>("dtgCtrlItemHandler1").ControlDataModifiedStatus());
+    }
+
     [Fact]
     public void TextField_WritesItsItem_AndRefusesALetterInANumberOrAValueOutsideTheLimits()
     {
