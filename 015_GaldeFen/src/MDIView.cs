@@ -825,6 +825,7 @@ namespace GaldeFen
         internal void UnregisterView()
         {
             this.objAppletItemManager.fncUnRegisterView(this);
+            this.frmMDIForm.dtgCtrlItemHandler1.UnRegister();
             this.objAppletItemManager = null;
             try
             {

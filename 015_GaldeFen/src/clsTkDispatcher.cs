@@ -2551,7 +2551,7 @@ namespace GaldeFen
 						XmlDocument xmlDoc = new XmlDocument();
 						xmlDoc.LoadXml(this.strDeviceWriteRequestItemList);
 						bool result = this.objXMLHelper.Read_Dataset_from_DTMItemListXml(
-							this.objXmlDocSingleInstanceAccessInfo, xmlDoc, ref this.arrDeviceWriteRequestDataSet);
+							this.objXmlDocSingleDeviceDataAccessInfo, xmlDoc, ref this.arrDeviceWriteRequestDataSet);
 						if (result == true)
 						{
 							//Actual Device Write
@@ -4418,7 +4418,7 @@ namespace GaldeFen
 					bool result = this.objStartAlwaysView.FetchDatasetforSingleDataAccess(ref this.arrDeviceWriteRequestDataSet, SingleDataAccessType.Device_Write);
 					if (result)
 					{
-						result = this.objXMLHelper.Write_Dataset_to_DTMItemListXml(this.objXmlDocSingleInstanceAccessInfo, ref xmlDoc, this.arrDeviceWriteRequestDataSet, this.arrDeviceWriteRequestStatusInfo, Success);
+						result = this.objXMLHelper.Write_Dataset_to_DTMItemListXml(this.objXmlDocSingleDeviceDataAccessInfo, ref xmlDoc, this.arrDeviceWriteRequestDataSet, this.arrDeviceWriteRequestStatusInfo, Success);
 						if (result)
 						{
 							String outputBuffer = xmlDoc.OuterXml;
@@ -4495,7 +4495,7 @@ namespace GaldeFen
 						{
 							SequenceResult seqResult = (Success== true)?SequenceResult.True:SequenceResult.False;
 							StatusInformation[] arrStatusInformation = new StatusInformation[1];
-							result = this.objXMLHelper.Write_Dataset_to_DTMItemListXml(this.objXmlDocSingleInstanceAccessInfo, ref xmlDoc, arrDataSet, arrStatusInformation, seqResult);
+							result = this.objXMLHelper.Write_Dataset_to_DTMItemListXml(this.objXmlDocSingleDeviceDataAccessInfo, ref xmlDoc, arrDataSet, arrStatusInformation, seqResult);
 							if (result)
 							{
 								String outputBuffer = xmlDoc.OuterXml;

@@ -171,12 +171,35 @@ namespace FdtFrame
         public string ReadItem(string id)
         {
             ((IDtmSingleInstanceDataAccess)Dtm).GetItemList();
-            return ((IDtmSingleInstanceDataAccess)Dtm).Read(ItemListRoot + "<fdt:DtmItemSelectionList><fdt:DtmItemSelection fdt:id=\""
-                + SecurityElement.Escape(id) + "\"/></fdt:DtmItemSelectionList></FDT>");
+            return ((IDtmSingleInstanceDataAccess)Dtm).Read(Selection(id));
         }
 
-        // Writes a value of the item's data type: numbers as NumberData, all else as StringData.
         public string WriteItem(string id, string value)
+        {
+            return ((IDtmSingleInstanceDataAccess)Dtm).Write(ItemList(id, value));
+        }
+
+        // Single device data access: the DTM reads or writes the device and answers through OnReadResponse or
+        // OnWriteResponse, for the items of the device item list it handed out (OnItemListResponse) first.
+        public void ReadRequest(string id)
+        {
+            ((IDtmSingleDeviceDataAccess)Dtm).ItemListRequest(Guid.NewGuid().ToString());
+            ((IDtmSingleDeviceDataAccess)Dtm).ReadRequest(Guid.NewGuid().ToString(), Selection(id));
+        }
+
+        public void WriteRequest(string id, string value)
+        {
+            ((IDtmSingleDeviceDataAccess)Dtm).ItemListRequest(Guid.NewGuid().ToString());
+            ((IDtmSingleDeviceDataAccess)Dtm).WriteRequest(Guid.NewGuid().ToString(), ItemList(id, value));
+        }
+
+        private static string Selection(string id)
+        {
+            return ItemListRoot + "<fdt:DtmItemSelectionList><fdt:DtmItemSelection fdt:id=\"" + SecurityElement.Escape(id) + "\"/></fdt:DtmItemSelectionList></FDT>";
+        }
+
+        // A value of the item's data type: numbers as NumberData, all else as StringData.
+        private string ItemList(string id, string value)
         {
             XmlDocument list = new XmlDocument();
             list.LoadXml(((IDtmSingleInstanceDataAccess)Dtm).GetItemList());
@@ -185,9 +208,9 @@ namespace FdtFrame
                 if (info.GetAttribute("id", DataTypesNamespace) == id)
                     dataType = info.GetAttribute("dataType", DataTypesNamespace);
             bool number = Array.IndexOf(new[] { "float", "double", "int", "unsigned", "index", "byte" }, dataType) >= 0;
-            return ((IDtmSingleInstanceDataAccess)Dtm).Write(ItemListRoot + "<fdt:DtmItemList><fdt:DtmItem fdt:id=\"" + SecurityElement.Escape(id)
+            return ItemListRoot + "<fdt:DtmItemList><fdt:DtmItem fdt:id=\"" + SecurityElement.Escape(id)
                 + "\"><fdt:Variant dataType=\"" + dataType + "\"><fdt:" + (number ? "NumberData number" : "StringData string") + "=\""
-                + SecurityElement.Escape(value) + "\"/></fdt:Variant></fdt:DtmItem></fdt:DtmItemList></FDT>");
+                + SecurityElement.Escape(value) + "\"/></fdt:Variant></fdt:DtmItem></fdt:DtmItemList></FDT>";
         }
 
         // Exports the dataset into a file of the DTM's instance folder; returns its path, or null.

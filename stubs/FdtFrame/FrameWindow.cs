@@ -21,7 +21,8 @@ namespace FdtFrame
         private readonly ComboBox users = NewList("observer", "operator", "maintenance", "planningEngineer");
         private readonly ComboBox languages = NewList("1033", "1031");
         private readonly ComboBox calls = NewList("GetInformation", "GetParameters", "SetParameters (tag)", "GetItemList", "Read (item id)",
-            "Write (item id=value)", "GetChannels", "Export", "GetDocumentation (selected function)");
+            "Write (item id=value)", "GetChannels", "Export", "GetDocumentation (selected function)", "UploadRequest", "DownloadRequest",
+            "ReadRequest (item id)", "WriteRequest (item id=value)");
         private readonly TextBox argument = new TextBox { Width = 160 };
 
         public FrameWindow(Frame frame, string userLevel)
@@ -117,7 +118,12 @@ namespace FdtFrame
                 case 5: answer = frame.WriteItem(text.Split('=')[0], text.Substring(text.IndexOf('=') + 1)); break;
                 case 6: answer = ((IDtmChannel)frame.Dtm).GetChannels().Count + " channel(s)"; break;
                 case 7: answer = frame.Export() ?? "failed"; break;
-                default: answer = function == null ? "select a function first" : frame.GetDocumentation(function.Id); break;
+                case 8: answer = function == null ? "select a function first" : frame.GetDocumentation(function.Id); break;
+                // The DTM answers these later through the frame's events (OnUploadFinished ...).
+                case 9: answer = "returned " + ((IDtmOnlineParameter)frame.Dtm).UploadRequest(Guid.NewGuid().ToString(), ""); break;
+                case 10: answer = "returned " + ((IDtmOnlineParameter)frame.Dtm).DownloadRequest(Guid.NewGuid().ToString(), ""); break;
+                case 11: frame.ReadRequest(text); answer = "sent"; break;
+                default: frame.WriteRequest(text.Split('=')[0], text.Substring(text.IndexOf('=') + 1)); answer = "sent"; break;
             }
             frame.Log(calls.Text + ": " + answer);
         }

@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using System.Xml;
 using DRAVEVIO.DTM500.Library;
 using Jigfdt.Fdt100;
 using Xunit;
@@ -27,13 +28,13 @@ public class CommunicationTests
         public IApplet Applet { get { return GaldeFen.Publics.Instance.objApplet; } }
         public FdtFrame.HartDevice Device { get { return Frame.Channel.Device; } }
 
-        // Waits for the frame's log line that starts with line.
-        public void WaitFor(string line)
+        // Waits for the frame's log line that starts with line and returns it.
+        public string WaitFor(string line)
         {
             string next;
             while (log.TryTake(out next, 10000))
                 if (next.StartsWith(line))
-                    return;
+                    return next;
             throw new TimeoutException(line);
         }
 
@@ -84,6 +85,8 @@ public class CommunicationTests
             Assert.Equal(GeneralCodes.S_OK, dtm.Applet.Connect());
             dtm.WaitFor("Channel: Abort");
             dtm.WaitFor("OnErrorMessage: A device of another type is connected.");
+            for (int i = 0; i < 100 && dtm.Value("&&private&&Connect", false) != "0"; i++)
+                Thread.Sleep(50);
             Assert.Equal("0", dtm.Value("&&private&&Connect", false));
         }
     }
@@ -115,6 +118,27 @@ public class CommunicationTests
             Assert.True(((IDtmOnlineParameter)dtm.Frame.Dtm).DownloadRequest("down", ""));
             dtm.WaitFor("OnDownloadFinished(down, True)");
             Assert.Equal(new byte[] { 0x43, 0x7A, 0, 0 }, dtm.Device.Stored(15).Skip(3).Take(4));
+        }
+    }
+
+    // The frame's single device data access: a read answers with what the device holds, a write goes into the device.
+    [Fact]
+    public void SingleDeviceReadRequestAndWriteRequest_AnswerWithTheDevicesValue()
+    {
+        using (var dtm = new Dtm())
+        {
+            Func<string> readTag = () =>
+            {
+                dtm.Frame.ReadRequest("Tag");
+                var answer = new XmlDocument();
+                answer.LoadXml(dtm.WaitFor("OnReadResponse: <").Substring("OnReadResponse: ".Length));
+                XmlElement tag = answer.GetElementsByTagName("DtmItem").Cast<XmlElement>().Single(e => e.GetAttribute("fdt:id") == "Tag");
+                return ((XmlElement)tag.GetElementsByTagName("StringData", "x-schema:FDTDataTypesSchema.xml")[0]).GetAttribute("string").Trim();
+            };
+            Assert.Equal("NHU200WL", readTag());
+            dtm.Frame.WriteRequest("Tag", "PUMP7");
+            Assert.Contains("fdt:id=\"Tag\"", dtm.WaitFor("OnWriteResponse: <"));
+            Assert.Equal("PUMP7", readTag());
         }
     }
 

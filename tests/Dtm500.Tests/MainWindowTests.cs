@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -14,7 +15,7 @@ using Xunit;
 // The DTM's main window (015 MDIView/MDIForm with the 016 header bar, 030 status bar, 011 item handler), opened as
 // the frame stand-in opens it: the user chooses the main operation function.
 [Collection("Registry")]
-public class MainWindowTests
+public class MainWindowTests : IClassFixture<MainWindowTests.PlanningEngineer>
 {
     static readonly string Data = TestEnvironment.Data + Path.DirectorySeparatorChar;
     static readonly XNamespace Svd = "SVD-XMLSchema.xsd";
@@ -33,32 +34,58 @@ public class MainWindowTests
                 yield return j;
     }
 
-    sealed class MainWindow : IDisposable
+    // The main window opened once for the tests that take the same start (a planning engineer).
+    public sealed class PlanningEngineer : MainWindow
+    {
+        public PlanningEngineer() : base("planningEngineer")
+        {
+        }
+    }
+
+    public class MainWindow : IDisposable
     {
         public readonly FdtFrame.Frame Frame = new FdtFrame.Frame(Data);
-        public readonly MDIForm Form;
+        public readonly BlockingCollection<string> Log = new BlockingCollection<string>();
+        public MDIForm Form { get; private set; }
         volatile bool done;
 
         public MainWindow(string userLevel)
         {
-            TestEnvironment.Ensure();
-            Assert.True(Frame.BringUp(userLevel));
             new Thread(AnswerMessageBoxes) { IsBackground = true }.Start();
-            // A GUI function without a control of its own goes to StartApplication, as in the frame window.
-            FdtFrame.Function main = Frame.ListFunctions().First(f => f.ApplicationId == "fdtMainOperation");
-            string call = "<FDT xmlns=\"x-schema:DTMFunctionCallSchema.xml\" xmlns:appId=\"x-schema:FDTApplicationIdSchema.xml\"><FDTFunctionCall functionId=\""
-                + main.Id + "\" operationPhase=\"" + FdtFrame.Frame.OperationPhase + "\"><appId:ApplicationId applicationId=\"" + main.ApplicationId + "\"/></FDTFunctionCall></FDT>";
-            Assert.Null(((IDtmActiveXInformation)Frame.Dtm).GetActiveXProgId(call));
-            MDIForm earlier = GaldeFen.Publics.Instance.objMDIForm;
-            Assert.True(((IDtmApplication)Frame.Dtm).StartApplication(Guid.NewGuid().ToString(), call, main.Label));
-            for (int i = 0; i < 300 && Form == null; i++, Thread.Sleep(100))
+            try
             {
-                MDIForm form = GaldeFen.Publics.Instance.objMDIForm;
-                if (form != null && form != earlier && form.IsHandleCreated && (bool)form.Invoke((Func<bool>)(() => form.Visible && form.MdiChildren.Length > 0)))
-                    Form = form;
+                TestEnvironment.Ensure();
+                Frame.Logged += Log.Add;
+                Assert.True(Frame.BringUp(userLevel));
+                // A GUI function without a control of its own goes to StartApplication, as in the frame window.
+                FdtFrame.Function main = Frame.ListFunctions().First(f => f.ApplicationId == "fdtMainOperation");
+                string call = "<FDT xmlns=\"x-schema:DTMFunctionCallSchema.xml\" xmlns:appId=\"x-schema:FDTApplicationIdSchema.xml\"><FDTFunctionCall functionId=\""
+                    + main.Id + "\" operationPhase=\"" + FdtFrame.Frame.OperationPhase + "\"><appId:ApplicationId applicationId=\"" + main.ApplicationId + "\"/></FDTFunctionCall></FDT>";
+                Assert.Null(((IDtmActiveXInformation)Frame.Dtm).GetActiveXProgId(call));
+                MDIForm earlier = GaldeFen.Publics.Instance.objMDIForm;
+                Assert.True(((IDtmApplication)Frame.Dtm).StartApplication(Guid.NewGuid().ToString(), call, main.Label));
+                Assert.True(Until(() =>
+                {
+                    MDIForm form = GaldeFen.Publics.Instance.objMDIForm;
+                    if (form != null && form != earlier)
+                        Form = form;
+                    return Form != null && Form.IsHandleCreated && (bool)Form.Invoke((Func<bool>)(() => Form.Visible && Form.ActiveMdiChild != null));
+                }));
             }
-            Assert.NotNull(Form);
-            Thread.Sleep(1000);
+            catch
+            {
+                Dispose();
+                throw;
+            }
+        }
+
+        // Polls the condition for up to 30 s.
+        public static bool Until(Func<bool> condition)
+        {
+            for (int i = 0; i < 300; i++, Thread.Sleep(100))
+                if (condition())
+                    return true;
+            return false;
         }
 
         // A user who declines: the offer of a predefined data set at the start, "save the changes?" at the end.
@@ -104,13 +131,31 @@ public class MainWindowTests
             return On(() => Form.ActiveMdiChild.Text);
         }
 
+        // The window runs on a foreground thread of its own: it must close, or the test run never ends.
         public void Dispose()
         {
-            Form.BeginInvoke((Action)(() => Form.dtgHeaderBar1.CloseToolStripMenuItem.PerformClick()));
-            Thread.Sleep(1000);
-            Frame.Release();
-            done = true;
+            try
+            {
+                if (Form != null && !Form.IsDisposed)
+                {
+                    Until(() => Form.IsHandleCreated);
+                    Form.BeginInvoke((Action)(() => Form.dtgHeaderBar1.CloseToolStripMenuItem.PerformClick()));
+                    Until(() => Form.IsDisposed);
+                }
+            }
+            finally
+            {
+                Frame.Release();
+                done = true;
+            }
         }
+    }
+
+    readonly PlanningEngineer window;
+
+    public MainWindowTests(PlanningEngineer window)
+    {
+        this.window = window;
     }
 
     [Fact]
@@ -120,61 +165,76 @@ public class MainWindowTests
         List<string> device = svd.Descendants(Svd + "MENU").Single(m => (string)m.Attribute("Identifier") == "DTM_Device").Descendants(Svd + "Item").Select(i => (string)i.Attribute("Identifier")).ToList();
         int pages = device.Count(id => svd.Descendants(Svd + "MENUITEM").Any(m => (string)m.Attribute("Identifier") == id && ((string)m.Element(Svd + "FunctionName")).Contains(" ")));
 
-        using (var window = new MainWindow("planningEngineer"))
-        {
-            MDIForm form = window.Form;
-            Assert.StartsWith("DRAVEVIO DTM - [", window.On(() => form.Text));
-            Assert.Equal(pages, window.On(() => All(form).OfType<RadTreeView>().Single().Nodes.Count));
-            Assert.Equal(new[] { "Device data", "Edit", "View", "Device", "Help" }, window.On(() => form.dtgHeaderBar1.HeaderBarMenuStrip.Items.Cast<ToolStripItem>().Where(i => !string.IsNullOrEmpty(i.Text)).Select(i => i.Text).ToArray()));
-            Assert.Equal(device.Count, window.On(() => ((ToolStripMenuItem)form.dtgHeaderBar1.HeaderBarMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Device")).DropDownItems.Count));
-            Assert.Equal(new[] { "Data set", "Device" }, window.On(() => ((ToolStripMenuItem)All(form.dtgHeaderBar1.HeaderBarMenuStrip.Items).Single(i => i.Text == "Data source")).DropDownItems.Cast<ToolStripItem>().Select(i => i.Text).ToArray()));
-            string[] status = window.On(() => All(form.dtgStatusBar1).OfType<StatusStrip>().Single().Items.Cast<ToolStripItem>().Where(i => i.Available).Select(i => i.Text).ToArray());
-            Assert.Contains("Connected", status);
-            Assert.Contains("Planning engineer", status);
-            Assert.Equal("DTM500 - Identification", window.ActivePage());
-            Assert.True(window.On(() => form.dtgHeaderBar1.ImpFileToolStripMenuItem.Enabled && form.dtgHeaderBar1.ExpFileToolStripMenuItem.Enabled));
-        }
+        MDIForm form = window.Form;
+        Assert.StartsWith("DRAVEVIO DTM - [", window.On(() => form.Text));
+        Assert.Equal(pages, window.On(() => All(form).OfType<RadTreeView>().Single().Nodes.Count));
+        Assert.Equal(new[] { "Device data", "Edit", "View", "Device", "Help" }, window.On(() => form.dtgHeaderBar1.HeaderBarMenuStrip.Items.Cast<ToolStripItem>().Where(i => !string.IsNullOrEmpty(i.Text)).Select(i => i.Text).ToArray()));
+        Assert.Equal(device.Count, window.On(() => ((ToolStripMenuItem)form.dtgHeaderBar1.HeaderBarMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Device")).DropDownItems.Count));
+        Assert.Equal(new[] { "Data set", "Device" }, window.On(() => ((ToolStripMenuItem)All(form.dtgHeaderBar1.HeaderBarMenuStrip.Items).Single(i => i.Text == "Data source")).DropDownItems.Cast<ToolStripItem>().Select(i => i.Text).ToArray()));
+        Func<string[]> status = () => window.On(() => All(form.dtgStatusBar1).OfType<StatusStrip>().Single().Items.Cast<ToolStripItem>().Where(i => i.Available).Select(i => i.Text).ToArray());
+        MainWindow.Until(() => status().Contains("Connected"));
+        Assert.Contains("Connected", status());
+        Assert.Contains("Planning engineer", status());
+        Assert.Contains("DTM500 - Identification", window.On(() => form.MdiChildren.Select(c => c.Text).ToArray()));
+        Assert.True(window.On(() => form.dtgHeaderBar1.ImpFileToolStripMenuItem.Enabled && form.dtgHeaderBar1.ExpFileToolStripMenuItem.Enabled));
     }
 
     [Fact]
     public void MenuLeaf_OpensItsPageAsAChildWindow()
     {
-        using (var window = new MainWindow("planningEngineer"))
-        {
-            window.Click("Help", "About");
-            Assert.Equal("DTM500 - About", window.ActivePage());
-            Assert.Equal(2, window.On(() => window.Form.MdiChildren.Length));
-            window.Click("Device", "Identification");
-            Assert.Equal("DTM500 - Identification", window.ActivePage());
-        }
+        int pages = window.On(() => window.Form.MdiChildren.Length);
+        window.Click("Help", "About");
+        Assert.Equal("DTM500 - About", window.ActivePage());
+        Assert.Equal(pages + 1, window.On(() => window.Form.MdiChildren.Length));
+        window.Click("Device", "Identification");
+        Assert.Equal("DTM500 - Identification", window.ActivePage());
     }
 
+    // Diagnosis is the description's sequence of the device's command 1: the frame's function runs it.
     [Fact]
-    public void MaintenanceUser_HasNoImportOrExport()
+    public void SequenceFunction_RunsItsRecords()
     {
-        using (var window = new MainWindow("maintenance"))
+        string line;
+        while (window.Log.TryTake(out line))
         {
-            MDIForm form = window.Form;
-            Assert.False(window.On(() => form.dtgHeaderBar1.ImpFileToolStripMenuItem.Enabled || form.dtgHeaderBar1.ExpFileToolStripMenuItem.Enabled));
-            Assert.True(window.On(() => form.dtgHeaderBar1.SaveToDatabaseToolStripMenuItem.Enabled && form.dtgHeaderBar1.LoadFromDatabaseToolStripMenuItem.Enabled));
         }
+        FdtFrame.Function diagnosis = window.Frame.ListFunctions().First(f => f.Label == "Diagnosis");
+        Assert.True(((IDtm)window.Frame.Dtm).InvokeFunctionRequest(Guid.NewGuid().ToString(), "<FDT xmlns=\"x-schema:DTMFunctionCallSchema.xml\"><FDTFunctionCall functionId=\""
+            + diagnosis.Id + "\" operationPhase=\"" + FdtFrame.Frame.OperationPhase + "\"/></FDT>"));
+        while (window.Log.TryTake(out line, 10000) && !line.StartsWith("Channel: command 1 "))
+        {
+        }
+        Assert.StartsWith("Channel: command 1 ", line);
     }
 
     [Fact]
     public void SaveToDatabase_ThenLoadFromDatabase_KeepsAChangedValue()
     {
-        using (var window = new MainWindow("planningEngineer"))
+        IAppletItemManager items = ((Applet)GaldeFen.Publics.Instance.objApplet).AppletItemManagerInstance;
+        int urv;
+        float value = 0;
+        Assert.Equal(GeneralCodes.S_OK, items.GetItemHandle("URV", out urv));
+        Assert.Equal(GeneralCodes.S_OK, items.fncPutFloatValue(urv, 42));
+        window.Click("Device data", "Save to database");
+        Assert.Equal(GeneralCodes.S_OK, items.fncPutFloatValue(urv, 7));
+        window.Click("Device data", "Load from database");
+        Assert.Equal(GeneralCodes.S_OK, items.fncGetFloatValue(urv, ref value));
+        Assert.Equal(42, value);
+    }
+
+    // Another user needs a DTM of its own; it runs after the planning engineer's window has closed.
+    [Collection("Registry")]
+    public class Maintenance
+    {
+        [Fact]
+        public void MaintenanceUser_HasNoImportOrExport()
         {
-            IAppletItemManager items = ((Applet)GaldeFen.Publics.Instance.objApplet).AppletItemManagerInstance;
-            int urv;
-            float value = 0;
-            Assert.Equal(GeneralCodes.S_OK, items.GetItemHandle("URV", out urv));
-            Assert.Equal(GeneralCodes.S_OK, items.fncPutFloatValue(urv, 42));
-            window.Click("Device data", "Save to database");
-            Assert.Equal(GeneralCodes.S_OK, items.fncPutFloatValue(urv, 7));
-            window.Click("Device data", "Load from database");
-            Assert.Equal(GeneralCodes.S_OK, items.fncGetFloatValue(urv, ref value));
-            Assert.Equal(42, value);
+            using (var window = new MainWindow("maintenance"))
+            {
+                MDIForm form = window.Form;
+                Assert.False(window.On(() => form.dtgHeaderBar1.ImpFileToolStripMenuItem.Enabled || form.dtgHeaderBar1.ExpFileToolStripMenuItem.Enabled));
+                Assert.True(window.On(() => form.dtgHeaderBar1.SaveToDatabaseToolStripMenuItem.Enabled && form.dtgHeaderBar1.LoadFromDatabaseToolStripMenuItem.Enabled));
+            }
         }
     }
 }
