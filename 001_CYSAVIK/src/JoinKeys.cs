@@ -414,6 +414,7 @@ namespace CYSAVIK
         {
             // Starts the key download before the wizard is handed the next page. IsError is left
             // as the caller passed it.
+            dtgCtrlItemHandler1.CommitDataChanges();
             objAlwaysView.StartSequence("Download_Join_Keys", true, false);
             // Fixed index of the next wizard page. IsLastControl set to false keeps the wizard
             // going after this page.

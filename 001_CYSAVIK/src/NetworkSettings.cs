@@ -676,6 +676,7 @@ namespace CYSAVIK
         {
             // The download sequence starts before the next page index is reported. IsError is left
             // unchanged.
+            dtgCtrlItemHandler1.CommitDataChanges();
             objAlwaysView.StartSequence("DownloadNetworkID", true,false);
             // The next page index is fixed at 3. IsLastControl is false, so the guided setup
             // continues.

@@ -671,11 +671,11 @@ namespace DRAVEVIO.DTM500.Library
             else if ((objReqQueue.Count > 0) && (blnRequestIsInProgress == false)
                 && (blnConnectFired == false))
             {
-                // Normal dispatch runs on a thread-pool thread; ProcessOver ends the call. Nothing
+                // Normal dispatch is queued to the thread pool (Mono aborts in Delegate.BeginInvoke). Nothing
                 // is dispatched while a request is in progress or a connect is outstanding.
                 ProcessQueueHandler objHandler =
                     new ProcessQueueHandler(StartProcessingRequestQueue);
-                objHandler.BeginInvoke(ProcessOver, objHandler);
+                ThreadPool.QueueUserWorkItem(delegate { objHandler(); });
             }
             /* Need to stop the OS timers for 5 seconds timeout after the 
           * purging of the last request queue entry and response to the application

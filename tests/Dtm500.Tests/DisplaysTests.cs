@@ -15,11 +15,25 @@ public class DisplaysTests
     sealed class Page : IDisposable
     {
         public readonly FdtFrame.Frame Frame = new FdtFrame.Frame(TestEnvironment.Data);
-        public readonly IAppletItemManager Items;
-        public readonly Control Control;
+        public IAppletItemManager Items;
+        public Control Control;
         readonly Form window = new Form { Width = 800, Height = 600 };
+        bool registered;
 
         public Page(string type, bool online = false)
+        {
+            try
+            {
+                Open(type, online);
+            }
+            catch
+            {
+                Dispose();
+                throw;
+            }
+        }
+
+        void Open(string type, bool online)
         {
             TestEnvironment.Ensure();
             Assert.True(Frame.BringUp("planningEngineer"));
@@ -35,6 +49,7 @@ public class DisplaysTests
             window.Controls.Add(Control);
             IResource resources = (IResource)((IFDTManagerCallback)Frame.Dtm).FetchStartAlwaysView();
             Assert.Equal(GeneralCodes.S_OK, ((IRegUnregister)Control).Register(Items, resources));
+            registered = true;
             window.Show();
             Application.DoEvents();
         }
@@ -53,9 +68,16 @@ public class DisplaysTests
 
         public void Dispose()
         {
-            ((IRegUnregister)Control).UnRegister();
-            window.Close();
-            Frame.Release();
+            try
+            {
+                if (registered)
+                    ((IRegUnregister)Control).UnRegister();
+                window.Close();
+            }
+            finally
+            {
+                Frame.Release();
+            }
         }
     }
 

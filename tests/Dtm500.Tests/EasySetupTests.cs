@@ -164,6 +164,7 @@ public class EasySetupTests : IDisposable
     public void Finish_DownloadsTheJoinMode_AndSavesTheDataset()
     {
         EasySetup wizard = UploadedWizard();
+        Enter(Step(wizard), "txtNetworkID", "1A2B");
         Press(wizard, "btn2");
         Until(() => Step(wizard) is CYSAVIK.JoinKeys, "Next shows the join keys");
         Press(wizard, "btn2");
@@ -177,6 +178,10 @@ public class EasySetupTests : IDisposable
         double mode = 0;
         Items.fncGetUIntValue(Handle("Join_Mode"), ref mode);
         Assert.Equal(1, mode);
+        // The network ID entered on the first step is kept too, not only written to the device.
+        double id = 0;
+        Items.fncGetUIntValue(Handle("Network_Id"), ref id);
+        Assert.Equal(0x1A2B, id);
     }
 
     // The burst page's sub-device list: the adapter itself (0) or its sub-device (1).

@@ -10,8 +10,19 @@ using Xunit;
 // The Identify page (018) with its parameter controls (022, 023, 024, 008) on the sample description, opened
 // as the frame stand-in opens a control; its documentation and print (026).
 [Collection("Registry")]
-public class IdentifyTests
+public class IdentifyTests : IDisposable
 {
+    Page opened;
+
+    // Each test ends its DTM as a frame does, so that no record or queue timer runs on into the next test.
+    public void Dispose()
+    {
+        if (opened == null)
+            return;
+        opened.Frame.Release();
+        opened.Control?.FindForm()?.Close();
+    }
+
     sealed class Page
     {
         public FdtFrame.Frame Frame;
@@ -51,11 +62,11 @@ public class IdentifyTests
     }
 
     // As the frame window does: the ProgId the DTM names for the function, the control in a window, Init.
-    static Page Open()
+    Page Open()
     {
         TestEnvironment.Ensure();
         var frame = new FdtFrame.Frame(TestEnvironment.Data);
-        var page = new Page { Frame = frame };
+        var page = opened = new Page { Frame = frame };
         Assert.True(frame.BringUp("planningEngineer"));
         string call = FunctionCall(frame, "Identification");
         var control = (Control)Activator.CreateInstance(ProgIdLookup.FindType(((IDtmActiveXInformation)frame.Dtm).GetActiveXProgId(call)));

@@ -132,17 +132,22 @@ public class TrendTests
         {
             try
             {
+                // As a frame ends the DTM: it closes its main window itself; the menu's Close only if it stays.
+                Frame.Release();
                 if (Form != null && Form.IsHandleCreated && !Form.IsDisposed)
                 {
                     Form.BeginInvoke((Action)(() => Form.dtgHeaderBar1.CloseToolStripMenuItem.PerformClick()));
                     for (int i = 0; i < 50 && !Form.IsDisposed && Form.IsHandleCreated; i++)
                         Thread.Sleep(100);
                 }
-                Frame.Release();
             }
             finally
             {
                 done = true;
+                // A closed page is only hidden (frmGeneric); under Mono a later modal dialog disables it, and the
+                // trend's EnabledChanged handlers would run on its released view.
+                foreach (Form page in Application.OpenForms.Cast<Form>().Where(f => f.Text.EndsWith("Trend")).ToList())
+                    page.Dispose();
             }
         }
     }

@@ -39,6 +39,19 @@ public class XYPlotHistogramTests
 
         public MainWindow()
         {
+            try
+            {
+                Start();
+            }
+            catch
+            {
+                Dispose();
+                throw;
+            }
+        }
+
+        void Start()
+        {
             TestEnvironment.Ensure();
             Assert.True(Frame.BringUp("planningEngineer"));
             new Thread(() =>
@@ -71,11 +84,6 @@ public class XYPlotHistogramTests
         // Opens a page from the main window's Device menu and returns its control of type T.
         public T Open<T>(string caption, string menu) where T : Control
         {
-            // Shown and enabled (3): the start view (002 AlwaysView) does not list this menu yet.
-            int state;
-            IAppletItemManager items = GaldeFen.Publics.Instance.objApplet.AppletItemManagerInstance;
-            items.GetItemHandle("&&Menu_State&&" + menu, out state);
-            items.fncPutUIntValue(state, 3);
             Assert.True(Until(() => On(() => Form.dtgHeaderBar1.HeaderBarMenuStrip.Items.Cast<ToolStripItem>().OfType<ToolStripMenuItem>().Single(i => i.Text == "Device").DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == caption).Enabled)));
             Form.Invoke((Action)(() => ((ToolStripMenuItem)Form.dtgHeaderBar1.HeaderBarMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "Device"))
                 .DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == caption).PerformClick()));
@@ -98,12 +106,23 @@ public class XYPlotHistogramTests
             }
         }
 
+        // The frame ends the DTM as at its own close: the DTM goes offline and closes its main window, whose thread
+        // would otherwise keep the test process alive.
         public void Dispose()
         {
-            Form.BeginInvoke((Action)(() => Form.dtgHeaderBar1.CloseToolStripMenuItem.PerformClick()));
-            Thread.Sleep(1000);
-            Frame.Release();
-            done = true;
+            try
+            {
+                Frame.Release();
+                if (Form != null && !Until(() => Form.IsDisposed))
+                {
+                    Form.BeginInvoke((Action)(() => Form.Close()));
+                    Until(() => Form.IsDisposed);
+                }
+            }
+            finally
+            {
+                done = true;
+            }
         }
     }
 
