@@ -335,9 +335,7 @@ namespace DRAVEVIO.DTM500.Library
                                     // and uses the unit as axis title.
                                     string strTempLog = dtgtxtValue1.Text + " ";
                                     strBuilder.Append(strTempLog);
-                                    // The unit is looked up by slot position, not by the selected
-                                    // curve index.
-                                    strBuilder.Append(arr_m_Unit[column]);
+                                    strBuilder.Append(arr_m_Unit[cmbCurve1.SelectedIndex]);
                                 }
                             }
                             break;
@@ -349,7 +347,7 @@ namespace DRAVEVIO.DTM500.Library
                                     strBuilder.Append(";");
                                     string strTempLog = dtgtxtValue2.Text + " ";
                                     strBuilder.Append(strTempLog);
-                                    strBuilder.Append(arr_m_Unit[column]);
+                                    strBuilder.Append(arr_m_Unit[cmbCurve2.SelectedIndex]);
                                 }
                             }
                             break;
@@ -361,7 +359,7 @@ namespace DRAVEVIO.DTM500.Library
                                     strBuilder.Append(";");
                                     string strTempLog = dtgtxtValue3.Text + " ";
                                     strBuilder.Append(strTempLog);
-                                    strBuilder.Append(arr_m_Unit[column]);
+                                    strBuilder.Append(arr_m_Unit[cmbCurve3.SelectedIndex]);
                                 }
                             }
                             break;
@@ -373,7 +371,7 @@ namespace DRAVEVIO.DTM500.Library
                                     strBuilder.Append(";");
                                     string strTempLog = dtgtxtValue4.Text + " ";
                                     strBuilder.Append(strTempLog);
-                                    strBuilder.Append(arr_m_Unit[column]);
+                                    strBuilder.Append(arr_m_Unit[cmbCurve4.SelectedIndex]);
                                 }
                             }
                             break;
@@ -385,7 +383,7 @@ namespace DRAVEVIO.DTM500.Library
                                     strBuilder.Append(";");
                                     string strTempLog = dtgtxtValue5.Text + " ";
                                     strBuilder.Append(strTempLog);
-                                    strBuilder.Append(arr_m_Unit[column]);
+                                    strBuilder.Append(arr_m_Unit[cmbCurve5.SelectedIndex]);
                                 }
                             }
                             break;
