@@ -58,9 +58,8 @@ public class MainWindowTests : IClassFixture<MainWindowTests.PlanningEngineer>
                 Frame.Logged += Log.Add;
                 Assert.True(Frame.BringUp(userLevel));
                 // A GUI function without a control of its own goes to StartApplication, as in the frame window.
-                FdtFrame.Function main = Frame.ListFunctions().First(f => f.ApplicationId == "fdtMainOperation");
-                string call = "<FDT xmlns=\"x-schema:DTMFunctionCallSchema.xml\" xmlns:appId=\"x-schema:FDTApplicationIdSchema.xml\"><FDTFunctionCall functionId=\""
-                    + main.Id + "\" operationPhase=\"" + FdtFrame.Frame.OperationPhase + "\"><appId:ApplicationId applicationId=\"" + main.ApplicationId + "\"/></FDTFunctionCall></FDT>";
+                FdtFrame.Function main;
+                string call = TestEnvironment.MainOperationCall(Frame, out main);
                 Assert.Null(((IDtmActiveXInformation)Frame.Dtm).GetActiveXProgId(call));
                 MDIForm earlier = GaldeFen.Publics.Instance.objMDIForm;
                 Assert.True(((IDtmApplication)Frame.Dtm).StartApplication(Guid.NewGuid().ToString(), call, main.Label));

@@ -15,4 +15,12 @@ public static class TestEnvironment
     {
         new FdtFrame.Frame(Data).Install(1);
     }
+
+    // The frame's call of the "Main operation" function (the DTM's main window), as the frame window builds it.
+    public static string MainOperationCall(FdtFrame.Frame frame, out FdtFrame.Function main)
+    {
+        main = System.Linq.Enumerable.First(frame.ListFunctions(), f => f.ApplicationId == "fdtMainOperation");
+        return "<FDT xmlns=\"x-schema:DTMFunctionCallSchema.xml\" xmlns:appId=\"x-schema:FDTApplicationIdSchema.xml\"><FDTFunctionCall functionId=\""
+            + main.Id + "\" operationPhase=\"" + FdtFrame.Frame.OperationPhase + "\"><appId:ApplicationId applicationId=\"" + main.ApplicationId + "\"/></FDTFunctionCall></FDT>";
+    }
 }

@@ -30,9 +30,8 @@ public class TrendTests
                 TestEnvironment.Ensure();
                 Assert.True(Frame.BringUp("planningEngineer"));
                 new Thread(AnswerMessageBoxes) { IsBackground = true }.Start();
-                FdtFrame.Function main = Frame.ListFunctions().First(f => f.ApplicationId == "fdtMainOperation");
-                string call = "<FDT xmlns=\"x-schema:DTMFunctionCallSchema.xml\" xmlns:appId=\"x-schema:FDTApplicationIdSchema.xml\"><FDTFunctionCall functionId=\""
-                    + main.Id + "\" operationPhase=\"" + FdtFrame.Frame.OperationPhase + "\"><appId:ApplicationId applicationId=\"" + main.ApplicationId + "\"/></FDTFunctionCall></FDT>";
+                FdtFrame.Function main;
+                string call = TestEnvironment.MainOperationCall(Frame, out main);
                 MDIForm earlier = GaldeFen.Publics.Instance.objMDIForm;
                 Assert.True(((IDtmApplication)Frame.Dtm).StartApplication(Guid.NewGuid().ToString(), call, main.Label));
                 Form = Poll(() =>

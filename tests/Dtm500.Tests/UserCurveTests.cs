@@ -63,9 +63,8 @@ public class UserCurveTests : IClassFixture<UserCurveTests.MainWindow>
                 Frame.Logged += l => { lock (log) log.Add(l); };
                 Assert.True(Frame.BringUp("maintenance"));
                 new Thread(AnswerMessageBoxes) { IsBackground = true }.Start();
-                FdtFrame.Function main = Frame.ListFunctions().First(f => f.ApplicationId == "fdtMainOperation");
-                string call = "<FDT xmlns=\"x-schema:DTMFunctionCallSchema.xml\" xmlns:appId=\"x-schema:FDTApplicationIdSchema.xml\"><FDTFunctionCall functionId=\""
-                    + main.Id + "\" operationPhase=\"" + FdtFrame.Frame.OperationPhase + "\"><appId:ApplicationId applicationId=\"" + main.ApplicationId + "\"/></FDTFunctionCall></FDT>";
+                FdtFrame.Function main;
+                string call = TestEnvironment.MainOperationCall(Frame, out main);
                 MDIForm earlier = GaldeFen.Publics.Instance.objMDIForm;
                 Assert.True(((IDtmApplication)Frame.Dtm).StartApplication(Guid.NewGuid().ToString(), call, main.Label));
                 Assert.True(Until(() =>

@@ -61,9 +61,8 @@ public class XYPlotHistogramTests
                     foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
                         try { box.Invoke((Action)(() => box.DialogResult = DialogResult.No)); } catch (InvalidOperationException) { }
             }) { IsBackground = true }.Start();
-            FdtFrame.Function main = Frame.ListFunctions().First(f => f.ApplicationId == "fdtMainOperation");
-            string call = "<FDT xmlns=\"x-schema:DTMFunctionCallSchema.xml\" xmlns:appId=\"x-schema:FDTApplicationIdSchema.xml\"><FDTFunctionCall functionId=\""
-                + main.Id + "\" operationPhase=\"" + FdtFrame.Frame.OperationPhase + "\"><appId:ApplicationId applicationId=\"" + main.ApplicationId + "\"/></FDTFunctionCall></FDT>";
+            FdtFrame.Function main;
+            string call = TestEnvironment.MainOperationCall(Frame, out main);
             MDIForm earlier = GaldeFen.Publics.Instance.objMDIForm;
             Assert.True(((IDtmApplication)Frame.Dtm).StartApplication(Guid.NewGuid().ToString(), call, main.Label));
             Assert.True(Until(() => (Form = GaldeFen.Publics.Instance.objMDIForm) != null && Form != earlier && Form.IsHandleCreated
