@@ -135,14 +135,17 @@ public class DisplaysTests
         typeof(Control).GetMethod(raise, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, 10, 0) });
     }
 
-    // The gauge shows URV (100) on its scale 0..100; dragging the knob 36 pixels to the left writes the value it stands at.
+    // The gauge shows its item URV on its scale 0..100: URV written as 50 stands at the middle (500 per mille), so the
+    // test does not wait on the first value at opening; dragging the knob 36 pixels to the left writes the value it
+    // stands at.
     [Fact]
     public void KnobDrag_WritesTheGaugesItem()
     {
         using (var page = new Page("Gauge"))
         {
             var gauge = (Gauge)page.Control;
-            Assert.True(Until(() => gauge.CurrentValue == 1000 && gauge.SliderValue == 1000));
+            Assert.Equal(GeneralCodes.S_OK, page.Items.fncPutFloatValue(page.Handle("URV"), 50));
+            Assert.True(Until(() => gauge.CurrentValue == 500 && gauge.SliderValue == 500));
             Control knob = page.Find<Control>("btnKnob");
             float travel = page.Find<Control>("ctlSlider").Width - gauge.KnobWidth;
             Mouse(knob, "OnMouseDown", 32);
@@ -150,7 +153,7 @@ public class DisplaysTests
             Mouse(knob, "OnMouseUp", 32 - 36);
             float urv = 0;
             Assert.Equal(GeneralCodes.S_OK, page.Items.fncGetFloatValue(page.Handle("URV"), ref urv));
-            Assert.Equal(100 - 3600 / travel, urv, 3);
+            Assert.Equal(50 - 3600 / travel, urv, 3);
             Assert.True(Until(() => Math.Abs(gauge.CurrentValue - gauge.SliderValue) < 0.01));
         }
     }
