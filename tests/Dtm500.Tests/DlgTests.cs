@@ -1,82 +1,48 @@
 using System;
 using System.Collections.Generic;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
+using System.Linq;
 using System.Windows.Forms;
-using DRAVEVIO.DTM500.Library;
 using Xunit;
 
-namespace Dtm500.Tests
+// 013 Dlg: with private dialogs switched on by the frame (015 writes the applet item &&private_Fdt&&PrivateDialogEnabled,
+// which the DTM's Dlg is told of), a message box of the DTM is its own box, not the frame's user dialog, and gives back
+// the button the user pressed.
+[Collection("Registry")]
+public class DlgTests
 {
-    // 013 Dlg: a message box of the DTM, shown as a private dialog when the applet item
-    // &&private_Fdt&&PrivateDialogEnabled is set, gives back the button the user pressed.
-    public class DlgTests
+    [Fact]
+    public void PrivateMessageBoxReturnsThePressedButton()
     {
-        // Answers the interface calls of the applet item manager / resource server that Dlg makes.
-        private sealed class Fake : RealProxy
+        TestEnvironment.Ensure();
+        var frame = new FdtFrame.Frame(TestEnvironment.Data);
+        var log = new List<string>();
+        frame.Logged += log.Add;
+        DateTime end = DateTime.Now.AddSeconds(30);
+        var timer = new Timer { Interval = 100 };
+        timer.Tick += delegate
         {
-            private readonly Func<string, object[], object> answer;
-
-            public Fake(Type type, Func<string, object[], object> answer) : base(type) { this.answer = answer; }
-
-            public override IMessage Invoke(IMessage msg)
+            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
             {
-                IMethodCallMessage call = (IMethodCallMessage)msg;
-                object[] args = call.Args;
-                object ret = answer(call.MethodName, args);
-                return new ReturnMessage(ret, args, args.Length, call.LogicalCallContext, call);
+                Button no = box.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "No");
+                if (no != null)
+                    no.PerformClick();
+                else if (DateTime.Now > end)
+                    box.Close();
             }
+        };
+        try
+        {
+            Assert.True(frame.BringUp("planningEngineer"));
+            Assert.True(((Jigfdt.Fdt100.IDtm)frame.Dtm).PrivateDialogEnabled(true));
+            timer.Start();
+            Assert.Equal((int)DialogResult.No, GaldeFen.Publics.Instance.objDlg.MsgBox("Save the changes?", (int)MessageBoxButtons.YesNo,
+                (int)MessageBoxIcon.Question, (int)MessageBoxDefaultButton.Button1, 0, "", "", 0));
+            Assert.DoesNotContain(log, line => line.StartsWith("UserDialog"));
         }
-
-        [Fact]
-        public void PrivateMessageBoxReturnsThePressedButton()
+        finally
         {
-            IResourceServer strings = (IResourceServer)new Fake(typeof(IResourceServer), (name, args) =>
-                (string)args[0] == "HKLM_SW_DRAVEVIO_DTM500" ? @"HKEY_LOCAL_MACHINE\SOFTWARE\DRAVEVIO\DRAVEVIO DTM500" : args[0]).GetTransparentProxy();
-            List<string> items = new List<string>();
-            IAppletItemManager manager = (IAppletItemManager)new Fake(typeof(IAppletItemManager), (name, args) =>
-            {
-                if (name == "fncRegisterViewAtAppletItem")
-                {
-                    items.Add((string)args[0]);
-                    args[3] = items.Count;
-                }
-                else if (name == "fncGetBooleanValue")
-                    args[1] = items[(int)args[0] - 1] == "&&private_Fdt&&PrivateDialogEnabled";
-                return GeneralCodes.S_OK;
-            }).GetTransparentProxy();
-
-            IResourceServer saved = Publics.objResourceServer;
-            Publics.objResourceServer = strings;
-            Timer timer = new Timer();
-            try
-            {
-                IDlg dlg = new Dlg();
-                dlg.AppletItemMngRef = manager;
-                ((IView)dlg).SetAppletItemManagRef(1, manager);
-
-                timer.Interval = 100;
-                timer.Tick += delegate
-                {
-                    foreach (Form form in Application.OpenForms)
-                        foreach (Control control in form.Controls)
-                            if (control is Button && control.Text.Replace("&", "") == "No")
-                            {
-                                timer.Stop();
-                                ((Button)control).PerformClick();
-                                return;
-                            }
-                };
-                timer.Start();
-                int result = dlg.MsgBox("Save the changes?", (int)MessageBoxButtons.YesNo, (int)MessageBoxIcon.Question,
-                    (int)MessageBoxDefaultButton.Button1, 0, "", "", 0);
-                Assert.Equal((int)DialogResult.No, result);
-            }
-            finally
-            {
-                timer.Dispose();
-                Publics.objResourceServer = saved;
-            }
+            timer.Dispose();
+            frame.Release();
         }
     }
 }
