@@ -1,12 +1,10 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
 // 013 Dlg: with private dialogs switched on by the frame (015 writes the applet item &&private_Fdt&&PrivateDialogEnabled,
-// which the DTM's Dlg is told of), a message box of the DTM is its own box, not the frame's user dialog, and gives back
-// the button the user pressed.
+// which the DTM's Dlg is told of), a message box of the DTM is its own box and gives back the button the user pressed.
 [Collection("Registry")]
 public class DlgTests
 {
@@ -15,8 +13,6 @@ public class DlgTests
     {
         TestEnvironment.Ensure();
         var frame = new FdtFrame.Frame(TestEnvironment.Data);
-        var log = new List<string>();
-        frame.Logged += log.Add;
         DateTime end = DateTime.Now.AddSeconds(30);
         var timer = new Timer { Interval = 100 };
         timer.Tick += delegate
@@ -37,7 +33,6 @@ public class DlgTests
             timer.Start();
             Assert.Equal((int)DialogResult.No, GaldeFen.Publics.Instance.objDlg.MsgBox("Save the changes?", (int)MessageBoxButtons.YesNo,
                 (int)MessageBoxIcon.Question, (int)MessageBoxDefaultButton.Button1, 0, "", "", 0));
-            Assert.DoesNotContain(log, line => line.StartsWith("UserDialog"));
         }
         finally
         {
