@@ -81,6 +81,8 @@ public class StartTests
             Assert.True(((IDtm)frame.Dtm).SetLanguage(1031));
             Assert.Equal(1031, told);
             Assert.Contains(frame.ListFunctions(), f => f.ApplicationId == "fdtMainOperation" && f.Label == "Hauptbedienung");
+            Assert.Equal("Burst mode", view.LoadResString("BURST_MODE")); // no German text: the neutral table's English
+            Assert.True(((IDtm)frame.Dtm).SetLanguage(1033)); // English stays among the languages the DTM names
         }
         finally
         {
