@@ -11,13 +11,12 @@ using Record = DRAVEVIO.DTM500.Library.Record;
 [Collection("Registry")]
 public class AppletTests
 {
-    static readonly string Data = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "data")) + Path.DirectorySeparatorChar;
-    static readonly string Sample = Data + "XML/SVD-XML/NHU200-WL.xml";
+    static readonly string Sample = TestEnvironment.Data + "/XML/SVD-XML/NHU200-WL.xml";
     static readonly XNamespace Svd = "SVD-XMLSchema.xsd";
 
-    static AppletTests()
+    public AppletTests()
     {
-        new FdtFrame.Frame(Data).Install(0);
+        TestEnvironment.Ensure();
     }
 
     // The chain the dispatcher runs (DtmLoad), without the start view.

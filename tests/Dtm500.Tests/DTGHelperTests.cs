@@ -1,50 +1,14 @@
-using System;
-using System.IO;
-using System.Resources;
 using DRAVEVIO.DTM500.Library;
-using Microsoft.Win32;
 using Xunit;
 
 // DTGHelper (017): the conversions that records and telegrams rest on.
 [Collection("Registry")]
 public class DTGHelperTests
 {
-    // DTGHelper's static trace helper reads its threshold once, from the registry value that the string table names (the
-    // frame's setup). Where that is not set, a table and threshold are set until the helper has read them, then put back.
-    static DTGHelperTests()
+    // DTGHelper's trace helper, the shared DTGDebuggerHelper, reads its threshold from the installation on first use.
+    public DTGHelperTests()
     {
-        try { Assert.NotNull(DTGDebuggerHelper.GetInstance); return; } catch (Exception) { }
-        const string Root = @"SOFTWARE\DRAVEVIO\DRAVEVIO DTM500";
-        string dir = Path.Combine(Path.GetTempPath(), "Dtm500DTGHelperTests");
-        Directory.CreateDirectory(dir);
-        using (var writer = new ResourceWriter(Path.Combine(dir, "DTGHelperTests.resources")))
-        {
-            writer.AddResource("HKLM_SW_DRAVEVIO_DTM500", @"HKEY_LOCAL_MACHINE\" + Root);
-            writer.AddResource("DTGDlg_SEVERITYLEVEL_THRESHOLD", "DTGHelperTestsThreshold");
-        }
-        using (RegistryKey key = Registry.LocalMachine.CreateSubKey(Root))
-        using (RegistryKey info = key.CreateSubKey("ResourceInfo"))
-        {
-            object oldLocation = info.GetValue("ResourceLocation"), oldName = info.GetValue("ResourceNameSpace");
-            try
-            {
-                info.SetValue("ResourceLocation", dir);
-                info.SetValue("ResourceNameSpace", "DTGHelperTests");
-                key.SetValue("DTGHelperTestsThreshold", (int)Severity.Error);
-                Assert.NotNull(DTGDebuggerHelper.GetInstance);
-            }
-            finally
-            {
-                key.DeleteValue("DTGHelperTestsThreshold", false);
-                Restore(info, "ResourceLocation", oldLocation);
-                Restore(info, "ResourceNameSpace", oldName);
-            }
-        }
-    }
-
-    static void Restore(RegistryKey key, string name, object value)
-    {
-        if (value == null) key.DeleteValue(name, false); else key.SetValue(name, value);
+        TestEnvironment.Ensure();
     }
 
     [Fact]
