@@ -144,8 +144,8 @@ namespace DRAVEVIO.DTM500.Library
 			else
 			{
 				//XML  message box
-				if (Directory.Exists(System.Environment.GetEnvironmentVariable("TEMP")))
-					strSVDPath = System.Environment.GetEnvironmentVariable("TEMP");
+				if (Directory.Exists(Path.GetTempPath()))
+					strSVDPath = Path.GetTempPath();
 
 				if (string.Compare(strSVDPath, string.Empty) != 0)
 				{

@@ -366,8 +366,7 @@ namespace GaldeFen
 							{
 								string xmlResponsePath;
 								// The reply sits next to the request with "_RES" appended, e.g.
-								// "C:\D\REQ.XML" gives "C:\D\REQ.XML_RES". The name arrives
-								// upper-cased from ViewHelper_GetString.
+								// "C:\D\REQ.XML" gives "C:\D\REQ.XML_RES".
 								xmlResponsePath = XmlRequestFileName + XML_MSG_RESPONSE;
 
 								try
@@ -439,9 +438,8 @@ namespace GaldeFen
                 // a scion workaround
                 objPublics.StripZeros(ref strNewValue);
 
-                // Embedded NULs are trimmed and the text upper-cased, so new and old values are
-                // compared case-insensitively.
-                strNewValue = strNewValue.Trim(new char[] { '\0' }).ToUpperInvariant();
+                // Embedded NULs are trimmed; new and old values are compared case-insensitively.
+                strNewValue = strNewValue.Trim(new char[] { '\0' });
 
                 if (objAppletItemManager.fncGetStringOldValue(intAppletItemHandle, ref strOldValue) == GeneralCodes.S_OK)
                 {
@@ -452,7 +450,7 @@ namespace GaldeFen
 
                     // An unchanged value returns empty, so writing the same text twice does not
                     // raise a second event.
-                    if (strNewValue.Equals(strOldValue))
+                    if (strNewValue.Equals(strOldValue, StringComparison.OrdinalIgnoreCase))
                     {
                         strNewValue = String.Empty;
                     }

@@ -1,22 +1,46 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
 // 013 Dlg: with private dialogs switched on by the frame (015 writes the applet item &&private_Fdt&&PrivateDialogEnabled,
-// which the DTM's Dlg is told of), a message box of the DTM is its own box and gives back the button the user pressed.
+// which the DTM's Dlg is told of), a message box of the DTM is its own box and gives back the button the user pressed;
+// switched off, Dlg writes the message as an FDT user message file (037 cXMLDlg), 015 clsDialogManager hands it to the
+// frame's IFdtDialog.UserDialog and saves the frame's answer, which Dlg reads back.
 [Collection("Registry")]
 public class DlgTests
 {
     [Fact]
     public void PrivateMessageBoxReturnsThePressedButton()
     {
+        Assert.Equal((int)DialogResult.No, AskToSave(true, new List<string>()));
+    }
+
+    [Fact]
+    public void FrameDialogReturnsThePressedButton()
+    {
+        var log = new List<string>();
+        Assert.Equal((int)DialogResult.No, AskToSave(false, log));
+        Assert.Contains("UserDialog: DRAVEVIO DTM500 -> buttonNo", log);
+    }
+
+    // Brings the DTM up through the frame, sets its private dialogs and asks a Yes/No question through the DTM's Dlg;
+    // "No" is pressed in the box that opens. A box still open after 30 s is closed, a call still running after 40 s fails.
+    private static int AskToSave(bool privateDialogs, List<string> log)
+    {
         TestEnvironment.Ensure();
         var frame = new FdtFrame.Frame(TestEnvironment.Data);
+        frame.Logged += log.Add;
         DateTime end = DateTime.Now.AddSeconds(30);
         var timer = new Timer { Interval = 100 };
         timer.Tick += delegate
         {
+            if (DateTime.Now > end.AddSeconds(10))
+            {
+                timer.Stop();
+                throw new TimeoutException("The message box call did not return");
+            }
             foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
             {
                 Button no = box.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "No");
@@ -29,10 +53,10 @@ public class DlgTests
         try
         {
             Assert.True(frame.BringUp("planningEngineer"));
-            Assert.True(((Jigfdt.Fdt100.IDtm)frame.Dtm).PrivateDialogEnabled(true));
+            Assert.True(((Jigfdt.Fdt100.IDtm)frame.Dtm).PrivateDialogEnabled(privateDialogs));
             timer.Start();
-            Assert.Equal((int)DialogResult.No, GaldeFen.Publics.Instance.objDlg.MsgBox("Save the changes?", (int)MessageBoxButtons.YesNo,
-                (int)MessageBoxIcon.Question, (int)MessageBoxDefaultButton.Button1, 0, "", "", 0));
+            return GaldeFen.Publics.Instance.objDlg.MsgBox("Save the changes?", (int)MessageBoxButtons.YesNo,
+                (int)MessageBoxIcon.Question, (int)MessageBoxDefaultButton.Button1, 0, "", "", 0);
         }
         finally
         {
