@@ -46,6 +46,8 @@ namespace FdtFrame
         public CommunicationChannel Channel { get; private set; }
         // The frame's language (LCID), handed to the DTM on bring-up.
         public int Language { get; set; } = 1033;
+        // Off: the frame asks the DTM to bring its messages to the frame's dialog (IFdtDialog.UserDialog).
+        public bool PrivateDialogs { get; set; } = true;
 
         // Opens and closes the DTM's controls on the frame's behalf (the frame window).
         public IFdtActiveX ControlHost { get; set; }
@@ -118,6 +120,8 @@ namespace FdtFrame
                 + "\"><FDTUserInformation userLevel=\"" + userLevel + "\" oemService=\"0\"/></FDT>";
             if (!Step("Config", ((IDtm)Dtm).Config(userInfo)))
                 return false;
+            if (!PrivateDialogs)
+                Step("PrivateDialogEnabled", ((IDtm)Dtm).PrivateDialogEnabled(false));
             Channel = new CommunicationChannel(new HartDevice(description), Log);
             return Step("SetCommunication", ((IDtm)Dtm).SetCommunication(Channel));
         }

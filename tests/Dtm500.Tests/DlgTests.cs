@@ -25,12 +25,12 @@ public class DlgTests
         Assert.Contains("UserDialog: DRAVEVIO DTM500 -> buttonNo", log);
     }
 
-    // Brings the DTM up through the frame, sets its private dialogs and asks a Yes/No question through the DTM's Dlg;
+    // Brings the DTM up through the frame, which sets its private dialogs, and asks a Yes/No question through the DTM's Dlg;
     // "No" is pressed in the box that opens. A box still open after 30 s is closed, a call still running after 40 s fails.
     private static int AskToSave(bool privateDialogs, List<string> log)
     {
         TestEnvironment.Ensure();
-        var frame = new FdtFrame.Frame(TestEnvironment.Data);
+        var frame = new FdtFrame.Frame(TestEnvironment.Data) { PrivateDialogs = privateDialogs };
         frame.Logged += log.Add;
         DateTime end = DateTime.Now.AddSeconds(30);
         var timer = new Timer { Interval = 100 };
@@ -53,7 +53,6 @@ public class DlgTests
         try
         {
             Assert.True(frame.BringUp("planningEngineer"));
-            Assert.True(((Jigfdt.Fdt100.IDtm)frame.Dtm).PrivateDialogEnabled(privateDialogs));
             timer.Start();
             return GaldeFen.Publics.Instance.objDlg.MsgBox("Save the changes?", (int)MessageBoxButtons.YesNo,
                 (int)MessageBoxIcon.Question, (int)MessageBoxDefaultButton.Button1, 0, "", "", 0);
