@@ -23,4 +23,21 @@ public static class TestEnvironment
         return "<FDT xmlns=\"x-schema:DTMFunctionCallSchema.xml\" xmlns:appId=\"x-schema:FDTApplicationIdSchema.xml\"><FDTFunctionCall functionId=\""
             + main.Id + "\" operationPhase=\"" + FdtFrame.Frame.OperationPhase + "\"><appId:ApplicationId applicationId=\"" + main.ApplicationId + "\"/></FDTFunctionCall></FDT>";
     }
+
+    // Starts the "Main operation" as the frame window does (StartApplication) and waits up to the given seconds for the
+    // new main window to show with its pages.
+    public static GaldeFen.MDIForm StartMainWindow(FdtFrame.Frame frame, int seconds)
+    {
+        FdtFrame.Function main;
+        string call = MainOperationCall(frame, out main);
+        GaldeFen.MDIForm earlier = GaldeFen.Publics.Instance.objMDIForm;
+        Xunit.Assert.True(((Jigfdt.Fdt100.IDtmApplication)frame.Dtm).StartApplication(Guid.NewGuid().ToString(), call, main.Label));
+        for (int i = 0; i < seconds * 10; i++, System.Threading.Thread.Sleep(100))
+        {
+            GaldeFen.MDIForm form = GaldeFen.Publics.Instance.objMDIForm;
+            if (form != null && form != earlier && form.IsHandleCreated && (bool)form.Invoke((Func<bool>)(() => form.Visible && form.MdiChildren.Length > 0)))
+                return form;
+        }
+        throw new TimeoutException("The main window did not open");
+    }
 }

@@ -7,7 +7,6 @@ using System.Threading;
 using System.Windows.Forms;
 using DRAVEVIO.DTM500.Library;
 using GaldeFen;
-using Jigfdt.Fdt100;
 using Syncfusion.Windows.Forms.Chart;
 using Xunit;
 
@@ -30,15 +29,7 @@ public class TrendTests
                 TestEnvironment.Ensure();
                 Assert.True(Frame.BringUp("planningEngineer"));
                 new Thread(AnswerMessageBoxes) { IsBackground = true }.Start();
-                FdtFrame.Function main;
-                string call = TestEnvironment.MainOperationCall(Frame, out main);
-                MDIForm earlier = GaldeFen.Publics.Instance.objMDIForm;
-                Assert.True(((IDtmApplication)Frame.Dtm).StartApplication(Guid.NewGuid().ToString(), call, main.Label));
-                Form = Poll(() =>
-                {
-                    MDIForm form = GaldeFen.Publics.Instance.objMDIForm;
-                    return form != null && form != earlier && form.IsHandleCreated && (bool)form.Invoke((Func<bool>)(() => form.Visible && form.MdiChildren.Length > 0)) ? form : null;
-                });
+                Form = TestEnvironment.StartMainWindow(Frame, 10);
                 // The start view enables the online pages' menus once the DTM is connected.
                 ToolStripItem trend = On(() => ((ToolStripMenuItem)Form.dtgHeaderBar1.HeaderBarMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == "Device"))
                     .DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "Trend"));

@@ -7,7 +7,6 @@ using System.Threading;
 using System.Windows.Forms;
 using DRAVEVIO.DTM500.Library;
 using GaldeFen;
-using Jigfdt.Fdt100;
 using Syncfusion.Windows.Forms.Chart;
 using Xunit;
 
@@ -63,16 +62,7 @@ public class UserCurveTests : IClassFixture<UserCurveTests.MainWindow>
                 Frame.Logged += l => { lock (log) log.Add(l); };
                 Assert.True(Frame.BringUp("maintenance"));
                 new Thread(AnswerMessageBoxes) { IsBackground = true }.Start();
-                FdtFrame.Function main;
-                string call = TestEnvironment.MainOperationCall(Frame, out main);
-                MDIForm earlier = GaldeFen.Publics.Instance.objMDIForm;
-                Assert.True(((IDtmApplication)Frame.Dtm).StartApplication(Guid.NewGuid().ToString(), call, main.Label));
-                Assert.True(Until(() =>
-                {
-                    MDIForm form = GaldeFen.Publics.Instance.objMDIForm;
-                    return form != null && form != earlier && form.IsHandleCreated && (bool)form.Invoke((Func<bool>)(() => form.Visible && form.MdiChildren.Length > 0));
-                }));
-                Form = GaldeFen.Publics.Instance.objMDIForm;
+                Form = TestEnvironment.StartMainWindow(Frame, 30);
                 Items = ((IFDTManagerCallback)Frame.Dtm).FetchAppletItemmanager();
             }
             catch

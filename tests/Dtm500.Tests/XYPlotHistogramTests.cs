@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Xml.Linq;
 using DRAVEVIO.DTM500.Library;
 using GaldeFen;
-using Jigfdt.Fdt100;
 using Syncfusion.Windows.Forms.Chart;
 using Xunit;
 
@@ -61,12 +60,7 @@ public class XYPlotHistogramTests
                     foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
                         try { box.Invoke((Action)(() => box.DialogResult = DialogResult.No)); } catch (InvalidOperationException) { }
             }) { IsBackground = true }.Start();
-            FdtFrame.Function main;
-            string call = TestEnvironment.MainOperationCall(Frame, out main);
-            MDIForm earlier = GaldeFen.Publics.Instance.objMDIForm;
-            Assert.True(((IDtmApplication)Frame.Dtm).StartApplication(Guid.NewGuid().ToString(), call, main.Label));
-            Assert.True(Until(() => (Form = GaldeFen.Publics.Instance.objMDIForm) != null && Form != earlier && Form.IsHandleCreated
-                && On(() => Form.Visible && Form.MdiChildren.Length > 0)));
+            Form = TestEnvironment.StartMainWindow(Frame, 15);
             // The main window goes online at its start.
             IAppletItemManager items = GaldeFen.Publics.Instance.objApplet.AppletItemManagerInstance;
             int connect;
