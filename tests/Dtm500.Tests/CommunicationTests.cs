@@ -160,6 +160,7 @@ public class CommunicationTests
             answer.Start();
             Assert.True(((IDtmOnlineParameter)dtm.Frame.Dtm).UploadRequest("up", ""));
             dtm.WaitFor("OnUploadFinished(up, " + success + ")");
+            answer.Join();
             Assert.Equal("HART_CMD_0_READ", record);
             Assert.Equal(success ? "26" : "0", dtm.Value("mfrId", true));
             cm.Instance_Destroy();
