@@ -26,6 +26,8 @@ public class IdentifyTests : IDisposable
     sealed class Page
     {
         public FdtFrame.Frame Frame;
+        // The function call the frame opened the page with.
+        public string Call;
         public Control Control;
         public IAppletItemManager Items;
 
@@ -75,6 +77,7 @@ public class IdentifyTests : IDisposable
         window.Show();
         Assert.True(((IDtmActiveXControl)control).Init(Guid.NewGuid().ToString(), call, frame.Dtm));
         Application.DoEvents();
+        page.Call = call;
         page.Control = control;
         page.Items = ((IFDTManagerCallback)frame.Dtm).FetchAppletItemmanager();
         return page;
@@ -216,12 +219,15 @@ public class IdentifyTests : IDisposable
         Assert.Equal("12", page.Get("Range_Unit"));
     }
 
+    // The frame asks for the documentation of the open page's function with the call it opened the page
+    // with. Opening Identify starts a connect, and while it is going online the DTM lists no Identify
+    // function (Application_StartAllowed), so the call is not looked up again.
     [Fact]
     public void Documentation_CarriesTheItemValues()
     {
         Page page = Open();
         page.Put("tag", "PT-102");
-        string xml = ((IDtmDocumentation)page.Frame.Dtm).GetDocumentation(FunctionCall(page.Frame, "Identification"));
+        string xml = ((IDtmDocumentation)page.Frame.Dtm).GetDocumentation(page.Call);
         Assert.Contains("PT-102", xml);
     }
 }
