@@ -56,26 +56,39 @@ public class MainWindowTests : IClassFixture<MainWindowTests.PlanningEngineer>
             {
                 TestEnvironment.Ensure();
                 Frame.Logged += Log.Add;
-                Assert.True(Frame.BringUp(userLevel));
+                Assert.True(Frame.BringUp(userLevel), "BringUp: " + State());
                 // A GUI function without a control of its own goes to StartApplication, as in the frame window.
                 FdtFrame.Function main;
                 string call = TestEnvironment.MainOperationCall(Frame, out main);
                 Assert.Null(((IDtmActiveXInformation)Frame.Dtm).GetActiveXProgId(call));
                 MDIForm earlier = GaldeFen.Publics.Instance.objMDIForm;
-                Assert.True(((IDtmApplication)Frame.Dtm).StartApplication(Guid.NewGuid().ToString(), call, main.Label));
+                Assert.True(((IDtmApplication)Frame.Dtm).StartApplication(Guid.NewGuid().ToString(), call, main.Label), "StartApplication: " + State());
                 Assert.True(Until(() =>
                 {
                     MDIForm form = GaldeFen.Publics.Instance.objMDIForm;
                     if (form != null && form != earlier)
                         Form = form;
                     return Form != null && Form.IsHandleCreated && (bool)Form.Invoke((Func<bool>)(() => Form.Visible && Form.ActiveMdiChild != null));
-                }));
+                }), "Main window: " + State());
             }
             catch
             {
                 Dispose();
                 throw;
             }
+        }
+
+        // What a failed start shows: the new main window's state, the open forms, the frame's last log lines.
+        string State()
+        {
+            string main = Form == null ? "no new form" : "no handle";
+            if (Form != null && Form.IsHandleCreated)
+            {
+                IAsyncResult read = Form.BeginInvoke((Func<string>)(() => "visible " + Form.Visible + ", pages " + Form.MdiChildren.Length));
+                main = read.AsyncWaitHandle.WaitOne(5000) ? (string)Form.EndInvoke(read) : "not answering";
+            }
+            string[] log = Log.ToArray();
+            return main + "; open forms: " + Application.OpenForms.Count + "; log: " + string.Join(" | ", log.Skip(Math.Max(0, log.Length - 5)));
         }
 
         // Polls the condition for up to 30 s.
