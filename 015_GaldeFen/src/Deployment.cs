@@ -319,10 +319,10 @@ namespace GaldeFen
 
                         if (objRegMatch.Success)
                         {
-                            // This takes the five characters after the first dot anywhere in the
-                            // returned path. For "...\Resources\Dev.de-DE.resources", with no
-                            // earlier dot in the path, it yields "de-DE", whose LCID is 1031.
-                            strFileWithCulture = strFile.Substring(strFile.IndexOf(".") + 1, 5);
+                            // This takes the five characters after the first dot of the file's own
+                            // name. For "...\Resources\Dev.de-DE.resources" it yields "de-DE", whose
+                            // LCID is 1031, whatever dots the folders in the path hold.
+                            strFileWithCulture = Path.GetFileName(strFile).Substring(Path.GetFileName(strFile).IndexOf(".") + 1, 5);
                             try
                             {
                                 // An unknown culture name throws, and is logged by the catch
