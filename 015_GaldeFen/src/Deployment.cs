@@ -322,7 +322,8 @@ namespace GaldeFen
                             // This takes the five characters after the first dot of the file's own
                             // name. For "...\Resources\Dev.de-DE.resources" it yields "de-DE", whose
                             // LCID is 1031, whatever dots the folders in the path hold.
-                            strFileWithCulture = Path.GetFileName(strFile).Substring(Path.GetFileName(strFile).IndexOf(".") + 1, 5);
+                            string strFileName = Path.GetFileName(strFile);
+                            strFileWithCulture = strFileName.Substring(strFileName.IndexOf(".") + 1, 5);
                             try
                             {
                                 // An unknown culture name throws, and is logged by the catch
