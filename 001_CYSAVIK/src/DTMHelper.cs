@@ -106,6 +106,13 @@ namespace CYSAVIK
                 string sFunc = string.Empty;
                 FillTree(objNode, rootName, ref sFunc);
                 objNode.Tag = sFunc;
+                foreach (UI.RadTreeNode objChild in objNode.Nodes)
+                {
+                    if (objChild.Tag == null)
+                    {
+                        objChild.Tag = objNode.Tag;
+                    }
+                }
                 radTreeView.Nodes.Add(objNode);
             }
         }
