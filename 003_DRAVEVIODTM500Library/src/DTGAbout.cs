@@ -397,7 +397,9 @@ namespace DRAVEVIO.DTM500.Library
             catch (Exception E)
             {
                 objDebugging.DTGTraceMessage(this.Name, Severity.Critical, E.Message + " " + E.StackTrace);
-                throw E.InnerException;
+                if (E.InnerException != null)
+                    throw E.InnerException;
+                throw;
             }
         }
 
@@ -562,7 +564,9 @@ namespace DRAVEVIO.DTM500.Library
             catch (Exception Ex)
             {
                 objDebugging.DTGTraceMessage(this.Name, Severity.Critical, Ex.Message + Ex.StackTrace);
-                throw Ex.InnerException;
+                if (Ex.InnerException != null)
+                    throw Ex.InnerException;
+                throw;
             }
         }
 
@@ -873,9 +877,11 @@ namespace DRAVEVIO.DTM500.Library
             {
                 imageList1.Images.Clear();
                 imageList1.Dispose();
-                pictureBoxDevice.Image.Dispose();
+                if (pictureBoxDevice.Image != null)
+                    pictureBoxDevice.Image.Dispose();
                 pictureBoxDevice.Dispose();
-                pictureBoxDRAVEVIO.Image.Dispose();
+                if (pictureBoxDRAVEVIO.Image != null)
+                    pictureBoxDRAVEVIO.Image.Dispose();
                 pictureBoxDRAVEVIO.Dispose();
                 // After these references are cleared, Release and Destroy skip their work because
                 // they check objAppletItemManager.
