@@ -874,7 +874,7 @@ namespace DRAVEVIO.DTM500.Library
                             {
                                 // Example: 105 gives the blue maintenance icon, 121 orange, 117
                                 // yellow, 130 green; 44 or 150 hide the icon.
-                                if (((status >= CONDENSED_FAIL_MIN1) && (status <= CONDENSED_FAIL_MAX1)) || (status == CONDENSED_FAIL_VAL1) || (status == CONDENSED_FAIL_VAL2))
+                                if (((status >= CONDENSED_FAIL_MIN1) && (status <= CONDENSED_FAIL_MAX1)) || (status == CONDENSED_FAIL_VAL1) || (status == CONDENSED_FAIL_VAL2) || (status == CONDENSED_FAIL_VAL3))
                                 {
                                     SetIcon((Int32)enumStatus.FailureOrBad);
                                 }
