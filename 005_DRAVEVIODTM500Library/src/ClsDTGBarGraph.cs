@@ -1269,8 +1269,7 @@ namespace DRAVEVIO.DTM500.Library
                         case USERHANDLE_VALUE:
                             {
                                 // strVal is replaced by "-/-" when it is not a number or is NaN.
-                                // However, the text sent to the display comes from
-                                // GetLabelTextValue, not from strVal.
+                                // The text sent to the display is strVal.
                                 ret = objMyAppletRef.fncGetAsString(intMyItemValueHandle, ref strVal, true);
                                 double value =0;
                                 // This parse uses the thread's current culture, not
@@ -1288,7 +1287,7 @@ namespace DRAVEVIO.DTM500.Library
                                 {
                                     break;
                                 }
-                                var lstrTextValue = objControl.GetLabelTextValue();
+                                var lstrTextValue = strVal;
                                 if (!lstrTextValue.Equals(objControl.Value))
                                 {
                                     if (objControl.InvokeRequired)
