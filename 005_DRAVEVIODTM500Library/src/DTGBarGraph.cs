@@ -404,7 +404,7 @@ namespace DRAVEVIO.DTM500.Library
 						else if (this.intStatusType == 1)
 						{
 							if ((intStatus >= CONDENSED_FAIL_MIN1 && intStatus <= CONDENSED_FAIL_MAX1) || 
-								intStatus == CONDENSED_FAIL_VAL1 || intStatus == CONDENSED_FAIL_VAL2) // Invalid Data
+								intStatus == CONDENSED_FAIL_VAL1 || intStatus == CONDENSED_FAIL_VAL2 || intStatus == CONDENSED_FAIL_VAL3) // Invalid Data
 							{
 								this.SetIcon((int)enumStatus.FailureOrBad);
 							}
@@ -2097,6 +2097,11 @@ namespace DRAVEVIO.DTM500.Library
 				currentGraphics.DrawString(valueToBePlotted, valueFont, brush, leftPoint, 
 					rectFBorderIndicationDn.Bottom + 25);
 			}
+			catch (ArgumentException caughtException)
+			{
+				objDebugger.DTGTraceMessage(this.Name, Severity.Error, caughtException.Message + 
+					caughtException.StackTrace);
+			}
 			catch (NullReferenceException caughtException)
 			{
 				objDebugger.DTGTraceMessage(this.Name, Severity.Error, caughtException.Message + 
@@ -2460,6 +2465,11 @@ namespace DRAVEVIO.DTM500.Library
 					}
 				}
 			}
+			catch (ArgumentException caughtException)
+			{
+				objDebugger.DTGTraceMessage(this.Name, Severity.Error, caughtException.Message + 
+					caughtException.StackTrace);
+			}
 			catch (NullReferenceException caughtException)
 			{
 				objDebugger.DTGTraceMessage(this.Name, Severity.Error, caughtException.Message + 
@@ -2484,6 +2494,11 @@ namespace DRAVEVIO.DTM500.Library
 				currentGraphics.DrawString(unitString, valueFont, brush, this.pbxMain.Width / HALF_VALUE - 
 					sizeOfUnit.Width / HALF_VALUE, rectFBorderIndicationDn.Bottom + this.rectBargraph.Height / 3 + 15);
 			}
+			catch (ArgumentException caughtException)
+			{
+				objDebugger.DTGTraceMessage(this.Name, Severity.Error, caughtException.Message + 
+					caughtException.StackTrace);
+			}
 			catch (NullReferenceException caughtException)
 			{
 				objDebugger.DTGTraceMessage(this.Name, Severity.Error, caughtException.Message + 
@@ -2503,6 +2518,11 @@ namespace DRAVEVIO.DTM500.Library
 				string errorString = string.Format(this.objCurrentCulInfo, "{0,0:D}", this.strMinGTMax);
 				currentGraphics.DrawString(errorString, valueFont, brush, rectFBorderIndicationDn.X + 5, 
 					rectFBorderIndicationDn.Bottom + this.rectBargraph.Height / 3 + 15);
+			}
+			catch (ArgumentException caughtException)
+			{
+				objDebugger.DTGTraceMessage(this.Name, Severity.Error, caughtException.Message + 
+					caughtException.StackTrace);
 			}
 			catch (NullReferenceException caughtException)
 			{
@@ -2635,6 +2655,11 @@ namespace DRAVEVIO.DTM500.Library
 						(sizeOfValue.Width / HALF_VALUE))), (this.rectBargraph.Top + 
 						((this.rectBargraph.Height / HALF_VALUE) - (sizeOfValue.Height / HALF_VALUE))));
 				}
+			}
+			catch (ArgumentException caughtException)
+			{
+				objDebugger.DTGTraceMessage(this.Name, Severity.Error, caughtException.Message + 
+					caughtException.StackTrace);
 			}
 			catch (NullReferenceException caughtException)
 			{
