@@ -77,7 +77,7 @@ namespace DRAVEVIO.DTM500.Library
             set
             { 
                 // The key is always stored, but the caption changes only if the button exists now.
-                // A button created later takes the stored key as its caption.
+                // A button created later takes its caption from the stored key.
                 this.strBtn1Txt = value;
                 if (this.btn1 != null)
                 {
@@ -361,9 +361,9 @@ namespace DRAVEVIO.DTM500.Library
                 // The strip's own back color is set again on every add.
                 this.BackColor = Color.FromArgb(240, 240, 240);
                 objButton.TabIndex = iIndex;
-                // The raw key is used here. It is replaced by resource text only through the text
-                // setters or RefreshStrings.
-                objButton.Text = sBtnText;
+                // The key is resolved through the registered parent when one is set; otherwise the
+                // raw key is used until the text setters or RefreshStrings replace it.
+                objButton.Text = (objParent != null) ? objParent.GetTextFromResource(sBtnText) : sBtnText;
                 // Captions wider than the fixed 80 pixel width are cut off with an ellipsis.
                 objButton.AutoEllipsis = true;
                 objButton.UseVisualStyleBackColor = true;
@@ -663,7 +663,7 @@ namespace DRAVEVIO.DTM500.Library
         }
         /// <summary>
         /// Requires objParent to be set, which holds after Register and before UnRegister. Hidden
-        /// buttons are skipped and get their caption only through a text setter or a later refresh.
+        /// buttons are skipped and get their caption when they are created again.
         /// </summary>
         private void RefreshStrings()
         {
