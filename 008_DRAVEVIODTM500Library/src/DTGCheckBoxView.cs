@@ -885,8 +885,8 @@ namespace DRAVEVIO.DTM500.Library
                             enmResult = myAppletRef.GetUIntValue(intMyConnectHandle, ref intValue);
                             if (enmResult == GeneralCodes.S_OK)
                             {
-                                // Value 2 shows the control as connected. Other successful reads
-                                // change nothing, and only a failed read shows it as disconnected.
+                                // Value 2 shows the control as connected. Any other value, or a
+                                // failed read, shows it as disconnected.
                                 if (intValue == 2)
                                 {
                                     if (myControl.InvokeRequired)
@@ -896,6 +896,17 @@ namespace DRAVEVIO.DTM500.Library
                                     else
                                     {
                                         myControl.SwitchConnectState(true); ;
+                                    }
+                                }
+                                else
+                                {
+                                    if (myControl.InvokeRequired)
+                                    {
+                                        myControl.BeginInvoke(new AsynchDelegate(myControl.SwitchConnectState), false);
+                                    }
+                                    else
+                                    {
+                                        myControl.SwitchConnectState(false);
                                     }
                                 }
 
@@ -928,6 +939,7 @@ namespace DRAVEVIO.DTM500.Library
                 {
                     if (blnFdtLocked)
                     {
+                        blnFDTCheck = true;
                         if (myControl.InvokeRequired)
                         {
                             myControl.BeginInvoke(new DTGCheckBox.LockControlsDelegate(myControl.CallLockControls), true);
