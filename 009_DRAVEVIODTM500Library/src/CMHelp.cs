@@ -647,9 +647,12 @@ namespace DRAVEVIO.DTM500.Library
                 return false;
             }
 
-            // A missing filter number gives a null node and a NullReferenceException, which this
-            // method does not catch.
+            // A missing filter number gives a null node, and false is returned.
             XmlNode nNode = objXmlDoc.SelectSingleNode("//CMRecords[@FilterNo = '" + filterNr + "']");
+            if (nNode == null)
+            {
+                return false;
+            }
 
             objFilterItem.ResponseCode = nNode.Attributes["RecordCode"].InnerXml;
             objFilterItem.ErrorCode = Convert.ToInt32(nNode.Attributes["DoActionNo"].InnerXml, CultureInfo.CurrentCulture);
