@@ -581,11 +581,11 @@ namespace DRAVEVIO.DTM500.Library
                 dumRetVal = objAppletRef.fncGetOctetsValue(intResponseHdl, ref responseCode);
 
                 // The response is copied into an array of exactly NOOFRESPONSECODES so its size
-                // equals the filter's. Array.Copy throws when fewer values were returned, and
+                // equals the filter's. Missing values stay zero when fewer were returned, and
                 // values beyond the limit are dropped.
                 int[] _localResponseCode = (int[])responseCode.Clone();
                 responseCode = new int[MCM.NOOFRESPONSECODES];
-                Array.Copy(_localResponseCode, responseCode, MCM.NOOFRESPONSECODES);
+                Array.Copy(_localResponseCode, responseCode, Math.Min(_localResponseCode.Length, MCM.NOOFRESPONSECODES));
 
                 if (objHashRecordFilter != null && dumRetVal == GeneralCodes.S_OK)
                 {
