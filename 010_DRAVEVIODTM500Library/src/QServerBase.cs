@@ -631,7 +631,7 @@ namespace DRAVEVIO.DTM500.Library
                 {
                     if (GetTransactionNumber(objReqData) == TransActionNumber)
                     {
-                        objReqQueue.Remove(objReqData);
+                        lock (strArrLock) { objReqQueue.Remove(objReqData); }
                         UpdateCountInDisplay(objReqQueue.Count.ToString(CultureInfo.InvariantCulture));
                         return GeneralCodes.S_OK;
                     }
@@ -813,8 +813,8 @@ namespace DRAVEVIO.DTM500.Library
                         return;
 
                     case TransactionRequest.Disconnect:
-                        DisConnectReq(ref objCurrentRequest);
-                        if (objCurrentRequest.ReqId == (short)FailureReason.CONNECT_REQ_FAILURE)
+                        objCurrentRequest.ReqId = DisConnectReq(ref objCurrentRequest);
+                        if (objCurrentRequest.ReqId != (short)eErrorCodes.C_NO_ERROR)
                         {
                             DisConnectIndication(true);
                             return;
@@ -1037,7 +1037,7 @@ namespace DRAVEVIO.DTM500.Library
             {
                 objICServerResponse.DisConnectResponse();
                 UpdateStatusInDisplay("Disconnected");
-                objReqQueue.Remove(objReqData);
+                lock (strArrLock) { objReqQueue.Remove(objReqData); }
                 UpdateCountInDisplay(objReqQueue.Count.ToString(CultureInfo.InvariantCulture));
             }
         }
@@ -1240,7 +1240,7 @@ namespace DRAVEVIO.DTM500.Library
             // matches.
             if (objReqQueue.Contains(objReqData))
             {
-                objReqQueue.Remove(objReqData);
+                lock (strArrLock) { objReqQueue.Remove(objReqData); }
                 UpdateCountInDisplay(objReqQueue.Count.ToString(CultureInfo.InvariantCulture));
                 if (objRequestCollection.ContainsKey(objReqData.strInvokeID))
                 {
@@ -1280,7 +1280,10 @@ namespace DRAVEVIO.DTM500.Library
             }
             try
             {
-                objReqQueue.Add(objRequestData);
+                lock (strArrLock)
+                {
+                    objReqQueue.Add(objRequestData);
+                }
                 UpdateCountInDisplay(objReqQueue.Count.ToString(CultureInfo.InvariantCulture));
                 switch (iID)
                 {
