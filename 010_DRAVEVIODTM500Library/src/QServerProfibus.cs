@@ -612,12 +612,12 @@ namespace DRAVEVIO.DTM500.Library
                     try
                     {
                         // A request shorter than 4 + DataLen elements makes Array.Copy throw
-                        // ArgumentException. That exception is swallowed, so the data buffer keeps
-                        // its zero bytes and the write is still queued.
+                        // ArgumentException. The write is then not queued and an error is returned.
                         Array.Copy(bArray, 4, oProfibusWriteIOData.Data, 0, oProfibusWriteIOData.Data.Length);
                     }
                     catch (ArgumentException)
                     {
+                        return (GeneralCodes)GeneralCodes.FDT_E_PROTOCOL;
                     }
                     if (!QueueRequestData(oProfibusWriteIOData, (int)QueueConstants.Request_Segment))
                         fdtCode = (GeneralCodes)GeneralCodes.FDT_E_COMM_REQ_QUEUE_FULL;
