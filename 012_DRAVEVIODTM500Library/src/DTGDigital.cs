@@ -1083,13 +1083,13 @@ namespace DRAVEVIO.DTM500.Library
                         }
                         else if (this.intStatusType == (int)enmStatusType.Condensed)
                         {
-                            // Condensed: 0, 75 and 35–43 give FAILURE, 104–107 and 164–171 give
+                            // Condensed: 0, 75, 79 and 35–43 give FAILURE, 104–107 and 164–171 give
                             // MAINT_REQD, 120–123 give UNCERTAIN, 60–63 and 115–119 give OUT_SPEC,
                             // and 128–142, 160–163 and 188–191 give GOOD. None of these ranges
                             // overlap, so the order of the tests does not change the result. Any
                             // other code hides the icon.
                             if ((intSvdStatusFormat >= CONDENSED_FAIL_MIN1 && intSvdStatusFormat <= CONDENSED_FAIL_MAX1) ||
-                                intSvdStatusFormat == CONDENSED_FAIL_VAL1 || intSvdStatusFormat == CONDENSED_FAIL_VAL2)
+                                intSvdStatusFormat == CONDENSED_FAIL_VAL1 || intSvdStatusFormat == CONDENSED_FAIL_VAL2 || intSvdStatusFormat == CONDENSED_FAIL_VAL3)
                             {
                                 this.SetIcon((int)enumStatus.FailureOrBad);
                             }
@@ -2506,8 +2506,15 @@ namespace DRAVEVIO.DTM500.Library
                 // pbxMain.Height / 50 is integer division, so the size moves in steps of 4 pt.
                 // Both 125 px and 149 px give 8 pt. A string argument ignores the "D" specifier
                 // and alignment 0 pads nothing, so the unit text is drawn as it is. With the 150
-                // px group box the text top is 72 + (150 - 72) / 8 = 81.
-                Font userFont = new Font(this.Font.FontFamily, 4 * (this.pbxMain.Height / 50));
+                // px group box the text top is 72 + (150 - 72) / 8 = 81. Below 50 px the size
+                // would be 0, so no unit is drawn.
+                int intUnitFontSize = 4 * (this.pbxMain.Height / 50);
+                if (intUnitFontSize <= 0)
+                {
+                    return;
+                }
+
+                Font userFont = new Font(this.Font.FontFamily, intUnitFontSize);
 
                 // Writes the Unit.
                 string strUnit = string.Format(this.objCurrentCulInfo, "{0,0:D}", this.strUnit);
@@ -2537,6 +2544,11 @@ namespace DRAVEVIO.DTM500.Library
                 // Drawn 25 px right of the bar's left edge and 10 px below it. With a 125 px
                 // picture box the font is 3 * (125 / 40) = 9 pt.
                 brush.Color = Color.FromArgb(255, 0, 0);
+                if (this.pbxMain.Height < 40)
+                {
+                    return;
+                }
+
                 Font userFont = new Font(this.Font.FontFamily, 3 * (this.pbxMain.Height / 40));
 
                 // Writes the error message.
@@ -2566,7 +2578,13 @@ namespace DRAVEVIO.DTM500.Library
             {
                 brush.Color = Color.FromArgb(51, 51, 51);
                 // The font and text position use integer division. With a 62 px bar the size is 4
-                // * (62 / 9) = 24 pt, and the text top is 26 + (72 - 26) / 9 = 31.
+                // * (62 / 9) = 24 pt, and the text top is 26 + (72 - 26) / 9 = 31. Below 9 px the
+                // size would be 0, so nothing is drawn.
+                if (this.rectDigital.Height < 9)
+                {
+                    return;
+                }
+
                 Font userFont = new Font(this.Font.FontFamily, 4 * (this.rectDigital.Height / 9));
                 float height = rectBorderIndicationDn.Bottom + ((this.rectDigital.Bottom - rectBorderIndicationDn.Bottom) / 9);
                 if (!this.blnNaNValue)
