@@ -19,6 +19,7 @@ namespace DRAVEVIO.DTM500.Library
 		private const int MIN_DIF = 10;
 		private const int MAX_PROP = 16;
 		public static DataSet dsBarGraph = new DataSet();
+		private DataSet dsOwnBarGraph = new DataSet();
 		/// <summary>
 		/// Required designer variable.
 		/// </summary>
@@ -55,8 +56,8 @@ namespace DRAVEVIO.DTM500.Library
 		{			
 			InitializeComponent();
 			objDlg = new Dlg();
-			// The design-time editor opens its dialog for the instance in this static field, which
-			// is the most recently constructed one unless the field is reassigned.
+			// The design-time editor opens its dialog for the selected instance, or for the one in
+			// this static field (the most recently constructed) when its context names none.
 			clsPropBargraph.objDTGDynBarGraph = this;
 
 			// Init properties
@@ -198,9 +199,10 @@ namespace DRAVEVIO.DTM500.Library
 		{
             try
             {
-                // dsBarGraph is static, so each Load replaces the table for every instance, and
-                // whichever instance loaded last supplies the data the others rebind from.
+                // dsBarGraph is static, so each instance keeps its own set in dsOwnBarGraph and
+                // puts it back into dsBarGraph before reading from it.
                 dsBarGraph = new DataSet();
+                dsOwnBarGraph = dsBarGraph;
                 if (arrDynaPropertyList.Count > 0)
                 {
                     dsBarGraph.Clear();
@@ -288,6 +290,7 @@ namespace DRAVEVIO.DTM500.Library
             try
             {
                 int intIndex = 0;
+                dsBarGraph = dsOwnBarGraph;
                 if (dsBarGraph.Tables.Count > 0)
                 {
                     // The loop starts at 1 because column 0 holds the property names; combo item i
@@ -337,6 +340,7 @@ namespace DRAVEVIO.DTM500.Library
             try
             {
                 int intIndex = 0;
+                dsBarGraph = dsOwnBarGraph;
                 objBarGraph = dtgBarGraph1;
 
                 // The graph is unregistered before its properties change. It is registered again
@@ -526,6 +530,7 @@ namespace DRAVEVIO.DTM500.Library
 		{
 			// The items are cleared here because FillCombo only appends.
 			cmbBarGraph.Items.Clear();
+			if (objBarGraph == null) return GeneralCodes.S_OK;
 			return objBarGraph.UnRegister();			
 		}
 
@@ -681,7 +686,7 @@ namespace DRAVEVIO.DTM500.Library
 
 		public override object EditValue(ITypeDescriptorContext context, System.IServiceProvider provider, object value)
 		{
-			frmPropPagesBarGraph intMyData = new frmPropPagesBarGraph(clsPropBargraph.objDTGDynBarGraph);
+			frmPropPagesBarGraph intMyData = new frmPropPagesBarGraph(context != null && context.Instance is DTGDynBarGraph ? (DTGDynBarGraph)context.Instance : clsPropBargraph.objDTGDynBarGraph);
 
 			IWindowsFormsEditorService edSvc = (IWindowsFormsEditorService)
 				provider.GetService(typeof(IWindowsFormsEditorService));
