@@ -16,6 +16,7 @@ namespace DRAVEVIO.DTM500.Library
         private const int m_def_Enabled = 0;//Normal
 
         public static DataSet dsDigital = new DataSet();
+        private DataSet dsOwnDigital = new DataSet();
 
         private const string SV4TYP = "&&SV4CONTROL&&";
         private const int MIN_DIF = 10;
@@ -230,6 +231,7 @@ namespace DRAVEVIO.DTM500.Library
             // so index 1 will cover the first two chars so we can display 3-9 columns in the combobox
 
                 int intRow = 0;
+                dsDigital = dsOwnDigital;
 
                 if (dsDigital.Tables.Count > 0)
                 {
@@ -304,6 +306,7 @@ namespace DRAVEVIO.DTM500.Library
             try
             {
                 int intRow = 0;
+                dsDigital = dsOwnDigital;
 
                 objDigital = dtgDigital1;
                 // The reading is unregistered before its object names change. It is registered
@@ -516,8 +519,10 @@ namespace DRAVEVIO.DTM500.Library
 
                 // The table is rebuilt from DynaPropertyList on every Load: rows are properties in
                 // strDefColumns order (15 = MAX_PROP + 1) and columns are entries. dsDigital is
-                // static, so every instance shares whichever table was built last.
+                // static, so each instance keeps its own set in dsOwnDigital and puts it back into
+                // dsDigital before reading from it.
                 dsDigital = new DataSet();
+                dsOwnDigital = dsDigital;
 
                 if (arrDynaPropertyList.Count > 0)
                 {
@@ -675,6 +680,8 @@ namespace DRAVEVIO.DTM500.Library
             #region Function handling
 
             // objDigital is assigned only in RegisterNew.
+            if (objDigital == null)
+                return 0;
             return objDigital.UnRegister();
             #endregion
         }
