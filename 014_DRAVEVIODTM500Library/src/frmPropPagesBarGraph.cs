@@ -257,7 +257,7 @@ namespace DRAVEVIO.DTM500.Library
                     objDynaProperties.ZeroPoint = grdBarGraph[intColBack, 13].Value.ToString() ;
                     objDynaProperties.ZeroValue = grdBarGraph[intColBack, 14].Value.ToString() ;
                     objDynaProperties.DisplayMode = grdBarGraph[intColBack, 15].Value.ToString() ;
-                    dtgDynBarGraph1.DynaPropertyList.Insert(intColBack, objDynaProperties);
+                    dtgDynBarGraph1.DynaPropertyList.Add(objDynaProperties);
                 }
                 catch (NullReferenceException exc)
                 {
