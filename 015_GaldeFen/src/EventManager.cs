@@ -50,6 +50,7 @@ namespace GaldeFen
 		/// </summary>
 		private void ExecuteEventFromQueue()
 		{
+			lock(objArrayQueue)
 			try
 			{
 				if (objArrayQueue.Count > 0)
@@ -134,6 +135,7 @@ namespace GaldeFen
 			// Helper entries never set the busy flag, so finishing one must not clear it while a
 			// regular handler may still be running. This reads the last regular entry taken, so it
 			// throws if no regular entry has been dequeued yet.
+			lock(objArrayQueue)
 			if(objActiveQueueEntry.DelegateNumber != DelegateId.AsyncHelperDelegate)
 			{
 				blnEventExecutionActive		    = false;
@@ -162,6 +164,7 @@ namespace GaldeFen
 			try
 			{
 				Items objQueueEntry			= new Items(enmDelegateId,delegateType,callback,list);
+				lock(objArrayQueue)
 				objArrayQueue.Add(objQueueEntry);			
 			//execute the new Event
 				ExecuteEventFromQueue();
@@ -189,6 +192,7 @@ namespace GaldeFen
 			{
 				int			intCounter			= 0;		
 
+				lock(objArrayQueue)
 				foreach(Items obj in objArrayQueue)
 				{
 					// The first list element of an entry is its invoke id. Only entries still
