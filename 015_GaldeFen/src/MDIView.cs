@@ -331,7 +331,10 @@ namespace GaldeFen
 
         ViewResult IView.Destroy()
         {
-            this.frmMDIForm.Close();
+            if (this.frmMDIForm.InvokeRequired)
+                this.frmMDIForm.BeginInvoke(new MethodInvoker(this.frmMDIForm.Close));
+            else
+                this.frmMDIForm.Close();
             return (ViewResult)0;
         }
 
