@@ -820,6 +820,8 @@ namespace GaldeFen
                 }
                 else if (arrStatusInfo.GetUpperBound(0) > 0)
                 {
+                    errorName = "";
+                    errorDescription = "";
                     for (int i = arrStatusInfo.GetLowerBound(0); i <= arrStatusInfo.GetUpperBound(0); i++)
                     {
                         if (arrStatusInfo[i].index == index)
