@@ -1068,8 +1068,9 @@ namespace GaldeFen
                     {
                         objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "clsApplicationFunction.Function_Execute FAILED : " + strFunctionName);
                         // This undoes the EWAR increment above. The path that skips the increment
-                        // never reaches this point, so the count stays balanced.
-                        objClsTkDispatcher.objEWAR.DecrementEWAR("clsApplicationFunction.Function_Execute ");
+                        // does not decrement, so the count stays balanced.
+                        if (!AlreadyAvailable)
+                            objClsTkDispatcher.objEWAR.DecrementEWAR("clsApplicationFunction.Function_Execute ");
                     }
                 }
                 else
