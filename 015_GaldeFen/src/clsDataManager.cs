@@ -1822,7 +1822,7 @@ namespace GaldeFen
 
             if (privateXMLChangedData != null)
             {
-                const string queryForSelectFdtNode = "//FDT";
+                const string queryForSelectFdtNode = ".//*[local-name()='FDT']";
 
                 XmlNamespaceManager objNamespaceMgr = new XmlNamespaceManager(privateXMLChangedData.NameTable);
                 objNamespaceMgr.AddNamespace("dtmi", "x-schema:DTMInformationSchema.xml" );
@@ -1890,7 +1890,7 @@ namespace GaldeFen
 
             if (privateXMLImportExportData != null)
             {
-                const string queryForSelectFdtNode = "//FDT";
+                const string queryForSelectFdtNode = ".//*[local-name()='FDT']";
 
                 XmlNamespaceManager objNamespaceMgr = new XmlNamespaceManager(privateXMLImportExportData.NameTable);
                 objNamespaceMgr.AddNamespace("dtmi", "x-schema:DTMInformationSchema.xml" );
@@ -2095,7 +2095,7 @@ namespace GaldeFen
 
                 if (RequestFromFrame)
                 {
-                     IDtmParameterExt_UpdateBusInformationandTag(objDoc);
+                     IDtmParameterExt_UpdateBusInformationandTag(IDtmImport_Parameters_Data);
                 }
 
                 privObjPublics.objApplet.LoadFromDatabase(null);
