@@ -414,7 +414,7 @@ namespace GaldeFen
         private void Xml_Add_ChannelParameter_Alarms(ref XmlDocument XmlDoc, ref XmlElement XmlElemFdtChannel)
         {
             XmlElement objXmlElemAlarms;
-            // The Alarms element is written if at least one alarm slot is filled. All four types
+            // The Alarms element is written if at least one alarm slot is filled. The filled types
             // are then written in the fixed order HIGH, HIGH_HIGH, LOW, LOW_LOW.
             if ((arrFDTChannelAlarmsDataItems[0] != null) ||
                 (arrFDTChannelAlarmsDataItems[1] != null) ||
@@ -622,7 +622,7 @@ namespace GaldeFen
 
         private void Xml_Add_Alarm(ref XmlDocument XmlDoc, ref XmlElement XmlElemAlarms, FdtAlarmTypes AlarmType)
         {
-            if (arrFDTChannelAlarmsDataItems != null)
+            if (arrFDTChannelAlarmsDataItems != null && arrFDTChannelAlarmsDataItems[(int)AlarmType] != null)
             {
                 string strAlarmType = String.Empty;
 
@@ -820,8 +820,9 @@ namespace GaldeFen
                 }
             }
 
-            // check protection if not the same as the channel protection
-            if (IsProtected != blnFDTChannelProtected)
+            // check protection if not the same as the channel protection; without a substitute
+            // value the substitute type is read in any case
+            if (IsProtected != blnFDTChannelProtected || objFDTChannelSubstituteValue == null)
             {
                 if (objFDTChannelSubstituteValue != null)
                     objFDTChannelSubstituteValue.DataItem_Protection = IsProtected;
