@@ -82,6 +82,7 @@ namespace GaldeFen
                 Close();
                 return true;
             }
+            blnShallRelease = true;
             return false;
         }
 
@@ -114,7 +115,11 @@ namespace GaldeFen
                     {
                         blnShallRelease = false;
                         if (!objDTMActiveX.PrepareToRelease())
+                        {
+                            blnShallRelease = true;
                             e.Cancel = true;
+                            return;
+                        }
                         else
                             this.Hide();
                     }
