@@ -94,7 +94,7 @@ namespace DRAVEVIO.DTM500.Library
                 return new XmlNode[0];
             }
 
-            if (String.IsNullOrEmpty(strNodeName))
+            if (strNodeName == null)
             {
                 return new XmlNode[0];
             }
