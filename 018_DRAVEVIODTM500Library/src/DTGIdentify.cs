@@ -2217,6 +2217,12 @@ namespace DRAVEVIO.DTM500.Library
           objDebugging.DTGTraceMessage(this.Name, Severity.Informational, objEx.Source + ":" + objEx.StackTrace);
           return (0);
         }
+        catch (FormatException objEx)
+        {
+          objDebugging.DTGTraceMessage(this.Name, Severity.Informational, "Missing resource string entry for help file - IDENTIFY_HELPID");
+          objDebugging.DTGTraceMessage(this.Name, Severity.Informational, objEx.Source + ":" + objEx.StackTrace);
+          return (0);
+        }
         catch (InvalidCastException objEx)
         {
           objDebugging.DTGTraceMessage(this.Name, Severity.Informational, "Missing resource string entry for help file - IDENTIFY_HELPID");
