@@ -254,9 +254,9 @@ namespace DRAVEVIO.DTM500.Library
                         this.Width += value - anOldLeftCombo;
                         intLeftCombo = value;
                         picIconBox.Left += value - anOldLeftCombo;
-                        intLeftLblLabel = picIconBox.Left + MID_PIC;
+                        intWidthLblLabel = picIconBox.Left - MID_SPACE - intLeftLblLabel;
                         if (blnVisibleUnit)
-                            intLeftUnit = intLeftCombo + MID_SPACE;
+                            intLeftUnit = intLeftCombo + intWidthCombo + MID_SPACE;
                     }
                     UpdateControls();
                 }
