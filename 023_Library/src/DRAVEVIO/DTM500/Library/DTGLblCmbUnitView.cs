@@ -257,6 +257,10 @@ namespace DRAVEVIO.DTM500.Library
                             {
                                 objControl.SwitchConnectStatusCombo(true);
                             }
+                            else
+                            {
+                                objControl.SwitchConnectStatusCombo(false);
+                            }
                         }
                         else
                         {
@@ -267,7 +271,9 @@ namespace DRAVEVIO.DTM500.Library
                 catch (NullReferenceException Nullex)
                 {
                     objControl.objDebugger.DTGTraceMessage(objControl.Name, Severity.Critical, Nullex.Message);
-                    throw Nullex.InnerException;
+                    if (Nullex.InnerException != null)
+                        throw Nullex.InnerException;
+                    throw;
                 }
             }
             else if (lAppletItemHandle == intHdlUserLevel)
@@ -312,7 +318,9 @@ namespace DRAVEVIO.DTM500.Library
                 catch (NullReferenceException Nullex)
                 {
                     objControl.objDebugger.DTGTraceMessage(objControl.Name, Severity.Critical, Nullex.Message);
-                    throw Nullex.InnerException;
+                    if (Nullex.InnerException != null)
+                        throw Nullex.InnerException;
+                    throw;
                 }
             }
             else if (lAppletItemHandle == intUserLevelHdl)
@@ -527,7 +535,9 @@ namespace DRAVEVIO.DTM500.Library
 			catch (Exception Ex)
 			{
 				objControl.objDebugger.DTGTraceMessage(objControl.Name, Severity.Critical, Ex.Message);
-				throw Ex.InnerException;
+				if (Ex.InnerException != null)
+					throw Ex.InnerException;
+				throw;
 			}
 		}
 
@@ -704,7 +714,9 @@ namespace DRAVEVIO.DTM500.Library
 						catch (Exception Ex) 
 						{
 							objControl.objDebugger.DTGTraceMessage(objControl.Name, Severity.Critical, Ex.Message);
-							throw Ex.InnerException;	
+							if (Ex.InnerException != null)
+								throw Ex.InnerException;
+							throw;
 						}
 					}
 					else if (((int)enmFlags & (int)Flags.Flags_Read) != 0)
@@ -903,7 +915,7 @@ namespace DRAVEVIO.DTM500.Library
 							if (objControl.Items.Count > 0)
 							{
 								if (blnFirstLoad)
-									objControl.intOriginalCombo = intCurSelLstInx;
+									objControl.intOriginalCombo = intCurrent_value;
 								objControl.ListIndex_ = intCurSelLstInx;
 
 							}
@@ -951,7 +963,9 @@ namespace DRAVEVIO.DTM500.Library
 			catch (Exception Ex)
 			{
 				objControl.objDebugger.DTGTraceMessage(objControl.Name, Severity.Critical, Ex.Message);
-				throw Ex.InnerException;
+				if (Ex.InnerException != null)
+					throw Ex.InnerException;
+				throw;
 			}
 			return lngReturnValue;
 		}
@@ -1105,7 +1119,9 @@ namespace DRAVEVIO.DTM500.Library
 			catch (Exception Ex)
 			{
 				objControl.objDebugger.DTGTraceMessage(objControl.Name, Severity.Critical, Ex.Message);
-				throw Ex.InnerException;
+				if (Ex.InnerException != null)
+					throw Ex.InnerException;
+				throw;
 			}
 		}
 
