@@ -76,6 +76,7 @@ namespace DRAVEVIO.DTM500.Library
         internal void DrawGraph()
         {
             UnregisterControls();
+            intYDimension = 3;
             intPreviousY = 0;
             intAnalogCount = 0;
             // Parameters appear in the order of the observe panel's controls. Controls that are
@@ -95,6 +96,11 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         internal void UnregisterControls()
         {
+            if (pnlMonitor.InvokeRequired)
+            {
+                pnlMonitor.Invoke(new MethodInvoker(UnregisterControls));
+                return;
+            }
             // Removing controls while enumerating pnlMonitor.Controls would change the collection
             // during iteration, so a snapshot copy is walked instead.
             ArrayList controls = new ArrayList(pnlMonitor.Controls);
