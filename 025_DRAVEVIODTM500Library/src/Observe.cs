@@ -672,6 +672,11 @@ namespace DRAVEVIO.DTM500.Library
             // MonitorHelper and replaces the one held in objHelperReInit.
             if (blnLoaded)
             {
+                if (objHelperReInit != null)
+                {
+                    objHelperReInit.UnregisterControls();
+                    objHelperReInit.Dispose();
+                }
                 objHelperReInit = new MonitorHelper(pnlMonitorControls, pnlParamSelect, objResource, objAppletItemManager, objResource);
                 objHelperReInit.SetStatusType(intStatusType);
                 objHelperReInit.DrawGraph();
