@@ -336,6 +336,7 @@ namespace DRAVEVIO.DTM500.Library
                 for (int iIndex = 0; iIndex < iMax; iIndex++)
                 {
                     string sValue = string.Empty;
+                    index = -5;
 
                     if (cDataSepr == 0)
                     {
@@ -358,9 +359,8 @@ namespace DRAVEVIO.DTM500.Library
                     // throws NullReferenceException, and the method then returns null.
                     value = value.Replace('\0', ' ').Trim();
                     
-                     // is_next points at the following placeholder token. Note that it is compared
-                     // with iMax, which counts pairs rather than tokens, so late placeholders
-                     // never take this path.
+                     // is_next points at the following placeholder token. It is compared with the
+                     // number of tokens the loop covers, iMax pairs times two.
                      int is_next = 0;
                      is_next = (iIndex * 2) + 3;
                      // index stays at -5 unless ReadObjValue parsed an enumeration value. When the
@@ -370,7 +370,7 @@ namespace DRAVEVIO.DTM500.Library
                      // later tokens.
                      if (index != -5)
                      {
-                         if (is_next < iMax)
+                         if (is_next < iMax * 2)
                          {
 
                              if (sTokenArr[iIndex * 2 + 1] == sTokenArr[is_next])
