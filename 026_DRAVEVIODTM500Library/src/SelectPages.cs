@@ -238,7 +238,7 @@ namespace DRAVEVIO.DTM500.Library
                 treeView1.CheckBoxes = true;
                 return true;
             }
-            catch (Exception e) { throw e.InnerException; }
+            catch (Exception e) { if (e.InnerException != null) throw e.InnerException; throw; }
         }
 
         private void btnPrint_Click(object sender, EventArgs e)
@@ -248,7 +248,7 @@ namespace DRAVEVIO.DTM500.Library
                 arrList = new ArrayList();
                 // Only sections under the first root node count, and the root's own check mark is
                 // never collected.
-                IEnumerator ienum = treeView1.Nodes[0].Nodes.GetEnumerator();
+                IEnumerator ienum = treeView1.Nodes.Count > 0 ? treeView1.Nodes[0].Nodes.GetEnumerator() : new ArrayList().GetEnumerator();
                 while (ienum.MoveNext())
                 {
                     if (((TreeNode)ienum.Current).Checked && ((TreeNode)ienum.Current).Tag != null) 
