@@ -24,6 +24,7 @@ namespace DTM500SetupHelper
         private String strProgramFilesFolder = null;
         private String strIniFileName = null;
         private String strRegUnregLog = null;
+        private bool bLastLaunchSucceeded = false;
 
         private INIFile objIniFileContent = new INIFile();
         #endregion
@@ -128,9 +129,10 @@ namespace DTM500SetupHelper
                                 // if the unregister step failed partway.
                                 UnRegisterDriverdlls(objXMLNodeList_DriverFolder[i].InnerText, objXMLNodeList_StartAlwView[i].InnerText, objXMLNodeList_DriverDTM[i].InnerText);
                                 LaunchApplication(strPatch, Constants.CMD_LINE_LAUNCH_PATCH);
+                                bool bPatchApplied = this.bLastLaunchSucceeded;
                                 RunRegasmForDriver(objXMLNodeList_DriverFolder[i].InnerText, objXMLNodeList_StartAlwView[i].InnerText, objXMLNodeList_DriverDTM[i].InnerText);
 
-                                if (objXMLNodeList_Name[i].InnerText.Equals(Constants.FEX300_SECTION))
+                                if (bPatchApplied && objXMLNodeList_Name[i].InnerText.Equals(Constants.FEX300_SECTION))
                                 {
                                     // Only the FEX300 component keeps its version in the registry
                                     // as well as in the INI file.
@@ -138,11 +140,18 @@ namespace DTM500SetupHelper
                                 }
                                 
 
-                                this.LogMessageToFile("DTGSetupHelper - RunDTM500Patch() : Updating the ini file for " + objXMLNodeList_Name[i].InnerText);
-                                // Runs even when the installer or regasm failed, because those
-                                // failures are only logged. The INI file then reports the new
-                                // version whatever actually happened.
-                                SetIniFileValue(strIniFileName, objXMLNodeList_Name[i].InnerText, objXMLNodeList_Version[i].InnerText);
+                                // Runs even when regasm failed, because that failure is only
+                                // logged. The INI file is left as it was when the patch installer
+                                // did not start or did not exit cleanly.
+                                if (bPatchApplied)
+                                {
+                                    this.LogMessageToFile("DTGSetupHelper - RunDTM500Patch() : Updating the ini file for " + objXMLNodeList_Name[i].InnerText);
+                                    SetIniFileValue(strIniFileName, objXMLNodeList_Name[i].InnerText, objXMLNodeList_Version[i].InnerText);
+                                }
+                                else
+                                {
+                                    this.LogMessageToFile("RunDTM500Patch() - Patch failed, ini file not updated for " + objXMLNodeList_Name[i].InnerText);
+                                }
                                                              }
                             else
                             {
@@ -311,11 +320,12 @@ namespace DTM500SetupHelper
         }
 
         /// <summary>
-        /// Blocks until the child process exits. Its exit code is not checked, so a failed
-        /// installer or regasm run looks the same as a successful one.
+        /// Blocks until the child process exits. Whether it started and exited with code zero is
+        /// kept in bLastLaunchSucceeded for the caller to check.
         /// </summary>
         private void LaunchApplication(string strFileName, string command)
         {
+            this.bLastLaunchSucceeded = false;
             try
             {
                 this.LogMessageToFile("LaunhApplication() : " + strFileName + "  " + command);
@@ -330,6 +340,11 @@ namespace DTM500SetupHelper
                 using (Process procLaunchEntity = Process.Start(processToLaunch))
                 {
                     procLaunchEntity.WaitForExit();
+                    this.bLastLaunchSucceeded = (procLaunchEntity.ExitCode == 0);
+                    if (!this.bLastLaunchSucceeded)
+                    {
+                        this.LogMessageToFile("LaunchApplication() : Exit code " + procLaunchEntity.ExitCode);
+                    }
                   
                 }
             }
