@@ -62,55 +62,62 @@ namespace DRAVEVIO.DTM500.Library
             // The button docks to fill, so the knob's size is also the button's drawing size.
             lineEndX = Width - 1;
             lineEndY = Height - 1;
+            System.Drawing.Graphics objGraphics = null;
             try
             {
+                objGraphics = btnKnob.CreateGraphics();
                 // Bevel order matters because later lines overdraw earlier ones: light top and
                 // left, dark bottom and right, then an inner highlight and shadow, then a red
                 // center line. Width 64 puts the center at x 31.5.
                 objPen = new System.Drawing.Pen(System.Drawing.SystemColors.ControlLight, 4);
-                btnKnob.CreateGraphics().DrawLine(objPen, 0, 0, lineEndX, 0);
+                objGraphics.DrawLine(objPen, 0, 0, lineEndX, 0);
                 objPen.Dispose();
 
                 objPen = new System.Drawing.Pen(System.Drawing.SystemColors.ControlLight, 4);
-                btnKnob.CreateGraphics().DrawLine(objPen, 0, 0, 0, lineEndY);
+                objGraphics.DrawLine(objPen, 0, 0, 0, lineEndY);
                 objPen.Dispose();
 
                 objPen = new System.Drawing.Pen(System.Drawing.SystemColors.ControlDark, 4);
-                btnKnob.CreateGraphics().DrawLine(objPen, 0, lineEndY, lineEndX + 1, lineEndY);
+                objGraphics.DrawLine(objPen, 0, lineEndY, lineEndX + 1, lineEndY);
                 objPen.Dispose();
 
                 objPen = new System.Drawing.Pen(System.Drawing.SystemColors.ControlDark, 4);
-                btnKnob.CreateGraphics().DrawLine(objPen, lineEndX, 0, lineEndX, lineEndY);
+                objGraphics.DrawLine(objPen, lineEndX, 0, lineEndX, lineEndY);
                 objPen.Dispose();
 
                 objPen = new Pen(System.Drawing.SystemColors.Highlight, 4);
-                btnKnob.CreateGraphics().DrawLine(objPen, 1, 1, lineEndX - 1, 1);
+                objGraphics.DrawLine(objPen, 1, 1, lineEndX - 1, 1);
                 objPen.Dispose();
 
                 objPen = new Pen(System.Drawing.SystemColors.Highlight, 4);
-                btnKnob.CreateGraphics().DrawLine(objPen, 1, 1, 1, lineEndY - 1);
+                objGraphics.DrawLine(objPen, 1, 1, 1, lineEndY - 1);
                 objPen.Dispose();
 
                 objPen = new System.Drawing.Pen(System.Drawing.SystemColors.ControlDark, 4);
-                btnKnob.CreateGraphics().DrawLine(objPen, 1, lineEndY - 1, lineEndX, lineEndY - 1);
+                objGraphics.DrawLine(objPen, 1, lineEndY - 1, lineEndX, lineEndY - 1);
                 objPen.Dispose();
 
                 objPen = new System.Drawing.Pen(System.Drawing.SystemColors.ControlDark, 4);
-                btnKnob.CreateGraphics().DrawLine(objPen, lineEndX - 1, 1, lineEndX - 1, lineEndY - 1);
+                objGraphics.DrawLine(objPen, lineEndX - 1, 1, lineEndX - 1, lineEndY - 1);
                 objPen.Dispose();
 
                 objPen = new System.Drawing.Pen(System.Drawing.Color.Red, 2);
-                btnKnob.CreateGraphics().DrawLine(objPen, lineEndX / (float)2, 2, (float)(lineEndX / (double)2), lineEndY - 2);
+                objGraphics.DrawLine(objPen, lineEndX / (float)2, 2, (float)(lineEndX / (double)2), lineEndY - 2);
                 objPen.Dispose();
 
                 objPen = new System.Drawing.Pen(System.Drawing.SystemColors.Highlight, 1);
-                btnKnob.CreateGraphics().DrawLine(objPen, lineEndX / (float)2 + 1, 3, (float)(lineEndX / (double)2 + 1), lineEndY - 1);
+                objGraphics.DrawLine(objPen, lineEndX / (float)2 + 1, 3, (float)(lineEndX / (double)2 + 1), lineEndY - 1);
                 objPen.Dispose();
             }
             catch (Exception exc)
             {
                 Helper.objDebugger.DTGTraceMessage(this.Name, Severity.Error, exc.Message);
                 throw new Exception(exc.Message);
+            }
+            finally
+            {
+                if (objGraphics != null)
+                    objGraphics.Dispose();
             }
         }
 
