@@ -60,23 +60,23 @@ namespace DRAVEVIO.DTM500.Library
                 // The black fill is inset 2 pixels from the left and top edges. With the default
                 // size 487x67, the rail is (0,10)-(486,57) and the fill is 482 wide and 44 high,
                 // starting at (2,12).
-                CreateGraphics().FillRectangle(objbrush, X1 + 2, Y1 + 2, X2 - 4, Y2 - 13);
+                using (Graphics objGraphics = CreateGraphics()) objGraphics.FillRectangle(objbrush, X1 + 2, Y1 + 2, X2 - 4, Y2 - 13);
                 objbrush.Dispose();
                 
                 objPen = new System.Drawing.Pen(System.Drawing.SystemColors.ControlDark, 1);
-                CreateGraphics().DrawLine(objPen, X1, Y1, X2, Y1);
+                using (Graphics objGraphics = CreateGraphics()) objGraphics.DrawLine(objPen, X1, Y1, X2, Y1);
                 objPen.Dispose();
 
                 objPen = new System.Drawing.Pen(System.Drawing.SystemColors.ControlDark, 1);
-                CreateGraphics().DrawLine(objPen, X1, Y1, X1, Y2);
+                using (Graphics objGraphics = CreateGraphics()) objGraphics.DrawLine(objPen, X1, Y1, X1, Y2);
                 objPen.Dispose();
 
                 objPen = new System.Drawing.Pen(System.Drawing.SystemColors.ControlDark, 1);
-                CreateGraphics().DrawLine(objPen, X1, Y2, X2, Y2);
+                using (Graphics objGraphics = CreateGraphics()) objGraphics.DrawLine(objPen, X1, Y2, X2, Y2);
                 objPen.Dispose();
 
                 objPen = new System.Drawing.Pen(System.Drawing.SystemColors.ControlDark, 1);
-                CreateGraphics().DrawLine(objPen, X2, Y1, X2, Y2);
+                using (Graphics objGraphics = CreateGraphics()) objGraphics.DrawLine(objPen, X2, Y1, X2, Y2);
                 objPen.Dispose();
             }
             catch (Exception exc)
@@ -120,9 +120,8 @@ namespace DRAVEVIO.DTM500.Library
             {
                 int newLeft = (int)value;
                 // The value is truncated to int. Out-of-range values are silently ignored and the
-                // knob stays where it is. The upper bound also subtracts the slider's own Left
-                // within its parent.
-                if (newLeft >= 0 && newLeft <= (Width - 3 - Left))
+                // knob stays where it is. The upper bound is the slider's width less 3.
+                if (newLeft >= 0 && newLeft <= (Width - 3))
                     ctlKnob.Left = newLeft;
             }
         }
