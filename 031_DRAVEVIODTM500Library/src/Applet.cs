@@ -270,8 +270,12 @@ namespace DRAVEVIO.DTM500.Library
             {
                 iResult = objManag.SecondInit();
             }
-            // This runs even after a failed init and overwrites iResult. The returned code
-            // therefore reflects these last steps, not the earlier parse and init results.
+            if (iResult != GeneralCodes.S_OK)
+            {
+                return iResult;
+            }
+            // This runs only after a successful init and overwrites iResult. The returned code
+            // therefore reflects these last steps.
             iResult = ((AppletItemManager)objAppItemManagerInst).FindItemByName("&&private_PM&&FileName", out iHandle, ref blnFound);
             if (blnFound)
             {
@@ -310,7 +314,7 @@ namespace DRAVEVIO.DTM500.Library
             {
                 objFDTParser = new FDTParser();
             }
-            // The flag is set even when init failed, so a later call will not retry.
+            // The flag is set only when the parse and init stages succeeded.
             blnInitialized = true;
             return iResult;
         }
