@@ -271,16 +271,23 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
         }
         set
         {
-            // Insert shifts later records up by one without updating the indexes already stored in
-            // the name dictionary.
-            lstRecords.Insert(iIndex, (Record)value);
-            if (this.objDictHandleNameCol.ContainsKey(value.ItemName))
+            // An existing index is replaced and the end is appended to, so the indexes stored in
+            // the name dictionary stay right. The key is upper case, as FindItem uses.
+            if (iIndex < lstRecords.Count)
             {
-                this.objDictHandleNameCol[value.ItemName] = iIndex;
+                lstRecords[iIndex] = (Record)value;
             }
             else
             {
-                this.objDictHandleNameCol.Add(value.ItemName, iIndex);
+                lstRecords.Insert(iIndex, (Record)value);
+            }
+            if (this.objDictHandleNameCol.ContainsKey(value.ItemName.ToUpper()))
+            {
+                this.objDictHandleNameCol[value.ItemName.ToUpper()] = iIndex;
+            }
+            else
+            {
+                this.objDictHandleNameCol.Add(value.ItemName.ToUpper(), iIndex);
             }
 
         }
@@ -1519,6 +1526,9 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
             }
         }
         catch (InvalidCastException)
+        {
+        }
+        catch (NullReferenceException)
         {
         }
 
