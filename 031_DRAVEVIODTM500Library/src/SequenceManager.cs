@@ -81,8 +81,8 @@ namespace DRAVEVIO.DTM500.Library
         }
 
         /// <summary>
-        /// The setter inserts instead of replacing, which shifts later items. It also keys the
-        /// dictionary by the unmodified ItemName, not the upper-case one that FindItem uses.
+        /// The setter replaces the item at an existing index and appends at the end. It keys the
+        /// dictionary by the upper-case ItemName, as FindItem uses.
         /// </summary>
         internal override IItem this[int iIndex]
         {
@@ -92,14 +92,21 @@ namespace DRAVEVIO.DTM500.Library
             }
             set
             {
-                this.lstSequenceItems.Insert(iIndex, ((SequenceC)value));
-                if (this.objDictHandleNameCol.ContainsKey(value.ItemName))
+                if (iIndex < this.lstSequenceItems.Count)
                 {
-                    objDictHandleNameCol[value.ItemName] = (Int32)iIndex;
+                    this.lstSequenceItems[iIndex] = ((SequenceC)value);
+                }
+                else
+                {
+                    this.lstSequenceItems.Insert(iIndex, ((SequenceC)value));
+                }
+                if (this.objDictHandleNameCol.ContainsKey(value.ItemName.ToUpper()))
+                {
+                    objDictHandleNameCol[value.ItemName.ToUpper()] = (Int32)iIndex;
                 }
                 else 
                 { 
-                    this.objDictHandleNameCol.Add(value.ItemName, (Int32)iIndex);
+                    this.objDictHandleNameCol.Add(value.ItemName.ToUpper(), (Int32)iIndex);
                 }
             }
         }
