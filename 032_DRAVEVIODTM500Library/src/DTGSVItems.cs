@@ -2742,8 +2742,8 @@ namespace DRAVEVIO.DTM500.Library
                 {
                     case DataTypeId.DataTypeId_BCD:
                         // Convert.ToInt16 accepts only -32768 to 32767. For example, 40000 throws
-                        // OverflowException, and a non-numeric string such as "abc" throws
-                        // FormatException. Neither is caught below, so both reach the caller.
+                        // OverflowException, which is caught below, and a non-numeric string such as
+                        // "abc" throws FormatException, which reaches the caller.
                         short shortValue = Convert.ToInt16(value, System.Globalization.CultureInfo.CurrentCulture);
                         result = this.appletItemManager.fncPutBCDValue(item.ItemHandle, shortValue);
                         break;
@@ -2761,8 +2761,8 @@ namespace DRAVEVIO.DTM500.Library
                         result = this.appletItemManager.fncPutHartDateValue(item.ItemHandle, ref bytArrValue);
                         break;
                     case DataTypeId.DataTypeId_Int:
-                        // INTEGER writes are narrowed to short as well, so an int value such as
-                        // 70000 overflows here even though PutItemIntValue accepts a full int.
+                        // INTEGER items hold a short in the applet (fncPutIntValue casts to Int16), so
+                        // the value is narrowed to short; a value out of that range is refused below.
                         shortValue = Convert.ToInt16(value, System.Globalization.CultureInfo.CurrentCulture);
                         result = this.appletItemManager.fncPutIntValue(item.ItemHandle, shortValue);
                         break;
@@ -2797,6 +2797,11 @@ namespace DRAVEVIO.DTM500.Library
             catch (InvalidCastException invalidCastEx)
             {
                 DebugTrace.LogError(strComponentName, Severity.Critical, "Exeption ocuured in PutItemValue for " + name + " " + invalidCastEx.Message + " " + invalidCastEx.StackTrace);
+                return GeneralCodes.E_FAIL;
+            }
+            catch (OverflowException overflowEx)
+            {
+                DebugTrace.LogError(strComponentName, Severity.Critical, "Exeption ocuured in PutItemValue for " + name + " " + overflowEx.Message + " " + overflowEx.StackTrace);
                 return GeneralCodes.E_FAIL;
             }
         }
