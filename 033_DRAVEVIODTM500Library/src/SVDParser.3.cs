@@ -205,11 +205,13 @@ namespace DRAVEVIO.DTM500.Library
                         sOutPut = sData.Trim().Substring(0, iFieldsPosition);
                         sInput = sData.Trim().Substring(iFieldsPosition + ("Fields_In").Length);
 
-                        // The results of the two helper calls are ignored here, so a parse error
-                        // inside them is logged but this method still returns true. The read
-                        // variant below checks both results.
-                        this.GetWriteRequestBeforeFields(ref objRecordNode, sOutPut);
-                        this.GetWriteRequestAfterFields(ref objRecordNode, sInput);
+                        // A parse error inside either helper call is logged and makes this method
+                        // return false, as in the read variant below.
+                        if (!this.GetWriteRequestBeforeFields(ref objRecordNode, sOutPut))
+                            return false;
+
+                        if (!this.GetWriteRequestAfterFields(ref objRecordNode, sInput))
+                            return false;
                     }
                 }
                 else
