@@ -48,6 +48,9 @@ namespace DRAVEVIO.DTM500.Library
 
                         catch (ArgumentException)
                         { Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Debug, "Entry is not correct for " + objEnumeration.strIdentifer); }
+
+                        catch (NullReferenceException)
+                        { Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Debug, "Entry is not correct for " + objEnumeration.strIdentifer); }
                     }
                 }
                 objEnumeration.objDictEnumeration = dictEnumeration;
@@ -110,11 +113,10 @@ namespace DRAVEVIO.DTM500.Library
                             {
                                 objObject.intLimitIncrement = 1;
                             }
-                            // Count of steps, not of values: min 0, max 10, increment 2 gives 5,
-                            // so keys 0,2,4,6,8 and the max itself is never added. Integer
-                            // division drops a remainder, and max below min gives a count of zero
-                            // or less, so no entries.
-                            int intLimitCount = (objObject.intMaxLimit - objObject.intMinLimit) / objObject.intLimitIncrement;
+                            // Count of values: min 0, max 10, increment 2 gives 6, so keys
+                            // 0,2,4,6,8,10 and the max itself is added. Integer division drops a
+                            // remainder, and max below min gives a count of one or less.
+                            int intLimitCount = (objObject.intMaxLimit - objObject.intMinLimit) / objObject.intLimitIncrement + 1;
                             for (int intLimitCounter = 0; intLimitCounter < intLimitCount; intLimitCounter++)
                             {
                                 // Dictionary.Add throws ArgumentException on a repeated value;
@@ -166,8 +168,8 @@ namespace DRAVEVIO.DTM500.Library
                                 {
                                     bool blnIsMatching = false;
                                     // With blnOrder set, values are taken in intArrOrderSet order,
-                                    // and the first one missing from intArrLimitSet stops the
-                                    // loop, so later values are dropped even if they are allowed.
+                                    // and any one missing from intArrLimitSet is skipped, so later
+                                    // allowed values are still taken.
                                     for (int intArrLimitCount = objObject.intArrLimitSet.Length, intArrLimitCounter = 0; intArrLimitCounter < intArrLimitCount; intArrLimitCounter++)
                                     {
                                         if (objObject.intArrLimitSet[intArrLimitCounter] == objObject.intArrOrderSet[intArrOrderCounter])
@@ -178,7 +180,7 @@ namespace DRAVEVIO.DTM500.Library
                                     }
                                     if (!blnIsMatching)
                                     {
-                                        break;
+                                        continue;
                                     }
                                     objEnumeration.objDictEnumeration.Add(objObject.intArrOrderSet[intArrOrderCounter], string.Empty);
                                     int iHandle = 0;
@@ -216,9 +218,8 @@ namespace DRAVEVIO.DTM500.Library
                 // Private objects are added after all file objects, so their handles follow the
                 // file objects' indexes.
                 objSVDObjectsData.Add(objVoid);
-                // This one handle gets 8000 added twice, unlike the other objects, which use index
-                // plus 8000.
-                objDictHandleNameColl.Add("OBJECT_" + objVoid.strIdentifier, objSVDObjectsData.Count - 1 + 8000 + 8000);
+                // This handle, like those of the other objects, is index plus 8000.
+                objDictHandleNameColl.Add("OBJECT_" + objVoid.strIdentifier, objSVDObjectsData.Count - 1 + 8000);
                 objVoid = new ObjectNode();
                 objVoid.strIdentifier = "&&private_PM&&FileName";
                 objVoid.enmDataTypeId = DataTypeId.DataTypeId_String;
@@ -257,8 +258,8 @@ namespace DRAVEVIO.DTM500.Library
                         for (intLocalCounter2 = 0; intLocalCounter2 < intEnumCount; intLocalCounter2++)
                         {
                             // If no list matches, the counter ends at intEnumCount and the index
-                            // below is out of range, which the IndexOutOfRangeException handler
-                            // turns into a false return.
+                            // below is out of range, which the out-of-range handlers turn into a
+                            // false return.
                             if (objEnumerationData[intLocalCounter2].strIdentifer.Equals(objSVDObjectsData[intLocalCounter].strFormatData))
                                 break;
                         }
@@ -363,6 +364,11 @@ namespace DRAVEVIO.DTM500.Library
             catch (IndexOutOfRangeException objIndexOutOfRangeException)
             {
                 Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Error, objIndexOutOfRangeException.Message + "\n" + objIndexOutOfRangeException.Source);
+                return false;
+            }
+            catch (ArgumentOutOfRangeException objArgumentOutOfRangeException)
+            {
+                Helper.objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Error, objArgumentOutOfRangeException.Message + "\n" + objArgumentOutOfRangeException.Source);
                 return false;
             }
             catch (InvalidCastException objInvalidCastException)
