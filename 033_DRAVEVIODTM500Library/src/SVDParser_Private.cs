@@ -72,11 +72,11 @@ namespace DRAVEVIO.DTM500.Library
                             // treated as a step of 1.
                             if(tempObjNode.intLimitIncrement == 0)
                                 tempObjNode.intLimitIncrement = 1;
-                            // Uses integer division, and the loop runs from 0 to limit-1. For
-                            // example, min 0, max 10 and increment 2 give limit 5 and the values
-                            // 0, 2, 4, 6 and 8.
+                            // Uses integer division, and the loop runs from 0 to limit inclusive.
+                            // For example, min 0, max 10 and increment 2 give limit 5 and the
+                            // values 0, 2, 4, 6, 8 and 10.
                             int limit = (tempObjNode.intMaxLimit - tempObjNode.intMinLimit) / tempObjNode.intLimitIncrement;
-                            for(int i=0;i<limit;i++)
+                            for(int i=0;i<=limit;i++)
                             {
                                 // Each value starts with an empty label. It gets a label below
                                 // only if the base enumeration has the same key, so values missing
@@ -154,11 +154,10 @@ namespace DRAVEVIO.DTM500.Library
                                             break;
                                         }
                                     }
-                                    // At the first ordered value that is not in the limit set, the
-                                    // rest of the order set is dropped. Values already added are
-                                    // kept.
+                                    // An ordered value that is not in the limit set is skipped, so
+                                    // later allowed values are still taken.
                                     if(isValidMember==false)
-                                        break;
+                                        continue;
                                     // Entries are added in order-set order rather than limit-set
                                     // order.
                                     objEnumerated.objDictEnumeration.Add(tempObjNode.intArrOrderSet[i],string.Empty);
@@ -1217,7 +1216,7 @@ namespace DRAVEVIO.DTM500.Library
                         {
                             strValue.Append(Char.ConvertFromUtf32(0xFF));
                         }
-                        objObjectNode.bytArrDefaultByteList = new ASCIIEncoding().GetBytes(strValue.ToString());
+                        objObjectNode.bytArrDefaultByteList = Encoding.GetEncoding("iso-8859-1").GetBytes(strValue.ToString());
                         objObjectNode.enmFormatId = FormatId.FormatID_Hex;
                         objObjectNode.enmFlags = Flags.Flags_Read|Flags.Flags_Write;
                         // A variable marked PRIVTASYNC passes that flag on to its companion limit
