@@ -96,9 +96,9 @@ namespace DRAVEVIO.DTM500.Library
 						// 100 and 5 intervals give a step of 20.
 						this.chartControl1.Series[1].YAxis.Range.Interval = (dblMax - dblMin) / intYAxisIntervals;
 
-						// Throws IndexOutOfRangeException if no entry is selected (-1), which
-						// neither catch clause handles.
-						this.chartControl1.Series[1].YAxis.Title = arr_m_Unit[selIndex];
+						// No unit title is set if no entry is selected (-1).
+						if(selIndex != -1)
+							this.chartControl1.Series[1].YAxis.Title = arr_m_Unit[selIndex];
 					}
 
 					if(blnConfigurationChanged == false)
@@ -189,7 +189,8 @@ namespace DRAVEVIO.DTM500.Library
 						this.chartControl1.Series[2].YAxis.Range.Max = dblMax;
 						this.chartControl1.Series[2].YAxis.Range.Interval = (dblMax - dblMin) / intYAxisIntervals;
 
-						this.chartControl1.Series[2].YAxis.Title = arr_m_Unit[selIndex];
+						if(selIndex != -1)
+							this.chartControl1.Series[2].YAxis.Title = arr_m_Unit[selIndex];
 					}
 
 					if(blnConfigurationChanged == false)
@@ -280,7 +281,8 @@ namespace DRAVEVIO.DTM500.Library
 						this.chartControl1.Series[3].YAxis.Range.Max = dblMax;
 						this.chartControl1.Series[3].YAxis.Range.Interval = (dblMax - dblMin) / intYAxisIntervals;
 
-						this.chartControl1.Series[3].YAxis.Title = arr_m_Unit[selIndex];
+						if(selIndex != -1)
+							this.chartControl1.Series[3].YAxis.Title = arr_m_Unit[selIndex];
 					}
 
 					if(blnConfigurationChanged == false)
@@ -371,7 +373,8 @@ namespace DRAVEVIO.DTM500.Library
 						this.chartControl1.Series[4].YAxis.Range.Max = dblMax;
 						this.chartControl1.Series[4].YAxis.Range.Interval = (dblMax - dblMin) / intYAxisIntervals;
 
-						this.chartControl1.Series[4].YAxis.Title = arr_m_Unit[selIndex];
+						if(selIndex != -1)
+							this.chartControl1.Series[4].YAxis.Title = arr_m_Unit[selIndex];
 					}
 
 					if(blnConfigurationChanged == false)
