@@ -455,15 +455,15 @@ namespace DRAVEVIO.DTM500.Library
 				}
 			}
 			// The timer starts only when every examined parameter is unshadowed, no custom time is
-			// set and the timer is not already running. In every other case a running timer is
-			// stopped.
+			// set and the timer is not already running. When a parameter is shadowed or a custom
+			// time is set, a running timer is stopped.
 			if (!blnPoorQualityParam && !this.blnCustomTime && !this.tmrUpdate.Enabled)
 			{
 				this.tmrUpdate.Start();
 				// blnTimerEnabled is kept equal to tmrUpdate.Enabled in both branches.
 				this.blnTimerEnabled = true;
 			}
-			else if (this.tmrUpdate.Enabled)
+			else if (this.tmrUpdate.Enabled && (blnPoorQualityParam || this.blnCustomTime))
 			{
 				this.tmrUpdate.Stop();
 				this.blnTimerEnabled = false;
