@@ -185,6 +185,18 @@ namespace DRAVEVIO.DTM500.Library
 				if(drResult == System.Windows.Forms.DialogResult.OK)
 					return;
 			}
+			catch(UnauthorizedAccessException)
+			{
+				drResult = System.Windows.Forms.DialogResult.None;
+				drResult = objDlg.DTGMessageBox(TextFromResource(RES_FILE_WRITE_ERROR), MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly,TextFromResource(TREND),"",0);
+				if(drResult == System.Windows.Forms.DialogResult.OK)
+					return;
+			}
+			catch(ArgumentException exOpen)
+			{
+				objDebugger.DTGTraceMessage(COMPONENTNAME,Severity.Error, exOpen.Message + exOpen.StackTrace);
+				return;
+			}
 			StringBuilder strBuilder = new StringBuilder();
 			string logString = string.Empty;
 			try
@@ -416,6 +428,11 @@ namespace DRAVEVIO.DTM500.Library
 			{
 				objDebugger.DTGTraceMessage(COMPONENTNAME,Severity.Error, exEnd.Message + exEnd.StackTrace);		
 			}
+			finally
+			{
+				if(objStream != null)
+					objStream.Close();
+			}
 		}
 
 		/// <summary>
@@ -475,7 +492,7 @@ namespace DRAVEVIO.DTM500.Library
 				string []arrStrData1;
 				char []ch = new[] { ';' };
 				char []delimiter = new[] { ' ' };
-				FileStream fsTemp = new FileStream(strFilePath,FileMode.Open);
+				FileStream fsTemp = new FileStream(strFilePath,FileMode.Open,FileAccess.Read);
 				try
 				{
 					StreamReader objInputFile = new StreamReader(fsTemp);
