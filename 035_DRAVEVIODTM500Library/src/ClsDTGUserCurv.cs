@@ -188,6 +188,8 @@ namespace DRAVEVIO.DTM500.Library
                 {
                     for (int i = intMyItemHandle.GetLowerBound(0); i <= intMyItemHandle.GetUpperBound(0); i++)
                     {
+                        if (intMyItemHandle[i] == null)
+                            continue;
                         usresSta = (GeneralCodes)myAppletRef.fncUnRegisterViewAtAppletItem(intMyViewHandle, intMyItemHandle[i][0], false);
                         usresSta = (GeneralCodes)myAppletRef.fncUnRegisterViewAtAppletItem(intMyViewHandle, intMyItemHandle[i][1], false);
                     }
