@@ -174,11 +174,11 @@ namespace DRAVEVIO.DTM500.Library
                 GeneralCodes enmResult = GeneralCodes.E_FAIL;
                 if (!string.IsNullOrEmpty(objUserCurve.strObjectNamePointCount) && !string.IsNullOrEmpty(objUserCurve.strObjectNameX) && !string.IsNullOrEmpty(objUserCurve.strObjectNameY))
                 {
-                    // This assumes every row already holds a two-element array. If RegisterItems
-                    // returned early, a row's entry can be null, which throws here and is caught
-                    // below; the point count handle is then not unregistered.
+                    // If RegisterItems returned early, later rows are still null; they are skipped.
                     for (int i = (int)arrintItemHandle.GetLowerBound(0); i <= (int)arrintItemHandle.GetUpperBound(0); i++)
                     {
+                        if (arrintItemHandle[i] == null)
+                            continue;
                         enmResult = (GeneralCodes)objAppletManager.fncUnRegisterViewAtAppletItem(intViewHandle, arrintItemHandle[i][0], false);
                         enmResult = (GeneralCodes)objAppletManager.fncUnRegisterViewAtAppletItem(intViewHandle, arrintItemHandle[i][1], false);
                     }
@@ -1008,6 +1008,10 @@ namespace DRAVEVIO.DTM500.Library
         protected override void OnBeginPrint(PrintEventArgs e)
         {
             base.OnBeginPrint(e);
+            intCurrRow = 0;
+            intCurrPage = 0;
+            intRowsPrinted = 0;
+            blnInitialized = false;
             // The print font is created lazily and kept, so repeated print runs reuse it.
             if (fntDataGridPrint == null)
                 fntDataGridPrint = new System.Drawing.Font("Microsoft Sans Serif", 12);
