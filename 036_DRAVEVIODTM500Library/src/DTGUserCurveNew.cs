@@ -1807,8 +1807,8 @@ namespace DRAVEVIO.DTM500.Library
                     {
                         if (dgvDataGrid[0, i].Value != null && dgvDataGrid[1, i].Value != null)
                         {
-                            double.TryParse(dgvDataGrid[0, i].Value.ToString(), out dblX);
-                            double.TryParse(dgvDataGrid[1, i].Value.ToString(), out dblY);
+                            dblX = ParseCellValue(dgvDataGrid[0, i].Value);
+                            dblY = ParseCellValue(dgvDataGrid[1, i].Value);
                             chrtPoint = new ChartPoint(dblX, dblY);
                             chartControl1.Series[0].Points.Add(chrtPoint);
                         }
@@ -1864,7 +1864,7 @@ namespace DRAVEVIO.DTM500.Library
                     for (int j = 0; j <= 1; j++)
                     {
                         if (dgvDataGrid[j, i].Value != null)
-                            dgvDataGrid[j, i].Value = Convert.ToDouble(dgvDataGrid[j, i].Value.ToString(), objCurrentCultureInfo.NumberFormat);
+                            dgvDataGrid[j, i].Value = Convert.ToDouble(dgvDataGrid[j, i].Value, objCurrentCultureInfo.NumberFormat);
                     }
                 }
 
@@ -1884,7 +1884,7 @@ namespace DRAVEVIO.DTM500.Library
                     for (int j = 0; j <= 1; j++)
                     {
                         if (dgvDataGrid[j, i].Value != null)
-                            dgvDataGrid[j, i].Value = DTGHelper.ConvertToCultureSpecificNumericValue(objCurrentCultureInfo, dgvDataGrid[j, i].Value.ToString(), 2);
+                            dgvDataGrid[j, i].Value = DTGHelper.ConvertToCultureSpecificNumericValue(objCurrentCultureInfo, Convert.ToString(dgvDataGrid[j, i].Value, objCurrentCultureInfo), 2);
                     }
                 }
 
@@ -1929,8 +1929,8 @@ namespace DRAVEVIO.DTM500.Library
                     {
                         if (dgvDataGrid[0, i].Value != null && dgvDataGrid[1, i].Value != null)
                         {
-                            double.TryParse(dgvDataGrid[0, i].Value.ToString(), out dblX);
-                            double.TryParse(dgvDataGrid[1, i].Value.ToString(), out dblY);
+                            dblX = ParseCellValue(dgvDataGrid[0, i].Value);
+                            dblY = ParseCellValue(dgvDataGrid[1, i].Value);
                             GridDataPoint dp = new GridDataPoint(dblX, dblY);
                             gridValues.Add(dp);
                         }
@@ -2122,6 +2122,19 @@ namespace DRAVEVIO.DTM500.Library
         private static double RoundStep(double d, double step)
         {
             return Math.Round((d / step) + step) * step;
+        }
+
+        /// <summary>
+        /// Reads a grid cell value as double. Text is parsed with objCurrentCultureInfo and gives
+        /// 0 when it does not parse.
+        /// </summary>
+        private double ParseCellValue(object value)
+        {
+            if (value is double)
+                return (double)value;
+            double dblValue;
+            double.TryParse(value.ToString(), NumberStyles.Number, objCurrentCultureInfo.NumberFormat, out dblValue);
+            return dblValue;
         }
 
         internal void SetFreeCurveMode()
@@ -2819,7 +2832,7 @@ namespace DRAVEVIO.DTM500.Library
                 // clash with it.
                 char[] strESSplitString = { ';' };
 
-                using (FileStream fs = new FileStream(strFileName, FileMode.Open))
+                using (FileStream fs = new FileStream(strFileName, FileMode.Open, FileAccess.Read))
                 {
                     StreamReader sr = new StreamReader(fs);
 
@@ -2854,11 +2867,13 @@ namespace DRAVEVIO.DTM500.Library
                     while (!string.IsNullOrEmpty(strESRead))
                     {
                         strESValues = strESRead.Split(strESSplitString, StringSplitOptions.RemoveEmptyEntries);
-                        double dblX;
-                        // A field that fails to parse becomes 0.
-                        double.TryParse(strESValues[0], NumberStyles.Any, objCurrentCultureInfo, out dblX);
-                        double dblY;
-                        double.TryParse(strESValues[1], NumberStyles.Any, objCurrentCultureInfo, out dblY);
+                        double dblX = 0;
+                        // A field that fails to parse or is missing becomes 0.
+                        if (strESValues.Length > 0)
+                            double.TryParse(strESValues[0], NumberStyles.Any, objCurrentCultureInfo, out dblX);
+                        double dblY = 0;
+                        if (strESValues.Length > 1)
+                            double.TryParse(strESValues[1], NumberStyles.Any, objCurrentCultureInfo, out dblY);
 
                         chartControl1.Series[0].Points.Add(dblX, dblY);
                         strESRead = sr.ReadLine();
@@ -2938,7 +2953,7 @@ namespace DRAVEVIO.DTM500.Library
                     for (int i = 0; i < intCount; i++)
                     {
                         ChartPoint cp = series.Points[i];
-                        strESStore = RoundStep(cp.X, 0.005) + ";" + RoundStep(cp.YValues[0], 0.005);
+                        strESStore = RoundStep(cp.X, 0.005).ToString(objCurrentCultureInfo) + ";" + RoundStep(cp.YValues[0], 0.005).ToString(objCurrentCultureInfo);
                         strESSb.Append(strESStore);
                         strESSb.Append("\n");
                         strESWrite = strESSb.ToString();
