@@ -117,9 +117,9 @@ namespace DRAVEVIO.DTM500.Library
                     m_bln_nameFlag = true;
                 }
 
-                // The leading "//" searches the entire owner document, not just this element.
-                // Every fdt:Value in the document is loaded and added to this variable.
-                nodelist = p_xmlNode.SelectNodes("//fdt:Value", nmsmgr);
+                // The relative path searches only the direct children of this element.
+                // Every fdt:Value child is loaded and added to this variable.
+                nodelist = p_xmlNode.SelectNodes("fdt:Value", nmsmgr);
                 for (i = 0; i <= nodelist.Count - 1; i++)
                 {
                     //Create sub class and add to collection with individual data import
