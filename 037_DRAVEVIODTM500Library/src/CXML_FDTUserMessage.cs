@@ -583,7 +583,7 @@ namespace DRAVEVIO.DTM500.Library
                 }
 
                 // get all text lines
-                xnl_nodelist = p_xmlNode.SelectNodes("//abc:TextLine", nsmgr);
+                xnl_nodelist = p_xmlNode.SelectNodes(".//abc:TextLine", nsmgr);
                 for (i = 0; i <= xnl_nodelist.Count - 1; i++)
                 {
                     CXML_TextLine c_XML_TextLine = new CXML_TextLine();
@@ -592,7 +592,7 @@ namespace DRAVEVIO.DTM500.Library
                 }
 
                 // get all DtmVariables
-                xnl_nodelist = p_xmlNode.SelectNodes("//fdt:DtmVariable", nsmgr);
+                xnl_nodelist = p_xmlNode.SelectNodes(".//fdt:DtmVariable", nsmgr);
                 for (i = 0; i <= xnl_nodelist.Count - 1; i++)
                 {
                     CXML_DtmVariable c_XML_DtmVariable = new CXML_DtmVariable();
