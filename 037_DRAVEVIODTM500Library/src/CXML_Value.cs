@@ -130,9 +130,9 @@ namespace DRAVEVIO.DTM500.Library
                     m_b_writeAccessFlag = true;
                 }
 
-                // The "//" path searches the whole document holding p_xmlNode, so variants
-                // elsewhere in it are collected too; two or more make XML_Variant return null.
-                xnl_nodelist = p_xmlNode.SelectNodes("//fdt:Variant", nsmgr);
+                // Only the Variant children of p_xmlNode are collected; two or more make
+                // XML_Variant return null.
+                xnl_nodelist = p_xmlNode.SelectNodes("fdt:Variant", nsmgr);
 
                 for (i = 0; i <= xnl_nodelist.Count - 1; i++)
                 {
