@@ -256,10 +256,9 @@ namespace DRAVEVIO.DTM500.Library
 					this.m_bln_dataTypeFlag = true;
 				}
 
-				// The leading // searches the whole document, not just this node, so every
-				// fdt:StringData in the message is added. Loading again on the same object appends
-				// more items.
-				xmlNodeList = p_xmlNode.SelectNodes("//fdt:StringData", xmlNSmgr);
+				// Only the fdt:StringData children of this node are added. Loading again on the
+				// same object appends more items.
+				xmlNodeList = p_xmlNode.SelectNodes("fdt:StringData", xmlNSmgr);
 
 				for (i=0; (i <= (xmlNodeList.Count -1)); i ++)
 				{
