@@ -25,10 +25,9 @@ namespace DRAVEVIO.DTM500.Library
         {
             objIResourceServer = new ResourceServer();
             // The threshold is read once, on first use of GetInstance, and kept for the life of
-            // the process, so a registry change takes effect only after a restart. If the value is
-            // absent, Registry.GetValue returns the empty-string default and int.Parse throws. If
-            // the key itself is absent it returns null, and ToString throws.
-            intSeverityLevelThreshold = int.Parse(Registry.GetValue(objIResourceServer.GetString("HKLM_SW_DRAVEVIO_DTM500"), objIResourceServer.GetString("DTGDlg_SEVERITYLEVEL_THRESHOLD"), string.Empty).ToString(), CultureInfo.CurrentCulture);
+            // the process, so a registry change takes effect only after a restart. If the value or
+            // the key is absent, or the value is not a number, the threshold is 0.
+            int.TryParse(Convert.ToString(Registry.GetValue(objIResourceServer.GetString("HKLM_SW_DRAVEVIO_DTM500"), objIResourceServer.GetString("DTGDlg_SEVERITYLEVEL_THRESHOLD"), string.Empty), CultureInfo.CurrentCulture), NumberStyles.Integer, CultureInfo.CurrentCulture, out intSeverityLevelThreshold);
         }
 
         #endregion
