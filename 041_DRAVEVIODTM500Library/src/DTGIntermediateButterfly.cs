@@ -126,6 +126,7 @@ namespace DRAVEVIO.DTM500.Library {
 
 			double maxVal = GetMaxVal(dblValueCollection);
 
+			rectButterfly = new Rectangle(RECT_OFFSET, RECT_OFFSET, this.Width - 20, this.Height - 40);
 			CalculateProportion(maxVal);
 
 			// draw main frame
@@ -173,6 +174,11 @@ namespace DRAVEVIO.DTM500.Library {
             pointInterSectArea[0] = ptIntSectionMidlineandLine1;
             pointInterSectArea[1] = ptInterSectionofBtrflyLines;
             pointInterSectArea[2] = ptIntSectionMidlineandLine2;
+            foreach (PointF pt in pointInterSectArea)
+            {
+                if (float.IsNaN(pt.X) || float.IsNaN(pt.Y) || float.IsInfinity(pt.X) || float.IsInfinity(pt.Y))
+                    return;
+            }
             // Screen Y grows downward, so a smaller Y means the crossing lies above the midline.
             if (ptInterSectionofBtrflyLines.Y < yMidPos) 
             {
