@@ -86,10 +86,11 @@ namespace DRAVEVIO.DTM500.Library
             {
                 return;
             }
-            // A single section without a comma is dropped and Sections stays null. "A,B" gives two
+            // A single section without a comma gives one entry. "A,B" gives two
             // entries and "A," gives "A" plus an empty string.
             if (sections.IndexOf(',') == -1)
             {
+                menu.Sections = new String[] { sections };
                 return;
             }
             string[] arrSections = sections.Split(',');
