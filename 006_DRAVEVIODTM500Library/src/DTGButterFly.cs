@@ -660,7 +660,9 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (Exception ex)
             {
-                throw ex.InnerException;
+                if (ex.InnerException != null)
+                    throw ex.InnerException;
+                throw;
             }
         }
 
