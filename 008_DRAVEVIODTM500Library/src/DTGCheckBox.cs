@@ -500,9 +500,10 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (Exception exp)
             {
-                // Only the inner exception is rethrown. An exception without an inner one throws
-                // null, and the original stack trace is lost.
-                throw exp.InnerException;
+                // The inner exception is rethrown when there is one; otherwise the exception itself.
+                if (exp.InnerException != null)
+                    throw exp.InnerException;
+                throw;
             }
 
 		}
