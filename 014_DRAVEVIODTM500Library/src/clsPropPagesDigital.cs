@@ -6,9 +6,8 @@ using System.Windows.Forms;
 using System.Windows.Forms.Design;
 
 /// <summary>
-/// Holds the digital display the next page edits. EditValue ignores its context and value and uses
-/// this field instead, so it must be set before the editor opens. A null value makes the form
-/// constructor throw.
+/// Holds the digital display the next page edits when the editor's context names none. A null
+/// value then makes the form constructor throw.
 /// </summary>
 public static class clsPropDigital
 {
@@ -34,7 +33,7 @@ public static class clsPropDigital
         {
             // The form is built, and its grid filled from the shared table, before the editor
             // service is checked.
-            frmPropPage objProDigital = new frmPropPage(clsPropDigital.objDTGDynDigital );
+            frmPropPage objProDigital = new frmPropPage(context != null && context.Instance is DTGDynDigital ? (DTGDynDigital)context.Instance : clsPropDigital.objDTGDynDigital );
             IWindowsFormsEditorService objService = (IWindowsFormsEditorService)provider.GetService(typeof(IWindowsFormsEditorService));
             // Without the editor service no dialog is shown and null is returned.
             if (objService == null)
