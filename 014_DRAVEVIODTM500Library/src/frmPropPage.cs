@@ -251,7 +251,7 @@ namespace DRAVEVIO.DTM500.Library
                     objDynaProperties.ToolTipTextID = grdDigital[intColBack, 12].Value.ToString();
                     objDynaProperties.FormatValue = grdDigital[intColBack, 13].Value.ToString();
                     objDynaProperties.VisibleLimit = grdDigital[intColBack, 14].Value.ToString();
-                    dtgDynDigital1.DynaPropertyList.Insert(intColBack, objDynaProperties);
+                    dtgDynDigital1.DynaPropertyList.Add(objDynaProperties);
                 }
                 catch (NullReferenceException exc)
                 {
