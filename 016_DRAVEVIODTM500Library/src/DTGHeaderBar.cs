@@ -700,7 +700,9 @@ namespace DRAVEVIO.DTM500.Library
                 // The error is reported through the dialog first, then rethrown, so the caller
                 // still sees the failure.
                 objDlg.DTGErrorMsg(this.Name, SeverityLevel.Error, ex.Message + "  " + ex.StackTrace);
-                throw ex.InnerException;
+                if (ex.InnerException != null)
+                    throw ex.InnerException;
+                throw;
             }
         }
         private void SetImage(ref System.Windows.Forms.PictureBox PBox, string image)
@@ -725,7 +727,9 @@ namespace DRAVEVIO.DTM500.Library
                     objDlg.AppletItemMngRef = objAppManager;
                 }
                 objDlg.DTGErrorMsg(this.Name, SeverityLevel.Error, ex.StackTrace);
-                throw ex.InnerException;
+                if (ex.InnerException != null)
+                    throw ex.InnerException;
+                throw;
             }
         }
         /// <summary>
@@ -834,7 +838,9 @@ namespace DRAVEVIO.DTM500.Library
                     objDlg.AppletItemMngRef = objAppManager;
                 }
                 objDlg.DTGErrorMsg(this.Name, SeverityLevel.Error, ex.Message + ex.StackTrace);
-                throw ex.InnerException;
+                if (ex.InnerException != null)
+                    throw ex.InnerException;
+                throw;
             }
             return retVal;
         }
