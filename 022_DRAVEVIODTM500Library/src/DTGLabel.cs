@@ -261,10 +261,10 @@ namespace DRAVEVIO.DTM500.Library
             {
                 // catch any inner exceptions and display it
                 objDebugger.DTGTraceMessage(this.Name, Severity.Error, ex.Message + "\t" + ex.StackTrace);
-                // Only the inner exception is rethrown; if it is null the throw itself fails with
-                // a NullReferenceException and the trace above is the only record of the original
-                // error.
-                throw ex.InnerException;
+                // The inner exception is rethrown when present, else the original exception.
+                if (ex.InnerException != null)
+                    throw ex.InnerException;
+                throw;
             }
         }
 
