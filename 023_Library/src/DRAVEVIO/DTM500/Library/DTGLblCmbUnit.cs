@@ -895,9 +895,10 @@ namespace DRAVEVIO.DTM500.Library
 					catch(Exception e)
 					{
 						objDebugger.DTGTraceMessage(this.strObjectNameCombo,Severity.Error,e.Message +e.StackTrace);
-						// Rethrows only the inner exception; when there is none, this throws a
-						// null reference instead.
-						throw e.InnerException;
+						// Rethrows the inner exception when present, else the original exception.
+						if (e.InnerException != null)
+							throw e.InnerException;
+						throw;
 					}
 				}
 			}
@@ -958,7 +959,9 @@ namespace DRAVEVIO.DTM500.Library
 			catch(Exception ex)
 			{
 				objDebugger.DTGTraceMessage(Name,Severity.Error,ex.Message);
-				throw ex.InnerException;
+				if (ex.InnerException != null)
+					throw ex.InnerException;
+				throw;
 			}
 		}
 
