@@ -768,7 +768,9 @@ namespace DRAVEVIO.DTM500.Library
             }catch (Exception ex)
             {
                 objDebugger.DTGTraceMessage(this.Name, Severity.Critical, ex.Message + ":" + ex.StackTrace); 
-                throw ex.InnerException;
+                if (ex.InnerException != null)
+                    throw ex.InnerException;
+                throw;
             }
 		}
 
@@ -1501,7 +1503,9 @@ namespace DRAVEVIO.DTM500.Library
             catch (Exception ex)
             {
                 objDebugger.DTGTraceMessage(this.Name, Severity.Error, ex.StackTrace);
-                throw ex.InnerException;
+                if (ex.InnerException != null)
+                    throw ex.InnerException;
+                throw;
             }
             return result;
 		}
@@ -1686,7 +1690,9 @@ namespace DRAVEVIO.DTM500.Library
             catch (Exception ex)
             {
                 objDebugger.DTGTraceMessage(this.Name, Severity.Error, ex.Message +" : "+ex.StackTrace);
-                throw ex.InnerException;
+                if (ex.InnerException != null)
+                    throw ex.InnerException;
+                throw;
             }
 			return iRet;
 		}
