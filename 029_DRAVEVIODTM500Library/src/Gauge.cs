@@ -97,8 +97,8 @@ namespace DRAVEVIO.DTM500.Library
 
             // The bar starts at border plus half the knob (42), so value 0 lines up with the
             // knob's center. Black fills the rest.
-            CreateGraphics().FillRectangle(BlueBrush, sngBorder + KnobWidth / 2, 0, penEndX, penEndY);
-            CreateGraphics().FillRectangle(BlackBrush, penEndX + sngBorder + KnobWidth / 2, 0, penSizeX - penEndX + KnobWidth / 2, penEndY);
+            using (Graphics objGraphics = CreateGraphics()) objGraphics.FillRectangle(BlueBrush, sngBorder + KnobWidth / 2, 0, penEndX, penEndY);
+            using (Graphics objGraphics = CreateGraphics()) objGraphics.FillRectangle(BlackBrush, penEndX + sngBorder + KnobWidth / 2, 0, penSizeX - penEndX + KnobWidth / 2, penEndY);
 
             BlueBrush.Dispose();
             BlackBrush.Dispose();
@@ -149,7 +149,7 @@ namespace DRAVEVIO.DTM500.Library
             penEndX = (float)(sngBarCurrentValue * penSizeX / 1000);
 
             System.Drawing.Brush greenBrush = new System.Drawing.SolidBrush(System.Drawing.Color.LimeGreen);
-            CreateGraphics().FillRectangle(greenBrush, drawStart + KnobWidth / 2, gridMinY, 
+            using (Graphics objGraphics = CreateGraphics()) objGraphics.FillRectangle(greenBrush, drawStart + KnobWidth / 2, gridMinY, 
                 penSizeX - KnobWidth / 2, penSizeY - sngTextHeight + 5);
 
             greenBrush.Dispose();
@@ -211,7 +211,7 @@ namespace DRAVEVIO.DTM500.Library
                 drawStart = sngBorder;
 
                 penMarkerLine = new Pen(this.BackColor, 1);
-                CreateGraphics().DrawLine(penMarkerLine, 0, gridMinY, Convert.ToSingle(Width), penSizeY);
+                using (Graphics objGraphics = CreateGraphics()) objGraphics.DrawLine(penMarkerLine, 0, gridMinY, Convert.ToSingle(Width), penSizeY);
 
                 penMarkerLine.Dispose();
                // Draw zone lines
@@ -233,20 +233,20 @@ namespace DRAVEVIO.DTM500.Library
                         penMarkerLine = new Pen(ForeColor, 1);
                         // A major tick runs down to the text row. Its label is drawn 6 pixels to
                         // the left in red Arial 7.
-                        CreateGraphics().DrawLine(penMarkerLine, drawStart, gridMinY, drawStart, penSizeY - sngTextHeight);
+                        using (Graphics objGraphics = CreateGraphics()) objGraphics.DrawLine(penMarkerLine, drawStart, gridMinY, drawStart, penSizeY - sngTextHeight);
                         penMarkerLine.Dispose();
 
                         zoneLegendBrush = new SolidBrush(Color.Red);
                         zoneLegendPos = new PointF(drawStart - 6, penSizeY - sngTextHeight);
                         zoneLegendFont = new System.Drawing.Font("Arial", 7);
-                        CreateGraphics().DrawString(currZoneValue.ToString(), zoneLegendFont, zoneLegendBrush, zoneLegendPos);
+                        using (Graphics objGraphics = CreateGraphics()) objGraphics.DrawString(currZoneValue.ToString(), zoneLegendFont, zoneLegendBrush, zoneLegendPos);
                     }
                     else
                     {
                         // draw a minor tick
                         penMarkerLine = new Pen(ForeColor, 1);
                         // A minor tick reaches only gridMaxY.
-                        CreateGraphics().DrawLine(penMarkerLine, drawStart, gridMinY, drawStart, gridMaxY);
+                        using (Graphics objGraphics = CreateGraphics()) objGraphics.DrawLine(penMarkerLine, drawStart, gridMinY, drawStart, gridMaxY);
                         penMarkerLine.Dispose();
                     }
 
