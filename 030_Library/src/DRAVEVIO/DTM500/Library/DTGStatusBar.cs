@@ -1692,7 +1692,9 @@ namespace DRAVEVIO.DTM500.Library
             catch (Exception ex)
             {
                 objDebugger.DTGTraceMessage(this.Name, Severity.Error, ex.Message + ex.StackTrace);
-                throw ex.InnerException;
+                if (ex.InnerException != null)
+                    throw ex.InnerException;
+                throw;
             }
             return enumResult;
         }
