@@ -155,16 +155,18 @@ namespace DRAVEVIO.DTM500.Library
         internal override IItem this[Int32 iIndex]
         {
             get { return ((IItem)this.objAppletItemCollection.lstAppletItems[iIndex]); }
-            // Inserts rather than replaces, so every later item moves one index up while their
-            // stored name indexes do not. This name key is not upper-cased, unlike the keys from
-            // AddOneEntryToEnd, so FindItem may not find it.
+            // Replaces an existing index and appends at the end, so the stored name indexes stay
+            // right. The name key is upper case, as in AddOneEntryToEnd and FindItem.
             set
             {
-                this.objAppletItemCollection.lstAppletItems.Insert(iIndex, (AppletItem)value);
-                if (this.objDictHandleNameCol.ContainsKey(value.ItemName))
-                    this.objDictHandleNameCol[value.ItemName] = iIndex;
+                if (iIndex < this.objAppletItemCollection.lstAppletItems.Count)
+                    this.objAppletItemCollection.lstAppletItems[iIndex] = (AppletItem)value;
                 else
-                    this.objDictHandleNameCol.Add(value.ItemName, iIndex);
+                    this.objAppletItemCollection.lstAppletItems.Insert(iIndex, (AppletItem)value);
+                if (this.objDictHandleNameCol.ContainsKey(value.ItemName.ToUpper()))
+                    this.objDictHandleNameCol[value.ItemName.ToUpper()] = iIndex;
+                else
+                    this.objDictHandleNameCol.Add(value.ItemName.ToUpper(), iIndex);
 
             }
         }
