@@ -155,9 +155,12 @@ namespace DRAVEVIO.DTM500.Library
             }
             catch (Exception e)
             {
-                // The trace records the outer exception; the caller receives its InnerException.
+                // The trace records the outer exception; the caller receives its InnerException,
+                // or the exception itself when it has none.
                 objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Error, e.Message + e.StackTrace);
-                throw e.InnerException;
+                if (e.InnerException != null)
+                    throw e.InnerException;
+                throw;
             }
         }
         /// <summary>
@@ -221,7 +224,9 @@ namespace DRAVEVIO.DTM500.Library
             catch (Exception e)
             {
                 objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Error, e.Message + e.StackTrace);
-                throw e.InnerException;
+                if (e.InnerException != null)
+                    throw e.InnerException;
+                throw;
             }
         }
 
@@ -706,8 +711,11 @@ namespace DRAVEVIO.DTM500.Library
             catch (Exception e)
             {
                 objDebugger.DTGTraceMessage(COMPONENTNAME, Severity.Error, e.Message + e.StackTrace);
-                // The trace records the outer exception; the caller receives its InnerException.
-                throw e.InnerException;
+                // The trace records the outer exception; the caller receives its InnerException,
+                // or the exception itself when it has none.
+                if (e.InnerException != null)
+                    throw e.InnerException;
+                throw;
             }
         }
          /// <summary>
