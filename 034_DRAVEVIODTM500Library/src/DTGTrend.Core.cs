@@ -570,7 +570,8 @@ namespace DRAVEVIO.DTM500.Library
                         CheckNAN(ref dblMax);
                         this.chartControl1.Series[0].YAxis.Range.Max = dblMax;
                         this.chartControl1.Series[0].YAxis.Range.Interval = (dblMax - dblMin) / intYAxisIntervals;
-                        this.chartControl1.Series[0].YAxis.Title = arr_m_Unit[this.cmbCurve1.SelectedIndex];
+                        if (this.cmbCurve1.SelectedIndex != -1)
+                            this.chartControl1.Series[0].YAxis.Title = arr_m_Unit[this.cmbCurve1.SelectedIndex];
                     }
                 }
                 blnConfigurationChanged = true;
