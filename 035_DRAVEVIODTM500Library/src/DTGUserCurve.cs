@@ -1871,7 +1871,7 @@ namespace DRAVEVIO.DTM500.Library
                 char[] cSeparator = new char[] { Convert.ToChar(";") };
 
                 // The StreamReader's using block also disposes the underlying FileStream.
-                FileStream fs = new FileStream(filePath, FileMode.Open);
+                FileStream fs = new FileStream(filePath, FileMode.Open, FileAccess.Read);
                 using (StreamReader objFileContent = new StreamReader(fs))
                 {
                     strContents = objFileContent.ReadLine();
