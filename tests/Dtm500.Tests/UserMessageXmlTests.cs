@@ -93,6 +93,31 @@ namespace Dtm500.Tests
         }
 
         [Fact]
+        public void EachDtmVariableKeepsItsOwnStringThroughTheAnswer()
+        {
+            cXMLDlg dlg = new cXMLDlg();
+            string file = dlg.SendUserDialog(dir, "Name?", "Input", MessageBoxButtons.OK, MessageBoxDefaultButton.Button1,
+                MessageBoxIcon.None, "preset", "", 0);
+            // A second variable with its own string next to the DTM's one.
+            XmlDocument doc = ReadRequest(file);
+            XmlNamespaceManager ns = Ns(doc);
+            XmlNode first = doc.SelectSingleNode("//fdt:DtmVariable", ns);
+            XmlNode second = first.CloneNode(true);
+            second.SelectSingleNode("fdt:Value/fdt:Variant/fdt:StringData/@string", ns).Value = "other";
+            first.ParentNode.InsertAfter(second, first);
+            doc.Save(file);
+
+            string response = Answer(file, DialogResult.OK, "typed");
+            XmlDocument answer = ReadRequest(response);
+            XmlNodeList strings = answer.SelectNodes("//fdt:DtmVariable/fdt:Value/fdt:Variant/fdt:StringData/@string", Ns(answer));
+            Assert.Equal(2, strings.Count);
+            Assert.Equal(new[] { "typed", "other" }, new[] { strings[0].Value, strings[1].Value });
+            string text = "";
+            Assert.Equal(DialogResult.OK, dlg.GetUserMessageReturn(response, ref text));
+            Assert.Equal("typed", text);
+        }
+
+        [Fact]
         public void BrokenAnswerGivesNoneAndKeepsTheFile()
         {
             string response = Path.Combine(dir, "x" + cXMLDlg.ResponseIdentifier);
