@@ -25,6 +25,17 @@ public class SetupHelperTests
     }
 
     [Fact]
+    public void RunDTM500Patch_InstallerExitsWithError_LeavesIniAndRegistryVersion()
+    {
+        string before = "[ABBDTMFEX300]\nInstallSource=1\nVerInPackage=1.0.0.0\nVerInstalled=1.0.0.0\n";
+        string ini = Run(before, Component("ABBDTMFEX300", "1.2.3.0"), "1.0.0.0",
+            out string installerArgs, out object regVersion, exitCode: 1);
+        Assert.Equal("/s /v/qn", installerArgs);
+        Assert.Equal(before, ini);
+        Assert.Equal("1.0.0.0", regVersion);
+    }
+
+    [Fact]
     public void RunDTM500Patch_UpToDateOrNeverPatched_ChangesNothing()
     {
         // 1.2.10.0 is newer than 1.2.9.0 (numeric compare); "-" marks a component that is never patched
@@ -43,7 +54,7 @@ public class SetupHelperTests
             + @"<DriverFolder>\Drv\</DriverFolder><StartAlwViewName>AlwView</StartAlwViewName><DTMDriverName>Driver</DTMDriverName></Component>";
     }
 
-    static string Run(string ini, string components, string regBefore, out string installerArgs, out object regVersion)
+    static string Run(string ini, string components, string regBefore, out string installerArgs, out object regVersion, int exitCode = 0)
     {
         string root = Path.Combine(Path.GetTempPath(), "SetupHelperTests" + Guid.NewGuid().ToString("N"));
         string info = Path.Combine(root, "pf", InstallInfo.Replace('\\', Path.DirectorySeparatorChar));
@@ -53,7 +64,7 @@ public class SetupHelperTests
         Directory.CreateDirectory(Path.GetDirectoryName(script));
         File.WriteAllText(Path.Combine(info, "DTMInfo.ini"), ini);
         File.WriteAllText(Path.Combine(setup, "DTM500PatchInfo.xml"), "<DTM500Patches>" + components + "</DTM500Patches>");
-        File.WriteAllText(script, "#!/bin/sh\necho \"$*\" > \"$(dirname \"$0\")/args.txt\"\n");
+        File.WriteAllText(script, "#!/bin/sh\necho \"$*\" > \"$(dirname \"$0\")/args.txt\"\nexit " + exitCode + "\n");
         Process.Start("chmod", "+x \"" + script + "\"").WaitForExit();
 
         string oldDir = Environment.CurrentDirectory;
