@@ -159,6 +159,32 @@ public class AppletTests
         File.Delete(file);
     }
 
+    // The entries a combo of an enumerated item offers: its format data names its enumeration (FillCombo).
+    static Dictionary<int, string> Entries(IDDManager ddm, string item)
+    {
+        string identifier, enumeration;
+        DataTypeId type;
+        int size;
+        FormatId format;
+        Dictionary<int, string> entries;
+        Assert.Equal(GeneralCodes.S_OK, ddm.GetObjectDataTypeInfo(item, out identifier, out type, out size, out format, out enumeration));
+        Assert.Equal(GeneralCodes.S_OK, ddm.GetEnumerationData(enumeration, out identifier, out entries));
+        return entries;
+    }
+
+    [Fact]
+    public void LimitedEnumItem_OffersItsRangeUpToTheMax_AndEachAllowedValueInTheGivenOrder()
+    {
+        string file = Changed("</OBJECTS>", "<Object Identifier=\"AppletTestsRange\"><DataType Name=\"UInt\" Length=\"8\"/><Format Name=\"Enum\" EnumRef=\"E_GraphType\"/><Default>1</Default><Limit ValueMin=\"1\" ValueMax=\"3\"/><Flags>RW</Flags></Object>"
+            + "<Object Identifier=\"AppletTestsOrdered\"><DataType Name=\"UInt\" Length=\"8\"/><Format Name=\"Enum\" EnumRef=\"E_GraphType\"/><Default>1</Default><Limit Set=\"1 3\"/><Order>3 4 1</Order><Flags>RW</Flags></Object></OBJECTS>");
+        IDDManager ddm = Load(file).AppletItemManagerInstance.DDManagInst;
+        File.Delete(file);
+        Dictionary<int, string> range = Entries(ddm, "AppletTestsRange");
+        Assert.Equal(new[] { 1, 2, 3 }, range.Keys);
+        Assert.Equal("Digital", range[3]);
+        Assert.Equal(new[] { 3, 1 }, Entries(ddm, "AppletTestsOrdered").Keys);
+    }
+
     // Takes the record manager's requests and keeps them until the test answers them.
     sealed class Server : ICServerRequest
     {
