@@ -191,6 +191,26 @@ public class IdentifyTests : IDisposable
         Assert.Equal("1", page.Get("PV_On"));
     }
 
+    // While another user holds the data set (the frame's lock events), the check box is disabled; it is free again after the unlock.
+    [Fact]
+    public void CheckBox_IsDisabledWhileTheDataSetIsLocked_AndEnabledAfterTheUnlock()
+    {
+        Page page = Open();
+        var host = new Form();
+        var handler = new DTGCtrlItemHandler();
+        var check = new DTGCheckBox { ObjectNameCheck = "PV_On" };
+        host.Controls.Add(handler);
+        host.Controls.Add(check);
+        host.Show();
+        handler.Register(page.Items, (IResource)((IFDTManagerCallback)page.Frame.Dtm).FetchStartAlwaysView());
+        ((IFdtEvents)page.Frame.Dtm).OnLockDataSet(FdtFrame.Frame.SystemTag, "other");
+        Application.DoEvents();
+        Assert.False(check.Enabled);
+        Assert.True(((IFdtEvents)page.Frame.Dtm).OnUnlockDataSet(FdtFrame.Frame.SystemTag, "other"));
+        Application.DoEvents();
+        Assert.True(check.Enabled);
+    }
+
     [Fact]
     public void PrintTransform_OfTheSampleTemplate_GivesThePageChosen()
     {
