@@ -76,6 +76,23 @@ public class CommunicationTests
         }
     }
 
+    // A disconnect the frame refuses (its channel has already dropped the connection) is seen at once: the DTM goes
+    // offline well before the queue's 5 s request timeout.
+    [Fact]
+    public void DisconnectRefusedByTheFrameGoesOfflineAtOnce()
+    {
+        using (var dtm = new Dtm())
+        {
+            dtm.Connect();
+            Assert.Equal("2", dtm.Value("&&private&&Connect", false));
+            dtm.Frame.Channel.Abort("");
+            Assert.Equal(GeneralCodes.S_OK, dtm.Applet.Disconnect());
+            for (int i = 0; i < 60 && dtm.Value("&&private&&Connect", false) != "0"; i++)
+                Thread.Sleep(50);
+            Assert.Equal("0", dtm.Value("&&private&&Connect", false));
+        }
+    }
+
     [Fact]
     public void ConnectRefusesADeviceOfAnotherType()
     {
