@@ -34,7 +34,7 @@ namespace DRAVEVIO.DTM500.Library
         private void ParseXML()
         {
             objCollection = new Dictionary<string, string>();
-            // Reads the direct children of the root element (mended: was ChildNodes[0], the <?xml?> declaration).
+            // Reads the direct children of the root element.
             foreach (XmlNode objNode in objDataReader.DocumentElement.ChildNodes)
             {
                 if (objNode.NodeType == XmlNodeType.Element)

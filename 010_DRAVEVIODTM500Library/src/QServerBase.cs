@@ -775,7 +775,7 @@ namespace DRAVEVIO.DTM500.Library
                         {
                             StartQueue();
                         }
-                        return; // mended: the removed entry was dispatched below
+                        return; // the removed entry is not dispatched below
                     }
                     else
                     {

@@ -346,7 +346,7 @@ namespace DRAVEVIO.DTM500.Library
 						}
 					}
 				}
-				else // mended: only FDT_E_PROTOCOL was answered, busy/noConnection/... left the request hanging
+				else // busy, noConnection and every other failure are answered too, so the request does not hang
 				{
 					SendTransactionResponseNeg(FDT12_DataExchangeResponseData);
 					if (bAttributeAbort)
@@ -1065,9 +1065,9 @@ namespace DRAVEVIO.DTM500.Library
 
 						// On an identity mismatch the connection is aborted first, and the DTM
 						// still gets the reported signature so it can see which device answered.
-						AbortReq(false); // mended: true also failed the queued connect, so the connect was reported twice
+						AbortReq(false); // false: the queued connect is answered once, below
 
-                        CServerResponse.ConnectResponse(Address, DeviceSignature, ref Data, (int)GeneralCodes.CSV_E_INVALID_DEVICE_ID); // mended: reported the success result						
+                        CServerResponse.ConnectResponse(Address, DeviceSignature, ref Data, (int)GeneralCodes.CSV_E_INVALID_DEVICE_ID);						
 					}
                 }
                 else

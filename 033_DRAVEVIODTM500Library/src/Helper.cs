@@ -167,7 +167,7 @@ namespace DRAVEVIO.DTM500.Library
                 // NullReferenceException, caught below.
                 strInstallPath.Append(Dtm500ConfigRegKey.GetValue("InstalledPath").ToString());
                 // Appended without a separator, so InstalledPath must end in a backslash. Example:
-                // "C:\Prog\" becomes "C:\Prog\XML\SVD-XML\" (mended: same case as the folder everywhere else).
+                // "C:\Prog\" becomes "C:\Prog\XML\SVD-XML\".
                 strInstallPath.Append("XML\\SVD-XML\\");
                 sPath = strInstallPath.ToString();
 

@@ -479,7 +479,7 @@ namespace DRAVEVIO.DTM500.Library
                                 else if (xmlTempMenusNode.Name.Equals(strMENU))
                                 {
                                     objTempMenuNode = new MainMenus();
-                                    // mended: created once per MENU, not per child, so the items of every child are kept
+                                    // Created once per MENU, not per child, so the items of every child are kept.
                                     lstTempMainMenuItemField = new List<MainMenuItemField>();
                                     
                                     foreach (XmlNode xmlTempMainMenuNode in xmlTempMenusNode.ChildNodes)

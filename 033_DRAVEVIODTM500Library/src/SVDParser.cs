@@ -1044,7 +1044,7 @@ namespace DRAVEVIO.DTM500.Library
             {
 
                 case DataTypeId.DataTypeId_Octets:
-                case DataTypeId.DataTypeId_PCA: // mended: packed ASCII (and BCD below) had no default case, so their items failed to load
+                case DataTypeId.DataTypeId_PCA: // packed ASCII has a byte-list default, like octets
 
                     bytArrDefaultByteList = objSVDObjectsData[iIndex].bytArrDefaultByteList;
                     break;

@@ -1199,7 +1199,7 @@ namespace DRAVEVIO.DTM500.Library
                     {
                         objObjectNode  = new ObjectNode();
                         objObjectNode.strIdentifier = "&&ObjectLimit&&" + objSVDObjectsData[i].strIdentifier;
-                        objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_Octets; // mended: CHARACTERSTRING is the octet string read with GetOctets, not a text
+                        objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_Octets; // CHARACTERSTRING is the octet string read with GetOctets, not a text
                         intCount3 = objEnumerationData.Count;
                         for(intCount1=0;intCount1<intCount3;intCount1++)
                         {
@@ -1323,7 +1323,7 @@ namespace DRAVEVIO.DTM500.Library
                 {
                     objObjectNode  = new ObjectNode();
                     objObjectNode.strIdentifier = "&&Record_Response&&" + objRecordsNodeData[i].strIdentifier;
-                    objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_Octets; // mended: read and written as octets by Record, see above
+                    objObjectNode.enmDataTypeId = DataTypeId.DataTypeId_Octets; // read and written as octets by Record, see above
                     // The length is 256, one more than the 255-byte default buffer.
                     objObjectNode.intDataLength = 255+1;
                     objObjectNode.bytArrDefaultByteList = temparr;
