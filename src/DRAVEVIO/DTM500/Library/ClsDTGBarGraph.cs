@@ -1594,7 +1594,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             // Overwritten by the culture registration result below; the method always returns
             // success whatever happens afterwards.
-            ViewResult ret = (ViewResult)ViewResult.E_FAIL;
+            ViewResult ret = ViewResult.E_FAIL;
 
             // objMyAppletRef must already be set by RegisterControlItem, because the data
             // dictionary manager comes from it; calling this first throws outside any catch.

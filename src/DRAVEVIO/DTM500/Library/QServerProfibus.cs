@@ -63,7 +63,7 @@ namespace DRAVEVIO.DTM500.Library
             if (true == QueueRequestData(objConnectReq, (int)QueueConstants.Connect_Segment))
                 iRet = GeneralCodes.S_OK;
             else
-                iRet = (GeneralCodes)GeneralCodes.FDT_E_COMM_REQ_QUEUE_FULL;
+                iRet = GeneralCodes.FDT_E_COMM_REQ_QUEUE_FULL;
             return iRet;
         }
 
@@ -554,7 +554,7 @@ namespace DRAVEVIO.DTM500.Library
             // throws on a non-numeric address or one above 255, and that exception is not caught
             // here.
             if ((byte.Parse(Address, CultureInfo.InvariantCulture)) >= 0x7E)
-                return (GeneralCodes)GeneralCodes.FDT_E_COMM_REF_NOT_FOUND;
+                return GeneralCodes.FDT_E_COMM_REF_NOT_FOUND;
             GeneralCodes fdtCode;
             // The first element must be the read command byte 0x5E. The following elements are
             // slot, index and length, each truncated to a byte.
@@ -570,22 +570,22 @@ namespace DRAVEVIO.DTM500.Library
                     oProfibusReadIOData.index = (byte)intArrayRequestStr[2];
                     oProfibusReadIOData.DataLen = (byte)intArrayRequestStr[3];
                     if (!QueueRequestData(oProfibusReadIOData, (int)QueueConstants.Request_Segment))
-                        fdtCode = (GeneralCodes)GeneralCodes.FDT_E_COMM_REQ_QUEUE_FULL;
+                        fdtCode = GeneralCodes.FDT_E_COMM_REQ_QUEUE_FULL;
                     else
                         fdtCode = GeneralCodes.S_OK;
                 }
                 catch (NullReferenceException)
                 {
-                    fdtCode = (GeneralCodes)GeneralCodes.FDT_E_PROTOCOL;
+                    fdtCode = GeneralCodes.FDT_E_PROTOCOL;
                 }
                 catch (InvalidCastException)
                 {
-                    fdtCode = (GeneralCodes)GeneralCodes.FDT_E_PROTOCOL;
+                    fdtCode = GeneralCodes.FDT_E_PROTOCOL;
                 }
             }
             else
             {
-                return (GeneralCodes)GeneralCodes.CSV_E_INVALID_PARAMETER;
+                return GeneralCodes.CSV_E_INVALID_PARAMETER;
             }
 
             return fdtCode;
@@ -617,25 +617,25 @@ namespace DRAVEVIO.DTM500.Library
                     }
                     catch (ArgumentException)
                     {
-                        return (GeneralCodes)GeneralCodes.FDT_E_PROTOCOL;
+                        return GeneralCodes.FDT_E_PROTOCOL;
                     }
                     if (!QueueRequestData(oProfibusWriteIOData, (int)QueueConstants.Request_Segment))
-                        fdtCode = (GeneralCodes)GeneralCodes.FDT_E_COMM_REQ_QUEUE_FULL;
+                        fdtCode = GeneralCodes.FDT_E_COMM_REQ_QUEUE_FULL;
                     else
                         fdtCode = GeneralCodes.S_OK;
                 }
                 catch (NullReferenceException)
                 {
-                    fdtCode = (GeneralCodes)GeneralCodes.FDT_E_PROTOCOL;
+                    fdtCode = GeneralCodes.FDT_E_PROTOCOL;
                 }
                 catch (InvalidCastException)
                 {
-                    fdtCode = (GeneralCodes)GeneralCodes.FDT_E_PROTOCOL;
+                    fdtCode = GeneralCodes.FDT_E_PROTOCOL;
                 }
             }
             else
             {
-                return (GeneralCodes)GeneralCodes.CSV_E_INVALID_PARAMETER;
+                return GeneralCodes.CSV_E_INVALID_PARAMETER;
             }
             return fdtCode;
         }

@@ -225,7 +225,7 @@ namespace DRAVEVIO.DTM500.Library
                         List<ViewEntryData> objViewList = null;
                         iRet = objApItmRef.GetViewsToNotify(ref objViewList, true);
 
-                        if (iRet == (GeneralCodes)GeneralCodes.S_OK && objViewList.Count > 0)
+                        if (iRet == GeneralCodes.S_OK && objViewList.Count > 0)
                         {
                             for (iFieldLoop = objViewList.Count - 1; iFieldLoop >= 0; iFieldLoop--)
                             {
@@ -264,7 +264,7 @@ namespace DRAVEVIO.DTM500.Library
                 this.intUpdateInterval = iNewUpdateTimeOut;
             }
 
-            return (GeneralCodes)GeneralCodes.S_OK;
+            return GeneralCodes.S_OK;
         }
 
         /// <summary>
@@ -279,7 +279,7 @@ namespace DRAVEVIO.DTM500.Library
         {
 
             bool bIsVarInList = false;
-            GeneralCodes iRet = (GeneralCodes)GeneralCodes.S_OK; //Default
+            GeneralCodes iRet = GeneralCodes.S_OK; //Default
 
             // bForce always makes the write needed.
             bIsNeeded = bForce;
@@ -422,7 +422,7 @@ namespace DRAVEVIO.DTM500.Library
                             {
                                 case DataTypeId.DataTypeID_Float:
                                     iRet = objAppletItemManager.GetFloatIntern(iter.iApItmOrConst, ref fTemp, AccessIdx.SHADOW_IDX, true);
-                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
+                                    if (iRet == GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutFloat(iter.iApItmOrConst, fTemp, false, true, true);
                                     }
@@ -430,7 +430,7 @@ namespace DRAVEVIO.DTM500.Library
 
                                 case DataTypeId.DataTypeId_Double:
                                     iRet = objAppletItemManager.GetDoubleIntern(iter.iApItmOrConst, ref dTemp, AccessIdx.SHADOW_IDX, true);
-                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
+                                    if (iRet == GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutDouble(iter.iApItmOrConst, dTemp, false, true, true);
                                     }
@@ -438,7 +438,7 @@ namespace DRAVEVIO.DTM500.Library
 
                                 case DataTypeId.DataTypeId_String:
                                     iRet = objAppletItemManager.GetStringIntern(iter.iApItmOrConst, ref sTemp, AccessIdx.SHADOW_IDX, true);
-                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
+                                    if (iRet == GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutString(iter.iApItmOrConst, sTemp, false, true);
                                     }
@@ -446,7 +446,7 @@ namespace DRAVEVIO.DTM500.Library
 
                                 case DataTypeId.DataTypeId_Int:
                                     iRet = objAppletItemManager.GetIntIntern(iter.iApItmOrConst, ref iTemp, AccessIdx.SHADOW_IDX, true);
-                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
+                                    if (iRet == GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutInt(iter.iApItmOrConst, (short)iTemp, false, true, true);
                                     }
@@ -454,7 +454,7 @@ namespace DRAVEVIO.DTM500.Library
 
                                 case DataTypeId.DataTypeId_UInt:
                                     iRet = objAppletItemManager.GetUIntIntern(iter.iApItmOrConst, ref iTemp, AccessIdx.SHADOW_IDX, true);
-                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
+                                    if (iRet == GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutUInt(iter.iApItmOrConst, iTemp, false, true, true);
                                     }
@@ -463,7 +463,7 @@ namespace DRAVEVIO.DTM500.Library
                                 case DataTypeId.DataTypeId_BCD:
                                     uint iBCDTmp = 0;
                                     iRet = objAppletItemManager.GetBCDIntern(iter.iApItmOrConst, ref iBCDTmp, AccessIdx.SHADOW_IDX, true);
-                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
+                                    if (iRet == GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutBCD(iter.iApItmOrConst, iBCDTmp, false, true, true);
                                     }
@@ -472,7 +472,7 @@ namespace DRAVEVIO.DTM500.Library
                                 case DataTypeId.DataTypeId_PCA:
                                     bytArrTemp = null;
                                     iRet = objAppletItemManager.GetPCAIntern(iter.iApItmOrConst, ref bytArrTemp, AccessIdx.SHADOW_IDX, true);
-                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
+                                    if (iRet == GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutPCA(iter.iApItmOrConst, bytArrTemp, false, true);
                                     }
@@ -481,7 +481,7 @@ namespace DRAVEVIO.DTM500.Library
                                 case DataTypeId.DataTypeId_HartDate:
                                     bytArrTemp = null;
                                     iRet = objAppletItemManager.GetHartDateIntern(iter.iApItmOrConst, ref bytArrTemp, AccessIdx.SHADOW_IDX, true);
-                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
+                                    if (iRet == GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutHartDate(iter.iApItmOrConst, bytArrTemp, false, true);
                                     }
@@ -489,7 +489,7 @@ namespace DRAVEVIO.DTM500.Library
 
                                 case DataTypeId.DataTypeId_Boolean:
                                     iRet = objAppletItemManager.GetBooleanIntern(iter.iApItmOrConst, ref bTemp, AccessIdx.SHADOW_IDX, true);
-                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
+                                    if (iRet == GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutBoolean(iter.iApItmOrConst, bTemp, false, true);
                                     }
@@ -498,7 +498,7 @@ namespace DRAVEVIO.DTM500.Library
                                 case DataTypeId.DataTypeId_Octets:
                                     bytArrTemp = null;
                                     iRet = objAppletItemManager.GetOctetsIntern(iter.iApItmOrConst, ref bytArrTemp, AccessIdx.SHADOW_IDX, true);
-                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
+                                    if (iRet == GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutOctets(iter.iApItmOrConst, bytArrTemp, false, true);
                                     }
@@ -506,7 +506,7 @@ namespace DRAVEVIO.DTM500.Library
 
                             }
 
-                            if (iRet == (GeneralCodes)GeneralCodes.S_OK)
+                            if (iRet == GeneralCodes.S_OK)
                             {
                                 AppletItem objApItmRef = (AppletItem)objAppletItemManager[iter.iApItmOrConst];
                                 if ((objApItmRef.State & (int)ItemStateBits.RemoteChange) > 0)
@@ -521,7 +521,7 @@ namespace DRAVEVIO.DTM500.Library
                         }
                     }
 
-                    iRet = (GeneralCodes)GeneralCodes.S_OK;
+                    iRet = GeneralCodes.S_OK;
                 }
             }
             catch (NullReferenceException)
@@ -609,7 +609,7 @@ namespace DRAVEVIO.DTM500.Library
             // past the received data. Any other result is stored as the error code.
             if (iResult == 0)
             {
-                iRetCode = SetState(bIsDataToShort ? RecordState.RECORD_STATE_READ_DECODE_PROBLEM : RecordState.RECORD_STATE_READY, (GeneralCodes)GeneralCodes.S_OK);
+                iRetCode = SetState(bIsDataToShort ? RecordState.RECORD_STATE_READ_DECODE_PROBLEM : RecordState.RECORD_STATE_READY, GeneralCodes.S_OK);
             }
             else
             {
@@ -725,7 +725,7 @@ namespace DRAVEVIO.DTM500.Library
                                             }
                                         }
 
-                                        iRetCode = SetState(RecordState.RECORD_STATE_READY, (GeneralCodes)GeneralCodes.S_OK);
+                                        iRetCode = SetState(RecordState.RECORD_STATE_READY, GeneralCodes.S_OK);
 
                                         break;
                                     }
@@ -733,7 +733,7 @@ namespace DRAVEVIO.DTM500.Library
                                     {
                                         iRetCode = SetAppletItemsState(0, (int)ItemStateBits.RemoteChange | (int)ItemStateBits.Note, 0);
 
-                                        iRetCode = SetState(RecordState.RECORD_STATE_READY, (GeneralCodes)GeneralCodes.S_OK);
+                                        iRetCode = SetState(RecordState.RECORD_STATE_READY, GeneralCodes.S_OK);
 
                                         break;
                                     }
@@ -773,7 +773,7 @@ namespace DRAVEVIO.DTM500.Library
                                     }
                                 }
 
-                                iRetCode = SetState(RecordState.RECORD_STATE_READY, (GeneralCodes)GeneralCodes.S_OK);
+                                iRetCode = SetState(RecordState.RECORD_STATE_READY, GeneralCodes.S_OK);
                             }
 
                         }
@@ -800,13 +800,13 @@ namespace DRAVEVIO.DTM500.Library
                                         // Here Data_Ok takes values over without the Read-fields
                                         // check used in the states above.
                                         enmCurrentRecordState = DecodeResponseForFieldsIn(0);
-                                        iRetCode = SetState(RecordState.RECORD_STATE_READY, (GeneralCodes)GeneralCodes.S_OK);
+                                        iRetCode = SetState(RecordState.RECORD_STATE_READY, GeneralCodes.S_OK);
                                         break;
                                     }
                                 case RecordState.RECORD_ACTION_ERROR_RESP: //ReadRecord
                                     {
                                         iRetCode = SetAppletItemsState(0, (int)ItemStateBits.RemoteChange | (int)ItemStateBits.Note, 0);
-                                        iRetCode = SetState(RecordState.RECORD_STATE_READY, (GeneralCodes)GeneralCodes.S_OK);
+                                        iRetCode = SetState(RecordState.RECORD_STATE_READY, GeneralCodes.S_OK);
                                         break;
                                     }
                                 default:
@@ -821,7 +821,7 @@ namespace DRAVEVIO.DTM500.Library
                             objViewArr[1] = objAppletRef.SequenceManagerInstance;
 
                             iRetCode = objAppletItemManager.IsOtherInterested(intResponseControlHandle, ref bIsInterested, objViewArr, false);
-                            if (iRetCode == (GeneralCodes)GeneralCodes.S_OK && !bIsInterested)
+                            if (iRetCode == GeneralCodes.S_OK && !bIsInterested)
                             {
                                 enmCurrentRecordState = DecodeResponseForFieldsIn(0);
                                 iRetCode = SetState(RecordState.RECORD_STATE_READY, GeneralCodes.S_OK);
@@ -983,7 +983,7 @@ namespace DRAVEVIO.DTM500.Library
                                 else
                                 {
                                     iRet = DTGHelper.LongFromTel(ref lTemp, iter.iBitLen, (0 < (iter.iBitMask & CONST_BIT_ENDIAN_LH)), ref iArrData, iter.iBitOffsetFromDataStart);
-                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
+                                    if (iRet == GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutUInt(iter.iApItmOrConst, (int)lTemp, true, true, false);
                                     }
@@ -998,7 +998,7 @@ namespace DRAVEVIO.DTM500.Library
                                 else
                                 {
                                     iRet = DTGHelper.LongFromTel(ref lTemp, iter.iBitLen, (0 < (iter.iBitMask & CONST_BIT_ENDIAN_LH)), ref iArrData, iter.iBitOffsetFromDataStart);
-                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
+                                    if (iRet == GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutInt(iter.iApItmOrConst, (short)lTemp, true, true, false);
                                     }
@@ -1013,7 +1013,7 @@ namespace DRAVEVIO.DTM500.Library
                                 else
                                 {
                                     iRet = DTGHelper.FloatFromTel(ref fTemp, (0 < (iter.iBitMask & CONST_BIT_ENDIAN_LH)), ref iArrData, iter.iBitOffsetFromDataStart);
-                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
+                                    if (iRet == GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutFloat(iter.iApItmOrConst, fTemp, true, true, false);
                                     }
@@ -1028,7 +1028,7 @@ namespace DRAVEVIO.DTM500.Library
                                 else
                                 {
                                     iRet = DTGHelper.DoubleFromTel(ref dTemp, (0 < (iter.iBitMask & CONST_BIT_ENDIAN_LH)), ref iArrData, iter.iBitOffsetFromDataStart);
-                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
+                                    if (iRet == GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutDouble(iter.iApItmOrConst, dTemp, true, true, false);
                                     }
@@ -1045,7 +1045,7 @@ namespace DRAVEVIO.DTM500.Library
                                 {
                                     lTemp = (iter.iBitLen > lTemp) ? lTemp : iter.iBitLen;
                                     iRet = DTGHelper.BitsCopy(iArrData, (int)lTemp, ref intTmpArr, iter.iBitOffsetFromDataStart, 0);
-                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
+                                    if (iRet == GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutOctets(iter.iApItmOrConst, DTGHelper.IntArrToByteArr(intTmpArr), true, true);
 
@@ -1063,7 +1063,7 @@ namespace DRAVEVIO.DTM500.Library
                                 {
                                     lTemp = (iter.iBitLen > lTemp) ? lTemp : iter.iBitLen;
                                     iRet = DTGHelper.StringFromTel(ref sTemp, (int)lTemp, ref iArrData, iter.iBitOffsetFromDataStart);
-                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
+                                    if (iRet == GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutString(iter.iApItmOrConst, sTemp, true, true);
 
@@ -1084,7 +1084,7 @@ namespace DRAVEVIO.DTM500.Library
                                 else
                                 {
                                     iRet = DTGHelper.LongFromTel(ref lTemp, iter.iBitLen, (0 < (iter.iBitMask & CONST_BIT_ENDIAN_LH)), ref iArrData, iter.iBitOffsetFromDataStart);
-                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
+                                    if (iRet == GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutBCD(iter.iApItmOrConst, (uint)lTemp, true, true, false);
                                     }
@@ -1102,7 +1102,7 @@ namespace DRAVEVIO.DTM500.Library
                                 {
                                     lTemp = (iter.iBitLen > lTemp) ? lTemp : iter.iBitLen;
                                     iRet = DTGHelper.BitsCopy(iArrData, (int)lTemp, ref intTmpArr, iter.iBitOffsetFromDataStart, 0);
-                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
+                                    if (iRet == GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutPCA(iter.iApItmOrConst, DTGHelper.IntArrToByteArr(intTmpArr), true, true);
                                     }
@@ -1127,7 +1127,7 @@ namespace DRAVEVIO.DTM500.Library
                                 // its earlier size and contents.
                                 iRet = DTGHelper.BitsCopy(iArrData, iter.iBitLen, ref intTmpArr, iter.iBitOffsetFromDataStart, 0);
                                 Array.Reverse(intTmpArr);
-                                if (iRet == (GeneralCodes)GeneralCodes.S_OK)
+                                if (iRet == GeneralCodes.S_OK)
                                 {
                                     iRet = objAppletItemManager.PutHartDate(iter.iApItmOrConst, DTGHelper.IntArrToByteArr(intTmpArr), true, true);
                                 }
@@ -1141,7 +1141,7 @@ namespace DRAVEVIO.DTM500.Library
                                 else
                                 {
                                     iRet = DTGHelper.LongFromTel(ref lTemp, iter.iBitLen, (0 < (iter.iBitMask & CONST_BIT_ENDIAN_LH)), ref iArrData, iter.iBitOffsetFromDataStart);
-                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
+                                    if (iRet == GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutBoolean(iter.iApItmOrConst, ((lTemp == 0) ? false : true), true, true);
                                     }
@@ -1192,7 +1192,7 @@ namespace DRAVEVIO.DTM500.Library
                             {
                                 case DataTypeId.DataTypeId_UInt:
                                     iRet = ((IAppletItemManager)objAppletItemManager).GetUIntValue(iter.iApItmOrConst, ref iIntTmp);
-                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
+                                    if (iRet == GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutUInt(iter.iApItmOrConst, iIntTmp, true, true, false);
                                     }
@@ -1200,7 +1200,7 @@ namespace DRAVEVIO.DTM500.Library
 
                                 case DataTypeId.DataTypeId_Int:
                                     iRet = ((IAppletItemManager)objAppletItemManager).fncGetIntValue(iter.iApItmOrConst, ref iIntTmp);
-                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
+                                    if (iRet == GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutInt(iter.iApItmOrConst, (short)iIntTmp, true, true, false);
                                     }
@@ -1208,7 +1208,7 @@ namespace DRAVEVIO.DTM500.Library
 
                                 case DataTypeId.DataTypeID_Float:
                                     iRet = ((IAppletItemManager)objAppletItemManager).fncGetFloatValue(iter.iApItmOrConst, ref fTemp);
-                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
+                                    if (iRet == GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutFloat(iter.iApItmOrConst, fTemp, true, true, false);
                                     }
@@ -1217,7 +1217,7 @@ namespace DRAVEVIO.DTM500.Library
 
                                 case DataTypeId.DataTypeId_Double:
                                     iRet = ((IAppletItemManager)objAppletItemManager).GetDoubleValue(iter.iApItmOrConst, ref dTemp);
-                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
+                                    if (iRet == GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutDouble(iter.iApItmOrConst, dTemp, true, true, false);
                                     }
@@ -1225,7 +1225,7 @@ namespace DRAVEVIO.DTM500.Library
 
                                 case DataTypeId.DataTypeId_Octets:
                                     iRet = ((IAppletItemManager)objAppletItemManager).fncGetOctetsValue(iter.iApItmOrConst, ref intTmpArr);
-                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
+                                    if (iRet == GeneralCodes.S_OK)
                                     {
                                         //Convert int into binary
                                         iRet = objAppletItemManager.PutOctets(iter.iApItmOrConst, DTGHelper.IntArrToByteArr(intTmpArr), true, true);
@@ -1235,7 +1235,7 @@ namespace DRAVEVIO.DTM500.Library
                                 case DataTypeId.DataTypeId_String:
                                     iRet = ((IAppletItemManager)objAppletItemManager).fncGetStringValue(iter.iApItmOrConst, ref sTemp);
 
-                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
+                                    if (iRet == GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutString(iter.iApItmOrConst, sTemp, true, true);
                                     }
@@ -1244,7 +1244,7 @@ namespace DRAVEVIO.DTM500.Library
                                 case DataTypeId.DataTypeId_BCD:
                                     iRet = ((IAppletItemManager)objAppletItemManager).fncGetBCDValue(iter.iApItmOrConst, ref iIntTmp);
 
-                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
+                                    if (iRet == GeneralCodes.S_OK)
                                     {
                                         // BCD values are written back with PutUInt here, while
                                         // other paths use PutBCD.
@@ -1254,7 +1254,7 @@ namespace DRAVEVIO.DTM500.Library
 
                                 case DataTypeId.DataTypeId_PCA:
                                     iRet = ((IAppletItemManager)objAppletItemManager).fncGetPCAValue(iter.iApItmOrConst, ref intTmpArr);
-                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
+                                    if (iRet == GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutPCA(iter.iApItmOrConst, DTGHelper.IntArrToByteArr(intTmpArr), true, true);
                                     }
@@ -1262,7 +1262,7 @@ namespace DRAVEVIO.DTM500.Library
 
                                 case DataTypeId.DataTypeId_HartDate:
                                     iRet = ((IAppletItemManager)objAppletItemManager).fncGetHartDateValue(iter.iApItmOrConst, ref intTmpArr);
-                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
+                                    if (iRet == GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutHartDate(iter.iApItmOrConst, DTGHelper.IntArrToByteArr(intTmpArr), true, true);
                                     }
@@ -1272,14 +1272,14 @@ namespace DRAVEVIO.DTM500.Library
                                     iRet = ((IAppletItemManager)objAppletItemManager).fncGetBooleanValue(iter.iApItmOrConst, ref bTemp);
 
 
-                                    if (iRet == (GeneralCodes)GeneralCodes.S_OK)
+                                    if (iRet == GeneralCodes.S_OK)
                                     {
                                         iRet = objAppletItemManager.PutBoolean(iter.iApItmOrConst, bTemp, true, true);
                                     }
                                     break;
                             }
 
-                            if (iRet == (GeneralCodes)GeneralCodes.S_OK)
+                            if (iRet == GeneralCodes.S_OK)
                             {
                                 // Each item that was taken over gets both RemoteChange and Note
                                 // set.
@@ -1349,7 +1349,7 @@ namespace DRAVEVIO.DTM500.Library
                                     // Reinterprets the float's IEEE bits as an int, so LongToTel
                                     // writes the raw bit pattern and not a rounded number.
                                     iTemp = System.BitConverter.ToInt32(System.BitConverter.GetBytes(fTemp),0);
-                                    if (iRet != (GeneralCodes)GeneralCodes.S_OK)
+                                    if (iRet != GeneralCodes.S_OK)
                                     {
                                         continue;
                                     }
@@ -1359,7 +1359,7 @@ namespace DRAVEVIO.DTM500.Library
                                 case DataTypeId.DataTypeId_Double:
                                     iRet = objAppletItemManager.GetDoubleIntern(iter.iApItmOrConst, ref dTemp, AccessIdx.VALUE_IDX, true);
                                     Int64 iTmp = System.BitConverter.ToInt64(System.BitConverter.GetBytes(dTemp), 0);
-                                    if (iRet != (GeneralCodes)GeneralCodes.S_OK)
+                                    if (iRet != GeneralCodes.S_OK)
                                     {
                                         continue;
                                     }
@@ -1368,7 +1368,7 @@ namespace DRAVEVIO.DTM500.Library
 
                                 case DataTypeId.DataTypeId_String:
                                     iRet = objAppletItemManager.GetStringIntern(iter.iApItmOrConst, ref sTemp, AccessIdx.VALUE_IDX, true);
-                                    if (iRet != (GeneralCodes)GeneralCodes.S_OK)
+                                    if (iRet != GeneralCodes.S_OK)
                                     {
                                         continue;
                                     }
@@ -1376,7 +1376,7 @@ namespace DRAVEVIO.DTM500.Library
                                     break;
                                 case DataTypeId.DataTypeId_Int:
                                     iRet = objAppletItemManager.GetIntIntern(iter.iApItmOrConst, ref iTemp, AccessIdx.VALUE_IDX, true);
-                                    if (iRet != (GeneralCodes)GeneralCodes.S_OK)
+                                    if (iRet != GeneralCodes.S_OK)
                                     {
                                         continue;
                                     }
@@ -1386,7 +1386,7 @@ namespace DRAVEVIO.DTM500.Library
 
                                 case DataTypeId.DataTypeId_UInt:
                                     iRet = objAppletItemManager.GetUIntIntern(iter.iApItmOrConst, ref iTemp, AccessIdx.VALUE_IDX, true);
-                                    if (iRet != (GeneralCodes)GeneralCodes.S_OK)
+                                    if (iRet != GeneralCodes.S_OK)
                                     {
                                         continue;
                                     }
@@ -1396,7 +1396,7 @@ namespace DRAVEVIO.DTM500.Library
                                     uint uiBCDTmp = 0;
                                     iRet = objAppletItemManager.GetBCDIntern(iter.iApItmOrConst, ref uiBCDTmp, AccessIdx.VALUE_IDX, true);
                                     iTemp = System.BitConverter.ToInt32(System.BitConverter.GetBytes(uiBCDTmp), 0);
-                                    if (iRet != (GeneralCodes)GeneralCodes.S_OK)
+                                    if (iRet != GeneralCodes.S_OK)
                                     {
                                         continue;
                                     }
@@ -1407,7 +1407,7 @@ namespace DRAVEVIO.DTM500.Library
                                 case DataTypeId.DataTypeId_PCA:
                                     bytArrTemp = null;
                                     iRet = objAppletItemManager.GetPCAIntern(iter.iApItmOrConst, ref bytArrTemp, AccessIdx.VALUE_IDX, true);
-                                    if (iRet != (GeneralCodes)GeneralCodes.S_OK)
+                                    if (iRet != GeneralCodes.S_OK)
                                     {
                                         continue;
                                     }
@@ -1421,7 +1421,7 @@ namespace DRAVEVIO.DTM500.Library
                                 case DataTypeId.DataTypeId_HartDate:
                                     bytArrTemp = null;
                                     iRet = objAppletItemManager.GetHartDateIntern(iter.iApItmOrConst, ref bytArrTemp, AccessIdx.VALUE_IDX, true);
-                                    if (iRet != (GeneralCodes)GeneralCodes.S_OK)
+                                    if (iRet != GeneralCodes.S_OK)
                                     {
                                         continue;
                                     }
@@ -1435,7 +1435,7 @@ namespace DRAVEVIO.DTM500.Library
                                     break;
                                 case DataTypeId.DataTypeId_Boolean:
                                     iRet = objAppletItemManager.GetBooleanIntern(iter.iApItmOrConst, ref bTemp, AccessIdx.VALUE_IDX, true);
-                                    if (iRet != (GeneralCodes)GeneralCodes.S_OK)
+                                    if (iRet != GeneralCodes.S_OK)
                                     {
                                         continue;
                                     }
@@ -1448,7 +1448,7 @@ namespace DRAVEVIO.DTM500.Library
                                 case DataTypeId.DataTypeId_Octets:
                                     bytArrTemp = null;
                                     iRet = objAppletItemManager.GetOctetsIntern(iter.iApItmOrConst, ref bytArrTemp, AccessIdx.VALUE_IDX, true);
-                                    if (iRet != (GeneralCodes)GeneralCodes.S_OK)
+                                    if (iRet != GeneralCodes.S_OK)
                                     {
                                         continue;
                                     }
@@ -1669,7 +1669,7 @@ namespace DRAVEVIO.DTM500.Library
                             //search Item
                             iRet = objAppletItemManager.FindItemByName(lstRecordReadStructField[i].strObjectIdentifier, out iDdmHandle, ref bIsMsg);
 
-                            if (iRet != (GeneralCodes)GeneralCodes.S_OK)
+                            if (iRet != GeneralCodes.S_OK)
                             {
                                 return (GeneralCodes)CONST_E_FAIL;
                             }
@@ -1684,12 +1684,12 @@ namespace DRAVEVIO.DTM500.Library
                                 AppletItem objItem = (AppletItem)objAppletItemManager[iDdmHandle];
                                 iDdmHandle = objItem.AppletItemHandle;
 
-                                if (iRet == (GeneralCodes)GeneralCodes.S_OK)
+                                if (iRet == GeneralCodes.S_OK)
                                 {
                                     FormatId enmStrFormatTmp = (FormatId)intLength;
                                     iRet = objAppletItemManager.DDManagInstance.GetObjectDataTypeInfo(iDdmHandle, out sTmpStr, out objFlds.enmDataTypeId, out iDataLengt, out enmStrFormatTmp, out sTmpStr);
 
-                                    if (iRet != (GeneralCodes)GeneralCodes.S_OK)
+                                    if (iRet != GeneralCodes.S_OK)
                                     {
                                         return (GeneralCodes)CONST_E_FAIL;
                                     }
@@ -1915,17 +1915,17 @@ namespace DRAVEVIO.DTM500.Library
                 }
             }
 
-            if (iRet == (GeneralCodes)GeneralCodes.S_OK)
+            if (iRet == GeneralCodes.S_OK)
             {
 
                 // The state and control views are registered only when the response item is a
                 // message item.
                 if (bIsMsg)
                 {
-                    if (bIsMsg && iRet == (GeneralCodes)GeneralCodes.S_OK)
+                    if (bIsMsg && iRet == GeneralCodes.S_OK)
                     {
                         iRet = objApplet.AppletItemManagerInstance.fncRegisterViewAtAppletItem("&&Record_State&&" + strRecordName, false, iViewHandle, ref this.intStateHandle, iIndex, 0);
-                        if (iRet == (GeneralCodes)GeneralCodes.S_OK)
+                        if (iRet == GeneralCodes.S_OK)
                         {
                             iRet = objApplet.AppletItemManagerInstance.fncRegisterViewAtAppletItem("&&Record_Response_Control&&" + strRecordName, false, iViewHandle, ref this.intResponseControlHandle, iIndex, 0);
                         }

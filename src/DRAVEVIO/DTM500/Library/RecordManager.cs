@@ -236,7 +236,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
                 iIndex = -1;
             }
 
-            return (GeneralCodes)GeneralCodes.S_OK;
+            return GeneralCodes.S_OK;
         }
         catch (ArgumentNullException)
         {
@@ -379,20 +379,20 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
             {
             }
 
-            if (msgCode != (GeneralCodes)GeneralCodes.S_OK)
+            if (msgCode != GeneralCodes.S_OK)
             {
                 return (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
             }
         }
 
         msgCode = objAppItemManger.FindItemByName("&&private&&Connect", out intConnectStateApplItmHandle, ref bFlagVariable);
-        if (msgCode != (GeneralCodes)GeneralCodes.S_OK)
+        if (msgCode != GeneralCodes.S_OK)
         {
             return (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
         }
 
         msgCode = objAppItemManger.FindItemByName("&&private&&CommErrorCause", out intCommErrorApplItmHandle, ref bFlagVariable);
-        if (msgCode != (GeneralCodes)GeneralCodes.S_OK)
+        if (msgCode != GeneralCodes.S_OK)
         {
             return (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
         }
@@ -409,16 +409,16 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
     {
         GeneralCodes msgCode = GeneralCodes.S_OK;
         msgCode = this.InitFromDDM("RECORD", objAppletRef);
-        if (msgCode != (GeneralCodes)GeneralCodes.S_OK)
+        if (msgCode != GeneralCodes.S_OK)
         {
             return (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
         }
 
-        if (msgCode == (GeneralCodes)GeneralCodes.S_OK)
+        if (msgCode == GeneralCodes.S_OK)
         {
             msgCode = SecondInit();
         }
-        if (msgCode != (GeneralCodes)GeneralCodes.S_OK)
+        if (msgCode != GeneralCodes.S_OK)
         {
             return (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
         }
@@ -564,7 +564,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
 
         // If the disconnect request was not accepted, no DisConnectResponse is expected, so the
         // pending state is cleared here.
-        if (msgCode != (GeneralCodes)GeneralCodes.S_OK)
+        if (msgCode != GeneralCodes.S_OK)
         {
             SetConnectState(RecordState.CONNECT_STATE_NOT_CONNECTED);
         }
@@ -620,7 +620,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
             {
                 string sBusAddress = string.Empty;
                 msgCode = this.objAppletRef.AppletItemManagerInstance.fncGetStringValue(iConnetStateHandle, ref sBusAddress);
-                if (msgCode == (GeneralCodes)GeneralCodes.S_OK)
+                if (msgCode == GeneralCodes.S_OK)
                 {
                     // One value is built per key parameter the server asked for, in the same
                     // order, and ConnectRequest relies on that order.
@@ -643,7 +643,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
 
         // Any failure leaves the PENDING_ONLINE state set above, so the state drops back to
         // OFFLINE.
-        if (msgCode != (GeneralCodes)GeneralCodes.S_OK)
+        if (msgCode != GeneralCodes.S_OK)
         {
             SetConnectState(RecordState.CONNECT_STATE_NOT_CONNECTED);
         }
@@ -866,7 +866,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
                     return 0;
                 }
 
-                if (msgCode != (GeneralCodes)GeneralCodes.S_OK)
+                if (msgCode != GeneralCodes.S_OK)
                 {
                     return -1;
                 }
@@ -971,7 +971,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
             if (objDictRunningRequests.TryGetValue(ikey, out iHandle))
             {
                 objDictRunningRequests.Remove(ikey);
-                return (GeneralCodes)GeneralCodes.S_OK;
+                return GeneralCodes.S_OK;
             }
 
             return unchecked((GeneralCodes)RETURN_INVALID_ARG);
@@ -1272,7 +1272,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
                     iAppletItemHandle,
                     bShadowValue,
                     ref enmState);
-                if (msgCode == (GeneralCodes)GeneralCodes.S_OK)
+                if (msgCode == GeneralCodes.S_OK)
                 {
                     switch (enmState)
                     {
@@ -1284,7 +1284,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
                                 {
                                     timeNull = DateTime.Now;
                                     msgCode = this.objICServerRequest.ReadIORequest(ref iArrReqData, ref iReqHandle);
-                                    if (msgCode == (GeneralCodes)GeneralCodes.S_OK)
+                                    if (msgCode == GeneralCodes.S_OK)
                                     {
 
                                         // A response can arrive before ReadIORequest returns its
@@ -1302,7 +1302,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
                                                 // ArgumentException, which is turned into RETURN_NOK
                                                 // so the record does not enter the waiting state.
                                                 this.objDictRunningRequests.Add(iReqHandle, iUserlong);
-                                                msgCode = (GeneralCodes)GeneralCodes.S_OK;
+                                                msgCode = GeneralCodes.S_OK;
                                             }
                                             catch (System.ArgumentNullException)
                                             {
@@ -1312,7 +1312,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
                                             {
                                                 msgCode = (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
                                             }
-                                            if (msgCode == (GeneralCodes)GeneralCodes.S_OK)
+                                            if (msgCode == GeneralCodes.S_OK)
                                             {
                                                 msgCode = lstRecords[iUserlong].SetState(RecordState.RECORD_STATE_READING,
                                                         (GeneralCodes)(GeneralCodes.S_OK));
@@ -1371,7 +1371,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
                                     {
                                         timeNull = DateTime.Now;
                                         msgCode = this.objICServerRequest.WriteIORequest(ref iArrData, ref iReqHandle);
-                                        if (msgCode == (GeneralCodes)GeneralCodes.S_OK)
+                                        if (msgCode == GeneralCodes.S_OK)
                                         {
 
                                             // This follows the same early-response rule as the
@@ -1384,7 +1384,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
                                                 try
                                                 {
                                                     this.objDictRunningRequests.Add(iReqHandle, iUserlong);
-                                                    msgCode = (GeneralCodes)GeneralCodes.S_OK;
+                                                    msgCode = GeneralCodes.S_OK;
                                                 }
                                                 catch (System.ArgumentNullException)
                                                 {
@@ -1394,7 +1394,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
                                                 {
                                                     msgCode = (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
                                                 }
-                                                if (msgCode == (GeneralCodes)GeneralCodes.S_OK)
+                                                if (msgCode == GeneralCodes.S_OK)
                                                 {
                                                     msgCode = lstRecords[iUserlong].SetState(RecordState.RECORD_STATE_WRITING,
                                                         (GeneralCodes)(GeneralCodes.S_OK));
@@ -1557,7 +1557,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
     /// <returns></returns>
     GeneralCodes ICServerResponse.DataExchangeResponse(int TransActionNumber, int iResult, byte bytRespLen, ref int[] intRespArrayData, byte bytDataLen, ref int[] intDataArray)
     {
-        return (GeneralCodes)GeneralCodes.S_OK;
+        return GeneralCodes.S_OK;
     }
 
     /// <summary>
@@ -1574,7 +1574,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
         byte bytReason,
         int iDetail)
     {
-        GeneralCodes msgCode = (GeneralCodes)GeneralCodes.S_OK;
+        GeneralCodes msgCode = GeneralCodes.S_OK;
         bool bDisc = false;
         // Only timeout and communication failure record an error cause. These reasons force a
         // state reset even when the state is already OFFLINE.
@@ -1620,7 +1620,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
         // Take the transaction out of the running table whether or not the record handles it. An
         // unknown transaction means the request call has not registered it yet.
         msgCode = this.GetAndRemoveResponseHandle(TransActionNumber, ref intHandle);
-        if (msgCode == (GeneralCodes)GeneralCodes.S_OK)
+        if (msgCode == GeneralCodes.S_OK)
         {
             msgCode = lstRecords[intHandle].ReadResponse(
                 iResult,
@@ -1642,7 +1642,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
             this.objResponseType.iArrData = intDataArray;
             this.objResponseType.bytDataLen = bytDataLen;
             this.objResponseType.iTransActionNumber = TransActionNumber;
-            msgCode = (GeneralCodes)GeneralCodes.S_OK;
+            msgCode = GeneralCodes.S_OK;
         }
         return msgCode;
     }
@@ -1678,7 +1678,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
         int intHandle = 0;
         GeneralCodes msgCode = (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
         msgCode = this.GetAndRemoveResponseHandle(TransActionNumber, ref intHandle);
-        if (msgCode == (GeneralCodes)GeneralCodes.S_OK)
+        if (msgCode == GeneralCodes.S_OK)
         {
             msgCode = lstRecords[intHandle].WriteResponse(
                 hResult,
@@ -1697,7 +1697,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
             this.objResponseType.iArrData = null;
             this.objResponseType.bytDataLen = 0;
             this.objResponseType.iTransActionNumber = TransActionNumber;
-            msgCode = (GeneralCodes)GeneralCodes.S_OK;
+            msgCode = GeneralCodes.S_OK;
         }
         return msgCode;
     }
