@@ -480,7 +480,7 @@ namespace CYSAVIK
             return ViewResult.E_FAIL;
           }
           int DTGUser = 0;
-          clsAppletItemManager.fncRegisterViewAtAppletItem("Network_Id",false, lViewHandle, ref DTGUser, 60, (short)0);
+          clsAppletItemManager.fncRegisterViewAtAppletItem("Network_Id",false, lViewHandle, ref DTGUser, 60, 0);
 					return ViewResult.S_OK;
 				}
 				catch (NullReferenceException objNullReferenceException)

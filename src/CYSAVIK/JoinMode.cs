@@ -1135,7 +1135,7 @@ namespace CYSAVIK
                 // call then throws, and the exception is handled by the catch below.
                 objFDTManagerRef = dtm as IFDTManagerCallback;
                 bool blnRegister = false;
-                IDTMStartAlwaysCallback iStartAlways = (IDTMStartAlwaysCallback)objFDTManagerRef.FetchStartAlwaysView();
+                IDTMStartAlwaysCallback iStartAlways = objFDTManagerRef.FetchStartAlwaysView();
                 // This must be set here, because SetAppletItemManagRef, ApplyResources and the
                 // resource getters all read objAlwaysView.
                 objAlwaysView = (IAlwaysView)iStartAlways;

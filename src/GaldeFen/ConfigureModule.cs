@@ -889,7 +889,7 @@ namespace GaldeFen
                 
                 for (int i = 0; i < lstDtgIntChkbox.Count; i++)
                 {
-                    lstDtgIntChkbox[i].Tag = (int)0;
+                    lstDtgIntChkbox[i].Tag = 0;
                     lstDtgIntChkbox[i].CheckedChanged -= new EventHandler(ConfigureModule_CheckStateChanged);
                     lstDtgIntChkbox[i].CheckedChanged += new EventHandler(ConfigureModule_CheckStateChanged);
                     if (DefaultpaModules != null)
@@ -970,14 +970,14 @@ namespace GaldeFen
         private void rdExpandedStatus_CheckedChanged(object sender, EventArgs e)
         {
             if ((bool)(rdExpandedStatus.Tag) != rdExpandedStatus.Checked)
-                picExpandedStatus.Image = (Image)(objModifiedIcon.ToBitmap());
+                picExpandedStatus.Image = (objModifiedIcon.ToBitmap());
             else
                 picExpandedStatus.Image = null;
         }
         private void rdCondensedStatus_CheckedChanged(object sender, EventArgs e)
         {
             if ((bool)(rdCondensedStatus.Tag) != rdCondensedStatus.Checked)
-                picCondensedStatus.Image = (Image)(objModifiedIcon.ToBitmap());
+                picCondensedStatus.Image = (objModifiedIcon.ToBitmap());
             else
                 picCondensedStatus.Image = null;
         }
@@ -1099,7 +1099,7 @@ namespace GaldeFen
         private void dtgHeaderBar1_PrintButtonClick(object sender, System.EventArgs e)
         {
             // The print view must register with the manager before it is shown.
-            IView objView = (IView)(new DTMPrintView());
+            IView objView = (new DTMPrintView());
             if ((GeneralCodes.S_OK == objAppletItemManager.fncRegisterView(objView)))            
                 objView.Show();
         }

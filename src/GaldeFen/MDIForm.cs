@@ -23,7 +23,7 @@ namespace GaldeFen
   public sealed class MDIForm : Form, IFdtActiveX2, IFdtActiveX, IResource, IContextHelp, IDisposable
   {
     internal SV4USER enmUser = SV4USER.OPERATOR;
-    private System.ComponentModel.IContainer components = (System.ComponentModel.IContainer) null;
+    private System.ComponentModel.IContainer components = null;
     private ToolTip ToolTip;
     private Debugging objDebugging = Debugging.GetInstance;
     private Publics objPublics = Publics.Instance;
@@ -206,7 +206,7 @@ namespace GaldeFen
       this.splitter1.TabIndex = 8;
       this.splitter1.TabStop = false;
       this.pnlNavArea.BorderStyle = BorderStyle.FixedSingle;
-      this.pnlNavArea.Controls.Add((Control) this.radTreeView1);
+      this.pnlNavArea.Controls.Add(this.radTreeView1);
       this.pnlNavArea.Dock = DockStyle.Left;
       this.pnlNavArea.Location = new Point(0, 117);
       this.pnlNavArea.Margin = new Padding(0, 0, 0, 5);
@@ -234,7 +234,7 @@ namespace GaldeFen
       this.radTreeView1.NodeMouseHover += new RadTreeView.TreeViewEventHandler(this.radTreeView1_NodeMouseHover);
       this.radTreeView1.NodeMouseLeave += new RadTreeView.TreeViewEventHandler(this.radTreeView1_NodeMouseLeave);
       this.radTreeView1.EnabledChanged += new EventHandler(this.radTreeView1_EnabledChanged);
-      this.pnlStatusBar.Controls.Add((Control) this.dtgStatusBar1);
+      this.pnlStatusBar.Controls.Add(this.dtgStatusBar1);
       this.pnlStatusBar.Dock = DockStyle.Bottom;
       this.pnlStatusBar.Location = new Point(0, 774);
       this.pnlStatusBar.Margin = new Padding(4, 4, 4, 4);
@@ -247,11 +247,11 @@ namespace GaldeFen
       this.BackColor = Color.White;
       this.BackgroundImage = (Image) resources.GetObject("$this.BackgroundImage");
       this.ClientSize = new Size(1233, 806);
-      this.Controls.Add((Control) this.splitter1);
-      this.Controls.Add((Control) this.pnlNavArea);
-      this.Controls.Add((Control) this.dtgHeaderBar1);
-      this.Controls.Add((Control) this.dtgCtrlItemHandler1);
-      this.Controls.Add((Control) this.pnlStatusBar);
+      this.Controls.Add(this.splitter1);
+      this.Controls.Add(this.pnlNavArea);
+      this.Controls.Add(this.dtgHeaderBar1);
+      this.Controls.Add(this.dtgCtrlItemHandler1);
+      this.Controls.Add(this.pnlStatusBar);
       this.Icon = (System.Drawing.Icon) resources.GetObject("$this.Icon");
       this.IsMdiContainer = true;
       this.Margin = new Padding(4, 4, 4, 4);
@@ -337,7 +337,7 @@ namespace GaldeFen
       this.dtgHeaderBar1.SaveToDatabaseToolStripMenuItem.Click += new EventHandler(this.dtgHeaderBar1_SaveToDataBaseButtonClick);
       this.dtgHeaderBar1.SaveToDataBaseButtonClick += new EventHandler(this.dtgHeaderBar1_SaveToDataBaseButtonClick);
       this.lstActiveMenus = new List<string>();
-      this.Parent = (Control) null;
+      this.Parent = null;
     }
 
     /// <summary>
@@ -434,9 +434,9 @@ namespace GaldeFen
     {
       string helpFileName = DTGHelper.GetHelpFileName(this.objDDM);
       string path = this.objPublics.objDlg.GetInstallationRoot + helpFileName;
-      IDlgHelp dlgHelp = (IDlgHelp) new DlgHelp();
-      dlgHelp.ShowHelp((Control) this, this.objPublics.CountryCode, helpFileName);
-      dlgHelp = (IDlgHelp) null;
+      IDlgHelp dlgHelp = new DlgHelp();
+      dlgHelp.ShowHelp(this, this.objPublics.CountryCode, helpFileName);
+      dlgHelp = null;
     }
 
     private void dtgHeaderBar1_HideIdentificationClick(object sender, EventArgs e)
@@ -453,7 +453,7 @@ namespace GaldeFen
 
     private void dtgHeaderBar1_PrintButtonClick(object sender, EventArgs e)
     {
-      IView view = (IView) new DTMPrintView();
+      IView view = new DTMPrintView();
       if (this.objPublics.objApplet.AppletItemManagerInstance.fncRegisterView(view) != GeneralCodes.S_OK)
         return;
       view.Show();
@@ -611,23 +611,23 @@ namespace GaldeFen
         // For buttons, the sender's text is treated as a resource id and translated before lookup.
         // Captions not in htIdentFucntion end here.
         textFromResource = this.objPublics.GetResourceString_using_Driver(textFromResource);
-        if (!this.htIdentFucntion.ContainsKey((object) textFromResource))
+        if (!this.htIdentFucntion.ContainsKey(textFromResource))
           return;
-        int index = this.htIdentFucntion[(object) textFromResource].ToString().IndexOf(' ');
+        int index = this.htIdentFucntion[textFromResource].ToString().IndexOf(' ');
         str1 = textFromResource;
       }
       else
       {
         str1 = ((ToolStripItem) sender).Text;
-        int index = this.htIdentFucntion[(object) ((ToolStripItem) sender).Text].ToString().IndexOf(' ');
+        int index = this.htIdentFucntion[((ToolStripItem) sender).Text].ToString().IndexOf(' ');
       }
-      if (this.htIdentFucntion.ContainsKey((object) textFromResource))
+      if (this.htIdentFucntion.ContainsKey(textFromResource))
       {
         string str2 = "";
-        int index = this.htIdentFucntion[(object) str1].ToString().IndexOf(' ');
+        int index = this.htIdentFucntion[str1].ToString().IndexOf(' ');
         if (index > 0)
         {
-          textFromResource = this.htIdentFucntion[(object) str1].ToString().Substring(index + 1);
+          textFromResource = this.htIdentFucntion[str1].ToString().Substring(index + 1);
           str2 = textFromResource;
         }
         else
@@ -718,7 +718,7 @@ namespace GaldeFen
     private void MDIForm_Load(object sender, EventArgs e)
     {
       if (this.InvokeRequired)
-        BeginInvoke((Delegate) new MethodInvoker(this.EnableDisableToolBarButtons));
+        BeginInvoke(new MethodInvoker(this.EnableDisableToolBarButtons));
       else
         this.EnableDisableToolBarButtons();
     }
@@ -811,7 +811,7 @@ namespace GaldeFen
       }
       frmDataSetSelection from1 = new frmDataSetSelection();
       foreach (string key in this.htDDMFiles.Keys)
-        from1.lstDDTMFiles.Items.Add((object) key);
+        from1.lstDDTMFiles.Items.Add(key);
       // Needs at least one entry in htDDMFiles. CheckAvailableDataSets turns New off when it finds
       // none.
       from1.lstDDTMFiles.SelectedIndex = 0;
@@ -857,8 +857,8 @@ namespace GaldeFen
               FileInfo fileInfo = new FileInfo(str);
               string Key = fileInfo.Name;
               string str2 = Key.Substring(0, Key.LastIndexOf('.'));
-              if (!this.htDDMFiles.ContainsKey((object) str2))
-                this.htDDMFiles.Add((object) str2, (object) str);
+              if (!this.htDDMFiles.ContainsKey(str2))
+                this.htDDMFiles.Add(str2, str);
             }
           }
           else
@@ -1033,7 +1033,7 @@ namespace GaldeFen
     {
       if (this.InvokeRequired)
       {
-        this.BeginInvoke((Delegate) new MDIForm.UpdateToolBarAndMenusCallback(this.UpdateToolBarAndMenus), new object[0]);
+        this.BeginInvoke(new MDIForm.UpdateToolBarAndMenusCallback(this.UpdateToolBarAndMenus), new object[0]);
       }
       else
       {
@@ -1088,12 +1088,12 @@ namespace GaldeFen
           if (!string.IsNullOrEmpty(name))
           {
             string str = this.objPublics.GetResourceString_using_Driver(name);
-            if (this.objMDIView.htMenuStates.ContainsKey((object) str))
+            if (this.objMDIView.htMenuStates.ContainsKey(str))
             {
               try
               {
                 int num = 0;
-                int.TryParse(this.objMDIView.htMenuStates[(object) str].ToString(), out num);
+                int.TryParse(this.objMDIView.htMenuStates[str].ToString(), out num);
                 if (this.objClsTkDispatcher.EasySetupActive)
                   toolStripItem.Enabled = false;
                 else
@@ -1126,7 +1126,7 @@ namespace GaldeFen
       // Runs after the state loop, so the role rules in UpdateToolsForUser have the last word on
       // New, Save and Load.
       if (this.InvokeRequired)
-        this.BeginInvoke((Delegate) new MethodInvoker(this.UpdateToolsForUser));
+        this.BeginInvoke(new MethodInvoker(this.UpdateToolsForUser));
       else
         this.UpdateToolsForUser();
     }
@@ -1156,7 +1156,7 @@ namespace GaldeFen
     internal void UpdateFuncs()
     {
       if (this.InvokeRequired)
-        this.BeginInvoke((Delegate) new MethodInvoker(this.UpdateFuncList));
+        this.BeginInvoke(new MethodInvoker(this.UpdateFuncList));
       else
         this.UpdateFuncList();
     }
@@ -1218,7 +1218,7 @@ namespace GaldeFen
           this.dtgHeaderBar1.CheckDataBase = true;
           this.dtgHeaderBar1.CheckDevice = false;
           if (this.InvokeRequired)
-            this.BeginInvoke((Delegate) new MethodInvoker(this.DisableToolBarButtons));
+            this.BeginInvoke(new MethodInvoker(this.DisableToolBarButtons));
           else
             this.DisableToolBarButtons();
           // Without a parameterized connection the data source is forced back to the database.
@@ -1324,7 +1324,7 @@ namespace GaldeFen
         {
           if (((PresentationItem) this.alPresentationItems[index]).InvokeId.Equals(invokeId))
           {
-            ((PresentationItem) this.alPresentationItems[index]).Presentation = (frmGeneric) null;
+            ((PresentationItem) this.alPresentationItems[index]).Presentation = null;
             ((PresentationItem) this.alPresentationItems[index]).InvokeId = "";
             this.alPresentationItems.RemoveAt(index);
             this.alPresentationItems.TrimToSize();
@@ -1348,7 +1348,7 @@ namespace GaldeFen
     {
       if (!this.objMDIView.IsUploadMessageNeeded())
         return;
-      this.objDebugging.TraceMessage(TraceLvl.TRC_INFO, "UM - DisplaySwitchtoDeviceandUpload() - this.enmConnectionState = " + (object) this.enmConnectionState);
+      this.objDebugging.TraceMessage(TraceLvl.TRC_INFO, "UM - DisplaySwitchtoDeviceandUpload() - this.enmConnectionState = " + this.enmConnectionState);
       string textFromResource = this.GetTextFromResource("CONNECT_SWITCH_DEVICE_AND_UPLOAD");
       if (this.enmConnectionState == ConnectionState.Connected || this.enmConnectionState == ConnectionState.Connected)
       {
@@ -1415,13 +1415,13 @@ namespace GaldeFen
         return;
       ArrayList arrayList = new ArrayList(num1);
       ddManagInst.GetFirstEntryHandle("MENU", out NextEntry);
-      arrayList.Add((object) NextEntry);
+      arrayList.Add(NextEntry);
       // The first handle is taken above, so num1 - 1 more are fetched here. With num1 = 3 the loop
       // runs for index 0 and 1, and arrayList ends with 3 handles.
       for (int index = 0; index <= num1 - 2; ++index)
       {
         ddManagInst.GetNextEntryHandle(ref NextEntry);
-        arrayList.Add((object) NextEntry);
+        arrayList.Add(NextEntry);
       }
       int num2 = 0;
       foreach (int EntryHandle in arrayList)
@@ -1440,11 +1440,11 @@ namespace GaldeFen
           case MenuLevel.Root:
             // A later ROOT entry with the same name replaces the earlier one, but num2 counts
             // both, so arrMenuItems can be longer than htRootMenus.
-            this.htRootMenus[(object) MenuName] = (object) strArray;
+            this.htRootMenus[MenuName] = strArray;
             ++num2;
             break;
           case MenuLevel.Sub:
-            this.htSubMenus[(object) MenuName] = (object) strArray;
+            this.htSubMenus[MenuName] = strArray;
             break;
         }
       }
@@ -1477,15 +1477,15 @@ namespace GaldeFen
             ToolStripMenuItem toolStripMenuItem2 = new ToolStripMenuItem();
             // The menu is parked in a temporary drop-down and inserted below. A ToolStripItem
             // belongs to one collection at a time, so the insert moves it out of the holder.
-            toolStripMenuItem2.DropDownItems.Add((ToolStripItem) toolStripMenuItem1);
+            toolStripMenuItem2.DropDownItems.Add(toolStripMenuItem1);
             ++num3;
             // Once a root menu captioned "DTM_Device" has been seen, flag stays true. That menu
             // and every later one go in just before the last item of the header strip. Before
             // that, each goes num3 places from the end.
             if (flag)
-              this.dtgHeaderBar1.HeaderBarMenuStrip.Items.Insert(this.dtgHeaderBar1.HeaderBarMenuStrip.Items.Count - 1, (ToolStripItem) toolStripMenuItem2.DropDownItems[0]);
+              this.dtgHeaderBar1.HeaderBarMenuStrip.Items.Insert(this.dtgHeaderBar1.HeaderBarMenuStrip.Items.Count - 1, toolStripMenuItem2.DropDownItems[0]);
             else
-              this.dtgHeaderBar1.HeaderBarMenuStrip.Items.Insert(this.dtgHeaderBar1.HeaderBarMenuStrip.Items.Count - num3, (ToolStripItem) toolStripMenuItem2.DropDownItems[0]);
+              this.dtgHeaderBar1.HeaderBarMenuStrip.Items.Insert(this.dtgHeaderBar1.HeaderBarMenuStrip.Items.Count - num3, toolStripMenuItem2.DropDownItems[0]);
             // For the first menu this is the index it was inserted at. With 5 items in the strip
             // it goes in at 4, Count becomes 6, and 6 - 1 - 1 = 4. Each later slot is the previous
             // slot plus one.
@@ -1528,7 +1528,7 @@ namespace GaldeFen
             {
               RadTreeNode node = new RadTreeNode(UICaption);
               string name = list.FunctionName.Trim().ToUpper();
-              node.Tag = (object) name.Substring(name.IndexOf(' ') + 1);
+              node.Tag = name.Substring(name.IndexOf(' ') + 1);
               this.radTreeView1.Nodes.Add(node);
             }
           }
@@ -1559,21 +1559,21 @@ namespace GaldeFen
           {
             ToolStripMenuItem dropDownItem = new ToolStripMenuItem(strMenuText);
             this.FillMenu(dropDownItem, (ArrayList) list.GetObject);
-            MenuItem.DropDownItems.Add((ToolStripItem) dropDownItem);
+            MenuItem.DropDownItems.Add(dropDownItem);
           }
           else if (!string.IsNullOrEmpty(strMenuText))
           {
             if (strMenuText.Trim().Equals("SEPARATOR", StringComparison.InvariantCultureIgnoreCase))
             {
               ToolStripSeparator separator = new ToolStripSeparator();
-              MenuItem.DropDownItems.Add((ToolStripItem) separator);
+              MenuItem.DropDownItems.Add(separator);
             }
             else
             {
-              ToolStripMenuItem dropDownItem = new ToolStripMenuItem(strMenuText, (Image) null, new EventHandler(this.OnToolBar_ButtonClicked));
-              if (!this.htIdentFucntion.ContainsKey((object) dropDownItem.Text))
-                this.htIdentFucntion.Add((object) dropDownItem.Text, (object) list.FunctionName);
-              MenuItem.DropDownItems.Add((ToolStripItem) dropDownItem);
+              ToolStripMenuItem dropDownItem = new ToolStripMenuItem(strMenuText, null, new EventHandler(this.OnToolBar_ButtonClicked));
+              if (!this.htIdentFucntion.ContainsKey(dropDownItem.Text))
+                this.htIdentFucntion.Add(dropDownItem.Text, list.FunctionName);
+              MenuItem.DropDownItems.Add(dropDownItem);
             }
           }
         }
@@ -1593,7 +1593,7 @@ namespace GaldeFen
     private void UpdateSubMenu(ToolStripItem objItem1)
     {
       bool flag = false;
-      ToolStripMenuItem toolStripMenuItem = (ToolStripMenuItem) null;
+      ToolStripMenuItem toolStripMenuItem = null;
       try
       {
         // Separators and other non-menu items fail this cast and are left as they are.
@@ -1610,14 +1610,14 @@ namespace GaldeFen
         foreach (ToolStripItem objItem1_1 in toolStripMenuItem.DropDownItems)
           this.UpdateSubMenu(objItem1_1);
       }
-      if (this.objMDIView.htMenuStates.ContainsKey((object) toolStripMenuItem.Text))
+      if (this.objMDIView.htMenuStates.ContainsKey(toolStripMenuItem.Text))
       {
         toolStripMenuItem.Visible = true;
         toolStripMenuItem.CheckState = CheckState.Unchecked;
         try
         {
           int num = 0;
-          int.TryParse(this.objMDIView.htMenuStates[(object) toolStripMenuItem.Text].ToString(), out num);
+          int.TryParse(this.objMDIView.htMenuStates[toolStripMenuItem.Text].ToString(), out num);
           if (this.objClsTkDispatcher.EasySetupActive)
           {
             toolStripMenuItem.Enabled = false;
@@ -1725,24 +1725,24 @@ namespace GaldeFen
           {
             string str2 = str1.Trim(',');
             TList tlist;
-            if (subMenu.ContainsKey((object) str2))
+            if (subMenu.ContainsKey(str2))
             {
               ArrayList submenu = new ArrayList();
-              this.CreateSubMenuList((string[]) subMenu[(object) str2], subMenu, ref submenu);
-              tlist = new TList(str2, (object) submenu, this.objPublics.objApplet.AppletItemManagerInstance.DDManagInst, true);
-              arrayList1.Add((object) tlist);
+              this.CreateSubMenuList((string[]) subMenu[str2], subMenu, ref submenu);
+              tlist = new TList(str2, submenu, this.objPublics.objApplet.AppletItemManagerInstance.DDManagInst, true);
+              arrayList1.Add(tlist);
             }
             else
             {
-              tlist = new TList(str2, (object) "MENUITEM", this.objPublics.objApplet.AppletItemManagerInstance.DDManagInst);
-              arrayList1.Add((object) tlist);
+              tlist = new TList(str2, "MENUITEM", this.objPublics.objApplet.AppletItemManagerInstance.DDManagInst);
+              arrayList1.Add(tlist);
               if (!tlist.GetName.Equals("SEPARATOR"))
                 this.lstSvdMenus.Add(tlist.GetName);
             }
           }
         }
-        TList tlist1 = new TList((string) enumerator.Key, (object) arrayList1, this.objPublics.objApplet.AppletItemManagerInstance.DDManagInst);
-        finalList.Add((object) tlist1);
+        TList tlist1 = new TList((string) enumerator.Key, arrayList1, this.objPublics.objApplet.AppletItemManagerInstance.DDManagInst);
+        finalList.Add(tlist1);
       }
     }
 
@@ -1754,17 +1754,17 @@ namespace GaldeFen
         {
           string str2 = str1.Trim(',');
           TList tlist;
-          if (subMenu.ContainsKey((object) str2))
+          if (subMenu.ContainsKey(str2))
           {
             ArrayList submenu1 = new ArrayList();
-            this.CreateSubMenuList((string[]) subMenu[(object) str2], subMenu, ref submenu1);
-            tlist = new TList(str2, (object) submenu1, this.objPublics.objApplet.AppletItemManagerInstance.DDManagInst);
-            submenu.Add((object) tlist);
+            this.CreateSubMenuList((string[]) subMenu[str2], subMenu, ref submenu1);
+            tlist = new TList(str2, submenu1, this.objPublics.objApplet.AppletItemManagerInstance.DDManagInst);
+            submenu.Add(tlist);
           }
           else
           {
-            tlist = new TList(str2, (object) "MENU", this.objPublics.objApplet.AppletItemManagerInstance.DDManagInst);
-            submenu.Add((object) tlist);
+            tlist = new TList(str2, "MENU", this.objPublics.objApplet.AppletItemManagerInstance.DDManagInst);
+            submenu.Add(tlist);
             if (!tlist.GetName.Equals("SEPARATOR"))
               this.lstSvdMenus.Add(tlist.GetName);
           }
@@ -1780,7 +1780,7 @@ namespace GaldeFen
     private void EnableDisableToolBarButtons()
     {
       string ResID = this.objPublics.GetResourceString_using_Driver("DTM_CALIBRATION");
-      if (this.htIdentFucntion.ContainsKey((object) ResID))
+      if (this.htIdentFucntion.ContainsKey(ResID))
       {
         this.dtgHeaderBar1.VisibleButtonCalibration = true;
         this.dtgHeaderBar1.EnableButtonCalibration = false;
@@ -1788,7 +1788,7 @@ namespace GaldeFen
       else
         this.dtgHeaderBar1.VisibleButtonCalibration = false;
       string ResID1 = this.objPublics.GetResourceString_using_Driver("DTM_OPERATE");
-      if (this.htIdentFucntion.ContainsKey((object) ResID1))
+      if (this.htIdentFucntion.ContainsKey(ResID1))
       {
         this.dtgHeaderBar1.VisibleButtonObserve = true;
         this.dtgHeaderBar1.EnableButtonObserve = false;
@@ -1796,7 +1796,7 @@ namespace GaldeFen
       else
         this.dtgHeaderBar1.VisibleButtonObserve = false;
       string ResID2 = this.objPublics.GetResourceString_using_Driver("DTM_Simulation");
-      if (this.htIdentFucntion.ContainsKey((object) ResID2))
+      if (this.htIdentFucntion.ContainsKey(ResID2))
       {
         this.dtgHeaderBar1.VisibleButtonSimulation = true;
         this.dtgHeaderBar1.EnableButtonSimulation = false;
@@ -1804,7 +1804,7 @@ namespace GaldeFen
       else
         this.dtgHeaderBar1.VisibleButtonSimulation = false;
       string ResID3 = this.objPublics.GetResourceString_using_Driver("DTM_DIAGNOSIS");
-      if (this.htIdentFucntion.ContainsKey((object) ResID3))
+      if (this.htIdentFucntion.ContainsKey(ResID3))
       {
         this.dtgHeaderBar1.VisibleButtonDiagnosis = true;
         this.dtgHeaderBar1.EnableButtonDiagnosis = false;
@@ -1812,7 +1812,7 @@ namespace GaldeFen
       else
         this.dtgHeaderBar1.VisibleButtonDiagnosis = false;
       string ResID4 = this.objPublics.GetResourceString_using_Driver("DTM_RESET");
-      if (this.htIdentFucntion.ContainsKey((object) ResID4))
+      if (this.htIdentFucntion.ContainsKey(ResID4))
       {
         this.dtgHeaderBar1.VisibleButtonDevReset = true;
         this.dtgHeaderBar1.EnableButtonDevReset = false;
@@ -1831,14 +1831,14 @@ namespace GaldeFen
     /// </summary>
     private void InvokeControl(string strNodeName)
     {
-      if (!this.htIdentFucntion.ContainsKey((object) strNodeName))
+      if (!this.htIdentFucntion.ContainsKey(strNodeName))
         return;
       string progIdToShow = string.Empty;
-      int index = this.htIdentFucntion[(object) strNodeName].ToString().IndexOf(' ');
+      int index = this.htIdentFucntion[strNodeName].ToString().IndexOf(' ');
       if (index > 0)
-        progIdToShow = this.htIdentFucntion[(object) strNodeName].ToString().Substring(index + 1);
+        progIdToShow = this.htIdentFucntion[strNodeName].ToString().Substring(index + 1);
       else
-        progIdToShow = this.htIdentFucntion[(object) strNodeName].ToString();
+        progIdToShow = this.htIdentFucntion[strNodeName].ToString();
       if (string.IsNullOrEmpty(progIdToShow))
         return;
       this.ShowControl(progIdToShow, strNodeName);
@@ -1851,7 +1851,7 @@ namespace GaldeFen
     /// </summary>
     private bool ShowControl(string strProgIdToShow, string strMenuCaption)
     {
-      frmGeneric presentation = (frmGeneric) null;
+      frmGeneric presentation = null;
       try
       {
         bool flag = false;
@@ -1872,7 +1872,7 @@ namespace GaldeFen
         else
         {
           presentation = new frmGeneric();
-          presentation.MdiParent = (Form) this;
+          presentation.MdiParent = this;
           string a_invokeId = Guid.NewGuid().ToString();
           // Type.GetTypeFromProgID returns null for an unregistered ProgID, which leads to the
           // error branch below.
@@ -1892,7 +1892,7 @@ namespace GaldeFen
             XmlDocument functionCall = this.objClsTkDispatcher.GetFunctionCall(strProgIdToShow);
             try
             {
-              if (!activeX.Init(a_invokeId, functionCall.OuterXml, (IDtm) this.objClsTkDispatcher))
+              if (!activeX.Init(a_invokeId, functionCall.OuterXml, this.objClsTkDispatcher))
               {
                 presentation.Close();
                 this.objPublics.objDlg.DTGErrorMsg("ActivX Control - " + strProgIdToShow, SeverityLevel.Error, "Unable to Initialize Control");
@@ -1917,7 +1917,7 @@ namespace GaldeFen
             presentationItem.ProgIDtoLaunch = strProgIdToShow;
             // The item is listed before Show, so the retry below finds it by ProgID and only
             // focuses this same window.
-            this.alPresentationItems.Add((object) presentationItem);
+            this.alPresentationItems.Add(presentationItem);
             presentation.Text = this.GetTextFromResource("DTM_GUI_Caption") + " - " + strMenuCaption;
             presentation.BackColor = Color.FromArgb(250, 250, 250);
             try
@@ -1943,7 +1943,7 @@ namespace GaldeFen
           else
           {
             presentation.Close();
-            presentation = (frmGeneric) null;
+            presentation = null;
             this.objPublics.objDlg.DTGMessageBox("Unable to create an instance of the ActiveX control !", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1, 0, "DRAVEVIO DTM500 DTM - Main Operation", "", 0L);
             return false;
           }
@@ -2009,12 +2009,12 @@ namespace GaldeFen
         if (MenuName.Equals(this.objPublics.GetResourceString_using_Driver("DTM_Connect"), StringComparison.InvariantCultureIgnoreCase))
         {
           if ((generalCodes = this.objPublics.objApplet.Connect()) != GeneralCodes.S_OK)
-            this.objPublics.objDlg.DTGErrorMsg("MDI", SeverityLevel.Alert, "CONNECT Un-successfull and message from Applet is " + (object) generalCodes);
+            this.objPublics.objDlg.DTGErrorMsg("MDI", SeverityLevel.Alert, "CONNECT Un-successfull and message from Applet is " + generalCodes);
         }
         else if (MenuName.Equals(this.objPublics.GetResourceString_using_Driver("DTM_Disconnect"), StringComparison.InvariantCultureIgnoreCase))
         {
           if ((generalCodes = this.objPublics.objApplet.Disconnect()) != GeneralCodes.S_OK)
-            this.objPublics.objDlg.DTGErrorMsg("MDI", SeverityLevel.Alert, "DISCONNECT Un-successfull and message from Applet is " + (object) generalCodes);
+            this.objPublics.objDlg.DTGErrorMsg("MDI", SeverityLevel.Alert, "DISCONNECT Un-successfull and message from Applet is " + generalCodes);
         }
         else if (MenuName.Equals(this.objPublics.GetResourceString_using_Driver("DTM_LoadFDev"), StringComparison.InvariantCultureIgnoreCase))
         {
@@ -2025,7 +2025,7 @@ namespace GaldeFen
             if ((int) generalCodes == -2142633983)
               this.objPublics.objDlg.DTGErrorMsg("DTM", SeverityLevel.Informational, "Sequence is already in progress. Please wait..");
             else
-              this.objPublics.objDlg.DTGErrorMsg("MDI", SeverityLevel.Error, "Upload Un-successfull and message from Applet is " + (object) generalCodes);
+              this.objPublics.objDlg.DTGErrorMsg("MDI", SeverityLevel.Error, "Upload Un-successfull and message from Applet is " + generalCodes);
           }
         }
         else if (MenuName.Equals(this.objPublics.GetResourceString_using_Driver("DTM_StoreTDev"), StringComparison.InvariantCultureIgnoreCase))
@@ -2037,7 +2037,7 @@ namespace GaldeFen
             if ((int) generalCodes == -2142633983)
               this.objPublics.objDlg.DTGErrorMsg("DTM", SeverityLevel.Informational, "Sequence is already in progress. Please wait..");
             else
-              this.objPublics.objDlg.DTGErrorMsg("MDI", SeverityLevel.Error, "Download Un-successfull and message from Applet is " + (object) generalCodes);
+              this.objPublics.objDlg.DTGErrorMsg("MDI", SeverityLevel.Error, "Download Un-successfull and message from Applet is " + generalCodes);
           }
         }
         else if (MenuName.Equals(this.objPublics.GetResourceString_using_Driver("DTM_DATA_SOURCE_OFFLINE"), StringComparison.InvariantCultureIgnoreCase))
@@ -2058,7 +2058,7 @@ namespace GaldeFen
       // open are checked again, then menus and toolbar are rebuilt.
       for (int index = 0; index < this.alPresentationItems.Count; ++index)
       {
-        if (this.objMDIView.htMenuStates.ContainsKey((object) ((PresentationItem) this.alPresentationItems[index]).Presentation.FunctionCaption))
+        if (this.objMDIView.htMenuStates.ContainsKey(((PresentationItem) this.alPresentationItems[index]).Presentation.FunctionCaption))
           this.objMDIView.UpdateMenuChecked(((PresentationItem) this.alPresentationItems[index]).Presentation.FunctionCaption, true);
       }
       this.UpdateMenus();
@@ -2109,15 +2109,15 @@ namespace GaldeFen
       this.htSubMenus.Clear();
       this.lstActiveMenus.Clear();
       this.lstActiveMenus.TrimExcess();
-      this.htDDMFiles = (Hashtable) null;
-      this.htIdentFucntion = (Hashtable) null;
-      this.htRootMenus = (Hashtable) null;
-      this.htSubMenus = (Hashtable) null;
-      this.lstActiveMenus = (List<string>) null;
+      this.htDDMFiles = null;
+      this.htIdentFucntion = null;
+      this.htRootMenus = null;
+      this.htSubMenus = null;
+      this.lstActiveMenus = null;
       if (this.objMDIView != null)
       {
         this.objMDIView.UnregisterView();
-        this.objMDIView = (MDIView) null;
+        this.objMDIView = null;
       }
     }
 
@@ -2247,12 +2247,12 @@ namespace GaldeFen
     /// </summary>
     void IDisposable.Dispose()
     {
-      this.objClsTkDispatcher = (clsTkDispatcher) null;
-      this.objDDM = (IDDManager) null;
-      this.objDebugging = (Debugging) null;
-      this.htIdentFucntion = (Hashtable) null;
+      this.objClsTkDispatcher = null;
+      this.objDDM = null;
+      this.objDebugging = null;
+      this.htIdentFucntion = null;
       ((IDisposable) this.objMDIView).Dispose();
-      this.objMDIView = (MDIView) null;
+      this.objMDIView = null;
     }
 
     /// <summary>

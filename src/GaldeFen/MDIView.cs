@@ -113,7 +113,7 @@ namespace GaldeFen
             this.objAppletItemManager = clsAppletItemManager;
             this.objApplet = (Applet)(this.objAppletItemManager.prpApplet);
             this.StartMDIThread();
-            return (ViewResult)0;
+            return 0;
         }
 
         /// <summary>
@@ -315,18 +315,18 @@ namespace GaldeFen
                 }
                     break;
             }
-            return (ViewResult)0;
+            return 0;
         }
 
         ViewResult IView.Show()
         {
-            return (ViewResult)0;
+            return 0;
         }
 
         ViewResult IView.Hide()
         {
             this.frmMDIForm.Hide();
-            return (ViewResult)0;
+            return 0;
         }
 
         ViewResult IView.Destroy()
@@ -335,7 +335,7 @@ namespace GaldeFen
                 this.frmMDIForm.BeginInvoke(new MethodInvoker(this.frmMDIForm.Close));
             else
                 this.frmMDIForm.Close();
-            return (ViewResult)0;
+            return 0;
         }
 
         /// <summary>
@@ -466,7 +466,7 @@ namespace GaldeFen
         private void RegisterAllMenus()
         {
             GeneralCodes code = GeneralCodes.S_OK;
-            IEnumerator<string> iSvdMenus = (IEnumerator<string>)this.frmMDIForm.lstSvdMenus.GetEnumerator();
+            IEnumerator<string> iSvdMenus = this.frmMDIForm.lstSvdMenus.GetEnumerator();
             Flags itmFlags = Flags.Flags_None;
             int i = 0;
             int MenuHandle = -1;
@@ -587,7 +587,7 @@ namespace GaldeFen
                     intMenuFlags = intCurrentMenuFlags;
 
                     //This will return true if Menu Item Flags bit 2 is set
-                    Boolean blnMenuItemFlagStatus = (((((Int64)intCurrentMenuFlags) & ((Int64)MenuStatusMasks.IsChecked))) != 0);
+                    Boolean blnMenuItemFlagStatus = (((intCurrentMenuFlags & ((Int64)MenuStatusMasks.IsChecked))) != 0);
 
                     if (Checked)
                     {
@@ -791,7 +791,7 @@ namespace GaldeFen
                     objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "UM - IsUploadMessageNeeded() - Checked for allowed Apps ");
                     FdtApplicationIDs checkFlags = FdtApplicationIDs.App_FDT_ONLINE_EXECUTE | FdtApplicationIDs.App_FDT_ENGINEERING |
                         FdtApplicationIDs.App_FDT_OFFLINE_EXECUTE;
-                    appId = (FdtApplicationIDs)(appId & ~checkFlags);
+                    appId = (appId & ~checkFlags);
                     if (((appId > 0)) || (enmUserlvl == SV4USER.OPERATOR))
                     {
                         objDebugging.TraceMessage(TraceLvl.TRC_INFO_DB, "UM - IsUploadMessageNeeded() - Some other App is also open - Returning False ");

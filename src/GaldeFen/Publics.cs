@@ -22,7 +22,7 @@ namespace GaldeFen
         /// Defaults to 1033 (English); the resource server only receives a culture when CountryCode
         /// is assigned.
         /// </summary>
-        private int intCountryCode = (int)1033;
+        private int intCountryCode = 1033;
         private Debugging objDebugging = Debugging.GetInstance;
 
         internal IApplet objApplet;

@@ -468,7 +468,7 @@ namespace GaldeFen
             Register_AppletItem("&&private&&CountryCode", ref intCountryCodeHdl, USER_COUNTRYCODE);
             Register_AppletItem("&&private&&UserLevel", ref tmpHandle, USER_USERLEVEL);
             Register_AppletItem("&&private&&SystemGUILabel", ref intSystemGUILabelHdl, USER_SYSTEMGUILABEL);
-            Register_AppletItem("&&private&&Message", ref tmpHandle, (int)USR_MESSAGE);
+            Register_AppletItem("&&private&&Message", ref tmpHandle, USR_MESSAGE);
 
             // The label held in Publics is pushed into the applet item as soon as its handle
             // exists.
@@ -711,7 +711,7 @@ namespace GaldeFen
 
             if (GeneralCodes.S_OK == objAppletItemManager.GetItemHandle("&&private_FDT&&EngineeringContext", out hdlEnggContext))
             {
-                int activeContext = (int)0;
+                int activeContext = 0;
                 if (GeneralCodes.S_OK == objAppletItemManager.GetUIntValue(hdlEnggContext, ref activeContext))
                 {
                     // The context uses only 28 bits, so a stored value at or above 0x0FFFFFFF is
@@ -1879,7 +1879,7 @@ namespace GaldeFen
                 return;
 
             Double curVal = 0.0;
-            objAppletItemManager.fncGetUIntValue((int)MenuHandle, ref curVal);
+            objAppletItemManager.fncGetUIntValue(MenuHandle, ref curVal);
             int newVal = (int)curVal;
 
             // Bit 0x02 set means enabled in the menu state value. It is set only when the user's
@@ -1901,7 +1901,7 @@ namespace GaldeFen
                  else
                  {
                     if (EasySetup_Enabled)
-                      if (Check_MenuEnabled_for_User((int)MenuHandle))
+                      if (Check_MenuEnabled_for_User(MenuHandle))
                       curVal = newVal | 0x02;
                  }
               }
@@ -1909,12 +1909,12 @@ namespace GaldeFen
               {
                  if (Disabled)
                  {
-                    if (!Check_MenuEnabled_for_User((int)MenuHandle))
+                    if (!Check_MenuEnabled_for_User(MenuHandle))
                         curVal = newVal & ~0x02L;
                  }
                  else
                  {
-                    if (Check_MenuEnabled_for_User((int)MenuHandle))
+                    if (Check_MenuEnabled_for_User(MenuHandle))
                        curVal = newVal | 0x02L;
                  }
               }
@@ -1928,7 +1928,7 @@ namespace GaldeFen
             // notification when nothing changed.
             if (newVal != curVal)
             {
-                objAppletItemManager.fncPutUIntValue((int)MenuHandle, curVal);
+                objAppletItemManager.fncPutUIntValue(MenuHandle, curVal);
             }
         }
 
@@ -1995,15 +1995,15 @@ namespace GaldeFen
             if (Visible)
             {
                 if (Hidden)
-                    curVal = (Int64)newVal | (Int64)0x01;
+                    curVal = newVal | (Int64)0x01;
             }
             else
             {
                 if (!Hidden)
-                    curVal = (Int64)newVal & ~(Int64)0x01;
+                    curVal = newVal & ~0x01;
             }
 
-            if ((Int64)newVal != curVal)
+            if (newVal != curVal)
             {
                 objAppletItemManager.fncPutUIntValue(MenuHandle, curVal);
             }
@@ -2519,7 +2519,7 @@ namespace GaldeFen
             DTGPrint objPrint = new DTGPrint(strResultFilename, objPublics.CountryCode);
 
             // Register the DTGPrint object
-            object objPrintView = (object)objPrint;
+            object objPrintView = objPrint;
             // The print object is registered as a view before searching, so it can read applet
             // item values.
             objPublics.objApplet.AppletItemManagerInstance.fncRegisterView((IView)objPrintView);

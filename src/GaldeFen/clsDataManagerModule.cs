@@ -370,7 +370,7 @@ namespace GaldeFen
 				{
                     // Dictionary's enumerator implements IDictionaryEnumerator, so the cast gives
                     // direct access to each Value.
-                    IDictionaryEnumerator enumerator = (IDictionaryEnumerator)htFDTModuleChannels.GetEnumerator();
+                    IDictionaryEnumerator enumerator = htFDTModuleChannels.GetEnumerator();
                     while (enumerator.MoveNext())
 					{
                         clsDataManagerChannel Channel = (clsDataManagerChannel)enumerator.Value;

@@ -185,7 +185,7 @@ namespace GaldeFen
 			//
 			// do not care about eOffline, everything else is ok for the code below
 			//
-			if ((intStateInfo & (int)enmStateMask) == (int)0)
+			if ((intStateInfo & (int)enmStateMask) == 0)
 				switch (intUserlong)
 				{
 					case USR_ERROR_MESSAGE:

@@ -582,7 +582,7 @@ namespace GaldeFen
             clsGatewayHARTService item = new clsGatewayHARTService();
             bool bRet = false;
             System.Collections.IDictionaryEnumerator iter
-                = (System.Collections.IDictionaryEnumerator)dicPendingRequests.GetEnumerator();
+                = dicPendingRequests.GetEnumerator();
             while (iter.MoveNext())
             {
                 item = (clsGatewayHARTService)iter.Value;
@@ -603,7 +603,7 @@ namespace GaldeFen
 
             if (ServiceExists(TransActionNumber, ref msKey))
             {
-                ServiceItem = (clsGatewayHARTService)dicPendingRequests[msKey];
+                ServiceItem = dicPendingRequests[msKey];
                 bRet = true;
             }
             return bRet;
@@ -630,7 +630,7 @@ namespace GaldeFen
                 ServiceDestroy(ref objServiceSemaphore);
 
                 System.Collections.IDictionaryEnumerator iter
-                    = (System.Collections.IDictionaryEnumerator)dicPendingRequests.GetEnumerator();
+                    = dicPendingRequests.GetEnumerator();
                 while (iter.MoveNext())
                 {
                     item = (clsGatewayHARTService)iter.Value;
@@ -647,19 +647,19 @@ namespace GaldeFen
                                 case ResponseTypes.ReadResponse:
                                     {
                                         objAppletRespIf.ReadResponse(count, unchecked((int)GeneralCodes.E_FAIL),
-                                                                         (byte)3, ref x, (byte)0, ref y);
+                                                                         3, ref x, 0, ref y);
                                         break;
                                     }
                                 case ResponseTypes.WriteResponse:
                                     {
-                                        objAppletRespIf.WriteResponse(count, unchecked((int)GeneralCodes.E_FAIL), (byte)3, ref x);
+                                        objAppletRespIf.WriteResponse(count, unchecked((int)GeneralCodes.E_FAIL), 3, ref x);
                                         break;
                                     }
                                 case ResponseTypes.DataExchangeResponse:
                                     {
                                         objAppletRespIf.DataExchangeResponse(count, unchecked((int)GeneralCodes.E_FAIL),
-                                                                            (byte)3, ref x,
-                                                                            (byte)0, ref y);
+                                                                            3, ref x,
+                                                                            0, ref y);
                                         break;
                                     }
                             }
@@ -1269,7 +1269,7 @@ namespace GaldeFen
                     // The applet is answered first. The gateway's own bookkeeping runs afterwards
                     // on the response data as the applet left it.
                     retVal = objAppletRespIf.DataExchangeResponse(TransActionNumber, hResult, RespLen, ref RespData, DataLen, ref Data);
-                    object objData = (object)Data;
+                    object objData = Data;
                     byte[] bytedata = DTGHelper.IntArrToByteArr(RespData);
                     HandleResponse(
                         (CommErrors)hResult, TransActionNumber,
@@ -1369,7 +1369,7 @@ namespace GaldeFen
                         {
                             retVal = objAppletRespIf.ReadResponse(TransActionNumber, hResult, RespLen, ref RespData, DataLen, ref Data);
                         }
-                        object _data = (object)Data;
+                        object _data = Data;
                         byte[] byteExcpetion = DTGHelper.IntArrToByteArr(RespData);
                         HandleResponse((CommErrors)hResult, TransActionNumber,
                                         RespLen, ref byteExcpetion,

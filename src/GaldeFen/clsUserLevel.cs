@@ -134,7 +134,7 @@ namespace GaldeFen
             GeneralCodes glRetVal = objAppletItemManager.GetItemHandle("&&private&&OEMService", out intOemServiceHdl);
             if (GeneralCodes.S_OK == glRetVal)
             {
-                double dblValue = (double)0;
+                double dblValue = 0;
                 // Only a login request changes anything; otherwise the handle lookup alone decides
                 // the result.
                 if (enmOemService == OemStates.OEM_request_login)

@@ -1322,7 +1322,7 @@ namespace DRAVEVIO.DTM500.Library
                             intCounter = intLength;
                             while (intCounter < intDataLength)
                             {
-                                objbytArrValues[0, intCounter] = (byte)0x00;
+                                objbytArrValues[0, intCounter] = 0x00;
                                 ++intCounter;
                             }
                         }

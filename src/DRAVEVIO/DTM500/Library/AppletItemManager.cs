@@ -154,7 +154,7 @@ namespace DRAVEVIO.DTM500.Library
 
         internal override IItem this[Int32 iIndex]
         {
-            get { return ((IItem)this.objAppletItemCollection.lstAppletItems[iIndex]); }
+            get { return (this.objAppletItemCollection.lstAppletItems[iIndex]); }
             // Replaces an existing index and appends at the end, so the stored name indexes stay
             // right. The name key is upper case, as in AddOneEntryToEnd and FindItem.
             set
@@ -1011,7 +1011,7 @@ namespace DRAVEVIO.DTM500.Library
                 }
                 try
                 {
-                    objView.SetAppletItemManagRef(iIndex, (IAppletItemManager)this);
+                    objView.SetAppletItemManagRef(iIndex, this);
                 }
                 catch (NullReferenceException) { 
                     return GeneralCodes.E_POINTER; 
@@ -1026,7 +1026,7 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         private Int32 UnRegisterViewAtAppletItem(Int32 iViewHandle, Int32 iAppletItemHandle, Boolean bShadowValue)
         {
-            Int32 iIntViewHandle = (Int32)iViewHandle;
+            Int32 iIntViewHandle = iViewHandle;
             GeneralCodes code = GeneralCodes.E_POINTER;
 
             if (iAppletItemHandle > 0 && iAppletItemHandle < this.objAppletItemCollection.lstAppletItems.Count)
@@ -1899,7 +1899,7 @@ namespace DRAVEVIO.DTM500.Library
                     this.objViewCollection.Add(new ViewHelpData(objView));
                     this.objViewCollectionReferences.Add(1);
                 }
-                objView.SetAppletItemManagRef(iIndex, (IAppletItemManager)this);
+                objView.SetAppletItemManagRef(iIndex, this);
             }
             return GeneralCodes.S_OK;
         }
@@ -1931,7 +1931,7 @@ namespace DRAVEVIO.DTM500.Library
             {
                 if (0 > objViewCollection.Count)
                     return -1;
-                IEnumerator<ViewHelpData> enumerator =(IEnumerator<ViewHelpData>)objViewCollection.GetEnumerator();
+                IEnumerator<ViewHelpData> enumerator =objViewCollection.GetEnumerator();
                 Int32 index = 0;
                 while (enumerator.MoveNext())
                 {
@@ -2250,7 +2250,7 @@ namespace DRAVEVIO.DTM500.Library
             code = this.GetStringIntern(iAppletItemHandle, ref fileName, AccessIdx.VALUE_IDX, false);
             try
             {               
-                objIFbInstanceData.OpenInstance((IFdtContext)null, "r", ref fileName);
+                objIFbInstanceData.OpenInstance(null, "r", ref fileName);
                 if (code == GeneralCodes.S_OK)
                 {
                     code = this.PutString(iAppletItemHandle, fileName, false, true);
@@ -2262,7 +2262,7 @@ namespace DRAVEVIO.DTM500.Library
                             IItem item = this.objAppletItemCollection.lstAppletItems[i];
                             Boolean blnErrorResult = false;
                             Object objValue = null;
-                            try { objValue = objIFbInstanceData.ReadParameter((IFdtContext)null, String.Empty, item.ItemName); }
+                            try { objValue = objIFbInstanceData.ReadParameter(null, String.Empty, item.ItemName); }
                             catch (ItemNotFoundException)
                             {
                                 // A missing or unreadable entry clears Member4, so the item counts
@@ -2364,7 +2364,7 @@ namespace DRAVEVIO.DTM500.Library
                     code = this.PutString(iAppletItemHandle, String.Empty, false, true);
                     code = GeneralCodes.AIM_E_LOADFROMDB;
                 }
-                objIFbInstanceData.CloseInstance((IFdtContext)null, String.Empty);
+                objIFbInstanceData.CloseInstance(null, String.Empty);
             }
             catch (System.IO.IOException) { return GeneralCodes.E_POINTER; }
             catch (NullReferenceException) { return GeneralCodes.E_POINTER; }
@@ -2403,7 +2403,7 @@ namespace DRAVEVIO.DTM500.Library
                             String strPlantName = ((IItem)i).ItemName;
                             String strFileValue = String.Empty;
                             String strInstValue = String.Empty;
-                            Object objValue = objAppletReference.objFbInstanceData.ReadParameter((IFdtContext)null, String.Empty, strPlantName);
+                            Object objValue = objAppletReference.objFbInstanceData.ReadParameter(null, String.Empty, strPlantName);
                             strFileValue = ((String)objValue).Split('\t')[0];
                             // "\0000" escapes are removed from both sides before comparing, so
                             // they do not create differences.
@@ -2448,7 +2448,7 @@ namespace DRAVEVIO.DTM500.Library
                         catch (OverflowException) { code = GeneralCodes.E_POINTER; break; }
                         catch (System.IO.IOException) { code = GeneralCodes.E_POINTER; break; }
                     }
-                    objIFbInstanceData.CloseInstance((IFdtContext)null, String.Empty);
+                    objIFbInstanceData.CloseInstance(null, String.Empty);
                 }
             }
             if (bFounded)
@@ -2596,7 +2596,7 @@ namespace DRAVEVIO.DTM500.Library
                 fileName = fileName + '\0';
                 try
                 {
-                    try { this.objAppletReference.objFbInstanceData.OpenInstance((IFdtContext)null, "w", ref fileName); }
+                    try { this.objAppletReference.objFbInstanceData.OpenInstance(null, "w", ref fileName); }
                     catch (NullReferenceException) { return GeneralCodes.E_POINTER; }
                     catch (System.IO.IOException) { return GeneralCodes.E_POINTER; }
                     if (code == GeneralCodes.S_OK)
@@ -2626,7 +2626,7 @@ namespace DRAVEVIO.DTM500.Library
                                     if ((((Int32)AppletItemState.APPLETITEM_STATE_PROTECT) & iitmState) >0) // Protected
                                         strValue = strValue + "\t" + "ProtCnt:" + this.objAppletItemCollection.lstAppletItems[i].Protect.ToString(this.objCulture);
                                     fdtParamInfo.mValue = strValue;
-                                    objFbInstanceDataInstance.WriteParameterInfo((IFdtContext)null, (String)null, fdtParamInfo);
+                                    objFbInstanceDataInstance.WriteParameterInfo(null, null, fdtParamInfo);
                                 }
                                 catch (NullReferenceException) { code = GeneralCodes.E_POINTER; break; }
                                 catch (System.IO.IOException) { code = GeneralCodes.E_POINTER; break; }
@@ -2635,14 +2635,14 @@ namespace DRAVEVIO.DTM500.Library
                                 code = this.SetItemStateIntern(i, (Byte)AppletItemState.APPLETITEM_STATE_SUPPRESS_BUSINESS_RULE, 0, (Int32)AppletItemState.APPLETITEM_STATE_SUPPRESS_BUSINESS_RULE, false);
                             }
                         }
-                        objFbInstanceDataInstance.CloseInstance((IFdtContext)null, (String)null);
+                        objFbInstanceDataInstance.CloseInstance(null, null);
                     }
                 }
                 catch (NullReferenceException) { code = GeneralCodes.E_POINTER; }
                 catch (System.IO.IOException) { code = GeneralCodes.E_POINTER; }
                 if (code != GeneralCodes.S_OK)
                 {
-                    code = PutString(iAppletItemHandle, (String)null, false, true);
+                    code = PutString(iAppletItemHandle, null, false, true);
                     code = GeneralCodes.AIM_E_SAVE2DB;
                 }
                 else
@@ -2681,7 +2681,7 @@ namespace DRAVEVIO.DTM500.Library
 
                     try
                     {
-                        this.objAppletReference.objFbInstanceData.OpenInstance((IFdtContext)null, "w", ref strFileName);
+                        this.objAppletReference.objFbInstanceData.OpenInstance(null, "w", ref strFileName);
                     }
                     catch (NullReferenceException) { return GeneralCodes.E_POINTER; }
                     catch (System.IO.IOException) { return GeneralCodes.E_POINTER; }
@@ -2708,18 +2708,18 @@ namespace DRAVEVIO.DTM500.Library
                                 strValue = strValue + "\t" + "Valid:" + "false";
 
                             if ((((Int32)AppletItemState.APPLETITEM_STATE_PROTECT) & iitmState) > 0) // Protected
-                                strValue = strValue + "\t" + "ProtCnt:" + this.objAppletItemCollection.lstAppletItems[iObjectHandle].Protect.ToString((IFormatProvider)this.objCulture);
+                                strValue = strValue + "\t" + "ProtCnt:" + this.objAppletItemCollection.lstAppletItems[iObjectHandle].Protect.ToString(this.objCulture);
                             fdtParamInfo.mValue = strValue;
                             try
                             {
-                                this.objAppletReference.objFbInstanceData.WriteParameterInfo((IFdtContext)null, String.Empty, (FdtParameter)fdtParamInfo);
+                                this.objAppletReference.objFbInstanceData.WriteParameterInfo(null, String.Empty, fdtParamInfo);
                                 code = this.SetItemStateIntern(iObjectHandle, (byte)AppletItemState.APPLETITEM_STATE_SUPPRESS_BUSINESS_RULE, 0, (Int32)AppletItemState.APPLETITEM_STATE_SUPPRESS_BUSINESS_RULE, false);
                             }
                             catch (NullReferenceException) { code = GeneralCodes.E_POINTER; }
                             catch (System.IO.IOException) { code = GeneralCodes.E_POINTER; }
                         }
                     }
-                    this.objAppletReference.objFbInstanceData.CloseInstance((IFdtContext)null, String.Empty);
+                    this.objAppletReference.objFbInstanceData.CloseInstance(null, String.Empty);
                 }
                 if (code != GeneralCodes.S_OK)
                 {
@@ -2875,7 +2875,7 @@ namespace DRAVEVIO.DTM500.Library
                                 returncode = GetStringIntern(iHandle, ref strPwd, AccessIdx.VALUE_IDX, false);
                                 if (returncode == GeneralCodes.S_OK)
                                 {
-                                    ICPwdDlg objDlg = (ICPwdDlg)new PwdDlg();
+                                    ICPwdDlg objDlg = new PwdDlg();
                                     returncode = objDlg.EnterPassword(ref strPwd, (Int32)SV4USER.PLANNINGENGINEER);
                                     if (returncode == GeneralCodes.S_OK)
                                         returncode = this.PutUInt(lAppletItemHandle, (Int32)SV4USER.PLANNINGENGINEER, false, true, false);
@@ -2917,7 +2917,7 @@ namespace DRAVEVIO.DTM500.Library
                     // does not know.
                     if ((i != 0) && (i != intCountryCode))
                     {
-                        intCountryCode = (Int32)i;
+                        intCountryCode = i;
                         this.objCulture = new CultureInfo(i);
                     }
                     break;

@@ -158,7 +158,7 @@ namespace DRAVEVIO.DTM500.Library
                     }
             
                     //If table doesnt contain recordname then add it.
-                    if (!objTableRecordName.ContainsKey((object) TempStr))
+                    if (!objTableRecordName.ContainsKey(TempStr))
                     {
                         // Record names get numbers in order of first appearance: 1, 2, 3...
                         objTableRecordName.Add(TempStr, objTableRecordName.Count + 1);

@@ -150,12 +150,12 @@ namespace DRAVEVIO.DTM500.Library
                 if (objControl.CycleTimeValue > 0)
                 {
                     blnInvalid = true;
-                    enmFktRetCode = objMyAppletRef.fncRegisterViewAtAppletItem(objControl.ObjectNameValue, true, intMyViewHandle, ref intMyItemValueHandle, USERHANDLE_VALUE, (short)objControl.CycleTimeValue);
+                    enmFktRetCode = objMyAppletRef.fncRegisterViewAtAppletItem(objControl.ObjectNameValue, true, intMyViewHandle, ref intMyItemValueHandle, USERHANDLE_VALUE, objControl.CycleTimeValue);
 
                     // Return codes are combined with bitwise OR, so the check below passes only if
                     // every call returned DTM_SUCCESS. This assumes DTM_SUCCESS is the zero value
                     // of GeneralCodes.
-                    enmFktRetCode = enmFktRetCode | objMyAppletRef.fncRegisterViewAtAppletItem("&&private&&Connect", false, intMyViewHandle, ref intMyConnectHandle, 0, (short)0);
+                    enmFktRetCode = enmFktRetCode | objMyAppletRef.fncRegisterViewAtAppletItem("&&private&&Connect", false, intMyViewHandle, ref intMyConnectHandle, 0, 0);
                     if (enmFktRetCode == GeneralCodes.S_OK)
                     {
                         // Subscribes to unit, range and limits right away if the device is already
@@ -257,7 +257,7 @@ namespace DRAVEVIO.DTM500.Library
                 {
                     blnInvalid = true;
 
-                    enmFktRetCode = objMyAppletRef.fncRegisterViewAtAppletItem(objControl.ObjectNameStatus, true, intMyViewHandle, ref intMyItemStatusHandle, USERHANDLE_STATUS, (short)objControl.CycleTimeValue);
+                    enmFktRetCode = objMyAppletRef.fncRegisterViewAtAppletItem(objControl.ObjectNameStatus, true, intMyViewHandle, ref intMyItemStatusHandle, USERHANDLE_STATUS, objControl.CycleTimeValue);
 
                     // Unlike value registration, the status result is not checked before reading
                     // the object info. A failed registration shows up only through the combined
@@ -354,7 +354,7 @@ namespace DRAVEVIO.DTM500.Library
                 {
                     // When registration fails, ObjectNameUnit is taken to be a literal unit text
                     // instead of an object name and is shown as it is (see the else branch).
-                    enmFktRetCode = objMyAppletRef.fncRegisterViewAtAppletItem(objControl.ObjectNameUnit, true, intMyViewHandle, ref intMyItemUnitHandle, USERHANDLE_UNIT, (short)cycleTime);
+                    enmFktRetCode = objMyAppletRef.fncRegisterViewAtAppletItem(objControl.ObjectNameUnit, true, intMyViewHandle, ref intMyItemUnitHandle, USERHANDLE_UNIT, cycleTime);
 
                     if (enmFktRetCode == GeneralCodes.S_OK)
                     {
@@ -427,7 +427,7 @@ namespace DRAVEVIO.DTM500.Library
             {
                 if (cycleTime != 0)
                 {
-                    enmFktRetCode = objMyAppletRef.fncRegisterViewAtAppletItem(objControl.ObjectNameMin, true, intMyViewHandle, ref intMyItemMinHandle, USERHANDLE_MIN, (short)cycleTime);
+                    enmFktRetCode = objMyAppletRef.fncRegisterViewAtAppletItem(objControl.ObjectNameMin, true, intMyViewHandle, ref intMyItemMinHandle, USERHANDLE_MIN, cycleTime);
                     if (enmFktRetCode == GeneralCodes.S_OK)
                     {
                         // The item registered, but its type cannot serve as a numeric limit, so
@@ -516,7 +516,7 @@ namespace DRAVEVIO.DTM500.Library
             {
                 if (cycleTime != 0)
                 {
-                    enmFktRetCode = objMyAppletRef.fncRegisterViewAtAppletItem(objControl.ObjectNameMax, true, intMyViewHandle, ref intMyItemMaxHandle, USERHANDLE_MAX, (short)cycleTime);
+                    enmFktRetCode = objMyAppletRef.fncRegisterViewAtAppletItem(objControl.ObjectNameMax, true, intMyViewHandle, ref intMyItemMaxHandle, USERHANDLE_MAX, cycleTime);
                     if (enmFktRetCode == GeneralCodes.S_OK)
                     {
                         if (!CheckFormatLim(objControl.ObjectNameMax))
@@ -596,7 +596,7 @@ namespace DRAVEVIO.DTM500.Library
             {
                 if (cycleTime != 0)
                 {
-                    enmFktRetCode = objMyAppletRef.fncRegisterViewAtAppletItem(objControl.ObjectNameLoLim, true, intMyViewHandle, ref intMyItemLoLimHandle, USERHANDLE_LO, (short)cycleTime);
+                    enmFktRetCode = objMyAppletRef.fncRegisterViewAtAppletItem(objControl.ObjectNameLoLim, true, intMyViewHandle, ref intMyItemLoLimHandle, USERHANDLE_LO, cycleTime);
                     if (enmFktRetCode == GeneralCodes.S_OK)
                     {
                         if (!CheckFormatLim(objControl.ObjectNameLoLim))
@@ -677,7 +677,7 @@ namespace DRAVEVIO.DTM500.Library
             {
                 if (cycleTime != 0)
                 {
-                    enmFktRetCode = objMyAppletRef.fncRegisterViewAtAppletItem(objControl.ObjectNameLoLoLim, true, intMyViewHandle, ref intMyItemLoLoLimHandle, USERHANDLE_LOLO, (short)cycleTime);
+                    enmFktRetCode = objMyAppletRef.fncRegisterViewAtAppletItem(objControl.ObjectNameLoLoLim, true, intMyViewHandle, ref intMyItemLoLoLimHandle, USERHANDLE_LOLO, cycleTime);
                     if (enmFktRetCode == GeneralCodes.S_OK)
                     {
                         if (!CheckFormatLim(objControl.ObjectNameLoLoLim))
@@ -760,7 +760,7 @@ namespace DRAVEVIO.DTM500.Library
             {
                 if (cycleTime != 0)
                 {
-                    enmFktRetCode = objMyAppletRef.fncRegisterViewAtAppletItem(objControl.ObjectNameHiLim, true, intMyViewHandle, ref intMyItemHiLimHandle, USERHANDLE_HI, (short)cycleTime);
+                    enmFktRetCode = objMyAppletRef.fncRegisterViewAtAppletItem(objControl.ObjectNameHiLim, true, intMyViewHandle, ref intMyItemHiLimHandle, USERHANDLE_HI, cycleTime);
                     if (enmFktRetCode == GeneralCodes.S_OK)
                     {
                         if (!CheckFormatLim(objControl.ObjectNameHiLim))
@@ -840,7 +840,7 @@ namespace DRAVEVIO.DTM500.Library
             {
                 if (cycleTime != 0)
                 {
-                    enmFktRetCode = objMyAppletRef.fncRegisterViewAtAppletItem(objControl.ObjectNameHiHiLim, true, intMyViewHandle, ref intMyItemHiHiLimHandle, USERHANDLE_HIHI, (short)cycleTime);
+                    enmFktRetCode = objMyAppletRef.fncRegisterViewAtAppletItem(objControl.ObjectNameHiHiLim, true, intMyViewHandle, ref intMyItemHiHiLimHandle, USERHANDLE_HIHI, cycleTime);
                     if (enmFktRetCode == GeneralCodes.S_OK)
                     {
                         if (!CheckFormatLim(objControl.ObjectNameHiHiLim))
@@ -1227,12 +1227,12 @@ namespace DRAVEVIO.DTM500.Library
 
         ViewResult IView.Destroy()
         {
-            return ((ViewResult)(ViewResult.S_OK));
+            return (ViewResult.S_OK);
         }
 
         ViewResult IView.Hide()
         {
-            return ((ViewResult)(ViewResult.S_OK));
+            return (ViewResult.S_OK);
         }
 
         /// <summary>
@@ -1578,7 +1578,7 @@ namespace DRAVEVIO.DTM500.Library
                     }
 
                 }
-                return ((ViewResult)(ViewResult.S_OK));
+                return (ViewResult.S_OK);
             }
             catch (NullReferenceException nre)
             {
@@ -1586,7 +1586,7 @@ namespace DRAVEVIO.DTM500.Library
                 // applet to invalidate it.
                 UnRegisterControlItem();
                 DTGBarGraph.objDebugger.DTGTraceMessage(CLASS_NAME, Severity.Critical, nre.Message + nre.StackTrace);
-                return ((ViewResult)(ViewResult.E_FAIL));
+                return (ViewResult.E_FAIL);
             }
         }
 
@@ -1615,12 +1615,12 @@ namespace DRAVEVIO.DTM500.Library
             RegisterItemValue();
             RegisterItemStatus();
 
-            return ((ViewResult)(ViewResult.S_OK));
+            return (ViewResult.S_OK);
         }
 
         ViewResult IView.Show()
         {
-            return ((ViewResult)(ViewResult.S_OK));
+            return (ViewResult.S_OK);
         }
 
         #endregion

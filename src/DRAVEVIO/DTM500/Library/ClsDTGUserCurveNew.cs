@@ -111,7 +111,7 @@ namespace DRAVEVIO.DTM500.Library
                 enmResult = objAppletManager.fncRegisterViewAtAppletItem(strItemName, false, intViewHandle, ref intNoOfPointsHandle, 4, 0);
                 if (enmResult == GeneralCodes.S_OK)
                 {
-                    for (intcount = (int)arrintItemHandle.GetLowerBound(0); intcount <= arrintItemHandle.GetUpperBound(0); intcount++)
+                    for (intcount = arrintItemHandle.GetLowerBound(0); intcount <= arrintItemHandle.GetUpperBound(0); intcount++)
                     {
                         arrintItemHandle[intcount] = new int[2];
                         if (intcount < 10)
@@ -175,7 +175,7 @@ namespace DRAVEVIO.DTM500.Library
                 if (!string.IsNullOrEmpty(objUserCurve.strObjectNamePointCount) && !string.IsNullOrEmpty(objUserCurve.strObjectNameX) && !string.IsNullOrEmpty(objUserCurve.strObjectNameY))
                 {
                     // If RegisterItems returned early, later rows are still null; they are skipped.
-                    for (int i = (int)arrintItemHandle.GetLowerBound(0); i <= (int)arrintItemHandle.GetUpperBound(0); i++)
+                    for (int i = arrintItemHandle.GetLowerBound(0); i <= arrintItemHandle.GetUpperBound(0); i++)
                     {
                         if (arrintItemHandle[i] == null)
                             continue;
@@ -456,7 +456,7 @@ namespace DRAVEVIO.DTM500.Library
 
                                     // The row comes from the user value given at registration. For
                                     // example, 100005 becomes row 5.
-                                    index = (int)lUserlong - 100000;
+                                    index = lUserlong - 100000;
                                     enmResult = objAppletManager.fncGetAsString(arrintItemHandle[index][0], ref strValue, false);
                                     if (enmResult == GeneralCodes.S_OK)
                                     {
@@ -477,7 +477,7 @@ namespace DRAVEVIO.DTM500.Library
                                 }
                                 else if (lUserlong >= 200000)//Y values
                                 {
-                                    index = (int)lUserlong - 200000;
+                                    index = lUserlong - 200000;
 
                                     enmResult = objAppletManager.fncGetAsString(arrintItemHandle[index][1], ref strValue, false);
                                     if (enmResult == GeneralCodes.S_OK)

@@ -695,7 +695,7 @@ namespace DRAVEVIO.DTM500.Library
 			if (intStackIndex == 0)
 				return ("#");
 			else
-				return (string)strarrStack[intStackIndex];
+				return strarrStack[intStackIndex];
 		}
 
 		#endregion

@@ -369,7 +369,7 @@ namespace DRAVEVIO.DTM500.Library
                 this.objResource = (IResource)this.objFDTManagerRef.FetchStartAlwaysView();
                 // The interface reference is held in a field so that it can be passed by ref to
                 // the register and start calls.
-                this.objView = (IView)this;
+                this.objView = this;
 
                 if (this.objFDTManagerRef.InvokeSVAppletRegisterView(ref objView, this.strInvokeId, functionCall) == false)
                 {

@@ -1915,12 +1915,12 @@ namespace DRAVEVIO.DTM500.Library
 				
 				// Top indicator strip: 44 / 9 = 4 px high (integer division) for a 44 px bar.
 				Rectangle rectBorderIndicationUp = new Rectangle(this.rectBargraph.X + 1, this.rectBargraph.Y + 1, 
-					this.rectBargraph.Width - 2, (int)(this.rectBargraph.Height / BORDERINDDIVFACTOR));
+					this.rectBargraph.Width - 2, (this.rectBargraph.Height / BORDERINDDIVFACTOR));
 				// draw the borderIndicator
 				currentGraphics.DrawRectangle(pen, rectBorderIndicationUp);
 				// Bottom strip top = Bottom − Height / 7 + 1. For the 44 px bar: 54 − 6 + 1 = 49.
-				Rectangle rectBorderIndicationDn = new Rectangle(this.rectBargraph.X + 1, (this.rectBargraph.Bottom - (int)(this.rectBargraph.Height / BORDER_INDICATION_HEIGHT_FACTOR)) + 1, 
-					this.rectBargraph.Width - 2, (int)(this.rectBargraph.Height / BORDERINDDIVFACTOR));
+				Rectangle rectBorderIndicationDn = new Rectangle(this.rectBargraph.X + 1, (this.rectBargraph.Bottom - (this.rectBargraph.Height / BORDER_INDICATION_HEIGHT_FACTOR)) + 1, 
+					this.rectBargraph.Width - 2, (this.rectBargraph.Height / BORDERINDDIVFACTOR));
 				// draw the borderIndicator
 				currentGraphics.DrawRectangle(pen, rectBorderIndicationDn);
 				//fill the limit indicator color
@@ -2541,11 +2541,11 @@ namespace DRAVEVIO.DTM500.Library
 		{
 			try
 			{
-				float pen_Width = (float)((this.rectBargraph.Height - 
+				float pen_Width = ((this.rectBargraph.Height - 
 					(rectBorderIndicationUp.Height + rectBorderIndicationDn.Height)) / QUARTER_VALUE);
 				Pen pen = new Pen(Color.Black, pen_Width);
 				// Vertical centre of the middle band: 15 − (15 − 49) / 2 = 32 for the 44 px bar.
-				float midPoint = (float) (rectBorderIndicationUp.Bottom - 
+				float midPoint = (rectBorderIndicationUp.Bottom - 
 					(rectBorderIndicationUp.Bottom - rectBorderIndicationDn.Top) / HALF_VALUE);
 				PointF startPoint = new PointF();
 				PointF endPoint = new PointF();

@@ -577,7 +577,7 @@ namespace DRAVEVIO.DTM500.Library
 
             //Upper left line
             float fltY = rectButterfly.Top + fltMidpoint - (float)dblLeftUp;
-            pointBtrFlyLeftUp = new PointF((float)rectButterfly.Left, fltY);
+            pointBtrFlyLeftUp = new PointF(rectButterfly.Left, fltY);
 
             //Down right line
             float fltX = rectButterfly.Left + rectButterfly.Width;
@@ -588,12 +588,12 @@ namespace DRAVEVIO.DTM500.Library
             graphics.DrawLine(pen, pointBtrFlyLeftUp, pointBtrFly_ArchiveRightDown);
 
             //Down left line
-            float fltY12 = (float)rectButterfly.Top + fltMidpoint + (float)dblLeftArchive;
-            pointBtrFly_ArchiveLeftDown = new PointF((float)rectButterfly.Left, fltY12);
+            float fltY12 = rectButterfly.Top + fltMidpoint + (float)dblLeftArchive;
+            pointBtrFly_ArchiveLeftDown = new PointF(rectButterfly.Left, fltY12);
 
 
             //Up right line
-            float fltY21 = (float)rectButterfly.Top + fltMidpoint - (float)dblRightUp;
+            float fltY21 = rectButterfly.Top + fltMidpoint - (float)dblRightUp;
             pointBtrFlyRightUp = new PointF(fltX, fltY21);
 
             graphics.DrawLine(pen, pointBtrFly_ArchiveLeftDown, pointBtrFlyRightUp);

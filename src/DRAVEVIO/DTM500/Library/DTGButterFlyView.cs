@@ -152,9 +152,9 @@ namespace DRAVEVIO.DTM500.Library
             this.objMyAppletRef = clsAppletItemManager;
             // The connection is registered with user handle 0. No case in NotifyChanged matches 0,
             // so its notifications are ignored.
-            this.objMyAppletRef.fncRegisterViewAtAppletItem("&&private&&Connect", false, this.intMyViewHandle, ref this.intMyConnectHandle, 0, (short)0);
+            this.objMyAppletRef.fncRegisterViewAtAppletItem("&&private&&Connect", false, this.intMyViewHandle, ref this.intMyConnectHandle, 0, 0);
 
-            return this.objMyAppletRef.fncRegisterView((IView)this);
+            return this.objMyAppletRef.fncRegisterView(this);
         }
 
         /// <summary>
@@ -166,7 +166,7 @@ namespace DRAVEVIO.DTM500.Library
             GeneralCodes lRetVal = GeneralCodes.S_OK;
 
             //Country COde register
-            lRetVal = this.objMyAppletRef.fncRegisterViewAtAppletItem("&&private&&CountryCode", false, this.intMyViewHandle, ref this.intPrivCountryCodeHdl, 0, (short)0);
+            lRetVal = this.objMyAppletRef.fncRegisterViewAtAppletItem("&&private&&CountryCode", false, this.intMyViewHandle, ref this.intPrivCountryCodeHdl, 0, 0);
 
             //if retval is 0 proceed for registering for all other items
             if (lRetVal == GeneralCodes.S_OK)
@@ -218,7 +218,7 @@ namespace DRAVEVIO.DTM500.Library
             {
                 // USERHANDLE_LEFT_UP is passed back as lUserlong in NotifyChanged. That is how a
                 // change is routed to the left up value.
-                lRetVal = this.objMyAppletRef.fncRegisterViewAtAppletItem(this.objControl.ObjectNameLeftUp, false, this.intMyViewHandle, ref this.intMyItemLeftUpHandle, USERHANDLE_LEFT_UP, (short)0);
+                lRetVal = this.objMyAppletRef.fncRegisterViewAtAppletItem(this.objControl.ObjectNameLeftUp, false, this.intMyViewHandle, ref this.intMyItemLeftUpHandle, USERHANDLE_LEFT_UP, 0);
 
                 if (lRetVal == GeneralCodes.S_OK)
                 {
@@ -274,7 +274,7 @@ namespace DRAVEVIO.DTM500.Library
             try
             {
                 // USERHANDLE_RIGHT_UP is passed back as lUserlong in NotifyChanged for this item.
-                lRetVal = this.objMyAppletRef.fncRegisterViewAtAppletItem(this.objControl.ObjectNameRightUp, false, this.intMyViewHandle, ref this.intMyItemRightUpHandle, USERHANDLE_RIGHT_UP, (short)0);
+                lRetVal = this.objMyAppletRef.fncRegisterViewAtAppletItem(this.objControl.ObjectNameRightUp, false, this.intMyViewHandle, ref this.intMyItemRightUpHandle, USERHANDLE_RIGHT_UP, 0);
 
                 if (lRetVal == GeneralCodes.S_OK)
                 {
@@ -324,7 +324,7 @@ namespace DRAVEVIO.DTM500.Library
             try
             {
                 // USERHANDLE_LEFT_ARCHIVE routes this item's changes in NotifyChanged.
-                lRetVal = this.objMyAppletRef.fncRegisterViewAtAppletItem(this.objControl.ObjectNameLeftArchive, false, this.intMyViewHandle, ref this.intMyItemLeftArchiveHandle, USERHANDLE_LEFT_ARCHIVE, (short)0);
+                lRetVal = this.objMyAppletRef.fncRegisterViewAtAppletItem(this.objControl.ObjectNameLeftArchive, false, this.intMyViewHandle, ref this.intMyItemLeftArchiveHandle, USERHANDLE_LEFT_ARCHIVE, 0);
 
                 if (lRetVal == GeneralCodes.S_OK)
                 {
@@ -375,7 +375,7 @@ namespace DRAVEVIO.DTM500.Library
             try
             {
                 // USERHANDLE_RIGHT_ARCHIVE routes this item's changes in NotifyChanged.
-                lRetVal = this.objMyAppletRef.fncRegisterViewAtAppletItem(this.objControl.ObjectNameRightArchive, false, this.intMyViewHandle, ref this.intMyItemRightArchiveHandle, USERHANDLE_RIGHT_ARCHIVE, (short)0);
+                lRetVal = this.objMyAppletRef.fncRegisterViewAtAppletItem(this.objControl.ObjectNameRightArchive, false, this.intMyViewHandle, ref this.intMyItemRightArchiveHandle, USERHANDLE_RIGHT_ARCHIVE, 0);
 
                 if (lRetVal == GeneralCodes.S_OK)
                 {
@@ -485,7 +485,7 @@ namespace DRAVEVIO.DTM500.Library
             this.UnRegisterItemRightArchive();
 
             //Register connection View.
-            this.objMyAppletRef.fncRegisterViewAtAppletItem("&&private&&Connect", false, this.intMyViewHandle, ref this.intMyConnectHandle, 0, (short)0);
+            this.objMyAppletRef.fncRegisterViewAtAppletItem("&&private&&Connect", false, this.intMyViewHandle, ref this.intMyConnectHandle, 0, 0);
 
             //Deregister the View object.
             this.objMyAppletRef.fncUnRegisterView(this);

@@ -1011,7 +1011,7 @@ namespace DRAVEVIO.DTM500.Library
                 {
                     return ViewResult.S_OK;
                 }
-                enmResult = (GeneralCodes)myAppletRef.GetUIntValue(intUserLevelHandle, ref intValue);
+                enmResult = myAppletRef.GetUIntValue(intUserLevelHandle, ref intValue);
                 enmUserLevel = (SV4USER)intValue;
                 UpdateUserStatus();
             }
@@ -1241,7 +1241,7 @@ namespace DRAVEVIO.DTM500.Library
                 }
                 else
                 {
-                    this.intViewValue = (int)((CheckState)myControl.CheckState);
+                    this.intViewValue = (int)(myControl.CheckState);
                     // When the change is accepted, the new state becomes the original of the
                     // current data source, so the icon logic stops showing it as changed.
                     if (intDataSet == 1) // Working Copy
@@ -1270,7 +1270,7 @@ namespace DRAVEVIO.DTM500.Library
                 {
                     // The audit entry compares the stored old value with the working value before
                     // anything is written back, so a discard or an unchanged box leaves no record.
-                    myControl.objParent.PerformAuditTrailVariableEvent(myControl.ObjectNameCheck, (string)intValBeforeChange.ToString(), intValAfterChange.ToString());
+                    myControl.objParent.PerformAuditTrailVariableEvent(myControl.ObjectNameCheck, intValBeforeChange.ToString(), intValAfterChange.ToString());
                 }
 
                 blnApplyingDisplayValChanges = true;

@@ -103,7 +103,7 @@ namespace DRAVEVIO.DTM500.Library
 		{
 			// The item registration is dropped first. Its result is ignored, and only the
 			// fncUnRegisterView result is returned.
-			objAppletItemManager.fncUnRegisterViewAtAppletItem((object)intViewHandle, intCountryCodeHandle, false);
+			objAppletItemManager.fncUnRegisterViewAtAppletItem(intViewHandle, intCountryCodeHandle, false);
 			return objAppletItemManager.fncUnRegisterView(this);
 		}
 

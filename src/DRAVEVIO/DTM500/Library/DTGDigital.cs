@@ -2144,7 +2144,7 @@ namespace DRAVEVIO.DTM500.Library
         private void SetImageLTU()
         {
             int _DistRectDigitalToPbxMain = (this.gbxMain.Width - this.rectDigital.Right) / 24;
-            int _DistRectDigitalToPbxMainMin = (int)((double)this.rectDigital.Height * 0.6);
+            int _DistRectDigitalToPbxMainMin = (int)(this.rectDigital.Height * 0.6);
             if (_DistRectDigitalToPbxMain < _DistRectDigitalToPbxMainMin)
             {
                 _DistRectDigitalToPbxMain = _DistRectDigitalToPbxMainMin;
@@ -2189,7 +2189,7 @@ namespace DRAVEVIO.DTM500.Library
                 // Bar geometry. With pbxMain at 514 x 125, rectDigital is (30, 10, 454, 62), so
                 // Right is 484 and Bottom is 72. The 30 px margins leave room for the limit
                 // triangles and the out-of-range arrows.
-                this.rectDigital = new Rectangle(30, 10, this.pbxMain.Width - 60, (int)((double)this.pbxMain.Height * 0.5));
+                this.rectDigital = new Rectangle(30, 10, this.pbxMain.Width - 60, (int)(this.pbxMain.Height * 0.5));
                 currentGraphics.DrawRectangle(borderPen, this.rectDigital);
 
                 // The LTU and the status icon are repositioned on every paint, so they follow size
@@ -2971,7 +2971,7 @@ namespace DRAVEVIO.DTM500.Library
 
             // The LTU is registered before this control. Its result is overwritten, so the code
             // returned reflects only this control's own registration.
-            GeneralCodes errorCode = ((IRegUnregister)this.objCycleValue).Register(clsAppletItemManager, Parent);
+            GeneralCodes errorCode = this.objCycleValue.Register(clsAppletItemManager, Parent);
             errorCode = this.Register(clsAppletItemManager);
             return errorCode;
         }

@@ -694,7 +694,7 @@ namespace DRAVEVIO.DTM500.Library
 			if (edSvc == null)
 				return null;
 
-            edSvc.ShowDialog((Form)intMyData);
+            edSvc.ShowDialog(intMyData);
 			// The dialog's result becomes the new PropertyPages value.
 			return intMyData.intResult;
 		}

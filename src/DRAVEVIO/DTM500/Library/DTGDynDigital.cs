@@ -241,7 +241,7 @@ namespace DRAVEVIO.DTM500.Library
                     // combo index i maps to column i + 1, matching New_Index + 1 in RegisterNew.
                     while (intRow <= (dsDigital.Tables[0].Columns.Count - 1))
                     {
-                        cmbDigital.Items.Add((String)TextFromID(dsDigital.Tables[0].Rows[0][intRow].ToString()));
+                        cmbDigital.Items.Add(TextFromID(dsDigital.Tables[0].Rows[0][intRow].ToString()));
                         intRow++;
                     }
 
@@ -325,7 +325,7 @@ namespace DRAVEVIO.DTM500.Library
                     // DynaPropertyList entry must carry DTGDigital property names rather than
                     // values. An unknown name leaves objPropInfo null, and the
                     // NullReferenceException skips the remaining rows and the Register call below.
-                    objPropInfo = objType.GetProperty((string)dsDigital.Tables[0].Rows[intRow][0].ToString());
+                    objPropInfo = objType.GetProperty(dsDigital.Tables[0].Rows[intRow][0].ToString());
                     if (dsDigital.Tables[0].Rows[intRow][0].ToString() == "CycleTimeValue")
                     {
                         objPropInfo.SetValue(dtgDigital1, Convert.ToInt16(dsDigital.Tables[0].Rows[intRow][New_Index + 1]), null);

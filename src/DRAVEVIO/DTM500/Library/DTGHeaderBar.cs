@@ -714,7 +714,7 @@ namespace DRAVEVIO.DTM500.Library
                 if (objResourceParent != null)
                 {
                     Image objImage = null;
-                    objImage = (Image)objResourceParent.GetImageFromResource(image);
+                    objImage = objResourceParent.GetImageFromResource(image);
                     PBox.Image = objImage;
                     PBox.SizeMode = PictureBoxSizeMode.Zoom;
                 }

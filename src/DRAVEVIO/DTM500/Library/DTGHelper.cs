@@ -203,12 +203,12 @@ namespace DRAVEVIO.DTM500.Library
                     {
                         if (intInputValue < 0)
                         {
-                            intInputValue = (Int32)((intInputValue & MAX_INT32) / 16);
+                            intInputValue = ((intInputValue & MAX_INT32) / 16);
                             intInputValue |= 134217728;
                         }
                         else
                         {
-                            intInputValue = (Int32)(intInputValue / 16);
+                            intInputValue = (intInputValue / 16);
                         }
                         // Exp is the decimal weight of the current nibble: 1, 10, 100 and so on.
                         dblOutputValue = dblOutputValue + Exp * bytValue;
@@ -1231,7 +1231,7 @@ namespace DRAVEVIO.DTM500.Library
                 Int32 icount = 0;
                 foreach (char cChar in sValue)
                 {
-                    iArrTelSrc[icount++] = (Int32)cChar;
+                    iArrTelSrc[icount++] = cChar;
                 }
                 status = BitsCopy(iArrTelSrc, (sValue.Length * 8), ref iArrTel, 0, iTelBitOffset);
                 return status;
@@ -1969,7 +1969,7 @@ namespace DRAVEVIO.DTM500.Library
                 {
                     // One entry per key in the form hex key, '\n', text, '\0'. 26 "Open" ->
                     // "1a\nOpen\0".
-                    arrBuilder.Append(Convert.ToString(enumeratedValue.Key, 16) + "\n" + ((string)enumeratedValue.Value) + "\0");
+                    arrBuilder.Append(Convert.ToString(enumeratedValue.Key, 16) + "\n" + enumeratedValue.Value + "\0");
                 }
                 sGeneral = arrBuilder.ToString();
                 if (sGeneral.Length > 0)
@@ -2044,13 +2044,13 @@ namespace DRAVEVIO.DTM500.Library
                         //SRT667 changes - To obtain the formatted string from the value.
                         if (iTmpPos < 0)
                         {
-                            sTmp = @"F" + (Int32)precision;
+                            sTmp = @"F" + precision;
                             sTmp = fValue.ToString(sTmp, localizedCultureInfo);
                         }
                         else
                         {
                             iTmpPos = precision + 1;
-                            sTmp = @"G" + (Int32)iTmpPos;
+                            sTmp = @"G" + iTmpPos;
                             sTmp = fValue.ToString(sTmp, localizedCultureInfo);
                         }
 
@@ -2206,13 +2206,13 @@ namespace DRAVEVIO.DTM500.Library
                         //SRT667 changes - To obtain the formatted string from the value.
                         if (iTmpPos < 0)
                         {
-                            sTmp = @"F" + (Int32)precision;
+                            sTmp = @"F" + precision;
                             sTmp = dblVal.ToString(sTmp, localizedCultureInfo);
                         }
                         else
                         {
                             iTmpPos = precision + 1;
-                            sTmp = @"G" + (Int32)iTmpPos;
+                            sTmp = @"G" + iTmpPos;
                             sTmp = dblVal.ToString(sTmp, localizedCultureInfo);
                         }
 

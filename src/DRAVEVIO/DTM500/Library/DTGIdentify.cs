@@ -726,7 +726,7 @@ namespace DRAVEVIO.DTM500.Library
 
         objResource = (IResource)objSVCallback;
 
-        objView = (IView)this;
+        objView = this;
 
         //     
         // Register View for ActiveX..
@@ -767,7 +767,7 @@ namespace DRAVEVIO.DTM500.Library
 
         // Registers the controls with the applet manager, with this view passed as their resource
         // source.
-        dtgCtrlItemHandler1.Register(objAppManager, (IResource)this);
+        dtgCtrlItemHandler1.Register(objAppManager, this);
 
         // When a lookup gives back the key itself, the To Device and From Device handlers treat
         // that sequence as absent.
@@ -922,7 +922,7 @@ namespace DRAVEVIO.DTM500.Library
         dtgCtrlItemHandler1 = null;
         objCommunicationManager.Instance_Destroy();
 
-        objAppManager.fncUnRegisterView((IView)this);
+        objAppManager.fncUnRegisterView(this);
         objAppManager = null;
         objResource = null;
         objFDTManagerCallback = null;
@@ -1210,38 +1210,38 @@ namespace DRAVEVIO.DTM500.Library
         // Register for Changes from Easysetup 
         genCodes = objAppManager.fncRegisterViewAtAppletItem("&&private&&EastSetup_StartUpGUI",
                                                            false, intViewHandle,
-                                                             ref lProgramID, USR_EASYSETUP_STARTUPGUI, (short)0);
+                                                             ref lProgramID, USR_EASYSETUP_STARTUPGUI, 0);
 
 
         // Register for Connection Change 
         genCodes = objAppManager.fncRegisterViewAtAppletItem("&&private&&Connect",
                                                            false, intViewHandle,
-                                                           ref lProgramID, USR_CONNECT, (short)0);
+                                                           ref lProgramID, USR_CONNECT, 0);
 
         // GetCurrentDataSource
         genCodes = objAppManager.fncRegisterViewAtAppletItem("&&private&&CurrentSource",
                                                            false, intViewHandle,
-                                                             ref intDataSourceHdl, USR_DATA_SOURCE, (short)0);
+                                                             ref intDataSourceHdl, USR_DATA_SOURCE, 0);
 
         // Register for PreparetoRelease Index
         genCodes = objAppManager.fncRegisterViewAtAppletItem("&&private&&PreparetoRelease",
                                                            false, intViewHandle,
-                                                             ref lProgramID, USR_PREPARED_TO_RELEASE, (short)0);
+                                                             ref lProgramID, USR_PREPARED_TO_RELEASE, 0);
 
         // Register for Contry Code Index
         genCodes = objAppManager.fncRegisterViewAtAppletItem("&&private&&CountryCode",
                                                            false, intViewHandle,
-                                                             ref lProgramID, USR_LANGUAGE_CODE, (short)0);
+                                                             ref lProgramID, USR_LANGUAGE_CODE, 0);
 
         // Register for User Level Index
         genCodes = objAppManager.fncRegisterViewAtAppletItem("&&private&&UserLevel",
                                                            false, intViewHandle,
-                                                             ref lProgramID, USR_USER_LEVEL, (short)0);
+                                                             ref lProgramID, USR_USER_LEVEL, 0);
 
         // Each registration passes a USR_ code that comes back as lUserlong in NotifyChanged.
         genCodes = objAppManager.fncRegisterViewAtAppletItem("&&private_Fdt&&Locked",
                                                            false, intViewHandle,
-                                                             ref lProgramID, USR_FDT_LOCKED, (short)0);
+                                                             ref lProgramID, USR_FDT_LOCKED, 0);
 
         try
         {

@@ -750,9 +750,9 @@ namespace DRAVEVIO.DTM500.Library
                         // gaps never grow.
                         int anMinTotalWidth = MIN_WIDTH_LBL + MIN_WIDTH_CMB + MIN_WIDTH_UNT + picIconBox.Width + (MID_PIC + MID_SPACE + MID_SPACE);
                         const float flMinTotal = (float)MIN_WIDTH_LBL + MIN_WIDTH_CMB + MIN_WIDTH_UNT;
-                        float flRatioCmb = (float)MIN_WIDTH_CMB / flMinTotal;
-                        float flRatioLbl = (float)MIN_WIDTH_LBL / flMinTotal;
-                        float flRatioUnt = (float)MIN_WIDTH_UNT / flMinTotal;
+                        float flRatioCmb = MIN_WIDTH_CMB / flMinTotal;
+                        float flRatioLbl = MIN_WIDTH_LBL / flMinTotal;
+                        float flRatioUnt = MIN_WIDTH_UNT / flMinTotal;
                         // Each share is truncated toward zero, so up to two pixels can stay unused
                         // at the right. At width 192 the extra is 6: the unit gets 15 + 0, the
                         // label 45 + 1 and the combo 90 + 3. The unit then starts at 175 and ends
@@ -775,8 +775,8 @@ namespace DRAVEVIO.DTM500.Library
                         // combo. The unit left is set to 0 because no unit label exists.
                         int anMinTotalWidth = LEFT_SPACE + MIN_WIDTH_LBL + MIN_WIDTH_CMB + picIconBox.Width + MID_PIC + MID_SPACE;
                         const float flMinTotal = (float)MIN_WIDTH_LBL + MIN_WIDTH_CMB;
-                        float flRatioCmb = (float)MIN_WIDTH_CMB / flMinTotal;
-                        float flRatioLbl = (float)MIN_WIDTH_LBL / flMinTotal;
+                        float flRatioCmb = MIN_WIDTH_CMB / flMinTotal;
+                        float flRatioLbl = MIN_WIDTH_LBL / flMinTotal;
                         intWidthLblLabel = MIN_WIDTH_LBL + (int)((this.Width - anMinTotalWidth) * flRatioLbl); ;
                         intWidthCombo = MIN_WIDTH_CMB + (int)((this.Width - anMinTotalWidth) * flRatioCmb);
 
@@ -793,8 +793,8 @@ namespace DRAVEVIO.DTM500.Library
                     // 15 + 16 + 6 + 8 = 135, and the extra is split 90:15 between combo and unit.
                     int anMinTotalWidth = MIN_WIDTH_CMB + MIN_WIDTH_UNT + picIconBox.Width + MID_SPACE + MID_PIC;
                     const float flMinTotal = (float)MIN_WIDTH_CMB + MIN_WIDTH_UNT;
-                    float flRatioCmb = (float)MIN_WIDTH_CMB / flMinTotal;
-                    float flRatioUnt = (float)MIN_WIDTH_UNT / flMinTotal;
+                    float flRatioCmb = MIN_WIDTH_CMB / flMinTotal;
+                    float flRatioUnt = MIN_WIDTH_UNT / flMinTotal;
                     intWidthUnit = (MIN_WIDTH_UNT) + (int)((this.Width - anMinTotalWidth) * flRatioUnt);
                     intWidthCombo = MIN_WIDTH_CMB + (int)((this.Width - anMinTotalWidth) * flRatioCmb);
 
@@ -1238,7 +1238,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             // A cut-off unit text shows its full text as the tooltip; otherwise ToolTipText is
             // used. If neither applies, a tooltip set on an earlier hover stays.
-            if (CheckWidth((Label)lblUnit) == true)
+            if (CheckWidth(lblUnit) == true)
             {
                 toolTip.SetToolTip(lblUnit, lblUnit.Text);
             }
@@ -1253,7 +1253,7 @@ namespace DRAVEVIO.DTM500.Library
         private void lblLabel_MouseHover(object sender, EventArgs e)
         {
             // Same rule as for the unit label: full text when cut off, else ToolTipText.
-            if (CheckWidth((Label)lblLabel) == true)
+            if (CheckWidth(lblLabel) == true)
             {
                 toolTip.SetToolTip(lblLabel, lblLabel.Text);
             }
@@ -1275,7 +1275,7 @@ namespace DRAVEVIO.DTM500.Library
             }
             else
             {
-                if (CheckWidth((Label)lblTextRO) == true)
+                if (CheckWidth(lblTextRO) == true)
                 {
                     toolTip.SetToolTip(lblTextRO, lblTextRO.Text);
                 }

@@ -799,7 +799,7 @@ namespace DRAVEVIO.DTM500.Library
                     // modified-icon check compares against the device's current value.
                     if (myClass.intDataSet == 2)
                     {
-                        if (myClass.intMylItemDispHandle == (int)0)
+                        if (myClass.intMylItemDispHandle == 0)
                         {
                             string strData = "";
                            GeneralCodes iRet = myClass.myAppletRef.fncGetAsString(myClass.intMylItemTextHandle, ref strData, true);
@@ -1193,7 +1193,7 @@ namespace DRAVEVIO.DTM500.Library
 					{
 						if (e.KeyChar != 8)
 						{
-							if ((int)e.KeyChar >= 97 && (int)e.KeyChar <= 122)
+							if (e.KeyChar >= 97 && e.KeyChar <= 122)
 							{
 								e.KeyChar = (char)(System.Convert.ToInt16(e.KeyChar) - 32);
 							}

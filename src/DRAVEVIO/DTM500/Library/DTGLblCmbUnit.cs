@@ -940,7 +940,7 @@ namespace DRAVEVIO.DTM500.Library
 				// Allocate the memory for view class
 				objViewClass = new DTGLblCmbUnitView();
                 //Set the property of the ViewClass and Pass reference (for events handling) 
-				objViewClass.SetControlRef = (DTGLblCmbUnit)this;
+				objViewClass.SetControlRef = this;
 				//Call the view class method
 				Error =objViewClass.RegisterControlItem(clsAppletItemManager);
 				//Write the tool tip

@@ -3425,7 +3425,7 @@ namespace DRAVEVIO.DTM500.Library
         {
             Hashtable hash = new Hashtable();
             string strIdentifier = string.Empty, strSections = string.Empty, strCaption = string.Empty, strFunctionName = string.Empty, sStatusText = string.Empty;
-            Flags enmFlags = (Flags)0;
+            Flags enmFlags = 0;
             int iFlags = 0;
             this.objDDM.GetMenuItemData(strParam, out strIdentifier, out strCaption, out sStatusText, out strFunctionName, out enmFlags, out strSections);
             hash.Add("Identifier", strIdentifier);

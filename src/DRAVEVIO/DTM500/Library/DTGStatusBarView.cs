@@ -119,10 +119,10 @@ namespace DRAVEVIO.DTM500.Library
 
             // The tag item is registered with 10 as the last argument, where every other
             // registration passes GeneralCodes.S_OK.
-            if (this.objAppletItemManager.fncRegisterViewAtAppletItem("tag", true, intViewHdl, ref intTempItemHandle, USR_TAG, (short)10) != GeneralCodes.S_OK)
+            if (this.objAppletItemManager.fncRegisterViewAtAppletItem("tag", true, intViewHdl, ref intTempItemHandle, USR_TAG, 10) != GeneralCodes.S_OK)
             {
                 //VFE uses DTM_tag.xml which is different parameter with 500FDN uses tag.xml.   So, we need to try register to VFE tag
-                this.objAppletItemManager.fncRegisterViewAtAppletItem("TAG", true, intViewHdl, ref intTempItemHandle, USR_TAG, (short)10);
+                this.objAppletItemManager.fncRegisterViewAtAppletItem("TAG", true, intViewHdl, ref intTempItemHandle, USR_TAG, 10);
             }
 
             //Register all the sequence progress
@@ -272,14 +272,14 @@ namespace DRAVEVIO.DTM500.Library
                                     objDtgStatusBar.CallUpdateDeviceDignosisStatus), new object[] { DeviceDiagnosisStatus.DiagnosisDEActivated });
 
                                 objDtgStatusBar.BeginInvoke(new DTGStatusBar.SetProgresBarValue(
-                                    objDtgStatusBar.UpdateProgressValue), new object[] { (int)0 });
+                                    objDtgStatusBar.UpdateProgressValue), new object[] { 0 });
                             }
                             else
                             {
 
                                 objDtgStatusBar.DeviceDiagnosisStatus = DeviceDiagnosisStatus.DiagnosisDEActivated;
 
-                                objDtgStatusBar.ProgressBarValue = (int)0;
+                                objDtgStatusBar.ProgressBarValue = 0;
                             }
                         }
                     }
@@ -414,7 +414,7 @@ namespace DRAVEVIO.DTM500.Library
                                 {
                                     if (objDtgStatusBar.InvokeRequired)
                                     {
-                                        objDtgStatusBar.BeginInvoke(new DTGStatusBar.SetProgresBarValue(objDtgStatusBar.UpdateProgressValue), new object[] { (int)0 });
+                                        objDtgStatusBar.BeginInvoke(new DTGStatusBar.SetProgresBarValue(objDtgStatusBar.UpdateProgressValue), new object[] { 0 });
                                     }
                                     else
                                     {
@@ -489,7 +489,7 @@ namespace DRAVEVIO.DTM500.Library
 
                                         // Blocks the notifying thread for 100 ms after the maximum
                                         // is posted.
-                                        System.Threading.Thread.Sleep((int)100);
+                                        System.Threading.Thread.Sleep(100);
                                     }
                                 }
                                 else if (intShownProgressValue != intCurrSeqProgress)

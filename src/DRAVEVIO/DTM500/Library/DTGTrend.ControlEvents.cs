@@ -41,7 +41,7 @@ namespace DRAVEVIO.DTM500.Library
 							// The series' own axis is removed with it, so a later show does not
 							// leave a second axis for the same curve. A failed cast is caught and
 							// logged below.
-							ChartAxis chartAxis = (ChartAxis) chartControl1.Series[cIndex].ActualYAxis;
+							ChartAxis chartAxis = chartControl1.Series[cIndex].ActualYAxis;
 							chartControl1.Axes.Remove(chartAxis);
 							chartControl1.Series[cIndex].Visible = false;
 						}
@@ -146,7 +146,7 @@ namespace DRAVEVIO.DTM500.Library
 						if(blnAnalysisMode == false)
 						{
 							chartControl1.Series[cIndex].Points.Clear();
-							ChartAxis chartAxis = (ChartAxis) chartControl1.Series[cIndex].ActualYAxis;
+							ChartAxis chartAxis = chartControl1.Series[cIndex].ActualYAxis;
 							chartControl1.Series[cIndex].Visible = false;
 							chartControl1.Axes.Remove(chartAxis);
 						}
@@ -234,7 +234,7 @@ namespace DRAVEVIO.DTM500.Library
 						if(blnAnalysisMode == false)
 						{
 							chartControl1.Series[cIndex].Points.Clear();
-							ChartAxis chartAxis = (ChartAxis) chartControl1.Series[cIndex].ActualYAxis;
+							ChartAxis chartAxis = chartControl1.Series[cIndex].ActualYAxis;
 							chartControl1.Axes.Remove(chartAxis);
 							chartControl1.Series[cIndex].Visible = false;
 						}
@@ -326,7 +326,7 @@ namespace DRAVEVIO.DTM500.Library
 						if(blnAnalysisMode == false)
 						{
 							chartControl1.Series[cIndex].Points.Clear();
-							ChartAxis chartAxis = (ChartAxis) chartControl1.Series[cIndex].ActualYAxis;
+							ChartAxis chartAxis = chartControl1.Series[cIndex].ActualYAxis;
 							chartControl1.Series[cIndex].Visible = false;
 							chartControl1.Axes.Remove(chartAxis);
 						}
@@ -867,7 +867,7 @@ namespace DRAVEVIO.DTM500.Library
 
 			try
 			{
-				pdPrintDialog.Document = (System.Drawing.Printing.PrintDocument)this.chartControl1.PrintDocument;
+				pdPrintDialog.Document = this.chartControl1.PrintDocument;
 				pdPrintDialog.Document.DefaultPageSettings=new System.Drawing.Printing.PageSettings();
 				ppdPrintPreviewDlg.Document=pdPrintDialog.Document;
 				// Removing before adding keeps exactly one subscription if the chart hands back

@@ -375,35 +375,35 @@ namespace DRAVEVIO.DTM500.Library
                 // then releases that curve's range fields.
                 case 1:
                     ((IRegUnregister)dtgtxtValue1).UnRegister();
-                    ((DTGIntermediateTextBox)dtgtxtValue1).SetIcon = ParameterIcon.Invalid;
+                    dtgtxtValue1.SetIcon = ParameterIcon.Invalid;
                     dtgtxtValue1.Text = "nan";
                     ((IRegUnregister)dtgtxtMinRange1).UnRegister();
                     ((IRegUnregister)dtgtxtMaxRange1).UnRegister();
                     break;
                 case 2:
                     ((IRegUnregister)dtgtxtValue2).UnRegister();
-                    ((DTGIntermediateTextBox)dtgtxtValue2).SetIcon = ParameterIcon.Invalid;
+                    dtgtxtValue2.SetIcon = ParameterIcon.Invalid;
                     dtgtxtValue2.Text = "nan";
                     ((IRegUnregister)dtgtxtMinRange2).UnRegister();
                     ((IRegUnregister)dtgtxtMaxRange2).UnRegister();
                     break;
                 case 3:
                     ((IRegUnregister)dtgtxtValue3).UnRegister();
-                    ((DTGIntermediateTextBox)dtgtxtValue3).SetIcon = ParameterIcon.Invalid;
+                    dtgtxtValue3.SetIcon = ParameterIcon.Invalid;
                     dtgtxtValue3.Text = "nan";
                     ((IRegUnregister)dtgtxtMinRange3).UnRegister();
                     ((IRegUnregister)dtgtxtMaxRange3).UnRegister();
                     break;
                 case 4:
                     ((IRegUnregister)dtgtxtValue4).UnRegister();
-                    ((DTGIntermediateTextBox)dtgtxtValue4).SetIcon = ParameterIcon.Invalid;
+                    dtgtxtValue4.SetIcon = ParameterIcon.Invalid;
                     dtgtxtValue4.Text = "nan";
                     ((IRegUnregister)dtgtxtMinRange4).UnRegister();
                     ((IRegUnregister)dtgtxtMaxRange4).UnRegister();
                     break;
                 case 5:
                     ((IRegUnregister)dtgtxtValue5).UnRegister();
-                    ((DTGIntermediateTextBox)dtgtxtValue5).SetIcon = ParameterIcon.Invalid;
+                    dtgtxtValue5.SetIcon = ParameterIcon.Invalid;
                     dtgtxtValue5.Text = "nan";
                     ((IRegUnregister)dtgtxtMinRange5).UnRegister();
                     ((IRegUnregister)dtgtxtMaxRange5).UnRegister();

@@ -754,7 +754,7 @@ namespace DRAVEVIO.DTM500.Library
 
             // for left panning
             ChartToolBarItem chartToolBarItemLeft = new ChartToolBarItem();
-            chartToolBarItemLeft.Name = (string)LEFT;
+            chartToolBarItemLeft.Name = LEFT;
             // Left
             chartToolBarItemLeft.Image = new Bitmap(typeof(DTGTrend), BMP_BACK);
             SetToolTip(ref chartToolBarItemLeft);
@@ -763,7 +763,7 @@ namespace DRAVEVIO.DTM500.Library
 
             // for right panning
             ChartToolBarItem chartToolBarItemRight = new ChartToolBarItem();
-            chartToolBarItemRight.Name = (string)RIGHT;
+            chartToolBarItemRight.Name = RIGHT;
             // Right
             chartToolBarItemRight.Image = new Bitmap(typeof(DTGTrend), BMP_FRONT);
             SetToolTip(ref chartToolBarItemRight);
@@ -771,7 +771,7 @@ namespace DRAVEVIO.DTM500.Library
 
             // for zoom in
             ChartToolBarItem chartToolBarItemZoomIn = new ChartToolBarItem();
-            chartToolBarItemZoomIn.Name = (string)ZOOM_IN;
+            chartToolBarItemZoomIn.Name = ZOOM_IN;
             // Zoom in
             chartToolBarItemZoomIn.Image = new Bitmap(typeof(DTGTrend), BMP_ZOOM_IN);
             SetToolTip(ref chartToolBarItemZoomIn);
@@ -779,33 +779,33 @@ namespace DRAVEVIO.DTM500.Library
 
             // for zoom out
             ChartToolBarItem chartToolBarItemZoomOut = new ChartToolBarItem();
-            chartToolBarItemZoomOut.Name = (string)ZOOM_OUT;
+            chartToolBarItemZoomOut.Name = ZOOM_OUT;
             // Zoom out
             chartToolBarItemZoomOut.Image = new Bitmap(typeof(DTGTrend), BMP_ZOOM_OUT);
             SetToolTip(ref chartToolBarItemZoomOut);
 
 
             ChartToolBarItem chartToolBarItemPrint = new ChartToolBarItem();
-            chartToolBarItemPrint.Name = (string)PRINT;
+            chartToolBarItemPrint.Name = PRINT;
             chartToolBarItemPrint.Image = new Bitmap(typeof(DTGTrend), BMP_PRINT);
             SetToolTip(ref chartToolBarItemPrint);
 
             ChartToolBarItem chartToolBarItemLoad = new ChartToolBarItem();
-            chartToolBarItemLoad.Name = (string)LOAD;
+            chartToolBarItemLoad.Name = LOAD;
             chartToolBarItemLoad.Image = new Bitmap(typeof(DTGTrend), BMP_LOAD);
 
 
             chTBItemCompare = new ChartToolBarItem();
-            chTBItemCompare.Name = (string)COMPARE;
+            chTBItemCompare.Name = COMPARE;
             chTBItemCompare.Image = new Bitmap(typeof(DTGTrend), BMP_COMPARE);
 
             chTBItemHistory = new ChartToolBarItem();
-            chTBItemHistory.Name = (string)HISTORY;
+            chTBItemHistory.Name = HISTORY;
             chTBItemHistory.Image = new Bitmap(typeof(DTGTrend), BMP_HISTORY_ON);
             SetToolTip(ref chTBItemHistory);
 
             chTBItemAutoScroll = new ChartToolBarItem();
-            chTBItemAutoScroll.Name = (string)AUTO_SCROLL;
+            chTBItemAutoScroll.Name = AUTO_SCROLL;
             chTBItemAutoScroll.Image = new Bitmap(typeof(DTGTrend), BMP_PAUSE);
             // Auto-scroll starts active, which is why the button shows the pause bitmap. The flag
             // and the image have to change together.

@@ -378,7 +378,7 @@ namespace DRAVEVIO.DTM500.Library
         }
         internal void RegisterFilter()
         {
-            objAppletItemManager.fncRegisterViewAtAppletItem(objDTGTrend.strFilterObject, false, intViewHandle, ref intFilterHandle, (short)0, (short)0);
+            objAppletItemManager.fncRegisterViewAtAppletItem(objDTGTrend.strFilterObject, false, intViewHandle, ref intFilterHandle, 0, 0);
         }
         #endregion RegisterFilter
 
@@ -389,7 +389,7 @@ namespace DRAVEVIO.DTM500.Library
             
         // Custom time plotting is switched on only when the timestamp item registered
         // successfully; every later notification for it is parsed as a date.
-        GeneralCodes sub_ret = objAppletItemManager.fncRegisterViewAtAppletItem(objDTGTrend.strObjectTime, objDTGTrend.blnShadow, intViewHandle, ref intTimeStampHandle, (short)0, objDTGTrend.shCycleTime);
+        GeneralCodes sub_ret = objAppletItemManager.fncRegisterViewAtAppletItem(objDTGTrend.strObjectTime, objDTGTrend.blnShadow, intViewHandle, ref intTimeStampHandle, 0, objDTGTrend.shCycleTime);
             if(sub_ret == GeneralCodes.S_OK)
             {
                 objDTGTrend.CustomTime = true;
@@ -627,16 +627,16 @@ namespace DRAVEVIO.DTM500.Library
 							false,
 							lViewHandle,
 							ref intTrendDataHdl,
-							(Int16)0,
-							(Int16)0
+							0,
+							0
 							);
                     ret = objAppletItemManager.fncRegisterViewAtAppletItem(
                             "&&private&&UseDefaultSettings",
                             false,
                             lViewHandle,
                             ref intViewSettingsHdl,
-                            (Int16)0,
-                            (Int16)0
+                            0,
+                            0
                             );
 				}
                 // The view handle is stored before RegisterForCultureInfo and the remaining
@@ -648,32 +648,32 @@ namespace DRAVEVIO.DTM500.Library
 						false,
 						intViewHandle,
 						ref intConnectHandle,
-						(Int16)0,
-						(Int16)0
+						0,
+						0
 						);
 				ret= objAppletItemManager.fncRegisterViewAtAppletItem(
 					PRIVAPPLET_TREND_INSTANCE_TIME,
 					false,
 					intViewHandle,
 					ref intLogInstanceHandle,
-					(Int16)0,
-					(Int16)0
+					0,
+					0
 					);
 				ret= objAppletItemManager.fncRegisterViewAtAppletItem(
 					PRIVAPPLET_TREND_LOG_PATH,
 					false,
 					intViewHandle,
 					ref intLogPathHandle,
-					(Int16)0,
-					(Int16)0
+					0,
+					0
 					);
 				ret= objAppletItemManager.fncRegisterViewAtAppletItem(
 					PRIVAPPLET_TREND_AUTOLOG_ENABLED,
 					false,
 					intViewHandle,
 					ref intAutoSaveHandle,
-					(Int16)0,
-					(Int16)0
+					0,
+					0
 					);
 				// Only the last registration decides the result; earlier failures are overwritten
 				// in ret.
@@ -810,7 +810,7 @@ namespace DRAVEVIO.DTM500.Library
 												bShadow,
 												intObjectViewHandle,
 												ref intObjectItemHandle,
-												(short)0,
+												0,
 												iCycleTime);
 				}
 				else
@@ -821,8 +821,8 @@ namespace DRAVEVIO.DTM500.Library
 												bShadow,
 												intObjectViewHandle,
 												ref intObjectItemHandle,
-												(short)0,
-												(short)0);
+												0,
+												0);
 				}
 				// When registration fails, the object name itself is treated as a literal. A
 				// numeric literal always counts as success; a non-numeric one only fails for the
@@ -1217,8 +1217,8 @@ namespace DRAVEVIO.DTM500.Library
 																		true,
 																		intObjectViewHandle,
 																		ref intObjectItemHandle,
-																		(Int16)(0),
-																		(Int16)(0));
+																		0,
+																		0);
 						blnRegistered = true;
 					}
 					vrtRetval = ViewResult.S_OK;

@@ -1607,7 +1607,7 @@ namespace DRAVEVIO.DTM500.Library
                     this.pdPrintDialog.Document = multidoc;
                 }
 
-                ((PrintDocument)chartControl1.PrintDocument).DocumentName = GetTextFromResource(gbUserCurve.Text);
+                chartControl1.PrintDocument.DocumentName = GetTextFromResource(gbUserCurve.Text);
                 this.ppdPrintPreviewDlg.Document = this.pdPrintDialog.Document;
 
                 this.ppdPrintPreviewDlg.Document.BeginPrint -= new PrintEventHandler(Document_BeginPrint);

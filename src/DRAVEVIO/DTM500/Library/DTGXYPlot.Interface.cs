@@ -81,7 +81,7 @@ namespace DRAVEVIO.DTM500.Library
             // DZ_CONNECT is passed as the user value, so NotifyChanged receives it as lUserlong
             // and routes the change to its connect case. intConnectHdl receives the handle that
             // case reads.
-            enmGenRet = objAppletRef.fncRegisterViewAtAppletItem("&&private&&Connect", false, intViewHandle, ref intConnectHdl, (int)AppitemController.DZ_CONNECT, (short)0);
+            enmGenRet = objAppletRef.fncRegisterViewAtAppletItem("&&private&&Connect", false, intViewHandle, ref intConnectHdl, (int)AppitemController.DZ_CONNECT, 0);
             return enmGenRet;
         }
 
@@ -95,7 +95,7 @@ namespace DRAVEVIO.DTM500.Library
 
             // DZ_USERLEVEL is passed as the user value so NotifyChanged can tell this item from
             // the connect item. intUserLevelHdl receives the handle read there.
-            enmGenRet = objAppletRef.fncRegisterViewAtAppletItem("&&private&&UserLevel", false, intViewHandle, ref intUserLevelHdl, (int)AppitemController.DZ_USERLEVEL, (short)0);
+            enmGenRet = objAppletRef.fncRegisterViewAtAppletItem("&&private&&UserLevel", false, intViewHandle, ref intUserLevelHdl, (int)AppitemController.DZ_USERLEVEL, 0);
             return enmGenRet;
         }
 

@@ -34,7 +34,7 @@ namespace DRAVEVIO.DTM500.Library
             intArrPlotItemHdl = new int[strArrItems.Length];
             for (int intIndex = 0; intIndex < strArrItems.Length; intIndex++)
             {
-                objAppletRef.fncRegisterViewAtAppletItem(strArrItems[intIndex], true, intViewHandle, ref intArrPlotItemHdl[intIndex], PLOT_ITEM + intIndex, (short)0);
+                objAppletRef.fncRegisterViewAtAppletItem(strArrItems[intIndex], true, intViewHandle, ref intArrPlotItemHdl[intIndex], PLOT_ITEM + intIndex, 0);
             }
             blnUploadButtonVisible = true;
             ReadCurveFromDevice += new EventHandler(ReadPlotItems);

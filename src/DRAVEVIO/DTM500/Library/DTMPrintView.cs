@@ -210,7 +210,7 @@ namespace DRAVEVIO.DTM500.Library
                                                                        false,
                                                                        this.intHandle,
                                                                        ref this.intConnectHdl,
-                                                                       0, (short)0);
+                                                                       0, 0);
 
                 if (enmResult == GeneralCodes.S_OK)
                 {
@@ -232,7 +232,7 @@ namespace DRAVEVIO.DTM500.Library
                                                                        false,
                                                                        intHandle,
                                                                        ref intMenuStateConnectHdl,
-                                                                       0, (short)0);
+                                                                       0, 0);
 
                 if (enmResult == GeneralCodes.S_OK)
                 {
@@ -251,7 +251,7 @@ namespace DRAVEVIO.DTM500.Library
                 intOfflineHandle = 0;
                 enmResult = clsAppletItemManager.fncRegisterViewAtAppletItem(
                                                                 "&&private&&PRINT_FILE",
-                                                                false, this.intHandle, ref intOfflineHandle, 0, (short)0);
+                                                                false, this.intHandle, ref intOfflineHandle, 0, 0);
                 if (enmResult == GeneralCodes.S_OK)
                 {
                     // A template configured here takes precedence over the general
@@ -311,7 +311,7 @@ namespace DRAVEVIO.DTM500.Library
                 enmResult = clsAppletItemManager.fncRegisterViewAtAppletItem(
                                                                 "&&private&&CountryCode",
                                                                 false, this.intHandle,
-                                                                ref this.intCountryCodeHdl, 0, (short)0);
+                                                                ref this.intCountryCodeHdl, 0, 0);
                 if (enmResult == GeneralCodes.S_OK)
                 {
                     // Reset first so a failed read leaves 0 and not a stale value.
@@ -322,7 +322,7 @@ namespace DRAVEVIO.DTM500.Library
                 //register for ReleaseprepareAppletItem
                 enmResult = clsAppletItemManager.fncRegisterViewAtAppletItem("&&private&&PreparetoRelease",
                                                                 false, this.intHandle,
-                                                                ref this.intPrepareToReleaseHdl, 0, (short)0);
+                                                                ref this.intPrepareToReleaseHdl, 0, 0);
 
                 return ViewResult.S_OK;
             }

@@ -114,30 +114,30 @@ namespace DRAVEVIO.DTM500.Library
 				{
 					try
 					{
-						retVal = System.Windows.Forms.MessageBox.Show(ForegroundWindow.Instance, prompt, _title, buttons, icon, defButton, (MessageBoxOptions)0);
+						retVal = System.Windows.Forms.MessageBox.Show(ForegroundWindow.Instance, prompt, _title, buttons, icon, defButton, 0);
 					}
 					catch (ArgumentException)
 					{
-						retVal = System.Windows.Forms.MessageBox.Show(prompt, _title, buttons, icon, defButton, (MessageBoxOptions)0);
+						retVal = System.Windows.Forms.MessageBox.Show(prompt, _title, buttons, icon, defButton, 0);
 					}
 					catch (TypeLoadException) //no User32 for the owner window (Mono)
 					{
-						retVal = System.Windows.Forms.MessageBox.Show(prompt, _title, buttons, icon, defButton, (MessageBoxOptions)0);
+						retVal = System.Windows.Forms.MessageBox.Show(prompt, _title, buttons, icon, defButton, 0);
 					}
 				}
 				else
 				{
 					try
 					{
-						retVal = System.Windows.Forms.MessageBox.Show(ForegroundWindow.Instance, prompt, _title, buttons, icon, defButton, (MessageBoxOptions)0, helpFile, (HelpNavigator)helpNavigatorTopicId);
+						retVal = System.Windows.Forms.MessageBox.Show(ForegroundWindow.Instance, prompt, _title, buttons, icon, defButton, 0, helpFile, (HelpNavigator)helpNavigatorTopicId);
 					}
 					catch (ArgumentException)
 					{
-						retVal = System.Windows.Forms.MessageBox.Show(prompt, _title, buttons, icon, defButton, (MessageBoxOptions)0, helpFile, (HelpNavigator)helpNavigatorTopicId);
+						retVal = System.Windows.Forms.MessageBox.Show(prompt, _title, buttons, icon, defButton, 0, helpFile, (HelpNavigator)helpNavigatorTopicId);
 					}
 					catch (TypeLoadException) //no User32 for the owner window (Mono)
 					{
-						retVal = System.Windows.Forms.MessageBox.Show(prompt, _title, buttons, icon, defButton, (MessageBoxOptions)0, helpFile, (HelpNavigator)helpNavigatorTopicId);
+						retVal = System.Windows.Forms.MessageBox.Show(prompt, _title, buttons, icon, defButton, 0, helpFile, (HelpNavigator)helpNavigatorTopicId);
 					}
 				}
 			}
@@ -227,7 +227,7 @@ namespace DRAVEVIO.DTM500.Library
 				else //throw error messagebox
 				{
 					Publics.TraceMessage(TraceLvl.TRC_ERROR, "SVD path is empty. So displaying ordinary messagebox!!! ");
-					retVal = System.Windows.Forms.MessageBox.Show(prompt, _title, buttons, icon, defButton, (MessageBoxOptions)0, helpFile, (HelpNavigator)helpNavigatorTopicId);
+					retVal = System.Windows.Forms.MessageBox.Show(prompt, _title, buttons, icon, defButton, 0, helpFile, (HelpNavigator)helpNavigatorTopicId);
 				}
 			}
 
@@ -242,7 +242,7 @@ namespace DRAVEVIO.DTM500.Library
 		int IDlg.MsgBox(string prompt, int buttons, int icon, int defButton, int options, string title, string helpFile, int helpNavigatorTopicId)
 		{
 			return (int)DTGMessageBox(prompt, (MessageBoxButtons)buttons, (MessageBoxIcon)icon,
-				(MessageBoxDefaultButton)defButton, (MessageBoxOptions)options, title, helpFile, (long)helpNavigatorTopicId);
+				(MessageBoxDefaultButton)defButton, (MessageBoxOptions)options, title, helpFile, helpNavigatorTopicId);
 		}
 
 		InputBoxResult IDlg.DTGInputDlg(string prompt, string title, string defaultvalue, bool bPassWordChar, string OkText, string CancelText)

@@ -65,7 +65,7 @@ namespace DRAVEVIO.DTM500.Library
 
         ViewResult IView.SetAppletItemManagRef(int lViewHandle, IAppletItemManager clsAppletItemManager)
         {
-            if (clsAppletItemManager.fncRegisterViewAtAppletItem(strObjectNameValue, false, lViewHandle, ref intItemHandle, 0, (short)0) != GeneralCodes.S_OK)
+            if (clsAppletItemManager.fncRegisterViewAtAppletItem(strObjectNameValue, false, lViewHandle, ref intItemHandle, 0, 0) != GeneralCodes.S_OK)
                 Helper.objDebugger.DTGTraceMessage(this.Name, Severity.Error, "Gauge item " + strObjectNameValue + " is not registered");
             return ViewResult.S_OK;
         }

@@ -87,7 +87,7 @@ namespace DRAVEVIO.DTM500.Library
             
             // The bar width excludes the knob width and both borders. For 429x208, knob 64 and
             // border 10: width 345, height round(0.5*208)=104, and value 500 gives 172.5.
-            penSizeX = Convert.ToSingle(Width - ctlSlider.KnobWidth) - (float)2 * sngBorder;
+            penSizeX = Convert.ToSingle(Width - ctlSlider.KnobWidth) - 2 * sngBorder;
             penSizeY = Convert.ToSingle(Height);
             penEndY = (float)(Math.Round((double)(sngRelativeBarHeight * penSizeY)));
             penEndX = (float)(sngBarCurrentValue * penSizeX / 1000);
@@ -123,7 +123,7 @@ namespace DRAVEVIO.DTM500.Library
             float gridMaxY = 0;
 
             // Unlike updateBar, this width does not subtract the knob width.
-            penSizeX = Convert.ToSingle(Width - (float)2 * sngBorder);
+            penSizeX = Convert.ToSingle(Width - 2 * sngBorder);
             penSizeY = Convert.ToSingle(Height);
 
             if (ctlSlider.Visible)
@@ -139,7 +139,7 @@ namespace DRAVEVIO.DTM500.Library
             }
 
             // Minor ticks end halfway between gridMinY and the text row: (208-15-157)/2+157 = 175.
-            gridMaxY = (float)((penSizeY - sngTextHeight - gridMinY) / (float)2 + gridMinY);
+            gridMaxY = (float)((penSizeY - sngTextHeight - gridMinY) / 2 + gridMinY);
 
             divisionSize = ScaleDivisionMajor;
             divSizeRatio = (float)(divisionSize / ScaleDivisionMinor);
@@ -185,7 +185,7 @@ namespace DRAVEVIO.DTM500.Library
 
             try
             {
-                penSizeX = Convert.ToSingle(Width - (float)2 * sngBorder);
+                penSizeX = Convert.ToSingle(Width - 2 * sngBorder);
                 penSizeY = Convert.ToSingle(Height);
 
                 if (ctlSlider.Visible)
@@ -198,7 +198,7 @@ namespace DRAVEVIO.DTM500.Library
                     gridMinY = (float)(Math.Round((double)(sngRelativeBarHeight * penSizeY)) + 1);
                 }
 
-                gridMaxY = (float)((penSizeY - sngTextHeight - gridMinY) / (float)2 + gridMinY);
+                gridMaxY = (float)((penSizeY - sngTextHeight - gridMinY) / 2 + gridMinY);
                 divisionSize = ScaleDivisionMajor;
                 // The tick step in scale units is major divided by minor, so "minor" is a count of
                 // ticks per major division. The defaults 10/5 give a step of 2, which means 51
@@ -289,7 +289,7 @@ namespace DRAVEVIO.DTM500.Library
             sngScaleDivisionMajor = 10;
             sngScaleDivisionMinor = 5;
             sngRelativeBarHeight = (float)(0.5);
-            sngBorder = (float)(10);
+            sngBorder = 10;
             Zones = 3;
             ShowSlider = true;
             // This needs ShowSlider and the height ratios set first.
@@ -664,11 +664,11 @@ namespace DRAVEVIO.DTM500.Library
                 sliderHeight = (float)(Math.Round((double)(sngRelativectlSliderHeigth * Height)));
 
                 ctlSlider.Top = (int)Math.Round((double)leftEdge);
-                ctlSlider.Left = (int)Math.Round((double)(sngBorder));
+                ctlSlider.Left = (int)Math.Round(sngBorder);
 
                 // Border and half the knob width are truncated to int. Width 429 with border 10
                 // and knob 64 gives 429-20+32+1=442.
-                ctlSlider.Width = (int)(Width - 2 * (int)sngBorder + (int)(KnobWidth / 2) + 1);
+                ctlSlider.Width = (Width - 2 * (int)sngBorder + (int)(KnobWidth / 2) + 1);
                 ctlSlider.Height = Convert.ToInt32(sliderHeight);
             }
             catch (Exception exc)

@@ -45,7 +45,7 @@ namespace DRAVEVIO.DTM500.Library
             XmlAttribute xmlA;
             if (objXmlNode != null)
             {
-                xmlA = (XmlAttribute)(objXmlNode.Attributes[Attrib]);
+                xmlA = (objXmlNode.Attributes[Attrib]);
                 if (xmlA != null)
                 {
                     return (Convert.ToString(xmlA.Value,System.Globalization.CultureInfo.InvariantCulture));

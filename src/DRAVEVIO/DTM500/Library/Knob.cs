@@ -102,11 +102,11 @@ namespace DRAVEVIO.DTM500.Library
                 objPen.Dispose();
 
                 objPen = new System.Drawing.Pen(System.Drawing.Color.Red, 2);
-                objGraphics.DrawLine(objPen, lineEndX / (float)2, 2, (float)(lineEndX / (double)2), lineEndY - 2);
+                objGraphics.DrawLine(objPen, lineEndX / 2, 2, (float)(lineEndX / (double)2), lineEndY - 2);
                 objPen.Dispose();
 
                 objPen = new System.Drawing.Pen(System.Drawing.SystemColors.Highlight, 1);
-                objGraphics.DrawLine(objPen, lineEndX / (float)2 + 1, 3, (float)(lineEndX / (double)2 + 1), lineEndY - 1);
+                objGraphics.DrawLine(objPen, lineEndX / 2 + 1, 3, (float)(lineEndX / (double)2 + 1), lineEndY - 1);
                 objPen.Dispose();
             }
             catch (Exception exc)
@@ -135,11 +135,11 @@ namespace DRAVEVIO.DTM500.Library
             lineEndX = Width - 1;
             lineEndY = Height - 1;
             objPen = new System.Drawing.Pen(System.Drawing.SystemColors.ControlLightLight, 2);
-            graph.DrawLine(objPen, lineEndX / (float)2, 2, (float)(lineEndX / (double)2), lineEndY - 2);
+            graph.DrawLine(objPen, lineEndX / 2, 2, (float)(lineEndX / (double)2), lineEndY - 2);
             objPen.Dispose();
 
             objPen = new System.Drawing.Pen(System.Drawing.SystemColors.Highlight, 1);
-            graph.DrawLine(objPen, lineEndX / (float)2 + 1, 3, (float)(lineEndX / (double)2 + 1), lineEndY - 1);
+            graph.DrawLine(objPen, lineEndX / 2 + 1, 3, (float)(lineEndX / (double)2 + 1), lineEndY - 1);
             objPen.Dispose();
         }
 

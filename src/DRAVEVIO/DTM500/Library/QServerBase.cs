@@ -757,7 +757,7 @@ namespace DRAVEVIO.DTM500.Library
                 }
                 else
                 {
-                    objCurrentRequest = (RequestData)objReqQueue[0];
+                    objCurrentRequest = objReqQueue[0];
                 }
                 
                 // Set after an abort: queued entries other than Connect are discarded until a
@@ -1626,7 +1626,7 @@ namespace DRAVEVIO.DTM500.Library
                     // as outstanding.
                     blnConnectFired = true;
                     bReturn = objIFdtCommunication.ConnectRequest(
-                            (IFdtCommunicationEvents)this, sInvokeId,
+                            this, sInvokeId,
                             strProtocolId, strData);
                     Helper.XMLDumper(strData, "Request_" + sInvokeId);
                     WriteToDisplay("Connect", "Request", string.Empty);

@@ -87,7 +87,7 @@ namespace DRAVEVIO.DTM500.Library
 			}
 			else
 			{
-				FDTCommunicationResult = (GeneralCodes)(GeneralCodes.FDT_E_COMM_REQ_QUEUE_FULL);
+				FDTCommunicationResult = GeneralCodes.FDT_E_COMM_REQ_QUEUE_FULL;
 			}
 			return FDTCommunicationResult;
 		}
@@ -714,7 +714,7 @@ namespace DRAVEVIO.DTM500.Library
 				// Read and write are queued with 0 as the second argument, connect with 2.
 				if (!QueueRequestData(objData, 0))
 				{
-					iResult = (GeneralCodes)(GeneralCodes.FDT_E_COMM_REQ_QUEUE_FULL);
+					iResult = GeneralCodes.FDT_E_COMM_REQ_QUEUE_FULL;
 				}
 				else
 				{

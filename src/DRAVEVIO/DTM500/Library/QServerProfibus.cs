@@ -60,7 +60,7 @@ namespace DRAVEVIO.DTM500.Library
             objConnectReq.enmTransactionType = TransactionRequest.Connect;
             // If TIMEOUT is missing or not numeric, PollTimeout becomes 0.
             int.TryParse(DataReaderInstance.GetValue("TIMEOUT"), out objConnectReq.PollTimeout);
-            if (true == QueueRequestData(objConnectReq, (int)QueueConstants.Connect_Segment))
+            if (true == QueueRequestData(objConnectReq, QueueConstants.Connect_Segment))
                 iRet = GeneralCodes.S_OK;
             else
                 iRet = GeneralCodes.FDT_E_COMM_REQ_QUEUE_FULL;
@@ -569,7 +569,7 @@ namespace DRAVEVIO.DTM500.Library
                     oProfibusReadIOData.Slot = (byte)intArrayRequestStr[1];
                     oProfibusReadIOData.index = (byte)intArrayRequestStr[2];
                     oProfibusReadIOData.DataLen = (byte)intArrayRequestStr[3];
-                    if (!QueueRequestData(oProfibusReadIOData, (int)QueueConstants.Request_Segment))
+                    if (!QueueRequestData(oProfibusReadIOData, QueueConstants.Request_Segment))
                         fdtCode = GeneralCodes.FDT_E_COMM_REQ_QUEUE_FULL;
                     else
                         fdtCode = GeneralCodes.S_OK;
@@ -619,7 +619,7 @@ namespace DRAVEVIO.DTM500.Library
                     {
                         return GeneralCodes.FDT_E_PROTOCOL;
                     }
-                    if (!QueueRequestData(oProfibusWriteIOData, (int)QueueConstants.Request_Segment))
+                    if (!QueueRequestData(oProfibusWriteIOData, QueueConstants.Request_Segment))
                         fdtCode = GeneralCodes.FDT_E_COMM_REQ_QUEUE_FULL;
                     else
                         fdtCode = GeneralCodes.S_OK;

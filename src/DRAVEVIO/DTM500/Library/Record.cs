@@ -204,7 +204,7 @@ namespace DRAVEVIO.DTM500.Library
             int iNewUpdateTimeOut = 0; //Default
             int iRecordHandle = 0;
 
-            GeneralCodes iRet = (GeneralCodes)objApplet.RecordManagerInstance.FindItem(this.strRecordName, out iRecordHandle);
+            GeneralCodes iRet = objApplet.RecordManagerInstance.FindItem(this.strRecordName, out iRecordHandle);
 
 
             //Setting the update bit
@@ -591,7 +591,7 @@ namespace DRAVEVIO.DTM500.Library
             }
 
             //Set the new return code
-            iRetCode = DTGHelper.LongToTel((int)bytDataLen, 32, true, ref intOctets, 8 * (intOctetCnt - 4));
+            iRetCode = DTGHelper.LongToTel(bytDataLen, 32, true, ref intOctets, 8 * (intOctetCnt - 4));
 
             //Writes the octets back in the objApplet Item
             iRetCode = objAppletItemManager.PutOctets(intResponseHandle, DTGHelper.IntArrToByteArr(intOctets), false, true);
@@ -1380,7 +1380,7 @@ namespace DRAVEVIO.DTM500.Library
                                     {
                                         continue;
                                     }
-                                    iRet = DTGHelper.LongToTel((int)iTemp, iter.iBitLen, (0 < (iter.iBitMask & CONST_BIT_ENDIAN_LH)), ref iArrBuildReqTelegram, intRequestTelegramStartDataBitIdx + iter.iBitOffsetFromDataStart);
+                                    iRet = DTGHelper.LongToTel(iTemp, iter.iBitLen, (0 < (iter.iBitMask & CONST_BIT_ENDIAN_LH)), ref iArrBuildReqTelegram, intRequestTelegramStartDataBitIdx + iter.iBitOffsetFromDataStart);
                                     break;
 
 
@@ -1390,7 +1390,7 @@ namespace DRAVEVIO.DTM500.Library
                                     {
                                         continue;
                                     }
-                                    iRet = DTGHelper.LongToTel((int)iTemp, iter.iBitLen, (0 < (iter.iBitMask & CONST_BIT_ENDIAN_LH)), ref iArrBuildReqTelegram, intRequestTelegramStartDataBitIdx + iter.iBitOffsetFromDataStart);
+                                    iRet = DTGHelper.LongToTel(iTemp, iter.iBitLen, (0 < (iter.iBitMask & CONST_BIT_ENDIAN_LH)), ref iArrBuildReqTelegram, intRequestTelegramStartDataBitIdx + iter.iBitOffsetFromDataStart);
                                     break;
                                 case DataTypeId.DataTypeId_BCD:
                                     uint uiBCDTmp = 0;
@@ -1779,7 +1779,7 @@ namespace DRAVEVIO.DTM500.Library
                 // bit index below, before any appended 0x23 part.
                 iDataLengt = intArrReqTel0x22.Length;
 
-                this.intBitMask |= (int)CONST_BIT_READ_RECORD;
+                this.intBitMask |= CONST_BIT_READ_RECORD;
 
                 intArrReadReqTelegram = new int[intArrReqTel0x22.Length];
                 intArrReqTel0x22.CopyTo(this.intArrReadReqTelegram, 0);
@@ -1787,7 +1787,7 @@ namespace DRAVEVIO.DTM500.Library
 
             if (intArrReqTel0x23.Length != 0)
             {
-                this.intBitMask |= (int)CONST_BIT_READ_RECORD;
+                this.intBitMask |= CONST_BIT_READ_RECORD;
                 int[] intArrTemp = new int[intArrReadReqTelegram.Length];
                 intArrReadReqTelegram.CopyTo(intArrTemp,0);
                 // Appends the 0x23 telegram after the 0x22 one. If no 0x22 telegram exists, the
@@ -1798,7 +1798,7 @@ namespace DRAVEVIO.DTM500.Library
             }
 
 
-            if ((intBitMask & (int)CONST_BIT_READ_RECORD) > 0)
+            if ((intBitMask & CONST_BIT_READ_RECORD) > 0)
             {
                 if (bReqFlds)
                 {
@@ -1848,7 +1848,7 @@ namespace DRAVEVIO.DTM500.Library
                     intArrRespTel0x23.CopyTo(intArrWriteReqTelegram,intArrTemp.Length);
                 }
 
-                if ((intBitMask & (int)CONST_BIT_WRITE_RECORD) > 0)
+                if ((intBitMask & CONST_BIT_WRITE_RECORD) > 0)
                 {
                     intRequestTelegramStartDataBitIdx = iDataLengt * 8;
                     
@@ -1892,7 +1892,7 @@ namespace DRAVEVIO.DTM500.Library
                     // can map each item back to its read record.
                     if ((iter.iBitMask & CONST_BIT_IS_APPLET_Item) != 0 && (iter.iBitMask & CONST_BIT_DIRECTION_RESPONSE) != 0)
                     {
-                       IItem Item = (IItem)this.objAppletItemManager[iter.iApItmOrConst];
+                       IItem Item = this.objAppletItemManager[iter.iApItmOrConst];
                        iRet =  objApplet.RecordManagerInstance.AddReadRecordToAppletItem(Item.ItemName, iIndex);
                     }
 

@@ -240,7 +240,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
         }
         catch (ArgumentNullException)
         {
-            return (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
+            return unchecked(GeneralCodes.E_FAIL);
         }
     }
 
@@ -317,7 +317,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
             objAppletRef = value;
             if (objAppletRef != null)
             {
-                objAppletRef.AppletItemManagerInstance.fncRegisterView((IView)this);
+                objAppletRef.AppletItemManagerInstance.fncRegisterView(this);
             }
         }
     }
@@ -344,15 +344,15 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
         }
         catch (NullReferenceException)
         {
-            return (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
+            return unchecked(GeneralCodes.E_FAIL);
         }
         catch (ArgumentNullException)
         {
-            return (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
+            return unchecked(GeneralCodes.E_FAIL);
         }
         catch (ArgumentException)
         {
-            return (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
+            return unchecked(GeneralCodes.E_FAIL);
         }
     }
 
@@ -362,7 +362,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
     internal override GeneralCodes SecondInit()
     {
         bool bFlagVariable = false;
-        GeneralCodes msgCode = (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
+        GeneralCodes msgCode = unchecked(GeneralCodes.E_FAIL);
         int iArrayPos = 0;
 
         foreach (Record item in this.lstRecords)
@@ -381,20 +381,20 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
 
             if (msgCode != GeneralCodes.S_OK)
             {
-                return (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
+                return unchecked(GeneralCodes.E_FAIL);
             }
         }
 
         msgCode = objAppItemManger.FindItemByName("&&private&&Connect", out intConnectStateApplItmHandle, ref bFlagVariable);
         if (msgCode != GeneralCodes.S_OK)
         {
-            return (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
+            return unchecked(GeneralCodes.E_FAIL);
         }
 
         msgCode = objAppItemManger.FindItemByName("&&private&&CommErrorCause", out intCommErrorApplItmHandle, ref bFlagVariable);
         if (msgCode != GeneralCodes.S_OK)
         {
-            return (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
+            return unchecked(GeneralCodes.E_FAIL);
         }
 
         return msgCode;
@@ -411,7 +411,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
         msgCode = this.InitFromDDM("RECORD", objAppletRef);
         if (msgCode != GeneralCodes.S_OK)
         {
-            return (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
+            return unchecked(GeneralCodes.E_FAIL);
         }
 
         if (msgCode == GeneralCodes.S_OK)
@@ -420,7 +420,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
         }
         if (msgCode != GeneralCodes.S_OK)
         {
-            return (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
+            return unchecked(GeneralCodes.E_FAIL);
         }
         return msgCode;
     }
@@ -495,7 +495,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
         }
         else
         {
-            return (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
+            return unchecked(GeneralCodes.E_FAIL);
         }
     }
 
@@ -506,11 +506,11 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
     /// <returns>GeneralCodes message</returns>
     internal GeneralCodes SetCServer(ICServerRequest objCServer)
     {
-        GeneralCodes msgCode = (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
+        GeneralCodes msgCode = unchecked(GeneralCodes.E_FAIL);
 
         // A client never sets itself as its own server, so the connection swap is skipped when the
         // stored request interface is this object.
-        if ((object)this.objICServerRequest != (object)this)
+        if (this.objICServerRequest != this)
         {
             // Disconnect
             SetConnectState(RecordState.CONNECT_STATE_NOT_CONNECTED);
@@ -526,7 +526,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
             this.objICServerRequest = objCServer;
             if (this.objICServerRequest != null)
             {
-                objCServerResponse = (ICServerResponse)this;
+                objCServerResponse = this;
                 // AddClient fills strArrCSV_KeyParamList. Connect and ConnectResponse read that
                 // array later, so a server must be set before connecting.
                 msgCode = this.objICServerRequest.AddClient(
@@ -546,7 +546,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
     {
         SetConnectState(RecordState.CONNECT_STATE_DISCONNECTING);
 
-        GeneralCodes msgCode = (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
+        GeneralCodes msgCode = unchecked(GeneralCodes.E_FAIL);
         msgCode = objAppItemManger.PutString(
             intCommErrorApplItmHandle,
             "",
@@ -733,7 +733,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
                                 // New requests go in front of the first entry that is not overdue
                                 // by more than a day, so never-served requests queue in the order
                                 // they were added.
-                                if (lstTimedRequests[i].fltLastUpdateTime >= (double)(-1 * MAX_TIMER_VAL))
+                                if (lstTimedRequests[i].fltLastUpdateTime >= (-1 * MAX_TIMER_VAL))
                                 {
                                     lstTimedRequests.Insert(i, clsRequest);
                                     break;
@@ -745,7 +745,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
                             }
                             if (i == lstTimedRequests.Count)
                             {
-                                if (lstTimedRequests[i - 1].fltLastUpdateTime >= (double)(-1 * MAX_TIMER_VAL))
+                                if (lstTimedRequests[i - 1].fltLastUpdateTime >= (-1 * MAX_TIMER_VAL))
                                 {
                                     lstTimedRequests.Insert(i, clsRequest);
                                 }
@@ -840,7 +840,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
             {
                 int iReading = 0;
                 int iMaximum = 0;
-                GeneralCodes msgCode = (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
+                GeneralCodes msgCode = unchecked(GeneralCodes.E_FAIL);
                 int iArrStr = 0;
 
                 if (objTimer != null)
@@ -901,7 +901,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
             {
                 objReadRecordForAppletItem.Add(sAppletItemName, iRecordIndex);
             }
-            return (GeneralCodes)unchecked(GeneralCodes.S_OK);
+            return unchecked(GeneralCodes.S_OK);
         }
         catch (ArgumentNullException)
         {
@@ -958,7 +958,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
         }
         catch (NullReferenceException)
         {
-            return (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
+            return unchecked(GeneralCodes.E_FAIL);
         }
     }
 
@@ -978,7 +978,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
         }
         catch (ArgumentNullException)
         {
-            return (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
+            return unchecked(GeneralCodes.E_FAIL);
         }
     }
 
@@ -1050,9 +1050,9 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
                     // If dblOldTime > MAX_TIMER_VAL then a new day has begun or
                     // the poll list has just been changed. In this case the
                     // interval is recalculated from the minimum cycle time.
-                    if (dblOldTime > (double)(MAX_TIMER_VAL))
+                    if (dblOldTime > MAX_TIMER_VAL)
                     {
-                        dblTime = ((RequestType)lstTimedRequests[0]).iCycleTime;
+                        dblTime = lstTimedRequests[0].iCycleTime;
                         for (j = lstTimedRequests.Count - 1; j >= 1; j--)
                         {
                             clsRequest = lstTimedRequests[j];
@@ -1075,7 +1075,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
                     {
                         clsRequest = lstTimedRequests[j - 1];
                         // This subtracts 86400 s, which is one day.
-                        clsRequest.fltLastUpdateTime -= (double)MAX_TIMER_VAL;
+                        clsRequest.fltLastUpdateTime -= MAX_TIMER_VAL;
                         lstTimedRequests[j - 1] = clsRequest;
                     }
                 }
@@ -1255,7 +1255,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
         {
             RecordState enmState = RecordState.CONNECT_STATE_NOT_CONNECTED;
             GeneralCodes msgCode =
-                (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
+                unchecked(GeneralCodes.E_FAIL);
             int iReqHandle = 0;
             DateTime timeNull = DateTime.Now;
 
@@ -1306,16 +1306,16 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
                                             }
                                             catch (System.ArgumentNullException)
                                             {
-                                                msgCode = (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
+                                                msgCode = unchecked(GeneralCodes.E_FAIL);
                                             }
                                             catch (System.ArgumentException)
                                             {
-                                                msgCode = (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
+                                                msgCode = unchecked(GeneralCodes.E_FAIL);
                                             }
                                             if (msgCode == GeneralCodes.S_OK)
                                             {
                                                 msgCode = lstRecords[iUserlong].SetState(RecordState.RECORD_STATE_READING,
-                                                        (GeneralCodes)(GeneralCodes.S_OK));
+                                                        GeneralCodes.S_OK);
                                             }
                                         }
                                         else if (this.objResponseType.iTransActionNumber == iReqHandle &&
@@ -1324,7 +1324,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
                                         {
                                             this.objResponseType.bytRespType = RecordManager.CONST_NO_RESP;
                                             msgCode = lstRecords[iUserlong].SetState(RecordState.RECORD_STATE_READING,
-                                                (GeneralCodes)(GeneralCodes.S_OK));
+                                                GeneralCodes.S_OK);
                                             msgCode = lstRecords[iUserlong].ReadResponse(
                                                 this.objResponseType.iResult,
                                                 this.objResponseType.bytRespLen,
@@ -1335,7 +1335,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
                                         else
                                         {
                                             msgCode = lstRecords[iUserlong].SetState(RecordState.RECORD_STATE_READ_REQUEST_FAIL,
-                                                (GeneralCodes)unchecked(GeneralCodes.E_FAIL));
+                                                unchecked(GeneralCodes.E_FAIL));
                                         }
                                     }
                                     else
@@ -1388,16 +1388,16 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
                                                 }
                                                 catch (System.ArgumentNullException)
                                                 {
-                                                    msgCode = (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
+                                                    msgCode = unchecked(GeneralCodes.E_FAIL);
                                                 }
                                                 catch (System.ArgumentException)
                                                 {
-                                                    msgCode = (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
+                                                    msgCode = unchecked(GeneralCodes.E_FAIL);
                                                 }
                                                 if (msgCode == GeneralCodes.S_OK)
                                                 {
                                                     msgCode = lstRecords[iUserlong].SetState(RecordState.RECORD_STATE_WRITING,
-                                                        (GeneralCodes)(GeneralCodes.S_OK));
+                                                        GeneralCodes.S_OK);
                                                 }
                                             }
                                             else if (this.objResponseType.iTransActionNumber == iReqHandle &&
@@ -1406,7 +1406,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
                                             {
                                                 this.objResponseType.bytRespType = RecordManager.CONST_NO_RESP;
                                                 msgCode = lstRecords[iUserlong].SetState(RecordState.RECORD_STATE_WRITING,
-                                                    (GeneralCodes)(GeneralCodes.S_OK));
+                                                    GeneralCodes.S_OK);
                                                 msgCode = lstRecords[iUserlong].WriteResponse(
                                                     this.objResponseType.iResult,
                                                     this.objResponseType.bytRespLen,
@@ -1415,7 +1415,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
                                             else
                                             {
                                                 msgCode = lstRecords[iUserlong].SetState(RecordState.RECORD_STATE_WRITE_REQUEST_FAIL,
-                                                    (GeneralCodes)unchecked(GeneralCodes.E_FAIL));
+                                                    unchecked(GeneralCodes.E_FAIL));
                                             }
                                         }
                                         else
@@ -1470,7 +1470,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
         int hResult)
     {
 
-        GeneralCodes msgCode = (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
+        GeneralCodes msgCode = unchecked(GeneralCodes.E_FAIL);
         int iHandleData = 0;
         int iParameterNumb = 0;
         bool bItemFound = false;
@@ -1616,7 +1616,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
     GeneralCodes ICServerResponse.ReadResponse(int TransActionNumber, int iResult, byte bytRespLen, ref int[] intRespArrayData, byte bytDataLen, ref int[] intDataArray)
     {
         int intHandle = 0;
-        GeneralCodes msgCode = (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
+        GeneralCodes msgCode = unchecked(GeneralCodes.E_FAIL);
         // Take the transaction out of the running table whether or not the record handles it. An
         // unknown transaction means the request call has not registered it yet.
         msgCode = this.GetAndRemoveResponseHandle(TransActionNumber, ref intHandle);
@@ -1676,7 +1676,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
     GeneralCodes ICServerResponse.WriteResponse(int TransActionNumber, int hResult, byte RespLen, ref int[] intRespArrayData)
     {
         int intHandle = 0;
-        GeneralCodes msgCode = (GeneralCodes)unchecked(GeneralCodes.E_FAIL);
+        GeneralCodes msgCode = unchecked(GeneralCodes.E_FAIL);
         msgCode = this.GetAndRemoveResponseHandle(TransActionNumber, ref intHandle);
         if (msgCode == GeneralCodes.S_OK)
         {

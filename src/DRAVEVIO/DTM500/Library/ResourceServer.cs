@@ -313,19 +313,19 @@ namespace DRAVEVIO.DTM500.Library
         /// Late-bound IDispatch callers bind to these numbers. Changing an existing DispId breaks
         /// callers that were built against the old value.
         /// </summary>
-        [DispId((int)1000)]
+        [DispId(1000)]
         void SetCulture(object obj);
-        [DispId((int)1001)]
+        [DispId(1001)]
             Icon GetIcon(string iconName);
-        [DispId((int)1002)]
+        [DispId(1002)]
             Image GetImage(string imageName);
-        [DispId((int)1003)]
+        [DispId(1003)]
             string GetStringFromFile(string resourceName, string resourceNamespace);
-        [DispId((int)1004)]
+        [DispId(1004)]
             string GetString(string resourceName);
-        [DispId((int)1009)]
+        [DispId(1009)]
             Icon GetIconFromFile(string iconName, string resourceNamespace);
-        [DispId((int)1010)]
+        [DispId(1010)]
             Image GetImageFromFile(string imageName, string resourceNamespace);
     }
 }

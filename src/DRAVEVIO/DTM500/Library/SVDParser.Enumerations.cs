@@ -128,7 +128,7 @@ namespace DRAVEVIO.DTM500.Library
                                 // 3000 gives the index into objEnumerationData of the list named
                                 // by strFormatData.
                                 iHandle = iHandle - 3000;
-                                IDictionaryEnumerator dictEnum = (IDictionaryEnumerator)(objEnumerationData[iHandle].objDictEnumeration.GetEnumerator());
+                                IDictionaryEnumerator dictEnum = (objEnumerationData[iHandle].objDictEnumeration.GetEnumerator());
                                 while (dictEnum.MoveNext())
                                 {
                                     // Only the entry whose key equals the value just added takes
@@ -151,7 +151,7 @@ namespace DRAVEVIO.DTM500.Library
                                     int iHandle = 0;
                                     GetEntryHandleByName("ENUMERATION", objObject.strFormatData, out iHandle, true);
                                     iHandle = iHandle - 3000;
-                                    IDictionaryEnumerator dictEnum = (IDictionaryEnumerator)(objEnumerationData[iHandle].objDictEnumeration.GetEnumerator());
+                                    IDictionaryEnumerator dictEnum = (objEnumerationData[iHandle].objDictEnumeration.GetEnumerator());
                                     while (dictEnum.MoveNext())
                                     {
                                         if (objObject.intArrLimitSet[intArrLimitCounter] == (int)dictEnum.Key)
@@ -186,7 +186,7 @@ namespace DRAVEVIO.DTM500.Library
                                     int iHandle = 0;
                                     GetEntryHandleByName("ENUMERATION", objObject.strFormatData, out iHandle, true);
                                     iHandle = iHandle - 3000;
-                                    IDictionaryEnumerator dictEnum = (IDictionaryEnumerator)(objEnumerationData[iHandle].objDictEnumeration.GetEnumerator());
+                                    IDictionaryEnumerator dictEnum = (objEnumerationData[iHandle].objDictEnumeration.GetEnumerator());
                                     while (dictEnum.MoveNext())
                                     {
                                         if (objObject.intArrOrderSet[intArrOrderCounter] == (int)dictEnum.Key)

@@ -55,7 +55,7 @@ namespace DRAVEVIO.DTM500.Library
                 int Count=objSVDObjectsData.Count;
                 for(int intCount=0;intCount<Count;intCount++)
                 {
-                    ObjectNode tempObjNode = (ObjectNode)objSVDObjectsData[intCount];
+                    ObjectNode tempObjNode = objSVDObjectsData[intCount];
                     // Only enumerated variables that carry a limit get their own reduced
                     // enumeration. Unlimited ones keep their original one.
                     if(tempObjNode.enmFormatId == FormatId.FormatID_Enum && tempObjNode.enmLimit != Limit.Limit_None)
@@ -89,13 +89,13 @@ namespace DRAVEVIO.DTM500.Library
                                 // Turns the handle back into a list index by removing the 3000
                                 // offset applied at registration.
                                 intEnumRef -= 3000;
-                                IDictionaryEnumerator dicEnum=(IDictionaryEnumerator)objEnumerationData[intEnumRef].objDictEnumeration.GetEnumerator();
+                                IDictionaryEnumerator dicEnum=objEnumerationData[intEnumRef].objDictEnumeration.GetEnumerator();
                                 while(dicEnum.MoveNext())
                                 {
                                     // The indexer overwrites the empty label already stored under
                                     // this key rather than adding a second entry.
                                     if((int)dicEnum.Key == tempObjNode.intMinLimit+ (i*tempObjNode.intLimitIncrement))
-                                        objEnumerated.objDictEnumeration[(int)dicEnum.Key]=(string)(objEnumerationData[intEnumRef].objDictEnumeration[(int)dicEnum.Key]);
+                                        objEnumerated.objDictEnumeration[(int)dicEnum.Key]=(objEnumerationData[intEnumRef].objDictEnumeration[(int)dicEnum.Key]);
                                 }
                             }
                         } 
@@ -125,12 +125,12 @@ namespace DRAVEVIO.DTM500.Library
                                     intEnumRef -= 3000;
                                     // Labels are copied from the base enumeration. The inner loop
                                     // stops at the first matching key.
-                                    IDictionaryEnumerator dicEnum=(IDictionaryEnumerator)objEnumerationData[intEnumRef].objDictEnumeration.GetEnumerator();
+                                    IDictionaryEnumerator dicEnum=objEnumerationData[intEnumRef].objDictEnumeration.GetEnumerator();
                                     while(dicEnum.MoveNext())
                                     {
                                         if(tempObjNode.intArrLimitSet[i] == (int)dicEnum.Key)
                                         {
-                                            objEnumerated.objDictEnumeration[(int)dicEnum.Key]=(string)(objEnumerationData[intEnumRef].objDictEnumeration[(int)dicEnum.Key]);
+                                            objEnumerated.objDictEnumeration[(int)dicEnum.Key]=(objEnumerationData[intEnumRef].objDictEnumeration[(int)dicEnum.Key]);
                                             break;
                                         }
                                     }
@@ -164,12 +164,12 @@ namespace DRAVEVIO.DTM500.Library
                                     int intEnumRef =  0;
                                     GetEntryHandleByName("ENUMERATION",tempObjNode.strFormatData,out intEnumRef,true);
                                     intEnumRef -= 3000;
-                                    IDictionaryEnumerator dicEnum=(IDictionaryEnumerator)objEnumerationData[intEnumRef].objDictEnumeration.GetEnumerator();
+                                    IDictionaryEnumerator dicEnum=objEnumerationData[intEnumRef].objDictEnumeration.GetEnumerator();
                                     while(dicEnum.MoveNext())
                                     {
                                         if(tempObjNode.intArrOrderSet[i] == (int)dicEnum.Key)
                                         {
-                                            objEnumerated.objDictEnumeration[(int)dicEnum.Key]=(string)(objEnumerationData[intEnumRef].objDictEnumeration[(int)dicEnum.Key]);
+                                            objEnumerated.objDictEnumeration[(int)dicEnum.Key]=(objEnumerationData[intEnumRef].objDictEnumeration[(int)dicEnum.Key]);
                                             break;
                                         }
                                     }

@@ -102,11 +102,11 @@ namespace DRAVEVIO.DTM500.Library
                 }
                 if (this.objDictHandleNameCol.ContainsKey(value.ItemName.ToUpper()))
                 {
-                    objDictHandleNameCol[value.ItemName.ToUpper()] = (Int32)iIndex;
+                    objDictHandleNameCol[value.ItemName.ToUpper()] = iIndex;
                 }
                 else 
                 { 
-                    this.objDictHandleNameCol.Add(value.ItemName.ToUpper(), (Int32)iIndex);
+                    this.objDictHandleNameCol.Add(value.ItemName.ToUpper(), iIndex);
                 }
             }
         }
@@ -152,7 +152,7 @@ namespace DRAVEVIO.DTM500.Library
                     // find the entry 
                     iResult = objDDManag.GetStaticRecordData(DDMhandle, out sEntryname, out intNumEntries, out intParameters,  out intVariables, out intVariables, out structFields);
 
-                    iResult = this.objAppletReference.AppletItemManagerInstance.fncRegisterViewAtAppletItem("&&Record_State&&" + sEntryname, false, this.intViewHandle, ref intNumEntries, (Int32)(0x02 << 24), (short)(0));
+                    iResult = this.objAppletReference.AppletItemManagerInstance.fncRegisterViewAtAppletItem("&&Record_State&&" + sEntryname, false, this.intViewHandle, ref intNumEntries, (0x02 << 24), 0);
                     if (intNumOfEntries > 0) 
                     {
                         iResult = objDDManag.GetNextEntryHandle(ref DDMhandle);
@@ -264,15 +264,15 @@ namespace DRAVEVIO.DTM500.Library
             GeneralCodes iResult = GeneralCodes.S_OK;
             if (((lStateInfo & 0x0C)==0))
             {
-                switch ((Int32)(lUserlong & (Int32)(0xFF << 24)))
+                switch ((lUserlong & (0xFF << 24)))
                 {
-                    case (Int32)(0x01 << 24):
+                    case (0x01 << 24):
                         {
                             iResult = this.lstSequenceItems[lUserlong & 0xFFFFFF].Notify(this.objAppletReference, lAppletItemHandle, lUserlong);
                             intActiveSequenceIdx = SearchActiveSequenceHandle(false);
                             break;
                         }
-                    case (Int32)(0x02 << 24):
+                    case (0x02 << 24):
                         {
                             if (intActiveSequenceIdx > 0)
                             {
@@ -336,10 +336,10 @@ namespace DRAVEVIO.DTM500.Library
                 Int32 iSeqState;
                 Int32 iCount;
                 SequenceManager ObjMan = (this);
-                iCount = ((SequenceManager)ObjMan).lstSequenceItems.Count - 1;
+                iCount = ObjMan.lstSequenceItems.Count - 1;
                 for (i = 1; i <= iCount; i++)
                 {
-                    iSeqState = ((SequenceManager)ObjMan).lstSequenceItems[i].GetSequenceState();
+                    iSeqState = ObjMan.lstSequenceItems[i].GetSequenceState();
                     switch (iSeqState)
                     {
                         case ((Int32)DRAVEVIO.DTM500.Library.Sequence.SEQUENCE_STATE_READY):

@@ -790,10 +790,10 @@ namespace DRAVEVIO.DTM500.Library
                 int ManagHandle = 0;
                 GeneralCodes retVal = GeneralCodes.E_FAIL;
 
-                DataTypeId eType =(DataTypeId)(DataTypeId.DataTypeId_None);
+                DataTypeId eType =DataTypeId.DataTypeId_None;
                 int iNumberOfItems = 0;
                 string dummy = string.Empty;
-                FormatId eFormat = (FormatId)(FormatId.FormatID_Enum);
+                FormatId eFormat = FormatId.FormatID_Enum;
                 string sItemStr = string.Empty;
 
                 GeneralCodes retVal1 = GeneralCodes.E_FAIL;

@@ -295,7 +295,7 @@ namespace DRAVEVIO.DTM500.Library
             try
             {
                 // Register
-                return objAppletRef.fncRegisterView((IView)this);
+                return objAppletRef.fncRegisterView(this);
             }
             catch (System.NullReferenceException ex)
             {
@@ -332,7 +332,7 @@ namespace DRAVEVIO.DTM500.Library
                 objAppletRef.fncUnRegisterViewAtAppletItem(intViewHandle, intConnectHandle, false);
 
                 // Unregister view
-                objAppletRef.fncUnRegisterView((IView)this);
+                objAppletRef.fncUnRegisterView(this);
 
                 return GeneralCodes.S_OK;
             }

@@ -287,7 +287,7 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         private bool CheckValue(string PropertyName,string PropertyValue)
         {
-            object objObject=(object)dtgDynBarGraph1;
+            object objObject=dtgDynBarGraph1;
             try
             {
                 Type objType;
