@@ -894,7 +894,7 @@ namespace CYSAVIK
         {
             try
             {
-                ViewResult blnViewResult = ViewResult.E_FAIL;
+                ViewResult enmViewResult = ViewResult.E_FAIL;
 
                 // The culture is set here as well as in ApplyResources, because ApplyResources may
                 // be deferred by BeginInvoke while NotifyChange already needs objCurrentCulture.
@@ -941,7 +941,7 @@ namespace CYSAVIK
                 // private items are registered and before any captions are applied.
                 if (!objSvItems.RegisterFDTItems())
                 {
-                    return blnViewResult;
+                    return enmViewResult;
                 }
 
                 // A failed private registration is logged, and the remaining ones are still tried.
@@ -979,9 +979,9 @@ namespace CYSAVIK
 
                 if (blnSucceed == true)
                 {
-                    blnViewResult = ViewResult.S_OK;
+                    enmViewResult = ViewResult.S_OK;
                 }
-                return blnViewResult;
+                return enmViewResult;
             }
             catch (System.NullReferenceException ex)
             {

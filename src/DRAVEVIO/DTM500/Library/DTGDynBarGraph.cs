@@ -686,7 +686,7 @@ namespace DRAVEVIO.DTM500.Library
 
 		public override object EditValue(ITypeDescriptorContext context, System.IServiceProvider provider, object value)
 		{
-			frmPropPagesBarGraph intMyData = new frmPropPagesBarGraph(context != null && context.Instance is DTGDynBarGraph ? (DTGDynBarGraph)context.Instance : clsPropBargraph.objDTGDynBarGraph);
+			frmPropPagesBarGraph objPropPages = new frmPropPagesBarGraph(context != null && context.Instance is DTGDynBarGraph ? (DTGDynBarGraph)context.Instance : clsPropBargraph.objDTGDynBarGraph);
 
 			IWindowsFormsEditorService edSvc = (IWindowsFormsEditorService)
 				provider.GetService(typeof(IWindowsFormsEditorService));
@@ -694,9 +694,9 @@ namespace DRAVEVIO.DTM500.Library
 			if (edSvc == null)
 				return null;
 
-            edSvc.ShowDialog(intMyData);
+            edSvc.ShowDialog(objPropPages);
 			// The dialog's result becomes the new PropertyPages value.
-			return intMyData.intResult;
+			return objPropPages.intResult;
 		}
 	}//end class
 }//end namespace

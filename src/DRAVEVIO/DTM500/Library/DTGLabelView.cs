@@ -132,11 +132,11 @@ namespace DRAVEVIO.DTM500.Library
                     // call SetCaption
                     if (objControl.InvokeRequired)
                     {
-                        System.Windows.Forms.MethodInvoker strSetMethod = delegate
+                        System.Windows.Forms.MethodInvoker objSetMethod = delegate
                         {
                             SetCaption(strValue);
                         };
-                        objControl.BeginInvoke(strSetMethod);
+                        objControl.BeginInvoke(objSetMethod);
                     }
                     else
                     {

@@ -776,13 +776,13 @@ namespace DRAVEVIO.DTM500.Library
         internal override string GetDataForExchange(FrameRequest reqData, ref string[] strArr)
         {
             strArr = new string[2];
-            ProfibusFrameRequest strSendValue = reqData as ProfibusFrameRequest;
-	        if (null == strSendValue)
+            ProfibusFrameRequest objSendValue = reqData as ProfibusFrameRequest;
+	        if (null == objSendValue)
 	        {
 	            return string.Empty;
 	        }
-            strArr[0] = strSendValue.slot.ToString(CultureInfo.InvariantCulture);
-            strArr[1] = strSendValue.index.ToString(CultureInfo.InvariantCulture);
+            strArr[0] = objSendValue.slot.ToString(CultureInfo.InvariantCulture);
+            strArr[1] = objSendValue.index.ToString(CultureInfo.InvariantCulture);
             return strArr[0] + " - " + strArr[1];
         }
 
