@@ -7,7 +7,7 @@ using DRAVEVIO.DTM500.Library;
 using Xunit;
 using Record = DRAVEVIO.DTM500.Library.Record;
 
-// The applet (031) on the sample device description, through its parsers (033): items, records, sequences.
+// The applet on the sample device description, through its parsers: items, records, sequences.
 [Collection("Registry")]
 public class AppletTests
 {

@@ -9,7 +9,7 @@ using Jigfdt.Fdt100;
 using Xunit;
 
 // Connect, upload, download, record errors and disconnect of the DTM brought up by the frame stand-in, through its
-// communication channel (010 QServerHART, 015 HART gateway) to the HART device stand-in.
+// communication channel (QServerHART, the HART gateway clsGatewayHART) to the HART device stand-in.
 [Collection("Registry")]
 public class CommunicationTests
 {

@@ -1,7 +1,7 @@
 using DRAVEVIO.DTM500.Library;
 using Xunit;
 
-// DTGHelper (017): the conversions that records and telegrams rest on.
+// DTGHelper: the conversions that records and telegrams rest on.
 [Collection("Registry")]
 public class DTGHelperTests
 {

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using DRAVEVIO.DTM500.Library;
 using Xunit;
 
-// The butterfly (006/041), the dynamic displays (014) and the gauge (029), each opened as the main window's page host
+// The butterfly, the dynamic displays and the gauge, each opened as the main window's page host
 // opens the control a menu leaf names: created by its ProgID, registered with the applet item manager and the start
 // view's resources, then shown. What a host page would set comes from the sample description.
 [Collection("Registry")]

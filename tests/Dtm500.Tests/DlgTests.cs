@@ -4,9 +4,9 @@ using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
-// 013 Dlg: with private dialogs switched on by the frame (015 writes the applet item &&private_Fdt&&PrivateDialogEnabled,
+// Dlg: with private dialogs switched on by the frame (GaldeFen writes the applet item &&private_Fdt&&PrivateDialogEnabled,
 // which the DTM's Dlg is told of), a message box of the DTM is its own box and gives back the button the user pressed;
-// switched off, Dlg writes the message as an FDT user message file (037 cXMLDlg), 015 clsDialogManager hands it to the
+// switched off, Dlg writes the message as an FDT user message file (cXMLDlg), clsDialogManager hands it to the
 // frame's IFdtDialog.UserDialog and saves the frame's answer, which Dlg reads back.
 [Collection("Registry")]
 public class DlgTests

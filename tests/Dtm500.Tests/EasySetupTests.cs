@@ -11,7 +11,7 @@ using Jigfdt.Fdt100;
 using Xunit;
 using CheckBox = DTGIntermediateCheckBox.DTGIntermediateCheckBox;
 
-// Easy Setup (015 EasySetup with the 001 pages) and Configure Modules (015 ConfigureModule), each opened in a
+// Easy Setup (EasySetup with the CYSAVIK pages) and Configure Modules (ConfigureModule), each opened in a
 // window of its own as the frame opens a DTM control: Init with the function call of its ProgID.
 [Collection("Registry")]
 public class EasySetupTests : IDisposable

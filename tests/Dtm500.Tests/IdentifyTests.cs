@@ -7,8 +7,8 @@ using DRAVEVIO.DTM500.Library;
 using Jigfdt.Fdt100;
 using Xunit;
 
-// The Identify page (018) with its parameter controls (022, 023, 024, 008) on the sample description, opened
-// as the frame stand-in opens a control; its documentation and print (026).
+// The Identify page (DTGIdentify) with its parameter controls on the sample description, opened
+// as the frame stand-in opens a control; its documentation and print.
 [Collection("Registry")]
 public class IdentifyTests : IDisposable
 {

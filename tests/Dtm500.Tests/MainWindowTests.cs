@@ -12,7 +12,7 @@ using Jigfdt.Fdt100;
 using Telerik.WinControls.UI;
 using Xunit;
 
-// The DTM's main window (015 MDIView/MDIForm with the 016 header bar, 030 status bar, 011 item handler), opened as
+// The DTM's main window (MDIView/MDIForm with the header bar, status bar and item handler), opened as
 // the frame stand-in opens it: the user chooses the main operation function.
 [Collection("Registry")]
 public class MainWindowTests : IClassFixture<MainWindowTests.PlanningEngineer>

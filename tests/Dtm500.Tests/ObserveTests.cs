@@ -8,8 +8,8 @@ using DRAVEVIO.DTM500.Library;
 using Jigfdt.Fdt100;
 using Xunit;
 
-// The Observe page (025) on the sample description with the displays it creates: analog (004), bar graph (005),
-// digital (012). Registered as the main window's page host registers it: with the applet item manager and the
+// The Observe page on the sample description with the displays it creates: analog, bar graph,
+// digital. Registered as the main window's page host registers it: with the applet item manager and the
 // start view's resources.
 [Collection("Registry")]
 public class ObserveTests

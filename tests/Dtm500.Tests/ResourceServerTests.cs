@@ -6,7 +6,7 @@ using Microsoft.Win32;
 using Xunit;
 
 /// <summary>
-/// The ResourceServer (027) reads the folder and base name of its tables from
+/// The ResourceServer reads the folder and base name of its tables from
 /// HKLM\SOFTWARE\DRAVEVIO\DRAVEVIO DTM500\ResourceInfo. These tests point that key at small tables
 /// of their own in a temp folder and put the old values back afterwards.
 /// </summary>

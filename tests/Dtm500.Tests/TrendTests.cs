@@ -10,7 +10,7 @@ using GaldeFen;
 using Syncfusion.Windows.Forms.Chart;
 using Xunit;
 
-// The trend page (034) as the user opens it: main operation, then Device > Trend; the device stand-in's values
+// The trend page as the user opens it: main operation, then Device > Trend; the device stand-in's values
 // change and the page's polling plots them.
 [Collection("Registry")]
 public class TrendTests

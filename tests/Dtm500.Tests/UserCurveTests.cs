@@ -10,7 +10,7 @@ using GaldeFen;
 using Syncfusion.Windows.Forms.Chart;
 using Xunit;
 
-// The user curve pages (035 DTGUserCurve, 036 DTGUserCurveNew), opened from the main window's tree as the
+// The user curve pages (DTGUserCurve, DTGUserCurveNew), opened from the main window's tree as the
 // description names them, on the device stand-in; their equation managers.
 [Collection("Registry")]
 public class UserCurveTests : IClassFixture<UserCurveTests.MainWindow>
@@ -115,7 +115,7 @@ public class UserCurveTests : IClassFixture<UserCurveTests.MainWindow>
                 On(() => { page.FindForm()?.Close(); return 0; });
         }
 
-        // A button of the page (035) or an item of its chart's toolbar (036); a file dialog that opens is
+        // A button of the page (DTGUserCurve) or an item of its chart's toolbar (DTGUserCurveNew); a file dialog that opens is
         // answered with the file: its name, then Open (Cancel if it stays open). The click returns when the
         // page has handled it, dialogs included.
         public void Click(Control page, string name, string file = null)

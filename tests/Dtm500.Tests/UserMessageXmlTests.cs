@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Dtm500.Tests
 {
-    // 037 cXMLDlg: the DTM writes a user message file (013 Dlg), 015 clsDialogManager hands its text to the
+    // cXMLDlg: the DTM writes a user message file (Dlg), clsDialogManager hands its text to the
     // frame and saves the frame's answer as <file>_RES, the DTM reads the answer back.
     public class UserMessageXmlTests : IDisposable
     {
@@ -35,7 +35,7 @@ namespace Dtm500.Tests
             return ns;
         }
 
-        // The frame's answer, written with 037's own frame-side helper, saved as clsDialogManager saves it.
+        // The frame's answer, written with the library's own frame-side helper, saved as clsDialogManager saves it.
         private static string Answer(string request, DialogResult button, string text)
         {
             string res = new cXMLDlg().SendUserMessageReturn4XMLStream(ReadRequest(request).OuterXml, button, text);

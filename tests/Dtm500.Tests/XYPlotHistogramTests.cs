@@ -10,7 +10,7 @@ using GaldeFen;
 using Syncfusion.Windows.Forms.Chart;
 using Xunit;
 
-// The XY plot (038) and the histogram (039) as pages of the main window, online with the device stand-in: what they
+// The XY plot and the histogram as pages of the main window, online with the device stand-in: what they
 // show comes from the description's general entries DTGXYPlot and DTGHistogram.
 [Collection("Registry")]
 public class XYPlotHistogramTests
