@@ -1,4 +1,4 @@
-// The namespace that 016 DTGHeaderBar.cs names with "using DTGResourceInterface;". The resource
+// The namespace that DTGHeaderBar.cs names with "using DTGResourceInterface;". The resource
 // interface itself, IResourceServer, stands in DRAVEVIO.DTM500.Library (ResourceServer.cs).
 namespace DTGResourceInterface
 {
