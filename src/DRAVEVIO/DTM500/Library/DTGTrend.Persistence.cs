@@ -178,14 +178,7 @@ namespace DRAVEVIO.DTM500.Library
 			{
 				objStream = new FileStream(strTrendLogFileName,FileMode.Append);
 			}
-			catch(IOException)
-			{
-				drResult = System.Windows.Forms.DialogResult.None;
-				drResult = objDlg.DTGMessageBox(TextFromResource(RES_FILE_WRITE_ERROR), MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly,TextFromResource(TREND),"",0);
-				if(drResult == System.Windows.Forms.DialogResult.OK)
-					return;
-			}
-			catch(UnauthorizedAccessException)
+			catch(Exception exWrite) when (exWrite is IOException || exWrite is UnauthorizedAccessException)
 			{
 				drResult = System.Windows.Forms.DialogResult.None;
 				drResult = objDlg.DTGMessageBox(TextFromResource(RES_FILE_WRITE_ERROR), MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1, MessageBoxOptions.DefaultDesktopOnly,TextFromResource(TREND),"",0);
