@@ -163,10 +163,7 @@ namespace DRAVEVIO.DTM500.Library
                     this.objAppletItemCollection.lstAppletItems[iIndex] = (AppletItem)value;
                 else
                     this.objAppletItemCollection.lstAppletItems.Insert(iIndex, (AppletItem)value);
-                if (this.objDictHandleNameCol.ContainsKey(value.ItemName.ToUpper()))
-                    this.objDictHandleNameCol[value.ItemName.ToUpper()] = iIndex;
-                else
-                    this.objDictHandleNameCol.Add(value.ItemName.ToUpper(), iIndex);
+                this.objDictHandleNameCol[value.ItemName.ToUpper()] = iIndex;
 
             }
         }

@@ -281,14 +281,7 @@ internal class RecordManager : Manager, ICServerResponse, IView, IDisposable
             {
                 lstRecords.Insert(iIndex, (Record)value);
             }
-            if (this.objDictHandleNameCol.ContainsKey(value.ItemName.ToUpper()))
-            {
-                this.objDictHandleNameCol[value.ItemName.ToUpper()] = iIndex;
-            }
-            else
-            {
-                this.objDictHandleNameCol.Add(value.ItemName.ToUpper(), iIndex);
-            }
+            this.objDictHandleNameCol[value.ItemName.ToUpper()] = iIndex;
 
         }
     }

@@ -100,14 +100,7 @@ namespace DRAVEVIO.DTM500.Library
                 {
                     this.lstSequenceItems.Insert(iIndex, ((SequenceC)value));
                 }
-                if (this.objDictHandleNameCol.ContainsKey(value.ItemName.ToUpper()))
-                {
-                    objDictHandleNameCol[value.ItemName.ToUpper()] = iIndex;
-                }
-                else 
-                { 
-                    this.objDictHandleNameCol.Add(value.ItemName.ToUpper(), iIndex);
-                }
+                this.objDictHandleNameCol[value.ItemName.ToUpper()] = iIndex;
             }
         }
 
