@@ -2508,13 +2508,12 @@ namespace DRAVEVIO.DTM500.Library
                 // and alignment 0 pads nothing, so the unit text is drawn as it is. With the 150
                 // px group box the text top is 72 + (150 - 72) / 8 = 81. Below 50 px the size
                 // would be 0, so no unit is drawn.
-                int intUnitFontSize = 4 * (this.pbxMain.Height / 50);
-                if (intUnitFontSize <= 0)
+                if (this.pbxMain.Height < 50)
                 {
                     return;
                 }
 
-                Font userFont = new Font(this.Font.FontFamily, intUnitFontSize);
+                Font userFont = new Font(this.Font.FontFamily, 4 * (this.pbxMain.Height / 50));
 
                 // Writes the Unit.
                 string strUnit = string.Format(this.objCurrentCulInfo, "{0,0:D}", this.strUnit);
