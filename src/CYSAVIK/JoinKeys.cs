@@ -567,9 +567,15 @@ namespace CYSAVIK
         #endregion
         private void CloseOnError(System.NullReferenceException ex)
         {
-            objDlg.DTGErrorMsg(objAlwaysView.LoadResString("JOINKEYS"),
-                DRAVEVIO.DTM500.Library.SeverityLevel.Critical,
-                objAlwaysView.LoadResString("DTM_FATAL_ERROR"));
+            // Init fails before SetAppletItemManagRef has set objDlg, and, when dtm is not the
+            // manager callback, before objAlwaysView is set: the message then stays in the trace,
+            // and the host reports the failed Init.
+            if (objDlg == null)
+                objDlg = DRAVEVIO.DTM500.Library.Dlg.GetInstance;
+            if (objAlwaysView != null)
+                objDlg.DTGErrorMsg(objAlwaysView.LoadResString("JOINKEYS"),
+                    DRAVEVIO.DTM500.Library.SeverityLevel.Critical,
+                    objAlwaysView.LoadResString("DTM_FATAL_ERROR"));
 
             objDTGDebuggerHelper.DTGTraceMessage(strComponentName,
                 DRAVEVIO.DTM500.Library.Severity.Error, "Exception:" + ex.Message);
