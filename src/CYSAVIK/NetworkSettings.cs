@@ -811,7 +811,13 @@ void IResource.IsLaunchedFromEasySetUp()
         /// <param name="ex">NullReferenceException</param>
         private void CloseOnError(NullReferenceException ex)
     {
-        objDlg.DTGErrorMsg(objAlwaysView.LoadResString("DTM_DIAGNOSIS"), SeverityLevel.Informational, objAlwaysView.LoadResString("DTM_FATAL_ERROR"));
+        // Init fails before SetAppletItemManagRef has set objDlg, and, when dtm is not the manager
+        // callback, before objAlwaysView is set: the message then stays in the trace, and the host
+        // reports the failed Init.
+        if (objDlg == null)
+            objDlg = Dlg.GetInstance;
+        if (objAlwaysView != null)
+            objDlg.DTGErrorMsg(objAlwaysView.LoadResString("DTM_DIAGNOSIS"), SeverityLevel.Informational, objAlwaysView.LoadResString("DTM_FATAL_ERROR"));
         objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Critical, "Exception:" + ex.Message);
         objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Critical, "Stack Trace :" + ex.StackTrace);
     }
