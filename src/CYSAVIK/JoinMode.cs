@@ -1174,7 +1174,13 @@ namespace CYSAVIK
         /// <param name="ex">NullReferenceExpection</param>
         private void CloseOnError(System.NullReferenceException ex)
         {
-            objDlg.DTGErrorMsg(objAlwaysView.LoadResString("DTM_DIAGNOSIS"), SeverityLevel.Error, objAlwaysView.LoadResString("DTM_FATAL_ERROR"));
+            // Init fails before SetAppletItemManagRef has set objDlg, and, when dtm is not the
+            // manager callback, before objAlwaysView is set: the message then stays in the trace,
+            // and the host reports the failed Init.
+            if (objDlg == null)
+                objDlg = Dlg.GetInstance;
+            if (objAlwaysView != null)
+                objDlg.DTGErrorMsg(objAlwaysView.LoadResString("DTM_DIAGNOSIS"), SeverityLevel.Error, objAlwaysView.LoadResString("DTM_FATAL_ERROR"));
             objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Error, @"Exception:" + ex.Message);
             objDTGDebuggerHelper.DTGTraceMessage(strComponentName, Severity.Error, @"Stack Trace :" + ex.StackTrace);
         }
