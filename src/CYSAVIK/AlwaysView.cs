@@ -329,7 +329,7 @@ namespace CYSAVIK
                 return GeneralCodes.SQM_E_ITEM_NOT_EXIST;
             }
             DTGSequence objSequence = objSequenceManager.GetSequenceByIdentifier(strSequenceName);
-            if ((objSequence == null) && (objSequenceManager.RegisterSequence(strSequenceName, 0) == null))
+            if ((objSequence == null) && ((objSequence = objSequenceManager.RegisterSequence(strSequenceName, 0)) == null))
             {
                 return GeneralCodes.SQM_E_ITEM_NOT_EXIST;
             }
