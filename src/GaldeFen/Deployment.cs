@@ -373,7 +373,7 @@ namespace GaldeFen
             //Checking here whether the GSD path is a valid one.
             if (DefaultGSDFilewithPath.Contains("."))
             {
-                GSDfilename = DefaultGSDFilewithPath.Substring((DefaultGSDFilewithPath.LastIndexOf("//") + 2), (DefaultGSDFilewithPath.LastIndexOf(".") - DefaultGSDFilewithPath.LastIndexOf("//") - 2));
+                GSDfilename = DefaultGSDFilewithPath.Substring((DefaultGSDFilewithPath.LastIndexOf("\\") + 1), (DefaultGSDFilewithPath.LastIndexOf(".") - DefaultGSDFilewithPath.LastIndexOf("\\") - 1));
             }
             if (Directory.Exists(strDirectoryPath))
             {

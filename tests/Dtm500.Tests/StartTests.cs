@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using System.Xml;
 using FdtFrame;
@@ -116,5 +118,39 @@ public class StartTests
         var frame = BroughtUp();
         Assert.Equal("NHU200WL", Value(frame.ReadItem("Tag"), "Tag"));
         Assert.Equal("", frame.ReadItem("NoSuchItem"));
+    }
+
+    // A device type whose catalogue entry names a GSD file (a Windows path, as the catalogue refresh writes it from
+    // "$InstalledPath$\"): the DTM's information carries the GSD file of the DTM's language (.gse for English).
+    [Fact]
+    public void GetInformation_CarriesTheLanguagesGsdFile_OfTheCataloguesBackslashPath()
+    {
+        string root = Path.Combine(Path.GetTempPath(), "StartTests" + Guid.NewGuid().ToString("N"));
+        try
+        {
+            foreach (string dir in Directory.GetDirectories(TestEnvironment.Data, "*", SearchOption.AllDirectories))
+                Directory.CreateDirectory(dir.Replace(TestEnvironment.Data, root));
+            foreach (string file in Directory.GetFiles(TestEnvironment.Data, "*", SearchOption.AllDirectories))
+                File.Copy(file, file.Replace(TestEnvironment.Data, root));
+            Directory.CreateDirectory(Path.Combine(root, "XML", "GSD"));
+            File.WriteAllText(Path.Combine(root, "XML", "GSD", "DEV0001.gsd"), "default GSD");
+            File.WriteAllText(Path.Combine(root, "XML", "GSD", "DEV0001.gse"), "English GSD");
+            string catalogue = Path.Combine(root, "Library", "FDT", "DEVICECATALOGUE.XML");
+            File.WriteAllText(catalogue, File.ReadAllText(catalogue).Replace("gsdFile=\"\"", "gsdFile=\"" + root + "/XML\\GSD\\DEV0001.gsd\""));
+            var frame = new Frame(root);
+            frame.Install(1);
+            Assert.True(frame.BringUp(User));
+
+            var information = new XmlDocument();
+            information.LoadXml(((IDtmInformation)frame.Dtm).GetInformation());
+            frame.Release();
+            var type = (XmlElement)information.GetElementsByTagName("DtmDeviceType", "x-schema:FDTDataTypesSchema.xml")[0];
+            Assert.Equal("English GSD", type.GetAttribute("deviceTypeInformation"));
+        }
+        finally
+        {
+            TestEnvironment.Ensure();
+            Directory.Delete(root, true);
+        }
     }
 }
