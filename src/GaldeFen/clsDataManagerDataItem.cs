@@ -211,14 +211,15 @@ namespace GaldeFen
                         string strDescription = string.Empty;
 
                         int intSize = 0;
+                        int intObjectHdl = -1;
                         IDDManager objDDM = objPublics.objApplet.AppletItemManagerInstance.DDManagInst;
                         GeneralCodes success = GeneralCodes.S_OK;
-                        // This lookup overwrites the applet item handle obtained at registration
-                        // with the description entry handle.
-                        success = objDDM.GetEntryHandleByName("OBJECT", strAppletItemName, out intAppletItemHdl);
+                        // The description entry handle is kept apart from the applet item handle
+                        // obtained at registration, which the value accessors use.
+                        success = objDDM.GetEntryHandleByName("OBJECT", strAppletItemName, out intObjectHdl);
                         if (GeneralCodes.S_OK == success)
                         {
-                            if (GeneralCodes.S_OK != objDDM.GetObjectDataTypeInfo(intAppletItemHdl, out strDescription, out ubytDataTypeID, out intSize, out udtFormatID, out strUnitString))
+                            if (GeneralCodes.S_OK != objDDM.GetObjectDataTypeInfo(intObjectHdl, out strDescription, out ubytDataTypeID, out intSize, out udtFormatID, out strUnitString))
                             {
                                 objDebugging.TraceMessage(TraceLvl.TRC_ERROR, "Unable to read object data of >>" + strAppletItemName + "<< in SVD file!");
                             }
@@ -290,7 +291,8 @@ namespace GaldeFen
 
                     IDDManager objDDM = objPublics.objApplet.AppletItemManagerInstance.DDManagInst;
                     GeneralCodes success = GeneralCodes.S_OK;
-                    success = objDDM.GetEntryHandleByName("OBJECT", strAppletItemName, out intAppletItemHdl);
+                    int intObjectHdl = -1;
+                    success = objDDM.GetEntryHandleByName("OBJECT", strAppletItemName, out intObjectHdl);
 
                     if (GeneralCodes.S_OK == success)
                     {
@@ -298,7 +300,7 @@ namespace GaldeFen
                         int intSize = 0;
                         FormatId udtFormatID = FormatId.FormatId_None;
                         string strUnitString = null, strDescription = null;
-                        if (GeneralCodes.S_OK == objDDM.GetObjectDataTypeInfo(intAppletItemHdl, out strDescription, out ubytDataTypeID, out intSize, out udtFormatID, out strUnitString))
+                        if (GeneralCodes.S_OK == objDDM.GetObjectDataTypeInfo(intObjectHdl, out strDescription, out ubytDataTypeID, out intSize, out udtFormatID, out strUnitString))
                         {
                             switch (ubytDataTypeID)
                             {
@@ -442,8 +444,9 @@ namespace GaldeFen
             if (arrEnumData == null)
             {
                 IDDManager objDDM = objPublics.objApplet.AppletItemManagerInstance.DDManagInst;
+                int intObjectHdl = -1;
 
-                eRetval = objDDM.GetEntryHandleByName("OBJECT", strAppletItemName, out intAppletItemHdl);
+                eRetval = objDDM.GetEntryHandleByName("OBJECT", strAppletItemName, out intObjectHdl);
                 if (GeneralCodes.S_OK == eRetval)
                 {
                     string strUnitString = string.Empty;
@@ -454,7 +457,7 @@ namespace GaldeFen
 
                     // The out parameters are named in a different order than in the other calls;
                     // the value that ends up in strDescription names the ENUMERATION entry.
-                    eRetval = objDDM.GetObjectDataTypeInfo(intAppletItemHdl, out strUnitString, out ubytDataTypeID, out intSize, out udtFormatID, out strDescription);
+                    eRetval = objDDM.GetObjectDataTypeInfo(intObjectHdl, out strUnitString, out ubytDataTypeID, out intSize, out udtFormatID, out strDescription);
                     if (eRetval == GeneralCodes.S_OK)
                     {
                         int intEnumDefinitionHdl = 0;

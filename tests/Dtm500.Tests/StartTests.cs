@@ -153,4 +153,25 @@ public class StartTests
             Directory.Delete(root, true);
         }
     }
+
+    // A data manager parameter mapped to an item of the description: reading its size (as the channel's bitLength
+    // does) leaves the parameter bound to that item, so its value is the item's.
+    [Fact]
+    public void AMappedParameter_ReadsItsItemsValue_AfterItsSize()
+    {
+        BroughtUp();
+        var items = GaldeFen.Publics.Instance.objApplet.AppletItemManagerInstance;
+        int handle;
+        Assert.Equal(GeneralCodes.S_OK, items.GetItemHandle("Network_Id", out handle));
+        Assert.Equal(GeneralCodes.S_OK, items.fncPutUIntValue(handle, 0x1A2B));
+        string expected = "";
+        Assert.Equal(GeneralCodes.S_OK, items.fncGetAsString(handle, ref expected, false));
+        var parameter = new Parameter { strName = "Network_Id" };
+        var item = new clsDataManagerDataItem();
+        item.Init_Parameter("NetworkId", ref parameter);
+
+        Assert.Equal(16, item.DataItem_Size);
+        Assert.Equal(expected, item.DataItem_Value);
+        item.DataItem_Destroy();
+    }
 }
