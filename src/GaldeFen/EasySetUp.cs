@@ -584,14 +584,14 @@ namespace GaldeFen
                         objCurrentLoadedControl.NextClickedinEasySetup(ref intNextCtrlIndex, ref blnIsLastCtrl, ref blnIsError);
                     }
 
-                    // All buttons stay disabled from here on. The wizard ends through the download
-                    // completion or a failed request.
-                    dtgEasySetupButtons.Button2Enabled = false;
-                    dtgEasySetupButtons.Button1Enabled = false;
-                    dtgEasySetupButtons.Button3Enabled = false;
-
                     if (!blnIsError)
                     {
+                        // All buttons stay disabled from here on. The wizard ends through the
+                        // download completion or a failed request.
+                        dtgEasySetupButtons.Button2Enabled = false;
+                        dtgEasySetupButtons.Button1Enabled = false;
+                        dtgEasySetupButtons.Button3Enabled = false;
+
                         lblUploadDownload.Text = "";
                         lblUploadDownload.Text = objStartAlwaysResource.GetTextFromResource("EASY_SETUP_DOWNLOAD_IN_PROGRESS");
                         pnlHostArea.Controls.Clear();
