@@ -24,7 +24,7 @@ namespace GaldeFen
                 this.intSize = value;
 
                 // Growing keeps the existing channel XML at the same indexes, with the new slots
-                // left null.
+                // left null; shrinking keeps the XML of the remaining channels.
                 if (value > 0)
                 {
                     String[] arrTemp = new String[0];
@@ -37,7 +37,10 @@ namespace GaldeFen
                     if (value >= arrTemp.GetLength(0))
                         arrTemp.CopyTo(this.arrXMLChannelData, 0);
                     else
+                    {
+                        Array.Copy(arrTemp, this.arrXMLChannelData, value);
                         objDebugging.TraceMessage(DRAVEVIO.DTM500.Library.TraceLvl.TRC_ERROR, "clsDataBag:  ChannelCount - Array dimension is not equal");
+                    }
                 }
                 else
                 {
