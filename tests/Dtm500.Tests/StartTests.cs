@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using System.Xml;
 using FdtFrame;
@@ -116,5 +118,60 @@ public class StartTests
         var frame = BroughtUp();
         Assert.Equal("NHU200WL", Value(frame.ReadItem("Tag"), "Tag"));
         Assert.Equal("", frame.ReadItem("NoSuchItem"));
+    }
+
+    // A device type whose catalogue entry names a GSD file (a Windows path, as the catalogue refresh writes it from
+    // "$InstalledPath$\"): the DTM's information carries the GSD file of the DTM's language (.gse for English).
+    [Fact]
+    public void GetInformation_CarriesTheLanguagesGsdFile_OfTheCataloguesBackslashPath()
+    {
+        string root = Path.Combine(Path.GetTempPath(), "StartTests" + Guid.NewGuid().ToString("N"));
+        try
+        {
+            foreach (string dir in Directory.GetDirectories(TestEnvironment.Data, "*", SearchOption.AllDirectories))
+                Directory.CreateDirectory(dir.Replace(TestEnvironment.Data, root));
+            foreach (string file in Directory.GetFiles(TestEnvironment.Data, "*", SearchOption.AllDirectories))
+                File.Copy(file, file.Replace(TestEnvironment.Data, root));
+            Directory.CreateDirectory(Path.Combine(root, "XML", "GSD"));
+            File.WriteAllText(Path.Combine(root, "XML", "GSD", "DEV0001.gsd"), "default GSD");
+            File.WriteAllText(Path.Combine(root, "XML", "GSD", "DEV0001.gse"), "English GSD");
+            string catalogue = Path.Combine(root, "Library", "FDT", "DEVICECATALOGUE.XML");
+            File.WriteAllText(catalogue, File.ReadAllText(catalogue).Replace("gsdFile=\"\"", "gsdFile=\"" + root + "/XML\\GSD\\DEV0001.gsd\""));
+            var frame = new Frame(root);
+            frame.Install(1);
+            Assert.True(frame.BringUp(User));
+
+            var information = new XmlDocument();
+            information.LoadXml(((IDtmInformation)frame.Dtm).GetInformation());
+            frame.Release();
+            var type = (XmlElement)information.GetElementsByTagName("DtmDeviceType", "x-schema:FDTDataTypesSchema.xml")[0];
+            Assert.Equal("English GSD", type.GetAttribute("deviceTypeInformation"));
+        }
+        finally
+        {
+            TestEnvironment.Ensure();
+            Directory.Delete(root, true);
+        }
+    }
+
+    // A data manager parameter mapped to an item of the description: reading its size (as the channel's bitLength
+    // does) leaves the parameter bound to that item, so its value is the item's.
+    [Fact]
+    public void AMappedParameter_ReadsItsItemsValue_AfterItsSize()
+    {
+        BroughtUp();
+        var items = GaldeFen.Publics.Instance.objApplet.AppletItemManagerInstance;
+        int handle;
+        Assert.Equal(GeneralCodes.S_OK, items.GetItemHandle("Network_Id", out handle));
+        Assert.Equal(GeneralCodes.S_OK, items.fncPutUIntValue(handle, 0x1A2B));
+        string expected = "";
+        Assert.Equal(GeneralCodes.S_OK, items.fncGetAsString(handle, ref expected, false));
+        var parameter = new Parameter { strName = "Network_Id" };
+        var item = new clsDataManagerDataItem();
+        item.Init_Parameter("NetworkId", ref parameter);
+
+        Assert.Equal(16, item.DataItem_Size);
+        Assert.Equal(expected, item.DataItem_Value);
+        item.DataItem_Destroy();
     }
 }
