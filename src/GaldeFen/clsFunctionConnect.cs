@@ -108,7 +108,8 @@ namespace GaldeFen
                 }
 
               // A request completes when the reported state matches the requested one; the request
-              // is then reset to Offline so later changes do not complete it again.
+              // is then reset to Disconnecting, a state no request asks for, so later changes do not
+              // complete it again.
               if ((enmState == RecordState.CONNECT_STATE_CONNECTED && enmRequestedState == RecordState.CONNECT_STATE_CONNECTED) || (enmState == RecordState.CONNECT_STATE_NOT_CONNECTED && enmRequestedState == RecordState.CONNECT_STATE_NOT_CONNECTED))
               {
                 if (FunctionConnect_Done != null)
@@ -129,13 +130,13 @@ namespace GaldeFen
                     }
                   FunctionConnect_Done(GeneralCodes.S_OK);
                 }
-                enmRequestedState = RecordState.CONNECT_STATE_NOT_CONNECTED;
+                enmRequestedState = RecordState.CONNECT_STATE_DISCONNECTING;
               }
               else if (enmState == RecordState.CONNECT_STATE_NOT_CONNECTED && enmRequestedState == RecordState.CONNECT_STATE_CONNECTED)
               {
                 if (FunctionConnect_Done != null)
                   FunctionConnect_Done(GeneralCodes.CSV_E_USER_ABORT);
-                enmRequestedState = RecordState.CONNECT_STATE_NOT_CONNECTED;
+                enmRequestedState = RecordState.CONNECT_STATE_DISCONNECTING;
               }
 
             }

@@ -76,6 +76,30 @@ public class CommunicationTests
         }
     }
 
+    // A connect function's request completes once: when the device goes offline later (a disconnect asked for
+    // elsewhere), the connect object raises no second completion.
+    [Fact]
+    public void AConnectRequestCompletesOnce_ALaterDisconnectCompletesNothing()
+    {
+        using (var dtm = new Dtm())
+        {
+            var connect = new GaldeFen.clsFunctionConnect { TkDispatcher = dtm.Frame.Dtm };
+            Assert.Equal(GeneralCodes.S_OK, dtm.Applet.AppletItemManagerInstance.fncRegisterView(connect));
+            var done = new BlockingCollection<GeneralCodes>();
+            connect.FunctionConnect_Done += done.Add;
+            GeneralCodes result;
+            Assert.Equal(GeneralCodes.S_OK, connect.Connect());
+            Assert.True(done.TryTake(out result, 10000));
+            Assert.Equal(GeneralCodes.S_OK, result);
+            Assert.Equal(GeneralCodes.S_OK, dtm.Applet.Disconnect());
+            for (int i = 0; i < 100 && dtm.Value("&&private&&Connect", false) != "0"; i++)
+                Thread.Sleep(50);
+            Assert.Equal("0", dtm.Value("&&private&&Connect", false));
+            Assert.False(done.TryTake(out result, 1000));
+            connect.Instance_Destroy();
+        }
+    }
+
     // A disconnect the frame refuses (its channel has already dropped the connection) is seen at once: the DTM goes
     // offline well before the queue's 5 s request timeout.
     [Fact]
