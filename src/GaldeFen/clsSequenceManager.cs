@@ -406,9 +406,10 @@ namespace GaldeFen
             {
                 case SeqRespEventSelector.RespDownloadFinished:  // Download complete
                     objClsTkDispatcher.privMgrSequence_OnDownloadFinished(strInvokeId, blnSuccess);
-                    // Download and upload close a connection only if this manager opened it.
+                    // Download and upload close a connection only if this manager opened it; a
+                    // request answered before its connect object exists opened none.
                     // enmResponseEvent is reset only on that branch.
-                    if (objConnectState!= DRAVEVIO.DTM500.Library.RecordState.CONNECT_STATE_CONNECTED) //Disconnect only if not connected when sequence starts
+                    if (objConnect != null && objConnectState!= DRAVEVIO.DTM500.Library.RecordState.CONNECT_STATE_CONNECTED) //Disconnect only if not connected when sequence starts
                     {
                         enmResponseEvent = SeqRespEventSelector.None;
                         objConnect.Disconnect();
@@ -416,7 +417,7 @@ namespace GaldeFen
                     break;
                 case SeqRespEventSelector.RespUploadFinished:    // Upload complete
                     objClsTkDispatcher.privMgrSequence_OnUploadFinished(strInvokeId, blnSuccess);
-                    if (objConnectState != DRAVEVIO.DTM500.Library.RecordState.CONNECT_STATE_CONNECTED) //Disconnect only if not connected when sequence starts
+                    if (objConnect != null && objConnectState != DRAVEVIO.DTM500.Library.RecordState.CONNECT_STATE_CONNECTED) //Disconnect only if not connected when sequence starts
                     {
                         enmResponseEvent = SeqRespEventSelector.None;
                         objConnect.Disconnect();

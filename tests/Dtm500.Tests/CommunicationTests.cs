@@ -162,6 +162,25 @@ public class CommunicationTests
         }
     }
 
+    // An operator's download: the frame does not lock the dataset for an operator, so the sequence manager answers
+    // the request as failed before it has made a connect object, and returns False instead of throwing.
+    [Fact]
+    public void ADownloadWithoutTheDatasetLockIsAnsweredFalse()
+    {
+        TestEnvironment.Ensure();
+        var frame = new FdtFrame.Frame(TestEnvironment.Data);
+        Assert.True(frame.BringUp("operator"));
+        try
+        {
+            var manager = new GaldeFen.clsSequenceManager { TkDispatcher = frame.Dtm };
+            Assert.Equal(new[] { "down", "False" }, manager.IDtmOnlineParameter_DownloadRequest("down", ""));
+        }
+        finally
+        {
+            frame.Release();
+        }
+    }
+
     // The frame's single device data access: a read answers with what the device holds, a write goes into the device.
     [Fact]
     public void SingleDeviceReadRequestAndWriteRequest_AnswerWithTheDevicesValue()
