@@ -282,7 +282,8 @@ namespace GaldeFen
 
         /// <summary>
         /// When retries run out, pending requests are failed back only while ConnectedIdle, and a
-        /// disconnect indication with E_FAIL is sent unless the status is already Disconnected.
+        /// disconnect indication with E_FAIL is sent to the applet link, if one is set, unless the
+        /// status is already Disconnected.
         /// </summary>
         private bool ErrorHandlerCServer()
         {
@@ -303,7 +304,7 @@ namespace GaldeFen
                         }
                     }
 
-                    if (enmConnectStatus != RecordState.CONNECT_STATE_NOT_CONNECTED)
+                    if (enmConnectStatus != RecordState.CONNECT_STATE_NOT_CONNECTED && IsClientValid)
                         objAppletRespIf.DisConnectIndication(0, 0, 0, unchecked((int)GeneralCodes.E_FAIL));
                 }
             }
