@@ -136,7 +136,7 @@ namespace GaldeFen
 			{
 				this.objPublics.strLibraryVersion = (Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\DRAVEVIO\DRAVEVIO DTM500", "DTM Version", String.Empty)).ToString();
 			}
-			catch(AccessViolationException)
+			catch(NullReferenceException)
 			{
 				this.objDebugging.TraceMessage(TraceLvl.TRC_WARNING, " Unable to access Registry - HKEY_LOCAL_MACHINE\\SOFTWARE\\DRAVEVIO\\DRAVEVIO DTM500\\DTM Version");
                 this.objPublics.strLibraryVersion = "5.0.17.25";
