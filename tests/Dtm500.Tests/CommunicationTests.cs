@@ -76,6 +76,30 @@ public class CommunicationTests
         }
     }
 
+    // A connect function's request completes once: when the device goes offline later (a disconnect asked for
+    // elsewhere), the connect object raises no second completion.
+    [Fact]
+    public void AConnectRequestCompletesOnce_ALaterDisconnectCompletesNothing()
+    {
+        using (var dtm = new Dtm())
+        {
+            var connect = new GaldeFen.clsFunctionConnect { TkDispatcher = dtm.Frame.Dtm };
+            Assert.Equal(GeneralCodes.S_OK, dtm.Applet.AppletItemManagerInstance.fncRegisterView(connect));
+            var done = new BlockingCollection<GeneralCodes>();
+            connect.FunctionConnect_Done += done.Add;
+            GeneralCodes result;
+            Assert.Equal(GeneralCodes.S_OK, connect.Connect());
+            Assert.True(done.TryTake(out result, 10000));
+            Assert.Equal(GeneralCodes.S_OK, result);
+            Assert.Equal(GeneralCodes.S_OK, dtm.Applet.Disconnect());
+            for (int i = 0; i < 100 && dtm.Value("&&private&&Connect", false) != "0"; i++)
+                Thread.Sleep(50);
+            Assert.Equal("0", dtm.Value("&&private&&Connect", false));
+            Assert.False(done.TryTake(out result, 1000));
+            connect.Instance_Destroy();
+        }
+    }
+
     // A disconnect the frame refuses (its channel has already dropped the connection) is seen at once: the DTM goes
     // offline well before the queue's 5 s request timeout.
     [Fact]
@@ -135,6 +159,25 @@ public class CommunicationTests
             Assert.True(((IDtmOnlineParameter)dtm.Frame.Dtm).DownloadRequest("down", ""));
             dtm.WaitFor("OnDownloadFinished(down, True)");
             Assert.Equal(new byte[] { 0x43, 0x7A, 0, 0 }, dtm.Device.Stored(15).Skip(3).Take(4));
+        }
+    }
+
+    // An operator's download: the frame does not lock the dataset for an operator, so the sequence manager answers
+    // the request as failed before it has made a connect object, and returns False instead of throwing.
+    [Fact]
+    public void ADownloadWithoutTheDatasetLockIsAnsweredFalse()
+    {
+        TestEnvironment.Ensure();
+        var frame = new FdtFrame.Frame(TestEnvironment.Data);
+        Assert.True(frame.BringUp("operator"));
+        try
+        {
+            var manager = new GaldeFen.clsSequenceManager { TkDispatcher = frame.Dtm };
+            Assert.Equal(new[] { "down", "False" }, manager.IDtmOnlineParameter_DownloadRequest("down", ""));
+        }
+        finally
+        {
+            frame.Release();
         }
     }
 
