@@ -239,6 +239,21 @@ public class IdentifyTests : IDisposable
         Assert.Equal("12", page.Get("Range_Unit"));
     }
 
+    // Text typed into the combo, in the editable style a page may give it (Mono's drop-down list raises no
+    // TextChanged), is reported to the control's TextChanged subscribers with the control as sender.
+    [Fact]
+    public void ComboText_TypedIn_IsReportedByTheControlsTextChanged()
+    {
+        Page page = Open();
+        var unit = page.Find<DTGLblCmbUnit>("dtgLblCmbUnt");
+        unit.DropDownStyle = ComboBoxStyle.DropDown;
+        object sender = null;
+        unit.TextChanged += (s, e) => sender = s;
+        unit.Controls.Find("cboCtrl", true).OfType<ComboBox>().Single().Text = "kPa";
+        Application.DoEvents();
+        Assert.Same(unit, sender);
+    }
+
     // The frame asks for the documentation of the open page's function with the call it opened the page
     // with. Opening Identify starts a connect, and while it is going online the DTM lists no Identify
     // function (Application_StartAllowed), so the call is not looked up again.

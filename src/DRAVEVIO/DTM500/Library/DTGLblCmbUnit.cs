@@ -109,7 +109,7 @@ namespace DRAVEVIO.DTM500.Library
 			this.Leave      += new EventHandler(DTGLblCmbUnit_Leave);
 			this.KeyUp      += new KeyEventHandler(DTGLblCmbUnit_KeyUp);
 			this.Click      += new EventHandler(DTGLblCmbUnit_Click);
-			this.TextChanged+= new EventHandler(DTGLblCmbUnit_TextChanged);
+			base.TextChanged+= new EventHandler(DTGLblCmbUnit_TextChanged);
 			this.SelectedIndexChanged+=new EventHandler(DTGLblCmbUnit_SelectedIndexChanged);
 			
 			//Added for caption changed
