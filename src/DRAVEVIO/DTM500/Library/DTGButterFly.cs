@@ -656,7 +656,7 @@ namespace DRAVEVIO.DTM500.Library
                 {
                     objDlg.DTGErrorMsg(base.Name, SeverityLevel.Notice, "Butterfly Control is registered sucessfully");
                 }
-                return GeneralCodes.S_OK;
+                return result;
             }
             catch (Exception ex)
             {
