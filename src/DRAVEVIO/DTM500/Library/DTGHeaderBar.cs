@@ -961,7 +961,7 @@ namespace DRAVEVIO.DTM500.Library
                     // DDManagInst from it.
                     objAppManager = clsAppletItemManager;
 
-                    objAppManager.fncRegisterView(this);
+                    retval = objAppManager.fncRegisterView(this);
                     this.InitializeLabels();
                     // This runs after InitializeLabels, so the menu texts and toolbar images are
                     // loaded only once the labels have been bound.
@@ -969,7 +969,6 @@ namespace DRAVEVIO.DTM500.Library
 
                     
                     
-                    retval = GeneralCodes.S_OK;
                 }
                 catch (NullReferenceException ex)
                 {
