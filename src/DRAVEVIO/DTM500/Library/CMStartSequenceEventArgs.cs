@@ -18,6 +18,10 @@ namespace DRAVEVIO.DTM500.Library
 
       public SequenceAction DoAction
          {
+         get
+            {
+            return this.enumDoAction;
+            }
          set
             {
             this.enumDoAction = value;
