@@ -92,4 +92,17 @@ public class DTGHelperTests
         Assert.Equal(GeneralCodes.S_OK, DTGHelper.BitsCopy(new[] { 0xAB, 0xCD }, 12, ref dest, 4, 3));
         Assert.Equal(new[] { 0xD7, 0xE6, 0xFF }, dest);
     }
+
+    [Fact]
+    public void EnumPosFromVal_GivesMinusOneForAnAbsentValueOrEnumeration()
+    {
+        IDDManager ddm = new SVDParser();
+        string message;
+        Assert.Equal(GeneralCodes.S_OK, ddm.ReadSVDFile(ParseMethod.ParseMethod_LongApplet, TestEnvironment.Data + "/XML/SVD-XML/NHU200-WL.xml", out message));
+        Assert.Equal(1, DTGHelper.FncEnumPosFromVal("E_WriteProtect", ddm, 1));
+        Assert.Equal(-1, DTGHelper.FncEnumPosFromVal("E_WriteProtect", ddm, 5));
+        var unknown = System.Threading.Tasks.Task.Run(() => DTGHelper.FncEnumPosFromVal("E_NoSuchEnum", ddm, 5));
+        Assert.True(unknown.Wait(10000));
+        Assert.Equal(-1, unknown.Result);
+    }
 }

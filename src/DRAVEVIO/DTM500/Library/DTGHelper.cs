@@ -1874,14 +1874,14 @@ namespace DRAVEVIO.DTM500.Library
             if (GeneralCodes.S_OK == enumReturn)
             {
                 // Position is an index into the dictionary's key enumeration order. A position
-                // outside the key count throws IndexOutOfRangeException.
+                // outside the key count returns -1.
                 Int32[] intArray = new Int32[htEnum.Keys.Count];
 
                 htEnum.Keys.CopyTo(intArray, 0);
-                return intArray[iPos];
+                return (iPos < intArray.Length) ? intArray[iPos] : -1;
             }
-            // Returns 0 when the enumeration cannot be read.
-            return 0;
+            // Returns -1 when the enumeration cannot be read.
+            return -1;
         }
 
         /// <summary>
