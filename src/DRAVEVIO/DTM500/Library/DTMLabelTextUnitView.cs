@@ -957,9 +957,9 @@ namespace DRAVEVIO.DTM500.Library
             // we sould call this to ensure that whenever we save the OUT_VALUE it ahs been applied 'again'
             blnApplyingDisplayValChanges = true;
             PutAsString(myControl.strText);
-            if (blnImportInProces)
+            if (!blnImportInProces)
             {
-                // During an import the value is written a second time; see the comment above for
+                // Outside an import the value is written a second time; see the comment above for
                 // why.
                 PutAsString(myControl.strText);
             }
