@@ -228,6 +228,49 @@ public class IdentifyTests : IDisposable
         Assert.DoesNotContain("2000-01-01", header);
     }
 
+    // A print template whose stylesheet is missing fails the check on Show (the DTM's message box is answered); the
+    // view is shown again, as a form that is already open is, and the check runs again: no page selector comes up.
+    [Fact]
+    public void Print_WhoseTemplateFailsTheCheck_ShowsNoPageSelectorOnTheNextShow()
+    {
+        Page page = Open();
+        string folder = Path.Combine(TestEnvironment.Data, "XML", "SVD-XML"), template = Path.Combine(folder, "IdentifyTestsNoStylesheet.template");
+        File.WriteAllText(template, File.ReadAllText(Path.Combine(folder, "Print.xml")).Replace("href=\"Print.xsl\"", "href=\"IdentifyTestsMissing.xsl\""));
+        bool done = false;
+        var answer = new System.Threading.Thread(() =>
+        {
+            while (!done)
+            {
+                try
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                        box.Invoke((Action)(() => box.DialogResult = DialogResult.OK));
+                }
+                catch (InvalidOperationException)
+                {
+                }
+                System.Threading.Thread.Sleep(200);
+            }
+        });
+        answer.Start();
+        try
+        {
+            page.Put("&&private&&PRINT_FILE", Path.GetFileName(template));
+            var print = new DTMPrintView();
+            Assert.Equal(GeneralCodes.S_OK, page.Items.fncRegisterView(print));
+            Assert.Equal(ViewResult.S_OK, ((IView)print).Show());
+            ((IView)print).Show();
+            Application.DoEvents();
+            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f.GetType().Name == "SelectPages" && f.Visible);
+        }
+        finally
+        {
+            done = true;
+            answer.Join();
+            File.Delete(template);
+        }
+    }
+
     [Fact]
     public void ComboChoice_WritesTheEnumerationValue()
     {

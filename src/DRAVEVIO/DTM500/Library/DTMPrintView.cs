@@ -339,8 +339,8 @@ namespace DRAVEVIO.DTM500.Library
             {
                 try
                 {
-                    // Built only on the first Show. Later calls just show the existing window
-                    // again.
+                    // Built on the first Show, and again after a failed validation. Later calls
+                    // just show the existing window again.
                     this.objPrintView = new DTGPrint(strDTMDocfile, this.dblCountryCode);
                 }
                 catch (NullReferenceException f1)
@@ -388,6 +388,9 @@ namespace DRAVEVIO.DTM500.Library
                 else
                 {
                     this.objDLg.DTGErrorMsg("DTMPrintView", SeverityLevel.Error, "Unable to Validate the XML");
+                    // The unvalidated window is released, so the next Show builds and validates anew.
+                    this.objPrintView.CloseAll();
+                    this.objPrintView = null;
                 }
 
 
