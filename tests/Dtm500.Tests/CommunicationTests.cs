@@ -184,6 +184,27 @@ public class CommunicationTests
         }
     }
 
+    // A CM without auto start asks its StartSequence handlers at the sequence's request; one that answers with an
+    // abort ends the sequence before it reads the device.
+    [Fact]
+    public void AStartSequenceHandlerThatAbortsEndsTheSequenceUnread()
+    {
+        using (var dtm = new Dtm())
+        {
+            var cm = new CM();
+            Assert.Equal(GeneralCodes.S_OK, cm.Initialize(dtm.Applet.AppletItemManagerInstance, "Upload", "", false));
+            cm.AutoStart = false;
+            cm.StartSequence += (sender, e) => e.DoAction = SequenceAction.AbortSequence;
+            var ready = new ManualResetEventSlim();
+            cm.SequenceStateEvent += (sender, e) => { if (e.State == SequenceState.EnmReady) ready.Set(); };
+            dtm.Connect();
+            Assert.Equal(GeneralCodes.S_OK, dtm.Applet.StartSequence("Upload"));
+            Assert.True(ready.Wait(10000));
+            Assert.Equal("0", dtm.Value("mfrId", true));
+            cm.Instance_Destroy();
+        }
+    }
+
     // Presses the button of the CM state dialog once it shows and returns the record it names.
     static string Press(string button)
     {

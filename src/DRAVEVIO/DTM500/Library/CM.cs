@@ -582,11 +582,10 @@ namespace DRAVEVIO.DTM500.Library
          {
          SequenceAction enmRetVal = SequenceAction.StartSequence;
 
-         // Handlers are asked only when auto start is off. The return value is StartSequence
-         // either way.
+         // Handlers are asked only when auto start is off; the action they leave is returned.
          if (this.blnAutoStart == false)
             {
-            OnStartSequence(enmRetVal);
+            OnStartSequence(ref enmRetVal);
             }
          return enmRetVal;
          }
@@ -595,10 +594,10 @@ namespace DRAVEVIO.DTM500.Library
          {
          EnmAdjustAction enmRetVal = EnmAdjustAction.EnmStartAdjust;
 
-         // Same pattern as FncStartSequence: EnmStartAdjust is always returned.
+         // Same pattern as FncStartSequence.
          if (this.AutoAdjust == false)
             {
-            OnStartAdjust(enmRetVal);
+            OnStartAdjust(ref enmRetVal);
             }
          return enmRetVal;
          }
@@ -642,20 +641,28 @@ namespace DRAVEVIO.DTM500.Library
             handler(this, new CMSequenceSateEventArgs(state));
          }
 
-      private void OnStartSequence(SequenceAction doAction)
+      private void OnStartSequence(ref SequenceAction doAction)
          {
          // Copy to a temporary variable to be thread-safe.
          EventHandler<CMStartSequenceEventArgs> handler = this.mStartSequence;
          if (handler != null)
-            handler(this, new CMStartSequenceEventArgs(doAction));
+            {
+            CMStartSequenceEventArgs e = new CMStartSequenceEventArgs(doAction);
+            handler(this, e);
+            doAction = e.DoAction;
+            }
          }
 
-      private void OnStartAdjust(EnmAdjustAction doAction)
+      private void OnStartAdjust(ref EnmAdjustAction doAction)
          {
          // Copy to a temporary variable to be thread-safe.
          EventHandler<CMActionCodeEventArgs> handler = this.mStartAdjust;
          if (handler != null)
-            handler(this, new CMActionCodeEventArgs(doAction));
+            {
+            CMActionCodeEventArgs e = new CMActionCodeEventArgs(doAction);
+            handler(this, e);
+            doAction = e.AdjustAction;
+            }
          }
 
       private EnmErrorActionCode OnRecordError(RecordStateCode errorCode, EnmErrorActionCode doAction)

@@ -3,8 +3,7 @@ using System;
 namespace DRAVEVIO.DTM500.Library
    {
    /// <summary>
-   /// Sent by CM.FncStartAdjust. That method returns its own value and does not read AdjustAction
-   /// back.
+   /// Sent by CM.FncStartAdjust, which returns the AdjustAction that the handlers leave.
    /// </summary>
    public class CMActionCodeEventArgs : EventArgs
       {

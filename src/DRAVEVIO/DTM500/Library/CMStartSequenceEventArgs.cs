@@ -3,8 +3,7 @@ using System;
 namespace DRAVEVIO.DTM500.Library
    {
    /// <summary>
-   /// Sent by CM.FncStartSequence. That method returns StartSequence whatever a handler assigns to
-   /// DoAction.
+   /// Sent by CM.FncStartSequence, which returns the DoAction that the handlers leave.
    /// </summary>
    public class CMStartSequenceEventArgs : EventArgs
       {
