@@ -101,8 +101,10 @@ public class DTGHelperTests
         Assert.Equal(GeneralCodes.S_OK, ddm.ReadSVDFile(ParseMethod.ParseMethod_LongApplet, TestEnvironment.Data + "/XML/SVD-XML/NHU200-WL.xml", out message));
         Assert.Equal(1, DTGHelper.FncEnumPosFromVal("E_WriteProtect", ddm, 1));
         Assert.Equal(-1, DTGHelper.FncEnumPosFromVal("E_WriteProtect", ddm, 5));
-        var unknown = System.Threading.Tasks.Task.Run(() => DTGHelper.FncEnumPosFromVal("E_NoSuchEnum", ddm, 5));
-        Assert.True(unknown.Wait(10000));
-        Assert.Equal(-1, unknown.Result);
+        int position = 0;
+        var unknown = new System.Threading.Thread(() => position = DTGHelper.FncEnumPosFromVal("E_NoSuchEnum", ddm, 5)) { IsBackground = true };
+        unknown.Start();
+        Assert.True(unknown.Join(10000));
+        Assert.Equal(-1, position);
     }
 }
