@@ -108,10 +108,11 @@ namespace GaldeFen
                 }
 
               // A request completes when the reported state matches the requested one; the request
-              // is then reset to Disconnecting, a state no request asks for, so later changes do not
-              // complete it again.
+              // is reset to Disconnecting, a state no request asks for, before Done is raised, so later
+              // changes do not complete it again and a request made from Done stands.
               if ((enmState == RecordState.CONNECT_STATE_CONNECTED && enmRequestedState == RecordState.CONNECT_STATE_CONNECTED) || (enmState == RecordState.CONNECT_STATE_NOT_CONNECTED && enmRequestedState == RecordState.CONNECT_STATE_NOT_CONNECTED))
               {
+                enmRequestedState = RecordState.CONNECT_STATE_DISCONNECTING;
                 if (FunctionConnect_Done != null)
                 {
                   // When communication is being released, progress is closed at 100 and the
@@ -130,13 +131,12 @@ namespace GaldeFen
                     }
                   FunctionConnect_Done(GeneralCodes.S_OK);
                 }
-                enmRequestedState = RecordState.CONNECT_STATE_DISCONNECTING;
               }
               else if (enmState == RecordState.CONNECT_STATE_NOT_CONNECTED && enmRequestedState == RecordState.CONNECT_STATE_CONNECTED)
               {
+                enmRequestedState = RecordState.CONNECT_STATE_DISCONNECTING;
                 if (FunctionConnect_Done != null)
                   FunctionConnect_Done(GeneralCodes.CSV_E_USER_ABORT);
-                enmRequestedState = RecordState.CONNECT_STATE_DISCONNECTING;
               }
 
             }
