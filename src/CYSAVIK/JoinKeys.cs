@@ -594,8 +594,8 @@ namespace CYSAVIK
         bool IDtmActiveXControl.PrepareToRelease()
         {
             // CloseActivex must run before Cleanup, since Cleanup disposes objSvItems and sets it
-            // to null.
-            if (blnIsLaunchedfromEasySetup)
+            // to null; after Destroy has run Cleanup, there is nothing left to close.
+            if (blnIsLaunchedfromEasySetup && !blnDisposed)
                 objSvItems.CloseActivex(strInvokeID);
             Cleanup();
             return true;

@@ -1195,8 +1195,9 @@ namespace CYSAVIK
         bool IDtmActiveXControl.PrepareToRelease()
         {
             // The ActiveX view is closed only for the Easy Setup launch. This needs objSvItems,
-            // which exists only between SetAppletItemManagRef and Cleanup.
-            if (blnIsLaunchedfromEasySetup == true)
+            // which exists only between SetAppletItemManagRef and Cleanup, so after Destroy has
+            // run Cleanup it is skipped.
+            if (blnIsLaunchedfromEasySetup == true && !blnDisposed)
             {
                 objSvItems.CloseActivex(strInvokeID);
             }

@@ -825,9 +825,9 @@ void IResource.IsLaunchedFromEasySetUp()
     bool IDtmActiveXControl.PrepareToRelease()
     {
         // The ActiveX is closed before Cleanup runs because Cleanup disposes and nulls objSvItems.
-        // The close happens only when IsLaunchedFromEasySetUp was called; it needs objSvItems to
-        // be set.
-        if (blnIsLaunchedfromEasySetup == true)
+        // The close happens only when IsLaunchedFromEasySetUp was called and Destroy has not run
+        // Cleanup yet; it needs objSvItems to be set.
+        if (blnIsLaunchedfromEasySetup == true && !blnDisposed)
         {
             objSvItems.CloseActivex(strInvokeID);
         }

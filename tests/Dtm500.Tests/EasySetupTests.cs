@@ -184,6 +184,16 @@ public class EasySetupTests : IDisposable
         Assert.Equal(0x1A2B, id);
     }
 
+    // A wizard step that the applet item manager destroys first (as it destroys its views when the DTM ends) is
+    // still released by the wizard afterwards.
+    [Fact]
+    public void AWizardStepDestroyedFirst_IsReleasedAfterwards()
+    {
+        var page = Open<CYSAVIK.JoinKeys>("CYSAVIK.JoinKeys");
+        Do(() => { ((IResource)page).IsLaunchedFromEasySetUp(); ((IView)page).Destroy(); });
+        Assert.True(On(() => ((IDtmActiveXControl)page).PrepareToRelease()));
+    }
+
     // The burst page's sub-device list: the adapter itself (0) or its sub-device (1).
     [Fact]
     public void BurstPage_ListsTheSubDevices_AndWritesTheChoice()
