@@ -1094,7 +1094,8 @@ namespace GaldeFen
             {
                 string strXMLQuery = this.Create_DeviceType_IdentificationQuery(ManufacturerId, DeviceTypeId, ClassificationId);
                 XmlElement XmlDevTypeElem = (XmlElement)XmlChildNode.SelectSingleNode(strXMLQuery, NSMgr);
-                XmlElement XmlDTKDDFileNode = (XmlElement)XmlDevTypeElem.SelectSingleNode(NAME_XML_ELEM_FDT_DTK_DDFILES, NSMgr);
+                // A device type the catalogue lacks gives no element, and so the empty string.
+                XmlElement XmlDTKDDFileNode = (XmlDevTypeElem == null) ? null : (XmlElement)XmlDevTypeElem.SelectSingleNode(NAME_XML_ELEM_FDT_DTK_DDFILES, NSMgr);
 
                 if (XmlDTKDDFileNode != null)
                 {

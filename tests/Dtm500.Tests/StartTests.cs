@@ -112,6 +112,15 @@ public class StartTests
             + "</fdt:BusCategories></fdt:DtmDeviceType></FDT>"));
     }
 
+    // The frame asks for the identification of a HART device type that the catalogue lacks: the answer is empty.
+    [Fact]
+    public void DeviceIdentification_OfADeviceTypeTheCatalogueLacks_IsEmpty()
+    {
+        var frame = BroughtUp();
+        Assert.Equal("", ((IDtmInformation2)frame.Dtm).GetDeviceIdentificationInformation("<FDT xmlns:fdt=\"x-schema:FDTDataTypesSchema.xml\">"
+            + "<fdt:DtmDeviceType manufacturerId=\"26\" deviceTypeId=\"99\" classificationId=\"dtmSpecific\"/></FDT>", "036D1498-387B-11D4-86E1-00E0987270B9"));
+    }
+
     [Fact]
     public void SingleInstanceRead_GivesTheDescriptionsDefault_AndAnItemTheListLacksIsAnsweredEmpty()
     {
