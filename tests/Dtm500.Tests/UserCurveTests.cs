@@ -312,4 +312,67 @@ public class UserCurveTests : IClassFixture<UserCurveTests.MainWindow>
             table.Dispose();
         }
     }
+
+    // An equation that is x alone gives y = x at each point.
+    [Fact]
+    public void Equation_OfXAlone_GivesX()
+    {
+        var curve = new DTGUserCurve();
+        try
+        {
+            Assert.Equal(GeneralCodes.S_OK, curve.Register(window.Items));
+            Assert.True(curve.Equation.Add(1));
+            Assert.True(curve.Equation.AddPart(1, "x", 0, 2, 1));
+            curve.Equation.SelectEquation(1);
+            Assert.Equal(new[] { 2f, 2f }, new[] { curve.Get_XPoint(2), curve.Get_YPoint(2) });
+        }
+        finally
+        {
+            curve.UnRegister();
+            curve.Dispose();
+        }
+    }
+
+    // An equation of two parts keeps the first part's points beside the second's.
+    [Fact]
+    public void Equation_OfTwoParts_KeepsThePointsOfBoth()
+    {
+        var curve = new DTGUserCurve();
+        try
+        {
+            Assert.Equal(GeneralCodes.S_OK, curve.Register(window.Items));
+            Assert.True(curve.Equation.Add(1));
+            Assert.True(curve.Equation.AddPart(1, "x+5", 0, 1, 1));
+            Assert.True(curve.Equation.AddPart(1, "2*x", 2, 3, 1));
+            curve.Equation.SelectEquation(1);
+            Assert.Equal(4, curve.Count);
+            Assert.Equal(new[] { 0f, 5f, 3f, 6f }, new[] { curve.Get_XPoint(0), curve.Get_YPoint(0), curve.Get_XPoint(3), curve.Get_YPoint(3) });
+        }
+        finally
+        {
+            curve.UnRegister();
+            curve.Dispose();
+        }
+    }
+
+    // A minus right after a closing bracket subtracts.
+    [Fact]
+    public void Equation_WithAMinusAfterABracket_Subtracts()
+    {
+        var table = new DTGUserCurveNew();
+        try
+        {
+            Assert.Equal(GeneralCodes.S_OK, table.Register(window.Items));
+            table.CurveMode = EnumCurveMode.FixedCurveMode;
+            Assert.True(table.Equation.AddEquation(1));
+            Assert.True(table.Equation.AddEquationPart(1, "(x+1)-2", 0, 2, 1));
+            table.Equation.SelectEquation(1);
+            Assert.Equal(new[] { 2f, 1f }, new[] { table.GetXPoint(2), table.GetYPoint(2) });
+        }
+        finally
+        {
+            table.UnRegister();
+            table.Dispose();
+        }
+    }
 }

@@ -146,7 +146,7 @@ namespace DRAVEVIO.DTM500.Library
 
                 // Passes the text through sar before it is stored, so parts are kept as sar
                 // returns them.
-                string eq = sar(equation, "*10^");
+                string eq = sar(equation, "E", "*10^");
 
                 if (mHashTableEquation != null)
                 {
@@ -514,17 +514,18 @@ namespace DRAVEVIO.DTM500.Library
                             endPoint *= iZahl;
                         }
 
-                        // First pass only counts the points, so the data arrays can be sized
-                        // before the values are filled in.
+                        // First pass only counts the points, so the data arrays can be grown
+                        // to hold them after the earlier parts' points before the values are
+                        // filled in.
                         for (Y = startPoint; Y <= endPoint; Y = Y + step)
                         {
                             j++;
                         }
                         if (j > 0)
                         {
-                            data = new double[2][];
-                            data[0] = new double[j];
-                            data[1] = new double[j];
+                            data = data ?? new double[2][];
+                            Array.Resize(ref data[0], j);
+                            Array.Resize(ref data[1], j);
                         }
 
                         // Second pass fills the arrays; it must use the same start, end and step
@@ -533,10 +534,10 @@ namespace DRAVEVIO.DTM500.Library
                         {
                             // check the equation
                             strCheck = (Y / iZahl).ToString(objmCtrl.objCurrentCultureInfo);
-                            strCheck = sar(strCheck, "*10^");
+                            strCheck = sar(strCheck, "E", "*10^");
                             // Builds the expression for this x from the stored part and the
                             // formatted x value.
-                            str_m_Equation = sar(str, strCheck );
+                            str_m_Equation = sar(str, "x", strCheck );
                             data[0][i] = Y / iZahl;
                             // Calculate gets the unscaled x, which replaces every "x" operand.
                             YXValue = Calculate(Y / iZahl);
@@ -640,10 +641,10 @@ namespace DRAVEVIO.DTM500.Library
         }
 
         //searches the string and replaces  if neccessary (used for: 10^ = ^)
-        private string sar(string searchString, string replaceString)
+        private string sar(string searchString, string findString, string replaceString)
         {
-            // Walks the input one character at a time. A character is replaced when it equals the
-            // whole input (case-insensitive, control culture); otherwise it is copied.
+            // Walks the input one character at a time. A character is replaced when it equals
+            // findString (case-insensitive, control culture); otherwise it is copied.
             int searchStringIndex = 0;
             var outputString = new System.Text.StringBuilder();
 
@@ -652,7 +653,7 @@ namespace DRAVEVIO.DTM500.Library
                 while (searchStringIndex < searchString.Length)
                 {
                     var searchCharacter = searchString.Substring(searchStringIndex, 1);
-                    if (String.Compare(searchCharacter, searchString,true, objmCtrl.objCurrentCultureInfo) == 0)
+                    if (String.Compare(searchCharacter, findString,true, objmCtrl.objCurrentCultureInfo) == 0)
                     {
                         outputString.Append(replaceString);
                     }
@@ -810,7 +811,7 @@ namespace DRAVEVIO.DTM500.Library
                         strLastOperator = str_m_Oper;
                     }
                         // unary negatation
-                    else if (checkop(searchCharacter) == 2 && checkop(strLastOperator) > 0)
+                    else if (checkop(searchCharacter) == 2 && checkop(strLastOperator) > 0 && checkop(strLastOperator) != 7)
                     {
                         k = searchStringIndex;
                         getop(k);

@@ -793,9 +793,9 @@ namespace DRAVEVIO.DTM500.Library
 			try
 			{
 				strUserValues = String.Empty;
-				// A '-' that follows an operator, or that comes first in the formula, is read as
-				// part of the operand, so "-3" or "2*-x" keep their sign. strSign starts as "+" so
-				// that the first character counts as following an operator.
+				// A '-' that follows an operator other than ')', or that comes first in the formula,
+				// is read as part of the operand, so "-3" or "2*-x" keep their sign. strSign starts
+				// as "+" so that the first character counts as following an operator.
 				string strSign = "+";
 				strValueOne = string.Empty;
 				strValueTwo = string.Empty;
@@ -805,7 +805,7 @@ namespace DRAVEVIO.DTM500.Library
 					strUserValues = strEquation.Substring(intCounter, 1);
 					// An operand runs until the next operator character. A space gives -1 from
 					// CheckOperator and falls to the last else, so it is skipped.
-					if ((CheckOperator(strUserValues) == 0) || ((2 == CheckOperator(strUserValues)) && (CheckOperator(strSign) > 0)))
+					if ((CheckOperator(strUserValues) == 0) || ((2 == CheckOperator(strUserValues)) && (CheckOperator(strSign) > 0) && (CheckOperator(strSign) != 7)))
 					{
 						iCnt = intCounter;
 						GetStringFromEquation(iCnt);
