@@ -14,8 +14,8 @@ namespace DRAVEVIO.DTM500.Library
 
 		/// <summary>
 		/// Parses a message string into m_obj_FDT and hands it back through p_obj_FDT. Returns
-		/// false if the text fails to load or the root element is not FDT; p_obj_FDT is left
-		/// unchanged on a load failure.
+		/// false if the text fails to load, the root element is not FDT or the object cannot be
+		/// built; p_obj_FDT is left unchanged on a load failure.
 		/// </summary>
 		public bool LoadXML(string p_str_XMLStream, ref CXML_FDT p_obj_FDT, ref XmlSchemaSet p_obj_SchemaCache)
 		{
@@ -44,8 +44,6 @@ namespace DRAVEVIO.DTM500.Library
 					return returnValue;
 				}
 		
-				// Returns true even when ParseRoot failed, because ParseXMLData does not pass its
-				// result on.
 				returnValue = ParseXMLData(ref mDomDocument);
                 p_obj_FDT = m_obj_FDT;
 			}
@@ -53,8 +51,8 @@ namespace DRAVEVIO.DTM500.Library
 		}
 
 		/// <summary>
-		/// Same as LoadXML but reads from a file; the result is true only when the file loads and
-		/// the root is FDT.
+		/// Same as LoadXML but reads from a file; the result is true only when the file loads, the
+		/// root is FDT and the object is built.
 		/// </summary>
 		public bool Load(string p_str_XMLFilename, ref CXML_FDT p_obj_FDT, ref XmlSchemaSet p_obj_SchemaCache)
 		{
@@ -96,9 +94,6 @@ namespace DRAVEVIO.DTM500.Library
 			if (rootNode.Name == "FDT")
 			{
 				bRetVal = ParseRoot(ref rootNode);
-				// The result of ParseRoot is overwritten here, so a failure to build the objects
-				// still reports success.
-				bRetVal = true;
 			}
 			else
 			{
