@@ -33,10 +33,10 @@ namespace DRAVEVIO.DTM500.Library
 
         #region Methods
 
-        [DllImport("kernel32.dll", CharSet = CharSet.Unicode, PreserveSig = false)]
+        [DllImport("kernel32.dll", CharSet = CharSet.Unicode)]
         public static extern int GetUserDefaultLCID();
 
-        [DllImport("kernel32.dll", CharSet = CharSet.Unicode, PreserveSig = false)]
+        [DllImport("kernel32.dll", CharSet = CharSet.Unicode)]
         public static extern int GetLocaleInfo(int Locale, int LCType, string lpLCData, int cchData);
 
         /// <summary>
@@ -78,9 +78,8 @@ namespace DRAVEVIO.DTM500.Library
                     // stays empty and an empty string is returned.
                     if (idx > 0)
                     {
-                        // This keeps idx - 1 characters, one fewer than precede the null. For
-                        // example, if the null is at index 2, only the first character is kept.
-                        m_sLocaleId = s_Out.Substring(0, idx - 1);
+                        // This keeps the idx characters that precede the null.
+                        m_sLocaleId = s_Out.Substring(0, idx);
                     }
                 }
                 strReturn = m_sLocaleId;
