@@ -436,7 +436,7 @@ namespace DRAVEVIO.DTM500.Library
             // A cut keeps the first count + 1 values.
             if (i > count) {
                 blnCut = true;
-                strName = Filterstr.Substring(0, p);
+                strName = Filterstr.Substring(0, Math.Max(p, 0));
             }
 
             return blnCut;
