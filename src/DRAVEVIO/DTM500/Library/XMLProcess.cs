@@ -793,7 +793,7 @@ namespace DRAVEVIO.DTM500.Library
                 DataTypeId eType =DataTypeId.DataTypeId_None;
                 int iNumberOfItems = 0;
                 string dummy = string.Empty;
-                FormatId eFormat = FormatId.FormatID_Enum;
+                FormatId eFormat = FormatId.FormatId_None;
                 string sItemStr = string.Empty;
 
                 GeneralCodes retVal1 = GeneralCodes.E_FAIL;
