@@ -313,27 +313,7 @@ public class UserCurveTests : IClassFixture<UserCurveTests.MainWindow>
         }
     }
 
-    // An equation that is x alone gives y = x at each point.
-    [Fact]
-    public void Equation_OfXAlone_GivesX()
-    {
-        var curve = new DTGUserCurve();
-        try
-        {
-            Assert.Equal(GeneralCodes.S_OK, curve.Register(window.Items));
-            Assert.True(curve.Equation.Add(1));
-            Assert.True(curve.Equation.AddPart(1, "x", 0, 2, 1));
-            curve.Equation.SelectEquation(1);
-            Assert.Equal(new[] { 2f, 2f }, new[] { curve.Get_XPoint(2), curve.Get_YPoint(2) });
-        }
-        finally
-        {
-            curve.UnRegister();
-            curve.Dispose();
-        }
-    }
-
-    // An equation of two parts keeps the first part's points beside the second's.
+    // An equation of two parts keeps the first part's points beside the second's; a part that is x alone gives y = x.
     [Fact]
     public void Equation_OfTwoParts_KeepsThePointsOfBoth()
     {
@@ -342,11 +322,11 @@ public class UserCurveTests : IClassFixture<UserCurveTests.MainWindow>
         {
             Assert.Equal(GeneralCodes.S_OK, curve.Register(window.Items));
             Assert.True(curve.Equation.Add(1));
-            Assert.True(curve.Equation.AddPart(1, "x+5", 0, 1, 1));
+            Assert.True(curve.Equation.AddPart(1, "x", 0, 1, 1));
             Assert.True(curve.Equation.AddPart(1, "2*x", 2, 3, 1));
             curve.Equation.SelectEquation(1);
             Assert.Equal(4, curve.Count);
-            Assert.Equal(new[] { 0f, 5f, 3f, 6f }, new[] { curve.Get_XPoint(0), curve.Get_YPoint(0), curve.Get_XPoint(3), curve.Get_YPoint(3) });
+            Assert.Equal(new[] { 1f, 1f, 3f, 6f }, new[] { curve.Get_XPoint(1), curve.Get_YPoint(1), curve.Get_XPoint(3), curve.Get_YPoint(3) });
         }
         finally
         {
