@@ -3066,7 +3066,7 @@ namespace DRAVEVIO.DTM500.Library
                 }
                 else if (intArrValues[LO_LIMIT_IDX] > intArrValues[HI_LIMIT_IDX])
                 {
-                    if ((iValue <= intArrValues[LO_LIMIT_IDX]) || (iValue >= intArrValues[HI_LIMIT_IDX]))
+                    if ((iValue >= intArrValues[LO_LIMIT_IDX]) || (iValue <= intArrValues[HI_LIMIT_IDX]))
                     {
                         bCheckArray = true;
                     }
@@ -3210,7 +3210,7 @@ namespace DRAVEVIO.DTM500.Library
                 }
                 else if (shortArrValues[LO_LIMIT_IDX] > shortArrValues[HI_LIMIT_IDX])
                 {
-                    if ((iValue <= shortArrValues[LO_LIMIT_IDX]) || (iValue >= shortArrValues[HI_LIMIT_IDX]))
+                    if ((iValue >= shortArrValues[LO_LIMIT_IDX]) || (iValue <= shortArrValues[HI_LIMIT_IDX]))
                     {
                         bCheckArray = true;
                     }
@@ -3312,7 +3312,7 @@ namespace DRAVEVIO.DTM500.Library
                 }
                 else if (uintArrValues[LO_LIMIT_IDX] > uintArrValues[HI_LIMIT_IDX])
                 {
-                    if ((iValue <= uintArrValues[LO_LIMIT_IDX]) || (iValue >= uintArrValues[HI_LIMIT_IDX]))
+                    if ((iValue >= uintArrValues[LO_LIMIT_IDX]) || (iValue <= uintArrValues[HI_LIMIT_IDX]))
                     {
                         bCheckArray = true;
                     }
