@@ -142,6 +142,19 @@ public class AppletTests
         Assert.Equal("ABC", text.Trim());
     }
 
+    [Fact]
+    public void DynaRecord_DecodesItsSingleReplyField()
+    {
+        string file = Changed("<RECORDS>", "<RECORDS><DynaRecord Identifier=\"AppletTestsDyna\"><Fields_Out><Field Identifier=\"PV_Unit\" ByteOffset=\"0\" BitOffset=\"0\" Endian=\"HL\"/></Fields_Out><ReadRequest>1</ReadRequest></DynaRecord>");
+        Applet applet = Load(file);
+        File.Delete(file);
+        int[] response = { 0, 0, 39 }, data = { 39 };
+        Assert.Equal(GeneralCodes.S_OK, FindRecord(applet, "AppletTestsDyna").ReadResponse(0, response.Length, ref response, (byte)data.Length, ref data));
+        int unit = 0;
+        Assert.Equal(GeneralCodes.S_OK, applet.AppletItemManagerInstance.GetUInt(Handle(applet, "PV_Unit"), ref unit, true));
+        Assert.Equal(39, unit);
+    }
+
     // A copy of the sample description with one change.
     static string Changed(string from, string to)
     {

@@ -1765,12 +1765,12 @@ namespace DRAVEVIO.DTM500.Library
                     iItm += lstRecordReadStructField.Count;
 
                     // The second pass processes the write list with the response direction only.
-                    // The loop ends once the entries added match iItm. If the read list was filled
-                    // from the write list, the cleared write list adds nothing in this pass.
+                    // The loop ends once iItm reaches the counted fields, iFldCnt. If the read list
+                    // was filled from the write list, that count is reached after the first pass.
                     lstRecordReadStructField = new List<RecordStructureField>(lstRecordWritStructField);
                     iFldDirection = 2;
 
-                } while (iItm < lstFields.Count);
+                } while (iItm < iFldCnt);
             }
 
             if (intArrReqTel0x22.Length != 0)
