@@ -213,6 +213,18 @@ public class AppletTests
         Assert.Equal(new[] { 3, 1 }, Entries(ddm, "AppletTestsOrdered").Keys);
     }
 
+    [Fact]
+    public void Menu_IsFoundByItsName()
+    {
+        string identifier;
+        MenuLevel level;
+        List<MainMenuItemField> entries;
+        Assert.Equal(GeneralCodes.S_OK, Load().AppletItemManagerInstance.DDManagInst.GetMenuData("DataSource", out identifier, out level, out entries));
+        Assert.Equal("DataSource", identifier);
+        Assert.Equal(MenuLevel.Sub, level);
+        Assert.Equal(2, entries.Count);
+    }
+
     // Takes the record manager's requests and keeps them until the test answers them.
     sealed class Server : ICServerRequest
     {

@@ -646,8 +646,7 @@ namespace DRAVEVIO.DTM500.Library{
                 switch (sEntryType)
                 {
                     case "MENU":
-                        // A MENU request resolves through the MENUITEM key.
-                        if (objDictHandleNameColl.TryGetValue("MENUITEM" + "_" + sName, out iHandle))
+                        if (objDictHandleNameColl.TryGetValue("MENU" + "_" + sName, out iHandle))
                             iRetVal = GeneralCodes.S_OK;
                         else
                         {
