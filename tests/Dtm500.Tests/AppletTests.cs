@@ -176,6 +176,15 @@ public class AppletTests
     }
 
     [Fact]
+    public void DynaReadRecordWithoutReplyFields_IsRefused()
+    {
+        string file = Changed("</RECORDS>", "<DynaRecord Identifier=\"AppletTestsDyna\"><ReadRequest>1</ReadRequest></DynaRecord></RECORDS>");
+        string message;
+        Assert.Equal(GeneralCodes.DDM_E_PARSER, ((IDDManager)new SVDParser()).ReadSVDFile(ParseMethod.ParseMethod_LongApplet, file, out message));
+        File.Delete(file);
+    }
+
+    [Fact]
     public void BcdItem_AcceptsCodesUpToTheLargestOfItsLength()
     {
         string file = Changed("</OBJECTS>", "<Object Identifier=\"AppletTestsBcd\"><DataType Name=\"BCD\" Length=\"16\"/><Format Name=\"Dec\"/><Default>0</Default><Flags>RW</Flags></Object></OBJECTS>");

@@ -327,7 +327,7 @@ namespace DRAVEVIO.DTM500.Library
                                         }
                                         else
                                         {
-                                            return true;
+                                            return false;
                                         }
                                     }
                                 }
