@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Xml.Linq;
 using DRAVEVIO.DTM500.Library;
 using Xunit;
@@ -84,6 +85,20 @@ public class AppletTests
         Assert.Equal(count, view.Notified.Count);
     }
 
+    [Fact]
+    public void ARegistrationAfterTheTimerFired_StillGetsItsFirstNotification()
+    {
+        IAppletItemManager items = Load().AppletItemManagerInstance;
+        var view = new View();
+        int item = 0;
+        Assert.Equal(GeneralCodes.S_OK, items.fncRegisterView(view));
+        Assert.Equal(GeneralCodes.S_OK, items.fncRegisterViewAtAppletItem("URV", false, view.Handle, ref item, 1, 0));
+        Assert.True(SpinWait.SpinUntil(() => view.Notified.ToArray().Any(n => n != null && n[2] == 1), 2000));
+        Thread.Sleep(200); // the fired timer is let go
+        Assert.Equal(GeneralCodes.S_OK, items.fncRegisterViewAtAppletItem("LRV", false, view.Handle, ref item, 2, 0));
+        Assert.True(SpinWait.SpinUntil(() => view.Notified.ToArray().Any(n => n != null && n[2] == 2), 2000));
+    }
+
     static Record FindRecord(Applet applet, string name)
     {
         int index;
@@ -127,6 +142,19 @@ public class AppletTests
         Assert.Equal("ABC", text.Trim());
     }
 
+    [Fact]
+    public void DynaRecord_DecodesItsSingleReplyField()
+    {
+        string file = Changed("<RECORDS>", "<RECORDS><DynaRecord Identifier=\"AppletTestsDyna\"><Fields_Out><Field Identifier=\"PV_Unit\" ByteOffset=\"0\" BitOffset=\"0\" Endian=\"HL\"/></Fields_Out><ReadRequest>1</ReadRequest></DynaRecord>");
+        Applet applet = Load(file);
+        File.Delete(file);
+        int[] response = { 0, 0, 39 }, data = { 39 };
+        Assert.Equal(GeneralCodes.S_OK, FindRecord(applet, "AppletTestsDyna").ReadResponse(0, response.Length, ref response, (byte)data.Length, ref data));
+        int unit = 0;
+        Assert.Equal(GeneralCodes.S_OK, applet.AppletItemManagerInstance.GetUInt(Handle(applet, "PV_Unit"), ref unit, true));
+        Assert.Equal(39, unit);
+    }
+
     // A copy of the sample description with one change.
     static string Changed(string from, string to)
     {
@@ -144,6 +172,15 @@ public class AppletTests
         string message;
         Assert.Equal(GeneralCodes.DDM_E_PARSER, ((IDDManager)new SVDParser()).ReadSVDFile(ParseMethod.ParseMethod_LongApplet, file, out message));
         Assert.Equal(GeneralCodes.E_FAIL, ((IFDTParser)new FDTParser()).ParseFDTXML(file));
+        File.Delete(file);
+    }
+
+    [Fact]
+    public void DynaReadRecordWithoutReplyFields_IsRefused()
+    {
+        string file = Changed("</RECORDS>", "<DynaRecord Identifier=\"AppletTestsDyna\"><ReadRequest>1</ReadRequest></DynaRecord></RECORDS>");
+        string message;
+        Assert.Equal(GeneralCodes.DDM_E_PARSER, ((IDDManager)new SVDParser()).ReadSVDFile(ParseMethod.ParseMethod_LongApplet, file, out message));
         File.Delete(file);
     }
 
@@ -183,6 +220,18 @@ public class AppletTests
         Assert.Equal(new[] { 1, 2, 3 }, range.Keys);
         Assert.Equal("Digital", range[3]);
         Assert.Equal(new[] { 3, 1 }, Entries(ddm, "AppletTestsOrdered").Keys);
+    }
+
+    [Fact]
+    public void Menu_IsFoundByItsName()
+    {
+        string identifier;
+        MenuLevel level;
+        List<MainMenuItemField> entries;
+        Assert.Equal(GeneralCodes.S_OK, Load().AppletItemManagerInstance.DDManagInst.GetMenuData("DataSource", out identifier, out level, out entries));
+        Assert.Equal("DataSource", identifier);
+        Assert.Equal(MenuLevel.Sub, level);
+        Assert.Equal(2, entries.Count);
     }
 
     // Takes the record manager's requests and keeps them until the test answers them.
