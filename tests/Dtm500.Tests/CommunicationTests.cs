@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
@@ -245,6 +246,21 @@ public class CommunicationTests
             Assert.True(ready.Wait(10000));
             Assert.Equal("0", dtm.Value("mfrId", true));
             cm.Instance_Destroy();
+        }
+    }
+
+    // The start view registers the description's sequences; one that it unregisters, after its control was
+    // written, leaves none of its items registered.
+    [Fact]
+    public void AnUnregisteredSequenceKeepsNoItemRegistered()
+    {
+        using (var dtm = new Dtm())
+        {
+            var view = (CYSAVIK.AlwaysView)((IFDTManagerCallback)dtm.Frame.Dtm).FetchStartAlwaysView();
+            var sequences = (DTGSequenceManager)typeof(CYSAVIK.AlwaysView).GetField("objSequenceManager", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+            Assert.Equal(GeneralCodes.S_OK, sequences.GetSequenceByIdentifier("Upload").DOAction(Sequence.SEQUENCE_ACTION_DO_NOTHING));
+            Assert.Equal(ViewResult.S_OK, sequences.UnRegisterSequence("Upload"));
+            Assert.DoesNotContain(view.DtgItems.Items, i => i.ItemName.EndsWith("&&Upload"));
         }
     }
 

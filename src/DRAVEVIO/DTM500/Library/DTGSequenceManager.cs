@@ -202,9 +202,14 @@ namespace DRAVEVIO.DTM500.Library
                 return ViewResult.S_OK;
             }
 
-            // Unregister the item from DDManager
+            // Unregister the items from DDManager; the control item exists only once DOAction has run
             DTGSVItem svItem = svItems.GetItemByName("&&Sequence_Progress&&" + sequenceIdentifier);
             svItems.UnRegister(svItem);
+            svItems.UnRegister(svItems.GetItemByName("&&Sequence_State&&" + sequenceIdentifier));
+            if ((svItem = svItems.GetItemByName("&&Sequence_Control&&" + sequenceIdentifier)) != null)
+            {
+                svItems.UnRegister(svItem);
+            }
 
             // Set Registered flag
             seq.IsRegistered = false;
