@@ -109,6 +109,7 @@ namespace DRAVEVIO.DTM500.Library
             //
             // grdDigital
             //
+            this.grdDigital.AllowUserToAddRows = false;
             this.grdDigital.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.grdDigital.Location = new System.Drawing.Point(91, 0);
             this.grdDigital.Name = "grdDigital";
