@@ -107,6 +107,7 @@ namespace DRAVEVIO.DTM500.Library
             //
             // grdBarGraph
             //
+            this.grdBarGraph.AllowUserToAddRows = false;
             this.grdBarGraph.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.grdBarGraph.Location = new System.Drawing.Point(88, 8);
             this.grdBarGraph.Name = "grdBarGraph";
