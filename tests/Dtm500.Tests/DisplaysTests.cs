@@ -118,6 +118,51 @@ public class DisplaysTests
         }
     }
 
+    // OK on a display's property page, with nothing changed, keeps every set of the display. A fault shows a message
+    // box per column, which the test answers.
+    [Theory]
+    [InlineData("DTGDynDigital", typeof(frmPropPage))]
+    [InlineData("DTGDynBarGraph", typeof(frmPropPagesBarGraph))]
+    public void PropertyPageOk_KeepsEverySet(string type, Type pageType)
+    {
+        using (var page = new Page(type))
+        {
+            var sets = (System.Collections.ArrayList)page.Control.GetType().GetProperty("DynaPropertyList").GetValue(page.Control, null);
+            int count = sets.Count;
+            bool done = false;
+            var answer = new Thread(() =>
+            {
+                while (!done)
+                {
+                    try
+                    {
+                        foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                            box.Invoke((Action)(() => box.DialogResult = DialogResult.OK));
+                    }
+                    catch (InvalidOperationException)
+                    {
+                    }
+                    Thread.Sleep(200);
+                }
+            });
+            answer.Start();
+            try
+            {
+                using (var form = (Form)Activator.CreateInstance(pageType, page.Control))
+                {
+                    form.Show();
+                    form.Controls.Find("btnOK", true).OfType<Button>().Single().PerformClick();
+                }
+            }
+            finally
+            {
+                done = true;
+                answer.Join();
+            }
+            Assert.Equal(count, sets.Count);
+        }
+    }
+
     [Fact]
     public void Butterfly_ShowsTheValuesOfItsFourItems()
     {
