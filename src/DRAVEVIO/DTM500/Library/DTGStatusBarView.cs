@@ -641,8 +641,8 @@ namespace DRAVEVIO.DTM500.Library
                             //Get the next sequence handle
                             eGeneralCode = clsDDManag.GetNextEntryHandle(ref intSeqProgressHdl);
 
-                            // If GetNextEntryHandle fails, count does not advance, so the loop
-                            // ends only if a later call succeeds.
+                            // If GetNextEntryHandle fails, no entry is left: the count is lowered
+                            // to the names read so far, which ends the loop.
                             if (eGeneralCode == GeneralCodes.S_OK)
                             {
                                 //Increment the array count and store the sequence name
@@ -656,6 +656,10 @@ namespace DRAVEVIO.DTM500.Library
                                     intSequenceCount--;
                                     blnBulitInSeqFound = true;
                                 }
+                            }
+                            else
+                            {
+                                intSequenceCount = count + 1;
                             }
                         }
                     }
