@@ -445,7 +445,7 @@ namespace DRAVEVIO.DTM500.Library
 			{
 				// Only item 0 of each entry is examined, and it must be an SVDObjects. The loop
 				// stops at the first one whose blnShadow is set.
-				if (this.objTrendView.arlObjectItemCollection[intIndex]  != null && this.objTrendView.arlObjectItemCollection[intIndex][0] != null)
+				if (this.objTrendView.arlObjectItemCollection[intIndex]  != null && this.objTrendView.arlObjectItemCollection[intIndex].Count > 0)
 				{
 					blnPoorQualityParam = ((SVDObjects)(this.objTrendView.arlObjectItemCollection[intIndex][0])).blnShadow;
 					if (blnPoorQualityParam)
