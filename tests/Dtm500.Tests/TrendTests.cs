@@ -17,16 +17,20 @@ public class TrendTests
 {
     sealed class TrendPage : IDisposable
     {
-        public readonly FdtFrame.Frame Frame = new FdtFrame.Frame(TestEnvironment.Data + Path.DirectorySeparatorChar);
+        public readonly FdtFrame.Frame Frame;
         public MDIForm Form;
         public DTGTrend Trend;
         volatile bool done;
 
-        public TrendPage()
+        // root: another installation root than the checkout's data folder.
+        public TrendPage(string root = null)
         {
+            Frame = new FdtFrame.Frame((root ?? TestEnvironment.Data) + Path.DirectorySeparatorChar);
             try
             {
                 TestEnvironment.Ensure();
+                if (root != null)
+                    Frame.Install(1);
                 Assert.True(Frame.BringUp("planningEngineer"));
                 new Thread(AnswerMessageBoxes) { IsBackground = true }.Start();
                 Form = TestEnvironment.StartMainWindow(Frame, 10);
@@ -161,6 +165,33 @@ public class TrendTests
             page.SetLoopCurrent(7.25f);
             TrendPage.Poll(() => page.On(() => Values(chart.Series[1]).EndsWith("7.25") ? "" : null));
             Assert.Equal("0", page.On(() => Values(chart.Series[0]).Split(' ').Distinct().Single()));
+        }
+    }
+
+    // A trend configuration whose first curve names a value object that the description lacks: registering the
+    // curve marks it invalid by clearing its value name, so its row's value box is bound to no item.
+    [Fact]
+    public void ACurveWhoseValueObjectTheDescriptionLacks_IsMarkedInvalid()
+    {
+        string root = Path.Combine(Path.GetTempPath(), "TrendTests" + Guid.NewGuid().ToString("N"));
+        try
+        {
+            foreach (string dir in Directory.GetDirectories(TestEnvironment.Data, "*", SearchOption.AllDirectories))
+                Directory.CreateDirectory(dir.Replace(TestEnvironment.Data, root));
+            foreach (string file in Directory.GetFiles(TestEnvironment.Data, "*", SearchOption.AllDirectories))
+                File.Copy(file, file.Replace(TestEnvironment.Data, root));
+            string config = Path.Combine(root, "XML", "SVD-XML", "Trend.xml");
+            File.WriteAllText(config, File.ReadAllText(config).Replace("<ObjectNameValue>PV<", "<ObjectNameValue>No_Such_Object<"));
+            using (var page = new TrendPage(root))
+            {
+                Assert.Equal("", page.On(() => page.Trend.objCurveProp[0].ObjectNameValue));
+                Assert.Equal("", page.On(() => page.Field<DTGLabelTextUnit>("dtgtxtValue1").ObjectNameText));
+            }
+        }
+        finally
+        {
+            TestEnvironment.Ensure();
+            Directory.Delete(root, true);
         }
     }
 

@@ -908,10 +908,8 @@ namespace DRAVEVIO.DTM500.Library
 												out enmObjItemFormatID,
                                                 out strUnit
 												);
-				// The method reports OK on any path that reaches here, including the
-				// literal-string case; only a thrown exception or a caught cast or argument error
-				// leaves the earlier code.
-				fncRetval = GeneralCodes.S_OK;
+				// The result of the branches above stands: E_FAIL only for a value item whose
+				// name is neither registered nor numeric.
 			}
 			catch (NullReferenceException exp)
 			{
