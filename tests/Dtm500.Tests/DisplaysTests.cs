@@ -157,4 +157,21 @@ public class DisplaysTests
             Assert.True(Until(() => Math.Abs(gauge.CurrentValue - gauge.SliderValue) < 0.01));
         }
     }
+
+    // A repaint of the knob (covered, resized or refreshed) keeps its bevel: the inner highlight at its left edge.
+    [Fact]
+    public void KnobRepaint_KeepsItsBevel()
+    {
+        using (var page = new Page("Gauge"))
+        {
+            Control knob = page.Find<Control>("btnKnob");
+            knob.Refresh();
+            Application.DoEvents();
+            using (var image = new System.Drawing.Bitmap(knob.Width, knob.Height))
+            {
+                knob.DrawToBitmap(image, new System.Drawing.Rectangle(0, 0, knob.Width, knob.Height));
+                Assert.Equal(System.Drawing.SystemColors.Highlight.ToArgb(), image.GetPixel(2, knob.Height / 2).ToArgb());
+            }
+        }
+    }
 }

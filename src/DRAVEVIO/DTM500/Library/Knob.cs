@@ -52,7 +52,7 @@ namespace DRAVEVIO.DTM500.Library
         /// <summary>
         /// Draws knob.
         /// </summary>
-        private void drawKnob()
+        private void drawKnob(System.Drawing.Graphics objGraphics)
         {
 
             float lineEndX = 0;
@@ -62,10 +62,8 @@ namespace DRAVEVIO.DTM500.Library
             // The button docks to fill, so the knob's size is also the button's drawing size.
             lineEndX = Width - 1;
             lineEndY = Height - 1;
-            System.Drawing.Graphics objGraphics = null;
             try
             {
-                objGraphics = btnKnob.CreateGraphics();
                 // Bevel order matters because later lines overdraw earlier ones: light top and
                 // left, dark bottom and right, then an inner highlight and shadow, then a red
                 // center line. Width 64 puts the center at x 31.5.
@@ -114,20 +112,15 @@ namespace DRAVEVIO.DTM500.Library
                 Helper.objDebugger.DTGTraceMessage(this.Name, Severity.Error, exc.Message);
                 throw new Exception(exc.Message);
             }
-            finally
-            {
-                if (objGraphics != null)
-                    objGraphics.Dispose();
-            }
         }
 
         /// <summary>
-        /// Paint redraws only the center line, and in ControlLightLight rather than red. The bevel
-        /// is drawn again only on resize.
+        /// Paint draws the bevel, then the center line again in ControlLightLight rather than red.
         /// </summary>
         private void btnKnob_Paint(object sender, PaintEventArgs e)
         {
             System.Drawing.Graphics graph = e.Graphics;
+            drawKnob(graph);
             float lineEndX = 0;
             float lineEndY = 0;
             System.Drawing.Pen objPen = null;
@@ -144,11 +137,11 @@ namespace DRAVEVIO.DTM500.Library
         }
 
         /// <summary>
-        /// The full bevel is drawn only here, when the button changes size.
+        /// The full bevel is drawn here, when the button changes size, and on every Paint.
         /// </summary>
         private void btnKnob_Resize(object sender, System.EventArgs e)
         {
-            drawKnob();
+            using (System.Drawing.Graphics objGraphics = btnKnob.CreateGraphics()) drawKnob(objGraphics);
         }  
 
         #endregion
