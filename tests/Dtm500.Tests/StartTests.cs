@@ -137,10 +137,7 @@ public class StartTests
         string root = Path.Combine(Path.GetTempPath(), "StartTests" + Guid.NewGuid().ToString("N"));
         try
         {
-            foreach (string dir in Directory.GetDirectories(TestEnvironment.Data, "*", SearchOption.AllDirectories))
-                Directory.CreateDirectory(dir.Replace(TestEnvironment.Data, root));
-            foreach (string file in Directory.GetFiles(TestEnvironment.Data, "*", SearchOption.AllDirectories))
-                File.Copy(file, file.Replace(TestEnvironment.Data, root));
+            TestEnvironment.CopyData(root);
             Directory.CreateDirectory(Path.Combine(root, "XML", "GSD"));
             File.WriteAllText(Path.Combine(root, "XML", "GSD", "DEV0001.gsd"), "default GSD");
             File.WriteAllText(Path.Combine(root, "XML", "GSD", "DEV0001.gse"), "English GSD");

@@ -16,6 +16,15 @@ public static class TestEnvironment
         new FdtFrame.Frame(Data).Install(1);
     }
 
+    // Copies the data folder to another installation root, for a test that changes an installed file.
+    public static void CopyData(string root)
+    {
+        foreach (string dir in Directory.GetDirectories(Data, "*", SearchOption.AllDirectories))
+            Directory.CreateDirectory(dir.Replace(Data, root));
+        foreach (string file in Directory.GetFiles(Data, "*", SearchOption.AllDirectories))
+            File.Copy(file, file.Replace(Data, root));
+    }
+
     // The frame's call of the "Main operation" function (the DTM's main window), as the frame window builds it.
     public static string MainOperationCall(FdtFrame.Frame frame, out FdtFrame.Function main)
     {

@@ -176,10 +176,7 @@ public class TrendTests
         string root = Path.Combine(Path.GetTempPath(), "TrendTests" + Guid.NewGuid().ToString("N"));
         try
         {
-            foreach (string dir in Directory.GetDirectories(TestEnvironment.Data, "*", SearchOption.AllDirectories))
-                Directory.CreateDirectory(dir.Replace(TestEnvironment.Data, root));
-            foreach (string file in Directory.GetFiles(TestEnvironment.Data, "*", SearchOption.AllDirectories))
-                File.Copy(file, file.Replace(TestEnvironment.Data, root));
+            TestEnvironment.CopyData(root);
             string config = Path.Combine(root, "XML", "SVD-XML", "Trend.xml");
             File.WriteAllText(config, File.ReadAllText(config).Replace("<ObjectNameValue>PV<", "<ObjectNameValue>No_Such_Object<"));
             using (var page = new TrendPage(root))
