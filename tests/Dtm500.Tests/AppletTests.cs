@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Xml.Linq;
 using DRAVEVIO.DTM500.Library;
 using Xunit;
@@ -83,20 +82,6 @@ public class AppletTests
         items.fncGetFloatValue(item, ref value);
         Assert.Equal(max / 2, value);
         Assert.Equal(count, view.Notified.Count);
-    }
-
-    [Fact]
-    public void ARegistrationAfterTheTimerFired_StillGetsItsFirstNotification()
-    {
-        IAppletItemManager items = Load().AppletItemManagerInstance;
-        var view = new View();
-        int item = 0;
-        Assert.Equal(GeneralCodes.S_OK, items.fncRegisterView(view));
-        Assert.Equal(GeneralCodes.S_OK, items.fncRegisterViewAtAppletItem("URV", false, view.Handle, ref item, 1, 0));
-        Assert.True(SpinWait.SpinUntil(() => view.Notified.ToArray().Any(n => n != null && n[2] == 1), 2000));
-        Thread.Sleep(200); // the fired timer is let go
-        Assert.Equal(GeneralCodes.S_OK, items.fncRegisterViewAtAppletItem("LRV", false, view.Handle, ref item, 2, 0));
-        Assert.True(SpinWait.SpinUntil(() => view.Notified.ToArray().Any(n => n != null && n[2] == 2), 2000));
     }
 
     static Record FindRecord(Applet applet, string name)

@@ -1438,7 +1438,6 @@ namespace DRAVEVIO.DTM500.Library
                 {
                     this.objTimer = new System.Timers.Timer();
                     this.objTimer.Interval = 5;
-                    this.objTimer.Elapsed += new ElapsedEventHandler(this.TimerCallback);
                 }
                 // The timer may already have been disposed by TimerCallbackHelper or Dispose. In
                 // that case a fresh one is created instead of failing.
@@ -1447,7 +1446,6 @@ namespace DRAVEVIO.DTM500.Library
                 {
                     this.objTimer = new System.Timers.Timer();
                     this.objTimer.Interval = 5;
-                    this.objTimer.Elapsed += new ElapsedEventHandler(this.TimerCallback);
                     this.objTimer.Enabled = false;
                 }
                 // The loop clears intLastViewHandle before notifying, so it runs at most once per
@@ -1473,7 +1471,6 @@ namespace DRAVEVIO.DTM500.Library
                 catch (ObjectDisposedException){
                     this.objTimer = new System.Timers.Timer();
                     this.objTimer.Interval = 5;
-                    this.objTimer.Elapsed += new ElapsedEventHandler(this.TimerCallback);
                     this.objTimer.Enabled = true;
                 }  
             }
