@@ -129,35 +129,11 @@ public class DisplaysTests
         {
             var sets = (System.Collections.ArrayList)page.Control.GetType().GetProperty("DynaPropertyList").GetValue(page.Control, null);
             int count = sets.Count;
-            bool done = false;
-            var answer = new Thread(() =>
+            using (new MessageBoxAnswer(DialogResult.OK))
+            using (var form = (Form)Activator.CreateInstance(pageType, page.Control))
             {
-                while (!done)
-                {
-                    try
-                    {
-                        foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                            box.Invoke((Action)(() => box.DialogResult = DialogResult.OK));
-                    }
-                    catch (InvalidOperationException)
-                    {
-                    }
-                    Thread.Sleep(200);
-                }
-            });
-            answer.Start();
-            try
-            {
-                using (var form = (Form)Activator.CreateInstance(pageType, page.Control))
-                {
-                    form.Show();
-                    form.Controls.Find("btnOK", true).OfType<Button>().Single().PerformClick();
-                }
-            }
-            finally
-            {
-                done = true;
-                answer.Join();
+                form.Show();
+                form.Controls.Find("btnOK", true).OfType<Button>().Single().PerformClick();
             }
             Assert.Equal(count, sets.Count);
         }

@@ -236,37 +236,21 @@ public class IdentifyTests : IDisposable
         Page page = Open();
         string folder = Path.Combine(TestEnvironment.Data, "XML", "SVD-XML"), template = Path.Combine(folder, "IdentifyTestsNoStylesheet.template");
         File.WriteAllText(template, File.ReadAllText(Path.Combine(folder, "Print.xml")).Replace("href=\"Print.xsl\"", "href=\"IdentifyTestsMissing.xsl\""));
-        bool done = false;
-        var answer = new System.Threading.Thread(() =>
-        {
-            while (!done)
-            {
-                try
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                        box.Invoke((Action)(() => box.DialogResult = DialogResult.OK));
-                }
-                catch (InvalidOperationException)
-                {
-                }
-                System.Threading.Thread.Sleep(200);
-            }
-        });
-        answer.Start();
         try
         {
-            page.Put("&&private&&PRINT_FILE", Path.GetFileName(template));
-            var print = new DTMPrintView();
-            Assert.Equal(GeneralCodes.S_OK, page.Items.fncRegisterView(print));
-            Assert.Equal(ViewResult.S_OK, ((IView)print).Show());
-            ((IView)print).Show();
-            Application.DoEvents();
-            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f.GetType().Name == "SelectPages" && f.Visible);
+            using (new MessageBoxAnswer(DialogResult.OK))
+            {
+                page.Put("&&private&&PRINT_FILE", Path.GetFileName(template));
+                var print = new DTMPrintView();
+                Assert.Equal(GeneralCodes.S_OK, page.Items.fncRegisterView(print));
+                Assert.Equal(ViewResult.S_OK, ((IView)print).Show());
+                ((IView)print).Show();
+                Application.DoEvents();
+                Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f.GetType().Name == "SelectPages" && f.Visible);
+            }
         }
         finally
         {
-            done = true;
-            answer.Join();
             File.Delete(template);
         }
     }

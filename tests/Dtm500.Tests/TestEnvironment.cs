@@ -1,5 +1,8 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
 
 // The DTM keeps shared singletons (resource server, publics) for the whole process: tests run one after another.
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -48,5 +51,38 @@ public static class TestEnvironment
                 return form;
         }
         throw new TimeoutException("The main window did not open");
+    }
+}
+
+// Presses a button on each message box the program shows, from a background thread, until it is disposed.
+public sealed class MessageBoxAnswer : IDisposable
+{
+    readonly Thread thread;
+    volatile bool done;
+
+    public MessageBoxAnswer(DialogResult button)
+    {
+        thread = new Thread(() =>
+        {
+            while (!done)
+            {
+                try
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                        box.Invoke((Action)(() => box.DialogResult = button));
+                }
+                catch (InvalidOperationException)
+                {
+                }
+                Thread.Sleep(200);
+            }
+        });
+        thread.Start();
+    }
+
+    public void Dispose()
+    {
+        done = true;
+        thread.Join();
     }
 }
