@@ -279,6 +279,8 @@ public class UserCurveTests : IClassFixture<UserCurveTests.MainWindow>
         }
     }
 
+    // Each curve's equations: one over a range crossing zero; on the old curve, one of two parts keeps the first part's
+    // points beside the second's, and a part that is x alone gives y = x; on the new, a minus after ')' subtracts.
     [Fact]
     public void Equations_ComputeTheirPointsOverARangeCrossingZero()
     {
@@ -293,6 +295,12 @@ public class UserCurveTests : IClassFixture<UserCurveTests.MainWindow>
             curve.Equation.SelectEquation(1);
             Assert.Equal(21, curve.Count);
             Assert.Equal(new[] { -10f, -20f, 10f, 20f }, new[] { curve.Get_XPoint(0), curve.Get_YPoint(0), curve.Get_XPoint(20), curve.Get_YPoint(20) });
+            Assert.True(curve.Equation.Add(2));
+            Assert.True(curve.Equation.AddPart(2, "x", 0, 1, 1));
+            Assert.True(curve.Equation.AddPart(2, "2*x", 2, 3, 1));
+            curve.Equation.SelectEquation(2);
+            Assert.Equal(4, curve.Count);
+            Assert.Equal(new[] { 1f, 1f, 3f, 6f }, new[] { curve.Get_XPoint(1), curve.Get_YPoint(1), curve.Get_XPoint(3), curve.Get_YPoint(3) });
 
             Assert.Equal(GeneralCodes.S_OK, table.Register(window.Items));
             table.CurveMode = EnumCurveMode.FixedCurveMode;
@@ -303,55 +311,16 @@ public class UserCurveTests : IClassFixture<UserCurveTests.MainWindow>
             var points = ((ChartControl)typeof(DTGUserCurveNew).GetField("chartControl1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(table)).Series[0].Points;
             Assert.Equal(16, points.Count);
             Assert.Equal(new[] { -10f, -20f, 5f, 10f }, new[] { table.GetXPoint(0), table.GetYPoint(0), table.GetXPoint(15), table.GetYPoint(15) });
-        }
-        finally
-        {
-            curve.UnRegister();
-            table.UnRegister();
-            curve.Dispose();
-            table.Dispose();
-        }
-    }
-
-    // An equation of two parts keeps the first part's points beside the second's; a part that is x alone gives y = x.
-    [Fact]
-    public void Equation_OfTwoParts_KeepsThePointsOfBoth()
-    {
-        var curve = new DTGUserCurve();
-        try
-        {
-            Assert.Equal(GeneralCodes.S_OK, curve.Register(window.Items));
-            Assert.True(curve.Equation.Add(1));
-            Assert.True(curve.Equation.AddPart(1, "x", 0, 1, 1));
-            Assert.True(curve.Equation.AddPart(1, "2*x", 2, 3, 1));
-            curve.Equation.SelectEquation(1);
-            Assert.Equal(4, curve.Count);
-            Assert.Equal(new[] { 1f, 1f, 3f, 6f }, new[] { curve.Get_XPoint(1), curve.Get_YPoint(1), curve.Get_XPoint(3), curve.Get_YPoint(3) });
-        }
-        finally
-        {
-            curve.UnRegister();
-            curve.Dispose();
-        }
-    }
-
-    // A minus right after a closing bracket subtracts.
-    [Fact]
-    public void Equation_WithAMinusAfterABracket_Subtracts()
-    {
-        var table = new DTGUserCurveNew();
-        try
-        {
-            Assert.Equal(GeneralCodes.S_OK, table.Register(window.Items));
-            table.CurveMode = EnumCurveMode.FixedCurveMode;
-            Assert.True(table.Equation.AddEquation(1));
-            Assert.True(table.Equation.AddEquationPart(1, "(x+1)-2", 0, 2, 1));
-            table.Equation.SelectEquation(1);
+            Assert.True(table.Equation.AddEquation(2));
+            Assert.True(table.Equation.AddEquationPart(2, "(x+1)-2", 0, 2, 1));
+            table.Equation.SelectEquation(2);
             Assert.Equal(new[] { 2f, 1f }, new[] { table.GetXPoint(2), table.GetYPoint(2) });
         }
         finally
         {
+            curve.UnRegister();
             table.UnRegister();
+            curve.Dispose();
             table.Dispose();
         }
     }
