@@ -622,14 +622,14 @@ namespace DRAVEVIO.DTM500.Library
                     {
                         //Store the sequece name in strign array
                         this.arrSequenceNames = new string[intSequenceCount];
-                        // A name that cannot be read is blanked, the count is lowered and the
-                        // array is marked for trimming.
+                        // A name that cannot be read is blanked and its slot goes to the next
+                        // name read; the count is lowered and the array is marked for trimming.
                         eGeneralCode = clsDDManag.GetEntryName(intSeqProgressHdl, out this.arrSequenceNames[count]);
 
                         //Remove all the Fault Method related handling
                         if (eGeneralCode != GeneralCodes.S_OK)
                         {
-                            this.arrSequenceNames[count] = string.Empty;
+                            this.arrSequenceNames[count--] = string.Empty;
                             intSequenceCount--;
                             blnBulitInSeqFound = true;
                         }
@@ -652,7 +652,7 @@ namespace DRAVEVIO.DTM500.Library
                                     //Go back one step for the array counter to be aligned with the intSequenceCount
                                     count--;
 
-                                    this.arrSequenceNames[count] = string.Empty;
+                                    this.arrSequenceNames[count + 1] = string.Empty;
                                     intSequenceCount--;
                                     blnBulitInSeqFound = true;
                                 }
