@@ -1823,8 +1823,9 @@ namespace DRAVEVIO.DTM500.Library
 
         private void tssLblCancelSequence_Click(object sender, EventArgs e)
         {
-            // Clicks do nothing until UpdateProgressValue has moved the bar off its minimum.
-            if (this.blnEnableCancelSeq == true)
+            // Clicks do nothing until UpdateProgressValue has moved the bar off its minimum, nor
+            // while no view is registered.
+            if (this.blnEnableCancelSeq == true && this.objView != null)
                 this.objView.CancelSequence();
         }
 
