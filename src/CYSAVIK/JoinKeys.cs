@@ -172,6 +172,10 @@ namespace CYSAVIK
 
                 // Clear all references( pointers)
                 objFDTManagerRef = null;
+                // The culture handler goes before the view reference, so a later culture change
+                // no longer reaches this released control.
+                if (objAlwaysView != null)
+                    objAlwaysView.OnCultureChanged -= new EventHandler<CustomEventArgs>(objAlwaysView_OnCultureChanged);
                 objAlwaysView = null;
 
                 // Only handler 1 is registered in SetAppletItemManagRef, so only it is

@@ -655,6 +655,12 @@ namespace CYSAVIK
                     this.dtgCtrlItemHandler1.UnRegister();
                 }
                 objFDTManagerRef = null;
+                // The culture handler goes before the view reference, so a later culture change
+                // no longer reaches this released control.
+                if (objAlwaysView != null)
+                {
+                    objAlwaysView.OnCultureChanged -= new System.EventHandler<CustomEventArgs>(objAlwaysView_OnCultureChanged);
+                }
                 objAlwaysView = null;
                 dtgCtrlItemHandler1 = null;
                 blnDisposed = true;

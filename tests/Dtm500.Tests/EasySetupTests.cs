@@ -185,13 +185,28 @@ public class EasySetupTests : IDisposable
     }
 
     // A wizard step that the applet item manager destroys first (as it destroys its views when the DTM ends) is
-    // still released by the wizard afterwards.
+    // still released by the wizard afterwards, and a language chosen later is not applied to the released step.
     [Fact]
     public void AWizardStepDestroyedFirst_IsReleasedAfterwards()
     {
-        var page = Open<CYSAVIK.JoinKeys>("CYSAVIK.JoinKeys");
-        Do(() => { ((IResource)page).IsLaunchedFromEasySetUp(); ((IView)page).Destroy(); });
-        Assert.True(On(() => ((IDtmActiveXControl)page).PrepareToRelease()));
+        var pages = new Control[] { Open<CYSAVIK.NetworkSettings>("CYSAVIK.NetworkSettings"), Open<CYSAVIK.JoinKeys>("CYSAVIK.JoinKeys"), Open<CYSAVIK.JoinMode>("CYSAVIK.JoinMode") };
+        foreach (Control page in pages)
+        {
+            Do(() => { ((IResource)page).IsLaunchedFromEasySetUp(); ((IView)page).Destroy(); });
+            Assert.True(On(() => ((IDtmActiveXControl)page).PrepareToRelease()));
+        }
+        var view = (CYSAVIK.IAlwaysView)((IFDTManagerCallback)frame.Dtm).FetchStartAlwaysView();
+        int told = 0;
+        view.OnCultureChanged += (sender, e) => told = e.GetValue;
+        try
+        {
+            Assert.True(((IDtm)frame.Dtm).SetLanguage(1031));
+            Assert.Equal(1031, told);
+        }
+        finally
+        {
+            ((IDtm)frame.Dtm).SetLanguage(1033); // the DTM's shared resources outlive this DTM
+        }
     }
 
     // The burst page's sub-device list: the adapter itself (0) or its sub-device (1).
