@@ -858,9 +858,10 @@ namespace GaldeFen
             {
                 string XMLQuery = this.Create_DeviceType_IdentificationQuery(ManufacturerId, DeviceTypeId, ClassificationId);
                 // The same query as Check_DeviceType_in_DeviceCatalogue, but only the first match
-                // is used, with no selection dialog.
+                // is used, with no selection dialog. Ids the catalogue lacks give no element, and
+                // so null.
                 XmlElement XmlDevTypeElem = (XmlElement)XmlDevTypeNode.SelectSingleNode(XMLQuery, NSMgr);
-                XmlElement XmlDTKDDFileNode = (XmlElement)XmlDevTypeElem.SelectSingleNode(NAME_XML_ELEM_FDT_DTK_DDFILES, NSMgr);
+                XmlElement XmlDTKDDFileNode = (XmlDevTypeElem == null) ? null : (XmlElement)XmlDevTypeElem.SelectSingleNode(NAME_XML_ELEM_FDT_DTK_DDFILES, NSMgr);
 
                 if (XmlDTKDDFileNode != null)
                 {

@@ -160,6 +160,34 @@ public class StartTests
         }
     }
 
+    // A catalogue written before the description took another device type id (no refresh since): the DTM's
+    // information still lists the catalogue's device type.
+    [Fact]
+    public void GetInformation_ListsTheDeviceType_OfADescriptionTheCatalogueIsNotRefreshedFor()
+    {
+        string root = Path.Combine(Path.GetTempPath(), "StartTests" + Guid.NewGuid().ToString("N"));
+        try
+        {
+            TestEnvironment.CopyData(root);
+            string description = Path.Combine(root, "XML", "SVD-XML", "NHU200-WL.xml");
+            File.WriteAllText(description, File.ReadAllText(description).Replace("<DeviceId>123</DeviceId>", "<DeviceId>124</DeviceId>"));
+            var frame = new Frame(root);
+            frame.Install(1);
+            Assert.True(frame.BringUp(User));
+
+            var information = new XmlDocument();
+            information.LoadXml(((IDtmInformation)frame.Dtm).GetInformation());
+            frame.Release();
+            var type = (XmlElement)information.GetElementsByTagName("DtmDeviceType", "x-schema:FDTDataTypesSchema.xml")[0];
+            Assert.Equal("123", type.GetAttribute("deviceTypeId"));
+        }
+        finally
+        {
+            TestEnvironment.Ensure();
+            Directory.Delete(root, true);
+        }
+    }
+
     // A data manager parameter mapped to an item of the description: reading its size (as the channel's bitLength
     // does) leaves the parameter bound to that item, so its value is the item's.
     [Fact]
