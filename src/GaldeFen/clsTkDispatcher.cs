@@ -2170,7 +2170,7 @@ namespace GaldeFen
 		#region IDtmSingleInstanceDataAccess
 		/// <summary>
 		/// Loads the item list file named in the device description. The $InstalledPath$\
-		/// placeholder is replaced with the folder name of the installation root. The loaded
+		/// placeholder is replaced with the full path of the installation root. The loaded
 		/// document is cached; the single-instance read and write calls depend on it being loaded
 		/// first.
 		/// </summary>
@@ -2180,7 +2180,7 @@ namespace GaldeFen
 			if (this.objDataManager.XML_FdtVariable_Read("&&private_Wrapper&&SingleInstanceDataAccessfile", ref WrapperfilePath))
 			{
 				DirectoryInfo objDir = new DirectoryInfo(this.objPublics.objDlg.GetInstallationRoot);
-				WrapperfilePath = WrapperfilePath.Replace(@"$InstalledPath$\",objDir.Name);
+				WrapperfilePath = WrapperfilePath.Replace(@"$InstalledPath$\",objDir.FullName);
 				if (WrapperfilePath != String.Empty)
 				{
 					if (File.Exists(WrapperfilePath))

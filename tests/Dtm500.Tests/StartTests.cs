@@ -188,6 +188,31 @@ public class StartTests
         }
     }
 
+    // A catalogue that names the item list under the installed path, as a DTM information file does before the
+    // catalogue refresh: the single instance read finds the item list there.
+    [Fact]
+    public void SingleInstanceRead_FindsTheItemList_UnderTheInstalledPath()
+    {
+        string root = Path.Combine(Path.GetTempPath(), "StartTests" + Guid.NewGuid().ToString("N"));
+        try
+        {
+            TestEnvironment.CopyData(root);
+            string catalogue = Path.Combine(root, "Library", "FDT", "DEVICECATALOGUE.XML");
+            File.WriteAllText(catalogue, File.ReadAllText(catalogue).Replace("SingleInstanceDataAccessFile=\"XML/SVD-XML/", "SingleInstanceDataAccessFile=\"$InstalledPath$\\XML\\SVD-XML\\"));
+            var frame = new Frame(root);
+            frame.Install(1);
+            Assert.True(frame.BringUp(User));
+
+            Assert.Equal("NHU200WL", Value(frame.ReadItem("Tag"), "Tag"));
+            frame.Release();
+        }
+        finally
+        {
+            TestEnvironment.Ensure();
+            Directory.Delete(root, true);
+        }
+    }
+
     // A data manager parameter mapped to an item of the description: reading its size (as the channel's bitLength
     // does) leaves the parameter bound to that item, so its value is the item's.
     [Fact]
