@@ -39,7 +39,8 @@ public class AppletTests
         public int Handle = -1;
         public readonly List<int[]> Notified = new List<int[]>();
         public ViewResult SetAppletItemManagRef(int lViewHandle, IAppletItemManager manager) { Handle = lViewHandle; return ViewResult.S_OK; }
-        public ViewResult NotifyChanged(int item, bool shadow, int state, int userlong) { Notified.Add(new[] { item, shadow ? 1 : 0, userlong }); return ViewResult.S_OK; }
+        public Exception Fails;
+        public ViewResult NotifyChanged(int item, bool shadow, int state, int userlong) { Notified.Add(new[] { item, shadow ? 1 : 0, userlong }); if (Fails != null) throw Fails; return ViewResult.S_OK; }
         public ViewResult Show() { return ViewResult.S_OK; }
         public ViewResult Hide() { return ViewResult.S_OK; }
         public ViewResult Destroy() { return ViewResult.S_OK; }
@@ -82,6 +83,11 @@ public class AppletTests
         items.fncGetFloatValue(item, ref value);
         Assert.Equal(max / 2, value);
         Assert.Equal(count, view.Notified.Count);
+
+        // a view failing while it is told of the puts does not make the item refuse later puts
+        view.Fails = new InvalidOperationException();
+        for (int i = 0; i < 40; i++)
+            Assert.Equal(GeneralCodes.S_OK, items.fncPutFloatValue(item, max / (3 + i % 2)));
     }
 
     static Record FindRecord(Applet applet, string name)

@@ -1612,42 +1612,81 @@ namespace DRAVEVIO.DTM500.Library
                         }
                         // The call-stack counter is raised around the notifications so that
                         // CheckForPut can refuse a put that views trigger recursively. The
-                        // matching decrement below is skipped when an exception leaves this block,
-                        // so the counter stays raised in that case.
+                        // matching decrement is in the finally below, so an exception that leaves
+                        // this block does not keep the counter raised.
                         this.IncrementCallStack(iAppletItemHandle, bShadow);
-                        if (iViewHandle < 0)
+                        try
                         {
-                            idx = vedData.Count;
-                            if (bNotifyOnlyExRegistered)
+                            if (iViewHandle < 0)
                             {
-                                if (!bShadow)
+                                idx = vedData.Count;
+                                if (bNotifyOnlyExRegistered)
                                 {
-                                    // Only the bits under 0xE0 are remembered per item. An Ex-only
-                                    // notification on the value side is sent only when those bits
-                                    // differ from the last sent set; otherwise idx becomes 0 and
-                                    // the loop sends nothing.
-                                    if (objAppletItemCollection.intArrOldValueStates[iAppletItemHandle] != (iAppState & 0xE0))
-                                        this.objAppletItemCollection.intArrOldValueStates[iAppletItemHandle] = iAppState & 0xE0;
-                                    else
-                                        idx = 0;
+                                    if (!bShadow)
+                                    {
+                                        // Only the bits under 0xE0 are remembered per item. An Ex-only
+                                        // notification on the value side is sent only when those bits
+                                        // differ from the last sent set; otherwise idx becomes 0 and
+                                        // the loop sends nothing.
+                                        if (objAppletItemCollection.intArrOldValueStates[iAppletItemHandle] != (iAppState & 0xE0))
+                                            this.objAppletItemCollection.intArrOldValueStates[iAppletItemHandle] = iAppState & 0xE0;
+                                        else
+                                            idx = 0;
+                                    }
+                                    while (idx > 0)
+                                    {
+                                        --idx;
+                                        // Only registrations made through the Ex calls carry bit
+                                        // 0x8000 in iUpdateInterval, so only those views get Ex-only
+                                        // notifications.
+                                        if ((0x8000 & vedData[idx].iUpdateInterval) > 0)
+                                        {
+                                            bool blnRegisteredApplet = false;
+                                            try { this.objViewCollection[vedData[idx].iView].objView.NotifyChanged(iAppletItemHandle, bShadow, iStateOpt, vedData[idx].iUserlong); }
+                                            catch (NullReferenceException) { blnRegisteredApplet = true; }
+                                            catch (InvalidCastException) { blnRegisteredApplet = true; }
+                                            catch (ArgumentOutOfRangeException) { };
+                                            if (blnRegisteredApplet)
+                                            {
+                                                // When the view list is empty there is nothing left to
+                                                // unregister against, so the loop is ended.
+                                                if (0 < this.objViewCollection.Count)
+                                                {
+                                                    iViewHandle = vedData[idx].iView;
+                                                    if (0 <= iViewHandle && iViewHandle < this.objViewCollection.Count)
+                                                    {
+                                                        if (this.objViewCollection[iViewHandle].objView == null)
+                                                            this.UnRegisterViewAtAppletItem(iViewHandle, iAppletItemHandle, bShadow);
+                                                    }
+                                                    else
+                                                        this.UnRegisterViewAtAppletItem(iViewHandle, iAppletItemHandle, bShadow);
+                                                }
+                                                else
+                                                    idx = 0;
+                                            }
+                                        }
+                                    }
                                 }
-                                while (idx > 0)
+                                else
                                 {
-                                    --idx;
-                                    // Only registrations made through the Ex calls carry bit
-                                    // 0x8000 in iUpdateInterval, so only those views get Ex-only
-                                    // notifications.
-                                    if ((0x8000 & vedData[idx].iUpdateInterval) > 0)
+                                    if (!bShadow)
+                                        this.objAppletItemCollection.intArrOldValueStates[iAppletItemHandle] = iAppState & 0xE0;
+                                    while (idx > 0)
                                     {
                                         bool blnRegisteredApplet = false;
-                                        try { this.objViewCollection[vedData[idx].iView].objView.NotifyChanged(iAppletItemHandle, bShadow, iStateOpt, vedData[idx].iUserlong); }
+                                        try
+                                        {
+                                            --idx;
+                                            // Non-Ex registrations receive the state masked with 0x1D;
+                                            // Ex registrations receive the full state.
+                                            this.objViewCollection[vedData[idx].iView].objView.NotifyChanged(iAppletItemHandle, bShadow,
+                                                ((0x8000 & vedData[idx].iUpdateInterval) > 0) ? iStateOpt : iStateOpt & 0x1D, vedData[idx].iUserlong);
+                                        }
                                         catch (NullReferenceException) { blnRegisteredApplet = true; }
                                         catch (InvalidCastException) { blnRegisteredApplet = true; }
                                         catch (ArgumentOutOfRangeException) { };
                                         if (blnRegisteredApplet)
                                         {
-                                            // When the view list is empty there is nothing left to
-                                            // unregister against, so the loop is ended.
                                             if (0 < this.objViewCollection.Count)
                                             {
                                                 iViewHandle = vedData[idx].iView;
@@ -1667,52 +1706,18 @@ namespace DRAVEVIO.DTM500.Library
                             }
                             else
                             {
-                                if (!bShadow)
-                                    this.objAppletItemCollection.intArrOldValueStates[iAppletItemHandle] = iAppState & 0xE0;
-                                while (idx > 0)
-                                {
-                                    bool blnRegisteredApplet = false;
-                                    try
-                                    {
-                                        --idx;
-                                        // Non-Ex registrations receive the state masked with 0x1D;
-                                        // Ex registrations receive the full state.
-                                        this.objViewCollection[vedData[idx].iView].objView.NotifyChanged(iAppletItemHandle, bShadow,
-                                            ((0x8000 & vedData[idx].iUpdateInterval) > 0) ? iStateOpt : iStateOpt & 0x1D, vedData[idx].iUserlong);
-                                    }
-                                    catch (NullReferenceException) { blnRegisteredApplet = true; }
-                                    catch (InvalidCastException) { blnRegisteredApplet = true; }
-                                    catch (ArgumentOutOfRangeException) { };
-                                    if (blnRegisteredApplet)
-                                    {
-                                        if (0 < this.objViewCollection.Count)
-                                        {
-                                            iViewHandle = vedData[idx].iView;
-                                            if (0 <= iViewHandle && iViewHandle < this.objViewCollection.Count)
-                                            {
-                                                if (this.objViewCollection[iViewHandle].objView == null)
-                                                    this.UnRegisterViewAtAppletItem(iViewHandle, iAppletItemHandle, bShadow);
-                                            }
-                                            else
-                                                this.UnRegisterViewAtAppletItem(iViewHandle, iAppletItemHandle, bShadow);
-                                        }
-                                        else
-                                            idx = 0;
-                                    }
-                                }
+                                // The single-view path indexes the view list directly. A handle equal
+                                // to Count passes this test and then throws inside the try, where it
+                                // is caught and reported as NullPointer.
+                                if (iViewHandle <= this.objViewCollection.Count && this.objViewCollection[iViewHandle].objView != null)
+                                    this.objViewCollection[iViewHandle].objView.NotifyChanged(iAppletItemHandle, bShadow,
+                                          (bIsExRegistered) ? iStateOpt : iStateOpt & 0x1D, iUserlong);
                             }
                         }
-                        else
+                        finally
                         {
-                            // The single-view path indexes the view list directly. A handle equal
-                            // to Count passes this test and then throws inside the try, where it
-                            // is caught and reported as NullPointer.
-                            if (iViewHandle <= this.objViewCollection.Count && this.objViewCollection[iViewHandle].objView != null)
-                                this.objViewCollection[iViewHandle].objView.NotifyChanged(iAppletItemHandle, bShadow,
-                                      (bIsExRegistered) ? iStateOpt : iStateOpt & 0x1D, iUserlong);
+                            this.DecrementCallStack(iAppletItemHandle, bShadow);
                         }
-
-                        this.DecrementCallStack(iAppletItemHandle, bShadow);
                     }
 
                 }
