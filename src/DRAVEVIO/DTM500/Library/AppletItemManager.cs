@@ -1488,14 +1488,18 @@ namespace DRAVEVIO.DTM500.Library
             if (this.objTimer != null)
             {
                 // Because of the arguments, this call leaves the timer enabled. That is why it is
-                // switched off and disposed right afterwards.
+                // switched off and disposed right afterwards, under the lock of the registrations,
+                // so that a registration never finds the timer let go between its check and use.
                 NewPostRegisterNotifyValues(-1, 0, false, 0, false);
 
-                if (this.objTimer != null)
+                lock (this.strTempLock)
                 {
-                    this.objTimer.Enabled = false;
-                    this.objTimer.Dispose();
-                    this.objTimer = null;
+                    if (this.objTimer != null)
+                    {
+                        this.objTimer.Enabled = false;
+                        this.objTimer.Dispose();
+                        this.objTimer = null;
+                    }
                 }
             }
         }
