@@ -2,6 +2,7 @@
 
 using System;
 using System.Runtime.InteropServices;
+using System.Text;
 using System.Xml;
 using System.Collections;
 using System.Globalization;
@@ -37,7 +38,7 @@ namespace DRAVEVIO.DTM500.Library
         public static extern int GetUserDefaultLCID();
 
         [DllImport("kernel32.dll", CharSet = CharSet.Unicode)]
-        public static extern int GetLocaleInfo(int Locale, int LCType, string lpLCData, int cchData);
+        public static extern int GetLocaleInfo(int Locale, int LCType, StringBuilder lpLCData, int cchData);
 
         /// <summary>
         /// LCType value passed to GetLocaleInfo to ask for the decimal separator of the user's
@@ -55,9 +56,9 @@ namespace DRAVEVIO.DTM500.Library
         private string GetLocale()
         {
             string strReturn = string.Empty;
-            string s_Out = string.Empty;
+            StringBuilder s_Out = null;
             int i_Len = 0;
-            string s_In = string.Empty;
+            StringBuilder s_In = null;
             short idx = 0;
             int LocaleId = 0;
             try
@@ -67,19 +68,19 @@ namespace DRAVEVIO.DTM500.Library
                     LocaleId = GetUserDefaultLCID();
                     //site locale
                     i_Len = GetLocaleInfo(LocaleId, LOCALE_SDECIMAL, s_In, 0);
-                    s_Out = new string("0"[0], i_Len);       // fill s_Out with i_Len placeholder characters
+                    s_Out = new StringBuilder(i_Len);       // room for i_Len characters
                     GetLocaleInfo(LocaleId, LOCALE_SDECIMAL, s_Out, i_Len);
 
-                    // Locates the terminating null. The separator is taken from the text before
-                    // it.
-                    idx = (short)s_Out.IndexOf(Convert.ToString(System.Convert.ToChar(0x00), System.Globalization.CultureInfo.CurrentCulture), 0);
+                    // The buffer comes back holding the text before the terminating null, so its
+                    // length is the separator's.
+                    idx = (short)s_Out.Length;
 
-                    // If no null is found (idx is -1) or it is the first character, the cache
-                    // stays empty and an empty string is returned.
+                    // If the text is empty, the cache stays empty and an empty string is
+                    // returned.
                     if (idx > 0)
                     {
                         // This keeps the idx characters that precede the null.
-                        m_sLocaleId = s_Out.Substring(0, idx);
+                        m_sLocaleId = s_Out.ToString(0, idx);
                     }
                 }
                 strReturn = m_sLocaleId;
