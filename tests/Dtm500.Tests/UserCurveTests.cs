@@ -280,7 +280,8 @@ public class UserCurveTests : IClassFixture<UserCurveTests.MainWindow>
     }
 
     // Each curve's equations: one over a range crossing zero; on the old curve, one of two parts keeps the first part's
-    // points beside the second's, and a part that is x alone gives y = x; on the new, a minus after ')' subtracts.
+    // points beside the second's, and a part that is x alone gives y = x; on the new, a minus after ')' subtracts; on
+    // both, a negated x (leading, in a product, alone) gives minus x, also where x is below zero.
     [Fact]
     public void Equations_ComputeTheirPointsOverARangeCrossingZero()
     {
@@ -301,6 +302,11 @@ public class UserCurveTests : IClassFixture<UserCurveTests.MainWindow>
             curve.Equation.SelectEquation(2);
             Assert.Equal(4, curve.Count);
             Assert.Equal(new[] { 1f, 1f, 3f, 6f }, new[] { curve.Get_XPoint(1), curve.Get_YPoint(1), curve.Get_XPoint(3), curve.Get_YPoint(3) });
+            Assert.True(curve.Equation.Add(3));
+            Assert.True(curve.Equation.AddPart(3, "-x+2*-x", -2, -1, 1));
+            Assert.True(curve.Equation.AddPart(3, "-x", 0, 2, 1));
+            curve.Equation.SelectEquation(3);
+            Assert.Equal(new[] { 6f, 3f, 0f, -1f, -2f }, Enumerable.Range(0, curve.Count).Select(i => curve.Get_YPoint(i)));
 
             Assert.Equal(GeneralCodes.S_OK, table.Register(window.Items));
             table.CurveMode = EnumCurveMode.FixedCurveMode;
@@ -315,6 +321,11 @@ public class UserCurveTests : IClassFixture<UserCurveTests.MainWindow>
             Assert.True(table.Equation.AddEquationPart(2, "(x+1)-2", 0, 2, 1));
             table.Equation.SelectEquation(2);
             Assert.Equal(new[] { 2f, 1f }, new[] { table.GetXPoint(2), table.GetYPoint(2) });
+            Assert.True(table.Equation.AddEquation(3));
+            Assert.True(table.Equation.AddEquationPart(3, "-x+2*-x", -2, -1, 1));
+            Assert.True(table.Equation.AddEquationPart(3, "-x", 0, 2, 1));
+            table.Equation.SelectEquation(3);
+            Assert.Equal(new[] { 6f, 3f, 0f, -1f, -2f }, Enumerable.Range(0, 5).Select(i => table.GetYPoint(i)));
         }
         finally
         {

@@ -814,9 +814,13 @@ namespace DRAVEVIO.DTM500.Library
                     else if (checkop(searchCharacter) == 2 && checkop(strLastOperator) > 0 && checkop(strLastOperator) != 7)
                     {
                         k = searchStringIndex;
+                        // A negated x below zero reads "--2" once x is replaced; the two signs
+                        // cancel, so the operand is the number after them.
+                        if (str_m_Equation.IndexOf("--", k, StringComparison.Ordinal) == k && k + 2 < str_m_Equation.Length)
+                            k = k + 2;
                         getop(k);
                         str_m_Output[int_m_OELE] = str_m_Oper;
-                        searchStringIndex = searchStringIndex + str_m_Oper.Length;
+                        searchStringIndex = k + str_m_Oper.Length;
                         int_m_OELE = int_m_OELE + 1;
                         strLastOperator = str_m_Oper;
                     }

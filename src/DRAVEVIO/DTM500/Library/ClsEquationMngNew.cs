@@ -859,6 +859,13 @@ namespace DRAVEVIO.DTM500.Library
 				while (!(intCounter > intLimit))
 				{
 					strOperator = strarrOutput[intCounter];
+					// x and -x are replaced by xValue as they are read, so an equation of x or -x
+					// alone gets its value too. x is formatted and parsed with the default culture,
+					// so decimal text inside the formula must use that culture's separator.
+					if (strOperator == "x")
+						strOperator = xValue.ToString(objUserCurve.objDefaultCultureInfo);
+					else if (strOperator == "-x")
+						strOperator = (-xValue).ToString(objUserCurve.objDefaultCultureInfo);
 					if (CheckOperator(strOperator) == 0)
 						PushValue(strOperator);
 					else
@@ -873,12 +880,6 @@ namespace DRAVEVIO.DTM500.Library
 							strValueOne = "0";
 						if (strValueTwo == "#")
 							strValueTwo = "0";
-						// x is formatted and parsed with the default culture, so decimal text
-						// inside the formula must use that culture's separator.
-						if (strValueOne == "x")
-							strValueOne = xValue.ToString(objUserCurve.objDefaultCultureInfo);
-						if (strValueTwo == "x")
-							strValueTwo = xValue.ToString(objUserCurve.objDefaultCultureInfo);
 						dblValueOne = Convert.ToDouble(strValueOne, objUserCurve.objDefaultCultureInfo);
 						dblValueTwo = Convert.ToDouble(strValueTwo, objUserCurve.objDefaultCultureInfo);
 
