@@ -261,6 +261,14 @@ public class CommunicationTests
             Assert.Equal(GeneralCodes.S_OK, sequences.GetSequenceByIdentifier("Upload").DOAction(Sequence.SEQUENCE_ACTION_DO_NOTHING));
             Assert.Equal(ViewResult.S_OK, sequences.UnRegisterSequence("Upload"));
             Assert.DoesNotContain(view.DtgItems.Items, i => i.ItemName.EndsWith("&&Upload"));
+            // One registered again on its own, after all were unregistered, goes with the next unregistering
+            // of all; a name that the description lacks, though its items are found whatever the case, registers
+            // nothing.
+            Assert.Equal(ViewResult.S_OK, sequences.UnRegisterAllSequences());
+            Assert.Null(sequences.RegisterSequence("UPLOAD", 0));
+            Assert.NotNull(sequences.RegisterSequence("Upload", 0));
+            Assert.Equal(ViewResult.S_OK, sequences.UnRegisterAllSequences());
+            Assert.DoesNotContain(view.DtgItems.Items, i => i.ItemName.EndsWith("&&Upload"));
         }
     }
 

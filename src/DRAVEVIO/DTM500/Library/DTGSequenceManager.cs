@@ -102,7 +102,10 @@ namespace DRAVEVIO.DTM500.Library
             seq.Identifier = sequenceIdentifier;
 
             // Load the Sequence form Controller
-            seq.LoadSequence();
+            if (seq.LoadSequence() != GeneralCodes.S_OK)
+            {
+                return null;
+            }
 
             // Register the item in DDManager
             DTGSVItem svItem = null;
@@ -158,11 +161,6 @@ namespace DRAVEVIO.DTM500.Library
         /// </summary>
         public ViewResult UnRegisterAllSequences()
         {
-            if (!isRegistered)
-            {
-                return ViewResult.S_OK;
-            }
-
             if (sequences.Count == 0)
             {
                 return ViewResult.S_OK;
