@@ -272,6 +272,24 @@ public class CommunicationTests
         }
     }
 
+    // A CM switched off and on again, ordinary or cyclic, takes each switch.
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void ACMSwitchedOffAndOnTakesEachSwitch(bool cycle)
+    {
+        using (var dtm = new Dtm())
+        {
+            var cm = new CM();
+            Assert.Equal(GeneralCodes.S_OK, cm.Initialize(dtm.Applet.AppletItemManagerInstance, "Upload", "", cycle));
+            cm.Enabled = false;
+            Assert.False(cm.Enabled);
+            cm.Enabled = true;
+            Assert.True(cm.Enabled);
+            cm.Instance_Destroy();
+        }
+    }
+
     // Presses the button of the CM state dialog once it shows and returns the record it names.
     static string Press(string button)
     {

@@ -346,7 +346,7 @@ namespace DRAVEVIO.DTM500.Library
         internal GeneralCodes EnableSequence(bool EnableState)
         {
             GeneralCodes rc = GeneralCodes.E_FAIL;
-            GeneralCodes regstate = GeneralCodes.E_FAIL;
+            GeneralCodes regstate = GeneralCodes.S_OK;
 
             try
             {
@@ -379,13 +379,13 @@ namespace DRAVEVIO.DTM500.Library
                     if(EnableState == true)
                     {
                         //Start cyclic reading 
-                        rc = DoSequenceAction(DoActionSequence.DoActionStartCycle);
+                        regstate = DoSequenceAction(DoActionSequence.DoActionStartCycle);
                         this.objCM.CMState = CMState.WaitForCyclicCom;
                     }
                     else
                     {
                         //Stop cycling reading
-                        rc = DoSequenceAction(DoActionSequence.DoActionStopCycle);
+                        regstate = DoSequenceAction(DoActionSequence.DoActionStopCycle);
                         this.objCM.CMState = CMState.InitializeCM;
                     }
                 }
