@@ -645,18 +645,14 @@ namespace GaldeFen
                                     returnValue = true;
                                 else
                                 {
-                                    // On a failed start, single write and single read report their
-                                    // own result to the frame first. Upload and forced sequence
+                                    // On a failed start, single write and single read are answered
+                                    // by the response below alone. Upload and forced sequence
                                     // took no lock and do nothing here. Every other function, such
                                     // as download or scan, gives its lock count back.
                                     switch (FunctionName)
                                     {
                                         case "DIRECT_SAVETODEVICE":
-                                            objClsTkDispatcher.privMgrSequence_OnSingleDeviceDataWriteFinished(strInvokeId, SequenceResult.False);
-                                            break;
                                         case "DIRECT_LOADFROMDEVICE":
-                                            objClsTkDispatcher.privMgrSequence_OnSingleDeviceDataReadFinished(strInvokeId, false);
-                                            break;
                                         case "LOADFROMDEVICE":
                                         case "FNCFORCESEQUENCE":
                                             break;
