@@ -248,6 +248,7 @@ namespace GaldeFen
         /// </summary>
         private void ClearAll()
         {
+            if (tmrTicker != null) tmrTicker.Dispose();
             objAppletItemManager = null;
             objClsTkDispatcher = null;
         }
