@@ -196,10 +196,16 @@ public class CommunicationTests
                 XmlElement tag = answer.GetElementsByTagName("DtmItem").Cast<XmlElement>().Single(e => e.GetAttribute("fdt:id") == "Tag");
                 return ((XmlElement)tag.GetElementsByTagName("StringData", "x-schema:FDTDataTypesSchema.xml")[0]).GetAttribute("string").Trim();
             };
+            int writeResponses = 0;
+            dtm.Frame.Logged += line => { if (line.StartsWith("OnWriteResponse: ")) Interlocked.Increment(ref writeResponses); };
+            Assert.Equal("NHU200WL", readTag());
+            // A tag too long for the item cannot start the write on the open device; it is answered once.
+            dtm.Frame.WriteRequest("Tag", "PUMP7PUMP7PUMP7PUMP7PUMP7");
             Assert.Equal("NHU200WL", readTag());
             dtm.Frame.WriteRequest("Tag", "PUMP7");
             Assert.Contains("fdt:id=\"Tag\"", dtm.WaitFor("OnWriteResponse: <"));
             Assert.Equal("PUMP7", readTag());
+            Assert.Equal(2, writeResponses);
         }
     }
 
@@ -261,6 +267,32 @@ public class CommunicationTests
             Assert.Equal(GeneralCodes.S_OK, sequences.GetSequenceByIdentifier("Upload").DOAction(Sequence.SEQUENCE_ACTION_DO_NOTHING));
             Assert.Equal(ViewResult.S_OK, sequences.UnRegisterSequence("Upload"));
             Assert.DoesNotContain(view.DtgItems.Items, i => i.ItemName.EndsWith("&&Upload"));
+            // One registered again on its own, after all were unregistered, goes with the next unregistering
+            // of all; a name that the description lacks, though its items are found whatever the case, registers
+            // nothing.
+            Assert.Equal(ViewResult.S_OK, sequences.UnRegisterAllSequences());
+            Assert.Null(sequences.RegisterSequence("UPLOAD", 0));
+            Assert.NotNull(sequences.RegisterSequence("Upload", 0));
+            Assert.Equal(ViewResult.S_OK, sequences.UnRegisterAllSequences());
+            Assert.DoesNotContain(view.DtgItems.Items, i => i.ItemName.EndsWith("&&Upload"));
+        }
+    }
+
+    // A CM switched off and on again, ordinary or cyclic, takes each switch.
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void ACMSwitchedOffAndOnTakesEachSwitch(bool cycle)
+    {
+        using (var dtm = new Dtm())
+        {
+            var cm = new CM();
+            Assert.Equal(GeneralCodes.S_OK, cm.Initialize(dtm.Applet.AppletItemManagerInstance, "Upload", "", cycle));
+            cm.Enabled = false;
+            Assert.False(cm.Enabled);
+            cm.Enabled = true;
+            Assert.True(cm.Enabled);
+            cm.Instance_Destroy();
         }
     }
 
