@@ -242,9 +242,8 @@ namespace GaldeFen
             if (objClsTkDispatcher.DataManagerInstance.XML_FdtVariable_Read("&&private_Wrapper&&SingleDeviceDataAccessfile", ref strDataFile))
             {
                 DirectoryInfo DirInfo = new DirectoryInfo(objPublics.objDlg.GetInstallationRoot);
-                // Replaces the install-path token with the installation folder's name only, not
-                // its full path.
-                strDataFile = strDataFile.Replace("$InstalledPath$\\", DirInfo.Name);
+                // Replaces the install-path token with the installation folder's full path.
+                strDataFile = strDataFile.Replace("$InstalledPath$\\", DirInfo.FullName);
 
                 // An empty or missing file name returns an empty result rather than an error.
                 if (!strDataFile.Equals(string.Empty))

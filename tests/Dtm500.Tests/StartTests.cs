@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.IO;
 using System.Linq;
 using System.Xml;
@@ -188,8 +189,8 @@ public class StartTests
         }
     }
 
-    // A catalogue that names the item list under the installed path, as a DTM information file does before the
-    // catalogue refresh: the single instance read finds the item list there.
+    // A catalogue that names the item lists under the installed path, as a DTM information file does before the
+    // catalogue refresh: the single instance read and the single device item list find them there.
     [Fact]
     public void SingleInstanceRead_FindsTheItemList_UnderTheInstalledPath()
     {
@@ -198,12 +199,18 @@ public class StartTests
         {
             TestEnvironment.CopyData(root);
             string catalogue = Path.Combine(root, "Library", "FDT", "DEVICECATALOGUE.XML");
-            File.WriteAllText(catalogue, File.ReadAllText(catalogue).Replace("SingleInstanceDataAccessFile=\"XML/SVD-XML/", "SingleInstanceDataAccessFile=\"$InstalledPath$\\XML\\SVD-XML\\"));
+            File.WriteAllText(catalogue, File.ReadAllText(catalogue).Replace("DataAccessFile=\"XML/SVD-XML/", "DataAccessFile=\"$InstalledPath$\\XML\\SVD-XML\\"));
             var frame = new Frame(root);
             frame.Install(1);
             Assert.True(frame.BringUp(User));
 
             Assert.Equal("NHU200WL", Value(frame.ReadItem("Tag"), "Tag"));
+            var listed = new BlockingCollection<string>();
+            frame.Logged += line => { if (line.StartsWith("OnItemListResponse: ")) listed.Add(line); };
+            ((IDtmSingleDeviceDataAccess)frame.Dtm).ItemListRequest("list");
+            string response;
+            Assert.True(listed.TryTake(out response, 10000));
+            Assert.Contains("fdt:id=\"Tag\"", response);
             frame.Release();
         }
         finally
