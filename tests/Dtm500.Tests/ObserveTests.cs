@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -23,10 +24,13 @@ public class ObserveTests
         Form window;
         bool registered;
 
-        public Page()
+        // root: another installation root than the checkout's data folder.
+        public Page(string root = null)
         {
             TestEnvironment.Ensure();
-            Frame = new FdtFrame.Frame(TestEnvironment.Data);
+            Frame = new FdtFrame.Frame(root ?? TestEnvironment.Data);
+            if (root != null)
+                Frame.Install(1);
             bool up = Frame.BringUp("planningEngineer");
             if (!up)
                 Frame.Release();
@@ -121,6 +125,46 @@ public class ObserveTests
             var lrv = (DTGDigital)page.Displays[2];
             Assert.True(Until(() => urv.Value == "250" && lrv.Value == "-10"), urv.Value + " " + lrv.Value);
             page.Close();
+        }
+    }
+
+    // A limit object of double type (here the first object's maximum, in a copy of the description) is the digital
+    // display's maximum, and a change of it is shown, as of a float one.
+    [Fact]
+    public void ADoubleLimitObject_IsTheDigitalDisplaysMaximum()
+    {
+        string root = Path.Combine(Path.GetTempPath(), "ObserveTests" + Guid.NewGuid().ToString("N"));
+        try
+        {
+            TestEnvironment.CopyData(root);
+            string description = Path.Combine(root, "XML", "SVD-XML", "NHU200-WL.xml");
+            File.WriteAllText(description, File.ReadAllText(description)
+                .Replace("<ObjectNameMax>URV</ObjectNameMax>", "<ObjectNameMax>PV_Max</ObjectNameMax>")
+                .Replace("<Object Identifier=\"URV\">", "<Object Identifier=\"PV_Max\"><DataType Name=\"Double\" Length=\"64\"/><Format Name=\"Dec\"/>"
+                    + "<Default>150</Default><Label>Primary value maximum</Label><Flags>RWS</Flags></Object><Object Identifier=\"URV\">"));
+            using (var page = new Page(root))
+            {
+                Assert.Equal(GeneralCodes.S_OK, GaldeFen.Publics.Instance.objApplet.Connect());
+                Assert.True(Until(() => page.Get("&&private&&Connect") == "2"));
+                page.Open();
+                Tick(page.Rows[0], 3);
+                var pv = (DTGDigital)page.Displays[0];
+                Assert.True(Until(() => pv.DevMaxValue == "150"), pv.DevMaxValue);
+                int handle;
+                Assert.Equal(GeneralCodes.S_OK, page.Items.GetItemHandle("PV_Max", out handle));
+                // A new maximum comes in as a read from the device brings it: into the shadow value.
+                Assert.Equal(GeneralCodes.S_OK, ((AppletItemManager)page.Items).PutDouble(handle, 175, true, true, false));
+                Assert.True(Until(() => pv.DevMaxValue == "175"), pv.DevMaxValue);
+                page.Close();
+            }
+        }
+        finally
+        {
+            TestEnvironment.Ensure();
+            // The dialog services keep reading their texts from the installation they last read (the copy): they read
+            // the checkout's again, before the copy is deleted.
+            Publics.objResourceServer = new ResourceServer();
+            Directory.Delete(root, true);
         }
     }
 

@@ -1189,10 +1189,10 @@ namespace DRAVEVIO.DTM500.Library
 
                 if (generalCodesStatus == GeneralCodes.S_OK)
                 {
-                    // Only float, signed and unsigned types pass this check, and only with a
-                    // digital or SVD-digital format. Every other combination and every lookup
-                    // failure return false.
-                    if (enmDataType == DataTypeId.DataTypeID_Float || enmDataType == DataTypeId.DataTypeId_Int || enmDataType == DataTypeId.DataTypeId_UInt)
+                    // Only float, double, signed and unsigned types pass this check, and only
+                    // with a digital or SVD-digital format. Every other combination and every
+                    // lookup failure return false.
+                    if (enmDataType == DataTypeId.DataTypeID_Float || enmDataType == DataTypeId.DataTypeId_Double || enmDataType == DataTypeId.DataTypeId_Int || enmDataType == DataTypeId.DataTypeId_UInt)
                     {
                         if (enmFormatId == FormatId.FormatID_Dec || enmFormatId == FormatId.FormatID_Dec)
                         {
