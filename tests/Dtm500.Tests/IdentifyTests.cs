@@ -64,10 +64,13 @@ public class IdentifyTests : IDisposable
     }
 
     // As the frame window does: the ProgId the DTM names for the function, the control in a window, Init.
-    Page Open()
+    // root: another installation root than the checkout's data folder.
+    Page Open(string root = null)
     {
         TestEnvironment.Ensure();
-        var frame = new FdtFrame.Frame(TestEnvironment.Data);
+        var frame = new FdtFrame.Frame(root ?? TestEnvironment.Data);
+        if (root != null)
+            frame.Install(1);
         var page = opened = new Page { Frame = frame };
         Assert.True(frame.BringUp("planningEngineer"));
         string call = FunctionCall(frame, "Identification");
@@ -144,6 +147,59 @@ public class IdentifyTests : IDisposable
 
         Press(upper.Controls.Find("txtCtrl", true).Single(), 'x');
         Assert.Equal(ParameterIcon.Invalid, upper.SetIcon);
+    }
+
+    // A text field whose maximum comes from a limit object of another type (added to a copy of the description: a double
+    // maximum of a float value, an integer maximum of a double value) refuses a value above it, though the value's own
+    // limit allows it.
+    [Fact]
+    public void TextFields_WithALimitObjectOfAnotherType_RefuseAValueAboveIt()
+    {
+        string root = Path.Combine(Path.GetTempPath(), "IdentifyTests" + Guid.NewGuid().ToString("N"));
+        try
+        {
+            TestEnvironment.CopyData(root);
+            string description = Path.Combine(root, "XML", "SVD-XML", "NHU200-WL.xml");
+            File.WriteAllText(description, File.ReadAllText(description).Replace("<Object Identifier=\"URV\">",
+                "<Object Identifier=\"URV_Max\"><DataType Name=\"Double\" Length=\"64\"/><Format Name=\"Dec\"/><Default>600</Default>"
+                + "<Label>URV maximum</Label><Flags>RWS</Flags></Object>"
+                + "<Object Identifier=\"Span_Max\"><DataType Name=\"Int\" Length=\"16\"/><Format Name=\"Dec\"/><Default>50</Default>"
+                + "<Label>Span maximum</Label><Flags>RWS</Flags></Object>"
+                + "<Object Identifier=\"Span\"><DataType Name=\"Double\" Length=\"64\"/><Format Name=\"Dec\"/><Default>10</Default>"
+                + "<Limit ValueMin=\"-100\" ValueMax=\"100\"/><Label>Span</Label><Flags>RWSTME</Flags></Object><Object Identifier=\"URV\">"));
+            Page page = Open(root);
+            var host = new Form();
+            var handler = new DTGCtrlItemHandler();
+            var upper = new DTGLabelTextUnit { ObjectNameText = "URV", MaxLimt = "URV_Max" };
+            var span = new DTGLabelTextUnit { ObjectNameText = "Span", MaxLimt = "Span_Max" };
+            host.Controls.Add(handler);
+            host.Controls.Add(upper);
+            host.Controls.Add(span);
+            host.Show();
+            handler.Register(page.Items, (IResource)((IFDTManagerCallback)page.Frame.Dtm).FetchStartAlwaysView());
+            Assert.True(Until(() => page.Get("&&CurrentLimitMax&&URV") == "600"), page.Get("&&CurrentLimitMax&&URV"));
+            Assert.True(Until(() => page.Get("&&CurrentLimitMax&&Span") == "50"), page.Get("&&CurrentLimitMax&&Span"));
+            upper.Text = "800";
+            upper.DTGLabelTextUnit_Leave(upper, EventArgs.Empty);
+            Assert.Equal(100, double.Parse(page.Get("URV")));
+            span.Text = "80";
+            span.DTGLabelTextUnit_Leave(span, EventArgs.Empty);
+            Assert.Equal(10, double.Parse(page.Get("Span")));
+            span.Text = "40";
+            span.DTGLabelTextUnit_Leave(span, EventArgs.Empty);
+            Assert.Equal(40, double.Parse(page.Get("Span")));
+            host.Close();
+        }
+        finally
+        {
+            Dispose();
+            opened = null;
+            TestEnvironment.Ensure();
+            // The dialog services keep reading their texts from the installation they last read (the copy): they read
+            // the checkout's again, before the copy is deleted.
+            Publics.objResourceServer = new ResourceServer();
+            Directory.Delete(root, true);
+        }
     }
 
     static void Press(Control box, char key)

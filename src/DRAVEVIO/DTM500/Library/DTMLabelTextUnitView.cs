@@ -93,10 +93,9 @@ namespace DRAVEVIO.DTM500.Library
             // dictionery object to hold enumarationvalues of labelTextUnit 
             Dictionary<int, string> dirEnumRefernce = new Dictionary<int, string>();
             string strReferenceData;
-            float fltVarValue;
+            string strVarValueLimit;
             int intVarValue;
-            float fltVarValueMin;
-            int intVarValueMin;
+            string strVarValueLimitMin;
             bool blnOEMValue;
             string strVarValueText = string.Empty;
             string strDispValueText = string.Empty;
@@ -235,38 +234,37 @@ namespace DRAVEVIO.DTM500.Library
                 else if (lAppletItemHandle == intMaxObjHdl)
                 {
                     gcStatus = myAppletRef.DDManagInst.GetObjectDataTypeInfo(myControl.MaxLimt, out schemaAbout, out enmDataType, out iLength, out enmFormat, out schemaFormatData);
-                    // The Double check reads enmDataTypeText, the text item's type, and not the
-                    // limit's own type.
-                    if (enmDataType == DataTypeId.DataTypeID_Float || enmDataTypeText == DataTypeId.DataTypeId_Double)
+                    if (enmDataType == DataTypeId.DataTypeID_Float || enmDataType == DataTypeId.DataTypeId_Double)
                     {
-                        // A float limit is copied from the limit object into the CurrentLimitMax
-                        // item of this view; a Signed32 limit is copied as an integer. Other types
-                        // are ignored.
-                        fltVarValue = (float)0.00;
-                        gcStatus = myAppletRef.GetFloatValue(intMaxObjHdl, ref fltVarValue);
-                        gcStatus = myAppletRef.fncPutFloatValue(intMaxHdl, fltVarValue);
+                        // A float, double or Signed32 limit is copied from the limit object into
+                        // the CurrentLimitMax item of this view as text, so that each is read and
+                        // written with its own type (the CurrentLimitMax item has the text item's
+                        // type). Other types are ignored.
+                        strVarValueLimit = string.Empty;
+                        gcStatus = myAppletRef.fncGetAsString(intMaxObjHdl, ref strVarValueLimit, false);
+                        gcStatus = myAppletRef.fncPutValueAsString(intMaxHdl, strVarValueLimit);
                     }
                     else if (enmDataType == DataTypeId.DataTypeId_Int)
                     {
-                        intVarValue = 0;
-                        gcStatus = myAppletRef.GetUIntValue(intMaxObjHdl, ref intVarValue);
-                        gcStatus = myAppletRef.PutUIntValue(intMaxHdl, intVarValue, false);
+                        strVarValueLimit = string.Empty;
+                        gcStatus = myAppletRef.fncGetAsString(intMaxObjHdl, ref strVarValueLimit, false);
+                        gcStatus = myAppletRef.fncPutValueAsString(intMaxHdl, strVarValueLimit);
                     }
                 }
                 else if (lAppletItemHandle == intMinObjHdl)
                 {
                     gcStatus = myAppletRef.DDManagInst.GetObjectDataTypeInfo(myControl.MinLimt, out schemaAbout, out enmDataType, out iLength, out enmFormat, out schemaFormatData); 
-                    if (enmDataType == DataTypeId.DataTypeID_Float || enmDataTypeText == DataTypeId.DataTypeId_Double)
+                    if (enmDataType == DataTypeId.DataTypeID_Float || enmDataType == DataTypeId.DataTypeId_Double)
                     {
-                        fltVarValueMin = (float)0.00;
-                        gcStatus = myAppletRef.fncGetFloatValue(intMinObjHdl, ref fltVarValueMin);
-                        gcStatus = myAppletRef.fncPutFloatValue(intMinHdl, fltVarValueMin);
+                        strVarValueLimitMin = string.Empty;
+                        gcStatus = myAppletRef.fncGetAsString(intMinObjHdl, ref strVarValueLimitMin, false);
+                        gcStatus = myAppletRef.fncPutValueAsString(intMinHdl, strVarValueLimitMin);
                     }
                     else if (enmDataType == DataTypeId.DataTypeId_Int)
                     {
-                        intVarValueMin = 0;
-                        gcStatus = myAppletRef.GetUIntValue(intMinObjHdl, ref intVarValueMin);
-                        gcStatus = myAppletRef.PutUIntValue(intMinHdl, intVarValueMin, false);
+                        strVarValueLimitMin = string.Empty;
+                        gcStatus = myAppletRef.fncGetAsString(intMinObjHdl, ref strVarValueLimitMin, false);
+                        gcStatus = myAppletRef.fncPutValueAsString(intMinHdl, strVarValueLimitMin);
                     }
                 }
                 else if (lAppletItemHandle == intOEMHandle)
