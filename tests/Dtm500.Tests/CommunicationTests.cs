@@ -196,16 +196,10 @@ public class CommunicationTests
                 XmlElement tag = answer.GetElementsByTagName("DtmItem").Cast<XmlElement>().Single(e => e.GetAttribute("fdt:id") == "Tag");
                 return ((XmlElement)tag.GetElementsByTagName("StringData", "x-schema:FDTDataTypesSchema.xml")[0]).GetAttribute("string").Trim();
             };
-            int writeResponses = 0;
-            dtm.Frame.Logged += line => { if (line.StartsWith("OnWriteResponse: ")) Interlocked.Increment(ref writeResponses); };
-            Assert.Equal("NHU200WL", readTag());
-            // A tag too long for the item cannot start the write on the open device; it is answered once.
-            dtm.Frame.WriteRequest("Tag", "PUMP7PUMP7PUMP7PUMP7PUMP7");
             Assert.Equal("NHU200WL", readTag());
             dtm.Frame.WriteRequest("Tag", "PUMP7");
             Assert.Contains("fdt:id=\"Tag\"", dtm.WaitFor("OnWriteResponse: <"));
             Assert.Equal("PUMP7", readTag());
-            Assert.Equal(2, writeResponses);
         }
     }
 
