@@ -130,35 +130,49 @@ public class StartTests
         Assert.Equal("", frame.ReadItem("NoSuchItem"));
     }
 
-    // A device type whose catalogue entry names a GSD file (a Windows path, as the catalogue refresh writes it from
-    // "$InstalledPath$\"): the DTM's information carries the GSD file of the DTM's language (.gse for English).
-    [Fact]
-    public void GetInformation_CarriesTheLanguagesGsdFile_OfTheCataloguesBackslashPath()
+    // A frame brought up on a copy of the data folder, in which the file named holds replacement in place of text;
+    // test runs on it, then the copy is deleted.
+    static void OnACopy(string file, string text, Func<string, string> replacement, Action<Frame> test)
     {
         string root = Path.Combine(Path.GetTempPath(), "StartTests" + Guid.NewGuid().ToString("N"));
         try
         {
             TestEnvironment.CopyData(root);
-            Directory.CreateDirectory(Path.Combine(root, "XML", "GSD"));
-            File.WriteAllText(Path.Combine(root, "XML", "GSD", "DEV0001.gsd"), "default GSD");
-            File.WriteAllText(Path.Combine(root, "XML", "GSD", "DEV0001.gse"), "English GSD");
-            string catalogue = Path.Combine(root, "Library", "FDT", "DEVICECATALOGUE.XML");
-            File.WriteAllText(catalogue, File.ReadAllText(catalogue).Replace("gsdFile=\"\"", "gsdFile=\"" + root + "/XML\\GSD\\DEV0001.gsd\""));
+            string path = Path.Combine(root, file);
+            File.WriteAllText(path, File.ReadAllText(path).Replace(text, replacement(root)));
             var frame = new Frame(root);
             frame.Install(1);
             Assert.True(frame.BringUp(User));
-
-            var information = new XmlDocument();
-            information.LoadXml(((IDtmInformation)frame.Dtm).GetInformation());
-            frame.Release();
-            var type = (XmlElement)information.GetElementsByTagName("DtmDeviceType", "x-schema:FDTDataTypesSchema.xml")[0];
-            Assert.Equal("English GSD", type.GetAttribute("deviceTypeInformation"));
+            test(frame);
         }
         finally
         {
             TestEnvironment.Ensure();
             Directory.Delete(root, true);
         }
+    }
+
+    // The device type of the DTM's information; the frame is released.
+    static XmlElement InformedDeviceType(Frame frame)
+    {
+        var information = new XmlDocument();
+        information.LoadXml(((IDtmInformation)frame.Dtm).GetInformation());
+        frame.Release();
+        return (XmlElement)information.GetElementsByTagName("DtmDeviceType", "x-schema:FDTDataTypesSchema.xml")[0];
+    }
+
+    // A device type whose catalogue entry names a GSD file (a Windows path, as the catalogue refresh writes it from
+    // "$InstalledPath$\"): the DTM's information carries the GSD file of the DTM's language (.gse for English).
+    [Fact]
+    public void GetInformation_CarriesTheLanguagesGsdFile_OfTheCataloguesBackslashPath()
+    {
+        OnACopy(Path.Combine("Library", "FDT", "DEVICECATALOGUE.XML"), "gsdFile=\"\"", root =>
+        {
+            Directory.CreateDirectory(Path.Combine(root, "XML", "GSD"));
+            File.WriteAllText(Path.Combine(root, "XML", "GSD", "DEV0001.gsd"), "default GSD");
+            File.WriteAllText(Path.Combine(root, "XML", "GSD", "DEV0001.gse"), "English GSD");
+            return "gsdFile=\"" + root + "/XML\\GSD\\DEV0001.gsd\"";
+        }, frame => Assert.Equal("English GSD", InformedDeviceType(frame).GetAttribute("deviceTypeInformation")));
     }
 
     // A catalogue written before the description took another device type id (no refresh since): the DTM's
@@ -166,27 +180,8 @@ public class StartTests
     [Fact]
     public void GetInformation_ListsTheDeviceType_OfADescriptionTheCatalogueIsNotRefreshedFor()
     {
-        string root = Path.Combine(Path.GetTempPath(), "StartTests" + Guid.NewGuid().ToString("N"));
-        try
-        {
-            TestEnvironment.CopyData(root);
-            string description = Path.Combine(root, "XML", "SVD-XML", "NHU200-WL.xml");
-            File.WriteAllText(description, File.ReadAllText(description).Replace("<DeviceId>123</DeviceId>", "<DeviceId>124</DeviceId>"));
-            var frame = new Frame(root);
-            frame.Install(1);
-            Assert.True(frame.BringUp(User));
-
-            var information = new XmlDocument();
-            information.LoadXml(((IDtmInformation)frame.Dtm).GetInformation());
-            frame.Release();
-            var type = (XmlElement)information.GetElementsByTagName("DtmDeviceType", "x-schema:FDTDataTypesSchema.xml")[0];
-            Assert.Equal("123", type.GetAttribute("deviceTypeId"));
-        }
-        finally
-        {
-            TestEnvironment.Ensure();
-            Directory.Delete(root, true);
-        }
+        OnACopy(Path.Combine("XML", "SVD-XML", "NHU200-WL.xml"), "<DeviceId>123</DeviceId>", root => "<DeviceId>124</DeviceId>",
+            frame => Assert.Equal("123", InformedDeviceType(frame).GetAttribute("deviceTypeId")));
     }
 
     // A catalogue that names the item lists under the installed path, as a DTM information file does before the
@@ -194,16 +189,8 @@ public class StartTests
     [Fact]
     public void SingleInstanceRead_FindsTheItemList_UnderTheInstalledPath()
     {
-        string root = Path.Combine(Path.GetTempPath(), "StartTests" + Guid.NewGuid().ToString("N"));
-        try
+        OnACopy(Path.Combine("Library", "FDT", "DEVICECATALOGUE.XML"), "DataAccessFile=\"XML/SVD-XML/", root => "DataAccessFile=\"$InstalledPath$\\XML\\SVD-XML\\", frame =>
         {
-            TestEnvironment.CopyData(root);
-            string catalogue = Path.Combine(root, "Library", "FDT", "DEVICECATALOGUE.XML");
-            File.WriteAllText(catalogue, File.ReadAllText(catalogue).Replace("DataAccessFile=\"XML/SVD-XML/", "DataAccessFile=\"$InstalledPath$\\XML\\SVD-XML\\"));
-            var frame = new Frame(root);
-            frame.Install(1);
-            Assert.True(frame.BringUp(User));
-
             Assert.Equal("NHU200WL", Value(frame.ReadItem("Tag"), "Tag"));
             var listed = new BlockingCollection<string>();
             frame.Logged += line => { if (line.StartsWith("OnItemListResponse: ")) listed.Add(line); };
@@ -212,12 +199,7 @@ public class StartTests
             Assert.True(listed.TryTake(out response, 10000));
             Assert.Contains("fdt:id=\"Tag\"", response);
             frame.Release();
-        }
-        finally
-        {
-            TestEnvironment.Ensure();
-            Directory.Delete(root, true);
-        }
+        });
     }
 
     // A data manager parameter mapped to an item of the description: reading its size (as the channel's bitLength
