@@ -234,7 +234,7 @@ namespace DRAVEVIO.DTM500.Library
                 else if (lAppletItemHandle == intMaxObjHdl)
                 {
                     gcStatus = myAppletRef.DDManagInst.GetObjectDataTypeInfo(myControl.MaxLimt, out schemaAbout, out enmDataType, out iLength, out enmFormat, out schemaFormatData);
-                    if (enmDataType == DataTypeId.DataTypeID_Float || enmDataType == DataTypeId.DataTypeId_Double)
+                    if (enmDataType == DataTypeId.DataTypeID_Float || enmDataType == DataTypeId.DataTypeId_Double || enmDataType == DataTypeId.DataTypeId_Int)
                     {
                         // A float, double or Signed32 limit is copied from the limit object into
                         // the CurrentLimitMax item of this view as text, so that each is read and
@@ -244,23 +244,11 @@ namespace DRAVEVIO.DTM500.Library
                         gcStatus = myAppletRef.fncGetAsString(intMaxObjHdl, ref strVarValueLimit, false);
                         gcStatus = myAppletRef.fncPutValueAsString(intMaxHdl, strVarValueLimit);
                     }
-                    else if (enmDataType == DataTypeId.DataTypeId_Int)
-                    {
-                        strVarValueLimit = string.Empty;
-                        gcStatus = myAppletRef.fncGetAsString(intMaxObjHdl, ref strVarValueLimit, false);
-                        gcStatus = myAppletRef.fncPutValueAsString(intMaxHdl, strVarValueLimit);
-                    }
                 }
                 else if (lAppletItemHandle == intMinObjHdl)
                 {
                     gcStatus = myAppletRef.DDManagInst.GetObjectDataTypeInfo(myControl.MinLimt, out schemaAbout, out enmDataType, out iLength, out enmFormat, out schemaFormatData); 
-                    if (enmDataType == DataTypeId.DataTypeID_Float || enmDataType == DataTypeId.DataTypeId_Double)
-                    {
-                        strVarValueLimitMin = string.Empty;
-                        gcStatus = myAppletRef.fncGetAsString(intMinObjHdl, ref strVarValueLimitMin, false);
-                        gcStatus = myAppletRef.fncPutValueAsString(intMinHdl, strVarValueLimitMin);
-                    }
-                    else if (enmDataType == DataTypeId.DataTypeId_Int)
+                    if (enmDataType == DataTypeId.DataTypeID_Float || enmDataType == DataTypeId.DataTypeId_Double || enmDataType == DataTypeId.DataTypeId_Int)
                     {
                         strVarValueLimitMin = string.Empty;
                         gcStatus = myAppletRef.fncGetAsString(intMinObjHdl, ref strVarValueLimitMin, false);
