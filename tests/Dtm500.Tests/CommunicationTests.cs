@@ -296,7 +296,7 @@ public class CommunicationTests
         for (int i = 0; i < 200; i++)
         {
             Thread.Sleep(50);
-            frmCMStateDisplay dialog = Application.OpenForms.OfType<frmCMStateDisplay>().FirstOrDefault(f => f.Visible);
+            frmCMStateDisplay dialog = TestEnvironment.OpenForms().OfType<frmCMStateDisplay>().FirstOrDefault(f => f.Visible);
             if (dialog == null)
                 continue;
             Button pressed = (Button)typeof(frmCMStateDisplay).GetField(button).GetValue(dialog);

@@ -52,6 +52,19 @@ public static class TestEnvironment
         }
         throw new TimeoutException("The main window did not open");
     }
+
+    // The open forms, read again when a form that another thread opens or closes changes the list meanwhile.
+    public static Form[] OpenForms()
+    {
+        while (true)
+            try
+            {
+                return Application.OpenForms.Cast<Form>().ToArray();
+            }
+            catch (InvalidOperationException)
+            {
+            }
+    }
 }
 
 // Presses a button on each message box the program shows, from a background thread, until it is disposed.

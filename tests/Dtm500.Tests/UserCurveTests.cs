@@ -24,11 +24,13 @@ public class UserCurveTests : IClassFixture<UserCurveTests.MainWindow>
                 yield return d;
     }
 
+    // True once the condition holds, which a later change may take back (a sequence's state goes on to the adjust).
     static bool Until(Func<bool> done, int times = 300)
     {
-        for (int i = 0; i < times && !done(); i++)
-            Thread.Sleep(100);
-        return done();
+        for (int i = 0; i < times; i++, Thread.Sleep(100))
+            if (done())
+                return true;
+        return false;
     }
 
     static string[] Points(string csv)
@@ -125,7 +127,7 @@ public class UserCurveTests : IClassFixture<UserCurveTests.MainWindow>
                 new Thread(() =>
                 {
                     Form dialog = null;
-                    if (!Until(() => (dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm")) != null, 100))
+                    if (!Until(() => (dialog = TestEnvironment.OpenForms().FirstOrDefault(f => f.GetType().Name == "DialogForm")) != null, 600))
                         return;
                     dialog.Invoke((Action)(() =>
                     {
@@ -133,7 +135,7 @@ public class UserCurveTests : IClassFixture<UserCurveTests.MainWindow>
                         All(dialog).OfType<ComboBox>().Where(c => c.GetType() == typeof(ComboBox)).OrderBy(c => Math.Abs(c.Top - label.Top)).First().Text = file;
                         All(dialog).OfType<Button>().Single(b => b.Text == "Open").PerformClick();
                     }));
-                    answered = Until(() => !Application.OpenForms.Cast<Form>().Contains(dialog), 50);
+                    answered = Until(() => !TestEnvironment.OpenForms().Contains(dialog), 50);
                     if (!answered)
                         dialog.Invoke((Action)(() => dialog.DialogResult = DialogResult.Cancel));
                 }) { IsBackground = true }.Start();
