@@ -390,15 +390,21 @@ namespace GaldeFen
         /// <summary>
         /// Only one request runs at a time, and strInvokeId is the busy flag. It is copied and
         /// cleared before the frame is notified, so a new request issued from inside a frame
-        /// callback is accepted.
+        /// callback is accepted; the request's sequence and connect objects are taken over the
+        /// same way, so the clean-up below does not release the new request's ones.
         /// </summary>
         private void IDtmOnlineParameterHelper_Respond(bool blnSuccess)
         {
             string strInvokeId;
             // Save work stack
             strInvokeId = this.strInvokeId;
+            clsFunctionSequence objSequence = this.objSequence;
+            clsFunctionConnect objConnect = this.objConnect;
+            DRAVEVIO.DTM500.Library.RecordState objConnectState = this.objConnectState;
             // Reset work stack
             this.strInvokeId = "";
+            this.objSequence = null;
+            this.objConnect = null;
 
             // Determine the correct response
             switch (enmResponseEvent)
