@@ -302,7 +302,7 @@ public class IdentifyTests : IDisposable
                 Assert.Equal(ViewResult.S_OK, ((IView)print).Show());
                 ((IView)print).Show();
                 Application.DoEvents();
-                Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f.GetType().Name == "SelectPages" && f.Visible);
+                Assert.DoesNotContain(TestEnvironment.OpenForms(), f => f.GetType().Name == "SelectPages" && f.Visible);
             }
         }
         finally

@@ -236,13 +236,13 @@ public class ObserveTests
         int ticks = 0;
         answer.Tick += (s, e) =>
         {
-            FormZoom zoom = Application.OpenForms.OfType<FormZoom>().FirstOrDefault();
+            FormZoom zoom = TestEnvironment.OpenForms().OfType<FormZoom>().FirstOrDefault();
             if (zoom == null)
             {
                 if (++ticks == 100)
                 {
                     answer.Stop();
-                    foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    foreach (Form open in TestEnvironment.OpenForms().Where(f => f.Modal).ToList())
                         open.Close();
                 }
                 return;
