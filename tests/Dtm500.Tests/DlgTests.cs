@@ -41,7 +41,7 @@ public class DlgTests
                 timer.Stop();
                 throw new TimeoutException("The message box call did not return");
             }
-            foreach (Form box in TestEnvironment.OpenForms().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+            foreach (Form box in TestEnvironment.OpenForms().Where(f => f.GetType().Name == "MessageBoxForm"))
             {
                 Button no = box.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "No");
                 if (no != null)

@@ -52,7 +52,7 @@ public class EasySetupTests : IDisposable
     // The program's message boxes on this window's thread, noted by title and closed.
     void AnswerBoxes()
     {
-        foreach (Form box in TestEnvironment.OpenForms().Where(f => f.GetType().Name == "MessageBoxForm" && !f.InvokeRequired).ToList())
+        foreach (Form box in TestEnvironment.OpenForms().Where(f => f.GetType().Name == "MessageBoxForm" && !f.InvokeRequired))
         {
             boxes.Add(box.Text);
             box.Close();

@@ -242,7 +242,7 @@ public class ObserveTests
                 if (++ticks == 100)
                 {
                     answer.Stop();
-                    foreach (Form open in TestEnvironment.OpenForms().Where(f => f.Modal).ToList())
+                    foreach (Form open in TestEnvironment.OpenForms().Where(f => f.Modal))
                         open.Close();
                 }
                 return;

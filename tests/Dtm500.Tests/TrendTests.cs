@@ -140,7 +140,7 @@ public class TrendTests
                 done = true;
                 // A closed page is only hidden (frmGeneric); under Mono a later modal dialog disables it, and the
                 // trend's EnabledChanged handlers would run on its released view.
-                foreach (Form page in TestEnvironment.OpenForms().Where(f => f.Text.EndsWith("Trend")).ToList())
+                foreach (Form page in TestEnvironment.OpenForms().Where(f => f.Text.EndsWith("Trend")))
                     page.Dispose();
             }
         }

@@ -57,7 +57,7 @@ public class XYPlotHistogramTests
             {
                 // Declines the offer of a predefined data set and "save the changes?".
                 for (; !done; Thread.Sleep(200))
-                    foreach (Form box in TestEnvironment.OpenForms().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                    foreach (Form box in TestEnvironment.OpenForms().Where(f => f.GetType().Name == "MessageBoxForm"))
                         try { box.Invoke((Action)(() => box.DialogResult = DialogResult.No)); } catch (InvalidOperationException) { }
             }) { IsBackground = true }.Start();
             Form = TestEnvironment.StartMainWindow(Frame, 15);
