@@ -187,6 +187,18 @@ public class AppletTests
         File.Delete(file);
     }
 
+    [Fact]
+    public void FloatAndDoubleItemsWithFourSetValues_AcceptTheFirstOne()
+    {
+        string file = Changed("</OBJECTS>", "<Object Identifier=\"AppletTestsFloatSet\"><DataType Name=\"Float\" Length=\"32\"/><Format Name=\"Dec\"/><Default>2</Default><Limit Set=\"1 2 3 4\"/><Flags>RW</Flags></Object>"
+            + "<Object Identifier=\"AppletTestsDoubleSet\"><DataType Name=\"Double\" Length=\"64\"/><Format Name=\"Dec\"/><Default>2</Default><Limit Set=\"1 2 3 4\"/><Flags>RW</Flags></Object></OBJECTS>");
+        Applet applet = Load(file);
+        File.Delete(file);
+        IAppletItemManager items = applet.AppletItemManagerInstance;
+        Assert.Equal(GeneralCodes.S_OK, items.fncPutFloatValue(Handle(applet, "AppletTestsFloatSet"), 1));
+        Assert.Equal(GeneralCodes.S_OK, items.PutDoubleValue(Handle(applet, "AppletTestsDoubleSet"), 1, false));
+    }
+
     // The entries a combo of an enumerated item offers: its format data names its enumeration (FillCombo).
     static Dictionary<int, string> Entries(IDDManager ddm, string item)
     {

@@ -924,14 +924,14 @@ namespace DRAVEVIO.DTM500.Library
                         // values. The value is then replaced by the set value it is close to.
                         if (intLastArrayIdx >= INDICATE_SET_VAL_IDX)
                         {
-                            while (intLastArrayIdx > FIRST_FLOAT_SET_VAL_IDX)
+                            while (intLastArrayIdx >= FIRST_FLOAT_SET_VAL_IDX)
                             {
                                 if (IsSngNearby(Convert.ToSingle(dblValue), fltArrValues[intLastArrayIdx]))
                                 {
                                     dblValue = fltArrValues[intLastArrayIdx];
                                     result = GeneralCodes.S_OK;
                                     // Setting the index to 2 ends the loop after the decrement,
-                                    // because the loop runs only while the index is above
+                                    // because the loop runs only while the index is at least
                                     // FIRST_FLOAT_SET_VAL_IDX.
                                     intLastArrayIdx = 2;
                                 }
@@ -1085,7 +1085,7 @@ namespace DRAVEVIO.DTM500.Library
                         // array. The closeness tests still compare in single precision.
                         if (intLastArrayIdx >= INDICATE_SET_VAL_IDX)
                         {
-                            while (intLastArrayIdx > FIRST_FLOAT_SET_VAL_IDX)
+                            while (intLastArrayIdx >= FIRST_FLOAT_SET_VAL_IDX)
                             {
                                 if (IsSngNearby(Convert.ToSingle(dblValue), dblArrValues[intLastArrayIdx]))
                                 {
