@@ -372,4 +372,27 @@ public class AppletTests
         Assert.Equal(GeneralCodes.S_OK, applet.AppletItemManagerInstance.fncGetOctets(Handle(applet, "&&Record_Response&&HART_CMD_1_READ"), ref kept, false));
         Assert.Equal(reply, kept.Take(reply.Length));
     }
+
+    // Instance data holding URV as saved while it was invalid.
+    sealed class SavedInvalid : IFbInstanceData
+    {
+        public object ReadParameter(IFdtContext context, string id, string name) { if (name == "URV") return "1.5\tValid:false"; throw new ItemNotFoundException(name); }
+        public void OpenInstance(IFdtContext context, string id, ref string connection) { }
+        public void CloseInstance(IFdtContext context, string id) { }
+        public void DeleteParameter(IFdtContext context, string id, string name) { }
+        public string fncC2VBString(ref object text) { return null; }
+        public void WriteParameter(IFdtContext context, string id, string name, object value) { }
+        public void WriteParameterInfo(IFdtContext context, string id, IFdtParameter parameter) { }
+    }
+
+    [Fact]
+    public void LoadFromDataBase_KeepsAnItemSavedAsInvalid_Invalid()
+    {
+        Applet applet = Load();
+        var state = AppletItemState.CURRENT_SOURCE_STATE_DEFAULT;
+        Assert.Equal(GeneralCodes.S_OK, ((AppletItemManager)applet.AppletItemManagerInstance).LoadFromDataBase(new SavedInvalid()));
+        Assert.Equal(GeneralCodes.S_OK, applet.AppletItemManagerInstance.fncGetAppletItemState(Handle(applet, "URV"), ref state));
+        Assert.Equal(AppletItemState.APPLETITEM_STATE_INVALID, state & AppletItemState.APPLETITEM_STATE_INVALID);
+        Assert.Equal("1.5", Text(applet, "URV"));
+    }
 }

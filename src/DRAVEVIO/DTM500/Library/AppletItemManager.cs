@@ -2295,19 +2295,15 @@ namespace DRAVEVIO.DTM500.Library
                                 Int32 iProtCnt = 0;
                                 String[] splitString = strValue.Split('\t');
 
-                                Int32 splitLength = 0;
+                                // Index 0 is the value; the Valid and ProtCnt fields follow it.
+                                Int32 splitLength = 1;
                                 if (splitLength < splitString.Length)
                                 {
                                     if (splitString[splitLength].IndexOf("Valid:") == 0)
                                     {
                                         try
                                         {
-                                            // The key is skipped together with one more character,
-                                            // so this reads from the character after "Valid:" plus
-                                            // one. "Valid:false" as written by SaveToDataBase
-                                            // loses its first letter here and cannot be parsed as
-                                            // a Boolean.
-                                            blnValid = Convert.ToBoolean(splitString[splitLength].Substring(("Valid:").Length + 1), this.objCulture);
+                                            blnValid = Convert.ToBoolean(splitString[splitLength].Substring(("Valid:").Length), this.objCulture);
                                         }
                                         catch (InvalidCastException)
                                         {
@@ -2321,10 +2317,7 @@ namespace DRAVEVIO.DTM500.Library
                                         {
                                             try
                                             {
-                                                // The same one-character skip applies to "ProtCnt:".
-                                                // Example: "ProtCnt:12" parses as 2, and "ProtCnt:5"
-                                                // yields an empty string, which is treated as 0.
-                                                iProtCnt = Convert.ToInt32(splitString[splitLength].Substring(("ProtCnt:").Length + 1), this.objCulture);
+                                                iProtCnt = Convert.ToInt32(splitString[splitLength].Substring(("ProtCnt:").Length), this.objCulture);
                                             }
                                             catch (ArgumentOutOfRangeException)
                                             {
