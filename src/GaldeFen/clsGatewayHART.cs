@@ -1234,10 +1234,11 @@ namespace GaldeFen
                 // Tell applet connection failed.
                 if (bIssueDisConnectInd)
                 {
-                    // Failed sets Disconnected before the applet gets the unchanged server result
-                    // as its ConnectResponse.
+                    // Failed sets Disconnected before the applet gets the server result as its
+                    // ConnectResponse; a result of OK becomes a failure, as the connect failed.
                     ConnectionProgress = ConnectProgress.Failed;
                     enmConnectStatus = RecordState.CONNECT_STATE_NOT_CONNECTED;
+                    if (enmConnectRespRetVal == GeneralCodes.S_OK) enmConnectRespRetVal = GeneralCodes.E_FAIL;
                     try
                     {
                         int[] xx = DTGHelper.ByteArrToIntArr(arrbytConnect_RespData);

@@ -133,6 +133,21 @@ public class CommunicationTests
         }
     }
 
+    // A device that answers the identity command with an error and no data is not taken as connected.
+    [Fact]
+    public void ConnectFailsOnAnIdentityAnswerWithoutData()
+    {
+        using (var dtm = new Dtm())
+        {
+            dtm.Device.FailNextResponseCode = 64;
+            Assert.Equal(GeneralCodes.S_OK, dtm.Applet.Connect());
+            dtm.WaitFor("Channel: command 0");
+            for (int i = 0; i < 100 && dtm.Value("&&private&&Connect", false) == "1"; i++)
+                Thread.Sleep(50);
+            Assert.Equal("0", dtm.Value("&&private&&Connect", false));
+        }
+    }
+
     [Fact]
     public void UploadDecodesTheDeviceBytesIntoTheItems()
     {
