@@ -224,12 +224,14 @@ namespace GaldeFen
                 intDisconnectProgress += 10;
 
             // A false result from the progress report means the user cancelled, so the ticker
-            // stops and the request ends as an abort.
+            // stops and the request ends as an abort; like a completed request, it is reset to
+            // Disconnecting, so the device settling offline later does not complete it again.
             if(!objClsTkDispatcher.DtmEvent_OnProgress(intDisconnectProgress, "Disconnecting..."))
             {
                 try
                 {tmrTicker.Dispose();}
                 catch {}
+                enmRequestedState = RecordState.CONNECT_STATE_DISCONNECTING;
                 if (FunctionConnect_Done != null)
                     FunctionConnect_Done(GeneralCodes.CSV_E_USER_ABORT);
             }

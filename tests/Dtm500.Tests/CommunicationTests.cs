@@ -118,6 +118,30 @@ public class CommunicationTests
         }
     }
 
+    // The frame's user cancels the progress of the disconnect that releasing the communication starts, before the
+    // device has settled offline: the frame is told once that the DTM is prepared to release it.
+    [Fact]
+    public void ACancelledDisconnectIsAnsweredOnce()
+    {
+        using (var dtm = new Dtm())
+        {
+            dtm.Connect();
+            dtm.Frame.Logged += line =>
+            {
+                if (line.StartsWith("Channel: DisconnectRequest"))
+                    Thread.Sleep(2000);
+                else if (line.StartsWith("OnProgress: ") && line.Contains("Disconnecting... 10%"))
+                    throw new OperationCanceledException();
+            };
+            Assert.True(((IDtm)dtm.Frame.Dtm).PrepareToReleaseCommunication());
+            dtm.WaitFor("OnPreparedToReleaseCommunication");
+            for (int i = 0; i < 100 && dtm.Value("&&private&&Connect", false) != "0"; i++)
+                Thread.Sleep(50);
+            Assert.Equal("0", dtm.Value("&&private&&Connect", false));
+            Assert.Throws<TimeoutException>(() => dtm.WaitFor("OnPreparedToReleaseCommunication"));
+        }
+    }
+
     [Fact]
     public void ConnectRefusesADeviceOfAnotherType()
     {
