@@ -319,11 +319,12 @@ namespace GaldeFen
 
                         if (objRegMatch.Success)
                         {
-                            // This takes the five characters after the first dot of the file's own
-                            // name. For "...\Resources\Dev.de-DE.resources" it yields "de-DE", whose
-                            // LCID is 1031, whatever dots the folders in the path hold.
+                            // This takes the five characters after the resource namespace and its
+                            // dot in the file's own name. For "...\Resources\Dev.de-DE.resources" it
+                            // yields "de-DE", whose LCID is 1031, whatever dots the namespace or the
+                            // folders in the path hold.
                             string strFileName = Path.GetFileName(strFile);
-                            strFileWithCulture = strFileName.Substring(strFileName.IndexOf(".") + 1, 5);
+                            strFileWithCulture = strFileName.Substring(ResourceName.Length + 1, 5);
                             try
                             {
                                 // An unknown culture name throws, and is logged by the catch

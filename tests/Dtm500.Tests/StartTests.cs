@@ -184,6 +184,19 @@ public class StartTests
             frame => Assert.Equal("123", InformedDeviceType(frame).GetAttribute("deviceTypeId")));
     }
 
+    // A resource namespace with a dot in it: the DTM's information still names the languages of its string tables.
+    [Fact]
+    public void GetInformation_NamesTheLanguages_OfADottedResourceNamespace()
+    {
+        OnACopy(Path.Combine("XML", "SVD-XML", "NHU200-WL.xml"), "<ResourceNameSpace>DRAVEVIO DTM", root =>
+        {
+            foreach (string file in Directory.GetFiles(Path.Combine(root, "Resources"), "DRAVEVIO DTM*"))
+                File.Copy(file, file.Replace("DRAVEVIO DTM", "DRAVEVIO.DTM"));
+            return "<ResourceNameSpace>DRAVEVIO.DTM";
+        }, frame => Assert.Contains("1031", InformedDeviceType(frame).GetElementsByTagName("LanguageId", "x-schema:FDTDataTypesSchema.xml")
+            .Cast<XmlElement>().Select(e => e.GetAttribute("languageId"))));
+    }
+
     // A catalogue that names the item lists under the installed path, as a DTM information file does before the
     // catalogue refresh: the single instance read and the single device item list find them there.
     [Fact]
