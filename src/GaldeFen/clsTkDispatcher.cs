@@ -1907,7 +1907,7 @@ namespace GaldeFen
 					{
 						bool result = true;
 						int index = arrOwnDataset.GetLowerBound(0);
-						while (index < arrOwnDataset.GetUpperBound(0))
+						while (index <= arrOwnDataset.GetUpperBound(0))
 						{
 							String strOwnParameter = arrOwnDataset[index].Parameter;
 							String strOwnValue = arrOwnDataset[index].Value;
