@@ -4795,7 +4795,7 @@ namespace GaldeFen
 				XmlDocument functionCall = this.objApplicationManager.Create_FunctionCall_XMLDoc(sViewName);
 				if(this.objApplicationManager.Status_MDIOpen)
 				{
-					((IFdtActiveX) this.objPublics.objMDIForm).OpenActiveXControlRequest(sFDTInvokeId, functionCall.ToString());
+					((IFdtActiveX) this.objPublics.objMDIForm).OpenActiveXControlRequest(sFDTInvokeId, functionCall.OuterXml);
 				}
 				else
 				{
