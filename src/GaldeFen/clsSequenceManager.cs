@@ -677,6 +677,12 @@ namespace GaldeFen
                                 }
                             }
                         }
+                        else
+                        {
+                            // The frame is answered with a failure, whose handling gives back the
+                            // lock count a download or single write took above.
+                            IDtmOnlineParameterHelper_Respond(false);
+                        }
                     }
                 }
             }
