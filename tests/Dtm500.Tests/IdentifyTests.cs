@@ -147,6 +147,11 @@ public class IdentifyTests : IDisposable
 
         Press(upper.Controls.Find("txtCtrl", true).Single(), 'x');
         Assert.Equal(ParameterIcon.Invalid, upper.SetIcon);
+
+        // A field marked as registering (RegisterStatusText) but not registered has no view: a key is only typed.
+        var loose = new DTGLabelTextUnit { RegisterStatusText = true };
+        Press(loose.Controls.Find("txtCtrl", true).Single(), 'x');
+        Assert.NotEqual(ParameterIcon.Invalid, loose.SetIcon);
     }
 
     // A text field whose maximum comes from a limit object of another type (added to a copy of the description: a double

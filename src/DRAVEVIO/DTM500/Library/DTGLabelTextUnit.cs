@@ -1093,6 +1093,12 @@ namespace DRAVEVIO.DTM500.Library
 					e.Handled = true;
 					return;
 				}
+				// Without a view (not registered yet, or unregistered) there is no data type to
+				// check the key against.
+				if (this.myClass == null)
+				{
+					return;
+				}
 				// Each accepted key first clears the error state; the checks below set it again
 				// when the new text fails.
 				this.SwitchErrorText(false);
