@@ -250,6 +250,11 @@ public class IdentifyTests : IDisposable
         typeof(CheckBox).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { EventArgs.Empty });
         Assert.True(check.Checked);
         Assert.Equal("1", page.Get("PV_On"));
+
+        // A box marked as registering (RegisterStatus) but unregistered has no view: a click only checks it.
+        var loose = new DTGCheckBox { RegisterStatus = true };
+        typeof(CheckBox).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(loose.Controls.OfType<CheckBox>().Single(), new object[] { EventArgs.Empty });
+        Assert.True(loose.Checked);
     }
 
     // While another user holds the data set (the frame's lock events), the check box is disabled; it is free again after the unlock.

@@ -18,8 +18,7 @@ namespace DRAVEVIO.DTM500.Library
     {
 		/// <summary>
 		/// Null until Register creates it and again after UnRegister; every use in this class
-		/// checks it for null, except the click handler, which relies on RegisterStatus being set
-		/// only while a view exists.
+		/// checks it for null, the click handler too, as RegisterStatus can be set without a view.
 		/// </summary>
 		private DTGCheckBoxView myClass;
 
@@ -351,7 +350,7 @@ namespace DRAVEVIO.DTM500.Library
 		private void DTGCheckBox_Click(object sender, EventArgs e)
 		{
             // RegisterStatus Check to avoid Design-DataSource assignment
-            if ((RegisterStatus) && (myClass.UserStatusCheck == UserStatus.ReadWrite))
+            if ((RegisterStatus) && (myClass != null) && (myClass.UserStatusCheck == UserStatus.ReadWrite))
 			{
 				// Decoding the state of the chekcbox into a bool value to supply a boolean data item			
 				if (myClass.fncPutAsBoolean(Checked) == 0)
