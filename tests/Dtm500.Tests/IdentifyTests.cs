@@ -292,6 +292,24 @@ public class IdentifyTests : IDisposable
         string header = print.TranformXml("DTM_DevData", template, style);
         Assert.Contains("Default data", header);
         Assert.DoesNotContain("2000-01-01", header);
+
+        // Copies of the template and its stylesheet with accented letters print them as they are.
+        string accented = Path.Combine(Path.GetDirectoryName(template), "IdentifyTestsAccented.template"), accentedStyle = Path.ChangeExtension(accented, "xsl");
+        File.WriteAllText(accented, File.ReadAllText(template).Replace("#DESCRIPTOR#", "Füllstand"));
+        File.WriteAllText(accentedStyle, File.ReadAllText(style).Replace("<th colspan=\"2\">$Device$", "<th colspan=\"2\">Gerät"));
+        try
+        {
+            var accentedPrint = new DTGPrint(accented, 1033);
+            page.Items.fncRegisterView(accentedPrint);
+            identification = accentedPrint.TranformXml("DTM_IDENTIFICATION", accented, accentedStyle);
+            Assert.Contains("<td>Füllstand</td>", identification);
+            Assert.Contains(">Gerät</th>", identification);
+        }
+        finally
+        {
+            File.Delete(accented);
+            File.Delete(accentedStyle);
+        }
     }
 
     // A print template whose stylesheet is missing fails the check on Show (the DTM's message box is answered); the

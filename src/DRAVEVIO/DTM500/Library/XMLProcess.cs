@@ -149,7 +149,7 @@ namespace DRAVEVIO.DTM500.Library
                     XmlDocument = xDoc.OuterXml;
                 }
                 //Load the XML document into the XPath document node.
-                MemoryStream docStream = new MemoryStream(Encoding.ASCII.GetBytes(XmlDocument));
+                MemoryStream docStream = new MemoryStream(Encoding.UTF8.GetBytes(XmlDocument));
                 TextReader docReader = new StreamReader(docStream);
                 XmlReaderSettings docSettings = new XmlReaderSettings();
                 // Inline DTDs are parsed, but with no resolver nothing external is fetched.
@@ -320,7 +320,7 @@ namespace DRAVEVIO.DTM500.Library
                     objWriter = new XmlTextWriter(new StringWriter(strBuild, System.Globalization.CultureInfo.CurrentCulture));
                     //Load the XSL file
                     string xmlReader = GetXSLString(strName);
-                    MemoryStream memStream = new MemoryStream(Encoding.ASCII.GetBytes(xmlReader));
+                    MemoryStream memStream = new MemoryStream(Encoding.UTF8.GetBytes(xmlReader));
 
                     XmlReader reader = new XmlTextReader(memStream);
                     // Section stylesheets may use document() and embedded script blocks.
