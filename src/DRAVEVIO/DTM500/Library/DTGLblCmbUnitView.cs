@@ -233,7 +233,7 @@ namespace DRAVEVIO.DTM500.Library
 
 							case FormatId.FormatId_VB:
 								if (lngRet == GeneralCodes.S_OK)
-									strItemData = string.Format(CultureInfo.CurrentCulture, strItemData, strUnitFormatData);
+									strItemData = string.Format(CultureInfo.CurrentCulture, strUnitFormatData, strItemData);
 								break;
 						}
 						if (objControl.InvokeRequired)

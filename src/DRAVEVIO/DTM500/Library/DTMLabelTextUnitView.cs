@@ -357,7 +357,7 @@ namespace DRAVEVIO.DTM500.Library
                                         if (gcStatus == GeneralCodes.S_OK)
                                         {
                                             //In case of format "DateAndTime" the value is formatted with the help of FormatData
-                                            strVarValueText = string.Format(objCurrentCultureInfo, strVarValueText, strFormatDataText);
+                                            strVarValueText = string.Format(objCurrentCultureInfo, strFormatDataText, strVarValueText);
                                         }
                                     }
                                     break;
@@ -509,7 +509,7 @@ namespace DRAVEVIO.DTM500.Library
 
                                 //Format the numeric value received from diarmters with the new Locale Format
 
-                                strVarValueText = string.Format(objCurrentCultureInfo, strVarValueText, strUnitFormat);
+                                strVarValueText = string.Format(objCurrentCultureInfo, strUnitFormat, strVarValueText);
                                 break;
                         }
                         this.myControl.CaptionUnit = strVarValueText;
