@@ -2419,9 +2419,7 @@ namespace CYSAVIK
             Update = Update && UpdateDataSetforSingleDataAccess("transSpecRev", DataTypeId.DataTypeId_UInt, 99, i++, ref Dataset, blnShadow);
             Update = Update && UpdateDataSetforSingleDataAccess("univCmdRev", DataTypeId.DataTypeId_UInt, 99, i++, ref Dataset, blnShadow);
             Update = Update && UpdateDataSetforSingleDataAccess("deviceInstallDate", DataTypeId.DataTypeId_HartDate, 99, i++, ref Dataset, blnShadow);
-            // The tag is requested here as DTMInt32, which only matters when it has to be
-            // registered afresh.
-            Update = Update && UpdateDataSetforSingleDataAccess("tag", DataTypeId.DataTypeId_UInt, 99, i++, ref Dataset, blnShadow);
+            Update = Update && UpdateDataSetforSingleDataAccess("tag", DataTypeId.DataTypeId_String, 99, i++, ref Dataset, blnShadow);
             Update = Update && UpdateDataSetforSingleDataAccess("FINAL_ASSEMBLY_NUMBER", DataTypeId.DataTypeId_UInt, 99, i++, ref Dataset, blnShadow);
             Update = Update && UpdateDataSetforSingleDataAccess("DESCRIPTOR", DataTypeId.DataTypeId_String, 99, i++, ref Dataset, blnShadow);
             Update = Update && UpdateDataSetforSingleDataAccess("deviceMessage", DataTypeId.DataTypeId_String, 99, i++, ref Dataset, blnShadow);

@@ -344,4 +344,25 @@ public class CommunicationTests
         }
         return null;
     }
+
+    // The start view's dataset for a diagnosis comparison gives the unchanged tag as before, text and not a number,
+    // once a single device read has registered the device's items.
+    [Fact]
+    public void TheDiagnosisDatasetsTagStaysText_AfterASingleDeviceRead()
+    {
+        using (var dtm = new Dtm())
+        {
+            var view = (IDTMStartAlwaysCallback)((IFDTManagerCallback)dtm.Frame.Dtm).FetchStartAlwaysView();
+            DatasetItem[] dataset = null;
+            Func<string> tag = () =>
+            {
+                view.FetchDatasetforDiagnosisComparison(ref dataset);
+                return dataset.Single(d => d.Parameter == "tag").Value;
+            };
+            string before = tag();
+            dtm.Frame.ReadRequest("Tag");
+            dtm.WaitFor("OnReadResponse: <");
+            Assert.Equal(before, tag());
+        }
+    }
 }
