@@ -1449,89 +1449,88 @@ namespace CYSAVIK
             {
                 case Sequence.SEQUENCE_STATE_READY:
                     {
-                        // SEQ_END acts only after SEQ_CON_WRITE or SEQ_CON_READ_AND_WRITE in the
-                        // same run. Otherwise it only clears the deferred item-list report below.
-                        if (blnreadWriteActive == false)
+                        // SEQ_END adjusts only after SEQ_CON_WRITE or SEQ_CON_READ_AND_WRITE in the
+                        // same run. Any run then delivers the deferred item-list report below.
+                        if (blnreadWriteActive)
                         {
-                            break;
-                        }
-                        blnreadWriteActive = false;
-                        // A read-and-write run only starts the adjust step. A write-only run also
-                        // re-reads the matching burst message long tag.
-                        if (blnRead)
-                        {
-                            blnRead = false;
-                            objSVItems.StartAdjust(objCurrentSequence.Identifier);
-                        }
-                        else
-                        {
-                            // IsClick reads true while the follow-up upload below is started, and
-                            // false again once it is started.
-                            blnIsClick = true;
-                            objSVItems.StartAdjust(objCurrentSequence.Identifier);
-
-                            switch (objCurrentSequence.Identifier)
+                            blnreadWriteActive = false;
+                            // A read-and-write run only starts the adjust step. A write-only run also
+                            // re-reads the matching burst message long tag.
+                            if (blnRead)
                             {
-                                case "Download_BurstMessage1":
-                                    objSVItems.GetItemCurrentUIntValue("SUB_DEVICE_INDEX_OBJ", ref intIndex);
-                                    // Subindex 0 selects the Subindex0 upload, and any other value
-                                    // selects Subindex1. Each burst message reads its own
-                                    // SUB_DEVICE_INDEX_OBJ item: message 1 reads OBJ, message 2
-                                    // reads OBJ1, and so on.
-                                    if (intIndex == 0)
-                                    {
-                                        // The follow-up upload is forced, so it goes through Force
-                                        // rather than the item start.
-                                        RunSeqence("Upload_BurstMessage1LongTagSubindex0", true);
-                                    }
-                                    else if (intIndex != 0)
-                                    {
-                                        RunSeqence("Upload_BurstMessage1LongTagSubindex1", true);
-                                    }
-
-                                    break;
-
-                                case "Download_BurstMessage2":
-                                    objSVItems.GetItemCurrentUIntValue("SUB_DEVICE_INDEX_OBJ1", ref intIndex);
-                                    if (intIndex == 0)
-                                    {
-                                        RunSeqence("Upload_BurstMessage2LongTagSubindex0", true);
-                                    }
-                                    else if (intIndex != 0)
-                                    {
-                                        RunSeqence("Upload_BurstMessage2LongTagSubindex1", true);
-                                    }
-
-                                    break;
-
-                                case "Download_BurstMessage3":
-                                    objSVItems.GetItemCurrentUIntValue("SUB_DEVICE_INDEX_OBJ2", ref intIndex);
-                                    if (intIndex == 0)
-                                    {
-                                        RunSeqence("Upload_BurstMessage3LongTagSubindex0", true);
-                                    }
-                                    else if (intIndex != 0)
-                                    {
-                                        RunSeqence("Upload_BurstMessage3LongTagSubindex1", true);
-                                    }
-
-                                    break;
-
-                                case "Download_BurstMessage4":
-                                    objSVItems.GetItemCurrentUIntValue("SUB_DEVICE_INDEX_OBJ3", ref intIndex);
-                                    if (intIndex == 0)
-                                    {
-                                        RunSeqence("Upload_BurstMessage4LongTagSubindex0", true);
-                                    }
-                                    else if (intIndex != 0)
-                                    {
-                                        RunSeqence("Upload_BurstMessage4LongTagSubindex1", true);
-                                    }
-
-                                    break;
-
+                                blnRead = false;
+                                objSVItems.StartAdjust(objCurrentSequence.Identifier);
                             }
-                            blnIsClick = false;
+                            else
+                            {
+                                // IsClick reads true while the follow-up upload below is started, and
+                                // false again once it is started.
+                                blnIsClick = true;
+                                objSVItems.StartAdjust(objCurrentSequence.Identifier);
+
+                                switch (objCurrentSequence.Identifier)
+                                {
+                                    case "Download_BurstMessage1":
+                                        objSVItems.GetItemCurrentUIntValue("SUB_DEVICE_INDEX_OBJ", ref intIndex);
+                                        // Subindex 0 selects the Subindex0 upload, and any other value
+                                        // selects Subindex1. Each burst message reads its own
+                                        // SUB_DEVICE_INDEX_OBJ item: message 1 reads OBJ, message 2
+                                        // reads OBJ1, and so on.
+                                        if (intIndex == 0)
+                                        {
+                                            // The follow-up upload is forced, so it goes through Force
+                                            // rather than the item start.
+                                            RunSeqence("Upload_BurstMessage1LongTagSubindex0", true);
+                                        }
+                                        else if (intIndex != 0)
+                                        {
+                                            RunSeqence("Upload_BurstMessage1LongTagSubindex1", true);
+                                        }
+
+                                        break;
+
+                                    case "Download_BurstMessage2":
+                                        objSVItems.GetItemCurrentUIntValue("SUB_DEVICE_INDEX_OBJ1", ref intIndex);
+                                        if (intIndex == 0)
+                                        {
+                                            RunSeqence("Upload_BurstMessage2LongTagSubindex0", true);
+                                        }
+                                        else if (intIndex != 0)
+                                        {
+                                            RunSeqence("Upload_BurstMessage2LongTagSubindex1", true);
+                                        }
+
+                                        break;
+
+                                    case "Download_BurstMessage3":
+                                        objSVItems.GetItemCurrentUIntValue("SUB_DEVICE_INDEX_OBJ2", ref intIndex);
+                                        if (intIndex == 0)
+                                        {
+                                            RunSeqence("Upload_BurstMessage3LongTagSubindex0", true);
+                                        }
+                                        else if (intIndex != 0)
+                                        {
+                                            RunSeqence("Upload_BurstMessage3LongTagSubindex1", true);
+                                        }
+
+                                        break;
+
+                                    case "Download_BurstMessage4":
+                                        objSVItems.GetItemCurrentUIntValue("SUB_DEVICE_INDEX_OBJ3", ref intIndex);
+                                        if (intIndex == 0)
+                                        {
+                                            RunSeqence("Upload_BurstMessage4LongTagSubindex0", true);
+                                        }
+                                        else if (intIndex != 0)
+                                        {
+                                            RunSeqence("Upload_BurstMessage4LongTagSubindex1", true);
+                                        }
+
+                                        break;
+
+                                }
+                                blnIsClick = false;
+                            }
                         }
                         // Delivers an item-list change that NotifyChanged deferred during an
                         // implicit action. It is delivered only when the run signalled
