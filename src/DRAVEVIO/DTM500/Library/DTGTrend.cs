@@ -1003,11 +1003,10 @@ namespace DRAVEVIO.DTM500.Library
 				}
                 // The incoming text is parsed as an integer key with the OS culture; if it does
                 // not parse the key is 0, and if the key is absent the original text is kept. A
-                // failed lookup earlier leaves dctList null, which reaches the
-                // NullReferenceException handler.
+                // failed lookup earlier leaves no list, so the original text is kept as well.
                 int iEnumValue = 0;
                 Int32.TryParse(sEnumValue, System.Globalization.NumberStyles.Any, this.objDefaultCultureInfo, out iEnumValue);
-                if (dctList.ContainsKey(iEnumValue))
+                if ((fncRetval == GeneralCodes.S_OK) && dctList.ContainsKey(iEnumValue))
                 {
                     sEnumValue = dctList[iEnumValue];
                 }
