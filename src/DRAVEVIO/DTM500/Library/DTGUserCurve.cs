@@ -1676,10 +1676,10 @@ namespace DRAVEVIO.DTM500.Library
                             double dblYValue = 0.0;
 
                             DispArr = new double[2][];
-                            DispArr[0] = new double[intCountInChart - 1];
-                            DispArr[1] = new double[intCountInChart - 1];
+                            DispArr[0] = new double[intCountInChart];
+                            DispArr[1] = new double[intCountInChart];
 
-                            for (int i = 0; i < intCountInChart - 1; i++)
+                            for (int i = 0; i < intCountInChart; i++)
                             {
                                 double.TryParse(objmyClass.Get_UserCurveX(i), System.Globalization.NumberStyles.Any, objCurrentCultureInfo, out dblXValue);
                                 double.TryParse(objmyClass.Get_UserCurveY(i), System.Globalization.NumberStyles.Any, objCurrentCultureInfo, out dblYValue);
