@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -118,7 +119,7 @@ public class UserCurveTests : IClassFixture<UserCurveTests.MainWindow>
         }
 
         // A button of the page (DTGUserCurve) or an item of its chart's toolbar (DTGUserCurveNew); a file dialog that opens is
-        // answered with the file: its name, then Open (Cancel if it stays open). The click returns when the
+        // answered with the file: its name, then Open or Save (Cancel if it stays open). The click returns when the
         // page has handled it, dialogs included.
         public void Click(Control page, string name, string file = null)
         {
@@ -133,7 +134,7 @@ public class UserCurveTests : IClassFixture<UserCurveTests.MainWindow>
                     {
                         Label label = All(dialog).OfType<Label>().Single(l => l.Text == "File name:");
                         All(dialog).OfType<ComboBox>().Where(c => c.GetType() == typeof(ComboBox)).OrderBy(c => Math.Abs(c.Top - label.Top)).First().Text = file;
-                        All(dialog).OfType<Button>().Single(b => b.Text == "Open").PerformClick();
+                        All(dialog).OfType<Button>().Single(b => b.Text == "Open" || b.Text == "Save").PerformClick();
                     }));
                     answered = Until(() => !TestEnvironment.OpenForms().Contains(dialog), 50);
                     if (!answered)
@@ -223,6 +224,24 @@ public class UserCurveTests : IClassFixture<UserCurveTests.MainWindow>
             Assert.Equal(10, window.On(() => page.Count));
             Assert.False(shown().SequenceEqual(file));
             window.Click(page, "&Read");
+            Assert.True(Until(() => shown().SequenceEqual(file)));
+
+            // Saved while the thread's culture writes decimal commas (the click runs in the culture of its caller), the
+            // curve loads back equal.
+            string saved = Path.Combine(Path.GetTempPath(), "UserCurveTests-saved.csv");
+            System.IO.File.Delete(saved);
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                window.Click(page, "S&ave", saved);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+            window.Click(page, "&New");
+            window.Click(page, "&Load", saved);
             Assert.True(Until(() => shown().SequenceEqual(file)));
 
             // A file without the UserCurve line is not taken (the load ends within the click).

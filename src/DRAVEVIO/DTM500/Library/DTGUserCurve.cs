@@ -1974,7 +1974,7 @@ namespace DRAVEVIO.DTM500.Library
                 {
                     pPoint = chartControl1.Series[0].Points[i];
                     //Value
-                    strColum = pPoint.X + strComma + pPoint.YValues[0];
+                    strColum = pPoint.X.ToString(objCurrentCultureInfo) + strComma + pPoint.YValues[0].ToString(objCurrentCultureInfo);
                     builder.Append(strColum);
                     builder.Append("\n");
                     strRow = builder.ToString();
