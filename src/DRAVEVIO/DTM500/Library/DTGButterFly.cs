@@ -482,6 +482,12 @@ namespace DRAVEVIO.DTM500.Library
             pts[0] = ptIntSectionMidlineandLine1;
             pts[1] = ptInterSectionofBtrflyLines;
             pts[2] = ptIntSectionMidlineandLine2;
+            // A line on the midline (both its values zero, as before data arrives) meets it
+            // everywhere: its crossing is 0/0, and no triangle is left to fill.
+            if (float.IsNaN(pts[0].X) || float.IsNaN(pts[2].X))
+            {
+                return;
+            }
             // Screen Y grows downward, so a smaller Y means the crossing sits above the midline.
             // Example: with a 130 x 110 box at (10,10) the midline is y = 65. Left up 55 and right
             // archive 11 give the bottom line (10,10) to (140,76). Left archive 11 and right up 55
