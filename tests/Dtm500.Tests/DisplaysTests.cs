@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -148,6 +149,16 @@ public class DisplaysTests
             Assert.True(Until(() => butterfly.LeftUpValue == 40 && butterfly.RightUpValue == 60 && butterfly.LeftArchiveValue == 30 && butterfly.RightArchiveValue == 50));
             Assert.Equal(GeneralCodes.S_OK, page.Items.fncPutUIntValue(page.Handle("FRICTION_RIGHT_ARCHIVE"), 75));
             Assert.True(Until(() => butterfly.RightArchiveValue == 75));
+
+            // All four zero: the butterfly lies flat on the midline, no area is left of the values before.
+            foreach (string item in new[] { "FRICTION_LEFT_UP", "FRICTION_RIGHT_UP", "FRICTION_LEFT_ARCHIVE", "FRICTION_RIGHT_ARCHIVE" })
+                Assert.Equal(GeneralCodes.S_OK, page.Items.fncPutUIntValue(page.Handle(item), 0));
+            Assert.True(Until(() => butterfly.LeftUpValue == 0 && butterfly.RightUpValue == 0 && butterfly.LeftArchiveValue == 0 && butterfly.RightArchiveValue == 0));
+            using (var bitmap = new Bitmap(butterfly.Width, butterfly.Height))
+            {
+                butterfly.DrawToBitmap(bitmap, new Rectangle(Point.Empty, bitmap.Size));
+                Assert.Equal(0, Enumerable.Range(0, bitmap.Width * bitmap.Height).Count(i => bitmap.GetPixel(i % bitmap.Width, i / bitmap.Width).ToArgb() == Color.Blue.ToArgb()));
+            }
         }
     }
 

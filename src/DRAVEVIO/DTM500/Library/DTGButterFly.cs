@@ -560,8 +560,8 @@ namespace DRAVEVIO.DTM500.Library
         private static double GetMaxVal(double[] DoubleCollection)
         {
             // NaN compares false against everything, so NaN entries are skipped. If all four are
-            // NaN the result stays double.MinValue and CalculateProportion leaves the offsets
-            // unchanged.
+            // NaN the result stays double.MinValue and CalculateProportion lays the butterfly
+            // flat.
             double dblmax = double.MinValue;
             double dblTemp;
             foreach (double dbl in DoubleCollection)
@@ -611,8 +611,8 @@ namespace DRAVEVIO.DTM500.Library
         /// <param name="maxVal"></param>
         private void CalculateProportion(double maxVal)
         {
-            // When the largest value is zero or negative nothing is rescaled. The offsets from the
-            // last positive paint, or zero before any, are drawn again.
+            // When the largest value is zero or negative there is nothing to scale by, and the
+            // butterfly lies flat on the midline.
             if (maxVal > 0)
             {
                 // Each value is scaled so the largest of the four reaches exactly half the box
@@ -623,6 +623,10 @@ namespace DRAVEVIO.DTM500.Library
                 dblRightUp = (dblRightUpTemp) * (rectButterfly.Height / 2) / maxVal;
                 dblLeftArchive = (dblLeftArchiveTemp) * (rectButterfly.Height / 2) / maxVal;
                 dblRightArchive = (dblRightArchiveTemp) * (rectButterfly.Height / 2) / maxVal;
+            }
+            else
+            {
+                dblLeftUp = dblRightUp = dblLeftArchive = dblRightArchive = 0;
             }
 
         }
