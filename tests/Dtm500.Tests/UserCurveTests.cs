@@ -124,8 +124,7 @@ public class UserCurveTests : IClassFixture<UserCurveTests.MainWindow>
         public void Click(Control page, string name, string file = null)
         {
             bool answered = false;
-            if (file != null)
-                new Thread(() =>
+            Thread answerer = file == null ? null : new Thread(() =>
                 {
                     Form dialog = null;
                     if (!Until(() => (dialog = TestEnvironment.OpenForms().FirstOrDefault(f => f.GetType().Name == "DialogForm")) != null, 600))
@@ -139,7 +138,8 @@ public class UserCurveTests : IClassFixture<UserCurveTests.MainWindow>
                     answered = Until(() => !TestEnvironment.OpenForms().Contains(dialog), 50);
                     if (!answered)
                         dialog.Invoke((Action)(() => dialog.DialogResult = DialogResult.Cancel));
-                }) { IsBackground = true }.Start();
+                }) { IsBackground = true };
+            answerer?.Start();
             On(() =>
             {
                 Button button = All(page).OfType<Button>().SingleOrDefault(b => b.Text == name);
@@ -153,6 +153,7 @@ public class UserCurveTests : IClassFixture<UserCurveTests.MainWindow>
                 }
                 return 0;
             });
+            answerer?.Join();
             Assert.True(file == null || answered, "the file dialog took " + file);
         }
 
