@@ -52,8 +52,15 @@ public class CommunicationTests
         {
             Assert.Equal(GeneralCodes.S_OK, Applet.Connect());
             WaitFor("Channel: command 13");
-            for (int i = 0; i < 100 && Value("&&private&&Connect", false) != "2"; i++)
+            ConnectState("2");
+        }
+
+        // The connect item once it reads the awaited state, or after the given number of 50 ms waits.
+        public string ConnectState(string awaited, int times = 100)
+        {
+            for (int i = 0; i < times && Value("&&private&&Connect", false) != awaited; i++)
                 Thread.Sleep(50);
+            return Value("&&private&&Connect", false);
         }
 
         public void Dispose()
@@ -71,9 +78,7 @@ public class CommunicationTests
             Assert.Equal("2", dtm.Value("&&private&&Connect", false));
             Assert.Equal(GeneralCodes.S_OK, dtm.Applet.Disconnect());
             dtm.WaitFor("Channel: DisconnectRequest");
-            for (int i = 0; i < 100 && dtm.Value("&&private&&Connect", false) != "0"; i++)
-                Thread.Sleep(50);
-            Assert.Equal("0", dtm.Value("&&private&&Connect", false));
+            Assert.Equal("0", dtm.ConnectState("0"));
         }
     }
 
@@ -93,9 +98,7 @@ public class CommunicationTests
             Assert.True(done.TryTake(out result, 10000));
             Assert.Equal(GeneralCodes.S_OK, result);
             Assert.Equal(GeneralCodes.S_OK, dtm.Applet.Disconnect());
-            for (int i = 0; i < 100 && dtm.Value("&&private&&Connect", false) != "0"; i++)
-                Thread.Sleep(50);
-            Assert.Equal("0", dtm.Value("&&private&&Connect", false));
+            Assert.Equal("0", dtm.ConnectState("0"));
             Assert.False(done.TryTake(out result, 1000));
             connect.Instance_Destroy();
         }
@@ -112,9 +115,7 @@ public class CommunicationTests
             Assert.Equal("2", dtm.Value("&&private&&Connect", false));
             dtm.Frame.Channel.Abort("");
             Assert.Equal(GeneralCodes.S_OK, dtm.Applet.Disconnect());
-            for (int i = 0; i < 60 && dtm.Value("&&private&&Connect", false) != "0"; i++)
-                Thread.Sleep(50);
-            Assert.Equal("0", dtm.Value("&&private&&Connect", false));
+            Assert.Equal("0", dtm.ConnectState("0", 60));
         }
     }
 
@@ -135,9 +136,7 @@ public class CommunicationTests
             };
             Assert.True(((IDtm)dtm.Frame.Dtm).PrepareToReleaseCommunication());
             dtm.WaitFor("OnPreparedToReleaseCommunication");
-            for (int i = 0; i < 100 && dtm.Value("&&private&&Connect", false) != "0"; i++)
-                Thread.Sleep(50);
-            Assert.Equal("0", dtm.Value("&&private&&Connect", false));
+            Assert.Equal("0", dtm.ConnectState("0"));
             Assert.Throws<TimeoutException>(() => dtm.WaitFor("OnPreparedToReleaseCommunication"));
         }
     }
@@ -151,9 +150,7 @@ public class CommunicationTests
             Assert.Equal(GeneralCodes.S_OK, dtm.Applet.Connect());
             dtm.WaitFor("Channel: Abort");
             dtm.WaitFor("OnErrorMessage: A device of another type is connected.");
-            for (int i = 0; i < 100 && dtm.Value("&&private&&Connect", false) != "0"; i++)
-                Thread.Sleep(50);
-            Assert.Equal("0", dtm.Value("&&private&&Connect", false));
+            Assert.Equal("0", dtm.ConnectState("0"));
         }
     }
 
@@ -166,9 +163,7 @@ public class CommunicationTests
             dtm.Device.FailNextResponseCode = 64;
             Assert.Equal(GeneralCodes.S_OK, dtm.Applet.Connect());
             dtm.WaitFor("Channel: command 0");
-            for (int i = 0; i < 100 && dtm.Value("&&private&&Connect", false) == "1"; i++)
-                Thread.Sleep(50);
-            Assert.Equal("0", dtm.Value("&&private&&Connect", false));
+            Assert.Equal("0", dtm.ConnectState("0"));
         }
     }
 
